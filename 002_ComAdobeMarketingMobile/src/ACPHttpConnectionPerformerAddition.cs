@@ -1,0 +1,7 @@
+using UIKit;
+using ObjCRuntime;
+using Foundation;
+
+namespace Com.Adobe.Marketing.Mobile
+{
+}

@@ -1,0 +1,6 @@
+using Foundation;
+using ObjCRuntime;
+
+namespace Com.Adobe.Marketing.Mobile
+{
+}

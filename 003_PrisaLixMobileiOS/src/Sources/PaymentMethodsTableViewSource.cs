@@ -1,0 +1,105 @@
+using Cirrious.FluentLayouts.Touch;
+using System;
+using System.Windows.Input;
+using Foundation;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Enums;
+using MvvmCross.Platforms.Ios.Binding;
+using PrisaLix.Mobile.Core.ViewModels;
+using MvvmCross.Platforms.Ios.Binding.Views;
+using MvvmCross.Plugin.Color.Platforms.Ios;
+using PrisaLix.Mobile.Core.Converters;
+using MvvmCross.Converters;
+using System.Linq;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Models;
+using UIKit;
+
+namespace PrisaLix.Mobile.iOS.Sources
+{
+    /// <summary>
+    /// Table source whose sections are groups implementing IListGroupItem of the row type.
+    /// </summary>
+    public class GroupedTableViewWithActionsSource<GroupedItem, T> : TableViewWithActionsSource<T>
+        where GroupedItem : IListGroupItem<T>
+        where T : class
+    {
+        private void setup()
+        {
+            TableView?.InvalidateIntrinsicContentSize();
+        }
+    }
+
+    public sealed partial class PaymentMethodsTableViewSource : GroupedTableViewWithActionsSource<PaymentMethodListGroup, Wallet>
+    {
+        public ICommand AddNewPaymentMethodCommand { set => _addNewPaymentMethodCommand = new MvxSafeAsyncCommand(value); }
+
+        private void Setup()
+        {
+            TableView?.InvalidateIntrinsicContentSize();
+        }
+        /// <summary>
+        /// Tapping a row toggles its whole group and reloads only that section, so the group
+        /// expands or collapses with animation.
+        /// </summary>
+        public sealed override void RowSelected(UITableView tableView, NSIndexPath indexPath)
+        {
+            // ElementAtOrDefault gives null when the section index has no matching group, and then
+            // no toggle is done.
+            var group = ItemsSource?.OfType<PaymentMethodListGroup>().ElementAtOrDefault((int)indexPath.Section);
+            if (group != null)
+            {
+                group.GroupSelected = !group.GroupSelected;
+                tableView.ReloadSections(NSIndexSet.FromIndex(indexPath.Section), UITableViewRowAnimation.Automatic);
+            }
+            base.RowSelected(tableView, indexPath);
+        }
+
+        /// <summary>
+        /// Header views are reused like cells, so the tag check keeps each header to one action
+        /// view.
+        /// </summary>
+        public sealed override void WillDisplayHeaderView(UITableView tableView, UIView headerView, nint section)
+        {
+            //check if header already contains and instance of the action button view and if not add one
+            if (headerView.ViewWithTag((int)ViewTags.MAIN_ACTION_VIEW) == null)
+            {
+                var compactView = new UIView() { Tag = (int)ViewTags.MAIN_ACTION_VIEW };
+                headerView.AddSubview(compactView);
+            }
+            base.WillDisplayHeaderView(tableView, headerView, section);
+        }
+
+        public sealed override void HeaderViewDisplayingEnded(UITableView tableView, UIView headerView, nint section)
+        {
+            var tag = (int)ViewTags.MAIN_ACTION_VIEW;
+            headerView.ViewWithTag(tag)?.RemoveFromSuperview();
+            base.HeaderViewDisplayingEnded(tableView, headerView, section);
+        }
+
+        /// <summary>
+        /// When the main command cannot run for this group, the tap falls back to adding a new
+        /// payment method.
+        /// </summary>
+        private void NotifyMainAction(object sender, PaymentMethodListGroup args)
+        {
+            if (_mainActionSelectedCommand.CanExecute(args))
+                _mainActionSelectedCommand.Execute(args);
+            else
+            {
+                if (_addNewPaymentMethodCommand.CanExecute())
+                    _addNewPaymentMethodCommand.Execute();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Table source for the notification subscriptions list.
+    /// </summary>
+    public sealed class NotificationSubscriptionsViewSource : MvxTableViewSource
+    {
+        static NotificationSubscriptionsViewSource()
+        {
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using CoreGraphics;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Events.Args;
+using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.iOS.Services;
+using MvvmCross.Platforms.Ios.Presenters.Attributes;
+using MvvmCross.Presenters;
+using System.Runtime.CompilerServices;
+using UIKit;
+
+namespace PrisaLix.Mobile.iOS.Views.Base
+{
+    /// <summary>
+    /// Modal presentation that has a navigation bar and the Back button with label set to the screen title
+    /// </summary>
+    public sealed class ModalWebViewController : BaseWebViewController<ModalWebViewModel>, IMvxOverridePresentationAttribute
+    {
+        /// <summary>
+        /// The back button is built after base.CreateView so NavigationItem and Title already
+        /// exist; it closes the modal instead of popping, since there is no stack to pop.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected sealed override void CreateView()
+        {
+            base.CreateView();
+
+            var leftBackButton = NavigationItem.GenerateBackBarButtonItem(Title,
+                                                                            onClick: () => DismissModalViewController(true),
+                                                                            customAccessibilityIdentifier: AccessibilityIdentifiers.Generic.ModalBackButton);
+
+            // Set as the left item so it replaces the default back slot and carries the screen
+            // title as its label.
+            NavigationItem.LeftBarButtonItem = leftBackButton;
+        }
+
+        protected sealed override bool ScreenDisplaysLiveChatIcon => false;
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.iOS.Views.Custom;
+using PrisaLix.Mobile.iOS.Extensions;
+using Foundation;
+using PrisaLix.Mobile.iOS.Utilities.DateTimeExtensions;
+using PrisaLix.Mobile.iOS.Utilities.FontAwesome;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding;
+using MvvmCross.Platforms.Ios.Binding.Views;
+using UIKit;
+
+namespace PrisaLix.Mobile.iOS.Views.Cells
+{
+    /// <summary>
+    /// Row for one payment history entry: the effective date, the status in title case and the
+    /// amount.
+    /// </summary>
+    [Register(nameof(PaymentHistoryEntryCell))]
+    public sealed class PaymentHistoryEntryCell : MvxTableViewCell
+    {
+        private const int StatusIconSize = 16;
+
+        public PaddedLabel PaymentDateLabel { get; private set; }
+
+        public PaddedLabel PaymentStatusLabel { get; private set; }
+
+        public PaddedLabel PaymentAmountLabel { get; private set; }
+
+        public UIImageView PaymentStatusImageView { get; private set; }
+
+        protected PaymentHistoryEntryCell(IntPtr handle) : base(handle)
+        {
+            init();
+        }
+
+        protected PaymentHistoryEntryCell()
+        {
+            init();
+        }
+
+        private void init()
+        {
+            SelectionStyle = UITableViewCellSelectionStyle.None;
+        }
+
+        private void CreateBindings()
+        {
+            var bindingSet = this.CreateBindingSet<PaymentHistoryEntryCell, PaymentHistoryEntry>();
+
+            // The UTC date is shown in the date-only format; the converter receives that format as
+            // its parameter.
+            bindingSet.Bind(PaymentDateLabel)
+                .For(v => v.Text)
+                .To(vm => vm.PaymentEffectiveDate)
+                .WithConversion(new UtcDateToTextConverter(), DateConstants.DateOnlyFormat);
+
+            bindingSet.Bind(PaymentStatusLabel)
+                .For(v => v.Text)
+                .To(vm => vm.PaymentStatus)
+                .WithConversion<TitleCapitalizeConverter>();
+
+            bindingSet.Bind(PaymentAmountLabel)
+                .To(vm => vm.PaymentAmount);
+
+            bindingSet.Apply();
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using CoreGraphics;
+using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.iOS.Bindings;
+using PrisaLix.Mobile.iOS.Util;
+using PrisaLix.Mobile.iOS.Views.Base;
+using PrisaLix.Mobile.iOS.Views.Cells;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding.Views;
+using UIKit;
+
+namespace PrisaLix.Mobile.iOS.Views
+{
+    /// <summary>
+    /// Country picker: the table is the whole view, and the selected country is shown as the first
+    /// row.
+    /// </summary>
+    public sealed class ContactInfoCountryViewController : PushedNavigationViewController<ContactInfoCountryViewModel>
+    {
+        MvxTableViewSource dataSource;
+
+        public string SelectedCountry
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // Bindings can set this from any thread; the table is only changed on the main
+                // thread.
+                Xamarin.Essentials.MainThread.InvokeOnMainThreadAsync(() => UpdateSelected(value));
+            }
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UpdateSelected(string value)
+        {
+            // Needs ItemsSource to already be a List<string>. Each call adds the value at index 0
+            // without removing the earlier selection.
+            var copy = (dataSource.ItemsSource as List<string>).ToList();
+            copy.Insert(0, value);
+
+            dataSource.ItemsSource = copy;
+            table.ReloadData();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override sealed void CreateView()
+        {
+            table = new UITableView
+            {
+                EstimatedSectionHeaderHeight = 80,
+                SectionHeaderHeight = UITableView.AutomaticDimension,
+                RowHeight = UITableView.AutomaticDimension,
+                EstimatedRowHeight = 200,
+                Frame = new CGRect(12, (int)(UIScreen.MainScreen.Bounds.Height - (UIScreen.MainScreen.Bounds.Height * .4)) - 12, UIScreen.MainScreen.Bounds.Width - 24, UIScreen.MainScreen.Bounds.Height - TopAndBottomSafeAreaHeights),
+                BackgroundColor = Theme.Shared.Background.BackgroundColor,
+                TranslatesAutoresizingMaskIntoConstraints = true
+            };
+            dataSource = new MvxSimpleTableViewSource(table, typeof(ContactInfoCountryTableViewCell), ContactInfoCountryTableViewCell.Key);
+            table.Source = dataSource;
+            table.RegisterClassForCellReuse(typeof(ContactInfoCountryTableViewCell), ContactInfoCountryTableViewCell.Key);
+            table.SeparatorStyle = UITableViewCellSeparatorStyle.None;
+
+            View = table;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override sealed void CreateConstraints()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override sealed void CreateBindings()
+        {
+            var set = this.CreateBindingSet<ContactInfoCountryViewController, ContactInfoCountryViewModel>();
+            set.Bind(dataSource).To(vm => vm.Countries);
+            set.Bind(dataSource).For(binding => binding.SelectionChangedCommand).To(vm => vm.UpdateSelectedCommand);
+            // The pass-through converter sends the string to SelectedCountry unchanged.
+            set.Bind(this).For(vc => vc.SelectedCountry).To(vm => vm.SelectedCountry).WithConversion(new DelegateValueConverter<string, string>(x => x), null);
+
+            set.Apply();
+            table.Hidden = false;
+            table.ReloadData();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ContactInfoCountryViewController()
+        {
+        }
+    }
+}

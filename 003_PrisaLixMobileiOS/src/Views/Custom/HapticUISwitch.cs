@@ -1,0 +1,35 @@
+using UIKit;
+using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.iOS.Constants;
+
+namespace PrisaLix.Mobile.iOS.Views.Custom
+{
+    /// <summary>
+    /// Switch that fires a haptic pulse on every value change while it has a superview.
+    /// </summary>
+    public sealed class HapticUISwitch : UISwitch
+    {
+        public IHapticEngine _hapticEngine;
+
+        public override void WillMoveToSuperview(UIView newsuper)
+        {
+            base.WillMoveToSuperview(newsuper);
+            // Subscribed on each move into a superview, so moving without removal adds another
+            // handler.
+            if (newsuper != null)
+                ValueChanged += ToggleHaptic;
+        }
+
+        public override void RemoveFromSuperview()
+        {
+            base.RemoveFromSuperview();
+            ValueChanged -= ToggleHaptic;
+        }
+
+        private void ToggleHaptic(object sender, System.EventArgs e)
+        {
+            // _hapticEngine is public and must be set before the first toggle, or this throws.
+            _hapticEngine.Generate();
+        }
+    }
+}

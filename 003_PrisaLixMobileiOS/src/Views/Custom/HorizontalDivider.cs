@@ -1,0 +1,43 @@
+using Cirrious.FluentLayouts.Touch;
+using UIKit;
+
+namespace PrisaLix.Mobile.iOS.Views.Custom
+{
+    /// <summary>
+    /// Grey line one point high with default margins above and below.
+    /// </summary>
+    public sealed class HorizontalDivider : PaddedView
+    {
+        public HorizontalDivider() : base()
+        {
+            Setup();
+        }
+
+        public HorizontalDivider(string accessibilityID) : base()
+        {
+            AccessibilityIdentifier = accessibilityID;
+            Setup();
+        }
+
+        private void Setup()
+        {
+            MarginTop = GeneralStyle.WhitespaceDefaultMargin;
+            MarginBottom = GeneralStyle.WhitespaceDefaultMargin;
+            BackgroundColor = UIColor.GALROTECLightGrayColor();
+        }
+
+        /// <summary>
+        /// Height is constrained whenever the view moves to a superview, including when it is
+        /// removed.
+        /// </summary>
+        public sealed override void MovedToSuperview()
+        {
+            CreateConstraints();
+        }
+
+        protected sealed override void CreateConstraints()
+        {
+            this.Height().EqualTo(1);
+        }
+    }
+}

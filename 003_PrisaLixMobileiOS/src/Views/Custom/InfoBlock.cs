@@ -1,0 +1,59 @@
+using UIKit;
+using static PrisaLix.Mobile.iOS.UIColorsFormatter;
+using PureLayout.Net;
+
+namespace PrisaLix.Mobile.iOS.Views.Custom
+{
+    /// <summary>
+    /// Off-white block that lays out its content in a vertical stack with 40 pt spacing.
+    /// </summary>
+    public sealed class InfoBlock : BorderedView
+    {
+        private UIView _verticleLine = new UIView();
+        public UIStackView MainContentStackView { get; private set; } = new UIStackView();
+
+        public InfoBlock() : base()
+        {
+            CreateView();
+            CreateConstraints();
+            CreateBindings();
+        }
+
+        private void CreateView()
+        {
+            BackgroundColor = _OFF_WHITE_COLOR;
+
+            // Horizontal with main content.
+            // Main content can have another stack view inside.
+            var mainHorizontalStackView = new UIStackView()
+            {
+                Axis = UILayoutConstraintAxis.Horizontal,
+                Distribution = UIStackViewDistribution.FillEqually,
+                Alignment = UIStackViewAlignment.Top
+            };
+
+            // Distribute the main content vertically
+            MainContentStackView.Distribution = UIStackViewDistribution.FillEqually;
+            MainContentStackView.Spacing = 40;
+            MainContentStackView.Axis = UILayoutConstraintAxis.Vertical;
+
+            // Add views to the main horizontal stack
+            mainHorizontalStackView.AddArrangedSubview(MainContentStackView);
+
+            // Set a padding
+            mainHorizontalStackView.LayoutMargins = new UIEdgeInsets(20, 20, 20, 40);
+            mainHorizontalStackView.LayoutMarginsRelativeArrangement = true;
+            AddSubview(mainHorizontalStackView);
+        }
+
+        private void CreateConstraints()
+        {
+            // Bottom anchor is required for fitting card. Top and leading will pin on their own
+            MainContentStackView.AutoPinEdgesToSuperviewEdges();
+        }
+
+        private void CreateBindings()
+        {
+        }
+    }
+}

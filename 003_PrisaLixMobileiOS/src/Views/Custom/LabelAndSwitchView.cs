@@ -1,0 +1,67 @@
+using System;
+using UIKit;
+using CoreGraphics;
+using Cirrious.FluentLayouts.Touch;
+using PrisaLix.Mobile.Models.Constants;
+using PrisaLix.Mobile.iOS.Style.Heading;
+using PrisaLix.Mobile.Models;
+
+namespace PrisaLix.Mobile.iOS.Views.Custom
+{
+    /// <summary>
+    /// Heading label with a fixed-size haptic switch on the right.
+    /// </summary>
+    public sealed class LabelAndSwitchView : BorderedView
+    {
+        public UILabel Label;
+        public HapticUISwitch Switch;
+
+        public LabelAndSwitchView()
+        {
+            CreateView();
+            CreateConstraints();
+        }
+
+        /// <summary>
+        /// Accessibility ids are set after CreateView, because the controls only exist from that
+        /// point.
+        /// </summary>
+        public LabelAndSwitchView(string labelId, string switchId)
+        {
+            CreateView();
+            CreateConstraints();
+            Label.AccessibilityIdentifier = AccessibilityIdConstants.CreateId(labelId);
+            Switch.AccessibilityIdentifier = AccessibilityIdConstants.CreateId(switchId);
+        }
+
+        private void CreateView()
+        {
+            Label = HeadingStyleHelper.GetFormattedHeadingStyle(HeadingStyleType.HeadingFour);
+            Label.TranslatesAutoresizingMaskIntoConstraints = false;
+
+            Switch = new HapticUISwitch()
+            {
+                TranslatesAutoresizingMaskIntoConstraints = false
+            };
+
+            AddSubviews(Label, Switch);
+        }
+
+
+        private void CreateConstraints()
+        {
+            // The width constraints conflict: 61 fixed, equal to itself, and equal to the label,
+            // so Auto Layout breaks one at runtime.
+            AddConstraints(
+                Label.Below(this).Plus(PaddingConstants.Default),
+                Switch.WithSameCenterY(Label).Plus(PaddingConstants.Small),
+                Label.Height().GreaterThanOrEqualTo((nfloat)(44.0)),
+                Switch.AtRightOf(this).Minus(PaddingConstants.Default),
+                Switch.WithSameWidth(Switch),
+                Switch.Width().EqualTo((nfloat)(61.0)),
+                Switch.Height().EqualTo((nfloat)(36.0)),
+                Switch.WithSameWidth(Label)
+            );
+        }
+    }
+}

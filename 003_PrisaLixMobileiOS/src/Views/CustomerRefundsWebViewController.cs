@@ -1,0 +1,51 @@
+using System;
+using CoreGraphics;
+using Foundation;
+using PrisaLix.Mobile.Api.Constants;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.iOS.Resources;
+using PrisaLix.Mobile.iOS.Utilities;
+using MvvmCross.Binding.BindingContext;
+using Serilog;
+using UIKit;
+
+namespace PrisaLix.Mobile.iOS.Views
+{
+    public sealed class CustomerRefundsWebViewController : BaseWebViewController<CustomerRefundsWebViewModel>
+    {
+        protected sealed override void CreateBindings()
+        {
+            var set = this.CreateBindingSet<CustomerRefundsWebViewController, CustomerRefundsWebViewModel>();
+            set.Bind(this).For(x => x.LoadRequest).To(vm => vm.Uri);
+            set.Apply();
+
+            Appearance.Title.Apply(NavigationItem);
+        }
+
+        public sealed override void ViewWillAppear(bool animated)
+        {
+            base.ViewWillAppear(animated);
+            WebView.ServerError += OnWebViewRedirect;
+        }
+
+        public sealed override void ViewWillDisappear(bool animated)
+        {
+            base.ViewWillDisappear(animated);
+            WebView.ServerError -= OnWebViewRedirect;
+        }
+
+        private void OnWebViewRedirect(object sender, NSUrl redirectUrl)
+        {
+            try
+            {
+                var uri = new Uri(redirectUrl.AbsoluteString);
+                ViewModel.WebViewRedirectionHandler(uri);
+            }
+            catch (Exception ex)
+            {
+                Log.Error(ex, $"Error redirecting {ViewsDocument.CustomerRefunds} to deeplink {redirectUrl.AbsoluteString}");
+            }
+        }
+    }
+}

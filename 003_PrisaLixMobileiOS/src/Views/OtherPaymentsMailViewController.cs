@@ -1,0 +1,79 @@
+using Foundation;
+using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.Core.ViewModels.ItemSources;
+using PrisaLix.Mobile.iOS.Bindings.Base;
+using PrisaLix.Mobile.iOS.Custom.Extensions;
+using PrisaLix.Mobile.iOS.Layout;
+using PrisaLix.Mobile.iOS.Util;
+using PrisaLix.Mobile.iOS.Views.Base;
+using PrisaLix.Mobile.iOS.Views.Custom;
+using MvvmCross.Platforms.Ios.Binding.Views;
+using MvvmCross.Platforms.Ios.Views;
+using System.Runtime.CompilerServices;
+using UIKit;
+
+namespace PrisaLix.Mobile.iOS.Views
+{
+    /// <summary>
+    /// Lists guidance for paying by mail as table rows built from the view model's mail item
+    /// source.
+    /// </summary>
+    public sealed class OtherPaymentsMailViewController : PushedNavigationViewController<OtherPaymentsMailViewModel>
+    {
+        private UITableView _tableView;
+        private MvxTableViewSource _source;
+
+        protected sealed override bool ScreenDisplaysLiveChatIcon
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected sealed override void CreateView()
+        {
+            // _tableView is still null inside its own initializer; the usable source replaces this
+            // in CreateBindings.
+            _tableView = new UITableView
+            {
+                Source = new MvxTableViewSource(_tableView),
+                SeparatorColor = UIColor.Clear,
+                ContentInset = new UIEdgeInsets(DeviceInformation.GetNavigationBarHeight() - 60, 0, 20, 0),
+                RowHeight = UITableView.AutomaticDimension,
+                AllowsSelection = false,
+                Bounces = false, // If there is an announcement, the table view doesn't need to roll.
+            };
+            // Plain cells cover the root, IconBody and NumberBullet row types; nib cells are
+            // registered at binding time.
+            _tableView.RegisterClassForCellReuse(typeof(MvxStandardTableViewCell), RootCellId);
+            _tableView.RegisterClassForCellReuse(typeof(MvxStandardTableViewCell), nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.IconBody));
+            _tableView.RegisterClassForCellReuse(typeof(MvxStandardTableViewCell), nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.NumberBullet));
+
+            AddSubview(_tableView);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected sealed override void CreateConstraints()
+        {
+            _tableView.Frame = View.Bounds;
+            _tableView.AlignAllEdgesTo(View);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected sealed override void CreateBindings()
+        {
+            _source = new MvxTableViewSource(_tableView)
+            {
+                ItemsSource = ViewModel.MailItemSource
+            };
+
+            // Only BoldOmni and Image rows get nib cells on this screen; row types are matched by
+            // name.
+            _tableView.RegisterNibForCellReuse(BoldOmniView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.BoldOmni));
+            _tableView.RegisterNibForCellReuse(HyperlinkIconView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.Image));
+
+            _tableView.ReloadData();
+            _tableView.Source = _source;
+        }
+    }
+}

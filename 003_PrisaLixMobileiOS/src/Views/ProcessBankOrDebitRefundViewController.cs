@@ -1,0 +1,99 @@
+using CoreGraphics;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.iOS.Resources;
+using PrisaLix.Mobile.iOS.Utilities;
+using PrisaLix.Mobile.iOS.Views.Base;
+using PrisaLix.Mobile.iOS.Views.Custom;
+using MvvmCross.Base;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.ViewModels;
+using System;
+using CoreAnimation;
+
+namespace PrisaLix.Mobile.iOS.Views
+{
+    #pragma warning disable RCS1046 // Async suffix on async methods
+    /// <summary>
+    /// Bank or debit refund screen showing two centred values, with a confirm alert before
+    /// cancelling.
+    /// </summary>
+    public sealed class ProcessBankOrDebitRefundViewController : BaseProcessRefundViewController
+    #pragma warning restore RCS1046 // Async suffix on async methods
+    {
+        PaddedLabel _topHeader;
+        PaddedLabel _bottomValue;
+        private IMvxInteraction<CancelConfirmAlertQuestion> _interaction;
+
+        /// <summary>
+        /// Unsubscribes the old interaction before taking the new one, so each request shows only
+        /// one alert. A null value would throw.
+        /// </summary>
+        public IMvxInteraction<CancelConfirmAlertQuestion> Interaction
+        {
+            set
+            {
+                if (_interaction != null)
+                {
+                    _interaction.Requested -= OnInteractionRequested;
+                }
+                _interaction = value;
+                _interaction.Requested += OnInteractionRequested;
+            }
+        }
+
+        /// <summary>
+        /// async void event handler; passes the alert's choice back through the question's
+        /// completion source.
+        /// </summary>
+        private async void OnInteractionRequested(object sender, MvxValueEventArgs<CancelConfirmAlertQuestion> e)
+        {
+            var result = await MessageBox.AlertWithOption(e.Value);
+            e.Value.CompletionSource.TrySetResult(result);
+        }
+
+        protected sealed override void CreateRefundMethodStack()
+        {
+            // The base creates refundMethodStack, so the labels can only be added after this call.
+            base.CreateRefundMethodStack();
+
+            //Add top value
+            _topHeader = new PaddedLabel();
+            _topHeader.AccessibilityIdentifier = ProcessABankOrDebitRefund.TopHeader;
+            _topHeader.MakeCustomText(CustomFont.BoldWithSize(26), Theme.GALROTECCharcoalColor);
+            _topHeader.SizeToFit();
+            refundMethodStack.AddView(_topHeader);
+
+            //Add bottom value
+            _bottomValue = new PaddedLabel();
+            _bottomValue.AccessibilityIdentifier = ProcessABankOrDebitRefund.ButtomValue;
+            _bottomValue.MakeCustomText(CustomFont.MediumWithSize(20), Theme.GALROTECCharcoalColor);
+            _bottomValue.SizeToFit();
+            refundMethodStack.AddView(_bottomValue);
+        }
+
+        protected sealed override void CreateConstraints() {
+            base.CreateConstraints();
+            refundMethodStack.CenterX().EqualTo(View.CenterX());
+            _topHeader.CenterX().EqualTo(refundMethodStack.CenterX());
+            _bottomValue.CenterX().EqualTo(refundMethodStack.CenterX());
+        }
+
+        protected sealed override void CreateBindings()
+        {
+            base.CreateBindings();
+            var set = this.CreateBindingSet<ProcessBankOrDebitRefundViewController, ProcessBankOrDebitRefundViewModel>();
+            set.Bind(this).For(v => v.Interaction).To(vm => vm.ConfirmCancellation);
+            // Colour, font and text are all bound, so the styling set in CreateRefundMethodStack
+            // only lasts until the first binding update.
+            set.Bind(_topHeader).For(v => v.TextColor).To(vm => vm.TopHeaderTextColorState);
+            set.Bind(_topHeader).For(v => v.BindFont()).To(vm => vm.TopHeaderTextSize);
+            set.Bind(_topHeader).For(v => v.BindTextOnlyWithSetString()).To(vm => vm.TopValue);
+            set.Bind(_bottomValue).For(v => v.TextColor).To(vm => vm.BottomValueTextColorState);
+            set.Bind(_bottomValue).For(v => v.BindFont()).To(vm => vm.BottomValueTextSize);
+            set.Bind(_bottomValue).For(v => v.BindTextOnlyWithSetString()).To(vm => vm.BottomValue);
+
+            set.Apply();
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using Newtonsoft.Json;
+
+namespace PrisaLix.Mobile.Api.Models.Qualtrics
+{
+    public sealed class SurveyUser
+    {
+        /// <summary>
+        /// Serialized under the "extRef" key.
+        /// </summary>
+        [JsonProperty("extRef")]
+        public string ExtRefID
+        {
+            private get; set;
+        }
+
+        /// <summary>
+        /// Serialized under the "email" key.
+        /// </summary>
+        [JsonProperty("email")]
+        public string EmailAddress
+        {
+            private get; set;
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Runtime.CompilerServices;
+using Newtonsoft.Json;
+
+namespace PrisaLix.Mobile.Api.Models.Request
+{
+    /// <summary>
+    /// Every amount and code here is a string, unlike the numeric and enum types in Account. Any
+    /// formatting is the caller's job.
+    /// </summary>
+    public sealed class CustomInfo
+    {
+        private string _feeState;
+        private string _amountDue;
+        private DateTimeOffset? _dueDate;
+        private string _warehouseCode;
+        private string _productType;
+
+        [JsonProperty("feeState")]
+        public string FeeState
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => _feeState = value;
+        }
+
+        [JsonProperty("amountDue")]
+        public string AmountDue
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => _amountDue = value;
+        }
+
+        /// <summary>
+        /// Nullable, so a missing due date stays null instead of becoming a default date.
+        /// </summary>
+        [JsonProperty("dueDate")]
+        public DateTimeOffset? DueDate
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => _dueDate = value;
+        }
+
+        [JsonProperty("warehouseCode")]
+        public string WarehouseCode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => _warehouseCode = value;
+        }
+
+        [JsonProperty("productType")]
+        public string ProductType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => _productType = value;
+        }
+    }
+}

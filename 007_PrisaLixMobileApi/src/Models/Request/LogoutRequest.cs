@@ -1,0 +1,20 @@
+using System.Runtime.CompilerServices;
+using Newtonsoft.Json;
+
+namespace PrisaLix.Mobile.Api.Models.Request
+{
+    /// <summary>
+    /// Carries only the refresh token to be ended.
+    /// </summary>
+    public sealed class LogoutRequest
+    {
+        private string _refreshToken;
+
+        [JsonProperty("refreshToken")]
+        public string RefreshToken
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => _refreshToken = value;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Runtime.CompilerServices;
+using Newtonsoft.Json;
+
+namespace PrisaLix.Mobile.Api.Models.Request
+{
+    public sealed class MfaResendRequest : MfaRequest
+    {
+        private bool _isUserEnrollStatus;
+
+        /// <summary>
+        /// Adds only this flag to the base MFA fields.
+        /// </summary>
+        [JsonProperty("isUserEnrollStatus")]
+        public bool IsUserEnrollStatus
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => _isUserEnrollStatus = value;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Newtonsoft.Json;
+
+namespace PrisaLix.Mobile.Api.Models.Response
+{
+    /// <summary>
+    /// Token reply; Error and Status describe a failure when AccessToken is absent.
+    /// </summary>
+    public sealed class LETokenResponse
+    {
+        [JsonProperty("accessToken")]
+        public string AccessToken { set; private get; }
+        [JsonProperty("status")]
+        public string Status { set; private get; }
+        [JsonProperty("error")]
+        public string Error { set; private get; }
+    }
+}

@@ -1,0 +1,15 @@
+using Newtonsoft.Json;
+
+namespace PrisaLix.Mobile.Api.Models.Response
+{
+    /// <summary>
+    /// Error body from an Okta call: a code plus readable text.
+    /// </summary>
+    public sealed class OktaErrorResponse
+    {
+        [JsonProperty("errorCode")]
+        public string ErrorCode { set; private get; }
+        [JsonProperty("errorSummary")]
+        public string ErrorSummary { set; private get; }
+    }
+}

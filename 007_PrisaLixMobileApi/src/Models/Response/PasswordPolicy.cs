@@ -1,0 +1,23 @@
+using Newtonsoft.Json;
+
+namespace PrisaLix.Mobile.Api.Models.Response
+{
+    /// <summary>
+    /// Password complexity rule sent by the server.
+    /// </summary>
+    public sealed class PasswordPolicy
+    {
+        [JsonProperty("complexPolicyName")]
+        public string Name { set; private get; }
+        [JsonProperty("complexPolicyDescription")]
+        public string Description { set; private get; }
+        /// <summary>
+        /// Pattern text to test candidates against; IgnoreCase controls case sensitivity when
+        /// matching.
+        /// </summary>
+        [JsonProperty("regex")]
+        public string Regex { set; private get; }
+        [JsonProperty("ignoreCase")]
+        public bool IgnoreCase { set; private get; }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using PrisaLix.Mobile.Api.Enums;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace PrisaLix.Mobile.Api.Models.Response
+{
+    /// <summary>
+    /// Payoff quote from the service. The amount is kept as the raw text the service sent.
+    /// </summary>
+    public sealed class PayoffQuote
+    {
+        private string _amount;
+        private DateTime _effectiveDate;
+        private LienCodes? _lienCode;
+
+        [JsonProperty("amount")]
+        public string Amount
+        {
+            set => _amount = value;
+        }
+
+        [JsonProperty("effectiveDate")]
+        public DateTime EffectiveDate
+        {
+            set => _effectiveDate = value;
+        }
+
+        /// <summary>
+        /// The wire key is "ceCode", not "lienCode". The converter reads the enum by name, and the
+        /// value stays null when the key is absent.
+        /// </summary>
+        [JsonProperty("ceCode")]
+        [JsonConverter(typeof(StringEnumConverter))]
+        public LienCodes? LienCode
+        {
+            set => _lienCode = value;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using Newtonsoft.Json;
+
+namespace PrisaLix.Mobile.Api.Models.Response
+{
+    /// <summary>
+    /// Result of submitting a refund request.
+    /// </summary>
+    public sealed class ProcessRefundResponse
+    {
+        private int _confirmationNumber;
+        private string _message;
+
+        /// <summary>
+        /// Held as int. A confirmation number outside int range makes deserialization throw.
+        /// </summary>
+        [JsonProperty("confirmationNumber")]
+        public int ConfirmationNumber
+        {
+            set => _confirmationNumber = value;
+        }
+
+        [JsonProperty("message")]
+        public string Message
+        {
+            set => _message = value;
+        }
+    }
+}

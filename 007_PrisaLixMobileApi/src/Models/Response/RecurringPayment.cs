@@ -1,0 +1,116 @@
+using System;
+using PrisaLix.Mobile.Api.Enums;
+using Newtonsoft.Json;
+
+namespace PrisaLix.Mobile.Api.Models.Response
+{
+    /// <summary>
+    /// Recurring payment schedule. Nullable types let an absent or null field be told apart from a
+    /// zero amount or a default date.
+    /// </summary>
+    public sealed class RecurringPayment
+    {
+        private DateTimeOffset? _scheduledPaymentDate;
+        private decimal? _amountBase;
+        private string _debitAccount;
+        private string _scheduleId;
+        private DateTimeOffset? _createDate;
+        private DateTimeOffset? _endDate;
+        private string _frequency;
+        private string _paymentNotificationType;
+        private string _debitRouting;
+        private PaymentMethodType? _bankAccountType;
+        private DateTimeOffset?[] _paymentDates;
+        private DateTimeOffset? _startDate;
+        private string _emailAddress;
+
+        /// <summary>
+        /// The wire key is "nextScheduledPaymentDate", while the property name leaves out "next".
+        /// </summary>
+        [JsonProperty("nextScheduledPaymentDate")]
+        public DateTimeOffset? ScheduledPaymentDate
+        {
+            set => _scheduledPaymentDate = value;
+        }
+
+        [JsonProperty("amountBase")]
+        public decimal? AmountBase
+        {
+            set => _amountBase = value;
+        }
+
+        [JsonProperty("debitAccount")]
+        public string DebitAccount
+        {
+            set => _debitAccount = value;
+        }
+
+        [JsonProperty("scheduleId")]
+        public string ScheduleId
+        {
+            set => _scheduleId = value;
+        }
+
+        [JsonProperty("createDate")]
+        public DateTimeOffset? CreateDate
+        {
+            set => _createDate = value;
+        }
+
+        [JsonProperty("endDate")]
+        public DateTimeOffset? EndDate
+        {
+            set => _endDate = value;
+        }
+
+        [JsonProperty("frequency")]
+        public string Frequency
+        {
+            set => _frequency = value;
+        }
+
+        /// <summary>
+        /// The key is spelled "paymentNotificiationType" and must match the service's spelling
+        /// exactly, or this field never gets a value.
+        /// </summary>
+        [JsonProperty("paymentNotificiationType")]
+        public string PaymentNotificationType
+        {
+            set => _paymentNotificationType = value;
+        }
+
+        [JsonProperty("debitRouting")]
+        public string DebitRouting
+        {
+            set => _debitRouting = value;
+        }
+
+        [JsonProperty("bankAccountType")]
+        public PaymentMethodType? BankAccountType
+        {
+            set => _bankAccountType = value;
+        }
+
+        /// <summary>
+        /// Each element is nullable, so a null entry inside the array is kept rather than failing
+        /// the whole read.
+        /// </summary>
+        [JsonProperty("paymentDates")]
+        public DateTimeOffset?[] PaymentDates
+        {
+            set => _paymentDates = value;
+        }
+
+        [JsonProperty("startDate")]
+        public DateTimeOffset? StartDate
+        {
+            set => _startDate = value;
+        }
+
+        [JsonProperty("emailAddress")]
+        public string EmailAddress
+        {
+            set => _emailAddress = value;
+        }
+    }
+}

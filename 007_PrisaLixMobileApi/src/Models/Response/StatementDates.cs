@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace PrisaLix.Mobile.Api.Models.Response
+{
+    /// <summary>
+    /// Statements grouped by year. These lowercase property names map directly to the JSON keys.
+    /// </summary>
+    public sealed class StatementDates
+    {
+        private List<Statement> _statements;
+        private int _year;
+
+        public List<Statement> statements
+        {
+            set => _statements = value;
+        }
+
+        public int year
+        {
+            set => _year = value;
+        }
+    }
+}

@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Extensions;
+using Newtonsoft.Json;
+
+namespace PrisaLix.Mobile.Api.Models.Response
+{
+    /// <summary>
+    /// One posted loan transaction. Several wire keys use short forms, such as "totalTransAmt" and
+    /// "transCode", which must match exactly.
+    /// </summary>
+    public sealed class TransactionHistory
+    {
+        private string _checkNumber;
+        private long _externalSequenceNumber;
+        private long _internalSequenceNumber;
+        private decimal _principalBalanceAfterPosting;
+        /// <summary>
+        /// Held as a long numeric code, not as a flag.
+        /// </summary>
+        private long _reverseCode;
+        private decimal _totalTransactionAmount;
+        private string _transactionCode;
+        private DateTimeOffset _transactionEffectiveDate;
+        private DateTimeOffset _transactionOriginalProcessDate;
+        private DateTimeOffset _transactionProcessDate;
+        private string _transactionRsnCode;
+        private string _transactionShortDescription;
+        private string _transactionTypeCode;
+        private List<TransactionTypeDetail> _transactionTypeDetail;
+
+        [JsonProperty("checkNumber")]
+        public string CheckNumber
+        {
+            set => _checkNumber = value;
+        }
+
+        [JsonProperty("externalSequenceNumber")]
+        public long ExternalSequenceNumber
+        {
+            set => _externalSequenceNumber = value;
+        }
+
+        [JsonProperty("internalSequenceNumber")]
+        public long InternalSequenceNumber
+        {
+            set => _internalSequenceNumber = value;
+        }
+
+        [JsonProperty("principalBalanceAfterPosting")]
+        public decimal PrincipalBalanceAfterPosting
+        {
+            set => _principalBalanceAfterPosting = value;
+        }
+
+        [JsonProperty("reverseCode")]
+        public long ReverseCode
+        {
+            set => _reverseCode = value;
+        }
+
+        /// <summary>
+        /// The wire key is "totalTransAmt". This is the total, and the per-type amounts are in
+        /// TransactionTypeDetail.
+        /// </summary>
+        [JsonProperty("totalTransAmt")]
+        public decimal TotalTransactionAmount
+        {
+            set => _totalTransactionAmount = value;
+        }
+
+        [JsonProperty("transCode")]
+        public string TransactionCode
+        {
+            set => _transactionCode = value;
+        }
+
+        [JsonProperty("transEffectiveDate")]
+        public DateTimeOffset TransactionEffectiveDate
+        {
+            set => _transactionEffectiveDate = value;
+        }
+
+        /// <summary>
+        /// The wire key is "transOrgProcessDate", meaning the first process date, which is kept
+        /// apart from TransactionProcessDate.
+        /// </summary>
+        [JsonProperty("transOrgProcessDate")]
+        public DateTimeOffset TransactionOriginalProcessDate
+        {
+            set => _transactionOriginalProcessDate = value;
+        }
+
+        [JsonProperty("transProcessDate")]
+        public DateTimeOffset TransactionProcessDate
+        {
+            set => _transactionProcessDate = value;
+        }
+
+        [JsonProperty("transRsnCode")]
+        public string TransactionRsnCode
+        {
+            set => _transactionRsnCode = value;
+        }
+
+        [JsonProperty("transShortDesc")]
+        public string TransactionShortDescription
+        {
+            set => _transactionShortDescription = value;
+        }
+
+        [JsonProperty("transTypeCode")]
+        public string TransactionTypeCode
+        {
+            set => _transactionTypeCode = value;
+        }
+
+        /// <summary>
+        /// Breaks the total down by transaction type. It stays null when the key is absent.
+        /// </summary>
+        [JsonProperty("transactionTypeDetail")]
+        public List<TransactionTypeDetail> TransactionTypeDetail
+        {
+            set => _transactionTypeDetail = value;
+        }
+
+        /// <summary>
+        /// Not serialized. It is built from the internal sequence number, so 1234 gives "1234".
+        /// When that key is missing, the result is "0".
+        /// </summary>
+        [JsonIgnore]
+        public string TransactionId
+        {
+            get => $"{_internalSequenceNumber}";
+        }
+    }
+
+    /// <summary>
+    /// One line of the transaction breakdown: an amount and its type.
+    /// </summary>
+    public sealed class TransactionTypeDetail
+    {
+        private decimal _amount;
+        private bool _payableByCustomer;
+        private string _transactionType;
+        private string _transactionTypeCategory;
+        private string _transactionTypeDescription;
+
+        [JsonProperty("amount")]
+        public decimal Amount
+        {
+            set => _amount = value;
+        }
+
+        /// <summary>
+        /// The key is spelled "paybleByCustomer" and must stay exactly so to match the payload.
+        /// </summary>
+        [JsonProperty("paybleByCustomer")]
+        public bool PayableByCustomer
+        {
+            set => _payableByCustomer = value;
+        }
+
+        [JsonProperty("transType")]
+        public string TransactionType
+        {
+            set => _transactionType = value;
+        }
+
+        [JsonProperty("transTypeCategory")]
+        public string TransactionTypeCategory
+        {
+            set => _transactionTypeCategory = value;
+        }
+
+        [JsonProperty("transTypeDesc")]
+        public string TransactionTypeDescription
+        {
+            set => _transactionTypeDescription = value;
+        }
+
+        /// <summary>
+        /// Worked out on every read from the raw transaction type text through the
+        /// GetTransactionType extension.
+        /// </summary>
+        [JsonIgnore]
+        public TransactionType TransactionTypeValue => _transactionType.GetTransactionType();
+    }
+}

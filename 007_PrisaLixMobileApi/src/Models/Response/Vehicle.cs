@@ -1,0 +1,98 @@
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Helpers;
+using Newtonsoft.Json;
+
+namespace PrisaLix.Mobile.Api.Models.Response
+{
+    /// <summary>
+    /// Class Vehicle.
+    /// </summary>
+    public sealed class Vehicle
+    {
+        /// <summary>
+        /// Gets the display title.
+        /// </summary>
+        /// <value>The display title.</value>
+        [JsonIgnore]
+        public string DisplayTitle { get; private set; }
+
+        /// <summary>
+        /// Gets the display title short.
+        /// </summary>
+        /// <value>
+        /// The display title short.
+        /// </value>
+        [JsonIgnore]
+        public string DisplayTitleShort { get; private set; }
+
+        /// <summary>
+        /// Sets the brand logo.
+        /// </summary>
+        /// <value>The brand logo.</value>
+        [JsonProperty("brandLogo")]
+        public string BrandLogo { private get; set; }
+
+        /// <summary>
+        /// Vehicle Image Information
+        /// </summary>
+        /// <value>Vehicle Image Information</value>
+        [JsonIgnore]
+        public VehicleImageInformation ImageInformation { private get; set; }
+
+        /// <summary>
+        /// Gets a brand logo from VehicleMake value.
+        /// </summary>
+        /// <value>a brand logo from VehicleMake value.</value>
+        [JsonIgnore]
+        public BrandLogoType BrandLogoType => this.BrandLogo.GetBrandLogoType();
+
+        /// <summary>
+        /// Gets the display vehicle make.
+        /// </summary>
+        /// <value>The display name for the brand logo.</value>
+        [JsonIgnore]
+        public string DisplayVehicleMake { get; private set; }
+
+        /// <summary>
+        /// Sets the picture.
+        /// </summary>
+        /// <value>The picture.</value>
+        [JsonProperty("picture")]
+        public string Picture { private get; set; }
+
+        /// <summary>
+        /// Gets the recall URL.
+        /// </summary>
+        /// <value>The recall URL.</value>
+        [JsonIgnore]
+        public string RecallUrl { get; private set; }
+
+        /// <summary>
+        /// Sets the vehicle make.
+        /// </summary>
+        /// <value>The vehicle make.</value>
+        [JsonProperty("vehicleMake")]
+        public string VehicleMake { private get; set; }
+
+        /// <summary>
+        /// Sets the vehicle model.
+        /// </summary>
+        /// <value>The vehicle model.</value>
+        [JsonProperty("vehicleModel")]
+        public string VehicleModel { private get; set; }
+
+        /// <summary>
+        /// Sets the vehicle year.
+        /// </summary>
+        /// <value>The vehicle year.</value>
+        [JsonProperty("vehicleYear")]
+        public long VehicleYear { private get; set; }
+
+        /// <summary>
+        /// Sets the vin.
+        /// </summary>
+        /// <value>The vin.</value>
+        [JsonProperty("vin")]
+        public string Vin { private get; set; }
+    }
+}

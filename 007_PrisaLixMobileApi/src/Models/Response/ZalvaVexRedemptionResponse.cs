@@ -1,0 +1,23 @@
+using Newtonsoft.Json;
+namespace PrisaLix.Mobile.Api.Models.Response
+{
+    /// <summary>
+    /// Result of a rewards redemption, including the balances after it.
+    /// </summary>
+    public sealed class ZalvaVexRedemptionResponse
+    {
+        [JsonProperty("respCode")]
+        public string ResponseCode { set; private get; }
+        [JsonProperty("respMessage")]
+        public string ResponseMessage { set; private get; }
+        [JsonProperty("redemptionAuthNumber")]
+        public string RedemptionAuthNumber { set; private get; }
+        /// <summary>
+        /// Points are whole numbers, while the dollar balance is decimal.
+        /// </summary>
+        [JsonProperty("newPointBalance")]
+        public int PointsBalance { set; private get; }
+        [JsonProperty("newDollarBalance")]
+        public decimal DollarBalance { set; private get; }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.CompilerServices;
+using Newtonsoft.Json;
+
+namespace PrisaLix.Mobile.Api.Utils
+{
+    /// <summary>
+    /// JsonConverter whose write path is overridden and sealed; CanWrite is also sealed here.
+    /// </summary>
+    public sealed class NullToDefaultConverter : JsonConverter
+    {
+        /// <summary>
+        /// The serializer checks CanWrite before it calls WriteJson.
+        /// </summary>
+        public override sealed bool CanWrite
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override sealed void WriteJson(JsonWriter writer, object value, JsonSerializer serializer) { }
+    }
+}

@@ -1,0 +1,41 @@
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.ViewModels;
+
+using MvvmCross;
+using MvvmCross.IoC;
+using MvvmCross.ViewModels;
+
+
+namespace PrisaLix.Mobile.Core
+{
+    public sealed class App
+        : MvxApplication
+    {
+        public override void Initialize()
+        {
+            // Every concrete type whose name ends in "Service" is bound to its interfaces as a
+            // lazy singleton, so it is built on first resolve and then shared.
+            CreatableTypes()
+                .EndingWith("Service")
+                .AsInterfaces()
+                .RegisterAsLazySingleton();
+
+            CreatableTypes()
+                .EndingWith("Mediator")
+                .AsInterfaces()
+                .RegisterAsLazySingleton();
+
+            CreatableTypes()
+                .EndingWith("ValueConverter")
+                .AsInterfaces()
+                .RegisterAsLazySingleton();
+
+            // Registered after the convention scan, so this per-resolve binding replaces the
+            // singleton one and each resolve gets a new DocumentService.
+            Mvx.IoCProvider.RegisterType<IDocumentService, DocumentService>();
+
+            // Sign-in is always the first screen shown.
+            RegisterAppStart<LoginViewModel>();
+        }
+    }
+}

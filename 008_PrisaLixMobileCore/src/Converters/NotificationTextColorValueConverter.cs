@@ -1,0 +1,20 @@
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Models.Enums.Brands;
+using MvvmCross.Plugin.Color;
+
+namespace PrisaLix.Mobile.Core.Converters
+{
+    /// <summary>
+    /// Text colour for each NotificationType.
+    /// </summary>
+    public sealed class NotificationTextColorValueConverter : MvxColorValueConverter<NotificationType>
+    {
+        /// <summary>
+        /// No setup beyond the base constructor.
+        /// </summary>
+        public NotificationTextColorValueConverter() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Models.Enums.Brands;
+using MvvmCross.Converters;
+
+namespace PrisaLix.Mobile.Core.Converters
+{
+    /// <summary>
+    /// Converts a bool value to yes, no, and depending on format may return translations for different languages
+    /// based on the number.
+    /// </summary>
+    public sealed class PaymentStatusConverter : BaseValueConverter<bool, string>
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Models.Enums.Brands;
+using MvvmCross.Converters;
+
+namespace PrisaLix.Mobile.Core.Converters
+{
+    /// <summary>
+    /// Takes a non-nullable date, so a null binding value never reaches the date logic here.
+    /// </summary>
+    public sealed class StatementFieldDateConverter : MvxValueConverter<DateTimeOffset, string>
+    {
+    }
+}

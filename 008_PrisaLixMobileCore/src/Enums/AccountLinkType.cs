@@ -1,0 +1,14 @@
+namespace PrisaLix.Mobile.Core.Enums
+{
+    public enum AccountLinkType
+    {
+        Statements,
+        PaymentHistory,
+        PayoffAmount,
+        PurchaseQuote,
+        AccountInformation,
+        VehicleAccountInformation,
+        MyDealership,
+        Offers,
+    }
+}

@@ -1,0 +1,14 @@
+namespace PrisaLix.Mobile.Core.Enums
+{
+    public enum AccountPaymentDetailsSource
+    {
+        MakePayment,
+        AutoPay,
+        ReviewPayment,
+        PaymentConfirmation,
+        PayWithPointsConfirmation,
+        RecurringConfirmation,
+        PayWithPoints,
+        ReviewPayWithPoints
+    }
+}

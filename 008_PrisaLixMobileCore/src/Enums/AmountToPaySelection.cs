@@ -1,0 +1,13 @@
+namespace PrisaLix.Mobile.Core.Enums
+{
+    public enum AmountToPaySelection
+    {
+        MaxAvailableAmount,
+        NextDueAmount,
+        PastDueAmount,
+        TotalDueAmount,
+        OtherAmount,
+        PrincipalOnlyAmount,
+        PrincipalAdditionalAmount,
+    }
+}

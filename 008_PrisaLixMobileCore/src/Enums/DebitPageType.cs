@@ -1,0 +1,11 @@
+namespace PrisaLix.Mobile.Core.Enums
+{
+    /// <summary>
+    /// Selects which debit page is shown.
+    /// </summary>
+    public enum DebitPageType
+    {
+        ShowPaymentMethods,
+        SubmitPayment
+    }
+}

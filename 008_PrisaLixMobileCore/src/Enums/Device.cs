@@ -1,0 +1,11 @@
+namespace PrisaLix.Mobile.Core.Enums
+{
+    /// <summary>
+    /// The target mobile platform.
+    /// </summary>
+    public enum Device
+    {
+        Android,
+        iOS
+    }
+}

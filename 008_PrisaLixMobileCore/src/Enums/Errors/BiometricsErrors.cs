@@ -1,0 +1,10 @@
+namespace PrisaLix.Mobile.Core.Enums.Errors
+{
+    /// <summary>
+    /// Biometric failures that are tracked apart from the authentication status.
+    /// </summary>
+    public enum BiometricsErrors
+    {
+        SavedPasswordRetrievalError
+    }
+}

@@ -1,0 +1,20 @@
+using System.Globalization;
+using System.Runtime.CompilerServices;
+
+namespace PrisaLix.Mobile.Core.Extensions
+{
+    public static class DateStringExtensions
+    {
+        /// <summary>
+        /// Fixed upper-case English abbreviations, independent of the device culture.
+        /// </summary>
+        private static readonly string[] MonthAbbreviations = { "JAN", "FEB", "MAR", "APR", "MAY", "JUN", "JUL", "AUG", "SEP", "OCT", "NOV", "DEC" };
+
+        private static DateTimeFormatInfo _dateTimeFormatInfo;
+
+        /// <summary>
+        /// English culture is pinned so month and day names don't follow device language.
+        /// </summary>
+        private static DateTimeFormatInfo DateTimeFormatInfo { [MethodImpl(MethodImplOptions.NoInlining)] get => _dateTimeFormatInfo ?? (_dateTimeFormatInfo = new CultureInfo("en").DateTimeFormat); }
+    }
+}

@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Models;
+
+namespace PrisaLix.Mobile.Core.Interfaces.Mediators
+{
+    /// <summary>
+    /// Interface for the wallet mediator
+    /// </summary>
+    public interface IPaymentsMediator
+    {
+        /// <summary>
+        /// Gets wallet data from API
+        /// </summary>
+        /// <param name="accountNumber">The account number of the wallet to get</param>
+        /// <returns>The list of returned wallets</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<List<Wallet>> GetWalletAsync(string accountNumber, ProductType productType);
+
+        /// <summary>
+        /// Adds wallet from API
+        /// </summary>
+        /// <param name="wallet">the wallet to add</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task AddWalletAsync(CreateWallet wallet);
+
+        /// <summary>
+        /// Edits wallet from API
+        /// </summary>
+        /// <param name="wallet">the wallet to edit</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task EditWalletAsync(EditWallet wallet);
+
+        /// <summary>
+        /// Deletes wallet from API
+        /// </summary>
+        /// <param name="accountId">The account of the wallet to delete</param>
+        /// <param name="walletId">The id of the wallet to delete</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<bool> DeleteWalletAsync(string accountId, string walletId, ProductType productType);
+
+        /// <summary>
+        /// Gets the RecurringPayment Data from API
+        /// </summary>
+        /// <param name="accountNumber">The account to get the data for</param>
+        /// <returns>The returned RecurringPayment if found</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<RecurringPayment> GetAutoPayAsync(string accountNumber, ProductType productType);
+
+        /// <summary>
+        /// Adds a Recurring Payment to the API
+        /// </summary>
+        /// <param name="recurringPayment">The Recurring Payment to add</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task AddRecurringPaymentAsync(RecurringPaymentRequest recurringPayment);
+
+        /// <summary>
+        /// Updates a Recurring Payment from the API
+        /// </summary>
+        /// <param name="recurringPayment">The Recurring Payment to add</param>
+        /// <param name="initialDebitAccount">the account number that payment was sent out for</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task UpdateRecurringPaymentAsync(RecurringPaymentRequest recurringPayment, string initialDebitAccount);
+
+        /// <summary>
+        /// Deletes a Recurring Payment from the API
+        /// </summary>
+        /// <param name="recurringPaymentId">The Id of RecurringPayment to be deleted</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task DeleteRecurringPaymentAsync(string recurringPaymentId, string productType, string accountNumber);
+
+        /// <summary>
+        /// Submits a payment for processing in the API
+        /// </summary>
+        /// <param name="payment">The payment to be processed</param>
+        /// <returns>The confirmation number</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<string> SubmitPaymentAsync(PaymentRequest payment);
+
+        /// <summary>
+        /// Gets the 'Next Gen Debit Info' from the Termination endpoint
+        /// </summary>
+        /// <param name="account">the account</param>
+        /// <param name="email">the email</param>
+        /// <param name="pageType">what page to send</param>
+        /// <returns>The url and if its next gen or not</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<NextGenDebitDetails> GetNextGenDebitInfo(Account account, string email, DebitPageType pageType);
+    }
+}

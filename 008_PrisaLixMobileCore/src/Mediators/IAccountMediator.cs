@@ -1,0 +1,172 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Models;
+
+namespace PrisaLix.Mobile.Core.Mediators
+{
+    /// <summary>
+    /// Interface for the account mediator. Mediators communicate between repositories and the ViewModel.
+    /// 
+    /// They can combine cached data from a database and join with a service call and return the data
+    /// resolved for the ViewModel.
+    /// </summary>
+    public interface IAccountMediator
+    {
+        /// <summary>
+        /// Gets the asynchronous GetProfileAsync web request
+        /// </summary>
+        /// <param name="force">Used to force API call and not use cached data</param>
+        /// <returns>The asynchronous API call</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<UserProfileResponse> GetProfileAsync(bool force = false);
+
+        /// <summary>
+        /// Gets the asynchronous GetProfileAccountAsync web request
+        /// </summary>
+        /// <param name="accountNumber">The account number to request.</param>
+        /// <returns>The asynchronous API call</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<Account> GetProfileAccountAsync(string accountNumber);
+
+        /// <summary>
+        /// Gets the asynchronous DeleteProfileAsync web request
+        /// </summary>
+        /// <returns>The asynchronous API call</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task DeleteProfileAsync();
+
+        /// <summary>
+        /// Gets the asynchronous GetLETokenRequest web request
+        /// </summary>
+        /// Gets the request token used to authenticate with LendingPoint and get contract images
+        /// <param name="profileInfo">The user's profile</param>
+        /// <returns>The asynchronous API call</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<LPRequestData> GetLETokenAsync(UserProfileResponse profileInfo);
+
+        /// <summary>
+        /// Gets the asynchronous UpdateAccountContactInfoAsync web request
+        /// </summary>
+        /// <param name="request">The <see cref="UpdateContactInfoRequest"/> to request.</param>
+        /// <returns>The asynchronous API call</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task UpdateAccountContactInfoAsync(UpdateContactInfoRequest request);
+
+        /// <summary>
+        /// Makes an API call to get the <see cref="AccountIndicators"/> for a given <see cref="Account"/> and role
+        /// </summary>
+        /// <param name="accountNumber">The account number of the account to get the indicators for</param>
+        /// <param name="roleCode">The role code indicating the user's role in the account</param>
+        /// <param name="force">Whether to force an update</param>
+        /// <returns><see cref="AccountIndicators"/></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<AccountIndicators> GetAccountIndicatorsAsync(string accountNumber, string roleCode, bool force = false);
+
+        /// <summary>
+        /// Makes an API call to get a given <see cref="Account"/>'s <see cref="PaymentHistory"/>
+        /// </summary>
+        /// <param name="accountNumber">The account number of the account to get the payment history for</param>
+        /// <param name="productType">The product type of the account</param>
+        /// <param name="force">Whether to force an update</param>
+        /// <returns><see cref="PaymentHistory"/></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<List<PaymentHistory>> GetAccountPaymentHistoryAsync(string accountNumber, ProductType productType, bool force = false);
+
+        /// <summary>
+        /// Makes an API call to get a given <see cref="Account"/>'s <see cref="TransactionHistory"/>
+        /// </summary>
+        /// <param name="accountNumber">The account number of the account to get the transaction history for</param>
+        /// <param name="productType">The product type of the account</param>
+        /// <param name="force">Whether to force an update</param>
+        /// <returns><see cref="TransactionHistory"/></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<List<TransactionHistory>> GetAccountTransactionHistoryAsync(string accountNumber, ProductType productType, bool force = false);
+
+        /// <summary>
+        /// Makes the LinkAccount API request
+        /// </summary>
+        /// <param name="linkAccount">The <see cref="LinkAccount"/> request for which account to link</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task LinkAccountAsync(LinkAccount linkAccount);
+
+        /// <summary>
+        /// Makes the UnlinkAccount API request
+        /// </summary>
+        /// <param name="accountNumber">The account number of the account to unlink</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task UnlinkAccountAsync(string accountNumber);
+
+        /// <summary>
+        /// Gets the update for link account
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task UpdateLinkAccountAsync();
+
+        /// <summary>
+        /// Makes the GetSubscriptions API request
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<List<Subscription>> GetSubscriptionsAsync();
+
+        /// <summary>
+        /// Makes the UpdateSubscriptions API request
+        /// </summary>
+        /// <param name="request">The subscription request</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task UpdateSubscriptionsAsync(SubscriptionsRequest request);
+
+        /// <summary>
+        /// Makes the ChangePassword API request
+        /// </summary>
+        /// <param name="passwordChange">The password change request</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task ChangePasswordAsync(PasswordChangeRequest passwordChange);
+
+        /// <summary>
+        /// Makes the GetPayoffQuote API request
+        /// </summary>
+        /// <param name="accountNumber">The account number</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<PayoffQuote> GetPayoffQuoteAsync(string accountNumber);
+
+        /// <summary>
+        /// Makes the GetContractTerms API request
+        /// </summary>
+        /// <param name="accountNumber">The account number</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<ContractTerms> GetContractTermsAsync(string accountNumber);
+
+        /// <summary>
+        /// Gets Vehicle Image information for the accounts associated vehicle.
+        /// </summary>
+        /// <param name="account">The account</param>
+        /// <returns>Vehicle Image Information</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<VehicleImageInformation> GetVehicleImageInformationAsync(Account account);
+
+        /// <summary>
+        /// Make a request for the users eligibility to participate in a survey.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<SurveyEligibilityResponse> UpdateSurveyEligibilityAsync();
+
+        /// <summary>
+        /// Updates the California Opt In state for the customer
+        /// </summary>
+        /// <param name="optIn">true for opting in, false for not</param>
+        /// <returns>An await-able task</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task CaliforniaOptInAsync(bool optIn);
+
+        /// <summary>
+        /// Gets the California Opt In state for the customer
+        /// </summary>
+        /// <returns>An await-able task</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<bool> GetCaliforniaOptInAsync();
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Messages;
+using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Core.Services;
+
+namespace PrisaLix.Mobile.Core.Mediators
+{
+    public sealed class RefundMediator : BaseMediator, IRefundMediator
+    {
+        private readonly IRefundService _refundService;
+
+        public async Task GetRefund(UserProfileResponse profile, bool force = false)
+        {
+            // Served from the cached Refund entry unless force is set; the service is called only
+            // when the entry is missing or a refresh is forced.
+            await DataStore.GetOrCreateAsync(DataStoreKeys.Refund,
+                async () =>
+                {
+                    // Profile is null-checked only for the first two arguments; RoleCode
+                    // dereferences profile directly.
+                    return await _refundService.GetRefunds(profile?.SelectedAccount.AccountNumber,
+                        profile?.SelectedAccount.SystemOfRecord, profile.SelectedAccount.RoleCode);
+                }, force);
+        }
+
+        public async Task<RefundPaymentMethodResponse> GetRefundPaymentMethods(Refund refund, RefundType refundType)
+        {
+            var response = await _refundService.GetRefundPaymentMethods(refund.AccountNumber, refund.SystemOfRecord, refund.Dealership.DealershipCode, refundType);
+            return response;
+        }
+
+        public async Task<ProcessRefundResponse> ProcessRefund(ProcessRefundRequest request)
+        {
+            var response = await _refundService.ProcessRefund(request);
+
+            // The cache and message are touched only on success, so a failed refund leaves the
+            // cached refunds as they were.
+            if (!response.IsError)
+            {
+                var account = DataStore.GetAccount();
+                // Drops every cached refund for the current account rather than just the processed
+                // one, so the list reloads from the service next time.
+                DataStore.Refund.Refunds = DataStore.Refund.Refunds.Where(r => r.AccountNumber != account.AccountNumber).ToList();
+                MvxMessenger.Publish(new RefundProcessedMessage(this, request.RefundTotal));
+            }
+
+            return response;
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System.Threading;
+using MvvmCross;
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Core.Messages;
+using PrisaLix.Mobile.Core.Services;
+
+namespace PrisaLix.Mobile.Core.Mediators
+{
+    public sealed class SecurityMediator : BaseMediator, ISecurityMediator
+    {
+        private readonly ISecurityService SecurityService;
+        private CancellationTokenSource _cts;
+
+        /// <summary>
+        /// Each call cancels any in-flight token and replaces it, so only the newest request can
+        /// complete.
+        /// </summary>
+        private void CancelApiCall()
+        {
+            if (_cts == null)
+            {
+                _cts = new CancellationTokenSource();
+            }
+            else
+            {
+                _cts.Cancel();
+                _cts = new CancellationTokenSource();
+            }
+        }
+
+    }
+}

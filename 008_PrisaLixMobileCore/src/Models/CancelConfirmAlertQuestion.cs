@@ -1,0 +1,70 @@
+using System;
+
+namespace PrisaLix.Mobile.Core.Models
+{
+    /// <summary>
+    /// Interaction Dialog Question with a cancel and confirm option.
+    /// </summary>
+    public sealed class CancelConfirmAlertQuestion : InteractionDialogQuestion
+    {
+        #region Properties
+
+        /// <summary>
+        /// Gets the action function to be performed on respond.
+        /// </summary>
+        /// <value>
+        /// The callback
+        /// </value>
+        public Action<DialogOptionResult> Callback { set => _callback = value; }
+
+        /// <summary>
+        /// Gets the Question Line 1 for the dialog.
+        /// </summary>
+        /// <value>
+        /// The question.
+        /// </value>
+        public string Question { set => _question = value; }
+
+        /// <summary>
+        /// Gets the Question Line 2 for the dialog.
+        /// </summary>
+        /// <value>
+        /// The message.
+        /// </value>
+        public string Message { set => _message = value; }
+
+        /// <summary>
+        /// Gets the label for
+        /// </summary>
+        /// <value>
+        /// The cancel option.
+        /// </value>
+        public InteractionDialogAnswer CancelOption { set => _cancelOption = value; }
+
+        /// <summary>
+        /// Gets the confirm option.
+        /// </summary>
+        /// <value>
+        /// The confirm option.
+        /// </value>
+        public InteractionDialogAnswer ConfirmOption { set => _confirmOption = value; }
+
+        #endregion
+
+        #region Fields
+
+        /// <summary>
+        /// The callback receives either the cancel or the confirm result.
+        /// </summary>
+        private Action<DialogOptionResult> _callback;
+        private string _question;
+        private string _message;
+        private InteractionDialogAnswer _cancelOption;
+        /// <summary>
+        /// The confirm option is the second answer beside cancel.
+        /// </summary>
+        private InteractionDialogAnswer _confirmOption;
+
+        #endregion
+    }
+}

@@ -1,0 +1,49 @@
+using System.Collections.Specialized;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Extensions;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Interfaces;
+
+namespace PrisaLix.Mobile.Core.Models
+{
+    /// <summary>
+    /// Chatbot deep link. Parameters are decoded by the base constructor and then read here, so
+    /// they are present before Initialize runs.
+    /// </summary>
+    public sealed class ChatbotNavigator : UrlNavigator
+    {
+        public ChatbotNavigator(string url) : base(url)
+        {
+            Initialize();
+        }
+
+        /// <summary>
+        /// Treating the conversationId as a string. Although presently a "guid" it could be a mechanism for passing a conversationId prior to guid value
+        /// </summary>
+        /// <value>The conversation identifier.</value>
+        public string ConversationId { get; private set; }
+        public ChatBotAppId AppId { get; private set; }
+        public string ReturnUrl { get; private set; }
+        /// <summary>
+        /// ChatbotError has a public setter but a private getter, so code outside this class can
+        /// only write it.
+        /// </summary>
+        public ChatbotError? ChatbotError { private get; set; }
+
+        #region ParseParameters
+        protected sealed override void ParseParameters(NameValueCollection parameters)
+        {
+            ConversationId = parameters[ChatbotNavigationArgsKeys.ConversationId];
+            // The app id is converted from its string form by the EnumFromString extension.
+            AppId = parameters[ChatbotNavigationArgsKeys.AppId].EnumFromString<ChatBotAppId>();
+            ReturnUrl = parameters[ChatbotNavigationArgsKeys.ReturnUrl];
+
+            // Only the conversation id decides validity. This overwrites the base's decode result,
+            // so a missing or blank id marks the link invalid.
+            var isValidConvoId = !string.IsNullOrWhiteSpace(ConversationId);
+
+            IsValid = isValidConvoId;
+        }
+        #endregion
+    }
+}

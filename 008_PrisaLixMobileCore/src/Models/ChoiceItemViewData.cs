@@ -1,0 +1,38 @@
+namespace PrisaLix.Mobile.Core.Models
+{
+    /// <summary>
+    /// ChoiceItemViewData class that's just Name, Value pair.
+    /// </summary>
+    public sealed class ChoiceItemViewData
+    {
+        #region Properties
+
+        /// <summary>
+        /// Item Name to Display
+        /// </summary>
+        /// <value>
+        /// The name.
+        /// </value>
+        public string Name { set => _name = value; }
+
+        /// <summary>
+        /// Item value to obtain
+        /// </summary>
+        /// <value>
+        /// The value.
+        /// </value>
+        public object Value { set => _value = value; }
+
+        #endregion
+
+        #region Fields
+
+        /// <summary>
+        /// Name is what the user sees, and Value is the object that comes back when it is picked.
+        /// </summary>
+        private string _name;
+        private object _value;
+
+        #endregion
+    }
+}

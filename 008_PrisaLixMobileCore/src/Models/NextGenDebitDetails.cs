@@ -1,0 +1,50 @@
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+
+namespace PrisaLix.Mobile.Core.Models
+{
+    public sealed class NextGenDebitDetails
+    {
+        public string Hmac { set; get; }
+
+        public long Timestamp { set; get; }
+
+        public string CreditAccount { set; get; }
+
+        public string Language { set; get; }
+
+        public string EmailAddress { set; get; }
+
+        public string PastDueAmount { set; get; }
+
+        public string DebitAddress { set; get; }
+
+        public string FirstName { set; get; }
+
+        public string LastName { set; get; }
+
+        public string TotalAmountDue { set; get; }
+
+        public string PaymentNavigation { set; get; }
+
+        /// <summary>
+        /// Merges the outgoing request with its reply; the Hmac, Timestamp and DebitAddress come
+        /// from the response, everything else echoes the request. Both arguments must be non-null.
+        /// </summary>
+        public NextGenDebitDetails(NextGenDebitRequest request, NextGenDebitResponse response)
+        {
+            Hmac = response.Hmac;
+            Timestamp = response.Timestamp;
+            CreditAccount = request.AccountNumber;
+            Language = request.Language;
+            EmailAddress = request.EmailAddress;
+            PastDueAmount = request.PastDueAmount;
+            DebitAddress = response.DebitAddress;
+            FirstName = request.FirstName;
+            LastName = request.LastName;
+            TotalAmountDue = request.TotalAmountDue;
+            // The request's Payment value is stored under the name PaymentNavigation.
+            PaymentNavigation = request.Payment;
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Validation;
+using MvvmCross.Localization;
+
+namespace PrisaLix.Mobile.Core.Models.PaymentBreakdown
+{
+    /// <summary>
+    /// Observable amount; every set raises AmountDidChange, which totals listen to.
+    /// </summary>
+    public class PaymentAmount : BaseNotifyPropertyChanged, IPaymentAmount, IComparable, IMvxLocalizedTextSourceOwner
+    {
+        private decimal? _amount;
+        private string _title;
+        private ValidatableObject<decimal?> _validatableAmount;
+        private EventHandler _amountDidChange;
+        private AmountToPaySelection _amountToPaySelection;
+
+        /// <summary>
+        /// With no arguments the title is null, but through the amount-only overload it is an empty
+        /// string.
+        /// </summary>
+        public PaymentAmount(string title = null, decimal? amount = null)
+        {
+            Title = title;
+            Amount = amount;
+        }
+
+        public PaymentAmount(decimal? amount = null) :
+            this(string.Empty, amount)
+        {
+
+        }
+
+        public PaymentAmount() :
+            this(null)
+        {
+
+        }
+
+        public ValidatableObject<decimal?> ValidatableAmount
+        {
+            set => _validatableAmount = value;
+        }
+        public event EventHandler AmountDidChange
+        {
+            add => _amountDidChange += value;
+            remove => _amountDidChange -= value;
+        }
+
+        public virtual decimal? Amount
+        {
+            // The validatable copy is kept in step with the amount, and the event fires even when
+            // the value does not change.
+            set
+            {
+                _amount = value;
+                if (_validatableAmount is object)
+                {
+                    _validatableAmount.Value = _amount;
+                }
+                OnAmountDidChange();
+            }
+            get => _amount;
+        }
+
+        public AmountToPaySelection AmountToPaySelection { set => _amountToPaySelection = value; }
+
+        public string Title { set => _title = value; }
+
+        /// <summary>
+        /// Visible only when the amount is positive; null, zero and negative amounts are hidden.
+        /// </summary>
+        public bool Visibility => this.Amount.GetValueOrDefault() > 0;
+
+        protected void OnAmountDidChange()
+        {
+            _amountDidChange?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}

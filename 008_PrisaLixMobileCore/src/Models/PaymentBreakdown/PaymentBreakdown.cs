@@ -1,0 +1,23 @@
+using PrisaLix.Mobile.Core.ViewModels.DTO;
+using PrisaLix.Mobile.Resources.Messages;
+
+namespace PrisaLix.Mobile.Core.Models.PaymentBreakdown
+{
+    public sealed partial class PaymentBreakdown : BaseNotifyPropertyChanged, IPaymentBreakdown
+    {
+        /// <summary>
+        /// Title switches to the amount-to-pay text only when the schedule allows updating the
+        /// amount; a null schedule gives the amount-due text.
+        /// </summary>
+        private string AmountToPayTitle => PaymentScheduleDto?.CanUpdatePaymentAmount ?? false ?PaymentBreakdownConstants.AmountToPayTitle : PaymentBreakdownConstants.AmountDueTitle;
+        public string PaymentBreakdownTitle => PaymentBreakdownConstants.PaymentBreakdownTitle;
+        public string PaymentBreakdownDisclaimer => PaymentBreakdownConstants.PaymentBreakdownDisclaimer;
+        private IPaymentAmount _amountToPrincipal;
+        private IPaymentAmount _amountToPayTotal;
+        private IPaymentAmount _paymentAmount;
+
+        public IPaymentAmount AmountDue { set => _paymentAmount = value; }
+        public IPaymentAmount AmountToPrincipal { set => _amountToPrincipal = value; }
+        public IPaymentAmount AmountToPayTotal { set => _amountToPayTotal = value; }
+    }
+}

@@ -1,0 +1,131 @@
+using System.Runtime.CompilerServices;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Resources;
+
+namespace PrisaLix.Mobile.Core.Models
+{
+    /// <summary>
+    /// Instructions for a cash payment, shown as header and value pairs: the account, the amount to
+    /// send, the code city and the payee.
+    /// </summary>
+    public sealed class ProcessCashPaymentDetails : BaseNotifyPropertyChanged
+    {
+        private string _accountHeader;
+
+        private long _accountNumber;
+
+        private string _sentToHeader;
+
+        private decimal _sendAmount;
+
+        private string _codeCity;
+
+        private string _codeCityHeader;
+
+        private string _payTo;
+
+        private string _payToHeader;
+
+        public string AccountHeader
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _accountHeader = value;
+            }
+        }
+
+        public long AccountNumber
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _accountNumber = value;
+            }
+        }
+
+        /// <summary>
+        /// This setter stores into _sentToHeader. That field is the header for the send amount,
+        /// despite its name.
+        /// </summary>
+        public string SendAmountHeader
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _sentToHeader = value;
+            }
+        }
+
+        public decimal SendAmount
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _sendAmount = value;
+            }
+        }
+
+        public string CodeCity
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _codeCity = value;
+            }
+        }
+
+        public string CodeCityHeader
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _codeCityHeader = value;
+            }
+        }
+
+        public string PayTo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _payTo = value;
+            }
+        }
+
+        public string PayToHeader
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _payToHeader = value;
+            }
+        }
+
+        /// <summary>
+        /// None of the accessibility ids below are assigned anywhere in this class, so they stay
+        /// null unless a subclass or reflection sets them.
+        /// </summary>
+        public string AccountNumberAccessibilityId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public string AccountHeaderAccessibilityId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public string SendAmountHeaderAccessibilityId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public string SendAmountAccessibilityId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public string CodeCityAccessibilityId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public string CodeCityHeaderAccessibilityId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public string PayToAccessibilityId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public string PayToHeaderAccessibilityId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ProcessCashPaymentDetails()
+        {
+
+        }
+    }
+}

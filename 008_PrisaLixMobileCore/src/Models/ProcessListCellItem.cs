@@ -1,0 +1,123 @@
+using System.Runtime.CompilerServices;
+
+namespace PrisaLix.Mobile.Core.Models
+{
+    /// <summary>
+    /// One cell in a help list. Which of the phone, mail or cash details apply depends on CellType.
+    /// </summary>
+    public class ProcessListCellItem
+    {
+        private ProcessListCellTypes _cellType;
+        private int _stepNumber;
+        private string _header;
+
+        private string _info;
+
+        private ProcessListPhoneCellItem _phoneCellItem;
+
+        private ProcessListMailCellItem _mailCellItem;
+
+        private ProcessCashPaymentDetails _cashPaymentDetails;
+
+        private string _accessibilityId;
+
+        /// <summary>
+        /// Leaves CellType at the enum default and every other member null or 0.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ProcessListCellItem()
+        {
+
+        }
+
+        /// <summary>
+        /// A cell carrying only text, with the default cell type. ProcessList uses it for titles.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ProcessListCellItem(string info)
+        {
+            Info = info;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ProcessListCellItem(string info, string accessibilityId)
+        {
+            Info = info;
+            AccessibilityId = accessibilityId;
+        }
+
+        public ProcessListCellTypes CellType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _cellType = value;
+            }
+        }
+
+        public int StepNumber
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _stepNumber = value;
+            }
+        }
+
+        public string Header
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _header = value;
+            }
+        }
+
+        public string Info
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _info = value;
+            }
+        }
+
+        public ProcessListPhoneCellItem PhoneCellItem
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _phoneCellItem = value;
+            }
+        }
+
+        public ProcessListMailCellItem MailCellItem
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _mailCellItem = value;
+            }
+        }
+
+        public ProcessCashPaymentDetails CashPaymentDetails
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _cashPaymentDetails = value;
+            }
+        }
+
+        public string AccessibilityId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                _accessibilityId = value;
+            }
+        }
+    }
+
+
+}

@@ -1,0 +1,38 @@
+using System;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Resources.Messages;
+
+namespace PrisaLix.Mobile.Core.Models
+{
+    /// <summary>
+    /// Payment-history row for a check payment; the title is "check" text, a space, then the check
+    /// number.
+    /// </summary>
+    public sealed class TransactionHistoryCellItem : IPaymentHistoryCellItem
+    {
+        string _checkNumber;
+        DateTimeOffset _date;
+        decimal _amount;
+        string _paymentDescription;
+        string _accessibilityId;
+        public string CheckNumber { set => _checkNumber = value; }
+        public DateTimeOffset PaymentDate { set => _date = value; }
+        public decimal Amount { set => _amount = value; }
+        public string AccessibilityId { set => _accessibilityId = value; }
+        public string Title => $"{Miscellaneous.CheckNumberText}{Miscellaneous.SpaceText}{_checkNumber}";
+        public string PaymentDescription { set => _paymentDescription = value; }
+        /// <summary>
+        /// Formats with the current culture's currency, two decimals.
+        /// </summary>
+        public string FormattedAmount => _amount.ToString("C2");
+
+        public TransactionHistoryCellItem(string checkNumber, DateTimeOffset date, decimal amount, string paymentType)
+        {
+            _checkNumber = checkNumber;
+            _date = date;
+            _amount = amount;
+            // Throws on a null payment type, because the extension is called on it directly.
+            _paymentDescription = paymentType.ToSpacedString();
+        }
+    }
+}

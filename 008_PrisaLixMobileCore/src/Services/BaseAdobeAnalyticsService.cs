@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Interfaces;
+
+namespace PrisaLix.Mobile.Core.Services
+{
+    public abstract class BaseAdobeAnalyticsService : IAdobeAnalyticsService
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public abstract void Pause();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public abstract void SetDebugLogging(bool debug);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public abstract void Start();
+
+        /// <summary>
+        /// When data is not passed it defaults to null; implementations must accept a null
+        /// dictionary.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public abstract void TrackEvent(string eventName, Dictionary<string, string> data = null);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public abstract void TrackState(string state, Dictionary<string, string> data);
+
+        /// <summary>
+        /// Virtual with an empty body, so platforms without assurance sessions do nothing.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void StartAEPAssuranceSession(string uri)
+        {
+        }
+    }
+}

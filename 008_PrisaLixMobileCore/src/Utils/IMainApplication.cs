@@ -1,0 +1,27 @@
+using System;
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Core.Models;
+using MvvmCross.ViewModels;
+
+namespace PrisaLix.Mobile.Core.Utils
+{
+    /// <summary>
+    /// App-level hooks view models call for logout, navigation and inactivity handling.
+    /// </summary>
+    public interface IMainApplication
+    {
+        /// <summary>
+        /// Settable so callers can require login on the next resume.
+        /// </summary>
+        bool ForceLoginOnNextResume { get; set; }
+
+        event EventHandler UserLoggedOut;
+
+        IMvxViewModel GetCurrentViewModel();
+        bool IsWelcomeOrLoginScreenActive();
+        void OnLogout(LogoutDetails logoutDetails);
+        void OpenMakePaymentScreen(long accountNumber);
+        void OpenLiveChat();
+        Task SendAppInactivityMessageAsync();
+    }
+}

@@ -1,0 +1,19 @@
+namespace PrisaLix.Mobile.Core.Validation
+{
+    /// <summary>
+    /// Adds only constructors; either one may set the message key.
+    /// </summary>
+    public sealed class IsNotNullOrDefaultRule<T> : IsNotNullRule<T>
+    {
+        #region Methods
+        public IsNotNullOrDefaultRule()
+        {
+        }
+
+        public IsNotNullOrDefaultRule(string validationMessageKey)
+        {
+            ValidationMessageKey = validationMessageKey;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,22 @@
+using PrisaLix.Mobile.Core.Localization;
+
+namespace PrisaLix.Mobile.Core.Validation
+{
+    public class IsNotNullRule<T> : ValidationRule<T>
+    {
+        #region Methods
+        /// <summary>
+        /// Falls back to the shared null-or-empty message.
+        /// </summary>
+        public IsNotNullRule()
+        {
+            ValidationMessageKey = AppStrings.NullOrEmptyValidation;
+        }
+
+        public IsNotNullRule(string validationMessageKey)
+        {
+            ValidationMessageKey = validationMessageKey;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+namespace PrisaLix.Mobile.Core.Validation
+{
+    /// <summary>
+    /// Severity of a validation result, ordered from none to error.
+    /// </summary>
+    public enum ValidationType
+    {
+        None,
+        Warning,
+        Error
+    }
+}

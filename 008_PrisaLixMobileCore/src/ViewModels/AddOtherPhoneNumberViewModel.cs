@@ -1,0 +1,106 @@
+using System;
+using Acr.UserDialogs;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Base;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Utilities;
+using PrisaLix.Mobile.Core.Validation;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Localization.Localization;
+using PrisaLix.Mobile.Models.Api;
+using MvvmCross;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    public sealed partial class AddOtherPhoneNumberViewModel : BaseViewModel<Account, AddOtherPhoneResultParameter>
+    {
+        #region Readonly fields
+
+        private readonly IAccountMediator _accountMediator;
+        #endregion
+
+        #region Private Fields
+
+        private UpdateContactInfoRequest _contactInfoRequest;
+        private PhoneNumberValidatableObject _cellPhoneField;
+        private bool _isAdditionalDisclaimerVisible;
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Button captions come from cached localized resources, so the view binds them as plain
+        /// strings.
+        /// </summary>
+        public string VerifyPhoneButtonText => CachedResources.AccountInformationVerifyButton.Value;
+
+        public string CancelButtonText => CachedResources.AccountInformationCancelButton.Value;
+
+        /// <summary>
+        /// The caption follows the disclaimer state: the consent-given text while it shows, the
+        /// consent-requested text while hidden.
+        /// </summary>
+        public string ShowHideButtonText => _isAdditionalDisclaimerVisible ? CachedResources.ConsentGiven.Value : CachedResources.ConsentRequested.Value;
+
+        public PhoneNumberValidatableObject CellPhoneField
+        {
+            get => _cellPhoneField;
+            set => SetProperty(ref _cellPhoneField, value);
+        }
+
+        public bool IsAdditionalDisclaimerVisible
+        {
+            get => _isAdditionalDisclaimerVisible;
+            set => SetProperty(ref _isAdditionalDisclaimerVisible, value);
+        }
+
+        #endregion
+
+        #region Commands
+
+        public IMvxAsyncCommand CancelCommand { get; private set; }
+        public IMvxAsyncCommand VerifyPhoneCommand { get; private set; }
+        public IMvxCommand ShowHideCommand { get; private set; }
+
+        #endregion
+
+        /// <summary>
+        /// Page analytics always report the add-phone state under this view model's name.
+        /// </summary>
+        public override void SendAnalytics() => _analyticsService.SendAnalyticsForPage(AnalyticsState.OpenAddPhone, nameof(AddOtherPhoneNumberViewModel));
+
+        /// <summary>
+        /// The Account parameter is not read here; only the commands are built.
+        /// </summary>
+        public override void Prepare(Account parameter)
+        {
+            CancelCommand = new MvxAsyncCommand(() => NavigationService.Close(this));
+            // Verification starts only after the 10 ms vibration task completes.
+            VerifyPhoneCommand = new MvxAsyncCommand(() => Mvx.IoCProvider.Resolve<IVibrationService>().VibrateAsync(TimeSpan.FromMilliseconds(10)).ContinueWith(_ => VerifyPhoneCommandHandler()));
+            ShowHideCommand = new MvxCommand(ShowHide);
+        }
+
+        protected override string TitleLocalizationResource => LocalizationResourceKeys.AccountInformationAddOtherPhoneNumberScreenTitleCaption;
+
+        #region General Methods
+
+        private void ShowHide()
+        {
+            IsAdditionalDisclaimerVisible = !IsAdditionalDisclaimerVisible;
+
+            // ShowHideButtonText is computed, so it needs its own change notice when visibility
+            // flips.
+            RaisePropertyChanged(nameof(ShowHideButtonText));
+        }
+
+        #endregion
+    }
+}

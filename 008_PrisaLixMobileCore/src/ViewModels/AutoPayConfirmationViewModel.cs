@@ -1,0 +1,139 @@
+using System;
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Shared.Request;
+using PrisaLix.Mobile.Api.Requests;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Enums.AutoLink;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.Core.ViewModels.Base.Payment;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Models;
+using MvvmCross.Navigation;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Final step of the autopay flow: sends the autopay request and then unwinds the payment
+    /// screens.
+    /// </summary>
+    public sealed class AutoPayConfirmationViewModel : BaseConfirmPaymentViewModel<ConfirmationAutoPaymentParameter>
+    {
+        string _paymentFrequency;
+        long _accountNumber;
+        decimal? _amountToPay;
+        Api.Models.Response.Wallet _paymentMethod;
+        DateTimeOffset? _nextPayment;
+        string _confirmationEmail;
+        bool _isNewAutoPay;
+
+        IAccountMediator _accountMediator;
+
+        public string PaymentFrequency
+        {
+            set => _paymentFrequency = value;
+        }
+        
+        public long AccountNumber
+        {
+            set => _accountNumber = value;
+        }
+
+        public decimal? AmountToPay
+        {
+            set => _amountToPay = value;
+        }
+
+        public Api.Models.Response.Wallet PaymentMethod
+        {
+            set => _paymentMethod = value;
+        }
+
+        public DateTimeOffset? NextPayment
+        {
+            set => _nextPayment = value;
+        }
+
+        public string ConfirmationEmail
+        {
+            set => _confirmationEmail = value;
+        }
+
+        public bool IsNewAutoPay
+        {
+            set => _isNewAutoPay = value;
+        }
+        
+        /// <summary>
+        /// The day of the month gets an ordinal suffix, e.g. a next payment on the 3rd gives "3rd".
+        /// The frequency is lowercased, so a null frequency throws here.
+        /// </summary>
+        public string PaymentConfirmationText => string.Format(PaymentConfirmLocalization.AutoPaymentBody, _amountToPay?.FormatToCurrency(), _nextPayment?.Day.AddSuffix(), _paymentFrequency.ToLower());
+
+        public sealed override void Prepare(ConfirmationAutoPaymentParameter parameter)
+        {
+            base.Prepare(parameter);
+        }
+
+        /// <summary>
+        /// Both the frequency and the payment method must be set before this runs, because the
+        /// request reads them without null checks.
+        /// </summary>
+        protected override async Task InternalPayAccount() => await _paymentsMediator.CreateAutopay(GetAutopayRequest());
+
+        /// <summary>
+        /// The last loan id is read before any screen closes, so the account refresh below targets
+        /// the loan that was just set up.
+        /// </summary>
+        protected override async Task PopToNativeRoot()
+        {
+            _accountMediator = _accountMediator ?? MvvmCross.Mvx.IoCProvider.Resolve<IAccountMediator>();
+            string lastLoanId = await _accountMediator.GetLastLoanId();
+
+            await NavigationService.Close(this);
+            // Screens close from this one back toward the payment start; the make-payment screen
+            // closes last, after the account data is reloaded and change listeners are notified.
+            await NavigationService.Close(SettleAccountViewModel);
+            await NavigationService.Close(PaymentMethodViewModel);
+            await AccountMediator.GetGmfAccount(lastLoanId, true);
+            await AccountMediator.GetNonGmfAccount(lastLoanId);
+            AccountMediator.AccountsLoading = false;
+            AccountMediator.NotifyAccountChanged(lastLoanId);
+            await NavigationService.Close(MakePaymentViewModel);
+        }
+
+        protected sealed override string TitleLocalizationResource => PaymentConfirmLocalization.LabelBarSetUpPaymentPlan;
+
+        public sealed override void SendAnalytics()
+        {
+        }
+
+        AutoPayRequest GetAutopayRequest()
+        {
+            return CreateRequest<AutoPayRequest>( wallet =>
+            {
+                wallet.AccountNumber = _accountNumber;
+                wallet.AmountDue =  _amountToPay;
+                wallet.CardNumberLast4Digits = _paymentMethod.CardNumberLast4Digits;
+                // The next date goes in two forms: the full date in the API date format, and
+                // separately only its day of month, e.g. "15".
+                wallet.NextAutopayDueDate = _nextPayment?.ToString(WebApiConstants.DateFormat);
+                wallet.ProfileAddressId = _paymentMethod.ProfileAddressId;
+                wallet.ProfileCardId = _paymentMethod.ProfileCardId;
+                wallet.ProfileId = _paymentMethod.ProfileId;
+                wallet.ProfilePaymentAccountId = _paymentMethod.ProfilePaymentAccountId;
+                wallet.ProfileSiteId = _paymentMethod.ProfileSiteId;
+                wallet.ReceiptEmailAddress = _confirmationEmail;
+                wallet.ScheduledExecutionDate = _nextPayment?.Day.ToString();
+                // Start and end dates are sent as empty strings, not null.
+                wallet.StartDate = string.Empty;
+                wallet.EndDate = string.Empty;
+                wallet.ExecutionFrequency = _paymentFrequency.ToLower();
+            });
+        }
+    }
+}

@@ -1,0 +1,251 @@
+using System;
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Response.Profile.Accounts.Paperless;
+using PrisaLix.Mobile.Api.Models.Shared.Request;
+using PrisaLix.Mobile.Api.Requests;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Enums.AutoLink;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.Core.Validation;
+using PrisaLix.Mobile.Core.Validation.Rules;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using MvvmCross.Commands;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Review step before autopay is confirmed: runs paperless auto-link enrollment, then forwards
+    /// the updated parameter to the confirmation screen.
+    /// </summary>
+    public sealed class AutoPayReviewViewModel : BaseViewModel<ConfirmationAutoPaymentParameter, ConfirmationAutoPaymentParameter>
+    {
+        ConfirmationAutoPaymentParameter _data;
+        StringInputValidatableObject _email;
+        InputValidatableObject<bool> _termsAndConditionsField;
+        
+        readonly IAccountMediator _accountMediator;
+        readonly IPaymentsMediator _paymentsMediator;
+        
+        public BrandLogoType BrandType { get; private set; }
+
+        public string MakeAndYear { get; private set; }
+
+        public string MonthlyPaymentText { get; private set; }
+
+        public DateTimeOffset? DueDate { get; private set; }
+
+        public DateTimeOffset? StartDate { get; private set; }
+
+        public DateTimeOffset? EndDate { get; private set; }
+
+        public long AccountNumber { get; private set; }
+
+        public AccountState AccountState { get; private set;  }
+
+        public bool IsPastDue { get; private set; }
+
+        public bool IsChargeOff { get; private set; }
+
+        public decimal? PaymentAmount { get; private set; }
+
+        public string PaymentMethod { get; private set; }
+        
+        public string Frequency { get; private set; }
+        
+        public StringInputValidatableObject Email
+        {
+            set => _email = value;
+        }
+        
+        public InputValidatableObject<bool> TermsAndConditionsField
+        {
+            set => _termsAndConditionsField = value;
+        }
+
+        public bool ShowFinalPaymentNotice { get; private set; }
+        
+        public string TermsAndConditionsText => string.Format(PaymentLocalization.AutomatedPaymentBody, AccountNumber);
+        
+        public IMvxCommand<bool> OnTermsAndConditionsCheckedCommand { get; private set; }
+        
+        public IMvxCommand ScheduleCommand { get; private set; }
+
+        public sealed override void Prepare(ConfirmationAutoPaymentParameter parameter)
+        {
+            _data = parameter;
+            BrandType = parameter.BrandType;
+            MonthlyPaymentText = parameter.MonthlyPaymentText;
+            MakeAndYear = parameter.MakeAndYear;
+            PaymentMethod = parameter.PaymentMethod;
+            Frequency = parameter.Frequency;
+            AccountState = parameter.AccountState;
+            IsPastDue = parameter.IsPastDue;
+            IsChargeOff = parameter.IsChargeOff;
+            DueDate = parameter.DueDate;
+            StartDate = parameter.StartDate;
+            EndDate = parameter.EndDate;
+            AccountNumber = parameter.AccountNumber;
+            PaymentAmount = parameter.PaymentAmount;
+            ShowFinalPaymentNotice = parameter.ShowFinalPaymentNotice;
+            
+            ScheduleCommand = new MvxCommand(async () => await ScheduleButtonClicked());
+            OnTermsAndConditionsCheckedCommand = new MvxCommand<bool>(OnTermsAndConditionsChecked);
+        }
+
+        protected sealed override string TitleLocalizationResource => PaymentConfirmLocalization.LabelBarScheduleAutoPayment;
+
+        public sealed override void SendAnalytics()
+        {
+        }
+
+        /// <summary>
+        /// Terms must be checked and the e-mail is required, must match the pattern and is at most
+        /// 50 characters. The terms field is replaced with a new object here, so earlier rules and
+        /// value on it are dropped.
+        /// </summary>
+        void AddValidations()
+        {
+            TermsAndConditionsField = new InputValidatableObject<bool>();
+            _termsAndConditionsField.Validations.Add(new RequiredRule<bool>());
+            
+            _email.Validations.Add(new RequiredRule());
+            _email.Validations.Add(new RegexRule(RegularExpressions.EmailOptional));
+            _email.Validations.Add(new MaxLengthRule(50));
+        }
+        
+        void OnTermsAndConditionsChecked(bool selected)
+        {
+            _termsAndConditionsField.Value = selected;
+            
+            SetViewModelDataValid();
+        }
+
+        async Task ScheduleButtonClicked()
+        {
+            var canContinue = await EnrollPaperless();
+            if (!canContinue)
+            {
+                return;
+            }
+
+            UpdateConfirmationViewModelData();
+            // Navigation is fire-and-forget, so this method returns before the confirmation screen
+            // is shown.
+            _ = NavigationService.Navigate<AutoPayConfirmationViewModel, ConfirmationAutoPaymentParameter>(_data);
+        }
+
+        void UpdateConfirmationViewModelData()
+        {
+            // Is true only when the incoming value was null; an explicit true or false both become
+            // false.
+            _data.ShowContinueToHomeButton = _data.ShowContinueToHomeButton == null;
+            _data.ConfirmationEmail = _email.Value;
+            // The flow counts as a new autopay only when the account was in the SetupAutopay
+            // state.
+            _data.IsNewAutoPay = AccountState == AccountState.SetupAutopay;
+        }
+
+        /// <summary>
+        /// Returns false only when the user cancels the step-2 prompt. A failed search, no unlinked
+        /// accounts or a failed enrollment all still allow the flow to continue.
+        /// </summary>
+        async Task<bool> EnrollPaperless()
+        {
+            var wasSearchSuccessful = await _autoLinkService.RunAutolinkSearchForAccount(_data.AccountNumber);
+            if (!wasSearchSuccessful)
+            {
+                return true;
+            }
+            
+            var step1 = await _autoLinkService.GetEnrollmentStatus();
+            switch (step1)
+            {
+                case AutoLinkEnrollmentStep.None:
+                    await GetAutoLinkLinkType();
+                    break;
+                case AutoLinkEnrollmentStep.Step2:
+                    // Declining undoes the account setup: the account is removed locally, its
+                    // wallet entry is rolled back, and this screen closes.
+                    var shouldContinue = await UserDialogService.ConfirmAsync(ValidationResource.AutoLinkStep2Message, ValidationResource.AutoLinkStep2Title, ValidationResource.ButtonContinue, ValidationResource.ButtonCancel);
+                    if (!shouldContinue)
+                    {
+                        _accountMediator.RemoveGmfAccount(_data.AccountNumber.ToString());
+                        // Rollback save to wallet for new account. Which was done before continuing to autolink
+                        await _paymentsMediator.RemoveFromWallet(_data.AccountNumber);
+                        await NavigationService.Close(this);
+                        return false;
+                    }
+
+                    break;
+            }
+
+            var accounts = _accountMediator.GetAutoLinkAccounts();
+
+            // Stops here when the search result has no unlinked accounts entry or that entry is
+            // empty.
+            if ((!accounts.ContainsKey("unlinkedaccounts") || accounts["unlinkedaccounts"].Count <= 0)) return true;
+
+            var autoLinkPaperlessEnrollmentData = await _autoLinkService.GetAutoPaperLessEmail();
+            // Enrollment runs only if a paperless e-mail already exists, but the e-mail typed on
+            // this screen is the one sent.
+            if (!string.IsNullOrEmpty(autoLinkPaperlessEnrollmentData.EmailAddress))
+            {
+                SetPaperlessAccountCollection(accounts);
+                await PerformEnrollment(_email.Value);
+            }
+            return true;
+        }
+
+        void SetPaperlessAccountCollection(Api.Models.Response.Profile.Accounts.AutoLink.AutoLinkSearch accounts)
+        {
+            // The same collection is filled twice with the flag false and then true; the order of
+            // the calls is kept as written.
+            _accountMediator.GetPaperlessEnrollmentAccountCollection(AccountCollection, _data.AccountNumber.ToString(), false, accounts);
+            _accountMediator.GetPaperlessEnrollmentAccountCollection(AccountCollection, _data.AccountNumber.ToString(), true, accounts);
+        }
+
+        async Task<bool> PerformEnrollment(string emailAddress)
+        {
+            var profile = await _accountMediator.GetProfile();
+            // Uses the first mobile number in the profile; when there is none an empty string is
+            // sent.
+            var phone = profile.PhoneNumbers.Find(x => x.Type == PhoneNumberType.Mobile);
+
+            var request = new PaperlessUpdateRequest
+            {
+                AccountCollection = AccountCollection,
+                EmailAddress = emailAddress,
+                Phone = phone?.Number ?? string.Empty
+            };
+            var response = await _autoLinkService.PaperlessEnroll(request);
+            if (response.Status != PaperlessUpdateStatus.Success)
+            {
+                await UserDialogService.ConfirmAsync(ValidationResource.PaperlessErrorUnknownMessage,
+                    ValidationResource.PaperlessErrorUnknownTitle,
+                    ValidationResource.ButtonOk,
+                    ValidationResource.ButtonCancel);
+            }
+
+            // The result is always false, whether enrollment succeeds or fails; a failed
+            // enrollment only shows a dialog.
+            return false;
+        }
+
+        async Task GetAutoLinkLinkType()
+        {
+            // Runs before UpdateConfirmationViewModelData, so ConfirmationEmail here still holds
+            // the value from the incoming parameter, not the e-mail typed on this screen.
+            var autoLinkType = await _autoLinkService.GetLinkType(_data.AccountNumber.ToString(), _data.ConfirmationEmail);
+            await _autoLinkService.AddLink("email", _data.AccountNumber.ToString(), _data.ConfirmationEmail, autoLinkType,
+                MaskingLevel.Unmasked);
+        }
+    }
+}

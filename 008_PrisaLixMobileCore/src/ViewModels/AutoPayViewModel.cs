@@ -1,0 +1,410 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Utils;
+using PrisaLix.Mobile.Core.Validation;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+using Acr.UserDialogs;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    public sealed class AutoPayViewModel : BaseViewModel<AutoPayParameter>
+    {
+        private readonly ITimeService _timeService;
+        private readonly IAccountMediator _accountMediator;
+        private readonly IPaymentsMediator _paymentsMediator;
+
+        private Account _accountData;
+        private RecurringPayment _autoPay;
+        private string _initialDebitAccount;
+        private PaymentFrequencyType _paymentFrequency;
+        private string _scheduledPaymentFrequencyText;
+        private List<Wallet> _paymentMethods;
+        private ValidatableObject<Wallet> _selectedWallet;
+        private Wallet _selectedRecurringPayment;
+        private string _selectedPaymentMethodName;
+        private DateTimeOffset? _dueDate;
+        private DateTimeOffset? _planEndDate;
+        private ValidatableObject<DateTimeOffset?> _planStartDate;
+        private bool _showDatePicker;
+        private ValidatableObject<decimal?> _enteredTotalAmountDue;
+        private StringInputValidatableObject _emailField;
+        private InputValidatableObject<bool> _termsAndConditionsField;
+        private readonly MvxInteraction<CancelConfirmAlertQuestion> _confirmDeleteRecurringInteraction = new MvxInteraction<CancelConfirmAlertQuestion>();
+        public bool IsSaveButtonEnabled { get; private set; }
+        protected override string TitleLocalizationResource => AppResources.AutoPay_Header;
+        /// <summary>
+        /// The link is placed into the localized text, which must contain a {0} placeholder.
+        /// </summary>
+        public string TermsAndConditionsText => string.Format(AppResources.CreateAccount_TermsOfUseText, Locations.Links.TERMS_OF_USE_URL);
+
+        public override void Prepare(AutoPayParameter parameter)
+        {
+            // The plan id and the new-or-edit flag come only from the navigation parameter.
+            // AccountNumber is overwritten later if account data is loaded.
+            AccountNumber = parameter.AccountNumber;
+            PlanId = parameter.PlanId;
+            IsNewAutoPay = parameter.IsNewAutoPay;
+
+            if (IsNewAutoPay)
+            {
+                // New plans load the account from the mediator. Editing instead relies on the
+                // passed RecurringPayment and never loads the account.
+                AccountData = _accountMediator.GetAccount(AccountNumber);
+            }
+            else
+            {
+                AutoPay = parameter.AutoPay;
+            }
+
+            // Must run after AccountData is assigned, because AddValidations reads IsChargeOff,
+            // which that setter fills in.
+            AddValidations();
+
+            if (IsNewAutoPay)
+            {
+                // Needs _accountData, so only the new-plan path runs this. PlanStartDate must
+                // already exist, which is why it comes after AddValidations.
+                var (startDateRange, endDateRange) = this.CalculatePaymentStartRange(_accountData.PaymentDueDate);
+                // The casts turn the range ends into plain DateTimeOffset values for the error
+                // message.
+                PlanStartDate.ErrorMessage = this.CreateAccountDateError((DateTimeOffset)startDateRange, (DateTimeOffset)endDateRange);
+            }
+        }
+
+        public override void SendAnalytics()
+        {
+            AnalyticUtility.ReportEvent(AnalyticsEventsNames.CLICKED_NAV_ITEM, nameof(AutoPayViewModel), AnalyticsPageValues.AutoPayEdit);
+        }
+
+        private void AddValidations()
+        {
+            PlanStartDate = new ValidatableObject<DateTimeOffset?>();
+            EnteredTotalAmountDue = new ValidatableObject<decimal?>();
+
+            if (IsNewAutoPay)
+            {
+                // Charge-off accounts get no start-date or amount rules, so those fields pass with
+                // no value at all.
+                if (!IsChargeOff)
+                {
+                    PlanStartDate.Validations.Add(new IsNotNullOrEmptyRule<DateTimeOffset?> { ValidationMessage = AppResources.Validations_NoDateSelected });
+                    EnteredTotalAmountDue.Validations.Add(new IsDecimalRule<decimal?> { ValidationMessage = AppResources.Validations_EnterValidPaymentAmount });
+                }
+
+                // An empty e-mail skips validation. Only a non-empty value has to be a valid
+                // address.
+                EmailField = new StringInputValidatableObject(ValidationType.Email)
+                {
+                    ByPassValidationIfEmpty = true,
+                    ValueForCompare = EmptyStringValue
+                };
+
+                TermsAndConditionsField = new InputValidatableObject<bool>()
+                {
+                    Value = false
+                };
+                // Saving requires the box to be ticked, and it starts unticked.
+                TermsAndConditionsField.Validations.Add(new IsRequiredRule()
+                {
+                    ValidationMessage = AppResources.Onboarding_IAgreeWithTermAndConditionError,
+                });
+            }
+        }
+
+        public string AccountNumber { get; private set; }
+        public string PlanId { get; set; }
+        public bool IsNewAutoPay { get; private set; }
+        public bool IsPastDue { get; private set; }
+        public bool IsChargeOff { get; private set; }
+        public string MakeAndYear { get; private set; }
+        public BrandLogoType BrandType { get; private set; }
+        public decimal MonthlyPayment { get; private set; }
+        public string MonthlyPaymentText { get; private set; }
+
+        private Account AccountData
+        {
+            set
+            {
+                _accountData = value;
+                IsPastDue = _accountData.IsPastDue;
+                IsChargeOff = _accountData.IsChargeOff;
+                MakeAndYear = _accountData.MakeAndYear;
+                AccountNumber = _accountData.AccountNumber;
+                BrandType = _accountData.BrandType;
+                // Charge-off accounts show a monthly payment of zero rather than the account's
+                // amount.
+                MonthlyPayment = IsChargeOff ? default(decimal) : _accountData.MonthlyPayment;
+                MonthlyPaymentText = MonthlyPayment.ToDefaultCurrencyNumberString();
+            }
+        }
+
+        public RecurringPayment AutoPay
+        {
+            set
+            {
+                _autoPay = value;
+                PaymentFrequency = _autoPay.PaymentFrequency;
+                SelectedRecurringPayment = _autoPay.Wallet;
+                // The edit screen offers exactly one payment method: the one stored on the plan.
+                PaymentMethods = new List<Wallet>() { _autoPay.Wallet };
+                DueDate = _autoPay.StartDate;
+                PlanEndDate = _autoPay.EndDate;
+                // On the edit path, Prepare sets AutoPay before AddValidations has created
+                // PlanStartDate, so this check stops a null access. Any later assignment clears
+                // the chosen start date.
+                if (PlanStartDate != null)
+                {
+                    PlanStartDate.Value = null;
+                }
+                // When editing, the plan's own amount replaces the monthly payment, and the
+                // charge-off zeroing does not apply.
+                MonthlyPayment = _autoPay.PaymentAmount;
+                MonthlyPaymentText = MonthlyPayment.ToDefaultCurrencyNumberString();
+            }
+        }
+
+        public PaymentFrequencyType PaymentFrequency
+        {
+            get => _paymentFrequency;
+            set
+            {
+                _paymentFrequency = value;
+                // Keeps the display text in step with the enum. Assign the property rather than
+                // the field so the text follows.
+                ScheduledPaymentFrequencyText = _paymentFrequency.GetScheduledPaymentFrequencyType();
+            }
+        }
+        /// <summary>
+        /// Only semi-monthly accounts may pick a frequency. On the edit path _accountData is never
+        /// set, so this is false.
+        /// </summary>
+        public bool CanChooseFrequency => _accountData != null && _accountData.PaymentFrequency == PaymentFrequencyType.SemiMonthly;
+        /// <summary>
+        /// On the edit path this is an empty string, because no account data is loaded there.
+        /// </summary>
+        public string RecurringFrequency => _accountData?.PaymentFrequency.GetScheduledPaymentFrequencyType() ?? string.Empty;
+        public string ScheduledPaymentFrequencyText
+        {
+            get => _scheduledPaymentFrequencyText;
+            set => SetProperty(ref _scheduledPaymentFrequencyText, value);
+        }
+
+        private List<Wallet> PaymentMethods
+        {
+            set
+            {
+                _paymentMethods = value;
+                // A new wrapper replaces the old one, so any state left on the previous selection
+                // is dropped.
+                SelectedWallet = new ValidatableObject<Wallet>();
+                // Picks the last wallet in the list, or null if the list is empty. On the edit
+                // path the list holds only the plan's own wallet.
+                SelectedWallet.Value = _paymentMethods.LastOrDefault();
+            }
+        }
+        public ValidatableObject<Wallet> SelectedWallet
+        {
+            get => _selectedWallet;
+            private set => SetProperty(ref _selectedWallet, value);
+        }
+        private Wallet SelectedRecurringPayment
+        {
+            set
+            {
+                _selectedRecurringPayment = value;
+                SelectedPaymentMethodName = _selectedRecurringPayment.PaymentMethodName;
+            }
+        }
+        public string SelectedPaymentMethodName
+        {
+            get => _selectedPaymentMethodName;
+            private set => SetProperty(ref _selectedPaymentMethodName, value);
+        }
+
+        private DateTimeOffset? DueDate
+        {
+            set => _dueDate = value;
+        }
+
+        public bool ShowFinalPaymentNotice { get; private set; }
+        public DateTimeOffset? PlanEndDate
+        {
+            get => _planEndDate;
+            set
+            {
+                _planEndDate = value;
+                if (_planEndDate != null)
+                {
+                    // Only the month number is compared, not the year. If today is in January, an
+                    // end date in February of any year shows the notice. A null end date leaves
+                    // the flag unchanged.
+                    ShowFinalPaymentNotice = ((DateTimeOffset)_planEndDate).Month == Today.AddMonths(1).Month;
+                }
+            }
+        }
+
+        public ValidatableObject<DateTimeOffset?> PlanStartDate
+        {
+            get => _planStartDate;
+            set
+            {
+                _planStartDate = value;
+                RaisePropertyChanged(() => PlanStartDate);
+            }
+        }
+
+        public bool ShowDatePicker
+        {
+            get => _showDatePicker;
+            set
+            {
+                _showDatePicker = value;
+                RaisePropertyChanged(() => ShowDatePicker);
+            }
+        }
+
+        /// <summary>
+        /// Reads _accountData, which only the new-plan path sets. Each access recalculates the
+        /// range.
+        /// </summary>
+        public DateTimeOffset PlanStartMinDatePickerDate => this.CalculatePaymentStartRange(_accountData.PaymentDueDate).Item1;
+        public DateTimeOffset PlanStartMaxDatePickerDate => this.CalculatePaymentStartRange(_accountData.PaymentDueDate).Item2;
+
+        public DateTime Today
+        {
+            get
+            {
+                // Drops the time of day, so date comparisons treat all of today alike.
+                return _timeService.Now.Date;
+            }
+        }
+
+        public ValidatableObject<decimal?> EnteredTotalAmountDue
+        {
+            get => _enteredTotalAmountDue;
+            set
+            {
+                _enteredTotalAmountDue = value;
+                RaisePropertyChanged(() => EnteredTotalAmountDue);
+            }
+        }
+        public StringInputValidatableObject EmailField
+        {
+            get => _emailField;
+            set
+            {
+                _emailField = value;
+                RaisePropertyChanged(() => EmailField);
+            }
+        }
+        public InputValidatableObject<bool> TermsAndConditionsField
+        {
+            get { return _termsAndConditionsField; }
+            set
+            {
+                _termsAndConditionsField = value;
+                RaisePropertyChanged(() => TermsAndConditionsField);
+            }
+        }
+        public IMvxInteraction<CancelConfirmAlertQuestion> ConfirmDeleteRecurringInteraction => _confirmDeleteRecurringInteraction;
+
+        private readonly IMvxCommand _goToTermsOfServiceCommand;
+        /// <summary>
+        /// The backing field is never assigned, so each read of this property builds a new command.
+        /// </summary>
+        public IMvxCommand GoToTermsOfServiceCommand => _goToTermsOfServiceCommand ?? new MvxCommand(() => AppNavigation.OpenExternalLink(Locations.Links.TERMS_OF_USE_URL));
+
+        private IMvxCommand _goToAmountToPayCommand;
+        public IMvxCommand GoToAmountToPayCommand
+        {
+            get => _goToAmountToPayCommand;
+            private set => SetProperty(ref _goToAmountToPayCommand, value);
+        }
+
+        private IMvxCommand _saveEditChangesCommand;
+        public IMvxCommand SaveEditChangesCommand
+        {
+            get => _saveEditChangesCommand;
+            private set => SetProperty(ref _saveEditChangesCommand, value);
+        }
+
+        private IMvxCommand _goToPaymentMethodCommand;
+        public IMvxCommand GoToPaymentMethodCommand
+        {
+            get => _goToPaymentMethodCommand;
+            private set => SetProperty(ref _goToPaymentMethodCommand, value);
+        }
+
+        private readonly IMvxCommand _goToPaymentFrequencyCommand;
+        /// <summary>
+        /// Like the terms command, this builds a new command on each read, because the backing
+        /// field stays null.
+        /// </summary>
+        public IMvxCommand GoToPaymentFrequencyCommand => _goToPaymentFrequencyCommand ?? new MvxAsyncCommand(async () =>
+        {
+            // The result callback goes through the PaymentFrequency setter, which also refreshes
+            // the displayed frequency text.
+            await NavigationService.PushViewModelForResult<PaymentFrequencyViewModel, PaymentFrequencyResultParameter, PaymentFrequencyType>(AccountNumber, PlanId, PaymentFrequency, paymentFrequencyResultParam =>
+            {
+                PaymentFrequency = paymentFrequencyResultParam;
+            });
+        });
+
+        private IMvxCommand<bool> _onTermsAndConditionsCheckedCommand;
+        public IMvxCommand<bool> OnTermsAndConditionsCheckedCommand
+        {
+            get => _onTermsAndConditionsCheckedCommand;
+            private set => SetProperty(ref _onTermsAndConditionsCheckedCommand, value);
+        }
+
+        private readonly IMvxCommand _goBackCommand;
+        /// <summary>
+        /// Falls back to the command that closes the create-account flow, because the backing field
+        /// is never assigned.
+        /// </summary>
+        public IMvxCommand GoBackCommand => _goBackCommand ?? AppNavigation.CloseCreateAccountFlowCommand();
+
+        private IMvxCommand _showDatePickerCommand;
+        public IMvxCommand ShowDatePickerCommand
+        {
+            get => _showDatePickerCommand;
+            private set => SetProperty(ref _showDatePickerCommand, value);
+        }
+
+        /// <summary>
+        /// Mirrors the checkbox into the field so the required-terms rule sees the current state.
+        /// </summary>
+        private void OnTermsAndConditionsChecked(bool selected) => TermsAndConditionsField.Value = selected;
+
+        private void ShowHideDatePicker()
+        {
+            // Each call flips visibility, so the same command both opens and closes the picker.
+            ShowDatePicker = !ShowDatePicker;
+        }
+
+        /// <summary>
+        /// async void, because it is used as a dialog callback. Exceptions thrown after the await
+        /// are not returned to any caller.
+        /// </summary>
+        private async void DeleteOnUserResponse(DialogOptionResult result)
+        {
+            // Any answer other than YES, including cancel, leaves the plan untouched.
+            if (result != DialogOptionResult.YES)
+            {
+                return;
+            }
+            await UserDialogs.Instance.AlertAsync(AppResources.Delete_Autopay_Screen_Title, null, "OK");
+        }
+    }
+}

@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Enums.AutoLink;
+using PrisaLix.Mobile.Core.Exceptions;
+using PrisaLix.Mobile.Core.Exceptions.Base;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Shows the payment schedule and payoff progress of each open loan, selected from a dropdown.
+    /// </summary>
+    public sealed class AutopayScheduleListViewModel : BaseViewModel
+    {
+        long _remainingPayments;
+        long _originalTermMonthlyQuantity;
+        RecurringPayment _recurringPaymentSchedule;
+        List<DropdownItem<Api.Models.Response.Account>> _accountDropdownItems;
+        DropdownItem<Api.Models.Response.Account> _selectedAccountDropdownItem;
+        List<RecurringPaymentScheduleCellItem> _recurringPaymentScheduleCellItem;
+        readonly IAccountMediator _accountMediator;
+        readonly IPaymentsMediator _paymentsMediator;
+        
+        public Api.Models.Response.Account SelectedAccount => _selectedAccountDropdownItem?.Value;
+        public float PaymentPercentage => CalculatePaymentPercentage();
+        public string PaymentMessagingLabel => DecoratedMessagingLabel();
+
+        public long RemainingPayments
+        {
+            set => _remainingPayments = value;
+        }
+
+        public long OriginalTermMonthlyQuantity
+        {
+            set => _originalTermMonthlyQuantity = value;
+        }
+
+        public List<DropdownItem<Api.Models.Response.Account>> AccountDropdownItems
+        {
+            set => _accountDropdownItems = value;
+        }
+
+        public DropdownItem<Api.Models.Response.Account> SelectedAccountDropdownItem
+        {
+            set => _selectedAccountDropdownItem = value;
+        }
+
+        RecurringPayment RecurringPaymentSchedule
+        {
+            set => _recurringPaymentSchedule = value;
+        }
+        
+        public List<RecurringPaymentScheduleCellItem> RecurringPaymentsScheduleCellItems
+        {
+            set => _recurringPaymentScheduleCellItem = value;
+        }
+        
+        protected sealed override string TitleLocalizationResource => AutopayScheduleLists.TitleText;
+
+        public sealed override void SendAnalytics()
+        {
+        }
+
+        async Task GetAccountsDropdownItems()
+        {
+            var loadingOverlay = AccountMediator.GetLoadingOverlayIfNotPresent();
+            var assets = await _accountMediator.GetAssets();
+            // Only open accounts are listed, each labelled "<model year> <model>".
+            AccountDropdownItems = assets.Accounts.Select(account => new DropdownItem<Api.Models.Response.Account>(account, $"{account.AssetBase.ModelYear} {account.AssetBase.Model}"))
+                .Where(paymentItem => paymentItem.Value.AccountState == AccountState.Open)
+                .ToList();
+            loadingOverlay?.Dispose();
+            
+            // The first account is loaded automatically only when nothing has been selected yet,
+            // so a selection survives the view appearing again.
+            if (_selectedAccountDropdownItem == null && _accountDropdownItems.Count > 0)
+            {
+                SourceIndex = 0;
+                await InitializeRecurringPayment(_accountDropdownItems.First());
+            }
+        }
+
+        async Task InitializeRecurringPayment(DropdownItem<Api.Models.Response.Account> selected)
+        {
+            SelectedAccountDropdownItem = selected;
+            var data = await _paymentsMediator.GetRecurringPaymentSchedule(SelectedAccount.AccountNumber);
+            // A null response falls back to the schedule loaded before; the error is shown only
+            // when there is neither.
+            if (data == null && _recurringPaymentSchedule == null)
+            {
+                // throws an error when the data is null and RecurringPaymentSchedule is null because they are required
+                 await HandleAppException(new AppException(ErrorType.Unknown, GlobalExceptionLocalization.ErrorUnknownMessage));
+                return;
+            }
+            
+            RecurringPaymentSchedule = data ?? _recurringPaymentSchedule;
+            RemainingPayments = _recurringPaymentSchedule.RemainingPayments;
+            OriginalTermMonthlyQuantity = _recurringPaymentSchedule.OriginalTermMonthlyQuantity;
+            
+            RecurringPaymentsScheduleCellItems = _recurringPaymentSchedule.SchedulePayments.Select(c => new RecurringPaymentScheduleCellItem {
+                PaymentNumber = c.PaymentNumber,
+                PaymentAmount = c.PaymentAmount,
+                DueDate = c.DueDate,
+                LeadDay = c.LeadDay
+            }).ToList();
+        }
+
+        /// <summary>
+        /// Fraction of the term already paid, e.g. 60 original and 15 remaining gives (60-15)/60 =
+        /// 0.75. With an original quantity of zero the float division gives NaN or infinity, not an
+        /// exception.
+        /// </summary>
+        float CalculatePaymentPercentage() => ((float)_originalTermMonthlyQuantity - _remainingPayments) / _originalTermMonthlyQuantity;
+
+        string DecoratedMessagingLabel()
+        {
+            // Throws if the schedule has no payments, since First() needs at least one item.
+            var firstPaymentDate = _recurringPaymentScheduleCellItem.First().DueDate;
+
+            // A first due date in the future takes priority over the paid-off and fallback
+            // messages.
+            if (firstPaymentDate.HasValue && DateTimeHelper.AfterCurrentTime(firstPaymentDate.Value))
+            {
+                return string.Format(AutopayScheduleLists.AheadOfTime, firstPaymentDate.Value.ToString(PaymentLocalization.PaymentDateFormat));
+            }
+
+            if (PaymentPercentage >= 1)
+            {
+                // The label reads "last payment" but uses the first item's due date; .Value throws
+                // when that date is null.
+                var lastPaymentDate = DateTimeHelper.DateTimeFromTicks(_recurringPaymentScheduleCellItem.First().DueDate.Value.Ticks);
+                return String.Format(AutopayScheduleLists.FuturePayment, lastPaymentDate.ToString(PaymentLocalization.PaymentDateFormat));
+            }
+
+            // A null date reaches this point only when the percentage is below 1, because the
+            // branch above reads .Value first.
+            if (firstPaymentDate == null)
+            {
+                return AutopayScheduleLists.DataNotAvailable;
+            }
+
+            return String.Format(AutopayScheduleLists.PaymentStatusLabel, firstPaymentDate.GetNumericalDateFmtWithSlashes());
+        }
+        
+        /// <summary>
+        /// Async void again: exceptions other than AppException and ApiException are not handled
+        /// here. Runs every time the view appears.
+        /// </summary>
+        public override async void ViewAppearing()
+        {
+            try
+            {
+                await GetAccountsDropdownItems();
+            }
+            catch (AppException ex)
+            {
+                await HandleAppException(ex);
+            }
+            catch (ApiException ex)
+            {
+                await HandleApiException(ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using MvvmCross.ViewModels;
+
+namespace PrisaLix.Mobile.Core.ViewModels.Base
+{
+    /// <summary>
+    /// Returns a bool result, unlike the alert variant, which returns none.
+    /// </summary>
+    public abstract class CancelConfirmViewModel<TParameter> : 
+        CancelConfirmViewModel, IMvxViewModel<TParameter, bool>
+    {
+        public abstract void Prepare(TParameter parameter);
+    }
+}

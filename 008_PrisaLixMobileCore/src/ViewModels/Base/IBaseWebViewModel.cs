@@ -1,0 +1,27 @@
+using PrisaLix.Mobile.Core.Enums;
+
+namespace PrisaLix.Mobile.Core.ViewModels.Base
+{
+    /// <summary>
+    /// Extra state a web-view screen needs to load its content.
+    /// </summary>
+    public interface IBaseWebViewModel : IBaseViewModel
+    {
+        string WebViewUrl { get; }
+
+        bool IsPdf { get; }
+
+        bool IsLocalAsset { get; }
+
+        bool IsOffersWebView { get; }
+
+        LocalAssetType LocalAssetType { get; }
+
+        bool ShowBottomNavigation { get; set; }
+
+        /// <summary>
+        /// Supplies the bearer token for authenticated web requests.
+        /// </summary>
+        string GetBearerToken();
+    }
+}

@@ -1,0 +1,87 @@
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.FeedConfig;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Models.Response.Finance;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Managers;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Navigation;
+using PrisaLix.Mobile.Core.Services.FeedConfig;
+using PrisaLix.Mobile.Core.Utilities;
+using PrisaLix.Mobile.Core.Utilities.Analytics;
+using PrisaLix.Mobile.Core.ViewModels.Parameters.Base.Payment;
+
+namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
+{
+    /// <summary>
+    /// Shared state for payment confirmation screens that return to the dashboard.
+    /// </summary>
+    public abstract class BaseConfirmPaymentViewModel : BaseViewModel
+    {
+        #region Backing Fields
+
+        string _accountFirstName;
+        AccountPaymentDetails _accountPaymentDetails;
+
+        readonly AnalyticsEvent _backToDashboardEvent;
+
+        PaperlessPromo _paperlessPromo;
+        /// <summary>
+        /// Set by subclasses to ask for an app review once the user goes back to the dashboard.
+        /// </summary>
+        protected bool TryAppReviewAfterGoBackToDashboard;
+
+        #endregion Backing Fields
+
+        public AccountPaymentDetails AccountPaymentDetails
+        {
+            get => _accountPaymentDetails;
+            // Setters are protected and notify, so subclasses can fill these after loading and the
+            // view updates.
+            protected set => SetProperty(ref _accountPaymentDetails, value);
+        }
+
+        public string AccountFirstName
+        {
+            get => _accountFirstName;
+            protected set => SetProperty(ref _accountFirstName, value);
+        }
+
+        public PaperlessPromo PaperlessPromo
+        {
+            get => _paperlessPromo;
+            protected set => SetProperty(ref _paperlessPromo, value);
+        }
+
+        public string ConfirmationDisclaimerText { get; }
+
+        /// <summary>
+        /// Only a getter is exposed; the command is meant to be created once and not replaced.
+        /// </summary>
+        private readonly IMvxCommand _goToDashboardCommand;
+        public IMvxCommand GoToDashboardCommand => _goToDashboardCommand;
+
+        public Account PaymentAccount { get; protected set; }
+
+        public BrandLogoType BrandLogoType { get; }
+    }
+
+    /// <summary>
+    /// Typed variant; Prepare is empty so subclasses override it to read the parameter.
+    /// </summary>
+    public abstract class BaseConfirmPaymentViewModel<TParameter> : BaseConfirmPaymentViewModel, IMvxViewModel<TParameter>
+        where TParameter : BaseConfirmPaymentParameter
+    {
+        #region BasePageViewModeImplementation
+
+        public virtual void Prepare(TParameter parameter)
+        {
+
+        }
+
+        #endregion BasePageViewModeImplementation
+    }
+}

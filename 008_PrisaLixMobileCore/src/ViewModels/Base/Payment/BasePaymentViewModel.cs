@@ -1,0 +1,287 @@
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Extensions;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Models.AccountVehicle;
+using PrisaLix.Mobile.Core.Services.Interfaces;
+using PrisaLix.Mobile.Core.Validation;
+using PrisaLix.Mobile.Core.ViewModels.Base.Dialogs;
+using PrisaLix.Mobile.Core.ViewModels.Parameters.Base.Payment;
+using PrisaLix.Mobile.Models;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+using MvvmCross.Plugin.Messenger;
+using System;
+
+namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
+{
+    public abstract partial class BasePaymentViewModel : BaseViewModel
+    {
+        #region Fields
+
+        protected readonly IPaymentsMediator _paymentsMediator;
+        private Account _accountData;
+        private AccountPaymentDetails _accountPaymentDetails;
+        private RecurringPayment _autoPay;
+        private ValidatableObject<decimal?> _enteredTotalAmountDue;
+        private PaymentFrequencyType _paymentFrequency;
+        private ValidatableObject<Wallet> _selectedWallet;
+
+        private DatePickerViewModel _paymentDatePicker;
+
+        private readonly Action _autoPayChanged;
+
+        #endregion
+        #region Abstract properties
+
+        public abstract bool CanChoosePaymentMethod { get; }
+
+        public abstract bool CanChoosePaymentFrequency { get; }
+
+        public abstract bool CanChoosePaymentDate { get; }
+
+        public abstract decimal AmountDue { get; }
+
+        public abstract bool ShowAmountDue { get; }
+
+        #endregion
+
+        #region Properties
+        public AccountPaymentDetails AccountPaymentDetails
+        {
+            set
+            {
+                if (_accountPaymentDetails != value)
+                {
+                    _accountPaymentDetails = value;
+                    // The past-due and charge-off flags are read once, when the details are
+                    // assigned; a later change of account state does not update these rules.
+                    EnteredTotalAmountDue = new ValidatableObject<decimal?>(_accountPaymentDetails.EnteredTotalAmountDue, new ManualTriggerRule<decimal?>(IsPastDue, AppStrings.WarningPastDue));
+                    SelectedWallet = new ValidatableObject<Wallet>(_accountPaymentDetails.PaymentMethod, new ManualTriggerRule<Wallet>(IsChargeOff, AppStrings.WarningChargeOff));
+                    // Frequency and date are replaced on every new details object, so edits made
+                    // on this screen are lost when AccountPaymentDetails is set again.
+                    PaymentFrequency = _accountPaymentDetails.PaymentFrequency;
+                    PaymentDatePicker = new DatePickerViewModel(_accountPaymentDetails.PaymentDate, OnSelectDate);
+                }
+            }
+        }
+
+        public ValidatableObject<decimal?> EnteredTotalAmountDue
+        {
+            set
+            {
+                if (_enteredTotalAmountDue != value)
+                {
+                    _enteredTotalAmountDue = value;
+                    // These two warning rules pass together only when the amount equals AmountDue
+                    // exactly; any over- or under-payment makes a warning rule fail.
+                    _enteredTotalAmountDue.WarningValidationRules.Add(new ActionValidationRule<decimal?>((amount) => { return amount >= AmountDue ? true : false; }));
+                    _enteredTotalAmountDue.WarningValidationRules.Add(new ActionValidationRule<decimal?>((amount) => { return amount <= AmountDue ? true : false; }));
+
+                    // A handler is attached to each new ValidatableObject; the previous object
+                    // keeps its own handler, so it could still raise notifications if it were
+                    // validated again.
+                    _enteredTotalAmountDue.PropertyChanged += (sender, e) =>
+                    {
+                        // Only the AreWarningsVisible change drives the banner; other property
+                        // changes on the field are ignored.
+                        if (e.PropertyName == nameof(ValidatableObject<Wallet>.AreWarningsVisible))
+                        {
+                            if (_enteredTotalAmountDue.AreWarningsVisible)
+                            {
+                                ShowWarningNotification(InputValidationMessaging.Amount);
+                            }
+                            else
+                            {
+                                HideWarningNotification(InputValidationMessaging.Amount);
+                            }
+                        }
+                    };
+                }
+            }
+        }
+
+        public ValidatableObject<Wallet> SelectedWallet
+        {
+            set
+            {
+                if (_selectedWallet != value)
+                {
+                    _selectedWallet = value;
+                    // The rule always passes; its job is the side effect of restoring the
+                    // preferred wallet and showing a toast when no wallet is chosen.
+                    _selectedWallet.WarningValidationRules.Add(new ActionValidationRule<Wallet>((wallet) =>
+                    {
+                        if (wallet == null)
+                        {
+                            // This replaces _selectedWallet with a new object from inside a rule
+                            // on the old one, so the old object's validation goes on against a
+                            // wallet that is no longer shown.
+                            SetDefaultSelectedWallet();
+                            MessageService.Instance.ShowToast(AppStrings.ToastTitleAlert, AppStrings.ToastNoPaymentMethodSelected);
+                        }
+                        return true;
+                    }));
+                }
+            }
+        }
+
+        public string SelectedPaymentMethodName => _selectedWallet?.Value?.PaymentMethod.NullableToEmpty();
+
+        public PaymentFrequencyType PaymentFrequency
+        {
+            set
+            {
+                if (_paymentFrequency != value)
+                {
+                    _paymentFrequency = value;
+                    RaisePropertyChanged();
+                }
+            }
+        }
+        public DatePickerViewModel PaymentDatePicker
+        {
+            set
+            {
+                if (_paymentDatePicker != value)
+                {
+                    _paymentDatePicker = value;
+                    RaisePropertyChanged();
+                }
+            }
+        }
+
+        public DateTimeOffset? SelectedDate => _paymentDatePicker?.Date;
+
+        protected Account AccountData
+        {
+            set
+            {
+                _accountData = value;
+                // Accounts enrolled in payment distribution take their details from the account
+                // state; the others build details from the next amount due, or from the regular
+                // amount when the next amount is null.
+                if (_accountData.IsAutomaticallyEnrolledIntoPaymentDistribution)
+                {
+                    // Assigning AccountData with a null value, or with a null Vehicle or State,
+                    // throws here.
+                    AccountPaymentDetails = _accountData.Vehicle.State.AccountState.GetAccountDetails().AccountPaymentDetails;
+                }
+                else
+                {
+                    AccountPaymentDetails = _accountData.Vehicle.State.NextPaymentAmountDue == null ? new AccountPaymentDetails(_accountData.Vehicle.State.RegularPaymentAmountDue) : new AccountPaymentDetails(_accountData.Vehicle.State.NextPaymentAmountDue);
+                }
+            }
+        }
+
+        public string AccountNumber => _accountData.PartyRelationshipNumber;
+
+        /// <summary>
+        /// Auto-pay counts only when it belongs to this account number and is not cancelled; a null
+        /// _autoPay counts as not enrolled.
+        /// </summary>
+        public bool IsAutoPayEnrolled => _autoPay != null && _autoPay.AccountNumber.Equals(_accountData.AccountNumber) && !_autoPay.IsCancelled;
+
+        public RecurringPayment AutoPay
+        {
+            set
+            {
+                _autoPay = value;
+                // Subclasses react through this callback; it is optional and skipped when null.
+                _autoPayChanged?.Invoke();
+            }
+        }
+
+        protected Action AutoPayChanged => _autoPayChanged;
+
+        public bool IsPastDue => AccountState.Equals(AccountState.PastDue);
+
+        /// <summary>
+        /// Unlike AccountState, this reads Vehicle directly with no null check on the account data.
+        /// </summary>
+        public bool IsChargeOff => Vehicle.State.AccountState.IsChargeoff();
+
+        public bool IsBankrupt => Vehicle.State.AccountState.IsBankruptcy();
+
+        public bool IsBankruptOrChargeOff => IsBankrupt || IsChargeOff;
+
+        public string MakeAndYear => _accountData.Vehicle.ModelYear + " " + _accountData.Vehicle.MakeName;
+
+        /// <summary>
+        /// Returns None before AccountData is set, so IsPastDue is false rather than throwing.
+        /// </summary>
+        public AccountState AccountState => _accountData == null ? AccountState.None : _accountData.Vehicle.State.AccountState;
+
+        public BrandLogoType BrandLogoType => _accountData.BrandLogo;
+
+        #endregion
+
+        #region Commands
+
+        public IMvxCommand EditPaymentAmountCommand { get; }
+
+        public IMvxCommand EditPaymentMethodCommand { get; }
+
+        public IMvxCommand EditPaymentFrequencyCommand { get; }
+
+        public IMvxCommand ReviewPaymentCommand { get; }
+
+        #endregion
+
+        #region Methods
+
+        protected void SetDefaultSelectedWallet()
+        {
+            // Uses the same charge-off trigger as the AccountPaymentDetails setter, so a replaced
+            // wallet keeps the charge-off warning.
+            SelectedWallet = new ValidatableObject<Wallet>(Settings.GetPreferredWallet(), new ManualTriggerRule<Wallet>(IsChargeOff, AppStrings.WarningChargeOff));
+        }
+
+        /// <summary>
+        /// Conditions other than PastDue and ChargeOff show nothing.
+        /// </summary>
+        protected void ShowWarningNotification(AccountInformationCondition condition)
+        {
+            switch (condition)
+            {
+                case AccountInformationCondition.PastDue:
+                    NotificationViewModel.ShowWarningNotification(AppStrings.WarningPastDue);
+                    break;
+                case AccountInformationCondition.ChargeOff:
+                    NotificationViewModel.ShowWarningNotification(AppStrings.WarningChargeOff);
+                    break;
+            }
+        }
+
+        protected void ShowWarningNotification(InputValidationMessaging messaging)
+        {
+            // Every input-validation message shows the past-due text; the messaging argument is
+            // not read.
+            NotificationViewModel.ShowWarningNotification(AppStrings.WarningPastDue);
+        }
+
+        protected void HideWarningNotification(InputValidationMessaging messaging)
+        {
+            // Hides whatever notification is showing, not only the one for this field.
+            NotificationViewModel.HideNotification();
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Generic form that lets MvvmCross pass a typed navigation parameter; Prepare does nothing
+    /// unless overridden.
+    /// </summary>
+    public abstract class BasePaymentViewModel<TParameter> : BasePaymentViewModel, IMvxViewModel<TParameter>
+        where TParameter : BasePaymentParameter
+    {
+        public virtual void Prepare(TParameter parameter)
+        {
+
+        }
+    }
+}

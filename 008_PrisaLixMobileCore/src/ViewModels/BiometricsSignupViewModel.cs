@@ -1,0 +1,70 @@
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Managers;
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Request.Authorization;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Models.Response.Authorization;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using MvvmCross.ViewModels;
+using System.Collections.Generic;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Screen offering biometric sign-in after login; it also exposes which biometric kinds the
+    /// device supports and which one is used.
+    /// </summary>
+    public sealed class BiometricsSignupViewModel : CancelConfirmViewModel<BiometricsSignupParameter>, IBiometricsViewModel
+    {
+        /// <summary>
+        /// Raised to send the user to device settings; readonly, so the view can subscribe once and
+        /// keep the same instance.
+        /// </summary>
+        private readonly MvxInteraction _goToSettingsInteraction = new MvxInteraction();
+
+        private readonly IDataStore _dataStore;
+        private readonly IDeviceHelper _deviceHelper;
+
+        private ChatbotNavigator _chatbotNavigator;
+
+        /// <summary>
+        /// Login state carried over from the preceding sign-in step, kept so the flow can continue
+        /// after the biometric choice.
+        /// </summary>
+        private string _deviceToken;
+        private List<OktaFactor> _factors;
+        private bool _isAuthOnly;
+        private string _password;
+        private ProfileLoginStatus _profileStatus;
+        private int _sessionTokenExpiresAt;
+        private string _stateToken;
+        private string _userID;
+
+        public override string BodyText { get; }
+
+        public override string ConfirmButtonText { get; }
+
+        public DeviceBiometricsSupportStatus DeviceBiometricsSupportStatus { get; }
+        public bool DeviceSupportsFingerprint { get; }
+        public bool DeviceSupportsFace { get; }
+        public MvxInteraction GoToSettingsInteraction { get; }
+
+        /// <summary>
+        /// True only when the profile status is MfaRequired; any other status means no MFA screen
+        /// follows.
+        /// </summary>
+        private bool NextScreenIsMfa => _profileStatus == ProfileLoginStatus.MfaRequired;
+
+        protected override string TitleLocalizationResource { get; }
+
+        public AnalyticsState AnalyticsState { get; }
+        public DeviceBiometrics BiometricsUsed { get; }
+    }
+}

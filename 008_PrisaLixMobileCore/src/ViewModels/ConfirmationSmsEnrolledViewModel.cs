@@ -1,0 +1,34 @@
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using MvvmCross.Commands;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Confirms text-message verification enrollment; the navigation parameter is the enrolled
+    /// phone number.
+    /// </summary>
+    public sealed class ConfirmationSmsEnrolledViewModel : BaseViewModel<string>
+    {
+        private string _phoneNumber;
+
+        public string PhoneNumber
+        {
+            set => _phoneNumber = value;
+        }
+
+        protected override string TitleLocalizationResource { get; }
+
+        public IMvxAsyncCommand GoToDashboardCommand { get; private set; }
+
+        /// <summary>
+        /// Stores the number through the property setter, so a null parameter leaves the field
+        /// null.
+        /// </summary>
+        public override void Prepare(string phoneNumber)
+        {
+            PhoneNumber = phoneNumber;
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+using System.Collections.Generic;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Country picker; takes the current code as input and returns the chosen code as its result.
+    /// </summary>
+    public sealed class ContactInfoCountryViewModel : BaseViewModel<string, string>
+    {
+        private string _selectedCountryCode;
+        /// <summary>
+        /// Public field rather than property, so setting it raises no change notification to the
+        /// view.
+        /// </summary>
+        public List<ChoiceItemViewData> CountryChoices;
+
+        public string SelectedCountryCode
+        {
+            set => _selectedCountryCode = value;
+        }
+
+        /// <summary>
+        /// Receives the selected country code from the view.
+        /// </summary>
+        public IMvxAsyncCommand<string> CountrySelectedCommand { get; private set; }
+
+        protected override string TitleLocalizationResource { get; }
+    }
+}

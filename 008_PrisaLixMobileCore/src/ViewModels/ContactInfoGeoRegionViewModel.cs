@@ -1,0 +1,43 @@
+using PrisaLix.Mobile.Api.Config;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+using System.Collections.Generic;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Region picker for a given country; returns the chosen region as a string.
+    /// </summary>
+    public sealed class ContactInfoGeoRegionViewModel : BaseViewModel<RegionAndCountry, string>
+    {
+        private string _selectedGeoRegion;
+        private string _geoRegionHeaderText;
+        private string _selectedCountry;
+        /// <summary>
+        /// Public fields rather than properties, so reassigning them does not notify bindings.
+        /// </summary>
+        public List<ChoiceItemViewData> RegionChoices;
+        public List<string> SelectedRegionType;
+
+        public string SelectedGeoRegion
+        {
+            set => _selectedGeoRegion = value;
+        }
+
+        public string GeoRegionHeaderText
+        {
+            set => _geoRegionHeaderText = value;
+        }
+        /// <summary>
+        /// Receives the selected region from the view.
+        /// </summary>
+        public IMvxAsyncCommand<string> RegionSelectedCommand { get; private set; }
+
+        protected override string TitleLocalizationResource { get; }
+    }
+}

@@ -1,0 +1,438 @@
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Threading.Tasks;
+    using System.Timers;
+    using System.Windows.Input;
+    using System.Drawing;
+    using PrisaLix.Mobile.Api.Models.Response;
+    using PrisaLix.Mobile.Api.Services;
+    using PrisaLix.Mobile.Api.Stores;
+    using PrisaLix.Mobile.Core.Analytics;
+    using PrisaLix.Mobile.Core.Analytics.EventParameters;
+    using PrisaLix.Mobile.Core.Constants;
+    using PrisaLix.Mobile.Core.Extensions;
+    using PrisaLix.Mobile.Core.Helpers;
+    using PrisaLix.Mobile.Core.Interfaces;
+    using PrisaLix.Mobile.Core.Messages;
+    using PrisaLix.Mobile.Core.Models;
+    using PrisaLix.Mobile.Core.Mediators;
+    using PrisaLix.Mobile.Core.Messengers;
+    using PrisaLix.Mobile.Api.Messages;
+    using PrisaLix.Mobile.Core.Resources;
+    using PrisaLix.Mobile.Core.Services;
+    using PrisaLix.Mobile.Core.Utils;
+    using PrisaLix.Mobile.Core.ViewModels.Base;
+    using PrisaLix.Mobile.Core.ViewModels.Cards;
+    using PrisaLix.Mobile.Core.ViewModels.Parameters;
+    using MvvmCross.Base;
+    using MvvmCross.Commands;
+    using MvvmCross.Plugin.Messenger;
+    using MvvmCross.ViewModels;
+    using PrisaLix.Mobile.Core.Tags;
+    using PrisaLix.Mobile.Core.Views.Custom;
+    using PrisaLix.Mobile.Core.Helpers.Backend;
+    using PrisaLix.Mobile.Api.ApiExceptions;
+    using PrisaLix.Mobile.Core.Services.BrowserServices.Custom;
+
+    public sealed partial class DashboardTabViewModel : BaseRootTabViewModel<RootViewModelParameter>
+    {
+        private readonly IAccountMediator _accountMediator;
+        private readonly ICurrentViewModelPresenter _currentViewModelPresenter;
+        private readonly IDeviceHelper _deviceHelper;
+        private readonly IHapticEngine _hapticEngine;
+        private readonly IDeviceStore _deviceStore;
+        private readonly IContentMediator _contentMediator;
+        private readonly ITimeService _timeService;
+        private readonly IUserFeedbackService _userFeedbackService;
+        private readonly IAccountLinksProvider _accountLinksProvider;
+        private readonly IRefundMediator _refundMediator;
+        private readonly IAutoLinkService _autoLinkService;
+
+        private bool _updateCardsOnAppearing;
+        private bool _shouldToggleCardsOnAppeared;
+        private Timer _appReviewTimer;
+        private RootViewModelParameter _successMessages;
+        private MvxInteraction<CancelAlertQuestion> _purchaseQuoteQrdAlertInteraction;
+        
+        public IMvxInteraction<CancelAlertQuestion> PurchaseQuoteQrdAlertInteraction => _purchaseQuoteQrdAlertInteraction;
+
+        public MvxObservableCollection<DashboardCarouselCardViewModel> _cards;
+        public MvxObservableCollection<DashboardCarouselCardViewModel> Cards
+        {
+            get => _cards;
+            set => SetProperty(ref _cards, value);
+        }
+
+        private DashboardCarouselCardViewModel _selectedItem;
+        public DashboardCarouselCardViewModel SelectedItem
+        {
+            get => _selectedItem;
+            set => SetProperty(ref _selectedItem, value);
+        }
+
+        public int SelectedIndex => Cards?.IndexOf(SelectedItem) ?? 0;
+
+        private UserProfileResponse _profileData;
+        public UserProfileResponse ProfileData
+        {
+            get => _profileData;
+            set => SetProperty(ref _profileData, value);
+        }
+
+        public bool HasMultipleAccounts => ProfileData?.Accounts?.Count > 1;
+
+        private bool _selectedAccountUpdatedFromAnotherScreen;
+        public bool SelectedAccountUpdatedFromAnotherScreen
+        {
+            get => _selectedAccountUpdatedFromAnotherScreen;
+            set => SetProperty(ref _selectedAccountUpdatedFromAnotherScreen, value);
+        }
+
+        private NotificationItem _accountNotificationItem;
+        public NotificationItem AccountNotificationItem
+        {
+            get => _accountNotificationItem;
+            set => SetProperty(ref _accountNotificationItem, value);
+        }
+
+        public bool CanShowFeedbackButton => _userFeedbackService?.CanDisplaySurveys ?? false;
+
+        private ZalvaVexCtaModel _zalvaVexCta;
+        public ZalvaVexCtaModel ZalvaVexCta
+        {
+            get => _zalvaVexCta;
+            set => SetProperty(ref _zalvaVexCta, value);
+        }
+
+        public bool HideAccountNotificationItem => Settings.HideServiceNowUpdateNotification;
+
+        private bool _isPaperlessEligible;
+        public bool IsPaperlessEligible
+        {
+            get => _isPaperlessEligible;
+            set => SetProperty(ref _isPaperlessEligible, value);
+        }
+
+        public bool ShowPaperlessPromo => IsPaperlessEligible && _deviceStore.DeviceRegistration?.IsPaperlessOptedOut.GetValueOrDefault() == true;
+
+        private bool _isDefermentEligible;
+        public bool IsDefermentEligible
+        {
+            get => _isDefermentEligible;
+            set => SetProperty(ref _isDefermentEligible, value);
+        }
+
+        public ICommand AccountLinkSelected { get; private set; }
+
+        public Color PaymentButtonColor { get; private set; }
+
+        private Color _paymentsRemainingTextColor;
+        public Color PaymentsRemainingTextColor
+        {
+            get => _paymentsRemainingTextColor;
+            set => SetProperty(ref _paymentsRemainingTextColor, value);
+        }
+
+        public IMvxCommand ButtonTapHapticCommand { get; private set; }
+
+        public IMvxCommand CarouselSwipeHapticCommand { get; private set; }
+
+        public IMvxCommand AlwaysOnFeedbackSurveyCommand { get; private set; }
+
+        protected IMvxAsyncCommand OpenPaperlessCommand { get; private set; }
+
+        protected IMvxAsyncCommand DismissPaperlessCommand { get; private set; }
+
+        private async void OnRewardsUpdated(RewardsUpdatedMessage message)
+        {
+            ZalvaVexCta = await GetZalvaVexCta();
+        }
+
+        private void CarouselSwipeHapticFeedback()
+        {
+            _hapticEngine.PerformFeedback(HapticFeedbackType.Selection);
+        }
+
+        private void ButtonTapHapticFeedback()
+        {
+            _hapticEngine.PerformFeedback(HapticFeedbackType.ButtonTap);
+        }
+
+        public override void Prepare(RootViewModelParameter parameter)
+        {
+            // One card view model is built per dashboard card from the success messages, and each
+            // is given the same profile response.
+            Cards = new MvxObservableCollection<DashboardCarouselCardViewModel>(
+                 parameter.SuccessMessages.DashboardCards.Select(vm => GetDashboardCarouselCardViewModel(vm, parameter.SuccessMessages.ProfileResponse)).ToList());
+
+            // If the server returned no cards, placeholder cards are shown so the carousel and the
+            // selection below always have something to work with.
+            if (!Cards.Any())
+                Cards.AddRange(new List<DashboardCarouselCardViewModel>
+                {
+                    new NoDueInfoCarouselCardViewModel(),
+                    new BoardedCarouselCardViewModel(),
+                    new BridgingLoanCarouselCardViewModel()
+                });
+
+            // A missing profile or flag counts as false, so the multi-contract payment card is
+            // left out.
+            var showMultiContractPaymentCard = parameter.SuccessMessages?.ProfileResponse?.MultiContractPaymentAccount ?? false;
+            var multiContractPaymentCard = new BridgingLoanCarouselCardViewModel() { IsBridgingLoanPaymentCard = showMultiContractPaymentCard };
+            // Remove and Contains compare with the card type's Equals. The freshly built instance
+            // only matches an existing card if that equality is not by reference.
+            if (!showMultiContractPaymentCard)
+                Cards.Remove(multiContractPaymentCard);
+            else if (!Cards.Contains(multiContractPaymentCard))
+                Cards.Add(multiContractPaymentCard);
+
+            // Give priority to bridging loans as the first card
+            SelectedItem = Cards.FirstOrDefault(c => c is BridgingLoanCarouselCardViewModel) ?? Cards.First();
+
+            // Kept so later steps can reach the original success messages after Prepare.
+            _successMessages = parameter;
+            ProfileData = _successMessages.SuccessMessages.ProfileResponse;
+        }
+
+        public override void SendAnalytics()
+        {
+            // Fire-and-forget: the analytics send is not awaited, so the timer setup below runs
+            // even if the send is slow or fails.
+            _ = _accountMediator.SendDashboardAnalyticsEventAsync(ProfileData, ShowPaperlessPromo, SelectedItem?.TagData);
+            // A single-shot timer that asks for an app review after the user has kept the app
+            // running for a while.
+            _appReviewTimer = new Timer();
+            _appReviewTimer.Elapsed += _appReviewTimer_Elapsed;
+            // AutoReset false makes the timer fire once rather than every interval.
+            _appReviewTimer.AutoReset = false;
+            // 86400000 ms = 24 h × 60 min × 60 s × 1000 ms.
+            _appReviewTimer.Interval = 86400000;    // in milliseconds (set to one day)
+            _appReviewTimer.Start();
+        }
+
+        protected override string TitleLocalizationResource => DashboardResources.AbbreviatedPageTitle;
+
+        /// <summary>
+        /// This method is async void, so exceptions from the awaited reload are not returned to the
+        /// caller.
+        /// </summary>
+        public override async void ViewAppearing()
+        {
+            // With no profile or no accounts there is nothing to select, so the boarded contracts
+            // and cache are reloaded first.
+            if (_deviceStore.ProfileResponse is null || !_deviceStore.ProfileResponse.Accounts.Any())
+            {
+                IsBusy = true;
+                await Task.WhenAll(
+                    _accountMediator.UpdateBoardedContractsAsync(),
+                    _deviceStore.UpdateBoardedCacheAsync()
+                );
+                IsBusy = false;
+                // Saved after the reload so the refreshed profile is stored before it is checked
+                // again.
+                await _deviceStore.SaveAsync();
+
+                // If the reload still produced no accounts, the selection step below is skipped.
+                if (_deviceStore.ProfileResponse is null || !_deviceStore.ProfileResponse.Accounts.Any())
+                    return;
+            }
+
+            SetSelectedAccountFromGlobalAccount();
+
+            _ = _autoLinkService.CheckForAutoLinkNotification();
+        }
+
+        public override void ViewDisappearing()
+        {
+            // The message sent below reads DeviceRegistration, so nothing is sent without it.
+            if (_deviceStore.DeviceRegistration is null)
+                return;
+
+            if (SelectedItem is null)
+                return;
+
+            // The selected account is written to the shared ContractSet so other screens open on
+            // the same account.
+            if (!(SelectedItem.BoardedAccount is null))
+                ContractSet.ActiveAccountNumber = SelectedItem.BoardedAccount.AccountNumber;
+
+            var updateNickname =
+                Settings.CanUpdateServicingNow &&
+                !_deviceStore.DeviceRegistration.WasRegisteredWithNickname;
+
+            var surveySettings = Settings.SurveySettings;
+
+            var triggerSurvey = surveySettings.TriggerPostLoginSurvey;
+
+            // The survey trigger is cleared before the message is sent, so the post-login survey
+            // fires only once.
+            if (triggerSurvey)
+            {
+                // reset flag
+                surveySettings.TriggerPostLoginSurvey = false;
+                // Assigned back so the settings setter stores the cleared flag.
+                Settings.SurveySettings = surveySettings;
+            }
+
+            MessageService.Send(new DashboardDisappearingMessage(
+                accountUpdateNickname: updateNickname,
+                triggerSurvey: triggerSurvey,
+                deviceRegistered: _deviceStore.DeviceRegistration.HasActiveContract)
+            {
+                IsDefermentEligible = IsDefermentEligible,
+                IsPaperlessEligible = IsPaperlessEligible
+            });
+        }
+
+        public void LoadRemoteNotification()
+        {
+            _ = _autoLinkService.CheckForAutoLinkNotification();
+        }
+
+        public override void ViewAppeared()
+        {
+            // After a completed refund, the steps below are skipped.
+            if (HasCompletedRefund())
+                return;
+
+            if (ShouldUpdateCard())
+            {
+                // Update card - which ActiveContract
+                var index = Cards.IndexOf(_ => _.TagData.ContractState == ContractStates.ACTIVEBRIDGINGLOANCONTRACT);
+                // IndexOf returns -1 when no card is an active bridging-loan contract. In that
+                // case the carousel is left as it is.
+                if (index > -1)
+                {
+                    Cards.RemoveAt(index);
+                    // A fresh card is inserted at the same position so the carousel order stays
+                    // the same, then it is selected.
+                    Cards.Insert(index, new BridgingLoanCarouselCardViewModel());
+                    SelectedItem = Cards[index];
+                }
+            }
+
+            MessageService.Send(new KillActivityMessage());
+
+            if (_updateCardsOnAppearing)
+            {
+                // Each flag is cleared before its action runs, so every requested action runs only
+                // once.
+                _updateCardsOnAppearing = false;
+                _ = _accountMediator.UpdateBoardedContractsAsync();
+            }
+
+            if (_shouldToggleCardsOnAppeared)
+            {
+                _shouldToggleCardsOnAppeared = false;
+                AccountLinkSelected.Execute(null);
+            }
+
+            // Runs on every appearance so the view re-reads the selection after other screens may
+            // have changed it.
+            NotifyAccountSelection();
+            UpdateAccountNotifications();
+            if (Settings.AlwaysOn)
+                AlwaysOnFeedbackSurvey();
+        }
+
+        private void SetSelectedAccountFromGlobalAccount()
+        {
+            // Nothing is pending from another screen. This also depends on SelectedItem being set,
+            // which Prepare guarantees.
+            if (ContractSet.ActiveAccountNumber is null)
+                return;
+
+            if (ContractSet.ActiveAccountNumber == SelectedItem.BoardedAccount?.AccountNumber)
+                return;
+
+            var index = Cards.ToList().FindIndex(x =>
+                x.BoardedAccount != null
+                && x.BoardedAccount.AccountNumber == ContractSet.ActiveAccountNumber
+            );
+
+            // The pending account is consumed whether or not a matching card exists, so it is not
+            // applied again on the next appearance.
+            ContractSet.SetActiveAccount(null);
+
+            if (index >= 0)
+                SelectedItem = Cards[index];
+        }
+
+        /// <summary>
+        /// The value itself means nothing. Flipping it makes every call raise a property change the
+        /// view can react to.
+        /// </summary>
+        private void ToggleUpdatedFromAnotherScreen() => SelectedAccountUpdatedFromAnotherScreen = !SelectedAccountUpdatedFromAnotherScreen;
+
+        private void NotifyAccountSelection()
+        {
+            ToggleUpdatedFromAnotherScreen();
+        }
+
+        private void UpdateAccountNotifications()
+        {
+            // A missing profile or status is treated as an empty status, and no notification is
+            // built.
+            var status = _deviceStore?.ProfileResponse?.Status ?? string.Empty;
+            if (string.IsNullOrEmpty(status) || HideAccountNotificationItem)
+                return;
+            AccountNotificationItem = new NotificationItem(txt =>
+            {
+                var isServiceNow = _deviceStore?.ProfileResponse.IsServiceNow ?? false;
+                txt.Message = isServiceNow ? ProfileResources.LoginNotification : ProfileResources.LoginNotificationSn;
+                // The status is matched in lower case. Any status not listed gets an empty title.
+                txt.Title = (status.ToLower()) switch
+                {
+                    "pad" => ProfileResources.PaymentNotPostedTitle,
+                    "eligable" => ProfileResources.PaymentDueNotificationTitle,
+                    "acceptabletobusinesspolicy" => ProfileResources.AccountPastDueTitle,
+                    _ => ""
+                };
+            })
+            {
+                CloseCommand = new MvxAsyncCommand(() =>
+                {
+                    // The dismissal is persisted in settings, and the raised change lets bound
+                    // views hide the item straight away.
+                    Settings.HideServiceNowUpdateNotification = true;
+                    RaisePropertyChanged(nameof(HideAccountNotificationItem));
+                    return Task.CompletedTask;
+                })
+            };
+        }
+
+        private void AlwaysOnFeedbackSurvey()
+        {
+            _ = _userFeedbackService.ShowUserFeedbackAsync();
+        }
+
+        private void UserFeedbackService_CanDisplaySurveysChanged(bool canDisplaySurveys)
+        {
+            RaisePropertyChanged(nameof(CanShowFeedbackButton));
+        }
+
+        /// <summary>
+        /// to check for the review trigger after returning back from another view model
+        /// </summary>
+        private void _appReviewTimer_Elapsed(object sender, ElapsedEventArgs e)
+        {
+            // Elapsed fires on a thread-pool thread, so the review request is moved to the main
+            // thread for its UI.
+            Xamarin.Essentials.MainThread.BeginInvokeOnMainThread(async () =>
+            {
+                await _accountMediator.HandleAppReviewRequestTrigger();
+            });
+        }
+
+        private void SurveyServiceInitializeComplete()
+        {
+            // The command only exists once the survey service is initialised. The raised change
+            // tells bindings to pick it up.
+            AlwaysOnFeedbackSurveyCommand = new MvxCommand(AlwaysOnFeedbackSurvey);
+            RaisePropertyChanged(() => AlwaysOnFeedbackSurveyCommand);
+        }
+    }
+}

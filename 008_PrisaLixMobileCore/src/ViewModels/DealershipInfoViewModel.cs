@@ -1,0 +1,119 @@
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Core.Analytics;
+using PrisaLix.Mobile.Core.Analytics.Constants;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.Views.Content;
+using PrisaLix.Mobile.Models.Request;
+using PrisaLix.Mobile.Models.Response;
+using Microsoft.AppCenter.Analytics;
+using MvvmCross.Commands;
+using System;
+using System.Reflection;
+using System.Threading.Tasks;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    public sealed class DealershipInfoViewModel : BaseViewModel<Account>
+    {
+        private Account _account;
+        private string _dealerName;
+        private string _dealerAddress;
+        private string _dealerPhoneNumber;
+
+        public Account Account
+        {
+            // Passing true asks SetValue for extra handling that the dealer strings below do not
+            // request; the dealer fields are only filled later by LoadData, not by this setter.
+            set => SetValue(ref _account, value, true);
+        }
+
+        public string DealerName
+        {
+            set => SetValue(ref _dealerName, value, false);
+        }
+
+        public string DealerAddress
+        {
+            set => SetValue(ref _dealerAddress, value, false);
+        }
+
+        public string DealerPhoneNumber
+        {
+            set => SetValue(ref _dealerPhoneNumber, value, false);
+        }
+
+        public IMvxCommand GoToPhoneCommand { get; private set; }
+        public IMvxCommand GoToAddressCommand { get; private set; }
+        public IMvxAsyncCommand CheckRecallInformationCommand { get; private set; }
+        public IMvxAsyncCommand ScheduleServiceCommand { get; private set; }
+
+        /// <summary>
+        /// Scheduling a service is offered only while the device helper reports development mode,
+        /// so ScheduleServiceCommand should be bound through this flag.
+        /// </summary>
+        public bool IsScheduleServiceAvailable => _deviceHelper.IsDevelopmentModeEnabled;
+
+        private IDeviceHelper _deviceHelper;
+
+        /// <summary>
+        /// The account must be set before LoadData runs, because LoadData reads _account directly
+        /// and would throw on a null parameter.
+        /// </summary>
+        public override void Prepare(Account parameter)
+        {
+            Account = parameter;
+            LoadData();
+        }
+
+        protected override string TitleLocalizationResource => nameof(LocalizationResources.DealerInfo_PageTitle);
+
+        public override void SendAnalytics()
+        {
+            Track(AnalyticsGroups.DealerInfo, MethodBase.GetCurrentMethod().DeclaringType.Name);
+        }
+
+        private async Task CheckRecallInformation()
+        {
+            Track(AnalyticsGroups.DealerInfo, AnalyticsProperties.CheckRecallInformation);
+
+            Analytics.TrackEvent(AnalyticsGroups.DealerInfo,
+                                  new System.Collections.Generic.Dictionary<string, string> { { AnalyticsProperties.CheckRecallInformation, AnalyticsProperties.DealerCheckRecall } });
+
+            // UriKind.Absolute makes a relative or malformed configured value throw here, before
+            // any browser is opened.
+            var uri = new Uri(AppSettings.CheckRecallUri, UriKind.Absolute);
+
+            await NavigationService.NavigateToExternalBrowser(uri.AbsoluteUri);
+        }
+
+        private async Task ScheduleService()
+        {
+            await NavigationService.NavigateToExternalBrowser(AppSettings.ScheduleServiceUri.AbsoluteUri);
+        }
+
+        private void GoToPhone()
+        {
+            // The dialled number is the formatted display string, not the raw account value.
+            Messenger.Publish(new Core.Messages.CallDialMessage(this, _dealerPhoneNumber));
+
+            Analytics.TrackEvent(AnalyticsGroups.DealerInfo,
+                                  new System.Collections.Generic.Dictionary<string, string> { { AnalyticsProperties.Call, AnalyticsProperties.DealerCall } });
+
+        }
+
+        private void LoadData()
+        {
+            DealerName = $"{_account.DealerName}";
+            // Empty address parts leave doubled spaces, e.g. "1 Main St  Springfield, TX 75001"
+            // when AddressLine2 is empty.
+            DealerAddress = $"{_account.AddressLine1} {_account.AddressLine2}" +
+                $" {_account.AddressCity}, {_account.AddressState} {_account.AddressPostalCode}";
+            // This throws if the account has no dealer phone number, since the extension method is
+            // called on it.
+            DealerPhoneNumber = _account.DealerPhoneNumber.ToPhoneNumberFormat();
+        }
+    }
+}

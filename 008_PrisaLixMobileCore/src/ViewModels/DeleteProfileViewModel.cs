@@ -1,0 +1,40 @@
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using MvvmCross.Commands;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// This view model is used to handle deleting a user's profile.
+    /// </summary>
+    public sealed class DeleteProfileViewModel : BaseViewModel
+    {
+        /// <summary>
+        /// This starts as an empty object rather than null, so reads before a profile is loaded do
+        /// not throw.
+        /// </summary>
+        private UserProfileResponse _userProfile = new UserProfileResponse();
+
+        public IMvxAsyncCommand DeleteProfileCommand { get; private set; }
+        public string DeleteProfileInfo { get; }
+
+        private readonly IAccountMediator _accountMediator;
+        private readonly IAuthenticationMediator _authenticationMediator;
+        private readonly IDataStore _dataStore;
+
+        #region Analytics
+        /// <summary>
+        /// Left empty, so this screen sends no analytics.
+        /// </summary>
+        public override void SendAnalytics()
+        {
+        }
+        #endregion
+
+        #region View Model Data
+        protected override string TitleLocalizationResource => nameof(LocalizationResources.Settings_Delete_Profile_PageTitle);
+        #endregion
+    }
+}

@@ -1,0 +1,519 @@
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Exceptions;
+using PrisaLix.Mobile.Api.Models;
+using PrisaLix.Mobile.Api.Models.Generic;
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Models.Response.Authorization;
+using PrisaLix.Mobile.Api.Models.Response.Authorization.Base;
+using PrisaLix.Mobile.Api.Models.Response.Authorization.ResponseContainer;
+using PrisaLix.Mobile.Core.Analytics;
+using PrisaLix.Mobile.Core.AppVersions;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.Messages;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Mediators.Base;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Validation;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Localisation.Resx;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+using System;
+using System.Linq;
+using Xamarin.Essentials;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    public sealed partial class LoginViewModel : BaseViewModel<LoginParameter>, IWelcomeViewModel, IBiometricsViewModel
+    {
+
+        #region Constructor
+
+        /// <summary>
+        /// The build number is shown only when it differs from "0.0.0". The trailing " - "
+        /// separator is always written.
+        /// </summary>
+        public string AppBuildVersionString => $"{AppVersion.CurrentVersionString} - {(AppVersion.BuildNumber == _baseAppVersion ? string.Empty : AppVersion.BuildNumber)}";
+
+        private readonly IAuthenticationMediator _authenticationMediator;
+        private readonly IAccountMediator _accountMediator;
+        private readonly IDeviceHelper _deviceHelper;
+        private readonly IDataStore _dataStore;
+        private readonly ISecurityMediator _securityMediator;
+        private readonly IHapticEngine _hapticEngine;
+        private readonly IContentMediator _contentMediator;
+        private readonly IRefundMediator _refundMediator;
+
+        #endregion
+
+        #region Properties
+
+        private StringInputValidatableObject _emailId;
+        public StringInputValidatableObject EmailId
+        {
+            get => _emailId;
+            set => SetProperty(ref _emailId, value, RaisePropertyChanged);
+        }
+
+        private PasswordValidatableObject _password;
+        public PasswordValidatableObject Password
+        {
+            get => _password;
+            set => SetProperty(ref _password, value, RaisePropertyChanged);
+        }
+
+        private bool _rememberEmailId;
+        public bool RememberEmailId
+        {
+            get => _rememberEmailId;
+            set => SetProperty(ref _rememberEmailId, value, RaisePropertyChanged);
+        }
+
+        private bool _forceUpdate;
+        public bool ForceUpdate
+        {
+            get => _forceUpdate;
+            set => SetProperty(ref _forceUpdate, value);
+        }
+
+        private bool _optionalUpdate;
+        public bool OptionalUpdate
+        {
+            get => _optionalUpdate;
+            set => SetProperty(ref _optionalUpdate, value);
+        }
+
+        public bool ShowAppUpdateAlert => ForceUpdate || OptionalUpdate;
+
+        private const string _baseAppVersion = "0.0.0";
+
+        public bool? SkipAskBiometrics;
+
+        private bool _biometricsUsedByEmailId;
+        public bool BiometricsUsedByEmailId
+        {
+            get => _biometricsUsedByEmailId;
+            set => SetProperty(ref _biometricsUsedByEmailId, value);
+        }
+
+        public bool AskForBiometricsUponStartup => SharedPreferencesNames.AskForBiometrics.GetPreferenceBool(true);
+
+        private bool _setupBiometricsOptionSelected;
+        public bool SetupBiometricsOptionSelected
+        {
+            get => _setupBiometricsOptionSelected;
+            set => SetProperty(ref _setupBiometricsOptionSelected, value);
+        }
+
+        private bool _deviceSupportsBiometrics;
+        public bool DeviceSupportsBiometrics
+        {
+            get => _deviceSupportsBiometrics;
+            set => SetProperty(ref _deviceSupportsBiometrics, value);
+        }
+        public bool DeviceHasBiometricsAndIsNotSetup => DeviceSupportsBiometrics && !DeviceHasSetBiometrics;
+        public bool DeviceHasBiometricsAndIsSetup => DeviceSupportsBiometrics && DeviceHasSetBiometrics;
+
+        /// <summary>
+        /// The setup option is hidden after a biometric failure, when the email already uses
+        /// biometrics, and on face-only devices that report no fingerprint support.
+        /// </summary>
+        public bool ShowSetupBiometricsOption => DeviceHasBiometricsAndIsNotSetup && !_biometricsUsedByEmailId && !BiometricsLoginFailed && !(BiometricsUsed is DeviceBiometrics.Face && !DeviceSupportsFingerprint);
+        /// <summary>
+        /// The biometric login button needs device support, biometrics set up on the device, and
+        /// earlier biometric use for this email.
+        /// </summary>
+        public bool ShowLoginWithBiometricsButton => DeviceHasBiometricsAndIsSetup && _biometricsUsedByEmailId;
+
+
+        private bool _biometricsLoginFailed;
+        public bool BiometricsLoginFailed
+        {
+            get => _biometricsLoginFailed;
+            set => SetProperty(ref _biometricsLoginFailed, value);
+        }
+
+        private bool _isLoginButtonEnabled;
+        public bool IsLoginButtonEnabled
+        {
+            get => _isLoginButtonEnabled;
+            set => SetProperty(ref _isLoginButtonEnabled, value);
+        }
+        public AnalyticsState AnalyticsState => AnalyticsState.WelcomeHub;
+        #endregion
+
+        #region IBiometricsViewModel
+
+        public DeviceBiometrics BiometricsUsed { get => _biometricsUsed; set => SetProperty(ref _biometricsUsed, value); }
+        private DeviceBiometrics _biometricsUsed;
+        public DeviceBiometricsSupportStatus DeviceBiometricsSupportStatus { get; private set; }
+        public bool DeviceSupportsFingerprint => DeviceBiometricsSupportStatus == DeviceBiometricsSupportStatus.Fingerprint;
+        public bool DeviceSupportsFace => DeviceBiometricsSupportStatus == DeviceBiometricsSupportStatus.Face;
+        private ChatbotNavigator _chatbotNavigator { get; }
+        #endregion
+
+        #region Public Commands
+
+        public IMvxAsyncCommand LoginCommand { get; private set; }
+        public IMvxAsyncCommand LoginWithBiometricCommand { get; private set; }
+        public IMvxAsyncCommand NavigateToPrivacySecurityPageCommand { get; private set; }
+        public IMvxAsyncCommand<WebViewParameter> OpenUrlInModalWebViewCommand { get; private set; }
+        public IMvxAsyncCommand RegisterCommand { get; private set; }
+        public IMvxCommand<string> OpenUrlInBrowserCommand { get; private set; }
+        public IMvxCommand TogglePasswordCommand { get; private set; }
+        public IMvxCommand GoToAppStoreCommand { get; private set; }
+        public IMvxCommand ButtonTapHapticCommand { get; private set; }
+        public MvxInteraction GoToSettingsInteraction { get; private set; }
+        #endregion
+
+        // haptic feedback 
+        private void ButtonTapHapticFeedback()
+        {
+            _hapticEngine.ButtonImpactFeedback();
+        }
+
+        #region Overrides
+
+        /// <summary>
+        /// A missing parameter counts as not silent.
+        /// </summary>
+        public sealed override void Prepare(LoginParameter parameter) => IsSilent = parameter?.IsSilent == true;
+
+        public void ShowLogoutMessage(LogoutCondition logoutCondition)
+        {
+            LogoutCondition = logoutCondition;
+            SendAnalyticsFrom(AnalyticsState.ViewDidLoad);
+        }
+
+        protected sealed override string TitleLocalizationResource => string.Empty;
+
+        private bool _didAttemptRegistrationConfirmation;
+        public sealed override void ViewAppearing()
+        {
+            // The deferred registration confirmation runs only on the first appearance of this
+            // instance. It is not awaited, so the view keeps loading while it runs.
+            if (!_didAttemptRegistrationConfirmation)
+            {
+                _didAttemptRegistrationConfirmation = true;
+                var _ = _authenticationMediator.AttemptDeferredRegistrationConfirmationAsync(MessengerHub);
+            }
+
+            //"BIOMETRICS"
+            CheckBiometricsSupport();
+            LoadData();
+            // The setup option counts as selected only when the device has biometrics and the user
+            // chose setup earlier. Either one alone is not enough.
+            SetupBiometricsOptionSelected = _deviceHelper.DoesDeviceHaveBiometrics() && _dataStore.DataCache.LocalDataCache.HasSelectedSetupBiometrics;
+            IsLoginButtonEnabled = true;
+        }
+
+        // banner messages data was received from remote notifications or after loading an old local copy 
+        private void BannerMessageDataDidChange(object sender, BannerMessagesResponse e)
+        {
+            // remote notifications 
+            LoadRemoteNotifications();
+        }
+
+        // display remote notifications on Login page  
+        public void LoadRemoteNotifications()
+        {
+            // The filter tests this view model's PageId rather than each message, so it keeps
+            // either all messages or none. The later Where then keeps only messages whose PageId
+            // equals this PageId exactly, with case and spacing taken into account.
+            var remoteNotifications = _dataStore.DataCache.BannerMessages?.MaintenanceMessages?
+                                        .Where(x =>
+                                        (PageId?.ToLower().Trim() == "login"
+                                         || PageId?.ToLower().Trim() == "arrearsbeforerefinalert"
+                                         || PageId?.ToLower().Trim() == "arrearsbeforerefinpaid"
+                                         || PageId?.ToLower().Trim() == "arrearsafterrefinpaid"
+                                         || PageId?.ToLower().Trim() == "rebateuserlogin"))?
+                                        .Select(m => new NotificationItem
+                                        {
+                                            Message = m.Message,
+                                            MessageType = m.MessageType,
+                                            PageId = m.PageId,
+                                            Title = m.Title
+                                        }).ToList();
+
+            // The list is null when no banner or maintenance data is cached.
+            NotificationMessageList = remoteNotifications?.Where(x => x.PageId == PageId).ToList();
+        }
+
+        public sealed override void SendAnalytics()
+        {
+            // Screen-view analytics are skipped while the view is loading silently.
+            if (IsSilent)
+            {
+                return;
+            }
+
+            AnalyticsService.Login.View.SendScreenView();
+        }
+
+        public sealed override void ViewAppeared()
+        {
+            MessengerHub.AttemptSubscription<SystemErrorMessage>(OnSystemErrorMessage);
+
+            // A silent appearance consumes the flag and returns early, so banner subscription, the
+            // biometrics count check and the biometric prompt run only on a non-silent appearance.
+            // The flag is reset, so the next appearance is a full one.
+            if (IsSilent)
+            {
+                IsSilent = false;
+
+                return;
+            }
+
+            // This handler is removed in ViewDisappearing. Without that removal, repeated
+            // appearances would add the handler again, and the banner cache would keep this view
+            // model alive.
+            _dataStore.DataCache.BannerMessages.DataWasChanged += BannerMessageDataDidChange;
+            _securityMediator.BiometricsEnableCountUncheck();
+
+
+            // The biometric prompt is shown only when the startup preference allows it and the
+            // login view has not prompted yet. In every other case an error toast about a missing
+            // last challenge is shown.
+            if (AskForBiometricsUponStartup && !biometricPromptOnLoginViewShown)
+                _ = _biometricsHandler.PromptBiometricsForUserLogin(_dataStore.KvpObjects[DataStoreConstants.LastAuthenticationChallenge], _securityMediator, ApplyBiometricsLogin, this);
+            else
+                _ = _userPromptService.ToastAsync(Alerts.Resources.IError.NoLastChallengeFound, type: AlertType.Danger);
+        }
+
+        public sealed override void ViewDisappearing()
+        {
+            // Clears all messenger subscriptions, including the system-error subscription made in
+            // ViewAppeared. It is subscribed again on the next appearance.
+            MessengerHub.Clear();
+
+            // The unsubscribe is guarded against a null cache, but the subscribe in ViewAppeared
+            // reads BannerMessages without a guard.
+            if (_dataStore.DataCache.BannerMessages != null)
+            {
+                _dataStore.DataCache.BannerMessages.DataWasChanged -= BannerMessageDataDidChange;
+            }
+        }
+
+        public void OnSystemErrorMessage(SystemErrorMessage message)
+        {
+            // The toast is marshalled to the main thread because the message may arrive on another
+            // thread.
+            InvokeOnMainThread(() => _userPromptService.ToastAsync(Alerts.Resources.IError.SystemError, type: AlertType.Danger));
+        }
+        #endregion
+
+        #region Validation
+
+        private void AddValidations()
+        {
+            // The email is checked for presence and then for format. The password is checked only
+            // for presence.
+            EmailId.Validations.Add(new IsRequired.StringInputRule { ValidationMessage = $"{Localisation.Resx.Validation.Resources.IRequired.IsRequired.Format(Localisation.Resx.Validation.Resources.ILabels.Email)}." });
+            EmailId.Validations.Add(new IsValidEmailId.StringInputRule { ValidationMessage = Localisation.Resx.Validation.Resources.IRegex.IsValidEmailId });
+
+            Password.Validations.Add(new IsRequired.StringInputRule { ValidationMessage = $"{Localisation.Resx.Validation.Resources.IRequired.IsRequired.Format(Localisation.Resx.Validation.Resources.ILabels.Password)}" });
+        }
+
+        #endregion
+
+        #region Unenroll
+
+        /// <summary>
+        /// Unenrolment writes the backing field directly, so no change notification is raised for
+        /// BiometricsUsedByEmailId. The saved value is then false.
+        /// </summary>
+        public void UnEnrollUserBiometrics()
+        {
+            BiometricsUsed = DeviceBiometrics.None;
+            _biometricsUsedByEmailId = false;
+            SetupBiometricsOptionSelected = false;
+            _securityMediator.SaveBiometricsUsed(_deviceHelper, BiometricsUsedByEmailId);
+        }
+        #endregion
+
+        #region Commands Implementation
+
+        private void OpenUrlInBrowser(string url)
+        {
+            // The task that opens the browser is not awaited, so a failure to launch does not
+            // reach the caller.
+            Browser.OpenAsync(url, BrowserLaunchMode.External);
+        }
+
+        #endregion
+
+        // check device support for biometric 
+        private void CheckBiometricsSupport()
+        {
+            //Face id available. if not check for touch id 
+            if (_deviceHelper.DidUserSetupFaceId(this))
+            {
+                BiometricsUsed = DeviceBiometrics.Face;
+                return;
+            }
+
+            if (_deviceHelper.DidUserSetupTouchId(this))
+            {
+                BiometricsUsed = DeviceBiometrics.Fingerprint;
+            }
+        }
+
+        private void LoadData()
+        {
+            CheckIfCanChangePassword();
+            EmailId = new StringInputValidatableObject(_userPromptService);
+            Password = new PasswordValidatableObject(_userPromptService);
+
+            // If AskForBiometricsViewModel is still on the navigation stack, the user came back
+            // after cancelling biometric setup. Stored credentials are then not refilled, and the
+            // form starts empty.
+            bool returningFromBiometricsCanceled = MvxNavHelper.ActiveViewModelTypes().Any(viewModel => viewModel == typeof(AskForBiometricsViewModel));
+
+            if (_accountMediator.HasValidUsernameAndPassword(_dataStore, this, out string emailId, out string password) && !returningFromBiometricsCanceled)
+            {
+                EmailId = new StringInputValidatableObject(_userPromptService, emailId) { IsValid = true };
+                Password = new PasswordValidatableObject(_userPromptService, password);
+                // Remember-email is turned on only when a biometric type was detected, so a saved
+                // email without biometrics leaves it off.
+                RememberEmailId = BiometricsUsed is not DeviceBiometrics.None;
+
+                BiometricsUsedByEmailId = _deviceHelper.AreBiometricsAvailableAndSetup(this) && _deviceHelper.DidUserUseBiometricsToLoginForEmailId(EmailId.Value);
+            }
+            else
+            {
+                // BiometricsUsed is set to None just before the check, so RememberEmailId is
+                // always false in this branch.
+                BiometricsUsed = DeviceBiometrics.None;
+                BiometricsUsedByEmailId = false;
+                RememberEmailId = BiometricsUsed is not DeviceBiometrics.None;
+            }
+        }
+
+        private void CheckIfCanChangePassword()
+        {
+            var refundInstallmentStatus = _refundMediator.GetRefundInstallmentAccountStatus(_dataStore, this);
+            // A password change is blocked for full cash or full cheque refund accounts, and the
+            // HidePasswordChange preference can also block it. The refund status is saved to the
+            // local cache before the flag is set.
+            var canChangePassword = refundInstallmentStatus is not AccountStatusType.FullCashRefund and not AccountStatusType.FullChequeRefund;
+            var shouldHidePasswordChange = SharedPreferencesNames.HidePasswordChange.GetPreferenceBool();
+            _dataStore.DataCache.LocalDataCache.RefundInstallmentAccountStatus = refundInstallmentStatus;
+            _dataStore.DataCache.LocalDataCache.Save(_dataStore);
+            LocalDataCache.CanChangePassword = canChangePassword && !shouldHidePasswordChange;
+        }
+
+        /// <summary>
+        /// This is async void, so any exception from the toast or the unenrolment is not returned
+        /// to a caller. Biometrics are removed only after the information toast has finished.
+        /// </summary>
+        async void OnRememberEmailIdTurnedOff()
+        {
+            if (RememberEmailId == false)
+            {
+                if (BiometricsUsed != DeviceBiometrics.None)
+                {
+                    await _userPromptService.ToastAsync(LoginPageDashboardResources.UNENROLL_BIOMETRICS, type: AlertType.Information, duration: TimeSpan.FromSeconds(3));
+                    UnEnrollUserBiometrics();
+                }
+            }
+        }
+
+
+        public void TryClearUsernameAndPassword()
+        {
+            _dataStore.PersistentDataCache.UsernameAndPasswordViewModel = new UsernameAndPasswordViewModel();
+
+        }
+
+        async void ClearAndAllowPasswordEntry()
+        {
+            _accountMediator.Clear(this);
+            Password.Value = string.Empty;
+            await _authenticationMediator.LogOutAsync(_dataStore, MessengerHub.EventAggregator);
+            // The challenge is a hash of a new GUID, so each reset yields a value that was not
+            // used before. The out value of the hash is discarded here.
+            _dataStore.KvpObjects[DataStoreConstants.LastAuthenticationChallenge] = Utilities.HashString(Guid.NewGuid().ToString(), out _);
+            _ = _biometricsHandler.PromptBiometricsForUserLogin(_dataStore.KvpObjects[DataStoreConstants.LastAuthenticationChallenge], _securityMediator, ApplyBiometricsLogin, this);
+        }
+
+        public void TogglePassword()
+        {
+            Password.TogglePasswordMode();
+        }
+
+        // check API is availability 
+        private void CheckAPIAvailability()
+        {
+            // The early return exits only the lambda, so this method has no effect outside it.
+            InvokeOnMainThread(() =>
+            {
+                if (_apiCircuitBreaker.IsCircuitBroken)
+                {
+                    return;
+                }
+            });
+        }
+
+        // check app is updated 
+        private void IsAppUpToDate(Version max, Version min)
+        {
+            // Only version strings with three or more parts are compared. A two-part string such
+            // as "1.2" returns early, so no update prompt is shown for it.
+            var currentVersion = new Version(0, 0);
+            int index = AppVersion.CurrentVersionString.Count(f => f == '.');
+            if (index == 1)
+            {
+                return;
+            }
+            else
+            {
+                currentVersion = new Version(AppVersion.CurrentVersionString);
+            }
+
+            // If current is below min, the update is forced. If it is at least min and below max,
+            // the update is optional. If it is above max, nothing happens. For example, with min
+            // 2.0.0 and max 2.3.0, version 1.9.0 is forced, 2.1.0 is optional, and 2.3.0 needs no
+            // update.
+            if (currentVersion <= max)
+            {
+                if (currentVersion < min)
+                {
+                    ForceUpdate = true;
+                }
+                else if (currentVersion < max)
+                {
+                    OptionalUpdate = true;
+                }
+            }
+        }
+
+        private void GoToAppStore()
+        {
+            _ = Utilities.RequestStoreforDownload();
+        }
+
+        private void ShowChatbotError()
+        {
+            // Navigation to the login-issue chat runs on the main thread. Because the lambda is
+            // async, exceptions after the await are not seen by the caller.
+            InvokeOnMainThread(async () =>
+            {
+                await _chatbotNavigator.NavigateAsync(ChatbotInvokingElement.LoginIssue).WithParameters(new CommonChatbotParameter
+                {
+                    ChatbotInvokingElementModel = new ChatbotInvokingElementModel(_userPromptService, ChatbotInvokingElement.LoginIssue, chatbotViewPaymentButtonTapped: false)
+                });
+
+            });
+        }
+
+        public void WillEnterForeground()
+        {
+        }
+    }
+}

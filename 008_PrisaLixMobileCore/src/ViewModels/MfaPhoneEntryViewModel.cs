@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Validation;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using MvvmCross.Commands;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Screen where the user confirms a phone number before factor lookup; it leads to code entry
+    /// or straight to the dashboard.
+    /// </summary>
+    public sealed class MfaPhoneEntryViewModel : BaseViewModel
+    {
+        #region Private Member Variables
+
+        private readonly IFactorMediator _factorMediator;
+        private PhoneNumberValidatableObject _cellPhoneField;
+
+        #endregion
+
+        #region Public Member Variables
+
+        public bool SubmitPhoneEnabled { get; } = true;
+            
+        #endregion
+
+        #region Constructors
+
+        public MfaPhoneEntryViewModel(IFactorMediator factorMediator)
+        {
+            _factorMediator = factorMediator;
+        }
+
+        #endregion
+
+        #region Commands
+
+        public IMvxAsyncCommand GetMfaCodeCommand { get; private set; }
+
+        public IMvxAsyncCommand GoToDashboardCommand { get; private set; }
+
+        #endregion
+
+        #region View Lifecycle
+
+        public sealed override async void ViewAppearing()
+        {
+            SetupCommands();
+        }
+
+        #endregion
+
+        #region Properties
+
+        public PhoneNumberValidatableObject CellPhoneField
+        {
+            set => _cellPhoneField = value;
+        }
+
+        protected sealed override string TitleLocalizationResource => LocalizedStrings.StepIDENTITY_VERIFICATION;
+
+        #endregion
+
+        #region Private Helper Methods
+
+        private void SetupCommands()
+        {
+            // Commands are built on each appearance, so bindings pick up fresh instances whenever
+            // the view comes back.
+            GetMfaCodeCommand = new MvxAsyncCommand(async () =>
+            {
+                // With no phone field bound, validation is skipped and the factor lookup runs
+                // anyway.
+                var shouldValidateCellphone = _cellPhoneField != null;
+
+                if (shouldValidateCellphone && !_cellPhoneField.Validate())
+                    return;
+
+                SetIsBusy(true);
+                var originalNavigationButton = HidesBackButton;
+                // Back navigation is hidden while the requests run; every exit path below puts the
+                // earlier value back.
+                HidesBackButton = true;
+
+                FactorResponse factorResponse;
+                IReadOnlyList<Factor> factors;
+                bool factorComplete;
+
+                // The three calls run in order: the factor response supplies the id, phone and
+                // email that the search and completion check need.
+                try
+                {
+                    factorResponse = await _factorMediator.GetFactorResponse();
+
+                    factors = await _factorMediator.SearchFactors(
+                        factorResponse.Id,
+                        factorResponse.Phone,
+                        factorResponse.Email);
+
+
+                    factorComplete = await _factorMediator.ProcessFactorComplete(
+                        factorResponse.Id,
+                        factorResponse.Phone,
+                        factorResponse.Email);
+                }
+                catch (Exception e) when (e is TaskCanceledException || e is OperationCanceledException)
+                {
+                    // Restores previous back navigation button
+                    HidesBackButton = originalNavigationButton;
+                    return;
+                }
+                catch (Exception e)
+                {
+                    DisplayAlert(
+                        LocalizedStrings.ErrorOopsTitle,
+                        LocalizedStrings.LogInErrorManageFactors + "\n\n" + e.Message,
+                        new AlertButton(LocalizedStrings.ErrorDismissOption, async () =>
+                        {
+                            await NavigationService.Close(this);
+                        }));
+
+                    // Restores previous back navigation button
+                    HidesBackButton = originalNavigationButton;
+                    return;
+                }
+                finally
+                {
+                    // Runs on success, cancel and error alike, so the busy state is always
+                    // cleared.
+                    SetIsBusy(false);
+                }
+
+                // Restores previous back navigation button
+                HidesBackButton = originalNavigationButton;
+
+                // An incomplete factor means a code still has to be entered; otherwise the user
+                // goes straight to the dashboard.
+                if (factorComplete == false)
+                {
+                    await NavigationService.Navigate<MfaCodeEntryViewModel>();
+                }
+                else
+                {
+                    await NavigationService.Navigate<DashboardViewModel>();
+                }
+            });
+
+            GoToDashboardCommand = new MvxAsyncCommand(async () =>
+            {
+                await NavigationService.Navigate<DashboardViewModel>();
+            });
+        }
+            
+        #endregion
+    }
+}

@@ -1,0 +1,287 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Settings screen for email and text alerts per category; text and email changes may first
+    /// open a modal to collect a phone number or address.
+    /// </summary>
+    public sealed class NotificationsAndAlertsViewModel : BaseViewModel<ContactInformationParameter>
+    {
+        #region Private Member Variables
+
+        private readonly IAccountMediator _accountMediator;
+
+        /// <summary>
+        /// Fixed order of categories this screen is meant to list.
+        /// </summary>
+        private static readonly SubscriptionCategory[] SubscriptionCategoriesToDisplay =
+        {
+            SubscriptionCategory.AccountStatus, SubscriptionCategory.AutomatedPaymentReminders,
+            SubscriptionCategory.ScheduledPaymentConfirmations, SubscriptionCategory.PaymentsDue,
+            SubscriptionCategory.DebitCardExpiration, SubscriptionCategory.PastDue,
+            SubscriptionCategory.MyAccountUpdates
+        };
+
+        private List<SubscriptionViewModel> _subscriptions;
+        private Account _account;
+        private string _emailAddress;
+        private string _phoneNumber;
+
+        #endregion
+
+        #region Public Member Variables
+
+        public string EmailAddress
+        {
+            set => _emailAddress = value;
+        }
+
+        public string PhoneNumber
+        {
+            get => _phoneNumber;
+            private set => Set(ref _phoneNumber, value);
+        }
+
+        public List<SubscriptionViewModel> Subscriptions
+        {
+            get => _subscriptions;
+            private set => Set(ref _subscriptions, value);
+        }
+
+
+        /// <summary>
+        /// Always false; nothing here sets it.
+        /// </summary>
+        public bool IsOptInPending { get; } = false;
+
+        #endregion
+
+        #region Base Methods
+
+        public sealed override void Prepare(ContactInformationParameter parameter)
+        {
+            EmailAddress = parameter.EmailAddress;
+        }
+
+        protected sealed override string TitleLocalizationResource => LocalizedStrings.SettingsItemNotificationsAndAlerts;
+
+        public sealed override void SendAnalytics()
+        {
+            AnalyticsService.TrackState(State.SettingCenter);
+        }
+            
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Async void, so exceptions from the mediator or navigation are not seen by the caller.
+        /// The local list update always happens before any modal opens, so the toggle shows the new
+        /// state while the user is asked for contact details.
+        /// </summary>
+        private async void UpdateSubscription(
+                string category,
+                bool subscribed,
+                NotificationSubscriptionType notificationType)
+        {
+            void UpdateSubscriptionList()
+            {
+                // A new list is assigned so the property setter raises a change notification;
+                // editing the item in place alone would not swap the bound list. First throws if
+                // no item matches both category and type.
+                var subscriptions = new List<SubscriptionViewModel>(Subscriptions);
+                var subscription = subscriptions.First(sub => sub.Category == category && sub.NotificationType == notificationType);
+
+                subscription.IsSubscribed = subscribed;
+
+                Subscriptions = subscriptions;
+            }
+
+            #region OtherPhone modal
+
+            // Every text alert change goes through the other-phone modal, even when a number is
+            // already known.
+            if (notificationType == NotificationSubscriptionType.SMS)
+            {
+                ContactSubscriptionParameter contactSubscriptionParameter = null;
+
+                UpdateSubscriptionList();
+                // The inner navigation updates contactSubscriptionParameter through a callback; by
+                // the time result is checked it holds whatever the modal returned.
+                var result = await WaitForResult<AddOtherPhoneResultParameter>(LocalizedStrings.SettingsItemNotificationsAndAlerts, async () =>
+                {
+                    contactSubscriptionParameter = new ContactSubscriptionParameter(
+                        accountState: AccountState,
+                        category: category,
+                        isSubscribed: subscribed,
+                        subscriptionType: notificationType,
+                        isEligibleForMfa: IsEligibleForMfa);
+
+                    await WaitForResult<AddOtherPhoneResultParameter>(() => NavigateWithResult<ModifyOtherPhoneViewModel,
+                        bool, AddOtherPhoneResultParameter>(contactSubscriptionParameter, 
+                        updatedParameter => contactSubscriptionParameter = updatedParameter), false);
+                });
+
+                if (result != null ) 
+                {
+                    PhoneNumber = result.OtherPhoneNumber;
+                    contactSubscriptionParameter.PhoneNumber = PhoneNumber;
+
+                    // When the user gets no chance to update the other phone, every subscription,
+                    // email ones included, is cleared locally before the single category is sent.
+                    if (result.ChanceToUpdateOtherPhone == false)
+                    {
+                        foreach (var child in Subscriptions)
+                        {
+                            child.IsSubscribed = false;
+                        }
+
+                        await _accountMediator.UpdateSubscriptions(AccountState, category, subscribed, notificationType, phone: PhoneNumber);
+                    }
+                }
+                else
+                {
+                    // A dismissed modal clears all text alert toggles, not only the one just
+                    // changed.
+                    foreach (var child in Subscriptions)
+                    {
+                        if (child.NotificationType == NotificationSubscriptionType.SMS)
+                            child.IsSubscribed = false;
+                    }
+                }
+            }
+
+            #endregion
+
+            #region EmailAddress modal
+            else if (notificationType == NotificationSubscriptionType.Email && string.IsNullOrEmpty(_emailAddress))
+            {
+                ContactSubscriptionParameter contactSubscriptionParameter = null;
+
+                UpdateSubscriptionList();
+                var result = await WaitForResult(LocalizedStrings.SettingsItemNotificationsAndAlerts, async () =>
+                {
+                    contactSubscriptionParameter = new ContactSubscriptionParameter(
+                        accountState: AccountState,
+                        category: category,
+                        isSubscribed: subscribed,
+                        subscriptionType: notificationType,
+                        phoneNumber: null,
+                        isEligibleForMfa: IsEligibleForMfa);
+
+                    await WaitForResult<ContactSubscriptionParameter>(() => NavigateWithResult<AddEmailAddressViewModel, ContactSubscriptionParameter,
+                        ContactSubscriptionParameter>(contactSubscriptionParameter, updatedParameter => contactSubscriptionParameter = updatedParameter));
+                });
+
+                if(result != null)
+                {
+                    _emailAddress = result.EmailAddress;
+                    await _accountMediator.UpdateSubscriptions(AccountState, category, subscribed, notificationType, email: _emailAddress);
+                }
+                else
+                {
+                    // A dismissed modal clears all email toggles, not only the one just changed.
+                    foreach (var child in Subscriptions)
+                    {
+                        if (child.NotificationType == NotificationSubscriptionType.Email)
+                            child.IsSubscribed = false;
+                    }
+                }
+            }
+
+            #endregion
+
+            #region All other subscriptions updates
+            else
+            {
+                UpdateSubscriptionList();
+                await _accountMediator.UpdateSubscriptions(AccountState, category, subscribed, notificationType);
+            }
+            #endregion
+
+            // Tracked after every path, including a dismissed modal where nothing was sent.
+            TrackAnalyticsEvent(category, subscribed, notificationType);
+        }
+
+        /// <summary>
+        /// Only the email categories listed here and the account-status category for other types
+        /// send events; any other combination sends nothing.
+        /// </summary>
+        private void TrackAnalyticsEvent(string category, bool subscribed, NotificationSubscriptionType notificationType)
+        {
+            if (notificationType == NotificationSubscriptionType.Email)
+            {
+                TrackActionIfForCategory(
+                    forCategory: SubscriptionCategory.PaymentsDue,
+                    currentCategory: category,
+                    subscribed: subscribed,
+                    subscribedEvent: AnalyticsEvent.SubscribedPaymentDueEmailNotificationEnabled,
+                    unsubscribedEvent: AnalyticsEvent.UnsubscribedPaymentDueEmailNotificationEnabled
+                    );
+
+                TrackActionIfForCategory(
+                    forCategory: SubscriptionCategory.PastDue,
+                    currentCategory: category,
+                    subscribed: subscribed,
+                    subscribedEvent: AnalyticsEvent.SubscribedPastDueEmailNotificationEnabled,
+                    unsubscribedEvent: AnalyticsEvent.UnsubscribedPastDueEmailNotificationEnabled
+                    );
+
+                TrackActionIfForCategory(
+                    forCategory: SubscriptionCategory.DebitCardExpiration,
+                    currentCategory: category,
+                    subscribed: subscribed,
+                    subscribedEvent: AnalyticsEvent.SubscribedDebitExpireEmailNotificationEnabled,
+                    unsubscribedEvent: AnalyticsEvent.UnsubscribedEmailNotificationEnabled
+                    );
+
+                TrackActionIfForCategory(
+                    forCategory: SubscriptionCategory.MyAccountUpdates,
+                    currentCategory: category,
+                    subscribed: subscribed,
+                    subscribedEvent: AnalyticsEvent.SubscribedMyAccountUpdatesEmailNotificationEnabled,
+                    unsubscribedEvent: AnalyticsEvent.UnsubscribedMyAccountUpdatesEmailNotificationEnabled
+                    );
+            }
+            else
+            {
+                TrackActionIfForCategory(
+                    forCategory: SubscriptionCategory.AccountStatus,
+                    currentCategory: category,
+                    subscribed: subscribed,
+                    subscribedEvent: AnalyticsEvent.SubscribedAccountStatusEmailNotificationEnabled,
+                    unsubscribedEvent: AnalyticsEvent.UnsubscribedAccountStatusEmailNotificationEnabled
+                    );
+            }
+        }
+
+        /// <summary>
+        /// Sends the subscribed or unsubscribed event only when the changed category matches
+        /// forCategory.
+        /// </summary>
+        private void TrackActionIfForCategory(
+                string forCategory,
+                string currentCategory,
+                bool subscribed,
+                AnalyticsEvent subscribedEvent,
+                AnalyticsEvent unsubscribedEvent)
+        {
+            if (currentCategory == forCategory)
+            {
+                var action = subscribed ? subscribedEvent : unsubscribedEvent;
+                AnalyticsService.TrackAction(action);
+            }
+        }
+            
+        #endregion
+    }
+}

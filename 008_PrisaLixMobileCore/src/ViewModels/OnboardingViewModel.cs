@@ -1,0 +1,107 @@
+using System;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.ExtensionMethods;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+using Xamarin.Essentials;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Welcome and onboarding slides. Cards and CurrentCard must both be set before the index or
+    /// last-slide values are read.
+    /// </summary>
+    public sealed class OnboardingViewModel : BaseViewModel<OnboardingType>, IWelcomeViewModel
+    {
+        #region Private Member Variables
+
+        private readonly IDataStore _dataStore;
+        private readonly IDeviceHelper _deviceHelper;
+        private MvvmCross.ViewModels.MvxObservableCollection<object> _cards;
+        private object _currentCard;
+        public Boolean IsNewUser;
+
+        #endregion
+
+        #region Public Member Variables
+
+        public MvvmCross.ViewModels.MvxObservableCollection<object> Cards
+        {
+            set => _cards = value;
+        }
+
+        public object CurrentCard
+        {
+            set => _currentCard = value;
+        }
+
+        public int CurrentIndex
+        {
+            // Gives -1 when the current card is not in the collection.
+            get => _cards.IndexOf(_currentCard);
+        }
+
+        public bool OnLastSlide
+        {
+            // Also true for an empty collection: -1 >= -1.
+            get => CurrentIndex >= _cards.Count - 1;
+        }
+
+        public bool ShowRegisterButton
+        {
+            // The register button shows on any device that is not flagged AiA, and on AiA devices
+            // only when running on desktop.
+            get => !_deviceHelper.DeviceIsAiA || _deviceHelper.Idiom == DeviceIdiom.Desktop;
+
+        }
+
+        public string LoginButtonLabel
+        {
+            // On platforms the helper reports as unsupported, the label gets an asterisk marker.
+            get => DirectionHelper.IsDevicePlatformNotSupported() ? $"(*) {LocalizedStrings.LoginCta}" : LocalizedStrings.LoginCta;
+
+        }
+        
+        #endregion
+
+#region Commands
+
+        public IMvxAsyncCommand LoginCommand { get; private set; }
+
+        public IMvxAsyncCommand<string> RegisterCommand { get; private set; }
+        #endregion
+
+        #region Overrides
+
+        public sealed override void SendAnalytics()
+        {
+
+        }
+
+        public sealed override void Prepare(OnboardingType type)
+        {
+           
+        }
+        protected sealed override string TitleLocalizationResource => LocalizedStrings.WelcomeTagLine;
+
+        public sealed override async void ViewAppearing()
+        {
+            await GetResource<ITermsAndConditionsNotificationProvider>().Init();
+        }
+
+        #endregion
+
+        public void NavigateToLogin()
+        {
+            // RegisterCommand stays null until this method is called; binding to it earlier gets
+            // nothing.
+            RegisterCommand = new MvxAsyncCommand<string>( async (url) =>
+            {
+                await Launcher.OpenAsync(url);
+            });
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using PrisaLix.Mobile.Core.ViewModels;
+
+namespace PrisaLix.Mobile.Core.ViewModels.Parameters
+{
+    /// <summary>
+    /// Returned after adding an account; the values can only be set, never read back from this
+    /// class.
+    /// </summary>
+    public sealed class AddAccountReturnParameter
+    {
+        private string _accountNumber;
+        private bool _didEnrollInPaperless;
+        private bool _cancelLinkAccount;
+        public string AccountNumber { set => _accountNumber = value; }
+        public bool DidEnrollInPaperless { set => _didEnrollInPaperless = value; }
+        public bool CancelLinkAccount { set => _cancelLinkAccount = value; }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.ViewModels.Parameters.Base.Payment;
+
+namespace PrisaLix.Mobile.Core.ViewModels.Parameters
+{
+    /// <summary>
+    /// Has no constructor, so the private setters leave every value at its default here.
+    /// </summary>
+    public sealed class ConfirmationAutoPaymentParameter
+        : BaseConfirmPaymentParameter
+    {
+        private Wallet _paymentMethod;
+        private DateTimeOffset? _paymentDate;
+        private string _paymentFrequency;
+        private string _confirmationEmail;
+        /// <summary>
+        /// RecurringPayment and IsNewAutoPay are write-only; nothing in this class reads them back.
+        /// </summary>
+        private RecurringPaymentRequest _recurringPayment;
+        private bool _isNewAutoPay;
+        private bool _hasRoutingError;
+
+        public Wallet PaymentMethod
+        {
+            get => _paymentMethod;
+            private set => _paymentMethod = value;
+        }
+
+        public DateTimeOffset? PaymentDate
+        {
+            get => _paymentDate;
+            private set => _paymentDate = value;
+        }
+
+        public string PaymentFrequency
+        {
+            get => _paymentFrequency;
+            private set => _paymentFrequency = value;
+        }
+
+        public string ConfirmationEmail
+        {
+            get => _confirmationEmail;
+            private set => _confirmationEmail = value;
+        }
+
+        public RecurringPaymentRequest RecurringPayment
+        {
+            set => _recurringPayment = value;
+        }
+
+        public bool IsNewAutoPay
+        {
+            set => _isNewAutoPay = value;
+        }
+
+        public bool HasRoutingError
+        {
+            get => _hasRoutingError;
+            private set => _hasRoutingError = value;
+        }
+    }
+}

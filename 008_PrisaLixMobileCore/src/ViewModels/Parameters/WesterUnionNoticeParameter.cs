@@ -1,0 +1,22 @@
+namespace PrisaLix.Mobile.Core.ViewModels.Parameters
+{
+    /// <summary>
+    /// Flags for the notice screen: whether to show the debit fee and whether it opened from
+    /// managing debit cards.
+    /// </summary>
+    public sealed class WesterUnionNoticeParameter
+    {
+        bool showDebitFee;
+
+        bool isForManageDebitCards;
+
+        public WesterUnionNoticeParameter(bool showDebitFee, bool isForManageDebitCards)
+        {
+            ShowDebitFee = showDebitFee;
+            IsForManageDebitCards = isForManageDebitCards;
+        }
+
+        public bool ShowDebitFee { set => showDebitFee = value; }
+        public bool IsForManageDebitCards { set => isForManageDebitCards = value; }
+    }
+}

@@ -1,0 +1,82 @@
+#region Using Directives
+
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
+using PrisaLix.Mobile.Core.Navigation.Requests.Account;
+using PrisaLix.Mobile.Core.ViewModels.Base.Payment;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Core.ViewModels.Validations;
+
+#endregion
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Points payment screen. Method, frequency and date are fixed, and no amount due is shown.
+    /// </summary>
+    public sealed class PayWithPointsViewModel : BasePaymentViewModel<PayWithPointsParameter>
+    {
+        #region Fields
+
+        private readonly IPaymentAmount _maxAmount;
+
+        private string _memberNumber;
+        private readonly IPaymentAmount _minAmount;
+
+        private string _offerId;
+
+        #endregion
+
+        #region Properties
+
+        private string _accountNumber;
+        /// <summary>
+        /// int.Parse throws on non-numeric or empty input and on values outside the Int32 range.
+        /// </summary>
+        public string MinPoints { set => _minAmount.OptionalPointsValue = int.Parse(value); }
+
+        public override sealed bool CanChoosePaymentMethod => false;
+
+        public override sealed bool CanChoosePaymentFrequency => false;
+
+        public override sealed bool CanChoosePaymentDate => false;
+
+        public override sealed bool ShowAmountDue => false;
+
+        public override sealed decimal AmountDue => 0;
+
+        protected override sealed string TitleLocalizationResource => "SelectPointsPageTitle";
+
+        #endregion
+
+        #region Parent Overrides
+
+        public override sealed void SendAnalytics()
+        {
+            Analytics.SendEvent(GetType().Name, Amount);
+        }
+
+        /// <summary>
+        /// The identifiers are stored before PrepareParameters runs, and validations are added
+        /// after it.
+        /// </summary>
+        public override sealed void Prepare(PayWithPointsParameter parameter)
+        {
+            _memberNumber = parameter.MemberNumber;
+            _accountNumber = parameter.AccountNumber;
+            _offerId = parameter.OfferId;
+            PrepareParameters(parameter, false);
+            // Validations.Add appends, so each call to Prepare adds another validation.
+            AddValidations();
+        }
+
+        protected override sealed void AddValidations()
+        {
+            Validations.Add(new PayWithPointsValidation());
+        }
+
+        #endregion
+    }
+}

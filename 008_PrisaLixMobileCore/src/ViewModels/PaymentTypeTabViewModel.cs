@@ -1,0 +1,348 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Models.Response.CashBalance;
+using PrisaLix.Mobile.Api.Models.Response.CashReward;
+using PrisaLix.Mobile.Api.Models.Response.Types;
+using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Managers.Analytics;
+using PrisaLix.Mobile.Core.Managers.Analytics.Models;
+using PrisaLix.Mobile.Core.Messages;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Presenters.Hints;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Utils;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    public sealed partial class PaymentTypeTabViewModel : BaseRootTabViewModel
+    {
+        private readonly IAccountMediator _accountMediator;
+        private readonly MvxInteraction<CancelConfirmAlertQuestion> _confirmDeleteInteraction = new MvxInteraction<CancelConfirmAlertQuestion>();
+        private readonly ICurrentViewModelPresenter _currentViewModelPresenter;
+        private readonly IPaymentsMediator _paymentsMediator;
+        private readonly IRewardsMediator _rewardsMediator;
+        private List<DropdownItem<Account>> _dropdownItems;
+        private ZalvaVexCtaModel _zalvaVexCta;
+        private List<Wallet> _paymentMethods;
+        private DropdownItem<Account> _selectedDropdownItem;
+        private UserProfileResponse _userProfile;
+        private readonly OptionalPaymentControlsModel _opcModel;
+        private readonly WalletControlsModel _walletControlsModel;
+        private Wallet _walletToDelete;
+        private readonly IMvxAsyncCommand _makeDebitPaymentCommand;
+        private readonly IMvxAsyncCommand _makeBankPaymentCommand;
+        private readonly IMvxAsyncCommand _setupAutoPayCommand;
+        private readonly IMvxAsyncCommand _makeOptionalPaymentCommand;
+        private readonly IMvxAsyncCommand _goToPaymentMethodsCommand;
+        private readonly IMvxAsyncCommand _goToAddBankPaymentMethodCommand;
+        private readonly IMvxCommand _goToAutoPayScheduleCommand;
+        private readonly IMvxAsyncCommand<Wallet> _editPaymentMethodCommand;
+        private readonly IMvxCommand<Wallet> _editBankPaymentMethodCommand;
+        private readonly IMvxCommand<Wallet> _editDebitPaymentMethodCommand;
+        /// <summary>
+        /// async void, because it is a messenger callback. Exceptions from GetRewardsAsync are not
+        /// observed by any caller here.
+        /// </summary>
+        private async void OnRewardsUpdated(RewardsUpdatedMessage message)
+        {
+            await GetRewardsAsync();
+        }
+
+        /// <summary>
+        /// Throws when no dropdown item has been selected yet. Callers must make sure a selection
+        /// exists first.
+        /// </summary>
+        public Account SelectedAccount => _selectedDropdownItem.Value;
+
+        public bool SelectedAccountPaysFees => SelectedAccount.PaysFees;
+
+        public bool ShowNoFeeForBankPayment => !SelectedAccountPaysFees;
+
+        public bool IsEmptyState { get; }
+
+        public bool IsWebPayDeclineState { get; }
+
+        public bool IsPaymentServiceAvailableState { get; }
+
+        public bool IsOnlyOtherPaymentOptionsState { get; }
+
+        public bool IsGoodStandingState { get; }
+
+        public bool IsDebitEligible { get; }
+
+        public bool IsDebitOnly { get; }
+
+        public bool IsAutoPayEligible { get; }
+
+        public bool IsAutoPayEnrolled { get; }
+
+        public bool ShowAutoPayMessages { get; }
+
+        public bool ShowSetupAutoPay { get; }
+
+        public bool ShowManageAutoPay { get; }
+
+        public bool IsAPPEnrolled { get; }
+
+        public string APPMessage { get; }
+
+        public string EmptyStateHeaderCopy { get; }
+
+        public string EmptyStateMessageCopy { get; }
+
+        public List<DropdownItem<Account>> DropdownItems
+        {
+            set => SetProperty(ref _dropdownItems, value);
+        }
+
+        public DropdownItem<Account> SelectedDropdownItem
+        {
+            set
+            {
+                if (SetProperty(ref _selectedDropdownItem, value))
+                {
+                    // Notifications run before the list is rebuilt, so they use the Account held
+                    // by the newly chosen item.
+                    ShowAccountNotifications();
+                    UpdateDropDownItemsFromUserProfile();
+                    RaisePropertyChanged(() => SelectedAccountPaysFees);
+                    RaisePropertyChanged(() => ShowNoFeeForBankPayment);
+                }
+            }
+        }
+
+        public UserProfileResponse UserProfile
+        {
+            set
+            {
+                if (SetProperty(ref _userProfile, value))
+                {
+                    UpdateDropDownItemsFromUserProfile();
+                }
+            }
+        }
+
+        public OptionalPaymentControlsModel OptionalPaymentControlsModel => _opcModel;
+
+        public WalletControlsModel WalletControlsModel => _walletControlsModel;
+
+        public List<Wallet> PaymentMethods
+        {
+            get => _paymentMethods;
+            private set => SetProperty(ref _paymentMethods, value);
+        }
+
+        public ZalvaVexCtaModel ZalvaVexCta
+        {
+            set => SetProperty(ref _zalvaVexCta, value);
+        }
+
+        /// <summary>
+        /// This writes to the same field as _walletToDelete, but through SetProperty, so bindings
+        /// are notified when the pending deletion changes.
+        /// </summary>
+        private Wallet _unauthorizedPaymentToDelete
+        {
+            set => SetProperty(ref _walletToDelete, value);
+        }
+
+        public IMvxAsyncCommand MakeDebitPaymentCommand => _makeDebitPaymentCommand;
+
+        public IMvxAsyncCommand MakeBankPaymentCommand => _makeBankPaymentCommand;
+
+        public IMvxAsyncCommand SetupAutoPayCommand => _setupAutoPayCommand;
+
+        public IMvxAsyncCommand MakeOptionalPaymentCommand => _makeOptionalPaymentCommand;
+
+        public IMvxAsyncCommand GoToPaymentMethodsCommand => _goToPaymentMethodsCommand;
+
+        public IMvxAsyncCommand GoToAddBankPaymentMethodCommand => _goToAddBankPaymentMethodCommand;
+
+        public IMvxCommand GoToAutoPayScheduleCommand => _goToAutoPayScheduleCommand;
+
+        public IMvxAsyncCommand<Wallet> EditPaymentMethodCommand => _editPaymentMethodCommand;
+
+        public IMvxCommand<Wallet> EditBankPaymentMethodCommand => _editBankPaymentMethodCommand;
+
+        public IMvxCommand<Wallet> EditDebitPaymentMethodCommand => _editDebitPaymentMethodCommand;
+
+        public IMvxInteraction<CancelConfirmAlertQuestion> ConfirmDeleteInteraction => _confirmDeleteInteraction;
+
+        protected sealed override string TitleLocalizationResource => TextResources.PaymentsTabTitle;
+
+        public sealed override void ViewDisappearing()
+        {
+            // The rewards subscription is dropped when the view hides, so reward updates are not
+            // fetched while the tab is off screen.
+            _ = _messenger.Unsubscribe<RewardsUpdatedMessage>(OnRewardsUpdated);
+            base.ViewDisappearing();
+        }
+
+        private void UpdateDropDownItemsFromUserProfile()
+        {
+            // Needs the profile, the current selection and the list before it can rebuild. Until
+            // all three are set this does nothing, whichever setter called it.
+            if (_userProfile?.Accounts == null || _selectedDropdownItem == null || _dropdownItems == null)
+            {
+                return;
+            }
+
+            var updatedDropDownItems = _dropdownItems.Select(dropdownItem =>
+            {
+                // Accounts are matched by AccountNumber. An item with no match in the profile
+                // keeps its old Account and label instead of being dropped, so the list length
+                // never changes.
+                var account = _userProfile.Accounts.FirstOrDefault(a => a.AccountNumber == dropdownItem.Value.AccountNumber);
+                return account != null
+                    ? new DropdownItem<Account>(account, account.AccountDescription, Helpers.FEELabel(account.AccountDescription, account.MonthlyServiceFeeAmount))
+                    : dropdownItem;
+            }).ToList();
+
+            // Falls back to the first item when the selected account is gone from the refreshed
+            // list. First() throws if the list is empty, which can only happen when _dropdownItems
+            // is empty.
+            var updatedSelectedDropdownItem = updatedDropDownItems.FirstOrDefault(item => item.Value.AccountNumber == _selectedDropdownItem.Value.AccountNumber) ?? updatedDropDownItems.First();
+
+            DropdownItems = updatedDropDownItems;
+            // Setting this re-enters the SelectedDropdownItem setter. The setter calls this method
+            // again only when SetProperty sees a different reference, so the nested refresh ends
+            // once the same rebuilt item is assigned.
+            SelectedDropdownItem = updatedSelectedDropdownItem;
+            RaisePropertyChanged(() => SelectedAccount);
+            RaisePropertyChanged(() => IsDebitEligible);
+            RaisePropertyChanged(() => IsDebitOnly);
+            RaisePropertyChanged(() => IsAutoPayEligible);
+            RaisePropertyChanged(() => IsAutoPayEnrolled);
+            RaisePropertyChanged(() => ShowAutoPayMessages);
+            RaisePropertyChanged(() => ShowSetupAutoPay);
+            RaisePropertyChanged(() => ShowManageAutoPay);
+            RaisePropertyChanged(() => IsWebPayDeclineState);
+            RaisePropertyChanged(() => IsPaymentServiceAvailableState);
+            RaisePropertyChanged(() => IsOnlyOtherPaymentOptionsState);
+            RaisePropertyChanged(() => IsGoodStandingState);
+            RaisePropertyChanged(() => IsEmptyState);
+            RaisePropertyChanged(() => EmptyStateHeaderCopy);
+            RaisePropertyChanged(() => EmptyStateMessageCopy);
+            // RaiseAllPropertiesChanged already covers every property raised above. The explicit
+            // raises keep the dependent state names listed in one place.
+            RaiseAllPropertiesChanged();
+        }
+
+        public sealed override void SendAnalytics()
+        {
+            TrackPage("Payment Tab Page");
+        }
+
+        private void ShowAccountNotifications()
+        {
+            // A null PaymentMethods means the wallets have not loaded yet. In that case existing
+            // notifications are left untouched, and nothing is cleared.
+            var rewardsPayments = PaymentMethods?.Where(wallet => wallet.IsRewards).ToList();
+            if (rewardsPayments == null)
+            {
+                return;
+            }
+
+            // Only this account's exclusive notifications are cleared before they are re-added.
+            // Switching accounts, or refreshing the same one, does not stack duplicates.
+            _userNotificationService.ClearAccountExclusiveNotifications(SelectedAccount.AccountNumber);
+
+            // Each rewards wallet adds one notification. The current primary rewards wallet offers
+            // auto-enroll, and every other rewards wallet offers cash-reward redemption.
+            foreach (var paymentMethod in rewardsPayments)
+            {
+                var isCurrentPrimaryRewards = paymentMethod.IsCurrentPrimaryRewards;
+                var notificationInfo = new UserNotificationInfo(
+                    TextResources.RewardsOrderPrimaryDisclaimerApplicableNotifMessageFormatted.Format(paymentMethod.DescriptionSingleLine),
+                    $"{(isCurrentPrimaryRewards ? TextResources.RewardsOrderCurrentPrimaryTitle : TextResources.RewardsConvertTitle).Format(paymentMethod.DescriptionSingleLine)}...",
+                    isCurrentPrimaryRewards ? UserNotificationCategory.PrimaryPayNotActive : UserNotificationCategory.CashRewardWarningNotActive,
+                    _selectedDropdownItem.Value.AccountNumber,
+                    new UserNotificationAction
+                    {
+                        Action = isCurrentPrimaryRewards ? NotificationUserActions.PrimaryPayAutoEnroll : NotificationUserActions.RedeemCashReward,
+                        Data = paymentMethod
+                    },
+                    paymentMethod
+                );
+
+                _userNotificationService.AddNotification(notificationInfo);
+            }
+        }
+
+        /// <summary>
+        /// async void, because it is the dialog response handler. IsBusy is set back to false only
+        /// when the whole sequence finishes without throwing.
+        /// </summary>
+        private async void ConfrimDelete_OnUserResponse(DialogOptionResult result)
+        {
+            // Cancelling, or answering with no pending wallet, still clears the pending wallet, so
+            // a later confirmation cannot delete a stale choice.
+            if (!result.OptionChosen || _walletToDelete == null)
+            {
+                _unauthorizedPaymentToDelete = null;
+                return;
+            }
+
+            IsBusy = true;
+
+            var status = await _pymtService.DeletePaymentMethodAsync(_walletToDelete.Id);
+            await HandleServiceResponseAsync(status);
+
+            // This reads _walletToDelete after the awaits, so it must not be cleared until the
+            // analytics check and the toast are done.
+            if (_walletToDelete.IsElectronicMethod)
+            {
+                _analyticsManager.LogEvent(AnalyticsEvents.DeleteDebitCard);
+            }
+
+            // The deleted toast is shown whatever status the delete call returned.
+            // HandleServiceResponseAsync is the only place the status is looked at.
+            ShowWalletDeletedNotification();
+
+            _unauthorizedPaymentToDelete = null;
+
+            // Methods are reloaded only while signed in. A failed response may have ended the
+            // session during HandleServiceResponseAsync.
+            if (IsAuthenticated)
+            {
+                await GetPaymentMethodsAsync();
+            }
+
+            IsBusy = false;
+        }
+
+        private void ShowWalletDeletedNotification()
+        {
+            var notification = new UserNotificationInfo(
+                string.Empty,
+                TextResources.PaymentDeletedToast,
+                UserNotificationCategory.PaymentMethodDeleted
+            );
+
+            _userNotificationService.AddNotification(notification);
+        }
+
+        /// <summary>
+        /// Uses the same category as the deleted toast. Only the text tells the added and deleted
+        /// toasts apart.
+        /// </summary>
+        private void ShowWalletAddedNotification()
+        {
+            var notification = new UserNotificationInfo(
+                string.Empty,
+                TextResources.PaymentAddedToast,
+                UserNotificationCategory.PaymentMethodDeleted
+            );
+
+            _userNotificationService.AddNotification(notification);
+        }
+    }
+}

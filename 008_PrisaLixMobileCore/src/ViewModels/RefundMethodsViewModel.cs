@@ -1,0 +1,89 @@
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Client.API.Configuration;
+using PrisaLix.Mobile.Core.Controls;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using MvvmCross.Commands;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Lets the user pick how a refund is paid, opened with the refund it concerns.
+    /// </summary>
+    public sealed class RefundMethodsViewModel : CancelViewModel<Refund>
+    {
+
+        #region Fields
+
+        private readonly IRefundMediator _refundMediator;
+        private Refund _refund;
+
+        #endregion
+
+        #region Public Properties
+
+        /// <summary>
+        /// A command to open funding portal page.
+        /// </summary>
+        public IMvxAsyncCommand GoToFundingPortalCommand { private get; set; }
+
+        /// <summary>
+        /// A command to choose a mail refund.
+        /// </summary>
+        public IMvxAsyncCommand SelectMailRefundCommand { private get; set; }
+
+        #endregion
+
+        #region Base Abstract
+
+        protected sealed override string TitleLocalizationResource => CommonResources.Refund_Title;
+
+        #region Public Methods
+
+        /// <summary>
+        /// Keeps the refund for later use; no check is made, so null is stored as given.
+        /// </summary>
+        public sealed override void Prepare(Refund parameter)
+        {
+            _refund = parameter;
+        }
+
+        /// <summary>
+        /// Records a page view under the refund-method page name.
+        /// </summary>
+        public sealed override void SendAnalytics()
+        {
+            AnalyticsService.TrackPageViewed(Resources.AnalyticsConstants.Pages.PAGE_VIEW_REFUND_METHOD);
+        }
+
+        #endregion
+
+        #endregion
+
+        #region Helpers
+
+        /// <summary>
+        /// Only Pending, InProgress and Issued show an alert; any other status shows nothing.
+        /// </summary>
+        private void ShowRefundNotificationFromStatus(AciRefundStatus status)
+        {
+            switch (status)
+            {
+                case AciRefundStatus.Pending:
+                    UserDialogs.ShowAlert(CommonResources.Refund_RequestPending);
+                    break;
+                case AciRefundStatus.InProgress:
+                    UserDialogs.ShowAlert(CommonResources.Refund_RequestInProgress);
+                    break;
+                case AciRefundStatus.Issued:
+                    UserDialogs.ShowAlert(CommonResources.Refund_Issued);
+                    break;
+            }
+        }
+
+        #endregion
+    }
+}

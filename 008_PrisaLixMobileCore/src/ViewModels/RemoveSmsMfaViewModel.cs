@@ -1,0 +1,59 @@
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Client.API.Configuration;
+using PrisaLix.Mobile.Client.API.Constants;
+using PrisaLix.Mobile.Core.Controls;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using MvvmCross.Commands;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Screen for removing the text-message sign-in code, opened with the user's current factors.
+    /// </summary>
+    public sealed class RemoveSmsMfaViewModel : BaseViewModel<IReadOnlyList<Factor>>
+    {
+        #region Fields
+
+        private readonly IFactorMediator _factorMediator;
+        private string _futureFactorValue;
+
+        #endregion
+
+        #region Base Abstract
+        protected sealed override string TitleLocalizationResource => Resources.CommonResources.MFAMethodTitle;
+
+        #endregion
+
+        #region Public Properties
+
+        public IMvxAsyncCommand RemoveSmsMfaCommand { get; private set; }
+
+        #endregion
+
+        #region Public Methods
+
+        public sealed override void Prepare(IReadOnlyList<Factor> parameter)
+        {
+            // Only phone factors are kept; a null list leaves apiFactors null.
+            var apiFactors = parameter?.Where(x => x.Type == FactorType.Phone).ToArray();
+            // Null list gives an empty string, but a list with no phone factor gives null, so both
+            // must be handled downstream.
+            _futureFactorValue = apiFactors is null ? string.Empty : apiFactors.FirstOrDefault()?.Value;
+        }
+
+        /// <summary>
+        /// Records a page view for removing text-message sign-in.
+        /// </summary>
+        public sealed override void SendAnalytics()
+        {
+            AnalyticsService.TrackPageViewed(Resources.AnalyticsConstants.Pages.PAGE_VIEW_REMOVE_SMS_AUTHENTICATION);
+        }
+        #endregion
+    }
+}

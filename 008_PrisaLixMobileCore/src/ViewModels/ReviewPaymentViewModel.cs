@@ -1,0 +1,149 @@
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Client.API.Configuration;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Controls;
+using PrisaLix.Mobile.Core.Http;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
+using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Base.Payment;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Core.ViewModels.PaymentLandingPage;
+using PrisaLix.Mobile.Core.Validation;
+using PrisaLix.Mobile.Core.Validation.Interfaces;
+using PrisaLix.Mobile.Models;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+using System;
+using ValidationResource = PrisaLix.Mobile.Core.Resources.ValidationResources;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Api.Enums;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    public sealed partial class ReviewPaymentViewModel : BaseViewModel<ReviewPaymentParameter, ReviewPaymentParameter>
+    {
+        #region Fields
+
+        private readonly IAccountMediator _accountMediator;
+        private readonly IDeviceHelper _deviceHelper;
+        private readonly MvxInteraction<CancelConfirmAlertQuestion> _interaction;
+        private readonly IPaymentsMediator _paymentsMediator;
+        private readonly ITimeService _timeService;
+        private AccountPaymentDetails _accountPaymentDetails;
+        private StringInputValidatableObject _emailField;
+        private Account _paymentAccount;
+        private IPaymentBreakdown _paymentBreakdown;
+        private InputValidatableObject<bool> _termsAndConditionsField;
+        private string _keyboardType;
+
+        #endregion
+
+        #region Public Properties
+
+        public AccountPaymentDetails AccountPaymentDetails { private get => _accountPaymentDetails; set => _accountPaymentDetails = value; }
+        public IPaymentBreakdown PaymentBreakdown { private get => _paymentBreakdown; set => _paymentBreakdown = value; }
+        public Account PaymentAccount { private get => _paymentAccount; set => _paymentAccount = value; }
+        public StringInputValidatableObject EmailField { private get => _emailField; set => _emailField = value; }
+        public InputValidatableObject<bool> TermsAndConditionsField { private get => _termsAndConditionsField; set => _termsAndConditionsField = value; }
+        public string TermsAndConditionsText => CommonResources.Review_Payment_Policy_Lbl;
+        public string KeyboardType { private get => _keyboardType; set => _keyboardType = value; }
+        /// <summary>
+        /// Hidden whenever the chosen amount is zero or negative.
+        /// </summary>
+        public bool ShowAmountDue => AmountDue > 0;
+        /// <summary>
+        /// Prefers AmountDue when positive, else CurrentAmountDue, else 0 when no breakdown is set.
+        /// Example: AmountDue 0 and CurrentAmountDue 120.50 gives 120.50; AmountDue 80 gives 80.
+        /// </summary>
+        public decimal AmountDue => PaymentBreakdown != null && PaymentBreakdown.AmountDue > 0
+                                                         ? PaymentBreakdown.AmountDue
+                                                         : PaymentBreakdown?.CurrentAmountDue ?? 0;
+
+        public IMvxInteraction<CancelConfirmAlertQuestion> Interaction => _interaction;
+        public IMvxCommand GoBackToMakePaymentCommand { get; }
+        public IMvxCommand GoToTermsOfServiceCommand { get; }
+        public IMvxCommand CompletePaymentCommand { get; private set; }
+        public IMvxCommand<bool> OnTermsAndConditionsCheckedCommand { get; private set; }
+
+        #endregion
+
+        #region Base Abstract
+
+        protected sealed override string TitleLocalizationResource => CommonResources.Review_Scheduled_Payment_Title;
+
+        #region Public Methods
+
+        /// <summary>
+        /// Copies the parameter pieces before AddValidations runs; a null parameter throws here.
+        /// </summary>
+        public sealed override void Prepare(ReviewPaymentParameter parameter)
+        {
+            AccountPaymentDetails = parameter.AccountPaymentDetails;
+            PaymentBreakdown = parameter.PaymentBreakdown;
+            PaymentAccount = parameter.PaymentAccount;
+            // Runs on every Prepare, so preparing twice with the same EmailField adds each rule
+            // twice.
+            AddValidations();
+        }
+
+        public sealed override void SendAnalytics()
+        {
+            AnalyticsService.TrackPageViewed(Resources.AnalyticsConstants.Pages.PAGE_VIEW_PAYMENTS_REVIEW);
+        }
+
+        #endregion
+
+        #endregion
+
+        #region Helpers
+
+        /// <summary>
+        /// Does nothing when EmailField has not been assigned before Prepare.
+        /// </summary>
+        private void AddValidations()
+        {
+            if (EmailField != null)
+            {
+                // Each time the email value is set, payments are set up again and the screen
+                // refreshed.
+                EmailField.ValueSetCallback = EmailFieldValueSetCallback;
+                // Required is added before the format rule, so an empty address reports the
+                // required message.
+                EmailField.Validations.Add(new IsRequiredRule
+                {
+                    ValidationMessage = ValidationResource.Email_Error_Required
+                });
+                EmailField.Validations.Add(new EmailRule
+                {
+                    ValidationMessage = ValidationResource.Email_Error_IsInvalid
+                });
+            }
+        }
+
+        /// <summary>
+        /// Mirrors the checkbox state into the terms field that the payment depends on.
+        /// </summary>
+        private void OnTermsAndConditionsChecked(bool selected)
+        {
+            TermsAndConditionsField.Value = selected;
+        }
+
+        /// <summary>
+        /// async void: exceptions from SetupPayments are not returned to any caller, and UpdateUI
+        /// runs only after the call completes.
+        /// </summary>
+        private async void EmailFieldValueSetCallback()
+        {
+            var response = await _paymentsMediator.SetupPayments();
+            UpdateUI(response);
+        }
+
+        #endregion
+    }
+}

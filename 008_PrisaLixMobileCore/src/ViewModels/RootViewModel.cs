@@ -1,0 +1,69 @@
+using PrisaLix.Mobile.Client.API.Configuration;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Core.ViewModels.PaymentLandingPage;
+using MvvmCross;
+using MvvmCross.Commands;
+
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Holds the four main tabs and the parameter used to show them.
+    /// </summary>
+    public sealed class RootViewModel : BaseViewModel<RootViewModelParameter>
+    {
+        #region Fields
+
+        private RootViewModelParameter _dashboardParams;
+
+        #endregion
+
+        #region Public Commands
+
+        public IMvxAsyncCommand ShowInitialViewModelsCommand { get; private set; }
+
+
+        #endregion
+
+        #region ViewModels For Tabs
+
+        /// <summary>
+        /// Public readonly fields, so the tab view models can only be set in a constructor.
+        /// </summary>
+        public readonly DashboardTabViewModel DashboardViewModel;
+        public readonly PaymentTypeTabViewModel PaymentsViewModel;
+        public readonly ProfileTabViewModel ProfileViewModel;
+        public readonly SupportTabViewModel SupportViewModel;
+
+        #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// Stores the parameter for later use when the initial tab view models are shown.
+        /// </summary>
+        public sealed override void Prepare(RootViewModelParameter parameter)
+        {
+            _dashboardParams = parameter;
+        }
+
+        #endregion
+
+        #region Base Abstract
+
+        #region Protected Properties
+
+        /// <summary>
+        /// Uses the payments page title resource for the tab container.
+        /// </summary>
+        protected sealed override string TitleLocalizationResource => ViewModelResources.PaymentsPage_Title;
+
+        #endregion
+
+
+        #endregion
+    }
+}

@@ -1,0 +1,30 @@
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Settings;
+using PrisaLix.Mobile.Client.API;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Controls;
+using PrisaLix.Mobile.Core.Http;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Core.Validation;
+using PrisaLix.Mobile.Core.Validation.Interfaces;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Sign-in code setup for e-mail; only the factor type differs from the shared base.
+    /// </summary>
+    public sealed class SelectEmailMfaViewModel : BaseSelectMfaViewModel
+    {
+        /// <summary>
+        /// Tells the base screen to work with e-mail factors.
+        /// </summary>
+        protected sealed override FactorType FactorType => FactorType.Email;
+    }
+}

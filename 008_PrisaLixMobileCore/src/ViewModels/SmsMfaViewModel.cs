@@ -1,0 +1,23 @@
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using MvvmCross.Commands;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+	public sealed class SmsMfaViewModel : BaseMfaViewModel
+	{
+		protected override FactorType FactorType => FactorType.Sms;
+
+		public IMvxAsyncCommand GoToPhoneEntryAsyncCommand { get; private set; }
+
+		/// <summary>
+		/// The base class reads this as the countdown length, in whole seconds, before another code
+		/// may be requested; a timer of 1.9 minutes gives 114.
+		/// </summary>
+		protected override int SendAnotherCodeStartDuration => (int)StaticData.SendAnotherSmsCodeTimerDuration.TotalSeconds;
+
+		public IMvxAsyncCommand UseEmailMfaCommand { get; private set; }
+	}
+}

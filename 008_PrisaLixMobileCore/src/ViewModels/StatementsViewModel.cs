@@ -1,0 +1,99 @@
+using System.Collections.Generic;
+using PrisaLix.Mobile.Api;
+using PrisaLix.Mobile.Api.Constants;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Mappers.Interfaces;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Models.Response.Profile.Accounts.Paperless;
+using PrisaLix.Mobile.Core.ApiInterfaces;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Factories.Interfaces;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Localization.ViewModels;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Models.Exceptions;
+using PrisaLix.Mobile.Core.Navigation;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Models.Api.Request.Profile.Accounts.CommunicationPreferences;
+using MvvmCross.Commands;
+using MvvmCross.Navigation;
+using Xamarin.Essentials;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+	public sealed class StatementsViewModel : BaseViewModel
+	{
+		private readonly IAccountMediator _accountMediator;
+		private readonly IDeviceHelper _deviceHelper;
+		private readonly IStatementMediator _statementMediator;
+
+		private List<DropdownItem<Account>> _accountDropdownItems;
+		private bool _hasLegalHold;
+		private DropdownItem<Account> _selectedAccountDropdownItem;
+		private List<StatementCellItem> _statements;
+
+		public List<StatementCellItem> Statements
+		{
+			get => _statements;
+			set => SetProperty(ref _statements, value);
+		}
+
+		public List<DropdownItem<Account>> AccountDropdownItems
+		{
+			set => SetProperty(ref _accountDropdownItems, value);
+		}
+
+		public DropdownItem<Account> SelectedAccountDropdownItem
+		{
+			get => _selectedAccountDropdownItem;
+			set
+			{
+				// Selecting the item already shown changes nothing, so the statements are not
+				// fetched again.
+				if (!SetProperty(ref _selectedAccountDropdownItem, value))
+				{
+					return;
+				}
+
+				RaisePropertyChanged(nameof(SelectedAccount));
+
+				// Statements are reloaded for every newly selected account, after SelectedAccount
+				// has been announced to the view.
+				UpdateStatementsCommand.Execute();
+			}
+		}
+
+		public Account SelectedAccount => SelectedAccountDropdownItem?.Model;
+
+		/// <summary>
+		/// Retired or bankrupt accounts, or no selection at all, hide the paperless option.
+		/// </summary>
+		public bool IsPaperlessEligible => SelectedAccount != null && SelectedAccount.Retired == false && SelectedAccount.InBankruptcy == false;
+
+		public bool IsPaperlessEnrolled
+		{
+			// Writes straight onto the selected Account model, so this throws when no account is
+			// selected.
+			set => SelectedAccount.PaperlessEnrolled = value;
+		}
+
+		public IMvxAsyncCommand UpdateStatementsCommand { get; }
+
+		public IMvxAsyncCommand TogglePaperlessCommand { get; }
+
+		public IMvxAsyncCommand<StatementCellItem> OpenStatementPdfCommand { get; }
+
+		/// <summary>
+		/// Throws if read before Statements has been assigned.
+		/// </summary>
+		public bool IsEmptyStateVisible => Statements.Count == 0;
+
+		protected override string TitleLocalizationResource => StatementsViewModelResources.Statements;
+
+		public override void SendAnalytics()
+		{
+		}
+	}
+}

@@ -1,0 +1,336 @@
+using System.Collections.Generic;
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Messaging;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Services.AppCenter;
+using PrisaLix.Mobile.Core.Services.AppContext;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Core.Validation;
+using MvvmCross.Commands;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    public sealed class UpdateContactInfoViewModel : BaseViewModel<Account, bool>
+    {
+        #region Fields
+
+        private readonly IAccountMediator _accountMediator;
+
+        private NotificationItem _notification;
+        private Account _selectedAccountData;
+        private UpdateContactInfoRequest _selectedAccountContactInfo;
+        private UserProfileResponse _userProfile;
+
+        private string _addressLineTwo;
+        private string _selectedWalletAccountName;
+        private bool _applyToAllAccounts;
+        private string _selectedCountryCode;
+
+        /// <summary>
+        /// Contains the values for the Geo Region `Picker` - it shows either the State or Province 
+        /// depending on the selected Country.
+        /// </summary>
+        private string _geoRegionText;
+
+        private List<string> _geoRegionList;
+        private List<string> _countryList;
+
+        #endregion
+
+        #region Properties
+
+        private StringInputValidatableObject _addressLineOneField;
+        private StringInputValidatableObject _cityField;
+        private StringInputValidatableObject _geoRegionField;
+        private StringInputValidatableObject _countryField;
+        private StringInputValidatableObject _zipField;
+        private PhoneNumberValidatableObject _homePhoneField;
+        private PhoneNumberValidatableObject _workPhoneField;
+        private PhoneNumberValidatableObject _cellPhoneField;
+
+        #endregion
+
+        #region Lifecycle Methods
+
+        public sealed override void Prepare(Account account)
+        {
+            _selectedAccountData = account;
+            _selectedAccountContactInfo = new UpdateContactInfoRequest();
+            _selectedWalletAccountName = $"{_selectedAccountData.AccountType.ToTitleCase()} {_selectedAccountData.AccountVersion} {_selectedAccountData.AccountNumber}";
+            _countryList = Constants.USCountries;
+        }
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Copies the profile's primary address and phones into the request, then builds the input
+        /// fields. _userProfile must already be set.
+        /// </summary>
+        private void PopulateFields()
+        {
+            _selectedAccountContactInfo.ContactInformation.AddressLineOne = _userProfile.PrimaryAddress.AddressLineOne;
+            _selectedAccountContactInfo.ContactInformation.AddressLineTwo = _userProfile.PrimaryAddress.AddressLineTwo;
+            _selectedAccountContactInfo.ContactInformation.City = _userProfile.PrimaryAddress.City;
+            _selectedAccountContactInfo.ContactInformation.GeoRegion = _userProfile.PrimaryAddress.GeoRegion;
+            _selectedAccountContactInfo.ContactInformation.Country = _userProfile.PrimaryAddress.Country;
+            _selectedAccountContactInfo.ContactInformation.ZipCode = _userProfile.PrimaryAddress.Zipcode;
+            _selectedAccountContactInfo.ContactInformation.HomePhone = _userProfile.Phones.HomePhone;
+            _selectedAccountContactInfo.ContactInformation.WorkPhone = _userProfile.Phones.WorkPhone;
+            _selectedAccountContactInfo.ContactInformation.CellPhone = _userProfile.Phones.CellPhone;
+            _selectedAccountContactInfo.ContactInformation.AddressCorrespondenceIndicator = _userProfile.CorrespondenceAddressIndicator;
+            _selectedAccountContactInfo.ContactInformation.PhoneCorrespondenceIndicator = _userProfile.CorrespondencePhoneIndicator;
+
+            AddressLineTwo = _selectedAccountContactInfo.ContactInformation.AddressLineTwo;
+            SelectedCountryCode = _selectedAccountContactInfo.ContactInformation.Country;
+            GeoRegionText = _userProfile.PrimaryAddress.GeoRegion;
+            SelectedWalletAccountName = $"{_selectedAccountData.AccountType.ToTitleCase()}{" "}{_userProfile.SelectedAccount.AccountNumber}";
+
+            AddressLineOneField = new StringInputValidatableObject();
+            _addressLineOneField.OnFocusedChanged += HandleFocusChanged;
+            _addressLineOneField.OnChange += HandleValueChanged;
+            _addressLineOneField.InitValue(_selectedAccountContactInfo.ContactInformation.AddressLineOne ?? "");
+
+            CityField = new StringInputValidatableObject();
+            _cityField.OnFocusedChanged += HandleFocusChanged;
+            _cityField.OnChange += HandleValueChanged;
+            _cityField.InitValue(_selectedAccountContactInfo.ContactInformation.City ?? "");
+
+            GeoRegionField = new StringInputValidatableObject();
+            // Called before InitValue, and it uses the region text, not the country. For a US or
+            // Canadian country name, SetGeoRegionText then replaces the stored region with a
+            // label. A null region skips this call and leaves GeoRegionList unset.
+            SelectRegionsFromCountry(_geoRegionText);
+            _geoRegionField.OnFocusedChanged += HandleFocusChanged;
+            _geoRegionField.InitValue(_geoRegionText ?? "");
+
+            CountryField = new StringInputValidatableObject();
+            _countryField.OnFocusedChanged += HandleFocusChanged;
+            // The country field is disabled, so country cannot be edited here, and it gets no
+            // OnChange handler.
+            _countryField.InitValue(_selectedCountryCode);
+            _countryField.SetDisabled();
+            // HandleFocusChanged is subscribed a second time here, so it runs twice for each focus
+            // change of the country field.
+            _countryField.OnFocusedChanged += HandleFocusChanged;
+
+            ZipField = new StringInputValidatableObject();
+            _zipField.OnFocusedChanged += HandleFocusChanged;
+            _zipField.OnChange += HandleValueChanged;
+            _zipField.InitValue(_selectedAccountContactInfo.ContactInformation.ZipCode ?? "");
+
+            // Phone numbers are masked for display. Empty or null numbers start as an empty
+            // string, so the mask is never applied to null.
+            HomePhoneField = new PhoneNumberValidatableObject();
+            _homePhoneField.InitValue(string.IsNullOrEmpty(_selectedAccountContactInfo.ContactInformation.HomePhone) ? "" : _selectedAccountContactInfo.ContactInformation.HomePhone.ApplyPhoneNumberMask());
+            _homePhoneField.InitShouldValidate(IsShowingErrorHighlights);
+            _homePhoneField.ToggleHasError();
+            _homePhoneField.OnFocusedChanged += HandleFocusChanged;
+            _homePhoneField.OnChange += HandleValueChanged;
+
+            WorkPhoneField = new PhoneNumberValidatableObject();
+            _workPhoneField.InitValue(string.IsNullOrEmpty(_selectedAccountContactInfo.ContactInformation.WorkPhone) ? "" : _selectedAccountContactInfo.ContactInformation.WorkPhone.ApplyPhoneNumberMask());
+            _workPhoneField.InitShouldValidate(IsShowingErrorHighlights);
+            _workPhoneField.ToggleHasError();
+            _workPhoneField.OnFocusedChanged += HandleFocusChanged;
+            _workPhoneField.OnChange += HandleValueChanged;
+
+            CellPhoneField = new PhoneNumberValidatableObject();
+            _cellPhoneField.InitValue(string.IsNullOrEmpty(_selectedAccountContactInfo.ContactInformation.CellPhone) ? "" : _selectedAccountContactInfo.ContactInformation.CellPhone.ApplyPhoneNumberMask());
+
+            // Multi-account users do not get InitShouldValidate on the cell phone, unlike the home
+            // and work phones.
+            if (!IsMultiAccountUser)
+            {
+                _cellPhoneField.InitShouldValidate(IsShowingErrorHighlights);
+            }
+
+            // ToggleHasError runs after InitValue so the error state reflects the initial value.
+            _cellPhoneField.ToggleHasError();
+            _cellPhoneField.OnFocusedChanged += HandleFocusChanged;
+            _cellPhoneField.OnChange += HandleValueChanged;
+
+            IsBusy = false;
+        }
+
+        private void ShowAccountUpdatesMessage()
+        {
+            string applyToAllText = string.Empty;
+
+            // The all-or-one wording is added only for multi-account users; single-account users
+            // get an empty string in the template.
+            if (IsMultiAccountUser)
+            {
+                applyToAllText = _applyToAllAccounts ? Strings.Accounts_Update_Success_Applies_To_All : Strings.Accounts_Update_Success_Applies_To_One;
+            }
+
+            string message = string.Format(Strings.Accounts_Update_Success_Template, _userProfile.FirstName, applyToAllText);
+
+            _notification = new NotificationItem(message);
+            ShowNotification(_notification);
+        }
+        #endregion
+
+        #region Events
+
+        public sealed override void SendAnalytics()
+        {
+            AppCenterService.SendAnalytics<UpdateContactInfoViewModel>(GetConvertedEventLogAPIparams());
+        }
+
+        #endregion
+
+        #region Overrrides
+
+        protected sealed override string TitleLocalizationResource => Strings.Manage_Account_Update_Contact_Info_Title_Label;
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Only address line one, city and zip are required. The region, country and phones get no
+        /// rule here.
+        /// </summary>
+        private void AddValidations()
+        {
+            _addressLineOneField.Validations.Add(new IsRequiredResourceRule(Strings.Manage_Account_Update_Contact_Info_Address_Line_One_Error_Label));
+            _cityField.Validations.Add(new IsRequiredResourceRule(Strings.Manage_Account_Update_Contact_Info_City_Error_Label));
+            _zipField.Validations.Add(new IsRequiredResourceRule(Strings.Manage_Account_Update_Contact_Info_Zip_Code_Error_Label));
+        }
+
+        #endregion
+
+        #region Properties
+
+        public bool IsMultiAccountUser => _userProfile?.IsMultiAccountUser ?? false;
+
+        public string AddressLineTwo
+        {
+            set => SetProperty(ref _addressLineTwo, value);
+        }
+
+        public string SelectedWalletAccountName
+        {
+            set => SetProperty(ref _selectedWalletAccountName, value);
+        }
+
+        public bool ApplyToAllAccounts
+        {
+            set { SetProperty(ref _applyToAllAccounts, value); }
+        }
+
+        public string SelectedCountryCode
+        {
+            set { SetProperty(ref _selectedCountryCode, value); }
+        }
+
+        public string GeoRegionText
+        {
+            set { SetProperty(ref _geoRegionText, value); }
+        }
+
+        public List<string> GeoRegionList
+        {
+            set { SetProperty(ref _geoRegionList, value); }
+        }
+
+        public List<string> CountryList
+        {
+            set { SetProperty(ref _countryList, value); }
+        }
+
+        public StringInputValidatableObject AddressLineOneField
+        {
+            set { SetProperty(ref _addressLineOneField, value); }
+        }
+
+        public StringInputValidatableObject CityField
+        {
+            set { SetProperty(ref _cityField, value); }
+        }
+
+        public StringInputValidatableObject GeoRegionField
+        {
+            set { SetProperty(ref _geoRegionField, value); }
+        }
+
+        public StringInputValidatableObject CountryField
+        {
+            set { SetProperty(ref _countryField, value); }
+        }
+
+        public StringInputValidatableObject ZipField
+        {
+            set { SetProperty(ref _zipField, value); }
+        }
+
+        public PhoneNumberValidatableObject HomePhoneField
+        {
+            set { SetProperty(ref _homePhoneField, value); }
+        }
+
+        public PhoneNumberValidatableObject WorkPhoneField
+        {
+            set { SetProperty(ref _workPhoneField, value); }
+        }
+
+        public PhoneNumberValidatableObject CellPhoneField
+        {
+            set { SetProperty(ref _cellPhoneField, value); }
+        }
+
+        public IMvxAsyncCommand UpdateContactInfoCommand { get; }
+
+        public IMvxAsyncCommand GoToAccountCountryCommand { get; }
+
+        public IMvxAsyncCommand GoToAccountGeoRegionCommand { get; }
+
+        public IMvxCommand<bool> OnApplyToAllAccountsCommand { get; }
+
+        public IMvxCommand<string> OnSelectCountryCommand { get; }
+
+        private void OnApplyToAllAccounts(bool selected)
+        {
+            ApplyToAllAccounts = selected;
+        }
+
+        private void SetGeoRegionText(string country)
+        {
+            // Index 0 of USCountries is treated as the US and index 1 as Canada. Any other value
+            // leaves GeoRegionText unchanged.
+            if (country == Constants.USCountries.AtIndex(0))
+            {
+                GeoRegionText = Strings.CreateAccount_Manage_Account_US_STATE_ZERO;
+            }
+
+            if (country == Constants.USCountries.AtIndex(1))
+            {
+                GeoRegionText = Strings.CreateAccount_Manage_Account_CA_GeoRegion_Label;
+            }
+        }
+
+        private void SelectRegionsFromCountry(string selectedCountry)
+        {
+            if (selectedCountry == null)
+            {
+                return;
+            }
+
+            SetGeoRegionText(selectedCountry);
+            // Any non-null country other than index 0 gets the Canadian province list.
+            GeoRegionList = selectedCountry == Constants.USCountries.AtIndex(0)
+                ? Constants.USStates
+                : Constants.CanadianProvinces;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.Core.Services.AppCenter;
+using PrisaLix.Mobile.Core.Services.AppContext;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    public sealed class UpdateOtherPhoneViewModel : CancelConfirmViewModel<string>
+    {
+        private readonly IAccountMediator _accountMediator;
+
+        private string _otherPhoneNumber;
+
+        public sealed override string CancelButtonText => Strings.Update_Other_Phone_Do_Not_Add_Button_Label;
+
+        protected sealed override string TitleLocalizationResource => Strings.Update_Other_Phone_Title_Label;
+
+        public sealed override void SendAnalytics()
+        {
+            AppCenterService.SendAnalytics<UpdateOtherPhoneViewModel>(GetConvertedEventLogAPIparams());
+        }
+
+        /// <summary>
+        /// async void: the subscription update starts as soon as the view model is prepared, and
+        /// its errors are reported through HandleApiError rather than being thrown to the caller.
+        /// </summary>
+        public sealed override async void Prepare(string parameter)
+        {
+            _otherPhoneNumber = parameter;
+            SubscriptionsRequest subscriptionRequest = await GetUserSubscriptionRequestWithPhoneNumber();
+            bool success = await ApiService.SetUserSubscriptions(subscriptionRequest);
+
+            if (!success)
+            {
+                HandleApiError(ApiService.LastException);
+
+                return;
+            }
+
+            // Refreshes the cached subscriptions with the forced flag and does not await it; this
+            // only happens after the update succeeds.
+            _ = _accountMediator.GetSubscriptions(true);
+        }
+
+        /// <summary>
+        /// Builds the request from the current subscriptions, so other settings are sent back
+        /// unchanged. Only the other phone number, with formatting stripped, and the e-mail and SMS
+        /// flag are changed.
+        /// </summary>
+        private async Task<SubscriptionsRequest> GetUserSubscriptionRequestWithPhoneNumber()
+        {
+            List<Subscription> subscriptions = await _accountMediator.GetSubscriptions();
+            SubscriptionsRequest subscriptionRequest = subscriptions.ToSubscriptionsRequestModel();
+            string phoneNumberClean = _otherPhoneNumber.StripPhoneNumberFormatting();
+            subscriptionRequest.Phone.OpenPhoneNumber = phoneNumberClean;
+            subscriptionRequest.Phone.IsEmailandSmsOnOtherNumber = true;
+
+            return subscriptionRequest;
+        }
+    }
+}

@@ -1,0 +1,140 @@
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Analytics;
+using PrisaLix.Mobile.Core.Analytics.Constants;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Core.Views.Messages;
+using PrisaLix.Mobile.Models.Response;
+using Microsoft.AppCenter.Analytics;
+using MvvmCross.ViewModels;
+using System.Collections.Generic;
+using System.Reflection;
+
+
+namespace PrisaLix.Mobile.Core.ViewModels
+{
+    public sealed class WelraRaMessagingViewModel : BaseViewModel
+    {
+        private MvxInteraction<CancelConfirmAlertQuestion> _confirmClearHistoryInteraction;
+        private MvxInteraction<CancelConfirmAlertQuestion> _confirmResolvedInteraction;
+        private MvxInteraction<CancelConfirmAlertQuestion> _confirmMarkUrgentInteraction;
+
+        protected override string TitleLocalizationResource => nameof(LocalizationResources.Live_Chat_PageTitle);
+
+        /// <summary>
+        /// The current agent's display name replaces the localized page title whenever it is
+        /// non-blank, so the title follows the agent.
+        /// </summary>
+        public override string Title =>
+            string.IsNullOrWhiteSpace(_lpService.LPCurrentAgentDisplayName)
+                ? base.Title
+                : _lpService.LPCurrentAgentDisplayName;
+
+        public bool LPSDKIsInitialized => _lpService.IsInitialized;
+
+        public IMvxInteraction<CancelConfirmAlertQuestion> ConfirmClearHistoryInteraction => _confirmClearHistoryInteraction;
+        public IMvxInteraction<CancelConfirmAlertQuestion> ConfirmResolvedInteraction => _confirmResolvedInteraction;
+        public IMvxInteraction<CancelConfirmAlertQuestion> ConfirmMarkUrgentInteraction => _confirmMarkUrgentInteraction;
+
+        /// <summary>
+        /// The handler is attached on every appearance and detached in ViewDisappearing; keeping
+        /// the two paired stops duplicate title refreshes and stops the service holding this view
+        /// model after the view has gone.
+        /// </summary>
+        public override void ViewAppearing()
+        {
+            _lpService.LPAgentNameChanged += WelraRaService_LPAgentNameChanged;
+
+            // The agent may have changed while the view was hidden, so the title is refreshed at
+            // once instead of waiting for the next event.
+            RaisePropertyChanged(() => Title);
+        }
+
+        public override void ViewDisappearing()
+        {
+            base.ViewDisappearing();
+
+            _lpService.LPAgentNameChanged -= WelraRaService_LPAgentNameChanged;
+        }
+
+        #region Analytics
+        public override void SendAnalytics()
+        {
+            Track(AnalyticsGroups.Chat, MethodBase.GetCurrentMethod().DeclaringType.Name);
+
+            Analytics.TrackEvent(AnalyticsGroups.Chat,
+                                 new System.Collections.Generic.Dictionary<string, string> { { AnalyticsProperties.View, AnalyticsProperties.Chat } });
+        }
+        #endregion
+
+        public void ShowClearHistoryConfirmation()
+        {
+            // Clearing history is confirmed through a published message rather than the
+            // interaction used by resolve and urgent.
+            PostMessage(new ConfirmClearChatHistory(this));
+        }
+
+        public void ShowMarkResolvedConfirmation()
+        {
+            // The response callback runs only after the user answers; cancelling ends nothing.
+            _confirmResolvedInteraction.Raise(new CancelConfirmAlertQuestion
+            {
+                Title = LocalizationResources.Resolved_Question_Title,
+                Message = LocalizationResources.Chat_Resolve_Question,
+                ConfirmText = LocalizationResources.Resolve,
+                CancelText = LocalizationResources.Cancel,
+                OnUserResponse = ConfirmMarkResolved_OnUserResponse
+            });
+        }
+
+        public void ShowMarkUrgentConfirmation()
+        {
+            _confirmMarkUrgentInteraction.Raise(new CancelConfirmAlertQuestion
+            {
+                Title = LocalizationResources.Mark_Urgent_Question_Title,
+                Message = string.Format(LocalizationResources.Mark_Urgent_Question, LocalizationResources.Need_Urgent, _lpService.LPCurrentRankForConversation),
+                ConfirmText = LocalizationResources.Mark_Urgent,
+                CancelText = LocalizationResources.Cancel,
+                OnUserResponse = ConfirmMarkUrgent_OnUserResponse
+            });
+        }
+
+        #region Private Methods
+        private void ConfirmClearHistory_OnUserResponse(DialogOptionResult result)
+        {
+            // Both Confirm and ShouldProcess count as consent; every other result leaves the
+            // conversation open.
+            if (result == DialogOptionResult.Confirm || result == DialogOptionResult.ShouldProcess)
+            {
+                // Ending with clearHistoryOnEnd set to true also wipes the chat history, whereas
+                // resolving keeps it.
+                var successful = _lpService.EndConverstion(clearHistoryOnEnd: true);
+            }
+        }
+
+        private void ConfirmMarkResolved_OnUserResponse(DialogOptionResult result)
+        {
+            if (result == DialogOptionResult.Confirm || result == DialogOptionResult.ShouldProcess)
+            {
+                // Resolving ends the conversation but keeps its history.
+                var successful = _lpService.EndConverstion(clearHistoryOnEnd: false);
+            }
+        }
+
+        private void ConfirmMarkUrgent_OnUserResponse(DialogOptionResult result)
+        {
+            if (result == DialogOptionResult.Confirm || result == DialogOptionResult.ShouldProcess)
+            {
+                var successful = _lpService.SetUrgentPriority();
+            }
+        }
+
+        private void WelraRaService_LPAgentNameChanged(object sender, string e)
+        {
+            RaisePropertyChanged(() => Title);
+        }
+        #endregion
+    }
+}
