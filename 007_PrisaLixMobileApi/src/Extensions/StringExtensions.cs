@@ -1,4 +1,8 @@
+using System;
+using System.Linq;
 using System.Security.Cryptography;
+using System.Text.RegularExpressions;
+using PrisaLix.Mobile.Api.Enums;
 
 namespace PrisaLix.Mobile.Api.Extensions
 {
@@ -27,5 +31,31 @@ namespace PrisaLix.Mobile.Api.Extensions
         /// A masked three-digit group.
         /// </summary>
         private const string PhoneNumberMaskGroup = "XXX";
+
+        /// <summary>
+        /// A 7, 10 or 11 digit number (digits or X, other characters dropped) in the dashed US
+        /// layout; any other length is returned as given.
+        /// </summary>
+        public static string FormatUsPhoneNumber(this string phoneNumber)
+        {
+            var digits = new string(phoneNumber.Where(c => char.IsDigit(c) || c == 'X').ToArray());
+            switch (digits.Length)
+            {
+                case 7:
+                    return Regex.Replace(digits, USPhoneNumber7DigitRegex, USPhoneNumber7DigitRegexLayout);
+                case 10:
+                    return Regex.Replace(digits, USPhoneNumber10DigitRegex, USPhoneNumber10DigitRegexLayout);
+                case 11:
+                    return Regex.Replace(digits, USPhoneNumber11DigitRegex, USPhoneNumber11DigitRegexLayout);
+                default:
+                    return phoneNumber;
+            }
+        }
+
+        /// <summary>
+        /// The transaction type named by the text (any case), or the first type when none is.
+        /// </summary>
+        public static TransactionType GetTransactionType(this string transactionType) =>
+            Enum.TryParse<TransactionType>(transactionType, true, out var value) ? value : default;
     }
 }

@@ -15,14 +15,14 @@ namespace PrisaLix.Mobile.Api.Extensions
             // A null anywhere in the chain gives null, and if account numbers repeat, the first
             // match wins.
             Account account = accountProfiles?.PrimaryUserProfile?.Accounts?
-                                .Where(x => x.Number == accountNumber).FirstOrDefault();
+                                .Where(x => x.AccountNumber == accountNumber).FirstOrDefault();
             // Null when no account matches.
-            return account?.GetMostRecentPaymentDate;
+            return account?.LastPaymentPostDate;
         }
         public static string GetMaturityDateMessage(this AccountProfiles accountProfiles, long accountNumber)
         {
             Account account = accountProfiles?.PrimaryUserProfile?.Accounts?
-                                .Where(x => x.Number == accountNumber).FirstOrDefault();
+                                .Where(x => x.AccountNumber == accountNumber).FirstOrDefault();
             // Null when no account matches; otherwise the account supplies Defaults.MATURITY_DATE
             // as the fallback.
             return account?.GetMaturityDateTimeOrDefault(Defaults.MATURITY_DATE);
@@ -32,7 +32,7 @@ namespace PrisaLix.Mobile.Api.Extensions
         /// account must be non-null, since its property is read directly.
         /// </summary>
         public static DateTimeOffset? NextPaymentDateTimeOrDefault(this Account account)
-            => DateTimeUtility.GetDateTimeOffset(account.NextPaymentDateTime);
+            => account.NextPaymentDate;
 
         #endregion Public Methods
     }

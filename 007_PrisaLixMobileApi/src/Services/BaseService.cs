@@ -185,7 +185,7 @@ namespace PrisaLix.Mobile.Api.Services
             // error body attached.
             if (httpResponse.IsSuccessStatusCode)
             {
-                return await DeserializeResponseAsync<RefreshTokenResponse>(httpResponse);
+                return await DeserializeResponse<RefreshTokenResponse>(httpResponse);
             }
 
             throw new HandledHttpRequestException(

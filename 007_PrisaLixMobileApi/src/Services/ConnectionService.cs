@@ -1,18 +1,15 @@
 using System;
+using MvvmCross.Logging;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Models.AuditInfo;
-using PrisaLix.Mobile.Api.Models.Events;
 using PrisaLix.Mobile.Api.Models.Request;
-using PrisaLix.Mobile.Api.Models.Request.Authorization;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Models.Request.Personal;
 using PrisaLix.Mobile.Api.Models.Response.Authorization;
 using Newtonsoft.Json;
 using PrisaLix.Mobile.Api.Helpers;
-using PrisaLix.Mobile.Api.Models.Response.Error;
 
 namespace PrisaLix.Mobile.Api.Services
 {
@@ -21,6 +18,10 @@ namespace PrisaLix.Mobile.Api.Services
     /// </summary>
     public sealed class ConnectionService : BaseService, IConnectionService
     {
+        public ConnectionService(IHttpClient httpClient, IMvxLogProvider logProvider) : base(httpClient, logProvider)
+        {
+        }
+
         /// <summary>
         /// Attempts to login using the provided email and password.
         /// </summary>

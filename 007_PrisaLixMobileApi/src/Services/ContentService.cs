@@ -1,4 +1,6 @@
 using System;
+using PrisaLix.Mobile.Models.Enums.Brands;
+using MvvmCross.Logging;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
@@ -8,13 +10,11 @@ using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Helpers;
 using PrisaLix.Mobile.Api.Models;
 using PrisaLix.Mobile.Api.Models.AuditInfo;
-using PrisaLix.Mobile.Api.Models.Events;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response.Authorization;
-using PrisaLix.Mobile.Api.Models.Response.FAQ;
 
 namespace PrisaLix.Mobile.Api.Services
 {
@@ -23,6 +23,11 @@ namespace PrisaLix.Mobile.Api.Services
     /// </summary>
     public sealed class ContentService : BaseService, IContentService
     {
+        public ContentService(IHttpClient httpClient, IMvxLogProvider logProvider) : base(httpClient, logProvider)
+        {
+            urlBuilder = (path, withLocalization) => ApiEvnConfigHelper.BaseURL + (withLocalization ? $"/en-us/{AppBrand.GALROTEC}" : string.Empty) + path;
+        }
+
         /// <summary>
         /// Function to fetch a complete URL using the given path
         /// </summary>

@@ -1,4 +1,5 @@
 using System;
+using MvvmCross.Logging;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -18,6 +19,10 @@ namespace PrisaLix.Mobile.Api.Services
    /// </summary>
    public sealed class FactorService : BaseService, IFactorService
    {
+      public FactorService(IHttpClient httpClient, IMvxLogProvider logProvider) : base(httpClient, logProvider)
+      {
+      }
+
       public async Task<IReadOnlyList<Factor>> GetFactorsAsync(CancellationToken cancellationToken)
       {
           var requestContent = new HttpRequestMessage() { Method = HttpMethod.Get, RequestUri = new Uri($"{ProductionBaseUrl}/mobile/otp/factors") };

@@ -1,18 +1,20 @@
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Helpers;
 using PrisaLix.Mobile.Api.Models.Request;
-using PrisaLix.Mobile.Api.Models.Request.Profile;
 using PrisaLix.Mobile.Api.Models.Request.Profile.Accounts.Paperless;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Models.Response.Authorization;
 using PrisaLix.Mobile.Api.Models.Response.Profile.Accounts.Paperless;
 using Newtonsoft.Json;
 using System;
+using MvvmCross.Logging;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
+using MvvmCross;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 
 namespace PrisaLix.Mobile.Api.Services
 {
@@ -24,6 +26,10 @@ namespace PrisaLix.Mobile.Api.Services
     /// </summary>
     public sealed class ProfileService : BaseService, IProfileService
     {
+        public ProfileService(IHttpClient httpClient, IMvxLogProvider logProvider) : base(httpClient, logProvider)
+        {
+        }
+
         public async Task<Account> GetAccountDetailsAsync(string aid, CancellationToken cancelationToken)
         {
             // The account id is appended as a path segment after the detail URL.
@@ -488,7 +494,7 @@ namespace PrisaLix.Mobile.Api.Services
             // The claims token is stored only after a success status. A failed registration throws
             // at line 434 and leaves the stored token unchanged.
             var claimsToken = await DeserializeResponse<ClaimsTokenResponse>(response);
-            var tokenService = App.ViewModelLocator.ResolveType<ITokenService>();
+            var tokenService = Mvx.IoCProvider.Resolve<ITokenService>();
 
             await tokenService.AddTokenAsync(UserObject.ClaimsTokenKey, claimsToken);
         }
@@ -496,7 +502,7 @@ namespace PrisaLix.Mobile.Api.Services
 
         public async Task UpdateLinkedAccountAsync(string accountNumber, CancellationToken cancelationToken)
         {
-            var tokenService = App.ViewModelLocator.ResolveType<ITokenService>();
+            var tokenService = Mvx.IoCProvider.Resolve<ITokenService>();
             var requestUrl = $"{await ConfigurationDataService.GetAuthenticationAPIBaseURLAsync()}/UpdateLinkedAccount?accountNumber={accountNumber}";
 
             var response = await RetryPollyPolicy.HandleAsync(async () => {

@@ -1,4 +1,5 @@
 using System;
+using MvvmCross.Logging;
 using System.Text;
 using System.Threading;
 using System.Net.Http;
@@ -17,6 +18,11 @@ namespace PrisaLix.Mobile.Api.Services
     /// </summary>
     public sealed class QualtricsService : BaseService, IQualtricsService
     {
+        public QualtricsService(IHttpClient httpClient, IMvxLogProvider logProvider) : base(httpClient, logProvider)
+        {
+            _qualtricsHttpClient = new HttpClient();
+        }
+
         private string _qualtricsAuthToken;
         private readonly HttpClient _qualtricsHttpClient;
 
@@ -39,21 +45,21 @@ namespace PrisaLix.Mobile.Api.Services
             { 
                 var tokenRequest = new TokenRequest
                 {
-                    GrantType = ApiEvnConfigHelper.QualtricsGrantType,
-                    PersonalNumber = user.Profile.CustomerPersonalNumber
+                    grant_type = ApiEvnConfigHelper.QualtricsGrantType,
+                    PersonalNumber = user.ExtRefID
                 };
                 await UpdateQualtricsToken(tokenRequest, cancellationToken);
             }
             var putEndPoint = ApiEvnConfigHelper.BackendEndpoints.RaygunCrashReporting_PUTUser;
-            var httpResponseMessage = await _qualtricsHttpClient.PutAsync(ApiEvnConfigHelper.QualtricsAPIURI(putEndPoint, _qualtricsAuthToken, user.Profile.CustomerPersonalNumber), user.ToStringContent(Encoding.UTF8, ApiEvnConfigHelper.DefaultMimeType), cancellationToken);
+            var httpResponseMessage = await _qualtricsHttpClient.PutAsync(ApiEvnConfigHelper.QualtricsAPIURI(putEndPoint, _qualtricsAuthToken, user.ExtRefID), user.ToStringContent(Encoding.UTF8, ApiEvnConfigHelper.DefaultMimeType), cancellationToken);
             // On an unauthorized reply the token is refreshed and the whole call repeated; if
             // every retry is unauthorized, this recursion never ends.
             if (EnsureUnauthorizedOrNot(httpResponseMessage))
             {
                 await UpdateQualtricsToken(new TokenRequest
                 {
-                    GrantType = ApiEvnConfigHelper.QualtricsGrantType,
-                    PersonalNumber = user.Profile.CustomerPersonalNumber
+                    grant_type = ApiEvnConfigHelper.QualtricsGrantType,
+                    PersonalNumber = user.ExtRefID
                 }, cancellationToken);
                 // The retry still holds a token, so it skips the empty-token fetch and goes
                 // straight to the PUT.

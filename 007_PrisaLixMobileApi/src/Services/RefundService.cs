@@ -1,14 +1,12 @@
 using System;
+using MvvmCross.Logging;
 using System.Threading;
 using System.Net.Http;
 using System.Threading.Tasks;
 
 using Newtonsoft.Json;
 
-using MvvmCross.Base;
-using MvvmCross.Platform;
 
-using PrisaLix.Mobile.Api.Services.Entities;
 
 using PrisaLix.Mobile.Api.Models;
 using PrisaLix.Mobile.Api.Models.Request;
@@ -19,6 +17,10 @@ namespace PrisaLix.Mobile.Api.Services
 {
     public sealed class RefundService : BaseService, IRefundService
     {
+        public RefundService(IHttpClient httpClient, IMvxLogProvider logProvider) : base(httpClient, logProvider)
+        {
+        }
+
         /// <summary>
         /// Reads the refund amount for one profile by putting the id into the endpoint path.
         /// </summary>

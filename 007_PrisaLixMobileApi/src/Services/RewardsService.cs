@@ -1,13 +1,12 @@
 using System;
+using MvvmCross.Logging;
 using System.Threading;
 using System.Net.Http;
 using System.Threading.Tasks;
 
 using Newtonsoft.Json;
 
-using MvvmCross.Platform;
 
-using PrisaLix.Mobile.Api.Services.Entities;
 
 using PrisaLix.Mobile.Api.Models;
 using PrisaLix.Mobile.Api.Models.Services;
@@ -18,6 +17,10 @@ namespace PrisaLix.Mobile.Api.Services
 {
     public sealed class RewardsService : BaseService, IRewardsService
     {
+        public RewardsService(IHttpClient httpClient, IMvxLogProvider logProvider) : base(httpClient, logProvider)
+        {
+        }
+
         /// <summary>
         /// Reads the rewards points balance for one member number placed in the endpoint path.
         /// </summary>

@@ -1,12 +1,13 @@
 using System;
+using System.Security.Cryptography;
+using System.Text;
+using MvvmCross.Logging;
 using System.Threading;
 using System.Net.Http;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-using MvvmCross.Platform;
 
-using PrisaLix.Mobile.Api.Services.Entities;
 
 using PrisaLix.Mobile.Api.Models;
 using PrisaLix.Mobile.Api.Models.Services;
@@ -17,6 +18,10 @@ namespace PrisaLix.Mobile.Api.Services
 {
     public sealed class SecurityService : BaseService, ISecurityService
     {
+        public SecurityService(IHttpClient httpClient, IMvxLogProvider logProvider) : base(httpClient, logProvider)
+        {
+        }
+
         /// <summary>
         /// Reads the latest app version information from the security endpoint.
         /// </summary>
@@ -40,5 +45,12 @@ namespace PrisaLix.Mobile.Api.Services
             var response = await _httpClient.GetAsync(ApiEvnConfigHelper.BaseURL + getEndpoint, cancellationToken);
             return await response.RawContent<List<PasswordPolicy>>();
         }
+
+        /// <summary>
+        /// SHA-256 of the salt followed by the value, as Base64 (passwords are sent hashed this way,
+        /// salted with the user name).
+        /// </summary>
+        public string CreateHash(string value, string salt) =>
+            Convert.ToBase64String(SHA256.HashData(Encoding.UTF8.GetBytes(salt + value)));
     }
 }

@@ -19,27 +19,27 @@ namespace PrisaLix.Mobile.Api.Stores
         public bool SkipDebitDisclaimerScreen
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set => PreferencesService.SetPreference(nameof(SkipDebitDisclaimerScreen), value);
         }
         public string EmailAddress
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set => PreferencesService.SetPreference(nameof(EmailAddress), value);
         }
         public bool RememberEmailAddress
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set => PreferencesService.SetPreference(nameof(RememberEmailAddress), value);
         }
         public bool LegacyBiometricsUsed
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set => PreferencesService.SetPreference(nameof(LegacyBiometricsUsed), value);
         }
         public bool BiometricsUsed
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set => PreferencesService.SetPreference(nameof(BiometricsUsed), value);
         }
         /// <summary>
         /// Kept with the device preferences rather than per signed-in user.
@@ -47,7 +47,7 @@ namespace PrisaLix.Mobile.Api.Stores
         public string InstanceID
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set => PreferencesService.SetPreference(nameof(InstanceID), value);
         }
         /// <summary>
         /// Stored beside InstanceID in the same preference store.
@@ -55,18 +55,18 @@ namespace PrisaLix.Mobile.Api.Stores
         public string DeviceToken
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set => PreferencesService.SetPreference(nameof(DeviceToken), value);
         }
         public bool HidePaperlessPromo
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set => PreferencesService.SetPreference(nameof(HidePaperlessPromo), value);
         }
         /// <summary>
         /// The three onboarding flags are independent switches.
         /// </summary>
-        public bool ShowOnboardingScreen { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        public bool ShowNewUserScreens { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
-        public bool ShowNewLoginScreen { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool ShowOnboardingScreen { [MethodImpl(MethodImplOptions.NoInlining)] set => PreferencesService.SetPreference(nameof(ShowOnboardingScreen), value); }
+        public bool ShowNewUserScreens { [MethodImpl(MethodImplOptions.NoInlining)] set => PreferencesService.SetPreference(nameof(ShowNewUserScreens), value); }
+        public bool ShowNewLoginScreen { [MethodImpl(MethodImplOptions.NoInlining)] set => PreferencesService.SetPreference(nameof(ShowNewLoginScreen), value); }
     }
 }

@@ -30,16 +30,16 @@ namespace PrisaLix.Mobile.Api.Stores
         public static readonly Dictionary<string, List<PaymentHistory>> PaymentHistory = new Dictionary<string, List<PaymentHistory>>();
         public static readonly Dictionary<string, List<TransactionHistory>> TransactionHistory = new Dictionary<string, List<TransactionHistory>>();
 
-        public static AuthorizeToken AuthenticationToken { [MethodImpl(MethodImplOptions.NoInlining)] set => _authenticationToken = value; }
-        public static string AccessToken { [MethodImpl(MethodImplOptions.NoInlining)] set => _accessToken = value; }
-        public static bool IsPaymentServiceAvailable { [MethodImpl(MethodImplOptions.NoInlining)] set => _isPaymentServiceAvailable = value; }
-        public static string RefreshToken { [MethodImpl(MethodImplOptions.NoInlining)] set => _refreshToken = value; }
-        public static string ClaimsToken { [MethodImpl(MethodImplOptions.NoInlining)] set => _claimsToken = value; }
-        public static DateTime? TokenExpiration { [MethodImpl(MethodImplOptions.NoInlining)] set => _tokenExpiration = value; }
-        public static Guid CorrelationId { [MethodImpl(MethodImplOptions.NoInlining)] set => _correlationId = value; }
-        public static UserProfileResponse UserProfile { [MethodImpl(MethodImplOptions.NoInlining)] set => _userProfile = value; }
-        public static ZalvaVexResponse ZalvaVex { [MethodImpl(MethodImplOptions.NoInlining)] set => _zalvaVex = value; }
-        public static RefundResponse RefundResponse { [MethodImpl(MethodImplOptions.NoInlining)] set => _refundResponse = value; }
+        public static AuthorizeToken AuthenticationToken { get => _authenticationToken; [MethodImpl(MethodImplOptions.NoInlining)] set => _authenticationToken = value; }
+        public static string AccessToken { get => _accessToken; [MethodImpl(MethodImplOptions.NoInlining)] set => _accessToken = value; }
+        public static bool IsPaymentServiceAvailable { get => _isPaymentServiceAvailable; [MethodImpl(MethodImplOptions.NoInlining)] set => _isPaymentServiceAvailable = value; }
+        public static string RefreshToken { get => _refreshToken; [MethodImpl(MethodImplOptions.NoInlining)] set => _refreshToken = value; }
+        public static string ClaimsToken { get => _claimsToken; [MethodImpl(MethodImplOptions.NoInlining)] set => _claimsToken = value; }
+        public static DateTime? TokenExpiration { get => _tokenExpiration; [MethodImpl(MethodImplOptions.NoInlining)] set => _tokenExpiration = value; }
+        public static Guid CorrelationId { get => _correlationId; [MethodImpl(MethodImplOptions.NoInlining)] set => _correlationId = value; }
+        public static UserProfileResponse UserProfile { get => _userProfile; [MethodImpl(MethodImplOptions.NoInlining)] set => _userProfile = value; }
+        public static ZalvaVexResponse ZalvaVex { get => _zalvaVex; [MethodImpl(MethodImplOptions.NoInlining)] set => _zalvaVex = value; }
+        public static RefundResponse RefundResponse { get => _refundResponse; [MethodImpl(MethodImplOptions.NoInlining)] set => _refundResponse = value; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ClearAll()

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace PrisaLix.Mobile.Api.Utils
@@ -22,23 +25,39 @@ namespace PrisaLix.Mobile.Api.Utils
         private bool _ignoreError;
         public string Value
         {
+            get => _value;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _value = value;
         }
 
         public bool IgnoreError
         {
+            get => _ignoreError;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _ignoreError = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public JsonStringValue(string value) { }
+        public JsonStringValue(string value) => Value = value;
 
         /// <summary>
         /// This overload takes the IgnoreError flag directly in the attribute arguments.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public JsonStringValue(string value, bool ignoreError) { }
+        public JsonStringValue(string value, bool ignoreError)
+        {
+            Value = value;
+            IgnoreError = ignoreError;
+        }
+
+        /// <summary>
+        /// For each member that has a JsonStringValue: its text (Name) and the member's own name
+        /// (ParentName).
+        /// </summary>
+        public static IEnumerable<(string Name, string ParentName)> GetTypeNames(MemberInfo[] members) =>
+            members
+                .Select(member => (Attribute: member.GetCustomAttribute<JsonStringValue>(), Member: member))
+                .Where(pair => pair.Attribute != null)
+                .Select(pair => (pair.Attribute.Value, pair.Member.Name));
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 
@@ -18,6 +19,16 @@ namespace PrisaLix.Mobile.Api.Utils
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override sealed void WriteJson(JsonWriter writer, object value, JsonSerializer serializer) { }
+        public override sealed void WriteJson(JsonWriter writer, object value, JsonSerializer serializer) => serializer.Serialize(writer, value);
+
+        public override bool CanConvert(Type objectType) => true;
+
+        /// <summary>
+        /// A JSON null becomes the type's default (false for a bool) instead of failing.
+        /// </summary>
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer) =>
+            reader.TokenType == JsonToken.Null
+                ? (objectType.IsValueType ? Activator.CreateInstance(objectType) : null)
+                : serializer.Deserialize(reader, objectType);
     }
 }

@@ -10,7 +10,7 @@ namespace PrisaLix.Mobile.Api.Models.Qualtrics
         [JsonProperty("extRef")]
         public string ExtRefID
         {
-            private get; set;
+            get; set;
         }
 
         /// <summary>
@@ -19,7 +19,7 @@ namespace PrisaLix.Mobile.Api.Models.Qualtrics
         [JsonProperty("email")]
         public string EmailAddress
         {
-            private get; set;
+            get; set;
         }
     }
 }

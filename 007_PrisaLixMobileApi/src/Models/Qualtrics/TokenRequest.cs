@@ -1,3 +1,5 @@
+using Newtonsoft.Json;
+
 namespace PrisaLix.Mobile.Api.Models.Qualtrics
 {
     public sealed class TokenRequest
@@ -8,22 +10,28 @@ namespace PrisaLix.Mobile.Api.Models.Qualtrics
         /// </summary>
         public string grant_type
         {
-            private get; set;
+            get; set;
         }
 
         public string scope
         {
-            private get; set;
+            get; set;
         }
 
         public string client_id
         {
-            private get; set;
+            get; set;
         }
 
         public string client_secret
         {
-            private get; set;
+            get; set;
+        }
+
+        [JsonProperty("personalNumber")]
+        public string PersonalNumber
+        {
+            get; set;
         }
     }
 }

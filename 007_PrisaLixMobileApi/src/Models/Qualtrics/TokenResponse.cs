@@ -8,7 +8,7 @@ namespace PrisaLix.Mobile.Api.Models.Qualtrics
         /// Maps the "access_token" field; the property name is used as spelled.
         /// </summary>
         [JsonProperty("access_token")]
-        public string AcccessToken
+        public string AccessToken
         {
             get; set;
         }

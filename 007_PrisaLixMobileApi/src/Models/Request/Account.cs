@@ -35,6 +35,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("accountNumber")]
         public string AccountNumber
         {
+            get => _accountNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _accountNumber = value;
         }
@@ -42,6 +43,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("accountMaturityDate")]
         public DateTimeOffset? AccountMaturityDate
         {
+            get => _accountMaturityDate;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _accountMaturityDate = value;
         }
@@ -52,6 +54,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("daysDelinquent")]
         public long DaysDelinquent
         {
+            get => _daysDelinquent;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _daysDelinquent = value;
         }
@@ -59,6 +62,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("futurePaymentDate")]
         public DateTimeOffset? FuturePaymentDate
         {
+            get => _futurePaymentDate;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _futurePaymentDate = value;
         }
@@ -66,6 +70,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("lastPaymentPostDate")]
         public DateTimeOffset? LastPaymentPostDate
         {
+            get => _lastPaymentPostDate;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _lastPaymentPostDate = value;
         }
@@ -77,6 +82,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("nextPaymentDueDate", NullValueHandling = NullValueHandling.Ignore)]
         public DateTimeOffset? NextPaymentDueDate
         {
+            get => _nextPaymentDueDate;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _nextPaymentDueDate = value;
         }
@@ -84,6 +90,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("paymentDate")]
         public DateTimeOffset? PaymentDate
         {
+            get => _paymentDate;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _paymentDate = value;
         }
@@ -91,6 +98,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("phoneInfo")]
         public PhoneInfo PhoneInfo
         {
+            get => _phoneInfo;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _phoneInfo = value;
         }
@@ -101,6 +109,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("productType")]
         public ProductType ProductType
         {
+            get => _productType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _productType = value;
         }
@@ -108,6 +117,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("resolutionCode")]
         public string ResolutionCode
         {
+            get => _resolutionCode;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _resolutionCode = value;
         }
@@ -115,6 +125,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("roleCode")]
         public string RoleCode
         {
+            get => _roleCode;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _roleCode = value;
         }
@@ -126,6 +137,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("totalAmountDue")]
         public long TotalAmountDue
         {
+            get => _totalAmountDue;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _totalAmountDue = value;
         }
@@ -133,6 +145,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("vehicle")]
         public Vehicle Vehicle
         {
+            get => _vehicle;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _vehicle = value;
         }
@@ -140,6 +153,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("webPayIndicator")]
         public bool WebPayIndicator
         {
+            get => _webPayIndicator;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _webPayIndicator = value;
         }

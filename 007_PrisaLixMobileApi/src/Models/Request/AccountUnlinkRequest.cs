@@ -18,6 +18,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("accountNum")]
         public string AccountNumber
         {
+            get => _accountNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _accountNumber = value;
         }

@@ -20,6 +20,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("debitAccount")]
         public string DebitAccount
         {
+            get => _debitAccount;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _debitAccount = value;
         }
@@ -27,6 +28,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("debitRouting")]
         public string DebitRouting
         {
+            get => _debitRouting;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _debitRouting = value;
         }
@@ -34,6 +36,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("paymentType")]
         public PaymentType PaymentType
         {
+            get => _paymentType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _paymentType = value;
         }
@@ -45,6 +48,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("accountType")]
         public PaymentMethodType? AccountType
         {
+            get => _accountType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _accountType = value;
         }
@@ -52,6 +56,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("accountName")]
         public string AccountName
         {
+            get => _accountName;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _accountName = value;
         }
@@ -59,6 +64,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("accountNumber")]
         public string AccountNumber
         {
+            get => _accountNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _accountNumber = value;
         }
@@ -66,6 +72,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("productType")]
         public ProductType ProductType
         {
+            get => _productType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _productType = value;
         }

@@ -19,6 +19,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("feeState")]
         public string FeeState
         {
+            get => _feeState;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _feeState = value;
         }
@@ -26,6 +27,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("amountDue")]
         public string AmountDue
         {
+            get => _amountDue;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _amountDue = value;
         }
@@ -36,6 +38,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("dueDate")]
         public DateTimeOffset? DueDate
         {
+            get => _dueDate;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _dueDate = value;
         }
@@ -43,6 +46,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("warehouseCode")]
         public string WarehouseCode
         {
+            get => _warehouseCode;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _warehouseCode = value;
         }
@@ -50,6 +54,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("productType")]
         public string ProductType
         {
+            get => _productType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _productType = value;
         }

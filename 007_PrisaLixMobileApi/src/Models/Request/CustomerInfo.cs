@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
+using PrisaLix.Mobile.Api.Extensions;
 using PrisaLix.Mobile.Api.Helpers;
 using PrisaLix.Mobile.Api.Models.Response;
 
@@ -22,6 +23,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("accountNumber")]
         public string AccountNumber
         {
+            get => _accountNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _accountNumber = value;
         }
@@ -29,6 +31,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("debitAddress1")]
         public string DebitAddress1
         {
+            get => _debitAddress1;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _debitAddress1 = value;
         }
@@ -36,6 +39,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("debitCity")]
         public string DebitCity
         {
+            get => _debitCity;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _debitCity = value;
         }
@@ -43,6 +47,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("debitState")]
         public string DebitState
         {
+            get => _debitState;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _debitState = value;
         }
@@ -50,6 +55,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("debitZip")]
         public string DebitZip
         {
+            get => _debitZip;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _debitZip = value;
         }
@@ -57,6 +63,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("creditFirstName")]
         public string CreditFirstName
         {
+            get => _creditFirstName;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _creditFirstName = value;
         }
@@ -64,6 +71,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("creditLastName")]
         public string CreditLastName
         {
+            get => _creditLastName;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _creditLastName = value;
         }
@@ -71,6 +79,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("creditCity")]
         public string CreditCity
         {
+            get => _creditCity;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _creditCity = value;
         }
@@ -78,6 +87,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("creditState")]
         public string CreditState
         {
+            get => _creditState;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _creditState = value;
         }
@@ -85,6 +95,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("creditZip")]
         public string CreditZip
         {
+            get => _creditZip;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _creditZip = value;
         }
@@ -92,6 +103,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("phone")]
         public string Phone
         {
+            get => _phone;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _phone = value;
         }
@@ -102,7 +114,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
 
         /// <summary>
         /// A null account returns early and leaves every field null. A non-null account must have a
-        /// non-null PhoneInfo, or the first dereference throws.
+        /// non-null ContactInfo, or the first dereference throws.
         /// </summary>
         public CustomerInfo(Response.Account account, bool includePhone = true)
         {
@@ -111,23 +123,23 @@ namespace PrisaLix.Mobile.Api.Models.Request
                 return;
             }
 
-            _accountNumber = account.AccountNumber;
+            _accountNumber = account.AccountNumber.ToString();
             // Address data fills both the debit and credit sides. City, State and ZipCode are
             // copied to each, so the two sides always match.
-            _debitAddress1 = account.PhoneInfo.AddressLine1;
-            _debitCity = account.PhoneInfo.City;
-            _debitState = account.PhoneInfo.State;
-            _debitZip = account.PhoneInfo.ZipCode;
-            _creditFirstName = account.PhoneInfo.FirstName;
-            _creditLastName = account.PhoneInfo.LastName;
-            _creditCity = account.PhoneInfo.City;
-            _creditState = account.PhoneInfo.State;
-            _creditZip = account.PhoneInfo.ZipCode;
+            _debitAddress1 = account.ContactInfo.Address;
+            _debitCity = account.ContactInfo.City;
+            _debitState = account.ContactInfo.State;
+            _debitZip = account.ContactInfo.Zip;
+            _creditFirstName = account.ContactInfo.AccountFirstName;
+            _creditLastName = account.ContactInfo.AccountLastName;
+            _creditCity = account.ContactInfo.City;
+            _creditState = account.ContactInfo.State;
+            _creditZip = account.ContactInfo.Zip;
 
-            // When includePhone is false, or BestNumber is null, the phone stays null.
+            // When includePhone is false, or AvailablePhoneNumber is null, the phone stays null.
             if (includePhone)
             {
-                _phone = account.PhoneInfo.BestNumber?.FormatUsPhoneNumber();
+                _phone = account.ContactInfo.AvailablePhoneNumber?.FormatUsPhoneNumber();
             }
         }
     }

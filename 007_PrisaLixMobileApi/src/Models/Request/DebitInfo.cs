@@ -20,6 +20,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("reccuringScheduleType")]
         public string ReccuringScheduleType
         {
+            get => _reccuringScheduleType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _reccuringScheduleType = value;
         }
@@ -27,6 +28,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("debitRouting")]
         public string DebitRouting
         {
+            get => _debitRouting;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _debitRouting = value;
         }
@@ -34,6 +36,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("debitAccount")]
         public string DebitAccount
         {
+            get => _debitAccount;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _debitAccount = value;
         }
@@ -41,6 +44,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("transType")]
         public PaymentMethodType? TransType
         {
+            get => _transType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _transType = value;
         }
@@ -48,6 +52,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("paymentType")]
         public PaymentType? PaymentType
         {
+            get => _paymentType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _paymentType = value;
         }

@@ -16,6 +16,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("walletId")]
         public string WalletId
         {
+            get => _walletId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _walletId = value;
         }
@@ -24,6 +25,6 @@ namespace PrisaLix.Mobile.Api.Models.Request
         /// Indicates this wallet is a temporary wallet for a payment.
         /// </summary>
         [JsonIgnore]
-        public bool IsTemporaryPayment { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public bool IsTemporaryPayment { [MethodImpl(MethodImplOptions.NoInlining)] get => PaymentType.Equals(Enums.PaymentType.DC); }
     }
 }

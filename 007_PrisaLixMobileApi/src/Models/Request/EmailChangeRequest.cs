@@ -13,6 +13,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("email")]
         public string Email
         {
+            get => _email;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _email = value;
         }

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
-using PrisaLix.Mobile.Api.Converters;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Exceptions;
 

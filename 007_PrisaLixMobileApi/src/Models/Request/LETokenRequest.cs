@@ -24,6 +24,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("accounts")]
         public List<Account> Accounts
         {
+            get => _accounts;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _accounts = value;
         }
@@ -31,6 +32,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("appVersion")]
         public string AppVersion
         {
+            get => _appVersion;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _appVersion = value;
         }
@@ -38,6 +40,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("application")]
         public string Application
         {
+            get => _application;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _application = value;
         }
@@ -45,6 +48,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("emailAddress")]
         public string EmailAddress
         {
+            get => _emailAddress;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _emailAddress = value;
         }
@@ -52,6 +56,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("firstName")]
         public string FirstName
         {
+            get => _firstName;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _firstName = value;
         }
@@ -59,6 +64,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("lastName")]
         public string LastName
         {
+            get => _lastName;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _lastName = value;
         }
@@ -69,6 +75,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("type")]
         public string MessagingType
         {
+            get => _messagingType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _messagingType = value;
         }

@@ -18,6 +18,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("accountNum")]
         public long AccountNumber
         {
+            get => _accountNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _accountNumber = value;
         }
@@ -28,6 +29,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("ssN4")]
         public string SSN4
         {
+            get => _ssn4;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _ssn4 = value;
         }

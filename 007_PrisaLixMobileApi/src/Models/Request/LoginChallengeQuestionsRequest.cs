@@ -15,6 +15,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("client_ID")]
         public string ClientID
         {
+            get => _clientID;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _clientID = value;
         }
@@ -22,6 +23,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("securityQAs")]
         public List<SecurityQA> SecurityQAs
         {
+            get => _securityQAs;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _securityQAs = value;
         }

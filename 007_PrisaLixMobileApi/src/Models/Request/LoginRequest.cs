@@ -19,6 +19,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("emailaddress")]
         public string EmailAddress
         {
+            get => _emailAddress;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _emailAddress = value;
         }
@@ -26,6 +27,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("password")]
         public string Password
         {
+            get => _password;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _password = value;
         }
@@ -33,6 +35,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("deviceToken")]
         public string DeviceToken
         {
+            get => _deviceToken;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _deviceToken = value;
         }
@@ -44,6 +47,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("browserID")]
         public string BrowserID
         {
+            get => _browserId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _browserId = value;
         }
@@ -51,6 +55,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("client_ID")]
         public string ClientID
         {
+            get => _clientId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _clientId = value;
         }
@@ -58,8 +63,20 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("conversationID")]
         public string ConversationId
         {
+            get => _conversationId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _conversationId = value;
+        }
+
+        public LoginRequest()
+        {
+        }
+
+        public LoginRequest(string emailAddress, string password, string deviceToken)
+        {
+            _emailAddress = emailAddress;
+            _password = password;
+            _deviceToken = deviceToken;
         }
     }
 }

@@ -13,6 +13,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("refreshToken")]
         public string RefreshToken
         {
+            get => _refreshToken;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _refreshToken = value;
         }

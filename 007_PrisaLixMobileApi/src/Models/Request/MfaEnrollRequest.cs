@@ -14,6 +14,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("passCode")]
         public string PassCode
         {
+            get => _passCode;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _passCode = value;
         }
@@ -24,8 +25,22 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("conversationID")]
         public string ConversationId
         {
+            get => _conversationId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _conversationId = value;
+        }
+
+        public MfaEnrollRequest()
+        {
+        }
+
+        /// <summary>
+        /// Of the enrolment overload's values the request has a field only for the email address;
+        /// the others are not sent.
+        /// </summary>
+        public MfaEnrollRequest(string email, string account, string phone, string carrier, string tryCount)
+        {
+            EmailAddress = email;
         }
     }
 }

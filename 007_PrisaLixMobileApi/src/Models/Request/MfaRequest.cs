@@ -15,6 +15,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("emailAddress")]
         public string EmailAddress
         {
+            get => _emailAddress;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _emailAddress = value;
         }
@@ -22,6 +23,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("stateToken")]
         public string StateToken
         {
+            get => _stateToken;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _stateToken = value;
         }
@@ -29,6 +31,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("factorId")]
         public string FactorId
         {
+            get => _factorId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _factorId = value;
         }

@@ -13,6 +13,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("isUserEnrollStatus")]
         public bool IsUserEnrollStatus
         {
+            get => _isUserEnrollStatus;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _isUserEnrollStatus = value;
         }

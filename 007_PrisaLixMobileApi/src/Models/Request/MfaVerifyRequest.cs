@@ -16,8 +16,23 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("deviceToken")]
         public string DeviceToken
         {
+            get => _deviceToken;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _deviceToken = value;
+        }
+
+        public MfaVerifyRequest()
+        {
+        }
+
+        /// <summary>
+        /// The code goes out as the passcode and the email as the email address; the request has no
+        /// field for the date of birth, account or remember-device flag, so they are not sent.
+        /// </summary>
+        public MfaVerifyRequest(string dob, string mfaCode, string email, string account, bool rememberDevice)
+        {
+            PassCode = mfaCode;
+            EmailAddress = email;
         }
     }
 }

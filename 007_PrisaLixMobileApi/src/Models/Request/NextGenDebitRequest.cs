@@ -22,6 +22,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("creditAccount")]
         public string CreditAccount
         {
+            get => _creditAccount;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _creditAccount = value;
         }
@@ -29,6 +30,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("language")]
         public string Language
         {
+            get => _language;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _language = value;
         }
@@ -36,6 +38,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("emailAddress")]
         public string EmailAddress
         {
+            get => _emailAddress;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _emailAddress = value;
         }
@@ -47,6 +50,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("pastDue")]
         public string PastDueAmount
         {
+            get => _pastDueAmount;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _pastDueAmount = value;
         }
@@ -57,6 +61,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("debitAddress1")]
         public string DebitAddress
         {
+            get => _debitAddress;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _debitAddress = value;
         }
@@ -64,6 +69,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("firstName")]
         public string FirstName
         {
+            get => _firstName;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _firstName = value;
         }
@@ -71,6 +77,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("lastName")]
         public string LastName
         {
+            get => _lastName;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _lastName = value;
         }
@@ -78,6 +85,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("totalAmountDue")]
         public string TotalAmountDue
         {
+            get => _totalAmountDue;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _totalAmountDue = value;
         }
@@ -85,6 +93,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("paymentNavigation")]
         public string PaymentNavigation
         {
+            get => _paymentNavigation;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _paymentNavigation = value;
         }

@@ -11,6 +11,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("accountNumber")]
         public string AccountNumber
         {
+            get => _accountNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _accountNumber = value;
         }
@@ -21,6 +22,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("paperless")]
         public bool IsPaperless
         {
+            get => _isPaperless;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _isPaperless = value;
         }

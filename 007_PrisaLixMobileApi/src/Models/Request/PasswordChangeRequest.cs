@@ -36,5 +36,17 @@ namespace PrisaLix.Mobile.Api.Models.Request
             get;
             set;
         }
+
+        /// <summary>
+        /// The new password typed a second time.
+        /// </summary>
+        [JsonProperty("confirmationPassword")]
+        public string ConfirmationPassword { get; set; }
+
+        /// <summary>
+        /// The user the passwords belong to (salts their hashes); not sent.
+        /// </summary>
+        [JsonIgnore]
+        public string Username { get; set; }
     }
 }

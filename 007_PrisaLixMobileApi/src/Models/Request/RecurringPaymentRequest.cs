@@ -1,4 +1,5 @@
 using System;
+using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Utils;
 using Newtonsoft.Json;
 
@@ -9,7 +10,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
     /// <summary>
     /// A request to start a recurring (autopay) payment.
     /// </summary>
-    public sealed class RecurringPaymentRequest
+    public sealed partial class RecurringPaymentRequest
     {
         /// <summary>
         /// Gets the recurring schedule id.
@@ -110,6 +111,35 @@ namespace PrisaLix.Mobile.Api.Models.Request
     /// <summary>
     /// RecurringScheduleInfo object.
     /// </summary>
+    /// <summary>
+    /// The flat fields of the recurring payment body, read from the parts above.
+    /// </summary>
+    public sealed partial class RecurringPaymentRequest
+    {
+        [JsonIgnore]
+        public string accountNumber => CustomerInfo?.AccountNumber;
+        [JsonIgnore]
+        public string productType => ProductType;
+        [JsonIgnore]
+        public decimal? debitAmount => RecurringScheduleInfo?.AmountBase;
+        [JsonIgnore]
+        public string debitSource => DebitInfo?.DebitAccount;
+        [JsonIgnore]
+        public string recurringScheduleFrequency => RecurringScheduleInfo?.Frequency;
+        [JsonIgnore]
+        public int? recurringScheduleDayOfMonth => RecurringScheduleInfo?.FirstPaymentDate?.Day;
+        [JsonIgnore]
+        public DateTimeOffset? recurringScheduleStartDate => RecurringScheduleInfo?.FirstPaymentDate;
+        [JsonIgnore]
+        public DateTimeOffset? recurringScheduleEndDate => RecurringScheduleInfo?.LastPaymentDate;
+        [JsonIgnore]
+        public string recurringScheduleType => DebitInfo?.ReccuringScheduleType;
+        [JsonIgnore]
+        public bool recurringAutoPayFlag => RecurringScheduleInfo != null;
+        [JsonIgnore]
+        public PaymentType? recurringPaymentType => DebitInfo?.PaymentType;
+    }
+
     public sealed class RecurringScheduleInfo
     {
         /// <summary>

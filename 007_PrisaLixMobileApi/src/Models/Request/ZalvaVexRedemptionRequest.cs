@@ -14,6 +14,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("memberNumber")]
         public string MemberNumber
         {
+            get => _memberNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _memberNumber = value;
         }
@@ -21,6 +22,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("vin")]
         public string Vin
         {
+            get => _vin;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _vin = value;
         }
@@ -32,6 +34,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("redemptionAmountInDollars")]
         public decimal RedemptionAmount
         {
+            get => _redemptionAmount;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _redemptionAmount = value;
         }
@@ -39,6 +42,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("accountNumber")]
         public string AccountNumber
         {
+            get => _accountNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _accountNumber = value;
         }
@@ -46,6 +50,7 @@ namespace PrisaLix.Mobile.Api.Models.Request
         [JsonProperty("offerId")]
         public string OfferId
         {
+            get => _offerId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _offerId = value;
         }

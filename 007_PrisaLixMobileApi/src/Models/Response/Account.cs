@@ -29,11 +29,11 @@ namespace PrisaLix.Mobile.Api.Models.Response
 
         [JsonProperty(
             "oneTimePaymentEligibility")]
-        public bool IsOneTimePaymentEligible {protected get; set; }
+        public bool IsOneTimePaymentEligible {get; set; }
 
         [JsonProperty(
             "isAutoSuite")]
-        public bool IsAutoSuite { private get; set; }
+        public bool IsAutoSuite { get; set; }
 
         [JsonIgnore]
         private bool _isAutoSuite
@@ -51,7 +51,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
 
         [JsonProperty(
             "isRetail")]
-        public bool IsRetail { private get; set; }
+        public bool IsRetail { get; set; }
 
         [JsonIgnore]
         private bool _isRetail
@@ -90,8 +90,11 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonIgnore]
         public AccountState AccountState { get; private set; }
 
+        /// <summary>
+        /// The system of record's status, read from statusCode (a member name, any case).
+        /// </summary>
         [JsonIgnore]
-        public SystemOfRecordState SystemOfRecordState { get; }
+        public SystemOfRecordState SystemOfRecordState => Enum.TryParse<SystemOfRecordState>(StatusCode, true, out var state) ? state : default;
 
         [JsonIgnore]
         public DashboardAccountViewState AccountViewState { get; }
@@ -101,7 +104,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
 
         [JsonProperty(
             "eligibleDebitPaymentsOnly")]
-        public bool EligibleDebitPaymentsOnly { private get; set; }
+        public bool EligibleDebitPaymentsOnly { get; set; }
 
         [JsonIgnore]
         public bool IsDebitOnly
@@ -137,21 +140,21 @@ namespace PrisaLix.Mobile.Api.Models.Response
         public decimal GalrotecTotalAmountDue { get; set; }
         
         [JsonProperty("viewNotificationEligibility")]
-        public bool SeesNotificationsAndAlerts { private get; set; }
+        public bool SeesNotificationsAndAlerts { get; set; }
 
         [JsonProperty("apr")]
-        public decimal? Apr { private get; set; }
+        public decimal? Apr { get; set; }
 
         [JsonProperty("nextDueAmount")]
         public decimal NextDueAmount { get; set; }
         
         [JsonProperty("nextPaymentDate")]
-        public DateTimeOffset? NextPaymentDate { private get; set; }
+        public DateTimeOffset? NextPaymentDate { get; set; }
 
         [JsonProperty("oldestDueDate")] 
         public DateTimeOffset? OldestDueDate
         {
-            private get;
+            get;
             set;
         }
 
@@ -174,6 +177,12 @@ namespace PrisaLix.Mobile.Api.Models.Response
         public DateTimeOffset? AccountMaturityDate { 
             get; set;
         }
+
+        /// <summary>
+        /// The maturity date as ApiConstants.DATE_FORMAT text, or defaultValue when there is none.
+        /// </summary>
+        public string GetMaturityDateTimeOrDefault(string defaultValue) =>
+            AccountMaturityDate?.ToString(Constants.ApiConstants.DATE_FORMAT, System.Globalization.CultureInfo.InvariantCulture) ?? defaultValue;
 
         [JsonProperty(
             "accountNumber")]
@@ -205,7 +214,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
 
         [JsonProperty(
             "accountType")]
-        public AccountType AccountType { private get; set; }
+        public AccountType AccountType { get; set; }
 
         [JsonProperty(
             "appEnroll")]
@@ -253,7 +262,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         
         [JsonProperty(
             "customerNumber")]
-        public string CustomerNumber { private get; set; }
+        public string CustomerNumber { get; set; }
 
         [JsonProperty(
             "currentBalance")]
@@ -302,7 +311,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
             set
             {
                 // Unlike the other date setters, a missing or unparseable value is not ignored.
-                // FutureDate falls back to the current time from DateTimeUtils, so it is never
+                // FutureDate falls back to the current time, so it is never
                 // left at its default once this key is present.
                 if (DateTime.TryParse(value, out var date))
                 {
@@ -310,7 +319,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
                 }
                 else
                 {
-                    FutureDate = new DateTimeOffset(DateTimeUtils.UtcNow);
+                    FutureDate = new DateTimeOffset(DateTime.UtcNow);
                 }
             }
         }
@@ -610,7 +619,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
 
         [JsonProperty(
             "refunds")]
-        public Refund[] Refunds { private get; set; }
+        public Refund[] Refunds { get; set; }
 
         /// <summary>
         /// This has no setter and no initializer, and the constructors shown never assign it, so it
@@ -659,8 +668,8 @@ namespace PrisaLix.Mobile.Api.Models.Response
                 {
                     refunds =
                         Refunds
-                            .Where(r => r != null && r.IsActive)
-                            .OrderByDescending(keySelector: item => item.TermEndDate);
+                            .Where(r => r != null && r.IsRefundActive)
+                            .OrderByDescending(keySelector: item => item.RefundExpireDate);
                     
                     return refunds;
                 }
@@ -750,7 +759,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
 
         [JsonProperty(
             "paperlessEligible")]
-        public bool PaperlessEligible { private get; set; }
+        public bool PaperlessEligible { get; set; }
 
         [JsonIgnore]
         public bool IsPaperlessEligible
@@ -781,8 +790,8 @@ namespace PrisaLix.Mobile.Api.Models.Response
                 // scheduled recurring payment.
                 recurringNextScheduledPayment = 
                     this.IsAutoSuite && this.RecurringPaymentInfo != null &&
-                    this.RecurringPaymentInfo.RecurringPaymentNextPaymentDate != null
-                        ? this.RecurringPaymentInfo.RecurringPaymentNextPaymentDate
+                    this.RecurringPaymentInfo.ScheduledPaymentDate != null
+                        ? this.RecurringPaymentInfo.ScheduledPaymentDate
                         : null;
 
                 return recurringNextScheduledPayment;

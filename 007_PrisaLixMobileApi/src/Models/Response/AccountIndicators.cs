@@ -10,14 +10,14 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public sealed class AccountIndicators
     {
         [JsonProperty("productTypeFrequency")]
-        public string ProductTypeFrequency { set; private get; }
+        public string ProductTypeFrequency { set; get; }
         [JsonProperty("stopAllCorrespondence")]
-        public bool StopAllCorrespondence { set; private get; }
+        public bool StopAllCorrespondence { set; get; }
         [JsonProperty("nonDirectSaleState")]
-        public bool NonDirectSaleState { set; private get; }
+        public bool NonDirectSaleState { set; get; }
         [JsonProperty("qrdIndicator")]
-        public bool QrdIndicator { set; private get; }
+        public bool QrdIndicator { set; get; }
         [JsonProperty("productCategory")]
-        public ProductCategory ProductCategory { set; private get; }
+        public ProductCategory ProductCategory { set; get; }
     }
 }

@@ -8,12 +8,12 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public sealed class AppVersionInfo
     {
         [JsonProperty("minAndroidVersion")]
-        public string MinAndroidVersion { private get; set; }
+        public string MinAndroidVersion { get; set; }
         [JsonProperty("maxAndroidVersion")]
-        public string MaxAndroidVersion { private get; set; }
+        public string MaxAndroidVersion { get; set; }
         [JsonProperty("minIosVersion")]
-        public string MinIosVersion { private get; set; }
+        public string MinIosVersion { get; set; }
         [JsonProperty("maxIosVersion")]
-        public string MaxIosVersion { private get; set; }
+        public string MaxIosVersion { get; set; }
     }
 }

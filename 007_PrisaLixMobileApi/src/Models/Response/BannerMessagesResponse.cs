@@ -1,3 +1,4 @@
+using System;
 using PrisaLix.Mobile.Api.Enums;
 using Newtonsoft.Json;
 
@@ -9,25 +10,25 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public sealed class BannerMessagesResponse
     {
         [JsonProperty("isEnabledMobileBanner")]
-        public bool IsEnabledMobileBanner { set; private get; }
+        public bool IsEnabledMobileBanner { set; get; }
         [JsonProperty("isMaintenance")]
-        public bool IsMaintenance { set; private get; }
+        public bool IsMaintenance { set; get; }
         [JsonProperty("messageDescription")]
-        public string MessageDescription { set; private get; }
+        public string MessageDescription { set; get; }
         [JsonProperty("messageTitle")]
-        public string MessageTitle { set; private get; }
+        public string MessageTitle { set; get; }
         [JsonProperty("messageType")]
-        public string MessageType { set; private get; }
+        public string MessageType { set; get; }
         [JsonProperty("pageType")]
-        public string PageType { set; private get; }
+        public string PageType { set; get; }
 
         /// <summary>
-        /// Not serialized; it has no setter, so it stays at the enum default unless a constructor
-        /// assigns it.
+        /// Not serialized; read from the raw pageType and messageType texts (member names, any
+        /// case), the enum default when the text names no member.
         /// </summary>
         [JsonIgnore]
-        public PageNotificationType PageNotificationType { get; }
+        public PageNotificationType PageNotificationType => Enum.TryParse<PageNotificationType>(PageType, true, out var value) ? value : default;
         [JsonIgnore]
-        public NotificationType NotificationType { get; }
+        public NotificationType NotificationType => Enum.TryParse<NotificationType>(MessageType, true, out var value) ? value : default;
     }
 }

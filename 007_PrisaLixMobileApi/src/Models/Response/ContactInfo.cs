@@ -1,3 +1,4 @@
+using System.Linq;
 using Newtonsoft.Json;
 
 namespace PrisaLix.Mobile.Api.Models.Response
@@ -9,60 +10,61 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public sealed class ContactInfo
     {
         [JsonProperty("accountDateOfBirth")]
-        public string AccountDateOfBirth { set; private get; }
+        public string AccountDateOfBirth { set; get; }
         [JsonProperty("accountFirstName")]
-        public string AccountFirstName { set; private get; }
+        public string AccountFirstName { set; get; }
         [JsonProperty("accountLastName")]
-        public string AccountLastName { set; private get; }
+        public string AccountLastName { set; get; }
         [JsonProperty("address")]
-        public string Address { set; private get; }
+        public string Address { set; get; }
         [JsonProperty("addressLine2")]
-        public string AddressLine2 { set; private get; }
+        public string AddressLine2 { set; get; }
         [JsonProperty("city")]
-        public string City { set; private get; }
+        public string City { set; get; }
         [JsonProperty("homePhone")]
-        public string HomePhone { set; private get; }
+        public string HomePhone { set; get; }
         /// <summary>
         /// Auth indicator for the home phone, kept as raw text.
         /// </summary>
         [JsonProperty("homePhoneAuthInd")]
-        public string HomePhoneAuthInd { set; private get; }
+        public string HomePhoneAuthInd { set; get; }
         [JsonProperty("otherPhone")]
-        public string OtherPhone { set; private get; }
+        public string OtherPhone { set; get; }
         [JsonProperty("otherPhoneAuthInd")]
-        public string OtherPhoneAuthInd { set; private get; }
+        public string OtherPhoneAuthInd { set; get; }
         [JsonProperty("state")]
-        public string State { set; private get; }
+        public string State { set; get; }
         [JsonProperty("validContactInfo")]
-        public bool ValidContactInfo { set; private get; }
+        public bool ValidContactInfo { set; get; }
         [JsonProperty("workPhone")]
-        public string WorkPhone { set; private get; }
+        public string WorkPhone { set; get; }
         [JsonProperty("workPhoneAuthInd")]
-        public string WorkPhoneAuthInd { set; private get; }
+        public string WorkPhoneAuthInd { set; get; }
         [JsonProperty("zip")]
-        public string Zip { set; private get; }
+        public string Zip { set; get; }
         /// <summary>
         /// Separate ZIP+4 extension; Zip holds the base code.
         /// </summary>
         [JsonProperty("zip4")]
-        public string Zip4 { set; private get; }
+        public string Zip4 { set; get; }
 
         /// <summary>
-        /// The computed values below are excluded from JSON and have no setters.
+        /// The computed values below are excluded from JSON and have no setters: the first phone given
+        /// (home, work, other), the full name and the "City, ST zip" line.
         /// </summary>
         [JsonIgnore]
-        public string AvailablePhoneNumber { get; }
+        public string AvailablePhoneNumber => new[] { HomePhone, WorkPhone, OtherPhone }.FirstOrDefault(phone => !string.IsNullOrWhiteSpace(phone));
 
         [JsonIgnore]
-        public string FullName { get; }
+        public string FullName => $"{AccountFirstName} {AccountLastName}".Trim();
 
         [JsonIgnore]
-        public string CityStateZip { get; }
+        public string CityStateZip => $"{City}, {State} {Zip}";
 
         /// <summary>
         /// Ignored by JSON, so it keeps whatever the app assigns and never comes from the reply.
         /// </summary>
         [JsonIgnore]
-        public string Country { set; private get; }
+        public string Country { set; get; }
     }
 }

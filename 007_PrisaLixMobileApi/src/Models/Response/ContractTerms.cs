@@ -11,6 +11,6 @@ namespace PrisaLix.Mobile.Api.Models.Response
         /// Decimal keeps the APR exact, with no binary rounding.
         /// </summary>
         [JsonProperty("contractAPR")]
-        public decimal Apr { set; private get; }
+        public decimal Apr { set; get; }
     }
 }

@@ -8,29 +8,29 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public sealed class Dealer
     {
         [JsonProperty("dealerAddress")]
-        public string DealerAddress { set; private get; }
+        public string DealerAddress { set; get; }
         [JsonProperty("dealerBAC")]
-        public string DealerBac { set; private get; }
+        public string DealerBac { set; get; }
         [JsonProperty("dealerCity")]
-        public string DealerCity { set; private get; }
+        public string DealerCity { set; get; }
         [JsonProperty("dealerName")]
-        public string DealerName { set; private get; }
+        public string DealerName { set; get; }
         /// <summary>
         /// A non-numeric or fractional value here fails deserialization, since the field is a long.
         /// </summary>
         [JsonProperty("dealerNumber")]
-        public long DealerNumber { set; private get; }
+        public long DealerNumber { set; get; }
         /// <summary>
         /// The area code and the local number arrive separately and must be joined for display or
         /// dialing.
         /// </summary>
         [JsonProperty("dealerPhoneAreaCode")]
-        public string DealerPhoneAreaCode { set; private get; }
+        public string DealerPhoneAreaCode { set; get; }
         [JsonProperty("dealerPhoneNumber")]
-        public string DealerPhoneNumber { set; private get; }
+        public string DealerPhoneNumber { set; get; }
         [JsonProperty("dealerState")]
-        public string DealerState { set; private get; }
+        public string DealerState { set; get; }
         [JsonProperty("dealerZip")]
-        public string DealerZip { set; private get; }
+        public string DealerZip { set; get; }
     }
 }

@@ -8,8 +8,8 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public sealed class DocumentCenterForm
     {
         [JsonProperty("formTitle")]
-        public string FormTitle { set; private get; }
+        public string FormTitle { set; get; }
         [JsonProperty("formUrl")]
-        public string FormUrl { set; private get; }
+        public string FormUrl { set; get; }
     }
 }

@@ -9,7 +9,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
     {
         private string _factorValue;
         [JsonProperty("factorValue")]
-        public string FactorValue { set { _factorValue = value; } private get { return _factorValue; } }
+        public string FactorValue { set { _factorValue = value; } get { return _factorValue; } }
 
         public Factor() { }
 

@@ -9,10 +9,10 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public class FactorResponse
     {
         [JsonProperty("factorType")]
-        public FactorType FactorType { set; internal get; }
+        public FactorType FactorType { set; get; }
         [JsonProperty("factorId")]
-        public string FactorId { set; internal get; }
+        public string FactorId { set; get; }
         [JsonProperty("factorStatus")]
-        public FactorStatus FactorStatus { set; internal get; }
+        public FactorStatus FactorStatus { set; get; }
     }
 }

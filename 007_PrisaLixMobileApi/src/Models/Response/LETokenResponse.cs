@@ -8,10 +8,10 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public sealed class LETokenResponse
     {
         [JsonProperty("accessToken")]
-        public string AccessToken { set; private get; }
+        public string AccessToken { set; get; }
         [JsonProperty("status")]
-        public string Status { set; private get; }
+        public string Status { set; get; }
         [JsonProperty("error")]
-        public string Error { set; private get; }
+        public string Error { set; get; }
     }
 }

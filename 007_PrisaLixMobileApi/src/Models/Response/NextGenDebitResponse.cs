@@ -8,11 +8,11 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public sealed class NextGenDebitResponse
     {
         [JsonProperty("hmac")]
-        public string HMAC { set; private get; }
+        public string HMAC { set; get; }
         /// <summary>
         /// A long timestamp with no unit stated here.
         /// </summary>
         [JsonProperty("timestamp")]
-        public long Timestamp { set; private get; }
+        public long Timestamp { set; get; }
     }
 }

@@ -8,8 +8,8 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public sealed class OktaErrorResponse
     {
         [JsonProperty("errorCode")]
-        public string ErrorCode { set; private get; }
+        public string ErrorCode { set; get; }
         [JsonProperty("errorSummary")]
-        public string ErrorSummary { set; private get; }
+        public string ErrorSummary { set; get; }
     }
 }

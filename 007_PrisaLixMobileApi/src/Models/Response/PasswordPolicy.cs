@@ -8,16 +8,16 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public sealed class PasswordPolicy
     {
         [JsonProperty("complexPolicyName")]
-        public string Name { set; private get; }
+        public string Name { set; get; }
         [JsonProperty("complexPolicyDescription")]
-        public string Description { set; private get; }
+        public string Description { set; get; }
         /// <summary>
         /// Pattern text to test candidates against; IgnoreCase controls case sensitivity when
         /// matching.
         /// </summary>
         [JsonProperty("regex")]
-        public string Regex { set; private get; }
+        public string Regex { set; get; }
         [JsonProperty("ignoreCase")]
-        public bool IgnoreCase { set; private get; }
+        public bool IgnoreCase { set; get; }
     }
 }

@@ -37,30 +37,35 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("bankName")]
         public string BankName
         {
+            get => _bankName;
             set => _bankName = value;
         }
 
         [JsonProperty("debitAccountNumber")]
         public string DebitAccountNumber
         {
+            get => _debitAccountNumber;
             set => _debitAccountNumber = value;
         }
 
         [JsonProperty("enteredBy")]
         public string EnteredBy
         {
+            get => _enteredBy;
             set => _enteredBy = value;
         }
 
         [JsonProperty("feeAmount")]
         public decimal FeeAmount
         {
+            get => _feeAmount;
             set => _feeAmount = value;
         }
 
         [JsonProperty("isPaymentPending")]
         public bool IsPaymentPending
         {
+            get => _isPaymentPending;
             set => _isPaymentPending = value;
         }
 
@@ -71,54 +76,63 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("paymentAccountType")]
         public PaymentMethodType PaymentAccountType
         {
+            get => _paymentAccountType;
             set => _paymentAccountType = value;
         }
 
         [JsonProperty("paymentAmount")]
         public decimal PaymentAmount
         {
+            get => _paymentAmount;
             set => _paymentAmount = value;
         }
 
         [JsonProperty("paymentDate")]
         public DateTimeOffset PaymentDate
         {
+            get => _paymentDate;
             set => _paymentDate = value;
         }
 
         [JsonProperty("paymentEnteredDate")]
         public DateTimeOffset PaymentEnteredDate
         {
+            get => _paymentEnteredDate;
             set => _paymentEnteredDate = value;
         }
 
         [JsonProperty("paymentId")]
         public long PaymentId
         {
+            get => _paymentId;
             set => _paymentId = value;
         }
 
         [JsonProperty("paymentProcessedDate")]
         public DateTimeOffset PaymentProcessedDate
         {
+            get => _paymentProcessedDate;
             set => _paymentProcessedDate = value;
         }
 
         [JsonProperty("paymentType")]
         public string PaymentType
         {
+            get => _paymentType;
             set => _paymentType = value;
         }
 
         [JsonProperty("scheduledPaymentDate")]
         public DateTimeOffset ScheduledPaymentDate
         {
+            get => _scheduledPaymentDate;
             set => _scheduledPaymentDate = value;
         }
 
         [JsonProperty("principalAmount")]
         public decimal PrincipalAmount
         {
+            get => _principalAmount;
             set => _principalAmount = value;
         }
 

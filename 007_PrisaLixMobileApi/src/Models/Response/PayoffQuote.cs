@@ -17,12 +17,14 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("amount")]
         public string Amount
         {
+            get => _amount;
             set => _amount = value;
         }
 
         [JsonProperty("effectiveDate")]
         public DateTime EffectiveDate
         {
+            get => _effectiveDate;
             set => _effectiveDate = value;
         }
 
@@ -34,6 +36,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonConverter(typeof(StringEnumConverter))]
         public LienCodes? LienCode
         {
+            get => _lienCode;
             set => _lienCode = value;
         }
     }

@@ -16,12 +16,14 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("confirmationNumber")]
         public int ConfirmationNumber
         {
+            get => _confirmationNumber;
             set => _confirmationNumber = value;
         }
 
         [JsonProperty("message")]
         public string Message
         {
+            get => _message;
             set => _message = value;
         }
     }

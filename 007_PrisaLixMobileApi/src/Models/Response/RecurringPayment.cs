@@ -30,42 +30,49 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("nextScheduledPaymentDate")]
         public DateTimeOffset? ScheduledPaymentDate
         {
+            get => _scheduledPaymentDate;
             set => _scheduledPaymentDate = value;
         }
 
         [JsonProperty("amountBase")]
         public decimal? AmountBase
         {
+            get => _amountBase;
             set => _amountBase = value;
         }
 
         [JsonProperty("debitAccount")]
         public string DebitAccount
         {
+            get => _debitAccount;
             set => _debitAccount = value;
         }
 
         [JsonProperty("scheduleId")]
         public string ScheduleId
         {
+            get => _scheduleId;
             set => _scheduleId = value;
         }
 
         [JsonProperty("createDate")]
         public DateTimeOffset? CreateDate
         {
+            get => _createDate;
             set => _createDate = value;
         }
 
         [JsonProperty("endDate")]
         public DateTimeOffset? EndDate
         {
+            get => _endDate;
             set => _endDate = value;
         }
 
         [JsonProperty("frequency")]
         public string Frequency
         {
+            get => _frequency;
             set => _frequency = value;
         }
 
@@ -76,18 +83,21 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("paymentNotificiationType")]
         public string PaymentNotificationType
         {
+            get => _paymentNotificationType;
             set => _paymentNotificationType = value;
         }
 
         [JsonProperty("debitRouting")]
         public string DebitRouting
         {
+            get => _debitRouting;
             set => _debitRouting = value;
         }
 
         [JsonProperty("bankAccountType")]
         public PaymentMethodType? BankAccountType
         {
+            get => _bankAccountType;
             set => _bankAccountType = value;
         }
 
@@ -98,18 +108,21 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("paymentDates")]
         public DateTimeOffset?[] PaymentDates
         {
+            get => _paymentDates;
             set => _paymentDates = value;
         }
 
         [JsonProperty("startDate")]
         public DateTimeOffset? StartDate
         {
+            get => _startDate;
             set => _startDate = value;
         }
 
         [JsonProperty("emailAddress")]
         public string EmailAddress
         {
+            get => _emailAddress;
             set => _emailAddress = value;
         }
     }

@@ -17,12 +17,14 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("code")]
         public string Code
         {
+            get => _code;
             set => _code = value;
         }
 
         [JsonProperty("message")]
         public string Message
         {
+            get => _message;
             set => _message = value;
         }
 
@@ -33,6 +35,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("oktaErrorResponse")]
         public OktaErrorResponse OktaErrorResponse
         {
+            get => _oktaErrorResponse;
             set => _oktaErrorResponse = value;
         }
         
@@ -41,6 +44,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         /// </summary>
         [JsonProperty("claimsToken")]
         public string NewClaimsToken {
+            get => _newClaimsToken;
             set => _newClaimsToken = value;
         }
     }

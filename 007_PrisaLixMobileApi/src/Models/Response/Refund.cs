@@ -30,6 +30,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("accountNumber")]
         public string AccountNumber
         {
+            get => _accountNumber;
             set => _accountNumber = value;
         }
 
@@ -43,24 +44,28 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("refundAmount")]
         public decimal RefundAmount
         {
+            get => _refundAmount;
             set => _refundAmount = value;
         }
 
         [JsonProperty("refundDate")]
         public DateTimeOffset RefundDate
         {
+            get => _refundDate;
             set => _refundDate = value;
         }
 
         [JsonProperty("isRefundActive")]
         public bool IsRefundActive
         {
+            get => _isRefundActive;
             set => _isRefundActive = value;
         }
 
         [JsonProperty("refundStatus")]
         public string RefundStatus
         {
+            get => _refundStatus;
             set => _refundStatus = value;
         }
 
@@ -70,6 +75,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("refundExpireDate")]
         public DateTimeOffset RefundExpireDate
         {
+            get => _refundExpireDate;
             set => _refundExpireDate = value;
         }
     }

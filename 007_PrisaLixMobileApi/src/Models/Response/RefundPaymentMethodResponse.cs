@@ -13,6 +13,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("message")]
         public string Message
         {
+            get => _message;
             set => _message = value;
         }
 
@@ -22,6 +23,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("fundingPortalURL")]
         public string Url
         {
+            get => _url;
             set => _url = value;
         }
     }

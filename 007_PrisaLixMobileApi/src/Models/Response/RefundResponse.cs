@@ -14,6 +14,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("profileId")]
         public long ProfileId
         {
+            get => _profileId;
             set => _profileId = value;
         }
 
@@ -23,6 +24,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("refunds")]
         public List<Refund> Refunds
         {
+            get => _refunds;
             set => _refunds = value;
         }
     }

@@ -15,12 +15,14 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("statementDate")]
         public DateTimeOffset StatementDate
         {
+            get => _statementDate;
             set => _statementDate = value;
         }
 
         [JsonProperty("path")]
         public string Path
         {
+            get => _path;
             set => _path = value;
         }
 
@@ -30,6 +32,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("index")]
         public string Identifier
         {
+            get => _id;
             set => _id = value;
         }
     }

@@ -12,11 +12,13 @@ namespace PrisaLix.Mobile.Api.Models.Response
 
         public List<Statement> statements
         {
+            get => _statements;
             set => _statements = value;
         }
 
         public int year
         {
+            get => _year;
             set => _year = value;
         }
     }

@@ -32,18 +32,21 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("category")]
         public string Category
         {
+            get => _category;
             set => _category = value;
         }
 
         [JsonProperty("emailSubscription")]
         public bool EmailSubscription
         {
+            get => _emailSubscription;
             set => _emailSubscription = value;
         }
 
         [JsonProperty("smsSubscription")]
         public bool SmsSubscription
         {
+            get => _smsSubscription;
             set => _smsSubscription = value;
         }
 
@@ -53,7 +56,17 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("smsOptOut")]
         public bool SmsOptOut
         {
+            get => _smsOptOut;
             set => _smsOptOut = value;
         }
+
+        /// <summary>
+        /// The group the subscription is listed under, and its text; the list is ordered by them.
+        /// </summary>
+        [JsonProperty("subscriptionType")]
+        public string SubscriptionType { get; set; }
+
+        [JsonProperty("description")]
+        public string Description { get; set; }
     }
 }

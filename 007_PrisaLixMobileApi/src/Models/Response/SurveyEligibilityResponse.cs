@@ -16,12 +16,14 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("surveyInviteDelayTime")]
         public int SurveyInviteDelayTime
         {
+            get => _surveyInviteDelayTime;
             set => _surveyInviteDelayTime = value;
         }
 
         [JsonProperty("displaySurvey")]
         public bool DisplaySurvey
         {
+            get => _displaySurvey;
             set => _displaySurvey = value;
         }
     }

@@ -14,12 +14,14 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("name")]
         public string Name
         {
+            get => _name;
             set => _name = value;
         }
 
         [JsonProperty("success")]
         public bool Success
         {
+            get => _success;
             set => _success = value;
         }
 
@@ -29,7 +31,14 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("responseTime")]
         public string ResponseTime
         {
+            get => _responseTime;
             set => _responseTime = value;
         }
+
+        [JsonIgnore]
+        public string OperationName => _name;
+
+        [JsonIgnore]
+        public bool WebApi_IsDown => !_success;
     }
 }

@@ -33,30 +33,35 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("checkNumber")]
         public string CheckNumber
         {
+            get => _checkNumber;
             set => _checkNumber = value;
         }
 
         [JsonProperty("externalSequenceNumber")]
         public long ExternalSequenceNumber
         {
+            get => _externalSequenceNumber;
             set => _externalSequenceNumber = value;
         }
 
         [JsonProperty("internalSequenceNumber")]
         public long InternalSequenceNumber
         {
+            get => _internalSequenceNumber;
             set => _internalSequenceNumber = value;
         }
 
         [JsonProperty("principalBalanceAfterPosting")]
         public decimal PrincipalBalanceAfterPosting
         {
+            get => _principalBalanceAfterPosting;
             set => _principalBalanceAfterPosting = value;
         }
 
         [JsonProperty("reverseCode")]
         public long ReverseCode
         {
+            get => _reverseCode;
             set => _reverseCode = value;
         }
 
@@ -67,18 +72,21 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("totalTransAmt")]
         public decimal TotalTransactionAmount
         {
+            get => _totalTransactionAmount;
             set => _totalTransactionAmount = value;
         }
 
         [JsonProperty("transCode")]
         public string TransactionCode
         {
+            get => _transactionCode;
             set => _transactionCode = value;
         }
 
         [JsonProperty("transEffectiveDate")]
         public DateTimeOffset TransactionEffectiveDate
         {
+            get => _transactionEffectiveDate;
             set => _transactionEffectiveDate = value;
         }
 
@@ -89,30 +97,35 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("transOrgProcessDate")]
         public DateTimeOffset TransactionOriginalProcessDate
         {
+            get => _transactionOriginalProcessDate;
             set => _transactionOriginalProcessDate = value;
         }
 
         [JsonProperty("transProcessDate")]
         public DateTimeOffset TransactionProcessDate
         {
+            get => _transactionProcessDate;
             set => _transactionProcessDate = value;
         }
 
         [JsonProperty("transRsnCode")]
         public string TransactionRsnCode
         {
+            get => _transactionRsnCode;
             set => _transactionRsnCode = value;
         }
 
         [JsonProperty("transShortDesc")]
         public string TransactionShortDescription
         {
+            get => _transactionShortDescription;
             set => _transactionShortDescription = value;
         }
 
         [JsonProperty("transTypeCode")]
         public string TransactionTypeCode
         {
+            get => _transactionTypeCode;
             set => _transactionTypeCode = value;
         }
 
@@ -122,6 +135,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("transactionTypeDetail")]
         public List<TransactionTypeDetail> TransactionTypeDetail
         {
+            get => _transactionTypeDetail;
             set => _transactionTypeDetail = value;
         }
 
@@ -150,6 +164,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("amount")]
         public decimal Amount
         {
+            get => _amount;
             set => _amount = value;
         }
 
@@ -159,24 +174,28 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty("paybleByCustomer")]
         public bool PayableByCustomer
         {
+            get => _payableByCustomer;
             set => _payableByCustomer = value;
         }
 
         [JsonProperty("transType")]
         public string TransactionType
         {
+            get => _transactionType;
             set => _transactionType = value;
         }
 
         [JsonProperty("transTypeCategory")]
         public string TransactionTypeCategory
         {
+            get => _transactionTypeCategory;
             set => _transactionTypeCategory = value;
         }
 
         [JsonProperty("transTypeDesc")]
         public string TransactionTypeDescription
         {
+            get => _transactionTypeDescription;
             set => _transactionTypeDescription = value;
         }
 

@@ -12,6 +12,6 @@ namespace PrisaLix.Mobile.Api.Models.Response
         /// </summary>
         /// <value><c>true</c> if the routing number is valid; otherwise, <c>false</c>.</value>
         [JsonProperty("valid")]
-        public bool IsValid { private get; set; }
+        public bool IsValid { get; set; }
     }
 }

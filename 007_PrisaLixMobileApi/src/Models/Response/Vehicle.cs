@@ -30,14 +30,14 @@ namespace PrisaLix.Mobile.Api.Models.Response
         /// </summary>
         /// <value>The brand logo.</value>
         [JsonProperty("brandLogo")]
-        public string BrandLogo { private get; set; }
+        public string BrandLogo { get; set; }
 
         /// <summary>
         /// Vehicle Image Information
         /// </summary>
         /// <value>Vehicle Image Information</value>
         [JsonIgnore]
-        public VehicleImageInformation ImageInformation { private get; set; }
+        public VehicleImageInformation ImageInformation { get; set; }
 
         /// <summary>
         /// Gets a brand logo from VehicleMake value.
@@ -58,7 +58,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         /// </summary>
         /// <value>The picture.</value>
         [JsonProperty("picture")]
-        public string Picture { private get; set; }
+        public string Picture { get; set; }
 
         /// <summary>
         /// Gets the recall URL.
@@ -72,27 +72,27 @@ namespace PrisaLix.Mobile.Api.Models.Response
         /// </summary>
         /// <value>The vehicle make.</value>
         [JsonProperty("vehicleMake")]
-        public string VehicleMake { private get; set; }
+        public string VehicleMake { get; set; }
 
         /// <summary>
         /// Sets the vehicle model.
         /// </summary>
         /// <value>The vehicle model.</value>
         [JsonProperty("vehicleModel")]
-        public string VehicleModel { private get; set; }
+        public string VehicleModel { get; set; }
 
         /// <summary>
         /// Sets the vehicle year.
         /// </summary>
         /// <value>The vehicle year.</value>
         [JsonProperty("vehicleYear")]
-        public long VehicleYear { private get; set; }
+        public long VehicleYear { get; set; }
 
         /// <summary>
         /// Sets the vin.
         /// </summary>
         /// <value>The vin.</value>
         [JsonProperty("vin")]
-        public string Vin { private get; set; }
+        public string Vin { get; set; }
     }
 }

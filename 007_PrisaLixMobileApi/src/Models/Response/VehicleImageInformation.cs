@@ -12,20 +12,20 @@ namespace PrisaLix.Mobile.Api.Models.Response
         /// </summary>
         /// <value>The small size URL.</value>
         [JsonProperty("smallSizeUrl")]
-        public string SmallSizeUrl { private get; set; }
+        public string SmallSizeUrl { get; set; }
 
         /// <summary>
         /// Sets the medium size URL.
         /// </summary>
         /// <value>The medium size URL.</value>
         [JsonProperty("mediumSizeUrl")]
-        public string MediumSizeUrl { private get; set; }
+        public string MediumSizeUrl { get; set; }
 
         /// <summary>
         /// Sets the large size URL.
         /// </summary>
         /// <value>The large size URL.</value>
         [JsonProperty("largeSizeUrl")]
-        public string LargeSizeUrl { private get; set; }
+        public string LargeSizeUrl { get; set; }
     }
 }

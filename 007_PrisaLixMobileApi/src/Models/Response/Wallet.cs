@@ -14,42 +14,42 @@ namespace PrisaLix.Mobile.Api.Models.Response
         /// </summary>
         /// <value>The name of the bank account.</value>
         [JsonProperty("accountName")]
-        public string AccountName { private get; set; }
+        public string AccountName { get; set; }
 
         /// <summary>
         /// Sets the type of the wallet.
         /// </summary>
         /// <value>The type of the wallet.</value>
         [JsonProperty("accountType")]
-        public PaymentMethodType? AccountType { private get; set; }
+        public PaymentMethodType? AccountType { get; set; }
 
         /// <summary>
         /// Sets the name of the wallet.
         /// </summary>
         /// <value>The name of the wallet.</value>
         [JsonProperty("bankName")]
-        public string BankName { private get; set; }
+        public string BankName { get; set; }
 
         /// <summary>
         /// Sets the debit account.
         /// </summary>
         /// <value>The debit account.</value>
         [JsonProperty("debitAccount")]
-        public string DebitAccount { private get; set; }
+        public string DebitAccount { get; set; }
 
         /// <summary>
         /// Sets the debit routing.
         /// </summary>
         /// <value>The debit routing.</value>
         [JsonProperty("debitRouting")]
-        public string DebitRouting { private get; set; }
+        public string DebitRouting { get; set; }
 
         /// <summary>
         /// Sets the wallet edit action handler.
         /// </summary>
         /// <value>The edit wallet action handler.</value>
         [JsonIgnore]
-        public IEditWalletActionHandler WalletEditActionHandler { private get; set; }
+        public IEditWalletActionHandler WalletEditActionHandler { get; set; }
 
         /// <summary>
         /// Gets a value indicating whether this instance is not bank.
@@ -70,55 +70,55 @@ namespace PrisaLix.Mobile.Api.Models.Response
         /// </summary>
         /// <value>The name of the payment type.</value>
         [JsonProperty("paymentType")]
-        public PaymentType PaymentType { private get; set; }
+        public PaymentType PaymentType { get; set; }
 
         /// <summary>
         /// Sets the sort date.
         /// </summary>
         /// <value>The sort date.</value>
         [JsonProperty("sortDate")]
-        public DateTimeOffset SortDate { private get; set; }
+        public DateTimeOffset SortDate { get; set; }
 
         /// <summary>
         /// Sets the wallet identifier.
         /// </summary>
         /// <value>The wallet identifier.</value>
         [JsonProperty("walletId")]
-        public string WalletId { private get; set; }
+        public string WalletId { get; set; }
 
         /// <summary>
         /// Sets a value indicating whether [debit account is authorized].
         /// </summary>
         /// <value><c>true</c> if [debit account is authorized]; otherwise, <c>false</c>.</value>
         [JsonProperty("debitAccountAuthorized")]
-        public bool DebitAccountAuthorized { private get; set; }
+        public bool DebitAccountAuthorized { get; set; }
 
         /// <summary>
         /// Sets the accessibility identifier.
         /// </summary>
         /// <value>The accessibility identifier.</value>
         [JsonIgnore]
-        public string AccessibilityId { private get; set; }
+        public string AccessibilityId { get; set; }
 
         /// <summary>
         /// Sets the payment method title identifier.
         /// </summary>
         /// <value>The payment method title identifier.</value>
         [JsonIgnore]
-        public string PaymentMethodTitleId { private get; set; }
+        public string PaymentMethodTitleId { get; set; }
 
         /// <summary>
         /// Sets the validation accessibility identifier.
         /// </summary>
         /// <value>The validation accessibility identifier.</value>
         [JsonIgnore]
-        public string ValidationAccessibilityId { private get; set; }
+        public string ValidationAccessibilityId { get; set; }
 
         /// <summary>
         /// Sets the edit icon identifier.
         /// </summary>
         /// <value>The edit icon identifier.</value>
         [JsonIgnore]
-        public string EditIconId { private get; set; }
+        public string EditIconId { get; set; }
     }
 }

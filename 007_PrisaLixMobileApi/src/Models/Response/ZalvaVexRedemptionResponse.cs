@@ -7,17 +7,17 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public sealed class ZalvaVexRedemptionResponse
     {
         [JsonProperty("respCode")]
-        public string ResponseCode { set; private get; }
+        public string ResponseCode { set; get; }
         [JsonProperty("respMessage")]
-        public string ResponseMessage { set; private get; }
+        public string ResponseMessage { set; get; }
         [JsonProperty("redemptionAuthNumber")]
-        public string RedemptionAuthNumber { set; private get; }
+        public string RedemptionAuthNumber { set; get; }
         /// <summary>
         /// Points are whole numbers, while the dollar balance is decimal.
         /// </summary>
         [JsonProperty("newPointBalance")]
-        public int PointsBalance { set; private get; }
+        public int PointsBalance { set; get; }
         [JsonProperty("newDollarBalance")]
-        public decimal DollarBalance { set; private get; }
+        public decimal DollarBalance { set; get; }
     }
 }

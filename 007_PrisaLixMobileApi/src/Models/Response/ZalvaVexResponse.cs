@@ -8,61 +8,61 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public sealed class ZalvaVexResponse
     {
         [JsonProperty("incrementAmount")]
-        public decimal IncrementAmount { set; private get; }
+        public decimal IncrementAmount { set; get; }
         /// <summary>
         /// The server sends a yes/no string, which the converter maps to a bool.
         /// </summary>
         [JsonProperty("gmfRedeemableEligible")]
         [JsonConverter(typeof(YesNoJsonBooleanConverter))]
-        public bool IsEligible { set; private get; }
+        public bool IsEligible { set; get; }
         /// <summary>
         /// Upper bound of a redemption in dollars; the paired points field holds the same bound in
         /// points.
         /// </summary>
         [JsonProperty("gmfRedeemableDollars")]
-        public decimal MaximumRedeemableDollarAmount { set; private get; }
+        public decimal MaximumRedeemableDollarAmount { set; get; }
         [JsonProperty("gmfRedeemablePoints")]
-        public decimal MaximumRedeemablePointsAmount { set; private get; }
+        public decimal MaximumRedeemablePointsAmount { set; get; }
         [JsonProperty("memberNumber")]
-        public string MemberNumber { set; private get; }
+        public string MemberNumber { set; get; }
         /// <summary>
         /// Minimum redemption amount; IncrementAmount appears to set the step size between allowed
         /// amounts.
         /// </summary>
         [JsonProperty("gmfMinRedeemableDollarAmount")]
-        public decimal MinimumRedeemableDollarAmount { set; private get; }
+        public decimal MinimumRedeemableDollarAmount { set; get; }
         [JsonProperty("offerId")]
-        public string OfferId { set; private get; }
+        public string OfferId { set; get; }
         /// <summary>
         /// Offer totals arrive as strings, unlike the decimal balances, so they must be parsed
         /// before any arithmetic.
         /// </summary>
         [JsonProperty("offerTotalRedemptionAmountInDollars")]
-        public string OfferTotalRedemptionAmountInDollars { set; private get; }
+        public string OfferTotalRedemptionAmountInDollars { set; get; }
         [JsonProperty("offerTotalRedemptionAmountInPoints")]
-        public string OfferTotalRedemptionAmountInPoints { set; private get; }
+        public string OfferTotalRedemptionAmountInPoints { set; get; }
         [JsonProperty("redeemablePointBalanceInDollars")]
-        public decimal RedeemablePointBalanceInDollars { set; private get; }
+        public decimal RedeemablePointBalanceInDollars { set; get; }
         [JsonProperty("redeemablePointBalanceInPoints")]
-        public decimal RedeemablePointBalanceInPoints { set; private get; }
+        public decimal RedeemablePointBalanceInPoints { set; get; }
         /// <summary>
         /// Remaining cap; a redemption may have to stay within both this and the redeemable
         /// balance.
         /// </summary>
         [JsonProperty("redemptionCapAvailableInDollars")]
-        public decimal RedemptionCapAvailableInDollars { set; private get; }
+        public decimal RedemptionCapAvailableInDollars { set; get; }
         [JsonProperty("redemptionCapAvailableInPoints")]
-        public decimal RedemptionCapAvailableInPoints { set; private get; }
+        public decimal RedemptionCapAvailableInPoints { set; get; }
         [JsonProperty("respCode")]
-        public string ResponseCode { set; private get; }
+        public string ResponseCode { set; get; }
         [JsonProperty("respMessage")]
-        public string ResponseMessage { set; private get; }
+        public string ResponseMessage { set; get; }
         /// <summary>
         /// The total balance can exceed the redeemable balance.
         /// </summary>
         [JsonProperty("totalPointBalanceInDollars")]
-        public decimal TotalPointBalanceInDollars { set; private get; }
+        public decimal TotalPointBalanceInDollars { set; get; }
         [JsonProperty("totalPointBalanceInPoints")]
-        public decimal TotalPointBalanceInPoints { set; private get; }
+        public decimal TotalPointBalanceInPoints { set; get; }
     }
 }

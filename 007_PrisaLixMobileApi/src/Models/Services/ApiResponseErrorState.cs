@@ -13,10 +13,10 @@ namespace PrisaLix.Mobile.Api.Models.Services
         private string appErrorMessage;
 
         [JsonProperty("appErrorCode")]
-        public int? AppErrorCode { set => appErrorCode = value; }
+        public int? AppErrorCode { get => appErrorCode; set => appErrorCode = value; }
 
         [JsonProperty("appErrorMessage")]
-        public string AppErrorMessage { set => appErrorMessage = value; }
+        public string AppErrorMessage { get => appErrorMessage; set => appErrorMessage = value; }
 
     }
 
@@ -29,7 +29,7 @@ namespace PrisaLix.Mobile.Api.Models.Services
         private int attempts;
 
         [JsonProperty("attempts")]
-        public int Attempts { set => attempts = value; }
+        public int Attempts { get => attempts; set => attempts = value; }
 
     }
 }

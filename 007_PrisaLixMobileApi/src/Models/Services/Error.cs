@@ -12,9 +12,9 @@ namespace PrisaLix.Mobile.Api.Models.Services
         private string message;
 
         [JsonProperty("code")]
-        public int Code { set => code = value; }
+        public int Code { get => code; set => code = value; }
 
         [JsonProperty("msg")]
-        public string Message { set => message = value; }
+        public string Message { get => message; set => message = value; }
     }
 }

@@ -14,9 +14,9 @@ namespace PrisaLix.Mobile.Api.Models.Services
         private Dictionary<string,List<string>> modelState;
 
         [JsonProperty("message")]
-        public string Message { set => message = value; }
+        public string Message { get => message; set => message = value; }
 
         [JsonProperty("modelState")]
-        public Dictionary<string, List<string>> ModelState { set => modelState = value; }
+        public Dictionary<string, List<string>> ModelState { get => modelState; set => modelState = value; }
     }
 }

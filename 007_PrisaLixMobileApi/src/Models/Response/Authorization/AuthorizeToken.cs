@@ -12,41 +12,47 @@ namespace PrisaLix.Mobile.Api.Models.Response.Authorization
         /// </summary>
         /// <value>The access token.</value>
         [JsonProperty("accessToken")]
-        public string AccessToken { private get; set; }
+        public string AccessToken { get; set; }
 
         /// <summary>
         /// Sets the refresh token.
         /// </summary>
         /// <value>The refresh token.</value>
         [JsonProperty("refreshToken")]
-        public string RefreshToken { private get; set; }
+        public string RefreshToken { get; set; }
 
         /// <summary>
         /// Sets the identifier token.
         /// </summary>
         /// <value>The identifier token.</value>
         [JsonProperty("idToken")]
-        public string IdToken { private get; set; }
+        public string IdToken { get; set; }
 
         /// <summary>
         /// Sets the expires in.
         /// </summary>
         /// <value>The expires in.</value>
         [JsonProperty("expiresIn")]
-        public int ExpiresIn { private get; set; }
+        public int ExpiresIn { get; set; }
 
         /// <summary>
         /// Sets the type of the token.
         /// </summary>
         /// <value>The type of the token.</value>
         [JsonProperty("tokenType")]
-        public string TokenType { private get; set; }
+        public string TokenType { get; set; }
 
         /// <summary>
         /// Sets the claims data.
         /// </summary>
         /// <value>The claims data.</value>
         [JsonProperty("claimsData")]
-        public string ClaimsData { private get; set; }
+        public string ClaimsData { get; set; }
+
+        /// <summary>
+        /// When the token was received (Unix seconds); ExpiresIn counts from here.
+        /// </summary>
+        [JsonIgnore]
+        public long TokenTime { get; set; }
     }
 }

@@ -12,6 +12,6 @@ namespace PrisaLix.Mobile.Api.Models.Response.Authorization
         /// </summary>
         /// <value>The claims token.</value>
         [JsonProperty("claimsToken")]
-        public string ClaimsToken { private get; set; }
+        public string ClaimsToken { get; set; }
     }
 }

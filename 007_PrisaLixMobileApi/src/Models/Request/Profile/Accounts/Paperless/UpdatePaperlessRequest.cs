@@ -9,6 +9,6 @@ namespace PrisaLix.Mobile.Api.Models.Request.Profile.Accounts.Paperless
         /// set this array.
         /// </summary>
         [JsonProperty("paperlessAccts")]
-        public PaperlessRequest[] PaperlessAccounts { private get; set; }
+        public PaperlessRequest[] PaperlessAccounts { get; set; }
     }
 }

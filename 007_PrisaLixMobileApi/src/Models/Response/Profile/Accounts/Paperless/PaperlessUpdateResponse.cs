@@ -12,28 +12,28 @@ namespace PrisaLix.Mobile.Api.Models.Response.Profile.Accounts.Paperless
         /// </summary>
         /// <value>The status.</value>
         [JsonProperty("status")]
-        public string Status { private get; set; }
+        public string Status { get; set; }
 
         /// <summary>
         /// Sets the application error code.
         /// </summary>
         /// <value>The application error code.</value>
         [JsonProperty("appErrorCode")]
-        public string AppErrorCode { private get; set; }
+        public string AppErrorCode { get; set; }
 
         /// <summary>
         /// Sets the account number string.
         /// </summary>
         /// <value>The account number string.</value>
         [JsonProperty("accountNumber")]
-        public string AccountNumberString { private get; set; }
+        public string AccountNumberString { get; set; }
 
         /// <summary>
         /// Sets the message.
         /// </summary>
         /// <value>The message.</value>
         [JsonProperty("message")]
-        public string Message { private get; set; }
+        public string Message { get; set; }
     }
 
     /// <summary>
@@ -46,6 +46,12 @@ namespace PrisaLix.Mobile.Api.Models.Response.Profile.Accounts.Paperless
         /// </summary>
         /// <value>The results.</value>
         [JsonProperty("results")]
-        public PaperlessResponseData[] Results { private get; set; }
+        public PaperlessResponseData[] Results { get; set; }
+
+        /// <summary>
+        /// The outcome of the whole update (e.g. "Success").
+        /// </summary>
+        [JsonProperty("status")]
+        public string Status { get; set; }
     }
 }

@@ -1,0 +1,40 @@
+namespace PrisaLix.Mobile.Api.Enums
+{
+    public enum AccountState
+    {
+        None,
+        Unknown,
+        Open,
+        OpenAccount,
+        PendingOpen,
+        FutureOpen,
+        Due,
+        DueSoon,
+        PastDue,
+        SetupAutopay,
+        PayoffInProgress,
+        PendingPayoff,
+        FinalPaymentPending,
+        PaidOff,
+        PaidAndClosed,
+        Closing,
+        Closed,
+        Complete,
+        Charged,
+        ChargedOffNoPayment,
+        ChargeOffOfDFS,
+        ChargeOffPaidInFull,
+        PostCharged,
+        NonAccrual,
+        OutToRepo,
+        NoOwnership,
+        Transfer,
+        StateCompliance,
+        WebExcluded,
+        ApprovedCriteriaNotMet,
+        FactorySpecialFinance,
+        Loan,
+        DAB,
+        DMF
+    }
+}

@@ -1,0 +1,9 @@
+namespace PrisaLix.Mobile.Api.Enums
+{
+    public enum DashboardAccountViewState
+    {
+        Normal,
+        Warning,
+        Alert
+    }
+}

@@ -1,0 +1,9 @@
+namespace PrisaLix.Mobile.Api.Enums
+{
+    public enum FactorStatus
+    {
+        NotSetup,
+        PendingActivation,
+        Active
+    }
+}

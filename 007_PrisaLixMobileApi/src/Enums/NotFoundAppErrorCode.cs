@@ -1,0 +1,7 @@
+namespace PrisaLix.Mobile.Api.Enums
+{
+    public enum NotFoundAppErrorCode
+    {
+        Unknown
+    }
+}

@@ -1,0 +1,8 @@
+namespace PrisaLix.Mobile.Api.Enums
+{
+    public enum PageNotificationType
+    {
+        Login,
+        Dashboard
+    }
+}

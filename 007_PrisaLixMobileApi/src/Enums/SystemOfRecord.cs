@@ -1,0 +1,10 @@
+using System.ComponentModel;
+
+namespace PrisaLix.Mobile.Api.Enums
+{
+    public enum SystemOfRecord
+    {
+        [Description("SunUS")]
+        SunUS
+    }
+}
