@@ -4,23 +4,8 @@ using Foundation;
 using ObjCRuntime;
 using CoreGraphics;
 using UIKit;
-using AVFoundation;
-using CoreImage;
-using CoreMedia;
-using MediaPlayer;
-using AudioToolbox;
-using ContactsUI;
-using Contacts;
-using EventKitUI;
-using EventKit;
 using CoreData;
-using CoreLocation;
-using CoreFoundation;
-using PhotosUI;
-using AudioUnit;
 using CoreAnimation;
-using CoreText;
-using LinkPresentation;
 
 namespace WelraRa.Messaging
 {
@@ -138,7 +123,7 @@ namespace WelraRa.Messaging
 	// @protocol IUser <NSObject>
 	[Protocol, Model]
 	[BaseType (typeof(NSObject), Name="_TtP14LPMessagingSDK5IUser_")]
-	interface IUser
+	partial interface IUser
 	{
 		// @property (copy, nonatomic) NSString * _Nonnull uid;
 		[Abstract]
@@ -209,7 +194,7 @@ namespace WelraRa.Messaging
 	// @protocol IUserProfile <NSObject>
 	[Protocol, Model]
 	[BaseType (typeof(NSObject), Name="_TtP14LPMessagingSDK12IUserProfile_")]
-	interface IUserProfile
+	partial interface IUserProfile
 	{
 		// @property (copy, nonatomic) NSString * _Nullable email;
 		[Abstract]

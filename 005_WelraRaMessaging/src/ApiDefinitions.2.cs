@@ -2,11 +2,9 @@ using Foundation;
 using System;
 using UIKit;
 using CoreData;
-using SystemConfiguration;
 using ObjCRuntime;
 using CoreGraphics;
 using CoreAnimation;
-using CoreLocation;
 
 namespace WelraRa.Messaging {
 	/// <summary>
@@ -77,7 +75,7 @@ namespace WelraRa.Messaging {
 	/// binding.
 	/// </summary>
 	[BaseType (typeof (NSObject), Name="_TtC14LPMessagingSDK14LPNotification")]
-	interface LPNotification : NSCoding
+	interface LPNotification : INSCoding
 	{
 		/// <summary>
 		/// This is exported explicitly so that NSCoding archiving reaches the native encoder for
@@ -170,7 +168,7 @@ namespace WelraRa.Messaging {
 	}
 
 	[BaseType (typeof (NSObject), Name="_TtC14LPMessagingSDK25LPStructuredContentAction")]
-	interface LPStructuredContentAction : NSCoding
+	interface LPStructuredContentAction : INSCoding
 	{
 		[Export ("encodeWithCoder:")]
 		void EncodeTo (NSCoder encoder);
@@ -182,7 +180,7 @@ namespace WelraRa.Messaging {
 	}
 
 	[BaseType (typeof (NSObject), Name="_TtC14LPMessagingSDK24LPStructuredContentClick")]
-	interface LPStructuredContentClick : NSCoding
+	interface LPStructuredContentClick : INSCoding
 	{
 		[Export ("encodeWithCoder:")]
 		void EncodeTo (NSCoder encoder);
@@ -194,14 +192,14 @@ namespace WelraRa.Messaging {
 	}
 
 	[BaseType (typeof (NSObject), Name="_TtC14LPMessagingSDK23LPStructuredContentItem")]
-	interface LPStructuredContentItem : NSCoding
+	interface LPStructuredContentItem : INSCoding
 	{
 		[Export ("encodeWithCoder:")]
 		void EncodeTo (NSCoder encoder);
 	}
 
 	[BaseType (typeof (NSObject), Name="_TtC14LPMessagingSDK32LPStructuredContentItemContainer")]
-	interface LPStructuredContentItemContainer : NSCoding
+	interface LPStructuredContentItemContainer : INSCoding
 	{
 		[Export ("encodeWithCoder:")]
 		void EncodeTo (NSCoder encoder);
@@ -223,7 +221,7 @@ namespace WelraRa.Messaging {
 	}
 
 	[BaseType (typeof (NSObject), Name="_TtC14LPMessagingSDK24LPStructuredContentStyle")]
-	interface LPStructuredContentStyle : NSCoding
+	interface LPStructuredContentStyle : INSCoding
 	{
 		[Export ("encodeWithCoder:")]
 		void EncodeTo (NSCoder encoder);
@@ -240,7 +238,7 @@ namespace WelraRa.Messaging {
 	}
 
 	[BaseType (typeof (NSObject), Name="_TtC14LPMessagingSDK6LPUser")]
-	interface LPUser : NSCoding
+	interface LPUser : INSCoding
 	{
 		[Export ("encodeWithCoder:")]
 		void EncodeTo (NSCoder encoder);
@@ -446,7 +444,7 @@ namespace WelraRa.Messaging {
 	}
 
 	[BaseType (typeof (NSObject), Name="_TtC14LPMessagingSDK25ProactiveNotificationData")]
-	interface ProactiveNotificationData : NSCoding
+	interface ProactiveNotificationData : INSCoding
 	{
 		[Export ("encodeWithCoder:")]
 		void EncodeTo (NSCoder encoder);

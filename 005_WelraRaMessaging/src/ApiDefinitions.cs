@@ -2,23 +2,8 @@ using Foundation;
 using ObjCRuntime;
 using CoreGraphics;
 using UIKit;
-using AVFoundation;
-using CoreImage;
-using CoreMedia;
-using MediaPlayer;
-using AudioToolbox;
-using ContactsUI;
-using Contacts;
-using EventKitUI;
-using EventKit;
 using CoreData;
-using CoreLocation;
-using CoreFoundation;
-using PhotosUI;
-using AudioUnit;
 using CoreAnimation;
-using CoreText;
-using LinkPresentation;
 
 namespace WelraRa.Messaging
 {

@@ -2,35 +2,16 @@ using ObjCRuntime;
 using Foundation;
 using System;
 using CoreGraphics;
-using AVFoundation;
-using Network;
-using GLKit;
-using MapKit;
-using AVKit;
-using CoreMedia;
 using CoreAnimation;
-using AudioUnit;
-using SceneKit;
-using Photos;
 using ObjCRuntime;
 using UIKit;
 using QuickLook;
-using CoreImage;
 using CoreGraphics;
-using CoreLocation;
-using CoreText;
-using Contacts;
-using CoreMIDI;
 using CoreData;
 using MessageUI;
-using ContactsUI;
-using Speech;
 using System.Runtime.CompilerServices;
 using UserNotifications;
 using LocalAuthentication;
-using CoreBluetooth;
-using CoreFoundation;
-using AssetsLibrary;
 
 
 using LPSDKSignalReturnType = System.Nullable<long>;
@@ -68,6 +49,23 @@ namespace WelraRa.Messaging {
 	/// </summary>
 	[Register("_TtP14LPMessagingSDK12Conversation_", true)]
 	public abstract class Conversation : NSManagedObject, IConversation {
+		public abstract string Uid { [Export("uid")] get; [Export("setUid:")] set; }
+		public abstract NSDate CreationDate { [Export("creationDate", ArgumentSemantic.Copy)] get; [Export("setCreationDate:", ArgumentSemantic.Copy)] set; }
+		public abstract string HandlerId { [Export("handlerId")] get; [Export("setHandlerId:")] set; }
+		public abstract NSDate CloseDate { [Export("closeDate", ArgumentSemantic.Copy)] get; [Export("setCloseDate:", ArgumentSemantic.Copy)] set; }
+		public abstract NSDate LastUpdateDate { [Export("lastUpdateDate", ArgumentSemantic.Copy)] get; [Export("setLastUpdateDate:", ArgumentSemantic.Copy)] set; }
+		public abstract string StateRaw { [Export("stateRaw")] get; [Export("setStateRaw:")] set; }
+		public abstract string CloseReason { [Export("closeReason")] get; [Export("setCloseReason:")] set; }
+		public abstract string TtrTypeRaw { [Export("ttrTypeRaw")] get; [Export("setTtrTypeRaw:")] set; }
+		public abstract string Type { [Export("type")] get; [Export("setType:")] set; }
+		public abstract string ConsumerId { [Export("consumerId")] get; [Export("setConsumerId:")] set; }
+		public abstract NSSet Participants { [Export("participants", ArgumentSemantic.Strong)] get; [Export("setParticipants:", ArgumentSemantic.Strong)] set; }
+		public abstract NSSet ConversationDialogs { [Export("conversationDialogs", ArgumentSemantic.Strong)] get; [Export("setConversationDialogs:", ArgumentSemantic.Strong)] set; }
+		public abstract bool CsatSubmitted { [Export("csatSubmitted")] get; [Export("setCsatSubmitted:")] set; }
+		public abstract bool IsHistoryFilterEnable { [Export("isHistoryFilterEnable")] get; [Export("setIsHistoryFilterEnable:")] set; }
+		public abstract bool Presented { [Export("presented")] get; [Export("setPresented:")] set; }
+		public abstract bool ShouldQueryMessages { [Export("shouldQueryMessages")] get; }
+
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		static Conversation()
 		{
@@ -87,29 +85,29 @@ namespace WelraRa.Messaging {
 		{
 		}
 
-		public string Uid { [Export("setUid:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string Uid { [Export("uid")] get => field; [Export("setUid:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// With Copy semantics, the native side keeps its own copy of the date. Changing the passed
 		/// object later does not change the stored value.
 		/// </summary>
-		public NSDate CreationDate { [Export("setCreationDate:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSDate CreationDate { [Export("creationDate", ArgumentSemantic.Copy)] get => field; [Export("setCreationDate:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string HandlerId { [Export("setHandlerId:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string HandlerId { [Export("handlerId")] get => field; [Export("setHandlerId:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public NSDate CloseDate { [Export("setCloseDate:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSDate CloseDate { [Export("closeDate", ArgumentSemantic.Copy)] get => field; [Export("setCloseDate:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public NSDate LastUpdateDate { [Export("setLastUpdateDate:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSDate LastUpdateDate { [Export("lastUpdateDate", ArgumentSemantic.Copy)] get => field; [Export("setLastUpdateDate:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string StateRaw { [Export("setStateRaw:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string StateRaw { [Export("stateRaw")] get => field; [Export("setStateRaw:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string CloseReason { [Export("setCloseReason:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string CloseReason { [Export("closeReason")] get => field; [Export("setCloseReason:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string TtrTypeRaw { [Export("setTtrTypeRaw:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string TtrTypeRaw { [Export("ttrTypeRaw")] get => field; [Export("setTtrTypeRaw:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string Type { [Export("setType:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string Type { [Export("type")] get => field; [Export("setType:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string ConsumerId { [Export("setConsumerId:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string ConsumerId { [Export("consumerId")] get => field; [Export("setConsumerId:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// With Retain semantics, the native side keeps a reference to this same object, not a
@@ -122,22 +120,29 @@ namespace WelraRa.Messaging {
 		/// <summary>
 		/// This is an unordered set. Do not rely on any iteration order of participants.
 		/// </summary>
-		public NSSet Participants { [Export("setParticipants:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSSet Participants { [Export("participants", ArgumentSemantic.Retain)] get => field; [Export("setParticipants:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// This is also unordered, unlike DialogMessages on a dialog, which is an NSOrderedSet.
 		/// </summary>
-		public NSSet ConversationDialogs { [Export("setConversationDialogs:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSSet ConversationDialogs { [Export("conversationDialogs", ArgumentSemantic.Retain)] get => field; [Export("setConversationDialogs:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public bool CsatSubmitted { [Export("setCsatSubmitted:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public bool CsatSubmitted { [Export("csatSubmitted")] get => field; [Export("setCsatSubmitted:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public bool IsHistoryFilterEnable { [Export("setIsHistoryFilterEnable:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public bool IsHistoryFilterEnable { [Export("isHistoryFilterEnable")] get => field; [Export("setIsHistoryFilterEnable:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public bool Presented { [Export("setPresented:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public bool Presented { [Export("presented")] get => field; [Export("setPresented:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
+
+		public bool ShouldQueryMessages { [Export("shouldQueryMessages")] get; }
 	}
 
 	[Register("_TtP14LPMessagingSDK25ConversationParamProtocol_", true)]
 	public abstract class ConversationParamProtocol : NSManagedObject, IConversationParamProtocol {
+		public abstract string QueryType { [Export("getQueryType")] get; }
+		public abstract string BrandID { [Export("getBrandID")] get; }
+		public abstract string QueryUID { [Export("getQueryUID")] get; }
+		public abstract NSDictionary<NSString, NSObject> QueryProperties { [Export("getQueryProperties")] get; }
+
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		static ConversationParamProtocol()
 		{
@@ -146,6 +151,23 @@ namespace WelraRa.Messaging {
 
 	[Register("_TtP14LPMessagingSDK6Dialog_", true)]
 	public abstract class Dialog : NSManagedObject, IDialog {
+		public abstract string AssignedAgentId { [Export("assignedAgentId")] get; [Export("setAssignedAgentId:")] set; }
+		public abstract string ChannelType { [Export("channelType")] get; [Export("setChannelType:")] set; }
+		public abstract NSDate CloseDate { [Export("closeDate", ArgumentSemantic.Copy)] get; [Export("setCloseDate:", ArgumentSemantic.Copy)] set; }
+		public abstract NSDate LastUpdateDate { [Export("lastUpdateDate", ArgumentSemantic.Copy)] get; [Export("setLastUpdateDate:", ArgumentSemantic.Copy)] set; }
+		public abstract string CloseReason { [Export("closeReason")] get; [Export("setCloseReason:")] set; }
+		public abstract NSDate CreationDate { [Export("creationDate", ArgumentSemantic.Copy)] get; [Export("setCreationDate:", ArgumentSemantic.Copy)] set; }
+		public abstract string DialogType { [Export("dialogType")] get; [Export("setDialogType:")] set; }
+		public abstract NSNumber LastReceivedSequence { [Export("lastReceivedSequence", ArgumentSemantic.Strong)] get; [Export("setLastReceivedSequence:", ArgumentSemantic.Strong)] set; }
+		public abstract bool Resolved { [Export("resolved")] get; [Export("setResolved:")] set; }
+		public abstract string StateRaw { [Export("stateRaw")] get; [Export("setStateRaw:")] set; }
+		public abstract string Uid { [Export("uid")] get; [Export("setUid:")] set; }
+		public abstract string HandlerId { [Export("handlerId")] get; [Export("setHandlerId:")] set; }
+		public abstract NSSet Participants { [Export("participants", ArgumentSemantic.Strong)] get; [Export("setParticipants:", ArgumentSemantic.Strong)] set; }
+		public abstract NSOrderedSet DialogMessages { [Export("dialogMessages", ArgumentSemantic.Strong)] get; [Export("setDialogMessages:", ArgumentSemantic.Strong)] set; }
+		public abstract string ChatStateRaw { [Export("chatStateRaw")] get; [Export("setChatStateRaw:")] set; }
+		public abstract bool ShouldQueryMessages { [Export("shouldQueryMessages")] get; }
+
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		static Dialog()
 		{
@@ -157,48 +179,70 @@ namespace WelraRa.Messaging {
 		{
 		}
 
-		public string AssignedAgentId { [Export("setAssignedAgentId:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string AssignedAgentId { [Export("assignedAgentId")] get => field; [Export("setAssignedAgentId:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string ChannelType { [Export("setChannelType:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string ChannelType { [Export("channelType")] get => field; [Export("setChannelType:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public NSDate CloseDate { [Export("setCloseDate:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSDate CloseDate { [Export("closeDate", ArgumentSemantic.Copy)] get => field; [Export("setCloseDate:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public NSDate LastUpdateDate { [Export("setLastUpdateDate:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSDate LastUpdateDate { [Export("lastUpdateDate", ArgumentSemantic.Copy)] get => field; [Export("setLastUpdateDate:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string CloseReason { [Export("setCloseReason:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string CloseReason { [Export("closeReason")] get => field; [Export("setCloseReason:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public NSDate CreationDate { [Export("setCreationDate:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSDate CreationDate { [Export("creationDate", ArgumentSemantic.Copy)] get => field; [Export("setCreationDate:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string DialogType { [Export("setDialogType:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string DialogType { [Export("dialogType")] get => field; [Export("setDialogType:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// This is boxed as NSNumber, not a value type. The native property can therefore hold no
 		/// value, which is distinct from zero.
 		/// </summary>
-		public NSNumber LastReceivedSequence { [Export("setLastReceivedSequence:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSNumber LastReceivedSequence { [Export("lastReceivedSequence", ArgumentSemantic.Retain)] get => field; [Export("setLastReceivedSequence:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public bool Resolved { [Export("setResolved:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public bool Resolved { [Export("resolved")] get => field; [Export("setResolved:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string StateRaw { [Export("setStateRaw:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string StateRaw { [Export("stateRaw")] get => field; [Export("setStateRaw:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string Uid { [Export("setUid:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string Uid { [Export("uid")] get => field; [Export("setUid:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string HandlerId { [Export("setHandlerId:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string HandlerId { [Export("handlerId")] get => field; [Export("setHandlerId:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		public Conversation OwnerConversation { [Export("setOwnerConversation:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
 
-		public NSSet Participants { [Export("setParticipants:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSSet Participants { [Export("participants", ArgumentSemantic.Retain)] get => field; [Export("setParticipants:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// This is ordered, so message position within the dialog is kept by the set itself.
 		/// </summary>
-		public NSOrderedSet DialogMessages { [Export("setDialogMessages:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSOrderedSet DialogMessages { [Export("dialogMessages", ArgumentSemantic.Retain)] get => field; [Export("setDialogMessages:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string ChatStateRaw { [Export("setChatStateRaw:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string ChatStateRaw { [Export("chatStateRaw")] get => field; [Export("setChatStateRaw:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
+
+		public bool ShouldQueryMessages { [Export("shouldQueryMessages")] get; }
 	}
 
 	[Register("_TtP14LPMessagingSDK4File_", true)]
 	public abstract class File : NSManagedObject, IFile {
+		public abstract string FileExtension { [Export("fileExtension")] get; [Export("setFileExtension:")] set; }
+		public abstract string Uid { [Export("uid")] get; [Export("setUid:")] set; }
+		public abstract string State { [Export("state")] get; [Export("setState:")] set; }
+		public abstract string FileName { [Export("fileName")] get; [Export("setFileName:")] set; }
+		public abstract string RelativeFilePath { [Export("relativeFilePath")] get; [Export("setRelativeFilePath:")] set; }
+		public abstract string RelativeThumbnailPath { [Export("relativeThumbnailPath")] get; [Export("setRelativeThumbnailPath:")] set; }
+		public abstract NSNumber FileSize { [Export("fileSize", ArgumentSemantic.Strong)] get; [Export("setFileSize:", ArgumentSemantic.Strong)] set; }
+		public abstract NSDate CreationDate { [Export("creationDate", ArgumentSemantic.Strong)] get; [Export("setCreationDate:", ArgumentSemantic.Strong)] set; }
+		public abstract string SwiftRelativePath { [Export("swiftRelativePath")] get; [Export("setSwiftRelativePath:")] set; }
+		public abstract UIImage ThumbnailImage { [Export("thumbnailImage", ArgumentSemantic.Strong)] get; [Export("setThumbnailImage:", ArgumentSemantic.Strong)] set; }
+		public abstract Action Completion { [Export("completion", ArgumentSemantic.Copy)] get; [Export("setCompletion:", ArgumentSemantic.Copy)] set; }
+		public abstract Action<NSError> Failure { [Export("failure", ArgumentSemantic.Copy)] get; [Export("setFailure:", ArgumentSemantic.Copy)] set; }
+		public abstract Action PreUpload { [Export("preUpload", ArgumentSemantic.Copy)] get; [Export("setPreUpload:", ArgumentSemantic.Copy)] set; }
+		public abstract Action PreDownload { [Export("preDownload", ArgumentSemantic.Copy)] get; [Export("setPreDownload:", ArgumentSemantic.Copy)] set; }
+		public abstract Action<double> Uploading { [Export("uploading", ArgumentSemantic.Copy)] get; [Export("setUploading:", ArgumentSemantic.Copy)] set; }
+		public abstract nfloat UploadPercentage { [Export("uploadPercentage")] get; [Export("setUploadPercentage:")] set; }
+		public abstract Action<double> Downloading { [Export("downloading", ArgumentSemantic.Copy)] get; [Export("setDownloading:", ArgumentSemantic.Copy)] set; }
+		public abstract nfloat DownloadPercentage { [Export("downloadPercentage")] get; [Export("setDownloadPercentage:")] set; }
+		public abstract Action Synced { [Export("synced", ArgumentSemantic.Copy)] get; [Export("setSynced:", ArgumentSemantic.Copy)] set; }
+
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		static File()
 		{
@@ -210,66 +254,76 @@ namespace WelraRa.Messaging {
 		{
 		}
 
-		public string FileExtension { [Export("setFileExtension:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string FileExtension { [Export("fileExtension")] get => field; [Export("setFileExtension:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string Uid { [Export("setUid:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string Uid { [Export("uid")] get => field; [Export("setUid:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string State { [Export("setState:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string State { [Export("state")] get => field; [Export("setState:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string FileName { [Export("setFileName:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string FileName { [Export("fileName")] get => field; [Export("setFileName:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string RelativeFilePath { [Export("setRelativeFilePath:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string RelativeFilePath { [Export("relativeFilePath")] get => field; [Export("setRelativeFilePath:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string RelativeThumbnailPath { [Export("setRelativeThumbnailPath:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string RelativeThumbnailPath { [Export("relativeThumbnailPath")] get => field; [Export("setRelativeThumbnailPath:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// The size is boxed as NSNumber, so an absent size stays distinguishable from a size of 0.
 		/// </summary>
-		public NSNumber FileSize { [Export("setFileSize:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSNumber FileSize { [Export("fileSize", ArgumentSemantic.Retain)] get => field; [Export("setFileSize:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public NSDate CreationDate { [Export("setCreationDate:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSDate CreationDate { [Export("creationDate", ArgumentSemantic.Retain)] get => field; [Export("setCreationDate:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		public Message OwnerMessage { [Export("setOwnerMessage:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
 
-		public string SwiftRelativePath { [Export("setSwiftRelativePath:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string SwiftRelativePath { [Export("swiftRelativePath")] get => field; [Export("setSwiftRelativePath:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		public LPFileMetaDataContainer MetaDataContainer { [Export("setMetaDataContainer:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
 
-		public UIImage ThumbnailImage { [Export("setThumbnailImage:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public UIImage ThumbnailImage { [Export("thumbnailImage", ArgumentSemantic.Retain)] get => field; [Export("setThumbnailImage:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// Block-typed properties use Copy. A block must be copied to outlive the call that passes
 		/// it, and the stored copy is what the native side later invokes.
 		/// </summary>
-		public Action Completion { [Export("setCompletion:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public Action Completion { [Export("completion", ArgumentSemantic.Copy)] get => field; [Export("setCompletion:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public Action<NSError> Failure { [Export("setFailure:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public Action<NSError> Failure { [Export("failure", ArgumentSemantic.Copy)] get => field; [Export("setFailure:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public Action PreUpload { [Export("setPreUpload:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public Action PreUpload { [Export("preUpload", ArgumentSemantic.Copy)] get => field; [Export("setPreUpload:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public Action PreDownload { [Export("setPreDownload:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public Action PreDownload { [Export("preDownload", ArgumentSemantic.Copy)] get => field; [Export("setPreDownload:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// The callback receives progress as a double. UploadPercentage below is stored separately
 		/// as nfloat.
 		/// </summary>
-		public Action<double> Uploading { [Export("setUploading:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public Action<double> Uploading { [Export("uploading", ArgumentSemantic.Copy)] get => field; [Export("setUploading:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// nfloat follows the native CGFloat width, which is 32 or 64 bits depending on the
 		/// platform.
 		/// </summary>
-		public nfloat UploadPercentage { [Export("setUploadPercentage:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public nfloat UploadPercentage { [Export("uploadPercentage")] get => field; [Export("setUploadPercentage:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public Action<double> Downloading { [Export("setDownloading:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public Action<double> Downloading { [Export("downloading", ArgumentSemantic.Copy)] get => field; [Export("setDownloading:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public nfloat DownloadPercentage { [Export("setDownloadPercentage:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public nfloat DownloadPercentage { [Export("downloadPercentage")] get => field; [Export("setDownloadPercentage:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public Action Synced { [Export("setSynced:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public Action Synced { [Export("synced", ArgumentSemantic.Copy)] get => field; [Export("setSynced:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 	}
 
 	[Register("_TtP14LPMessagingSDK4Form_", true)]
 	public abstract class Form : NSManagedObject, IForm {
+		public abstract string FormID { [Export("formID")] get; [Export("setFormID:")] set; }
+		public abstract string InvitationID { [Export("invitationID")] get; [Export("setInvitationID:")] set; }
+		public abstract string State { [Export("state")] get; [Export("setState:")] set; }
+		public abstract string Title { [Export("title")] get; [Export("setTitle:")] set; }
+		public abstract string SubmissionID { [Export("submissionID")] get; [Export("setSubmissionID:")] set; }
+		public abstract NSOrderedSet OwnerMessages { [Export("ownerMessages", ArgumentSemantic.Strong)] get; [Export("setOwnerMessages:", ArgumentSemantic.Strong)] set; }
+		public abstract string ReadOTK { [Export("readOTK")] get; [Export("setReadOTK:")] set; }
+		public abstract string WriteOTK { [Export("writeOTK")] get; [Export("setWriteOTK:")] set; }
+		public abstract NSUrl Url { [Export("url", ArgumentSemantic.Copy)] get; [Export("setUrl:", ArgumentSemantic.Copy)] set; }
+
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		static Form()
 		{
@@ -281,34 +335,34 @@ namespace WelraRa.Messaging {
 		{
 		}
 
-		public string FormID { [Export("setFormID:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string FormID { [Export("formID")] get => field; [Export("setFormID:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string InvitationID { [Export("setInvitationID:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string InvitationID { [Export("invitationID")] get => field; [Export("setInvitationID:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string State { [Export("setState:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string State { [Export("state")] get => field; [Export("setState:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string Title { [Export("setTitle:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string Title { [Export("title")] get => field; [Export("setTitle:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string SubmissionID { [Export("setSubmissionID:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string SubmissionID { [Export("submissionID")] get => field; [Export("setSubmissionID:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// A form can be referenced by several messages, kept in order. This differs from File and
 		/// CustomBoard, which have a single OwnerMessage.
 		/// </summary>
-		public NSOrderedSet OwnerMessages { [Export("setOwnerMessages:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSOrderedSet OwnerMessages { [Export("ownerMessages", ArgumentSemantic.Retain)] get => field; [Export("setOwnerMessages:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// ReadOTK and WriteOTK are separate values for reading and writing. Keep them paired with
 		/// the matching selectors; do not swap them.
 		/// </summary>
-		public string ReadOTK { [Export("setReadOTK:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string ReadOTK { [Export("readOTK")] get => field; [Export("setReadOTK:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string WriteOTK { [Export("setWriteOTK:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string WriteOTK { [Export("writeOTK")] get => field; [Export("setWriteOTK:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// The URL is copied on set, as with the dates.
 		/// </summary>
-		public NSUrl Url { [Export("setUrl:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSUrl Url { [Export("url", ArgumentSemantic.Copy)] get => field; [Export("setUrl:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 	}
 
 	/// <summary>
@@ -325,6 +379,9 @@ namespace WelraRa.Messaging {
 
 	[Register("_TtP14LPMessagingSDK11CustomBoard_", true)]
 	public abstract class CustomBoard : NSManagedObject, ICustomBoard {
+		public abstract string Uid { [Export("uid")] get; [Export("setUid:")] set; }
+		public abstract NSOrderedSet LinkPreviewItems { [Export("linkPreviewItems", ArgumentSemantic.Strong)] get; [Export("setLinkPreviewItems:", ArgumentSemantic.Strong)] set; }
+
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		static CustomBoard()
 		{
@@ -336,13 +393,13 @@ namespace WelraRa.Messaging {
 		{
 		}
 
-		public string Uid { [Export("setUid:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string Uid { [Export("uid")] get => field; [Export("setUid:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// This ordered set holds the link previews shown on the board. Each preview points back
 		/// through OwnerCustomBoard.
 		/// </summary>
-		public NSOrderedSet LinkPreviewItems { [Export("setLinkPreviewItems:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public NSOrderedSet LinkPreviewItems { [Export("linkPreviewItems", ArgumentSemantic.Retain)] get => field; [Export("setLinkPreviewItems:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		public Message OwnerMessage { [Export("setOwnerMessage:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
 	}
@@ -352,27 +409,27 @@ namespace WelraRa.Messaging {
 		{
 		}
 
-		public string Uid { [Export("setUid:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string Uid { [Export("uid")] get => field; [Export("setUid:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string Type { [Export("setType:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string Type { [Export("type")] get => field; [Export("setType:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// Here the URL is a plain string, while Form.Url is an NSUrl. Values pass through without
 		/// URL parsing on this side.
 		/// </summary>
-		public string Url { [Export("setUrl:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string Url { [Export("url")] get => field; [Export("setUrl:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string CaptionTitle { [Export("setCaptionTitle:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string CaptionTitle { [Export("captionTitle")] get => field; [Export("setCaptionTitle:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string CaptionDescription { [Export("setCaptionDescription:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string CaptionDescription { [Export("captionDescription")] get => field; [Export("setCaptionDescription:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string CaptionSiteName { [Export("setCaptionSiteName:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string CaptionSiteName { [Export("captionSiteName")] get => field; [Export("setCaptionSiteName:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string RelativeImagePath { [Export("setRelativeImagePath:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string RelativeImagePath { [Export("relativeImagePath")] get => field; [Export("setRelativeImagePath:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string ImageURL { [Export("setImageURL:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string ImageURL { [Export("imageURL")] get => field; [Export("setImageURL:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public string ImageState { [Export("setImageState:")] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public string ImageState { [Export("imageState")] get => field; [Export("setImageState:")] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		public CustomBoard OwnerCustomBoard { [Export("setOwnerCustomBoard:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
 
@@ -380,15 +437,15 @@ namespace WelraRa.Messaging {
 		/// Completion and failure callbacks are copied blocks. They must be set before the image
 		/// download they report on finishes, or there is nothing to call.
 		/// </summary>
-		public Action<UIImage> ImageDownloadCompleted { [Export("setImageDownloadCompleted:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public Action<UIImage> ImageDownloadCompleted { [Export("imageDownloadCompleted", ArgumentSemantic.Copy)] get => field; [Export("setImageDownloadCompleted:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
-		public Action<NSError> ImageDownloadFailed { [Export("setImageDownloadFailed:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public Action<NSError> ImageDownloadFailed { [Export("imageDownloadFailed", ArgumentSemantic.Copy)] get => field; [Export("setImageDownloadFailed:", ArgumentSemantic.Copy)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 
 		/// <summary>
 		/// The underscore name mirrors the native selector set_image:. Renaming the property is
 		/// safe, but the Export string must stay as it is.
 		/// </summary>
-		public UIImage _image { [Export("set_image:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { } }
+		public UIImage _image { [Export("_image", ArgumentSemantic.Retain)] get => field; [Export("set_image:", ArgumentSemantic.Retain)] [MethodImpl (MethodImplOptions.NoInlining)] set { field = value; } }
 	}
 
 	/// <summary>

@@ -129,7 +129,7 @@ namespace WelraRa.Messaging
 	/// Empty interface that stands for any object conforming to the User protocol. Members go on
 	/// the protocol interface below, not here, so this one stays empty.
 	/// </summary>
-	interface IUser
+	partial interface IUser
 	{
 	}
 
@@ -208,7 +208,7 @@ namespace WelraRa.Messaging
 	/// Empty interface that stands for any object conforming to the UserProfile protocol. Members
 	/// belong on UserProfile below, so this one stays empty.
 	/// </summary>
-	interface IUserProfile
+	partial interface IUserProfile
 	{
 	}
 

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Runtime.CompilerServices;
 using Serilog.Core;
 using Serilog.Events;
@@ -26,6 +28,12 @@ namespace Serilog.Sinks.Xamarin
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Emit(LogEvent logEvent)
         {
+            // The device's log is standard error here; one event a line, as NSLog writes it.
+            using (var writer = new StringWriter())
+            {
+                _textFormatter.Format(logEvent, writer);
+                Console.Error.WriteLine(writer.ToString().TrimEnd());
+            }
         }
     }
 }

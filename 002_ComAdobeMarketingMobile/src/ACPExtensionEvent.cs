@@ -1,0 +1,11 @@
+using Foundation;
+using ObjCRuntime;
+
+namespace Com.Adobe.Marketing.Mobile
+{
+	// @interface ACPExtensionEvent : NSObject
+	[BaseType (typeof(NSObject))]
+	interface ACPExtensionEvent
+	{
+	}
+}
