@@ -1,0 +1,109 @@
+// Stand-in for Cirrious.FluentLayouts.Touch (not served here): the view extensions that describe
+// constraints (AtTopOf, Below, WithSameWidth, Height(), ...) and add them (AddConstraints).
+using System.Collections.Generic;
+using UIKit;
+
+namespace Cirrious.FluentLayouts.Touch
+{
+    public static class UIViewFluentLayouts
+    {
+        public static void AddConstraints(this UIView view, params FluentLayout[] fluentLayouts)
+            => view.AddConstraints((IEnumerable<FluentLayout>)fluentLayouts);
+
+        public static void AddConstraints(this UIView view, IEnumerable<FluentLayout> fluentLayouts)
+        {
+            foreach (var fluentLayout in fluentLayouts)
+                fluentLayout.AddTo(view);
+        }
+
+        public static UIViewAndLayoutAttribute Width(this UIView view) => new UIViewAndLayoutAttribute(view, NSLayoutAttribute.Width);
+
+        public static UIViewAndLayoutAttribute Height(this UIView view) => new UIViewAndLayoutAttribute(view, NSLayoutAttribute.Height);
+
+        public static UIViewAndLayoutAttribute Top(this UIView view) => new UIViewAndLayoutAttribute(view, NSLayoutAttribute.Top);
+
+        public static UIViewAndLayoutAttribute Bottom(this UIView view) => new UIViewAndLayoutAttribute(view, NSLayoutAttribute.Bottom);
+
+        public static UIViewAndLayoutAttribute Left(this UIView view) => new UIViewAndLayoutAttribute(view, NSLayoutAttribute.Left);
+
+        public static UIViewAndLayoutAttribute Right(this UIView view) => new UIViewAndLayoutAttribute(view, NSLayoutAttribute.Right);
+
+        public static UIViewAndLayoutAttribute CenterX(this UIView view) => new UIViewAndLayoutAttribute(view, NSLayoutAttribute.CenterX);
+
+        public static FluentLayout AtTopOf(this UIView view, UIView parent, nfloat margin = default)
+            => Same(view, NSLayoutAttribute.Top, parent, margin);
+
+        public static FluentLayout AtBottomOf(this UIView view, UIView parent, nfloat margin = default)
+            => Same(view, NSLayoutAttribute.Bottom, parent, -margin);
+
+        public static FluentLayout AtLeftOf(this UIView view, UIView parent, nfloat margin = default)
+            => Same(view, NSLayoutAttribute.Left, parent, margin);
+
+        public static FluentLayout AtRightOf(this UIView view, UIView parent, nfloat margin = default)
+            => Same(view, NSLayoutAttribute.Right, parent, -margin);
+
+        public static FluentLayout AtLeadingOf(this UIView view, UIView parent, nfloat margin = default)
+            => Same(view, NSLayoutAttribute.Leading, parent, margin);
+
+        public static FluentLayout AtTrailingOf(this UIView view, UIView parent, nfloat margin = default)
+            => Same(view, NSLayoutAttribute.Trailing, parent, -margin);
+
+        public static FluentLayout Below(this UIView view, UIView previous, nfloat margin = default)
+            => new FluentLayout(view, NSLayoutAttribute.Top, NSLayoutRelation.Equal, previous, NSLayoutAttribute.Bottom).Plus(margin);
+
+        public static FluentLayout Above(this UIView view, UIView next, nfloat margin = default)
+            => new FluentLayout(view, NSLayoutAttribute.Bottom, NSLayoutRelation.Equal, next, NSLayoutAttribute.Top).Minus(margin);
+
+        public static FluentLayout ToRightOf(this UIView view, UIView previous, nfloat margin = default)
+            => new FluentLayout(view, NSLayoutAttribute.Left, NSLayoutRelation.Equal, previous, NSLayoutAttribute.Right).Plus(margin);
+
+        public static FluentLayout ToLeftOf(this UIView view, UIView next, nfloat margin = default)
+            => new FluentLayout(view, NSLayoutAttribute.Right, NSLayoutRelation.Equal, next, NSLayoutAttribute.Left).Minus(margin);
+
+        public static FluentLayout WithSameWidth(this UIView view, UIView other, nfloat offset = default)
+            => Same(view, NSLayoutAttribute.Width, other, offset);
+
+        public static FluentLayout WithSameHeight(this UIView view, UIView other)
+            => Same(view, NSLayoutAttribute.Height, other, 0);
+
+        public static FluentLayout WithRelativeWidth(this UIView view, UIView other)
+            => Same(view, NSLayoutAttribute.Width, other, 0);
+
+        public static FluentLayout WithRelativeWidth(this UIView view, UIView other, nfloat scale)
+            => Same(view, NSLayoutAttribute.Width, other, 0).Times(scale);
+
+        public static FluentLayout WithRelativeHeight(this UIView view, UIView other)
+            => Same(view, NSLayoutAttribute.Height, other, 0);
+
+        public static FluentLayout WithRelativeHeight(this UIView view, UIView other, nfloat scale)
+            => Same(view, NSLayoutAttribute.Height, other, 0).Times(scale);
+
+        public static FluentLayout WithSameCenterX(this UIView view, UIView other)
+            => Same(view, NSLayoutAttribute.CenterX, other, 0);
+
+        public static FluentLayout WithSameCenterY(this UIView view, UIView other)
+            => Same(view, NSLayoutAttribute.CenterY, other, 0);
+
+        public static FluentLayout WithSameLeft(this UIView view, UIView other, nfloat margin = default)
+            => Same(view, NSLayoutAttribute.Left, other, margin);
+
+        public static FluentLayout WithSameRight(this UIView view, UIView other)
+            => Same(view, NSLayoutAttribute.Right, other, 0);
+
+        public static FluentLayout WithSameTop(this UIView view, UIView other)
+            => Same(view, NSLayoutAttribute.Top, other, 0);
+
+        public static FluentLayout WithSameBottom(this UIView view, UIView other)
+            => Same(view, NSLayoutAttribute.Bottom, other, 0);
+
+        public static FluentLayout WithHeight(this UIView view, nfloat height)
+            => view.Height().EqualTo(height);
+
+        /// <summary>Left and right edges at the parent's, inset by the margin.</summary>
+        public static IEnumerable<FluentLayout> FullWidthOf(this UIView view, UIView parent, nfloat margin = default)
+            => new[] { view.AtLeftOf(parent, margin), view.AtRightOf(parent, margin) };
+
+        private static FluentLayout Same(UIView view, NSLayoutAttribute attribute, UIView other, nfloat constant)
+            => new FluentLayout(view, attribute, NSLayoutRelation.Equal, other, attribute).Plus(constant);
+    }
+}
