@@ -19,7 +19,12 @@ namespace MvvmCross.Base
         Task ExecuteOnMainThreadAsync(Func<Task> action, bool maskExceptions = true);
     }
 
-    public class MvxMainThreadAsyncDispatcher : IMvxMainThreadAsyncDispatcher
+    public interface IMvxMainThreadDispatcher
+    {
+        bool RequestMainThreadAction(Action action, bool maskExceptions = true);
+    }
+
+    public class MvxMainThreadAsyncDispatcher : IMvxMainThreadAsyncDispatcher, IMvxMainThreadDispatcher
     {
         private readonly SynchronizationContext _context;
 
@@ -36,6 +41,12 @@ namespace MvvmCross.Base
                 action();
                 return Task.CompletedTask;
             }, maskExceptions);
+
+        public bool RequestMainThreadAction(Action action, bool maskExceptions = true)
+        {
+            ExecuteOnMainThreadAsync(action, maskExceptions);
+            return true;
+        }
 
         public Task ExecuteOnMainThreadAsync(Func<Task> action, bool maskExceptions = true)
         {

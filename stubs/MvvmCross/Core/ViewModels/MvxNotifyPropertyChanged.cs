@@ -15,6 +15,9 @@ namespace MvvmCross.ViewModels
         protected IMvxMainThreadAsyncDispatcher AsyncDispatcher
             => Mvx.IoCProvider.TryResolve<IMvxMainThreadAsyncDispatcher>(out var dispatcher) ? dispatcher : new MvxMainThreadAsyncDispatcher();
 
+        public IMvxMainThreadDispatcher ViewDispatcher
+            => AsyncDispatcher as IMvxMainThreadDispatcher ?? new MvxMainThreadAsyncDispatcher();
+
         protected void InvokeOnMainThread(Action action, bool maskExceptions = true)
             => AsyncDispatcher.ExecuteOnMainThreadAsync(action, maskExceptions);
 
