@@ -29,8 +29,9 @@ app.Use(async (context, next) =>
 });
 
 // Registers one route. Every route but the open ones needs a bearer token and a claims token
-// that this server issued; the body is read as JSON whatever its Content-Type.
-void On(string verb, string pattern, Func<Call, IResult> handler, bool open = false) =>
+// that this server issued; the body is read as JSON whatever its Content-Type. A route whose caller
+// reads the reply without checking the status names the body its 401 carries (denied).
+void On(string verb, string pattern, Func<Call, IResult> handler, bool open = false, JToken denied = null) =>
     app.MapMethods(pattern, new[] { verb }, async (HttpContext http) =>
     {
         var call = new Call(http, store);
@@ -39,7 +40,7 @@ void On(string verb, string pattern, Func<Call, IResult> handler, bool open = fa
         {
             if (!call.Authorize() && !open)
             {
-                return Reply.Error(401, "The access token or claims token is missing, expired or unknown.");
+                return denied != null ? Reply.Json(denied, 401) : Reply.Error(401, "The access token or claims token is missing, expired or unknown.");
             }
             return bodyError != null ? Reply.Invalid("body", bodyError) : handler(call);
         }
@@ -77,7 +78,7 @@ JObject LoginReply(JObject customer, string status, string stateToken, Session s
             ["factorType"] = f["factorType"],
             ["status"] = f["status"],
             ["provider"] = "OKTA",
-            ["profile"] = new JObject { [string.Equals(store.FactorTypeName(f["factorType"]), "Email", StringComparison.OrdinalIgnoreCase) ? "email" : "phoneNumber"] = f["factorValue"] }
+            ["profile"] = new JObject { [string.Equals(store.Name("FactorType", f["factorType"]), "Email", StringComparison.OrdinalIgnoreCase) ? "email" : "phoneNumber"] = f["factorValue"] }
         }));
     }
     if (session != null)
@@ -121,7 +122,7 @@ MfaState LiveState(Call c)
 On("POST", "/Login", c =>
 {
     var customer = store.FindCustomer(c.Str("emailaddress"));
-    if (customer == null || (string)customer["password"] != c.Str("password"))
+    if (customer == null || !Store.PasswordMatches(customer, c.Str("password")))
     {
         return Reply.Error(401, "The email address or password is incorrect.");
     }
@@ -210,18 +211,22 @@ On("POST", "/UpdateDevice", c =>
     return Reply.Json(new JObject { ["deviceID"] = c.Str("deviceID"), ["rememberDevice"] = c.Customer["rememberedDevices"].Any(t => (string)t == c.Str("deviceID")) });
 });
 
+// The app sends the passwords hashed (AccountMediator.ChangePasswordAsync), so the password rules
+// (Account_GetPolicies) are the app's to check; here the old one must match and the new one be confirmed.
 On("POST", "/ChangePassword", c =>
 {
-    if (c.Str("oldPassword") != (string)c.Customer["password"])
+    if (!Store.PasswordMatches(c.Customer, c.Str("oldPassword")))
     {
         return Reply.Invalid("oldPassword", "The current password is incorrect.");
     }
-    var password = c.Str("newPassword") ?? "";
-    var broken = store.Data["passwordPolicies"].FirstOrDefault(policy => !Regex.IsMatch(password, (string)policy["regex"],
-        (bool)policy["ignoreCase"] ? RegexOptions.IgnoreCase : RegexOptions.None));
-    if (broken != null)
+    var password = c.Str("newPassword");
+    if (string.IsNullOrEmpty(password) || password == c.Str("oldPassword"))
     {
-        return Reply.Invalid("newPassword", (string)broken["complexPolicyDescription"]);
+        return Reply.Invalid("newPassword", "Choose a new password.");
+    }
+    if (c.Str("confirmationPassword") is string confirmation && confirmation != password)
+    {
+        return Reply.Invalid("confirmationPassword", "The passwords do not match.");
     }
     c.Customer["password"] = password;
     return Results.Ok();
@@ -277,7 +282,7 @@ On("GET", "/forms/{file}", c =>
 
 // ---------------------------------------------------------------- factors after sign-in (D1-D5)
 
-On("GET", "/mobile/otp/factors", c => Reply.Json(new JArray(c.Customer["factors"].Children<JObject>().Select(Store.FactorOut))));
+On("GET", "/mobile/otp/factors", c => Reply.Json(new JArray(c.Customer["factors"].Children<JObject>().Select(Store.FactorOut))), denied: new JArray());
 
 On("POST", "/mobile/otp/factors", c =>
 {
@@ -287,7 +292,7 @@ On("POST", "/mobile/otp/factors", c =>
     {
         return Reply.Json(new JObject { ["factorType"] = type }, 400);
     }
-    var factor = new JObject { ["factorId"] = "f" + store.NextId(), ["factorType"] = type, ["factorValue"] = value.Trim(), ["status"] = "PendingActivation" };
+    var factor = new JObject { ["factorId"] = "f" + store.NextId(), ["factorType"] = store.Name("FactorType", type), ["factorValue"] = value.Trim(), ["status"] = "PendingActivation" };
     ((JArray)c.Customer["factors"]).Add(factor);
     var code = Store.NewCode();
     store.FactorCodes[(string)factor["factorId"]] = code;
@@ -312,9 +317,9 @@ On("POST", "/mobile/otp/factors/{id}", c =>
             return Reply.Json(Store.FactorOut(factor), 400);
         }
         store.FactorCodes.Remove(id);
-        var type = store.FactorTypeName(factor["factorType"]);
+        var type = store.Name("FactorType", factor["factorType"]);
         c.Customer["factors"].Children<JObject>()
-            .Where(f => f != factor && string.Equals(store.FactorTypeName(f["factorType"]), type, StringComparison.OrdinalIgnoreCase))
+            .Where(f => f != factor && string.Equals(store.Name("FactorType", f["factorType"]), type, StringComparison.OrdinalIgnoreCase))
             .ToList().ForEach(f => f.Remove());
         factor["status"] = "Active";
         return Reply.Json(Store.FactorOut(factor));
@@ -332,9 +337,9 @@ On("POST", "/mobile/otp/factors/{id}", c =>
 On("DELETE", "/mobile/otp/factors/{id}", c =>
 {
     var id = c.Route("id");
-    var type = int.TryParse(id, out var number) ? store.FactorTypeName(new JValue(number)) : null;
+    var type = int.TryParse(id, out var number) ? store.Name("FactorType", new JValue(number)) : null;
     var doomed = c.Customer["factors"].Children<JObject>()
-        .Where(f => (string)f["factorId"] == id || (type != null && string.Equals(store.FactorTypeName(f["factorType"]), type, StringComparison.OrdinalIgnoreCase)))
+        .Where(f => (string)f["factorId"] == id || (type != null && string.Equals(store.Name("FactorType", f["factorType"]), type, StringComparison.OrdinalIgnoreCase)))
         .ToList();
     if (doomed.Count == 0)
     {
@@ -498,8 +503,12 @@ On("GET", "/IsDealerURL", c => Reply.Json(new JObject { ["isDealer"] = c.Custome
 
 // ---------------------------------------------------------------- wallets (E2-E5)
 
+// A wallet is "isRecurring" when the account's AutoPay plan debits it.
 On("GET", "/AccountsWalletsURL/getwallets", c => c.Account(c.Query("accountId"), out var account)
-    ?? Reply.Json(store.ListFor("wallets", (string)account["accountNumber"])));
+    ?? Reply.Json(new JArray(store.ListFor("wallets", (string)account["accountNumber"]).Select(w => new JObject((JObject)w)
+    {
+        ["isRecurring"] = (string)store.Plan((string)account["accountNumber"])?["debitAccount"] == (string)w["debitAccount"]
+    }))));
 
 // Checks the bank account and ABA routing number of a wallet request; null when they are fine.
 IResult BankError(string debitAccount, string routing)
@@ -536,11 +545,11 @@ On("POST", "/WalletsAPIURL/create", c =>
     {
         ["walletId"] = "W" + store.NextId(),
         ["accountName"] = (string)request["accountName"] ?? "Bank account " + Store.Mask(debitAccount),
-        ["accountType"] = request["accountType"],
+        ["accountType"] = store.Name("PaymentMethodType", request["accountType"]),
         ["bankName"] = store.Data["banks"][routing] ?? "Bank " + routing,
         ["debitAccount"] = debitAccount,
         ["debitRouting"] = routing,
-        ["paymentType"] = request["paymentType"],
+        ["paymentType"] = store.Name("PaymentType", request["paymentType"]),
         ["sortDate"] = Store.Date(DateTime.Now),
         ["debitAccountAuthorized"] = true
     };
@@ -569,7 +578,7 @@ On("POST", "/WalletsAPIURL/modify", c =>
     }
     foreach (var key in new[] { "accountName", "accountType", "paymentType" }.Where(k => request[k] != null))
     {
-        wallet[key] = request[key];
+        wallet[key] = key == "accountName" ? request[key] : store.Name(key == "accountType" ? "PaymentMethodType" : "PaymentType", request[key]);
     }
     wallet["debitAccount"] = debitAccount;
     wallet["debitRouting"] = routing;
@@ -635,13 +644,13 @@ On("POST", "/PaymentsApi", c =>
         ["enteredBy"] = "Mobile",
         ["feeAmount"] = 0m,
         ["isPaymentPending"] = true,
-        ["paymentAccountType"] = c.In("debitInfo.transType") ?? wallet?["accountType"],
+        ["paymentAccountType"] = store.Name("PaymentMethodType", c.In("debitInfo.transType") ?? wallet?["accountType"]),
         ["paymentAmount"] = amount,
         ["paymentDate"] = Store.Date(date),
         ["paymentEnteredDate"] = Store.Date(DateTime.Now),
         ["paymentId"] = id,
         ["paymentProcessedDate"] = Store.Date(date),
-        ["paymentType"] = c.Str("debitInfo.paymentType"),
+        ["paymentType"] = store.Name("PaymentType", c.In("debitInfo.paymentType")),
         ["scheduledPaymentDate"] = Store.Date(date),
         ["principalAmount"] = principal
     };

@@ -223,17 +223,29 @@ namespace PrisaLix.Stubs.Server
                 ["profileID"] = session.Customer["profile"]["profileID"],
                 ["memberId"] = session.Customer["profile"]["memberId"],
                 ["emailAddress"] = Email(session.Customer)
-            }.ToString(Formatting.None),
-            ["tokenTime"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds()
+            }.ToString(Formatting.None)
         };
 
         // ---- factors ----
 
-        /// <summary>A factor type as a name: an int from the app is looked up in seed.json's "factorTypes" list.</summary>
-        public string FactorTypeName(JToken type) =>
-            type?.Type == JTokenType.Integer && (int)type >= 0 && (int)type < Data["factorTypes"].Count()
-                ? (string)Data["factorTypes"][(int)type]
-                : type?.ToString();
+        /// <summary>An enum value of the app as its member name: the app writes enums as ints, which are
+        /// looked up in seed.json's "enums" lists (index = the number in 007's enum); names pass through.</summary>
+        public string Name(string type, JToken value) =>
+            value?.Type == JTokenType.Integer && (int)value >= 0 && (int)value < Data["enums"][type].Count()
+                ? (string)Data["enums"][type][(int)value]
+                : value?.Type == JTokenType.Null ? null : value?.ToString();
+
+        /// <summary>The app's password hash (AccountMediator): SHA-256 of salt + value, as Base64.</summary>
+        public static string Hash(string value, string salt) =>
+            Convert.ToBase64String(SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(salt + value)));
+
+        /// <summary>A password as sent at sign-in (plain) or by a password change (hashed, salted with the
+        /// user name or nothing) against the stored one, which is plain or such a hash.</summary>
+        public static bool PasswordMatches(JObject customer, string sent)
+        {
+            var stored = (string)customer["password"];
+            return sent != null && (sent == stored || new[] { Email(customer), "" }.Any(salt => Hash(sent, salt) == stored || sent == Hash(stored, salt)));
+        }
 
         /// <summary>A factor by its id, also in the form with one leading character that sign-in gives out.</summary>
         public static JObject FindFactor(JObject customer, string id) =>
