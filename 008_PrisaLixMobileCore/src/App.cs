@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels;
 
@@ -19,6 +20,13 @@ namespace PrisaLix.Mobile.Core
                 .EndingWith("Service")
                 .AsInterfaces()
                 .RegisterAsLazySingleton();
+
+            // The HTTP services the mediators call live in the Api assembly; they share one client.
+            typeof(ConnectionService).Assembly.CreatableTypes()
+                .EndingWith("Service")
+                .AsInterfaces()
+                .RegisterAsLazySingleton();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IHttpClient, ApiHttpClient>();
 
             CreatableTypes()
                 .EndingWith("Mediator")

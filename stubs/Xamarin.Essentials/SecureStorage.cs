@@ -30,6 +30,17 @@ namespace Xamarin.Essentials
             }
         }
 
+        public static bool Remove(string key)
+        {
+            lock (_lock)
+            {
+                var values = Preferences.Load(FilePath);
+                var removed = values.Remove(key);
+                Preferences.Save(values, FilePath);
+                return removed;
+            }
+        }
+
         public static void RemoveAll()
         {
             lock (_lock)

@@ -12,6 +12,7 @@ namespace PrisaLix.Mobile.Core.Attributes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AnalyticsServiceAttribute(AnalyticsService analyticsService = AnalyticsService.AdobeAppCenter)
         {
+            this.analyticsService = analyticsService;
         }
 
         public AnalyticsService AnalyticsService
@@ -19,7 +20,7 @@ namespace PrisaLix.Mobile.Core.Attributes
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(AnalyticsService);
+                return analyticsService;
             }
         }
     }

@@ -9,14 +9,17 @@ namespace PrisaLix.Mobile.Core.Attributes
 
         public string EntryKey
         {
+            get => entryKey;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                entryKey = value;
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TextResourceKeyAttribute(string entryKey)
         {
+            EntryKey = entryKey;
         }
     }
 }

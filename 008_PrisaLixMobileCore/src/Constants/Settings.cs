@@ -1,7 +1,44 @@
+using System;
+using PrisaLix.Mobile.Core.Enums;
+using Xamarin.Essentials;
+
 namespace PrisaLix.Mobile.Core.Constants
 {
     public static class Settings
     {
+        /// <summary>
+        /// The user's settings for keeping the password, kept on the device.
+        /// </summary>
+        public static bool UseKeychain
+        {
+            get => Preferences.Get(nameof(UseKeychain), true);
+            set => Preferences.Set(nameof(UseKeychain), value);
+        }
+
+        public static bool AllowPasswordStorage
+        {
+            get => Preferences.Get(nameof(AllowPasswordStorage), true);
+            set => Preferences.Set(nameof(AllowPasswordStorage), value);
+        }
+
+        /// <summary>
+        /// Whether the last sign-in was made with biometrics.
+        /// </summary>
+        public static bool BiometricLoginSuccess
+        {
+            get => Preferences.Get(nameof(BiometricLoginSuccess), false);
+            set => Preferences.Set(nameof(BiometricLoginSuccess), value);
+        }
+
+        /// <summary>
+        /// Why the last reading of the saved password failed.
+        /// </summary>
+        public static DataStoreRetrievalResultErrorCode DataStoreRetrievalResultErrorCode
+        {
+            get => Enum.TryParse(Preferences.Get(nameof(DataStoreRetrievalResultErrorCode), string.Empty), out DataStoreRetrievalResultErrorCode code) ? code : DataStoreRetrievalResultErrorCode.None;
+            set => Preferences.Set(nameof(DataStoreRetrievalResultErrorCode), value.ToString());
+        }
+
         public static class DecimalConstants
         {
             public const int CurrencyDecimalRoundingIndex = 2;

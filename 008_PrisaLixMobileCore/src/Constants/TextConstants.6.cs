@@ -1,3 +1,5 @@
+using PrisaLix.Mobile.Core.Services;
+
 namespace PrisaLix.Mobile.Core.Constants
 {
     public sealed partial class TextConstants

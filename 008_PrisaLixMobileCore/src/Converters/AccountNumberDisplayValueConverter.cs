@@ -1,6 +1,8 @@
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Models.Enums.Brands;
 using MvvmCross.Converters;
+using System;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -16,5 +18,8 @@ namespace PrisaLix.Mobile.Core.Converters
         public AccountNumberDisplayValueConverter() : base()
         {
         }
+
+        protected override string Convert(long value, Type targetType, object parameter, CultureInfo culture)
+            => string.Format(TextConstants.Text_AccountNumberFormatDisplay, value);
     }
 }

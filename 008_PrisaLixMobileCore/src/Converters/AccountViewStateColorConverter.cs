@@ -2,6 +2,8 @@ using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Models.Enums.Brands;
 using MvvmCross.Plugin.Color;
+using System.Drawing;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -13,5 +15,13 @@ namespace PrisaLix.Mobile.Core.Converters
         public AccountViewStateColorConverter() : base()
         {
         }
+
+        protected override Color Convert(DashboardAccountViewState value, object parameter, CultureInfo culture)
+            => value switch
+            {
+                DashboardAccountViewState.Alert => Colors.Alert1,
+                DashboardAccountViewState.Warning => Colors.Warning1,
+                _ => Colors.TextOnLight1
+            };
     }
 }

@@ -1,4 +1,6 @@
 using MvvmCross.Converters;
+using System;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -11,5 +13,10 @@ namespace PrisaLix.Mobile.Core.Converters
     /// </summary>
     public sealed class ConfirmationNumberConverter : MvxValueConverter<string, string>
     {
+        /// <summary>
+        /// Pads the short number with leading 0s to the 10 digits of an account number.
+        /// </summary>
+        protected override string Convert(string value, Type targetType, object parameter, CultureInfo culture)
+            => value?.Trim().PadLeft(10, '0') ?? string.Empty;
     }
 }

@@ -2,6 +2,7 @@ using System;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Models.Enums.Brands;
 using MvvmCross.Converters;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -13,5 +14,7 @@ namespace PrisaLix.Mobile.Core.Converters
     /// </summary>
     public sealed class DateToStringNoLeadingZerosValueConverter : MvxValueConverter<DateTimeOffset?, string>
     {
+        protected override string Convert(DateTimeOffset? value, Type targetType, object parameter, CultureInfo culture)
+            => value?.ToString("dddd, MMMM d, yyyy", new CultureInfo(LocalizationConstants.CultureNames.EnglishUS)) ?? string.Empty;
     }
 }

@@ -1,6 +1,8 @@
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Models.Enums.Brands;
 using MvvmCross.Plugin.Color;
+using System.Drawing;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -12,5 +14,8 @@ namespace PrisaLix.Mobile.Core.Converters
         public DebitAuthorizedColorValueConverter() : base()
         {
         }
+
+        protected override Color Convert(bool value, object parameter, CultureInfo culture)
+            => value ? Colors.Success1 : Colors.Alert1;
     }
 }

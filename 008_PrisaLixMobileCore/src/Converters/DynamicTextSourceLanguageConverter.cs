@@ -2,6 +2,8 @@ using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Models.Enums.Brands;
 using MvvmCross.Converters;
 using MvvmCross.Localization;
+using System;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -17,5 +19,7 @@ namespace PrisaLix.Mobile.Core.Converters
     /// <seealso cref="BaseValueConverter{TFrom, TTo}" />
     public sealed class DynamicTextSourceLanguageConverter : BaseValueConverter<string, string>
     {
+        protected override string Convert(string value, Type targetType, object parameter, CultureInfo culture)
+            => value == "en" ? LocalizationConstants.CultureNames.EnglishUS.ToLowerInvariant() : value?.ToLowerInvariant();
     }
 }

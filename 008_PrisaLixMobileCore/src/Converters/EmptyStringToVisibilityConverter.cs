@@ -1,4 +1,5 @@
 using MvvmCross.Plugin.Visibility;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -7,5 +8,7 @@ namespace PrisaLix.Mobile.Core.Converters
     /// </summary>
     public sealed class EmptyStringToVisibilityConverter : MvxBaseVisibilityValueConverter<string>
     {
+        protected override MvxVisibility Convert(string value, object parameter, CultureInfo culture)
+            => string.IsNullOrEmpty(value) ? MvxVisibility.Collapsed : MvxVisibility.Visible;
     }
 }

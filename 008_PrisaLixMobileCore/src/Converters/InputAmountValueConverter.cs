@@ -1,6 +1,8 @@
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Models.Enums.Brands;
 using MvvmCross.Converters;
+using System;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -18,5 +20,7 @@ namespace PrisaLix.Mobile.Core.Converters
     /// </remarks>
     public sealed class InputAmountValueConverter : MvxValueConverter<decimal?, string>
     {
+        protected override string Convert(decimal? value, Type targetType, object parameter, CultureInfo culture)
+            => value?.ToString(LocalizationConstants.Formats.NumberWithDecimals, new CultureInfo(LocalizationConstants.CultureNames.EnglishUS)) ?? string.Empty;
     }
 }

@@ -1,4 +1,6 @@
 using MvvmCross.Converters;
+using System;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -7,5 +9,10 @@ namespace PrisaLix.Mobile.Core.Converters
     /// </summary>
     public sealed class InverseBoolValueConverter : MvxValueConverter<bool, bool>
     {
+        protected override bool Convert(bool value, Type targetType, object parameter, CultureInfo culture)
+            => !value;
+
+        protected override bool ConvertBack(bool value, Type targetType, object parameter, CultureInfo culture)
+            => !value;
     }
 }

@@ -2,6 +2,8 @@ using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Models.Enums.Brands;
 using MvvmCross.Plugin.Color;
+using System.Drawing;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -16,5 +18,13 @@ namespace PrisaLix.Mobile.Core.Converters
         public NotificationBackgroundColorValueConverter() : base()
         {
         }
+
+        protected override Color Convert(NotificationType value, object parameter, CultureInfo culture)
+            => value switch
+            {
+                NotificationType.Error or NotificationType.ErrorTypeOne or NotificationType.ErrorTypeTwo or NotificationType.Fail => Colors.DisconnectBackgroundColor,
+                NotificationType.ViewWarning => Colors.WarningMessageBackgroundColor,
+                _ => Colors.SuccessBackgroundColor
+            };
     }
 }

@@ -1,4 +1,5 @@
 using MvvmCross.Plugin.Visibility;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -7,5 +8,7 @@ namespace PrisaLix.Mobile.Core.Converters
     /// </summary>
     public sealed class NullToVisibilityConverter : MvxBaseVisibilityValueConverter
     {
+        protected override MvxVisibility Convert(object value, object parameter, CultureInfo culture)
+            => value == null ? MvxVisibility.Collapsed : MvxVisibility.Visible;
     }
 }

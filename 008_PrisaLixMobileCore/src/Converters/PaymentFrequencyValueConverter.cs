@@ -1,6 +1,8 @@
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Models.Enums.Brands;
 using MvvmCross.Converters;
+using System;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -9,5 +11,7 @@ namespace PrisaLix.Mobile.Core.Converters
     /// </summary>
     public sealed class PaymentFrequencyValueConverter : BaseValueConverter<string, string>
     {
+        protected override string Convert(string value, Type targetType, object parameter, CultureInfo culture)
+            => string.IsNullOrEmpty(value) ? string.Empty : LocalizedTextSource.GetText(value);
     }
 }

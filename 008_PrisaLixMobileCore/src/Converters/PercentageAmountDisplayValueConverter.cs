@@ -1,6 +1,8 @@
 using PrisaLix.Mobile.Core.Interfaces;
 using MvvmCross.Converters;
 using MvvmCross;
+using System;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -20,5 +22,8 @@ namespace PrisaLix.Mobile.Core.Converters
         /// </summary>
         public PercentageAmountDisplayValueConverter(IDisplayFormatter displayFormatter) : base()
             => _displayFormatter = displayFormatter;
+
+        protected override string Convert(decimal? value, Type targetType, object parameter, CultureInfo culture)
+            => _displayFormatter.FormatPercentage(value);
     }
 }

@@ -1,4 +1,6 @@
 using MvvmCross.Converters;
+using System;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -7,5 +9,10 @@ namespace PrisaLix.Mobile.Core.Converters
     /// </summary>
     public sealed class PercentageToIntegerConverter : BaseValueConverter<float, int>
     {
+        /// <summary>
+        /// A fraction (0.25) becomes a whole percentage (25).
+        /// </summary>
+        protected override int Convert(float value, Type targetType, object parameter, CultureInfo culture)
+            => (int)Math.Round(value * 100);
     }
 }

@@ -1,4 +1,6 @@
 using MvvmCross.Converters;
+using System;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -7,5 +9,10 @@ namespace PrisaLix.Mobile.Core.Converters
     /// </summary>
     public sealed class PlaceholderStringValueConverter : MvxValueConverter<string, string>
     {
+        /// <summary>
+        /// An empty value shows the placeholder given as the parameter.
+        /// </summary>
+        protected override string Convert(string value, Type targetType, object parameter, CultureInfo culture)
+            => string.IsNullOrWhiteSpace(value) ? parameter as string ?? string.Empty : value;
     }
 }

@@ -1,4 +1,7 @@
 using MvvmCross.Converters;
+using System;
+using System.Globalization;
+using PrisaLix.Mobile.Core.Constants;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -7,5 +10,7 @@ namespace PrisaLix.Mobile.Core.Converters
     /// </summary>
     public sealed class PointsAmountDisplayValueConverter : MvxValueConverter<decimal?, string>
     {
+        protected override string Convert(decimal? value, Type targetType, object parameter, CultureInfo culture)
+            => value?.ToString(LocalizationConstants.Formats.NumberWithoutDecimals, new CultureInfo(LocalizationConstants.CultureNames.EnglishUS)) ?? string.Empty;
     }
 }

@@ -1,5 +1,7 @@
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Models.Enums.Brands;
+using System;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -8,5 +10,7 @@ namespace PrisaLix.Mobile.Core.Converters
     /// </summary>
     public sealed class TotalDueTextValueConverter : BaseValueConverter<decimal?, string>
     {
+        protected override string Convert(decimal? value, Type targetType, object parameter, CultureInfo culture)
+            => LocalizedTextSource.GetText("TotalDue", (value ?? 0).ToString(LocalizationConstants.Formats.CurrencyWithDecimals, new CultureInfo(LocalizationConstants.CultureNames.EnglishUS)));
     }
 }

@@ -1,4 +1,5 @@
 using MvvmCross.Plugin.Visibility;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -7,5 +8,10 @@ namespace PrisaLix.Mobile.Core.Converters
     /// </summary>
     public abstract class TypeVisibilityConverter<TType> : MvxBaseVisibilityValueConverter<TType>
     {
+        /// <summary>
+        /// Visible when the value is the type given as the parameter (the value or its name).
+        /// </summary>
+        protected override MvxVisibility Convert(TType value, object parameter, CultureInfo culture)
+            => Equals(value, parameter) || value?.ToString() == parameter?.ToString() ? MvxVisibility.Visible : MvxVisibility.Collapsed;
     }
 }

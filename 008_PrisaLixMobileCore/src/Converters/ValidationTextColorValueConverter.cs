@@ -2,6 +2,8 @@ using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Models.Enums.Brands;
 using MvvmCross.Plugin.Color;
+using System.Drawing;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -10,5 +12,12 @@ namespace PrisaLix.Mobile.Core.Converters
     /// </summary>
     public sealed class ValidationTextColorValueConverter : MvxColorValueConverter<ValidationType>
     {
+        protected override Color Convert(ValidationType value, object parameter, CultureInfo culture)
+            => value switch
+            {
+                ValidationType.Error => Colors.ValidationErrorTextColor,
+                ValidationType.Warning => Colors.Warning3,
+                _ => Colors.TextOnLight1
+            };
     }
 }

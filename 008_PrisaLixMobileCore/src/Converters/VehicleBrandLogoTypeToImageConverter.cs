@@ -3,6 +3,8 @@ using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Models.Enums.Brands;
 using MvvmCross.Converters;
 using static PrisaLix.Mobile.Api.Enums.BrandLogoType;
+using System;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.Core.Converters
 {
@@ -17,5 +19,12 @@ namespace PrisaLix.Mobile.Core.Converters
         /// </summary>
         protected abstract TImage GetLargeImage(BrandLogoType brandLogoType);
         protected abstract TImage GetImage(BrandLogoType brandLogoType);
+
+
+        /// <summary>
+        /// The parameter "Large" asks for the large variant.
+        /// </summary>
+        protected override TImage Convert(BrandLogoType value, Type targetType, object parameter, CultureInfo culture)
+            => parameter as string == "Large" ? GetLargeImage(value) : GetImage(value);
     }
 }

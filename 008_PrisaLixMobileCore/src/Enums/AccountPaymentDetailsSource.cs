@@ -9,6 +9,16 @@ namespace PrisaLix.Mobile.Core.Enums
         PayWithPointsConfirmation,
         RecurringConfirmation,
         PayWithPoints,
-        ReviewPayWithPoints
+        ReviewPayWithPoints,
+        AccountPaymentStatusSource,
+        AutoPayConfirmationSource,
+        AutoPayOptionsSource,
+        ExtensionOfferSource,
+        PayWithPointsSource,
+        PaymentConfirmationSource,
+        PaymentOptionsSource,
+        PaymentSolutionDetailSource,
+        PaymentSolutionSource,
+        WeeklyPaymentConfirmationSource
     }
 }

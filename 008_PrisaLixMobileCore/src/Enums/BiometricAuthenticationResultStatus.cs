@@ -13,6 +13,8 @@ namespace PrisaLix.Mobile.Core.Enums
         Failed          = 2,
         Canceled        = 3,
         TooManyAttempts = 4,
-        NotAvailable    = 5
+        NotAvailable    = 5,
+        AccessDenied    = 6,
+        BiometricChangeDetected = 7
     }
 }

@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.Runtime.CompilerServices;
+using System;
 
 namespace PrisaLix.Mobile.Core.Extensions
 {
@@ -16,5 +17,17 @@ namespace PrisaLix.Mobile.Core.Extensions
         /// English culture is pinned so month and day names don't follow device language.
         /// </summary>
         private static DateTimeFormatInfo DateTimeFormatInfo { [MethodImpl(MethodImplOptions.NoInlining)] get => _dateTimeFormatInfo ?? (_dateTimeFormatInfo = new CultureInfo("en").DateTimeFormat); }
+
+        /// <summary>
+        /// The English long date: "Thursday, March 3, 2017".
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string ToLongDateString(this DateTimeOffset date) => date.ToString("dddd, MMMM d, yyyy", DateTimeFormatInfo);
+
+        /// <summary>
+        /// The short English date with the fixed month abbreviation: "MAR 3, 2017".
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string ToAbbreviatedDateString(this DateTimeOffset date) => $"{MonthAbbreviations[date.Month - 1]} {date.Day}, {date.Year}";
     }
 }

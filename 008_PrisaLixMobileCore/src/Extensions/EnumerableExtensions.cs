@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 
 namespace PrisaLix.Mobile.Core.Extensions
@@ -11,5 +12,13 @@ namespace PrisaLix.Mobile.Core.Extensions
         /// One Random per thread, since a shared Random is not thread-safe.
         /// </summary>
         private static readonly ThreadLocal<Random> _threadLocal = new ThreadLocal<Random>(() => new Random());
+
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source)
+            {
+                action(item);
+            }
+        }
     }
 }

@@ -7,6 +7,7 @@ using MvvmCross.Binding.Bindings;
 using MvvmCross.Binding.Bindings.Target;
 using MvvmCross.Converters;
 using MvvmCross.Localization;
+using PrisaLix.Mobile.Core.Converters;
 
 namespace PrisaLix.Mobile.Core.Extensions
 {

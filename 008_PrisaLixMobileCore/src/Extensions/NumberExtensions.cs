@@ -16,5 +16,11 @@ namespace PrisaLix.Mobile.Core.Extensions
             CurrencyDecimalSeparator = ".",
             NegativeSign = "-"
         };
+
+        /// <summary>
+        /// An amount with two decimals and group separators, without a currency sign:
+        /// 1234.5 becomes "1,234.50".
+        /// </summary>
+        public static string FormatCurrency(this decimal amount) => amount.ToString("N2", NumberFormat);
     }
 }

@@ -1,7 +1,5 @@
 using System;
-using PrisaLix.Mobile.Core.Exceptions;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Services.Implementations;
 
 namespace PrisaLix.Mobile.Core.Helpers
 {

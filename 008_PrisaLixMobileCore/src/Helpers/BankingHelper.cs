@@ -1,6 +1,5 @@
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Models.VehicleForm.CaseManagement.WorkQueue;
 using PrisaLix.Mobile.Core.Interfaces;
 using System.Runtime.CompilerServices;
 using MvvmCross;

@@ -7,6 +7,11 @@ namespace PrisaLix.Mobile.Core.Helpers
     public static partial class GeometryHelper
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool IsIsosceles(float baseLength, float sideLength) => Math.Abs(baseLength - sideLength * Math.Sqrt(2)) < 0.0001;
+
+        private static bool IsEquilateral(float a, float b, float c) => a.Equals(b) && b.Equals(c);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ValidateGeometryParameters(float width, float height)
         {
             // Equality here uses exact float comparison, so nearly equal sizes pass this check.

@@ -229,5 +229,41 @@ namespace PrisaLix.Mobile.Core.Helpers
         /// <returns>The user agent</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
         string GetUserAgent();
+
+        /// <summary>
+        /// Whether biometric sign-in can be used on this device now.
+        /// </summary>
+        bool HasBiometricsAvaliable();
+
+        bool IsBiometricsAvailable { get; }
+
+        bool DoesDeviceHaveBiometrics();
+
+        bool AreBiometricsAvailableAndSetup(object viewModel);
+
+        bool DidUserSetupFaceId(object viewModel);
+
+        bool DidUserSetupTouchId(object viewModel);
+
+        bool DidUserUseBiometricsToLoginForEmailId(string emailId);
+
+        /// <summary>
+        /// The prompt shown when asking for Face ID or Touch ID.
+        /// </summary>
+        string BiometricPromptTitle { get; }
+
+        bool DeviceIsAiA { get; }
+
+        DeviceIdiom Idiom { get; }
+
+        bool IsDevelopmentModeEnabled { get; }
+
+        string Get(string key, string defaultValue);
+
+        void PersistObject(string key, object value);
+
+        void DisplayToastAlert(string message);
+
+        void OpenUrl(string url);
     }
 }

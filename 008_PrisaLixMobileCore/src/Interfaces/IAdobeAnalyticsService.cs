@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using PrisaLix.Mobile.Api.Models.Response;
 
 namespace PrisaLix.Mobile.Core.Interfaces
 {
@@ -43,5 +44,10 @@ namespace PrisaLix.Mobile.Core.Interfaces
         /// <param name="uri">The overridden url</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
         void StartAEPAssuranceSession(string uri);
+
+        /// <summary>
+        /// The event with its variables.
+        /// </summary>
+        void TrackEvent(AnalyticsEvent analyticsEvent);
     }
 }

@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Exceptions;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Models;
@@ -45,14 +48,16 @@ namespace PrisaLix.Mobile.Core.Mediators
                                                                      .IoCProvider
                                                                      .Resolve<IWelraRaMessagingService>());
 
-        public async Task<UserProfileResponse> RetrieveAccountNumberAndDefaultPayment(bool force)
+        public async Task<UserProfileResponse> GetProfileAsync(bool force = false)
         {
             UserProfileResponse profile = null;
             // Two separate handler calls: the limits step runs after the profile call even if that
             // call produced no profile, and GetPaymentLimits then returns without saving anything.
             await RequestHandler(async () =>
             {
-                profile = await _connectionService.RetrieveAccountNumberAndDefaultPayment(RetrieveUsername());
+                profile = await _profileService.GetUserProfileAsync(CancellationToken.None);
+                // The signed-in user's profile is what the data store serves to every screen.
+                UserStore.UserProfile = profile;
             });
             await RequestHandler(async () =>
             {
@@ -83,18 +88,26 @@ namespace PrisaLix.Mobile.Core.Mediators
             return SaveObject(ObjectKey.PaymentLimits, paymentLimits, force);
         }
 
-        public async Task<LPRequestData> GenerateLPMessagingRequest(UserProfileResponse profileInfo)
+        /// <summary>
+        /// Keeps the last product type asked for, without waiting for the store.
+        /// </summary>
+        private void TryAddSaveProductTypeToCache(ProductType productType)
+        {
+            _ = SaveObject(ObjectKey.ProductType, productType, true);
+        }
+
+        public async Task<LPRequestData> GetLETokenAsync(UserProfileResponse profileInfo)
         {
             LETokenResponse letoken;
             // A call center agent session fetches the token for the given customer's account;
             // otherwise the token is for the signed-in user, and profileInfo is not read here.
             if (Settings.CallCenterAgentLogged)
-                letoken = await _connectionService.RetrieveLETokenForCallCenter(profileInfo.AccountNumber);
+                letoken = await _connectionService.PostLoanExpressTokenAsync(new LETokenRequest { Accounts = profileInfo.Accounts.Select(a => new Api.Models.Request.Account { AccountNumber = a.AccountNumber.ToString() }).ToList(), EmailAddress = profileInfo.EmailAddress }, CancellationToken.None);
             else
-                letoken = await _connectionService.RetrieveLEToken();
+                letoken = await _connectionService.PostLoanExpressTokenAsync(new LETokenRequest(), CancellationToken.None);
 
             // A null token response still yields request data, with a null JWT.
-            var lpRequestData = new LPRequestData(profileInfo, letoken?.JwtToken);
+            var lpRequestData = new LPRequestData { AccessToken = letoken?.AccessToken, Status = letoken?.Status, Error = letoken?.Error };
             return lpRequestData;
         }
 
@@ -102,20 +115,22 @@ namespace PrisaLix.Mobile.Core.Mediators
         {
             return await
                 RequestHandler(async service =>
-                    await service.IsCalculatorForBackOfficeAllowed());
+                    await service.IsDealerUserAsync(CancellationToken.None));
         }
 
-        public async Task UpdateAccountProfile(UpdateContactInfoRequest request)
+        public async Task UpdateAccountContactInfoAsync(UpdateContactInfoRequest request)
         {
-            await RequestHandler(service => service.UpdateAccountNumberAndDefaultPayment(request));
+            await RequestHandler(service => service.UpdateContactInfoAsync(request, CancellationToken.None));
         }
 
-        public async Task LinkAdditionalAccountByVin(LinkAccount linkAccount)
+        public async Task LinkAccountAsync(LinkAccount linkAccount)
         {
-            // Called directly, not through RequestHandler, so exceptions from the connection
+            // Called directly, not through RequestHandler, so exceptions from the profile
             // service reach the caller.
-            await _connectionService.LinkAdditionalAccountByVin(linkAccount);
+            await _profileService.RegisterAsync(linkAccount, CancellationToken.None);
         }
+
+        private const string CaliforniaOptInKey = "CaliforniaOptIn";
 
         private void GetActiveRefunds(Account[] accounts)
         {
@@ -123,18 +138,18 @@ namespace PrisaLix.Mobile.Core.Mediators
             featureService.AddCustomAttribute(FeatureConstants.LCVCustomAttributesKey, string.Empty);
         }
 
-        public async Task<List<Subscription>> GetSubscriptions()
+        public async Task<List<Subscription>> GetSubscriptionsAsync()
         {
-            var allSubscriptions = await RequestHandler(() => _connectionService.GetSubscriptions());
+            var allSubscriptions = await RequestHandler(() => _profileService.GetSubscriptionsAsync(CancellationToken.None));
 
             // Ordered by subscription type first, then by description using the custom comparer
             // within each type.
             return allSubscriptions.OrderBy(p => p.SubscriptionType).ThenBy(p => p.Description, SubscriptionComparer.Comparer()).ToList();
         }
 
-        public async Task CreateSubscription(SubscriptionsRequest request)
+        public async Task UpdateSubscriptionsAsync(SubscriptionsRequest request)
         {
-            await _connectionService.CreateSubscription(request.AccountNumber, request);
+            await _profileService.UpdateSubscriptionAsync(request, CancellationToken.None);
         }
 
         /// <summary>
@@ -142,59 +157,61 @@ namespace PrisaLix.Mobile.Core.Mediators
         /// before sending, so the caller's request object no longer holds the plain text
         /// afterwards.
         /// </summary>
-        public async Task ChangePassword(PasswordChangeRequest passwordChange)
+        public async Task ChangePasswordAsync(PasswordChangeRequest passwordChange)
         {
-            passwordChange.CurrentPassword = _securityService.CreateHash(passwordChange.CurrentPassword, passwordChange.Username);
+            passwordChange.OldPassword = _securityService.CreateHash(passwordChange.OldPassword, passwordChange.Username);
             passwordChange.ConfirmationPassword = _securityService.CreateHash(passwordChange.ConfirmationPassword, passwordChange.Username);
             passwordChange.NewPassword = _securityService.CreateHash(passwordChange.NewPassword, passwordChange.Username);
 
-            await _connectionService.ChangePassword(passwordChange);
+            await _connectionService.PasswordChangeAsync(passwordChange, CancellationToken.None);
         }
 
-        public async Task<PayoffQuote> GetPayoffQuote(string accountNumber)
+        public async Task<PayoffQuote> GetPayoffQuoteAsync(string accountNumber)
         {
-            return await _connectionService.GetPayoffQuote(accountNumber);
+            return await _profileService.GetPayoffQuoteAsync(accountNumber, CancellationToken.None);
         }
 
-        public async Task<ContractTerms> GetAccountContractInfo(string accountNumber)
+        public async Task<ContractTerms> GetContractTermsAsync(string accountNumber)
         {
-            return await RequestHandler(service => service.GetAccountContractInfo(accountNumber));
+            return await RequestHandler(service => service.GetContractTermsAsync(accountNumber, CancellationToken.None));
         }
 
-        public async Task<VehicleImageInformation> GetVehicleImageInformation(
+        public async Task<VehicleImageInformation> GetVehicleImageInformationAsync(
             Account account)
         {
             return await RequestHandler(service =>
-                service.GetVehicleImageInformation(
-                    account.AccountNumber, account.Vin));
+                service.GetVehicleImageAsync(
+                    account.Vehicle.Vin, account.Vehicle.VehicleYear, CancellationToken.None));
         }
 
-        public async Task<SurveyEligibilityResponse> GetSurveyEligibility()
+        public async Task<SurveyEligibilityResponse> UpdateSurveyEligibilityAsync()
         {
             return await RequestHandler(async () =>
             {
-                return await _connectionService.GetSurveyEligibility();
+                return await _profileService.GetSurveyEligibilityAsync(CancellationToken.None);
             });
         }
 
-        public async Task<bool> GetCurrentOptInStatus()
+        public async Task<bool> GetCaliforniaOptInAsync()
         {
+            // No endpoint holds the opt-in; it is kept on the device.
             return await RequestHandler(async () =>
             {
-                return await _connectionService.GetCurrentOptInStatus();
+                return await Task.FromResult(Xamarin.Essentials.Preferences.Get(CaliforniaOptInKey, false));
             });
         }
 
-        public async Task UpdateEcommerceOptInStatus(bool optIn)
+        public async Task CaliforniaOptInAsync(bool optIn)
         {
-            await _connectionService.UpdateEcommerceOptInStatus(optIn);
+            Xamarin.Essentials.Preferences.Set(CaliforniaOptInKey, optIn);
+            await Task.CompletedTask;
         }
 
         public async Task GetAccountProductIndicators(Account[] accounts, bool force)
         {
             // One request per account, all started together; WhenAll finishes when every one has
             // completed and rethrows if any fails. An empty array completes at once.
-            var indicatorTasks = accounts.Select(a => GetAccountProductIndicators(a.AccountNumber, a.RoleCode, force));
+            var indicatorTasks = accounts.Select(a => GetAccountIndicatorsAsync(a.AccountNumber.ToString(), a.RoleCode, force));
             await Task.WhenAll(indicatorTasks);
         }
 
@@ -202,44 +219,44 @@ namespace PrisaLix.Mobile.Core.Mediators
         /// The cache key is per account, for example "AccountIndicators-12345" when
         /// ObjectKey.AccountIndicators formats as that name; force bypasses any cached value.
         /// </summary>
-        private async Task<AccountIndicators> GetAccountProductIndicators(
+        public async Task<AccountIndicators> GetAccountIndicatorsAsync(
             string accountNumber, string roleCode = null, bool force = false)
         {
             return await RequestCached(async () =>
                     await RequestHandler(async () =>
-                        await _connectionService.GetAccountProductIndicators(accountNumber, roleCode)),
+                        await _profileService.GetAccountIndicatorsAsync(accountNumber, roleCode, CancellationToken.None)),
                 $"{ObjectKey.AccountIndicators}-{accountNumber}", force);
         }
 
         public async Task GetPaymentHistory(Account[] accounts, bool force)
         {
-            var tasks = accounts.Select(a => GetPaymentHistory(a.AccountNumber, a.ProductType, force));
+            var tasks = accounts.Select(a => GetAccountPaymentHistoryAsync(a.AccountNumber.ToString(), a.ProductType, force));
             await Task.WhenAll(tasks);
         }
 
-        public async Task<List<PaymentHistory>> GetPaymentHistory(
+        public async Task<List<PaymentHistory>> GetAccountPaymentHistoryAsync(
             string accountNumber, ProductType productType, bool force = false)
         {
             // The cache key holds only the account number, not the product type, so two calls for
             // the same account with different product types share one entry.
             return await RequestCached(async () =>
                     await RequestHandler(async () =>
-                        await _connectionService.GetPaymentHistory(accountNumber, productType)),
+                        await _profileService.GetPaymentHistoryAsync(accountNumber, productType, CancellationToken.None)),
                 $"{ObjectKey.PaymentHistory}-{accountNumber}", force);
         }
 
-        public async Task<List<TransactionHistory>> GetTransactionHistory(
+        public async Task<List<TransactionHistory>> GetAccountTransactionHistoryAsync(
             string accountNumber, ProductType productType, bool force = false)
         {
             return await RequestCached(async () =>
                     await RequestHandler(async () =>
-                        await _connectionService.GetTransactionHistory(accountNumber, productType)),
+                        await _profileService.GetTransactionHistoryAsync(accountNumber, productType, CancellationToken.None)),
                 $"{ObjectKey.TransactionHistory}-{accountNumber}", force);
         }
 
         public async Task GetRecurringPayment(Account[] accounts, bool force)
         {
-            var tasks = accounts.Select(a => GetRecurringPayment(a.AccountNumber, a.ProductType, force));
+            var tasks = accounts.Select(a => GetRecurringPayment(a.AccountNumber.ToString(), a.ProductType, force));
             await Task.WhenAll(tasks);
         }
 
@@ -251,16 +268,74 @@ namespace PrisaLix.Mobile.Core.Mediators
             TryAddSaveProductTypeToCache(productType);
             return await RequestCached(async () =>
                     await RequestHandler(async () =>
-                        await _connectionService.GetRecurringPayment(accountNumber, productType)),
+                        await _profileService.GetRecurringPaymentDetailsAsync(accountNumber, productType, CancellationToken.None)),
                 $"{ObjectKey.RecurringPayment}-{accountNumber}", force);
         }
 
-        public async Task<Account> GetBalance(string accountNumber)
+        public async Task<Account> GetProfileAccountAsync(string accountNumber)
         {
-            // Not cached and not wrapped in RequestHandler; every call goes to the connection
+            // Not cached and not wrapped in RequestHandler; every call goes to the profile
             // service.
-            var data = await _connectionService.GetBalance(accountNumber);
+            var data = await _profileService.GetAccountDetailsAsync(accountNumber, CancellationToken.None);
             return data;
+        }
+
+        public Account GetAccount(long accountNumber)
+        {
+            return DataStore.Profile?.Accounts?.FirstOrDefault(a => a.AccountNumber == accountNumber);
+        }
+
+        public Task UpdateBoardedContractsAsync()
+        {
+            return GetProfileAsync(true);
+        }
+
+        public Task<string> GetLastLoanId()
+        {
+            return Task.FromResult(DataStore.GetLoanNumber());
+        }
+
+        public async Task<bool> GetPaperlessEligibility(string accountNumber, bool force)
+        {
+            // Charged-off and bankrupt accounts are not offered paperless statements.
+            var account = (await GetCachedProfileAsync(force))?.Accounts?.FirstOrDefault(a => a.AccountNumber.ToString() == accountNumber);
+            return account != null && !account.ChargeOff && !account.Bankruptcy;
+        }
+
+        public async Task<bool> GetPaperlessEnrolled(string accountNumber, bool force)
+        {
+            var account = (await GetCachedProfileAsync(force))?.Accounts?.FirstOrDefault(a => a.AccountNumber.ToString() == accountNumber);
+            return account?.EBillEnroll == true;
+        }
+
+        public Task<bool> GetDataShareEnrolled(string accountNumber, bool force)
+        {
+            return GetCaliforniaOptInAsync();
+        }
+
+        /// <summary>
+        /// The cached profile, loaded first when there is none or a reload is forced.
+        /// </summary>
+        private async Task<UserProfileResponse> GetCachedProfileAsync(bool force)
+        {
+            return force || DataStore.Profile == null ? await GetProfileAsync(force) : DataStore.Profile;
+        }
+
+        public async Task UpdateLinkAccountAsync()
+        {
+            await _profileService.UpdateLinkedAccountAsync(DataStore.GetAccount().AccountNumber.ToString(), CancellationToken.None);
+        }
+
+        public Task DeleteProfileAsync()
+        {
+            // No endpoint deletes an online profile.
+            throw new NotSupportedException(nameof(DeleteProfileAsync));
+        }
+
+        public Task UnlinkAccountAsync(string accountNumber)
+        {
+            // No endpoint unlinks an account.
+            throw new NotSupportedException(nameof(UnlinkAccountAsync));
         }
     }
 }

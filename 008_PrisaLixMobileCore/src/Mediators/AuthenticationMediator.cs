@@ -1,3 +1,6 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response.Authorization;
 using PrisaLix.Mobile.Api.Services;
@@ -6,6 +9,7 @@ using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
 using MvvmCross.Logging;
+using Xamarin.Essentials;
 
 namespace PrisaLix.Mobile.Core.Mediators
 {
@@ -24,5 +28,65 @@ namespace PrisaLix.Mobile.Core.Mediators
         /// Read-only view of the backing field, so this property never assigns it.
         /// </summary>
         private IWelraRaMessagingService WelraRaService => _welraRaService;
+
+        /// <summary>
+        /// The device token of the last sign-in, sent again when the device is remembered.
+        /// </summary>
+        private string _deviceToken;
+
+        public AuthenticationMediator(IMvxLogProvider logProvider, IConnectionService connectionService,
+            IDeviceHelper deviceHelper, IDataStore dataStore, IWelraRaMessagingService welraRaService)
+            : base(logProvider)
+        {
+            ConnectionService = connectionService;
+            DeviceHelper = deviceHelper;
+            DataStore = dataStore;
+            _welraRaService = welraRaService;
+        }
+
+        public async Task<LoginResponse> LoginAsync(string emailAddress, string password, string deviceToken, string conversationId)
+        {
+            _deviceToken = deviceToken;
+            return await ConnectionService.LoginAsync(emailAddress, password, deviceToken, CancellationToken.None, conversationId);
+        }
+
+        public async Task<LoginResponse> MfaEnrollAsync(MfaEnrollRequest mfaEnrollRequest)
+        {
+            return await ConnectionService.MfaEnrollAsync(mfaEnrollRequest, CancellationToken.None);
+        }
+
+        public async Task<LoginResponse> MfaVerifyAsync(MfaVerifyRequest mfaVerifyRequest)
+        {
+            return await ConnectionService.MfaVerifyAsync(mfaVerifyRequest, CancellationToken.None);
+        }
+
+        public Task MfaResendAsync(MfaRequest request)
+        {
+            // No endpoint sends the sign-in code again.
+            throw new NotSupportedException(nameof(MfaResendAsync));
+        }
+
+        public async Task UpdateDeviceAsync(bool rememberDevice)
+        {
+            await ConnectionService.UpdateDeviceAsync(new UpdateDeviceRequest
+            {
+                DeviceId = _deviceToken,
+                OsName = DeviceInfo.Platform.ToString(),
+                OsVersion = DeviceHelper.GetOsVersion(),
+                Make = DeviceHelper.GetDeviceMake(),
+                Model = DeviceHelper.GetDeviceModel(),
+                FcmToken = DeviceHelper.GetFCMToken(),
+                ApnToken = DeviceHelper.GetAPNToken(),
+                RememberDevice = rememberDevice
+            }, CancellationToken.None);
+        }
+
+        public async Task LogoutAsync()
+        {
+            // No endpoint ends the session; the tokens and the cached data are dropped here.
+            ConnectionService.ClearTokens();
+            DataStore.ClearData();
+            await Task.CompletedTask;
+        }
     }
 }

@@ -7,10 +7,10 @@ using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Exceptions;
-using PrisaLix.Mobile.Api.Models.Base;
-using PrisaLix.Mobile.Core.Exceptions;
-using PrisaLix.Mobile.Localization.Constants;
+using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Core.Services;
 using Microsoft.AppCenter.Analytics;
+using MvvmCross;
 using MvvmCross.Localization;
 using MvvmCross.Logging;
 using MvvmCross.Plugin.Messenger;
@@ -71,6 +71,73 @@ namespace PrisaLix.Mobile.Core.Mediators
             // Log is readonly, so this can only run in a constructor; logProvider must not be null
             // or this throws.
             if (Log == null) Log = logProvider.GetLogFor(GetType());
+        }
+
+        /// <summary>
+        /// Initialize a new instance of the <c>BaseMediator</c> class with the registered log provider.
+        /// </summary>
+        public BaseMediator() : this(Mvx.IoCProvider.Resolve<IMvxLogProvider>())
+        {
+        }
+
+        /// <summary>
+        /// The app's data store, resolved from the IoC container on each use.
+        /// </summary>
+        protected static IDataStore DataStore => Mvx.IoCProvider.Resolve<IDataStore>();
+
+        /// <summary>
+        /// The app-wide messenger, so that messages published by one mediator reach the others.
+        /// </summary>
+        protected static IMvxMessenger MvxMessenger => Mvx.IoCProvider.Resolve<IMvxMessenger>();
+
+        /// <summary>
+        /// Runs a service call through <see cref="HandleResponse{TResponse}"/>.
+        /// </summary>
+        protected Task<TResponse> RequestHandler<TResponse>(Func<Task<TResponse>> func, [CallerMemberName]string callerName = null)
+        {
+            return HandleResponse(func, callerName: callerName);
+        }
+
+        /// <summary>
+        /// Runs a service call without a result through <see cref="HandleResponse"/>.
+        /// </summary>
+        protected Task RequestHandler(Func<Task> func, [CallerMemberName]string callerName = null)
+        {
+            return HandleResponse(func, callerName: callerName);
+        }
+
+        /// <summary>
+        /// Runs a call on the profile service through <see cref="HandleResponse{TResponse}"/>.
+        /// </summary>
+        protected Task<TResponse> RequestHandler<TResponse>(Func<IProfileService, Task<TResponse>> func, [CallerMemberName]string callerName = null)
+        {
+            return HandleResponse(() => func(Mvx.IoCProvider.Resolve<IProfileService>()), callerName: callerName);
+        }
+
+        /// <summary>
+        /// Runs a call without a result on the profile service through <see cref="HandleResponse"/>.
+        /// </summary>
+        protected Task RequestHandler(Func<IProfileService, Task> func, [CallerMemberName]string callerName = null)
+        {
+            return HandleResponse(() => func(Mvx.IoCProvider.Resolve<IProfileService>()), callerName: callerName);
+        }
+
+        /// <summary>
+        /// Returns the value cached in the data store under <paramref name="key"/>, or runs
+        /// <paramref name="func"/> and caches its result when there is none or <paramref name="force"/> is set.
+        /// </summary>
+        protected Task<TResponse> RequestCached<TResponse>(Func<Task<TResponse>> func, string key, bool force = false)
+        {
+            return DataStore.GetOrCreateAsync(key, func, force);
+        }
+
+        /// <summary>
+        /// Caches <paramref name="value"/> in the data store under <paramref name="key"/>; an entry
+        /// already there is kept unless <paramref name="force"/> is set.
+        /// </summary>
+        protected Task SaveObject<TValue>(Constants.ObjectKey key, TValue value, bool force = false)
+        {
+            return DataStore.GetOrCreateAsync(key.ToString(), () => Task.FromResult(value), force);
         }
 
         /// <summary>
@@ -167,19 +234,15 @@ namespace PrisaLix.Mobile.Core.Mediators
                 }
             }
 
-            if (baseEx is ApiResponseCustomException aex)
+            if (baseEx is APIException aex)
             {
-                var methodUsed = "";
-                // aex.Content is read without a null check, so an ApiResponseCustomException
-                // without content throws here.
-                if (aex.Content.method != null)
-                    methodUsed = aex.Content.method;
-                Debug.Print("[{0}.{1} - Error occurred, calling method: {2}\r\nHTTP Status: {3}\r\nError Code: {4}\r\nError Message: {5}", GetType().FullName, callerName, methodUsed, aex.StatusCode, aex.Content.errorCode, aex.Content.message);
+                var methodUsed = callerName;
+                Debug.Print("[{0}.{1} - Error occurred, calling method: {2}\r\nHTTP Status: {3}\r\nError Code: {4}\r\nError Message: {5}", GetType().FullName, callerName, methodUsed, aex.HttpStatusCode, aex.ResponseError?.AppErrorCode, aex.ResponseError?.AppErrorMessage);
                 Debug.Print($"[{GetType().FullName}.{callerName}] - StackTrace: {ex.StackTrace}");
 
                 // 401 and 500 responses skip the extra stack trace print; every other status keeps
                 // needsToLogError true.
-                if (aex.StatusCode != System.Net.HttpStatusCode.Unauthorized && aex.StatusCode != System.Net.HttpStatusCode.InternalServerError) { }
+                if (aex.HttpStatusCode != System.Net.HttpStatusCode.Unauthorized && aex.HttpStatusCode != System.Net.HttpStatusCode.InternalServerError) { }
                 else needsToLogError = false;
             }
 
@@ -188,7 +251,7 @@ namespace PrisaLix.Mobile.Core.Mediators
 
             // Runs for every exception regardless of needsToLogError, which only controls the
             // debug stack trace.
-            Utility.LogError(ex);
+            Log.Error(ex, $"{GetType().Name}.{callerName}");
         }
 
         /// <summary>
@@ -225,7 +288,7 @@ namespace PrisaLix.Mobile.Core.Mediators
         {
             var timer = Stopwatch.StartNew();
 
-            Messenger.Unsubscribe(token);
+            Messenger.Unsubscribe<MvxMessage>(token);
 
             timer.Stop();
             // Both placeholders print the token's type name, not the subscribed message type.

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Models.Biometrics;
 using PrisaLix.Mobile.Core.Helpers;
@@ -21,6 +22,18 @@ namespace PrisaLix.Mobile.Core.Mediators
         {
             _secureStorageService = secureStorageService;
             _deviceHelper = deviceHelper;
+        }
+
+        public async Task<BiometricPasswordRetrievalResult> RetrieveStoredValueAsync(string key)
+        {
+            var value = await _secureStorageService.GetAsync(key);
+            return new BiometricPasswordRetrievalResult(value == null ? BiometricAuthenticationResultStatus.Failed : BiometricAuthenticationResultStatus.Succeeded, value);
+        }
+
+        public async Task<BiometricAuthenticationResultStatus> StoreAsync(string key, string value)
+        {
+            await _secureStorageService.SetAsync(key, value);
+            return BiometricAuthenticationResultStatus.Succeeded;
         }
     }
 }

@@ -1,8 +1,14 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
+using PrisaLix.Mobile.Core.Models;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.Logging;
 using PrisaLix.Mobile.Core.Messages;
 using PrisaLix.Mobile.Api.Services;
-using PrisaLix.Mobile.Models.Content;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Extensions;
@@ -17,5 +23,65 @@ namespace PrisaLix.Mobile.Core.Mediators
     {
         private readonly IContentService _contentService;
         private readonly IDataStore _dataStore;
+
+        /// <summary>
+        /// The banner messages of the last successful load.
+        /// </summary>
+        private List<BannerMessagesResponse> _bannerMessages;
+
+        public ContentMediator(IMvxLogProvider logProvider, IContentService contentService, IDataStore dataStore)
+            : base(logProvider)
+        {
+            _contentService = contentService;
+            _dataStore = dataStore;
+        }
+
+        public async Task<List<BannerMessagesResponse>> GetBannerMessagesAsync()
+        {
+            var messages = await RequestHandler(() => _contentService.GetBannerMessagesAsync(CancellationToken.None));
+            if (messages != null)
+            {
+                _bannerMessages = messages;
+            }
+
+            return messages;
+        }
+
+        public async Task<List<DocumentCenterForm>> GetDocumentCenterFormsAsync()
+        {
+            return await RequestHandler(() => _contentService.GetLegalDocumentsAsync(CancellationToken.None));
+        }
+
+        public NotificationItem GetDashboardBannerNotification()
+        {
+            return GetBannerNotification(PageNotificationType.Dashboard);
+        }
+
+        public NotificationItem GetLoginBannerNotification()
+        {
+            return GetBannerNotification(PageNotificationType.Login);
+        }
+
+        public bool GetMaintenanceModeFlag()
+        {
+            return _bannerMessages?.Any(m => m.IsMaintenance) == true;
+        }
+
+        public NotificationItem ConvertMessageToNotification(BannerMessagesResponse message, string id)
+        {
+            return new NotificationItem
+            {
+                Id = id,
+                Title = message.MessageTitle,
+                StaticSubText = message.MessageDescription,
+                NotificationType = message.NotificationType
+            };
+        }
+
+        private NotificationItem GetBannerNotification(PageNotificationType pageType)
+        {
+            var message = _bannerMessages?.FirstOrDefault(m => m.IsEnabledMobileBanner && m.PageNotificationType == pageType);
+            return message == null ? null : ConvertMessageToNotification(message, pageType.ToString());
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Exceptions;
@@ -10,6 +11,7 @@ using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Interfaces.Services;
+using MvvmCross.Logging;
 
 namespace PrisaLix.Mobile.Core.Mediators
 {
@@ -24,36 +26,42 @@ namespace PrisaLix.Mobile.Core.Mediators
         /// </summary>
         private readonly IFactorService _factorService;
 
+        public FactorMediator(IMvxLogProvider logProvider, IFactorService factorService)
+            : base(logProvider)
+        {
+            _factorService = factorService;
+        }
+
         /// <summary>
         /// Gets the list of enrolled factors for the user
         /// </summary>
         public Task<IReadOnlyList<Factor>> GetFactorsAsync()
-            => _factorService.GetFactorsAsync();
+            => _factorService.GetFactorsAsync(CancellationToken.None);
 
         /// <summary>
         /// Starts enrolling a new factor. The returned FactorResponse is the input to the later
         /// activate or resend steps.
         /// </summary>
         public Task<FactorResponse> EnrollFactorAsync(EnrollFactorRequest request)
-            => _factorService.EnrollFactorAsync(request);
+            => _factorService.EnrollFactorAsync(request, CancellationToken.None);
 
         /// <summary>
         /// Re-sends the challenge for a factor that is still pending.
         /// </summary>
         public Task<FactorResponse> ResendFactorAsync(ResendFactorRequest request)
-            => _factorService.ResendFactorAsync(request);
+            => _factorService.ResendFactorAsync(request, CancellationToken.None);
 
         /// <summary>
         /// Completes enrollment by submitting the user's code. Exceptions from the service
         /// propagate unchanged to the caller.
         /// </summary>
         public Task<FactorResponse> ActivateFactorAsync(ActivateFactorRequest request)
-            => _factorService.ActivateFactorAsync(request);
+            => _factorService.ActivateFactorAsync(request, CancellationToken.None);
 
         /// <summary>
         /// Removes the enrolled factor of the given type.
         /// </summary>
         public Task DeleteFactorAsync(FactorType factorType)
-            => _factorService.DeleteFactorAsync(factorType);
+            => _factorService.RemoveFactorAsync(factorType, CancellationToken.None);
     }
 }

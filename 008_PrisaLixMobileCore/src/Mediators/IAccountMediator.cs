@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Models;
 
 namespace PrisaLix.Mobile.Core.Mediators
@@ -31,6 +32,42 @@ namespace PrisaLix.Mobile.Core.Mediators
         /// <returns>The asynchronous API call</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<Account> GetProfileAccountAsync(string accountNumber);
+
+        /// <summary>
+        /// Gets an account of the signed-in user's cached profile
+        /// </summary>
+        /// <param name="accountNumber">The account number</param>
+        Account GetAccount(long accountNumber);
+
+        /// <summary>
+        /// Reloads the profile with the accounts boarded to it
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task UpdateBoardedContractsAsync();
+
+        /// <summary>
+        /// Gets the account number of the selected account
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<string> GetLastLoanId();
+
+        /// <summary>
+        /// Whether the account may switch to paperless statements
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<bool> GetPaperlessEligibility(string accountNumber, bool force);
+
+        /// <summary>
+        /// Whether the account receives paperless statements
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<bool> GetPaperlessEnrolled(string accountNumber, bool force);
+
+        /// <summary>
+        /// Whether the customer agreed to share their data
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<bool> GetDataShareEnrolled(string accountNumber, bool force);
 
         /// <summary>
         /// Gets the asynchronous DeleteProfileAsync web request

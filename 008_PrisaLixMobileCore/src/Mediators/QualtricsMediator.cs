@@ -1,3 +1,7 @@
+using System.Threading;
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Models.Qualtrics;
+using MvvmCross.Logging;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Services;
@@ -11,5 +15,24 @@ namespace PrisaLix.Mobile.Core.Mediators
     {
         private readonly IQualtricsService _qualtricsService;
         private readonly IAppSettingsService _appSettingsService;
+
+        public QualtricsMediator(IMvxLogProvider logProvider, IQualtricsService qualtricsService, IAppSettingsService appSettingsService)
+            : base(logProvider)
+        {
+            _qualtricsService = qualtricsService;
+            _appSettingsService = appSettingsService;
+        }
+
+        public Task GetAuthTokenAsync()
+        {
+            // The survey service asks for its token itself before the first user update and again
+            // when the token is refused, so nothing is fetched ahead of that.
+            return Task.CompletedTask;
+        }
+
+        public async Task AddUserToXMDirectoryAsync(string extRefID, string emailAddress)
+        {
+            await RequestHandler(() => _qualtricsService.UpdateUserDetailInSurvey(new SurveyUser { ExtRefID = extRefID, EmailAddress = emailAddress }, CancellationToken.None));
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System.Threading;
+using MvvmCross.Logging;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
@@ -5,6 +7,7 @@ using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Stores;
 using PrisaLix.Mobile.Core.Messages;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Api.Enums;
@@ -16,6 +19,12 @@ namespace PrisaLix.Mobile.Core.Mediators
     {
         private readonly IRefundService _refundService;
 
+        public RefundMediator(IMvxLogProvider logProvider, IRefundService refundService)
+            : base(logProvider)
+        {
+            _refundService = refundService;
+        }
+
         public async Task GetRefund(UserProfileResponse profile, bool force = false)
         {
             // Served from the cached Refund entry unless force is set; the service is called only
@@ -23,22 +32,20 @@ namespace PrisaLix.Mobile.Core.Mediators
             await DataStore.GetOrCreateAsync(DataStoreKeys.Refund,
                 async () =>
                 {
-                    // Profile is null-checked only for the first two arguments; RoleCode
-                    // dereferences profile directly.
-                    return await _refundService.GetRefunds(profile?.SelectedAccount.AccountNumber,
-                        profile?.SelectedAccount.SystemOfRecord, profile.SelectedAccount.RoleCode);
+                    // The refunds are kept per profile.
+                    return await _refundService.GetRefundAmount(profile.ProfileID, CancellationToken.None);
                 }, force);
         }
 
         public async Task<RefundPaymentMethodResponse> GetRefundPaymentMethods(Refund refund, RefundType refundType)
         {
-            var response = await _refundService.GetRefundPaymentMethods(refund.AccountNumber, refund.SystemOfRecord, refund.Dealership.DealershipCode, refundType);
+            var response = await _refundService.GetRefundPaymentMethods(new RefundPaymentMethodRequest { AccountNumber = refund.AccountNumber, RefundNumber = refund.RefundNumber, RefundAmount = refund.RefundAmount, PaymentMethod = refundType.ToString() }, CancellationToken.None);
             return response;
         }
 
         public async Task<ProcessRefundResponse> ProcessRefund(ProcessRefundRequest request)
         {
-            var response = await _refundService.ProcessRefund(request);
+            var response = await _refundService.ProcessRefund(request, CancellationToken.None);
 
             // The cache and message are touched only on success, so a failed refund leaves the
             // cached refunds as they were.
@@ -47,8 +54,8 @@ namespace PrisaLix.Mobile.Core.Mediators
                 var account = DataStore.GetAccount();
                 // Drops every cached refund for the current account rather than just the processed
                 // one, so the list reloads from the service next time.
-                DataStore.Refund.Refunds = DataStore.Refund.Refunds.Where(r => r.AccountNumber != account.AccountNumber).ToList();
-                MvxMessenger.Publish(new RefundProcessedMessage(this, request.RefundTotal));
+                DataStore.Refund.Refunds = DataStore.Refund.Refunds.Where(r => r.AccountNumber != account.AccountNumber.ToString()).ToList();
+                MvxMessenger.Publish(new RefundProcessedMessage(this, request.RefundAmount));
             }
 
             return response;

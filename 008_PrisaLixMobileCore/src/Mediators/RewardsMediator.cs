@@ -1,9 +1,13 @@
+using System.Threading;
+using MvvmCross.Logging;
+using MvvmCross.Plugin.Messenger;
 using System;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Stores;
 using PrisaLix.Mobile.Core.Messages;
 
 namespace PrisaLix.Mobile.Core.Mediators
@@ -11,6 +15,13 @@ namespace PrisaLix.Mobile.Core.Mediators
     public sealed class RewardsMediator : BaseMediator, IRewardsMediator
     {
         private readonly IRewardsService _rewardsService;
+
+        public RewardsMediator(IMvxLogProvider logProvider, IRewardsService rewardsService)
+            : base(logProvider)
+        {
+            _rewardsService = rewardsService;
+            SubscriptionTokens.Add(MvxMessenger.Subscribe<ClearRewardsCacheMessage>(OnClearZalvaVex));
+        }
 
         /// <summary>
         /// Clearing the property makes the next non-forced read fall back to the keyed cache.
@@ -25,7 +36,7 @@ namespace PrisaLix.Mobile.Core.Mediators
             // A forced read bypasses the keyed cache and writes the ZalvaVex property directly.
             if (force)
             {
-                DataStore.ZalvaVex = await _rewardsService.GetRewards(profile.SelectedAccount);
+                DataStore.ZalvaVex = await _rewardsService.GetZalvaVexPoints(profile.MemberNumber, CancellationToken.None);
                 return DataStore.ZalvaVex;
             }
             else
@@ -33,14 +44,14 @@ namespace PrisaLix.Mobile.Core.Mediators
                 return await DataStore.GetOrCreateAsync(DataStoreKeys.Rewards,
                     async () =>
                     {
-                        return await _rewardsService.GetRewards(profile.SelectedAccount);
+                        return await _rewardsService.GetZalvaVexPoints(profile.MemberNumber, CancellationToken.None);
                     }, false);
             }
         }
 
         public async Task<ZalvaVexRedemptionResponse> RedeemRewards(ZalvaVexRedemptionRequest request)
         {
-            var response = await _rewardsService.RedeemRewards(request);
+            var response = await _rewardsService.DoZalvaVexRedemption(request, CancellationToken.None);
 
             // after the request, get the rewards again
             await GetRewards(DataStore.Profile, true);

@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Core.Helpers;
+using MvvmCross.Logging;
 using System.Threading;
 using MvvmCross;
 using PrisaLix.Mobile.Api.Models.Request;
@@ -12,6 +16,29 @@ namespace PrisaLix.Mobile.Core.Mediators
     {
         private readonly ISecurityService SecurityService;
         private CancellationTokenSource _cts;
+
+        public SecurityMediator(IMvxLogProvider logProvider, ISecurityService securityService)
+            : base(logProvider)
+        {
+            SecurityService = securityService;
+        }
+
+        public async Task<AppVersionInfo> GetLatestAppVersion()
+        {
+            CancelApiCall();
+            return await RequestHandler(() => SecurityService.GetLatestAppVersion(_cts.Token));
+        }
+
+        public async Task<List<PasswordPolicy>> GetPasswordPolicies()
+        {
+            CancelApiCall();
+            return await RequestHandler(() => SecurityService.GetPolicy(_cts.Token));
+        }
+
+        public void SaveBiometricsUsed(IDeviceHelper deviceHelper, bool biometricsUsed)
+        {
+            DataStore.SaveBiometricsUsed(biometricsUsed);
+        }
 
         /// <summary>
         /// Each call cancels any in-flight token and replaces it, so only the newest request can

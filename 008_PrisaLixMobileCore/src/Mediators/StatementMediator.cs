@@ -1,3 +1,5 @@
+using System.Threading;
+using MvvmCross.Logging;
 using System;
 using System.IO;
 using System.Linq;
@@ -6,6 +8,7 @@ using System.Collections.Generic;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Interfaces;
 using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Api.Models.Request.Profile.Accounts.Paperless;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Models.Response.Profile.Accounts.Paperless;
 using PrisaLix.Mobile.Api.Services;
@@ -23,9 +26,15 @@ namespace PrisaLix.Mobile.Core.Mediators
     {
         private readonly IProfileService _profileService;
 
+        public StatementMediator(IMvxLogProvider logProvider, IProfileService profileService)
+            : base(logProvider)
+        {
+            _profileService = profileService;
+        }
+
         public async Task<List<StatementDates>> GetStatements(string accountNumber, SystemOfRecord systemOfRecord, string roleCode)
         {
-            return await _profileService.GetStatements(accountNumber, systemOfRecord, roleCode);
+            return await _profileService.GetAvailableInteractiveStatementsAsync(accountNumber, systemOfRecord, roleCode, CancellationToken.None);
         }
 
         private static void CacheSuccessfulPaperlessRequestToProfile<T>(IReadOnlyCollection<T> paperlessRequestData)
@@ -35,10 +44,10 @@ namespace PrisaLix.Mobile.Core.Mediators
             // profile is left alone.
             foreach (var account in paperlessRequestData)
             {
-                var cachedAccount = DataStore.Profile.Accounts.FirstOrDefault(x => x.AccountNumber.Equals(account.AccountNumber));
-                if (cachedAccount != null && !cachedAccount.IsPaperless)
+                var cachedAccount = DataStore.Profile.Accounts.FirstOrDefault(x => x.AccountNumber.ToString().Equals(account.AccountNumberString));
+                if (cachedAccount != null && !cachedAccount.EBillEnroll)
                 {
-                    cachedAccount.IsPaperless = true;
+                    cachedAccount.EBillEnroll = true;
                 }
             }
         }
@@ -48,9 +57,20 @@ namespace PrisaLix.Mobile.Core.Mediators
             MvxMessenger.Publish(new ClearRewardsCacheMessage(this));
         }
 
+        public Task ToggleAccountPaperlessStatus(long accountNumber, bool isPaperless)
+        {
+            var cachedAccount = DataStore.Profile?.Accounts?.FirstOrDefault(x => x.AccountNumber == accountNumber);
+            if (cachedAccount != null)
+            {
+                cachedAccount.EBillEnroll = isPaperless;
+            }
+
+            return Task.CompletedTask;
+        }
+
         public async Task<Stream> RetrieveStatementPdf(string url)
         {
-            return await _profileService.RetrieveStatementPdf(url);
+            return await _profileService.GetStatementFileAsync(url);
         }
 
         public async Task<PaperlessUpdateResponse> SetMultiplePaperlessEnrollment(IEnumerable<IPaperlessEnrollmentModel> accountObjectList, bool? isPaperless)
@@ -58,26 +78,26 @@ namespace PrisaLix.Mobile.Core.Mediators
             //create a copy of the original paperRequestData since we are going to filter it and modify the value
             var paperlessRequestData = accountObjectList?.ToList();
 
-            var response = await _profileService.SetMultiplePaperlessEnrollment(accountObjectList, isPaperless);
+            var response = await _profileService.UpdatePaperlessSettingsAsync(new UpdatePaperlessRequest { PaperlessAccounts = accountObjectList.Select(a => new PaperlessRequest { AccountNumberString = a.AccountNumberString, GoPaperless = isPaperless.GetValueOrDefault() }).ToArray() }, CancellationToken.None);
 
             // Status is compared as the enum's name string, so the match is case- and
             // spelling-sensitive.
-            if (response != null && response.Status == ResponseStatus.Success.ToString())
+            if (response?.Results != null && response.Results.Any(r => r.Status == ResponseStatus.Success.ToString()))
             {
                 void updateAccountPaperlessSetting(IPaperlessEnrollmentModel account) 
                 {
-                    var cachedAccount = DataStore.Profile.Accounts.FirstOrDefault(x => x.AccountNumber.Equals(account.AccountNumber));
+                    var cachedAccount = DataStore.Profile.Accounts.FirstOrDefault(x => x.AccountNumber.ToString().Equals(account.AccountNumberString));
                     // A null isPaperless never equals a bool, so such accounts are written as
                     // false by GetValueOrDefault.
-                    if (cachedAccount != null && !isPaperless.Equals(cachedAccount.IsPaperless))
+                    if (cachedAccount != null && !isPaperless.Equals(cachedAccount.EBillEnroll))
                     {
-                        cachedAccount.IsPaperless = isPaperless.GetValueOrDefault();
+                        cachedAccount.EBillEnroll = isPaperless.GetValueOrDefault();
                     }
                 }
 
                 // Check to see if paperlessRequestData was successful and use that for profile update
                 paperlessRequestData?
-                    .Where(a => response.AccountResponse.Exists(x => x.AccountNumber.Equals(a.AccountNumber)))
+                    .Where(a => response.Results.Any(x => x.Status == ResponseStatus.Success.ToString() && x.AccountNumberString.Equals(a.AccountNumberString)))
                     .ToList()
                     .ForEach(updateAccountPaperlessSetting);
             }

@@ -15,6 +15,6 @@ namespace PrisaLix.Mobile.Core.Messages
         /// <summary>
         /// Setter discards the value, so the condition is never stored.
         /// </summary>
-        public SystemErrorCondition SystemErrorCondition { set { } }
+        public SystemErrorCondition SystemErrorCondition { get; set; }
     }
 }

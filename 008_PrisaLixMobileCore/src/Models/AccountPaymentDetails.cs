@@ -6,7 +6,6 @@ using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
-using PrisaLix.Mobile.Core.Utilities;
 using PrisaLix.Mobile.Core.ViewModels;
 using MvvmCross;
 
@@ -263,30 +262,35 @@ namespace PrisaLix.Mobile.Core.Models
 
         public string Id
         {
+            get => _id;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _id = value;
         }
 
         public decimal? RedeemUpToAmount
         {
+            get => _redeemUpToAmount;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _redeemUpToAmount = value;
         }
 
         public decimal? EnteredPaymentAmount
         {
+            get => _paymentAmount;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _paymentAmount = value;
         }
 
         public IPaymentBreakdown PaymentBreakdown
         {
+            get => _paymentBreakdown;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _paymentBreakdown = value;
         }
 
         public Wallet SelectedPaymentMethod
         {
+            get => _paymentMethod;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _paymentMethod = value;
         }
@@ -300,48 +304,56 @@ namespace PrisaLix.Mobile.Core.Models
 
         public DateTimeOffset? SelectedPaymentDate
         {
+            get => _paymentDate;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _paymentDate = value;
         }
 
         public DateTimeOffset? PaymentDueDate
         {
+            get => _paymentDueDate;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _paymentDueDate = value;
         }
 
         public DateTimeOffset? LastPaymentDate
         {
+            get => _lastPaymentDate;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _lastPaymentDate = value;
         }
 
         public long AccountNumber
         {
+            get => _accountNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _accountNumber = value;
         }
 
         public string ConfirmationNumber
         {
+            get => _confirmationNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _confirmationNumber = value;
         }
 
         public string ConfirmationEmail
         {
+            get => _confirmationEmail;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _confirmationEmail = value;
         }
 
         public string PaymentFrequency
         {
+            get => _paymentFrequency;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _paymentFrequency = value;
         }
 
         public bool IsAutoPayEnrolled
         {
+            get => _isAutoPayEnrolled;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _isAutoPayEnrolled = value;
         }

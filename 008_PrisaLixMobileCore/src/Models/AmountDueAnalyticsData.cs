@@ -13,7 +13,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The past due amount.
         /// </value>
-        public string PastDueAmount { set => _pastDueAmount = value; }
+        public string PastDueAmount { get => _pastDueAmount; set => _pastDueAmount = value; }
 
         /// <summary>
         /// Gets or sets the total amount due.
@@ -21,7 +21,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The total amount due.
         /// </value>
-        public string TotalAmountDue { set => _totalAmountDue = value; }
+        public string TotalAmountDue { get => _totalAmountDue; set => _totalAmountDue = value; }
 
         /// <summary>
         /// Gets or sets the amount entered.
@@ -29,7 +29,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The amount entered.
         /// </value>
-        public string AmountEntered { set => _amountEntered = value; }
+        public string AmountEntered { get => _amountEntered; set => _amountEntered = value; }
 
         /// <summary>
         /// Gets or sets the date due.
@@ -37,7 +37,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The date due.
         /// </value>
-        public string DateDue { set => _dateDue = value; }
+        public string DateDue { get => _dateDue; set => _dateDue = value; }
 
         /// <summary>
         /// Gets or sets the date submitted.
@@ -45,7 +45,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The date submitted.
         /// </value>
-        public string DateSubmitted { set => _dateSubmitted = value; }
+        public string DateSubmitted { get => _dateSubmitted; set => _dateSubmitted = value; }
 
         /// <summary>
         /// Gets or sets the payment date if using a keyboard with the format mmddyyyy
@@ -53,7 +53,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The payment date.
         /// </value>
-        public string PaymentDate { set => _paymentDate = value; }
+        public string PaymentDate { get => _paymentDate; set => _paymentDate = value; }
 
         /// <summary>
         /// Gets or sets the type of the keyboard.
@@ -61,7 +61,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The type of the keyboard.
         /// </value>
-        public string KeyboardType { set => _keyboardType = value; }
+        public string KeyboardType { get => _keyboardType; set => _keyboardType = value; }
 
         #endregion
 

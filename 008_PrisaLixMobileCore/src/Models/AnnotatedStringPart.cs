@@ -28,7 +28,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The start position.
         /// </value>
-        public int StartPos { set => _startPos = value; }
+        public int StartPos { get => _startPos; set => _startPos = value; }
 
         /// <summary>
         /// Gets or sets the length.
@@ -36,7 +36,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The length.
         /// </value>
-        public int Length { set => _length = value; }
+        public int Length { get => _length; set => _length = value; }
 
         /// <summary>
         /// Gets or sets the type of the extra value.
@@ -44,7 +44,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The type of the extra value.
         /// </value>
-        public AnnotationType ExtraValueType { set => _extraValueType = value; }
+        public AnnotationType ExtraValueType { get => _extraValueType; set => _extraValueType = value; }
 
         /// <summary>
         /// Gets or sets the extra value.
@@ -52,7 +52,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The extra value. Phone numbers, website URLs, etc.
         /// </value>
-        public string ExtraValue { set => _extraValue = value; }
+        public string ExtraValue { get => _extraValue; set => _extraValue = value; }
 
         /// <summary>
         /// The type of annotation to apply based on event

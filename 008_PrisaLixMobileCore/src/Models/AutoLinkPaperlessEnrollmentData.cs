@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Services;
 using MvvmCross.ViewModels;
 using PrisaLix.Mobile.Api.Models.Response;
@@ -28,6 +30,23 @@ namespace PrisaLix.Mobile.Core.Models
         #region Getters
 
         private IAnalyticsService AnalyticsService => _analyticsService ?? (_analyticsService = GalrotecServiceLocator.Locator.Resolve<IAnalyticsService>());
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// The accounts that were linked and may go paperless, with the texts shown above them.
+        /// </summary>
+        public AutoLinkPaperlessEnrollmentData(IEnumerable<GoPaperlessAccountCellItem> linkedAccounts) : base(linkedAccounts)
+        {
+            LinkedAccounts = new MvxObservableCollection<GoPaperlessAccountCellItem>(linkedAccounts);
+            PaperlessTitle = TextConstants.PageTitles_GoPaperlessEnroll;
+            PaperlessBlurb = LinkedAccounts.Any(account => account.CanToggle)
+                ? TextConstants.Text_AutoLinkPaperlessBlurb
+                : TextConstants.Text_AutoLinkPaperlessUnavailableBlurb;
+            PaperlessSelectionHeading = TextConstants.Text_AutoLinkPaperlessSelectionHeading;
+        }
 
         #endregion
 
@@ -80,7 +99,7 @@ namespace PrisaLix.Mobile.Core.Models
             {
                 // Each linked account gets the same toggle state, so all of them end up toggled on
                 // or all off.
-                linkedAccount.Toggled = toggleState;
+                linkedAccount.ToggleState = toggleState;
             }
         }
 

@@ -1,4 +1,6 @@
+using System.Runtime.CompilerServices;
 using MvvmCross.Localization;
+using PrisaLix.Mobile.Core.Converters;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 
@@ -9,6 +11,14 @@ namespace PrisaLix.Mobile.Core.Models
     /// </summary>
     public class BaseNotifyPropertyChanged : MvxNotifyPropertyChanged, IMvxLocalizedTextSourceOwner
     {
+        /// <summary>
+        /// Texts are looked up under the shared source, in the section named after the class.
+        /// </summary>
+        public BaseNotifyPropertyChanged()
+        {
+            LocalizedTextSource = TextSource = new MvxLanguageBinder(MyAccountConverter.LocalizedTextSourceName, GetType().Name);
+        }
+
         #region Properties
 
         /// <summary>
@@ -26,6 +36,11 @@ namespace PrisaLix.Mobile.Core.Models
         /// The localized text source.
         /// </value>
         public IMvxLanguageBinder LocalizedTextSource { get; }
+
+        /// <summary>
+        /// Tells bindings that the calling property changed.
+        /// </summary>
+        protected void NotifyPropertyChanged([CallerMemberName] string propertyName = null) => RaisePropertyChanged(propertyName);
 
         #endregion
     }

@@ -15,7 +15,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The callback
         /// </value>
-        public Action<DialogOptionResult> Callback { set => _callback = value; }
+        public Action<DialogOptionResult> Callback { get => _callback; set => _callback = value; }
 
         /// <summary>
         /// Gets the Question Line 1 for the dialog.
@@ -23,7 +23,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The question.
         /// </value>
-        public string Question { set => _question = value; }
+        public string Question { get => _question; set => _question = value; }
 
         /// <summary>
         /// Gets the Question Line 2 for the dialog.
@@ -31,7 +31,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The message.
         /// </value>
-        public string Message { set => _message = value; }
+        public string Message { get => _message; set => _message = value; }
 
         /// <summary>
         /// Gets the label for
@@ -39,7 +39,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The cancel option.
         /// </value>
-        public InteractionDialogAnswer CancelOption { set => _cancelOption = value; }
+        public InteractionDialogAnswer CancelOption { get => _cancelOption; set => _cancelOption = value; }
 
         /// <summary>
         /// Gets the confirm option.
@@ -47,7 +47,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The confirm option.
         /// </value>
-        public InteractionDialogAnswer ConfirmOption { set => _confirmOption = value; }
+        public InteractionDialogAnswer ConfirmOption { get => _confirmOption; set => _confirmOption = value; }
 
         #endregion
 

@@ -13,7 +13,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The name.
         /// </value>
-        public string Name { set => _name = value; }
+        public string Name { get => _name; set => _name = value; }
 
         /// <summary>
         /// Item value to obtain
@@ -21,7 +21,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The value.
         /// </value>
-        public object Value { set => _value = value; }
+        public object Value { get => _value; set => _value = value; }
 
         #endregion
 

@@ -7,7 +7,26 @@ namespace PrisaLix.Mobile.Core.Models
     /// </summary>
     public sealed class DataStoreRetrievalResult
     {
+        #region Constructors
+
+        public DataStoreRetrievalResult()
+        {
+        }
+
+        public DataStoreRetrievalResult(DataStoreRetrievalResultStatus status, string data)
+        {
+            Status = status;
+            _isSuccess = status == DataStoreRetrievalResultStatus.Success;
+            _data = data;
+        }
+
+        #endregion
+
         #region Properties
+
+        public DataStoreRetrievalResultStatus Status { get; private set; }
+
+        public DataStoreRetrievalResultErrorCode ErrorCode { get; set; }
 
         /// <summary>
         /// Data Retrieved from DataStore
@@ -15,7 +34,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The data.
         /// </value>
-        public string Data { set => _data = value; }
+        public string Data { get => _data; set => _data = value; }
 
         /// <summary>
         /// Whether the Retrieval was a Success or not
@@ -23,7 +42,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The is success.
         /// </value>
-        public bool IsSuccess { set => _isSuccess = value; }
+        public bool IsSuccess { get => _isSuccess; set => _isSuccess = value; }
 
         /// <summary>
         /// Whether or not biometrics failed
@@ -31,7 +50,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The authentication failed.
         /// </value>
-        public bool AuthFailed { set => _authFailed = value; }
+        public bool AuthFailed { get => _authFailed; set => _authFailed = value; }
 
         /// <summary>
         /// Gets or sets the biometrics used.
@@ -39,7 +58,13 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The biometrics used.
         /// </value>
-        public DeviceBiometrics BiometricsUsed { set => _biometricsUsed = value; }
+        public DeviceBiometrics BiometricsUsed { get => _biometricsUsed; set => _biometricsUsed = value; }
+
+        public void SetFailure(DataStoreRetrievalResultStatus status)
+        {
+            Status = status;
+            _isSuccess = false;
+        }
 
         #endregion
 

@@ -15,7 +15,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The data.
         /// </value>
-        public T Data { set => _data = value; }
+        public T Data { get => _data; set => _data = value; }
 
         #endregion
 
@@ -63,7 +63,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The title.
         /// </value>
-        public string Title { set => _title = value; }
+        public string Title { get => _title; set => _title = value; }
 
         /// <summary>
         /// Gets or sets the accessibility identifier.
@@ -71,7 +71,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The accessibility identifier.
         /// </value>
-        public string AccessibilityId { set => _accessibilityId = value; }
+        public string AccessibilityId { get => _accessibilityId; set => _accessibilityId = value; }
 
         /// <summary>
         /// Gets or sets the value.
@@ -79,7 +79,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The value.
         /// </value>
-        public string Value { set => _value = value; }
+        public string Value { get => _value; set => _value = value; }
 
         /// <summary>
         /// Gets or sets a value indicating whether to [keep selection].
@@ -87,7 +87,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         ///   <c>true</c> if [keep selection]; otherwise, <c>false</c>.
         /// </value>
-        public bool KeepSelection { set => _keepSelection = value; }
+        public bool KeepSelection { get => _keepSelection; set => _keepSelection = value; }
 
         #endregion
 

@@ -37,7 +37,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The vehicle.
         /// </value>
-        public Vehicle Vehicle { set => _vehicle = value; }
+        public Vehicle Vehicle { get => _vehicle; set => _vehicle = value; }
 
         /// <summary>
         /// Gets or sets the account title short.
@@ -45,7 +45,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The account title short.
         /// </value>
-        public string AccountTitleShort { set => _accountTitleShort = value; }
+        public string AccountTitleShort { get => _accountTitleShort; set => _accountTitleShort = value; }
 
         /// <summary>
         /// Gets or sets the account accessibility ids.
@@ -53,7 +53,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The account access id.
         /// </value>
-        public string AccessibilityId { set => _accessibilityId = value; }
+        public string AccessibilityId { get => _accessibilityId; set => _accessibilityId = value; }
 
         /// <summary>
         ///     Masked date for display to the user.
@@ -63,7 +63,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <summary>
         ///     Full string
         /// </summary>
-        public string AccountNumberString { set => _accountNumberString = value; }
+        public string AccountNumberString { get => _accountNumberString; set => _accountNumberString = value; }
 
         /// <summary>
         /// Gets the paperless unavailable message.
@@ -99,7 +99,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         ///   <c>true</c> if this instance is personal loan; otherwise, <c>false</c>.
         /// </value>
-        public bool IsPersonalLoan { set => _isPersonalLoan = value; }
+        public bool IsPersonalLoan { get => _isPersonalLoan; set => _isPersonalLoan = value; }
 
         #endregion
 
@@ -126,6 +126,28 @@ namespace PrisaLix.Mobile.Core.Models
             // The accessibility ID is set after the base fields so the value passed in is the one
             // that stays.
             _accessibilityId = accessibilityId;
+        }
+
+        #endregion
+
+        #region Functions
+
+        /// <summary>
+        /// Paperless cannot be chosen for the account (it is not eligible); the row then says so.
+        /// </summary>
+        private bool PaperlessHardStop { get; set; }
+
+        private static string PaperlessUnavailableMessageFormat => AppSession.AppResources.GetString("Paperless_UnavailableMessageFormat");
+
+        private void PopulateBaseFields(Account account)
+        {
+            _accountNumberString = account.AccountNumberString;
+            _vehicle = account.Vehicle;
+            _accountTitleShort = account.Vehicle?.DisplayTitleShort ?? account.AccountNumberString;
+            _isPersonalLoan = account.Vehicle == null;
+            PaperlessHardStop = !account.IsPaperlessEligible;
+            CanToggle = !PaperlessHardStop;
+            ToggleState = account.EBillEnroll;
         }
 
         #endregion

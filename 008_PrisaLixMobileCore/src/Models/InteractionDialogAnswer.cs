@@ -13,7 +13,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The option result.
         /// </value>
-        public DialogOptionResult OptionResult { set => _optionResult = value; }
+        public DialogOptionResult OptionResult { get => _optionResult; set => _optionResult = value; }
 
         /// <summary>
         /// Gets or sets the text.
@@ -21,7 +21,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The text.
         /// </value>
-        public string Text { set => _text = value; }
+        public string Text { get => _text; set => _text = value; }
 
         /// <summary>
         /// Gets or sets a value indicating whether this instance is destructive action.
@@ -29,7 +29,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         ///   <c>true</c> if this instance is destructive action; otherwise, <c>false</c>.
         /// </value>
-        public bool IsDestructiveAction { set => _isDestructiveAction = value; }
+        public bool IsDestructiveAction { get => _isDestructiveAction; set => _isDestructiveAction = value; }
 
         #endregion
 

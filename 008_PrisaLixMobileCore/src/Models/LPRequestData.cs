@@ -8,11 +8,11 @@ namespace PrisaLix.Mobile.Core.Models
         private string _status;
         private string _error;
 
-        public string AccessToken { set => _accessToken = value; }
+        public string AccessToken { get => _accessToken; set => _accessToken = value; }
 
-        public string Status { set => _status = value; }
+        public string Status { get => _status; set => _status = value; }
 
-        public string Error { set => _error = value; }
+        public string Error { get => _error; set => _error = value; }
 
         /// <summary>
         /// Any one of these counts as failure: a null or empty token, the literal "accessTokens =

@@ -47,7 +47,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The title.
         /// </value>
-        public string Title { set => _title = value; }
+        public string Title { get => _title; set => _title = value; }
 
         /// <summary>
         /// Gets or sets the subtitle.
@@ -55,7 +55,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The subtitle.
         /// </value>
-        public string Subtitle { set => _subtitle = value; }
+        public string Subtitle { get => _subtitle; set => _subtitle = value; }
 
         /// <summary>
         /// Gets or sets the URL.
@@ -63,7 +63,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The URL.
         /// </value>
-        public string Url { set => _url = value; }
+        public string Url { get => _url; set => _url = value; }
 
         /// <summary>
         /// Gets or sets the element identifier.
@@ -71,7 +71,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The element ID.
         /// </value>
-        public string ElementID { set => _elementId = value; }
+        public string ElementID { get => _elementId; set => _elementId = value; }
 
         #endregion
 

@@ -17,7 +17,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <value>
         /// The items.
         /// </value>
-        public List<T> Items { set => _items = value; }
+        public List<T> Items { get => _items; set => _items = value; }
 
         #endregion
 

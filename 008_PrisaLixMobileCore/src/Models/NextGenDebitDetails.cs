@@ -28,23 +28,22 @@ namespace PrisaLix.Mobile.Core.Models
         public string PaymentNavigation { set; get; }
 
         /// <summary>
-        /// Merges the outgoing request with its reply; the Hmac, Timestamp and DebitAddress come
-        /// from the response, everything else echoes the request. Both arguments must be non-null.
+        /// Merges the outgoing request with its reply; the Hmac and Timestamp come from the
+        /// response, everything else echoes the request. Both arguments must be non-null.
         /// </summary>
         public NextGenDebitDetails(NextGenDebitRequest request, NextGenDebitResponse response)
         {
-            Hmac = response.Hmac;
+            Hmac = response.HMAC;
             Timestamp = response.Timestamp;
-            CreditAccount = request.AccountNumber;
+            CreditAccount = request.CreditAccount;
             Language = request.Language;
             EmailAddress = request.EmailAddress;
             PastDueAmount = request.PastDueAmount;
-            DebitAddress = response.DebitAddress;
+            DebitAddress = request.DebitAddress;
             FirstName = request.FirstName;
             LastName = request.LastName;
             TotalAmountDue = request.TotalAmountDue;
-            // The request's Payment value is stored under the name PaymentNavigation.
-            PaymentNavigation = request.Payment;
+            PaymentNavigation = request.PaymentNavigation;
         }
     }
 }

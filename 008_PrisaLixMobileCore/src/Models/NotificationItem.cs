@@ -1,6 +1,7 @@
 using PrisaLix.Mobile.Api.Enums;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
+using PrisaLix.Mobile.Core.Enums.Messages;
 
 namespace PrisaLix.Mobile.Core.Models
 {
@@ -20,7 +21,23 @@ namespace PrisaLix.Mobile.Core.Models
         private string _notificationSubtextId;
         private string _notificationLink;
 
-        public string Id  { set => _id = value; }
+        public NotificationItem()
+        {
+        }
+
+        public NotificationItem(NotificationType notificationType, string title, string staticSubText, string buttonText, string dismissButtonText, MessageType messageType)
+        {
+            _notificationType = notificationType;
+            _title = title;
+            _staticSubText = staticSubText;
+            _buttonText = buttonText;
+            _dismissButtonText = dismissButtonText;
+            MessageType = messageType;
+        }
+
+        public MessageType MessageType { get; }
+
+        public string Id  { get => _id; set => _id = value; }
 
         /// <summary>
         /// Spaces are stripped so the id can act as a view element identifier; an id of "Past Due"
@@ -34,37 +51,37 @@ namespace PrisaLix.Mobile.Core.Models
         /// The setters raise change notifications, but the derived read-only properties such as
         /// SubText, HasAction and HasDismiss do not, so bound views see them only when reread.
         /// </summary>
-        public bool Sticky { set => SetProperty(ref _sticky, value); }
+        public bool Sticky { get => _sticky; set => SetProperty(ref _sticky, value); }
 
-        public bool UsesDynamicText { set => SetProperty(ref _usesDynamicText, value); }
+        public bool UsesDynamicText { get => _usesDynamicText; set => SetProperty(ref _usesDynamicText, value); }
 
-        public string Title { set => SetProperty(ref _title, value); }
+        public string Title { get => _title; set => SetProperty(ref _title, value); }
 
-        public string StaticSubText { set => SetProperty(ref _staticSubText, value); }
+        public string StaticSubText { get => _staticSubText; set => SetProperty(ref _staticSubText, value); }
 
-        public string DynamicSubText { set => SetProperty(ref _dynamicSubText, value); }
+        public string DynamicSubText { get => _dynamicSubText; set => SetProperty(ref _dynamicSubText, value); }
 
         /// <summary>
         /// UsesDynamicText chooses which subtext is shown; the other one is kept but ignored.
         /// </summary>
         public string SubText => _usesDynamicText ? _dynamicSubText : _staticSubText;
 
-        public NotificationType NotificationType { set => SetProperty(ref _notificationType, value); }
+        public NotificationType NotificationType { get => _notificationType; set => SetProperty(ref _notificationType, value); }
 
-        public string ButtonText { set => SetProperty(ref _buttonText, value); }
+        public string ButtonText { get => _buttonText; set => SetProperty(ref _buttonText, value); }
 
-        public string DismissButtonText { set => SetProperty(ref _dismissButtonText, value); }
+        public string DismissButtonText { get => _dismissButtonText; set => SetProperty(ref _dismissButtonText, value); }
 
-        public string NotificationIconId { set => SetProperty(ref _notificationIconId, value); }
+        public string NotificationIconId { get => _notificationIconId; set => SetProperty(ref _notificationIconId, value); }
 
-        public string NotificationTitleId { set => SetProperty(ref _notificationTitleId, value); }
+        public string NotificationTitleId { get => _notificationTitleId; set => SetProperty(ref _notificationTitleId, value); }
 
-        public string NotificationSubtextId { set => SetProperty(ref _notificationSubtextId, value); }
+        public string NotificationSubtextId { get => _notificationSubtextId; set => SetProperty(ref _notificationSubtextId, value); }
 
         /// <summary>
         /// Backs the _notificationLink field despite the Id suffix in the property name.
         /// </summary>
-        public string NotificationLinkId { set => SetProperty(ref _notificationLink, value); }
+        public string NotificationLinkId { get => _notificationLink; set => SetProperty(ref _notificationLink, value); }
 
         /// <summary>
         /// The action and dismiss buttons are shown based on their text being non-empty, not on

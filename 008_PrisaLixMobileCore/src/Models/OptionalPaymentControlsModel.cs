@@ -1,5 +1,4 @@
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Utilities;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -30,7 +29,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <summary>
         /// Write-only; the account is held for use inside this class.
         /// </summary>
-        public Account Account { set => SetProperty(ref _account, value); }
+        public Account Account { get => _account; set => SetProperty(ref _account, value); }
 
         /// <summary>
         /// These commands have private setters, and the constructor shown assigns none, so they

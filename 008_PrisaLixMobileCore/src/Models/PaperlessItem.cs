@@ -9,11 +9,11 @@ namespace PrisaLix.Mobile.Core.Models
         private string _subText;
         private string _buttonText;
 
-        public string Title { set => SetProperty(ref _title, value); }
+        public string Title { get => _title; set => SetProperty(ref _title, value); }
 
-        public string SubText { set => SetProperty(ref _subText, value); }
+        public string SubText { get => _subText; set => SetProperty(ref _subText, value); }
 
-        public string ButtonText { set => SetProperty(ref _buttonText, value); }
+        public string ButtonText { get => _buttonText; set => SetProperty(ref _buttonText, value); }
 
         /// <summary>
         /// Unlike NotificationItem, the button's presence depends on a command being assigned, not

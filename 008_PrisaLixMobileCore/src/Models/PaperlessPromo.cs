@@ -1,5 +1,5 @@
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Utilities;
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.Services;
 using MvvmCross;
 using MvvmCross.Commands;
@@ -35,7 +35,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         #region Public Properties
 
-        public bool Visible { set => SetProperty(ref _visible, value); }
+        public bool Visible { get => _visible; set => SetProperty(ref _visible, value); }
 
         /// <summary>
         /// These texts are looked up on every read, so they follow the current resource values
@@ -67,7 +67,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// </summary>
         private void TrackAnalytics() => AnalyticsService.TrackEvent(AnalyticsEvents.Home.GotoPaperless,
                                                                         "Loan_Number",
-                                                                        _account.LoanNumber,
+                                                                        _account.AccountNumberString,
                                                                         AnalyticsEventParameters.Screen,
                                                                         AnalyticsEvents.Home.HomeScreen);
 

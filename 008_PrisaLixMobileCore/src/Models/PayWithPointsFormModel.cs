@@ -15,12 +15,14 @@ namespace PrisaLix.Mobile.Core.Models
 
         public decimal EnteredDollarAmount
         {
+            get => _enteredDollarAmount;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _enteredDollarAmount = value;
         }
 
         public decimal MaxRedemptionDollarAmount
         {
+            get => _maxRedemptionDollarAmount;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _maxRedemptionDollarAmount = value;
         }
@@ -30,7 +32,7 @@ namespace PrisaLix.Mobile.Core.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PayWithPointsFormModel(ZalvaVexResponse rewardsResponse)
         {
-            _maxRedemptionDollarAmount = rewardsResponse.RewardsPaymentDetail.MaxRedemptionDollarValue;
+            _maxRedemptionDollarAmount = rewardsResponse.MaximumRedeemableDollarAmount;
             // The subtitle is built once, here. Setting MaxRedemptionDollarAmount later does not
             // update SubTitleText.
             var maxRedemptionFormatted = $"${_maxRedemptionDollarAmount.FormatPoints()}";

@@ -21,12 +21,14 @@ namespace PrisaLix.Mobile.Core.Models
 
         public long PaymentId
         {
+            get => _paymentId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _paymentId = value;
         }
 
         public DateTimeOffset PaymentDate
         {
+            get => _paymentDate;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -36,6 +38,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public decimal Amount
         {
+            get => _amount;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -78,12 +81,14 @@ namespace PrisaLix.Mobile.Core.Models
 
         public string AccessibilityId
         {
+            get => _accessibilityId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _accessibilityId = value;
         }
 
         public bool IsPaymentPending
         {
+            get => _isPaymentPending;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _isPaymentPending = value;
         }
@@ -99,8 +104,8 @@ namespace PrisaLix.Mobile.Core.Models
             }
 
             PaymentDate = paymentHistory.PaymentDate;
-            Amount = paymentHistory.Amount;
-            PaymentId = paymentHistory.GalrotecPaymentId;
+            Amount = paymentHistory.PaymentAmount;
+            PaymentId = paymentHistory.PaymentId;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -18,24 +18,28 @@ namespace PrisaLix.Mobile.Core.Models
 
         public bool IsDebitGroup
         {
+            get => _isDebitGroup;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _isDebitGroup = value;
         }
 
         public string Title
         {
+            get => _title;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _title = value;
         }
 
         public string ActionTitle
         {
+            get => _actionTitle;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _actionTitle = value;
         }
 
         public IAddWalletActionHandler AddWalletActionHandler
         {
+            get => _addWalletActionHandler;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _addWalletActionHandler = value;
         }

@@ -35,60 +35,70 @@ namespace PrisaLix.Mobile.Core.Models
 
         public string Title
         {
+            get => _title;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _title = value;
         }
 
         public int PdfPrintModelId
         {
+            get => _pdfPrintModelId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _pdfPrintModelId = value;
         }
 
         public string HTMLString
         {
+            get => _htmlString;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _htmlString = value;
         }
 
         public string FileName
         {
+            get => _fileName;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _fileName = value;
         }
 
         public double PageHeight
         {
+            get => _pageHeight;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _pageHeight = value;
         }
 
         public double PageWidth
         {
+            get => _pageWidth;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _pageWidth = value;
         }
 
         public double PageDpi
         {
+            get => _pageDpi;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _pageDpi = value;
         }
 
         public string FilePath
         {
+            get => _filePath;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _filePath = value;
         }
 
         public bool OpenPdf
         {
+            get => _openPdf;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _openPdf = value;
         }
 
         public static IMvxLanguageBinder LocalizedTextSource
         {
+            get => _localizedTextSource;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _localizedTextSource = value;
         }

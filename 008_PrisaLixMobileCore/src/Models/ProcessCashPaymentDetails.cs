@@ -28,6 +28,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public string AccountHeader
         {
+            get => _accountHeader;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -37,6 +38,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public long AccountNumber
         {
+            get => _accountNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -50,6 +52,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// </summary>
         public string SendAmountHeader
         {
+            get => _sentToHeader;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -59,6 +62,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public decimal SendAmount
         {
+            get => _sendAmount;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -68,6 +72,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public string CodeCity
         {
+            get => _codeCity;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -77,6 +82,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public string CodeCityHeader
         {
+            get => _codeCityHeader;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -86,6 +92,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public string PayTo
         {
+            get => _payTo;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -95,6 +102,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public string PayToHeader
         {
+            get => _payToHeader;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -125,7 +133,14 @@ namespace PrisaLix.Mobile.Core.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ProcessCashPaymentDetails()
         {
-
+            AccountNumberAccessibilityId = ElementIDs.AccountNumberCell;
+            AccountHeaderAccessibilityId = ElementIDs.AccountHeaderCell;
+            SendAmountHeaderAccessibilityId = ElementIDs.SendAmountHeaderCell;
+            SendAmountAccessibilityId = ElementIDs.SendAmountCell;
+            CodeCityAccessibilityId = ElementIDs.CodeCityCell;
+            CodeCityHeaderAccessibilityId = ElementIDs.CodeCityHeaderCell;
+            PayToAccessibilityId = ElementIDs.PayToCell;
+            PayToHeaderAccessibilityId = ElementIDs.PayToHeaderCell;
         }
     }
 }

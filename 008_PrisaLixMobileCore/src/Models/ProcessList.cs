@@ -30,6 +30,40 @@ namespace PrisaLix.Mobile.Core.Models
 		/// Produces the title first, then the steps, then the things-to-know cells, then the top
 		/// messages last. Steps must not be null.
 		/// </summary>
+		/// <summary>
+		/// A header row (when there is a header) followed by the items.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ProcessList(string header, string headerAccessibilityId, params ProcessListCellItem[] items)
+		{
+			if (!string.IsNullOrEmpty(header))
+			{
+				Add(new ProcessListHeader(header, headerAccessibilityId));
+			}
+
+			AddRange(items);
+		}
+
+		/// <summary>
+		/// Numbers the rows below the header as bullets (1, 2, ...); sub-bullets keep their own
+		/// number.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void Configure()
+		{
+			var number = 0;
+			foreach (var item in this)
+			{
+				if (item is ProcessListHeader || item.CellType == ProcessListCellTypes.SUB_BULLET)
+				{
+					continue;
+				}
+
+				item.CellType = ProcessListCellTypes.BULLET;
+				item.StepNumber = ++number;
+			}
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ProcessList(string title, StepsList steps, ThingsToKnowList thingsToKnow = null, ProcessList topMessages = null)
 		{

@@ -46,8 +46,20 @@ namespace PrisaLix.Mobile.Core.Models
             AccessibilityId = accessibilityId;
         }
 
+        /// <summary>
+        /// A sub-bullet row with its number.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ProcessListCellItem(string info, int bulletId)
+        {
+            Info = info;
+            StepNumber = bulletId;
+            CellType = ProcessListCellTypes.SUB_BULLET;
+        }
+
         public ProcessListCellTypes CellType
         {
+            get => _cellType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -57,6 +69,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public int StepNumber
         {
+            get => _stepNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -66,6 +79,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public string Header
         {
+            get => _header;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -75,6 +89,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public string Info
         {
+            get => _info;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -84,6 +99,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public ProcessListPhoneCellItem PhoneCellItem
         {
+            get => _phoneCellItem;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -93,6 +109,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public ProcessListMailCellItem MailCellItem
         {
+            get => _mailCellItem;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -102,6 +119,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public ProcessCashPaymentDetails CashPaymentDetails
         {
+            get => _cashPaymentDetails;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -111,6 +129,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public string AccessibilityId
         {
+            get => _accessibilityId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

@@ -29,25 +29,25 @@ namespace PrisaLix.Mobile.Core.Models
         private string _totalDueHeader;
         private bool _showCurrentDue;
         private bool _showPastDue;
-        public string AccountHeader { set => _accountHeader = value; }
-        public string Account { set => _account = value; }
-        public string AccountHolderHeader { set => _accountHolderHeader = value; }
-        public string AccountHolder { set => _accountHolder = value; }
-        public string PastDueHeader { set => _pastDueHeader = value; }
-        public decimal? PastDue { set => _pastDue = value; }
-        public string CurrentDueHeader { set => _currentDueHeader = value; }
-        public decimal? CurrentDue { set => _currentDue = value; }
-        public string TotalDueHeader { set => _totalDueHeader = value; }
-        public decimal? TotalDue { set => _totalDue = value; }
-        public string DateDueHeader { set => _dateDueHeader = value; }
-        public DateTimeOffset? DateDue { set => _dateDue = value; }
+        public string AccountHeader { get => _accountHeader; set => _accountHeader = value; }
+        public string Account { get => _account; set => _account = value; }
+        public string AccountHolderHeader { get => _accountHolderHeader; set => _accountHolderHeader = value; }
+        public string AccountHolder { get => _accountHolder; set => _accountHolder = value; }
+        public string PastDueHeader { get => _pastDueHeader; set => _pastDueHeader = value; }
+        public decimal? PastDue { get => _pastDue; set => _pastDue = value; }
+        public string CurrentDueHeader { get => _currentDueHeader; set => _currentDueHeader = value; }
+        public decimal? CurrentDue { get => _currentDue; set => _currentDue = value; }
+        public string TotalDueHeader { get => _totalDueHeader; set => _totalDueHeader = value; }
+        public decimal? TotalDue { get => _totalDue; set => _totalDue = value; }
+        public string DateDueHeader { get => _dateDueHeader; set => _dateDueHeader = value; }
+        public DateTimeOffset? DateDue { get => _dateDue; set => _dateDue = value; }
         public bool ShowDateDue => _dateDue.HasValue;
         /// <summary>
         /// Past-due and current-due visibility are set by the caller, unlike the date row, so a
         /// null amount does not hide its row by itself.
         /// </summary>
-        public bool ShowPastDue { set => _showPastDue = value; }
-        public bool ShowCurrentDue { set => _showCurrentDue = value; }
+        public bool ShowPastDue { get => _showPastDue; set => _showPastDue = value; }
+        public bool ShowCurrentDue { get => _showCurrentDue; set => _showCurrentDue = value; }
         /// <summary>
         /// Accessibility ids come from shared constants, so every instance of this cell exposes the
         /// same ids to UI automation.

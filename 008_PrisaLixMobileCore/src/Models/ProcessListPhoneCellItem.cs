@@ -15,6 +15,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public string Car
         {
+            get => _car;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -24,6 +25,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         public string AccountNumber
         {
+            get => _accountNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -41,7 +43,8 @@ namespace PrisaLix.Mobile.Core.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ProcessListPhoneCellItem()
         {
-
+            CarAccessibilityId = ElementIDs.PhoneInfoBlockPhoneCarCell;
+            AccountNumberAccessibilityId = ElementIDs.PhoneInfoBlockPhoneAccountNumberCell;
         }
     }
 }

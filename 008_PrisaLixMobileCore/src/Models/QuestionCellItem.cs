@@ -12,8 +12,8 @@ namespace PrisaLix.Mobile.Core.Models
         private string _question;
         private string _accessibilityId;
 
-        public int ID { set => this._id = value; }
-        public string Question { set => this._question = value; }
-        public string AccessibilityId { set => this._accessibilityId = value; }
+        public int ID { get => _id; set => this._id = value; }
+        public string Question { get => _question; set => this._question = value; }
+        public string AccessibilityId { get => _accessibilityId; set => this._accessibilityId = value; }
     }
 }

@@ -15,8 +15,8 @@ namespace PrisaLix.Mobile.Core.Models
         }
         private decimal? _amount;
         private DateTimeOffset? _paymentScheduleDate;
-        public decimal? PaymentScheduleAmount { set => _amount = value; }
-        public DateTimeOffset? PaymentScheduleDate { set => _paymentScheduleDate = value; }
+        public decimal? PaymentScheduleAmount { get => _amount; set => _amount = value; }
+        public DateTimeOffset? PaymentScheduleDate { get => _paymentScheduleDate; set => _paymentScheduleDate = value; }
         /// <summary>
         /// "C2" formats with the current culture's currency symbol and two decimals, so 12.5 shows
         /// as "$12.50" under en-US.

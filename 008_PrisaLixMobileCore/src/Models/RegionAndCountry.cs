@@ -8,8 +8,8 @@ namespace PrisaLix.Mobile.Core.Models
         string _region;
         string _country;
 
-        public string Region { set => _region = value; }
-        public string Country { set => _country = value; }
+        public string Region { get => _region; set => _region = value; }
+        public string Country { get => _country; set => _country = value; }
 
         public RegionAndCountry()
         {

@@ -13,9 +13,9 @@ namespace PrisaLix.Mobile.Core.Models
         private DateTimeOffset _statementDate;
         private string _accessibilityId;
 
-        public string Identifier { set => this._identifier = value; }
-        public DateTimeOffset StatementDate { set => this._statementDate = value; }
-        public string AccessibilityId { set => this._accessibilityId = value; }
+        public string Identifier { get => _identifier; set => this._identifier = value; }
+        public DateTimeOffset StatementDate { get => _statementDate; set => this._statementDate = value; }
+        public string AccessibilityId { get => _accessibilityId; set => this._accessibilityId = value; }
 
         /// <summary>
         /// The accessibility id is not a constructor argument and stays null unless set separately.

@@ -15,12 +15,12 @@ namespace PrisaLix.Mobile.Core.Models
         decimal _amount;
         string _paymentDescription;
         string _accessibilityId;
-        public string CheckNumber { set => _checkNumber = value; }
-        public DateTimeOffset PaymentDate { set => _date = value; }
-        public decimal Amount { set => _amount = value; }
-        public string AccessibilityId { set => _accessibilityId = value; }
+        public string CheckNumber { get => _checkNumber; set => _checkNumber = value; }
+        public DateTimeOffset PaymentDate { get => _date; set => _date = value; }
+        public decimal Amount { get => _amount; set => _amount = value; }
+        public string AccessibilityId { get => _accessibilityId; set => _accessibilityId = value; }
         public string Title => $"{Miscellaneous.CheckNumberText}{Miscellaneous.SpaceText}{_checkNumber}";
-        public string PaymentDescription { set => _paymentDescription = value; }
+        public string PaymentDescription { get => _paymentDescription; set => _paymentDescription = value; }
         /// <summary>
         /// Formats with the current culture's currency, two decimals.
         /// </summary>

@@ -7,7 +7,6 @@ using PrisaLix.Mobile.Core.Events;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.Core.Logging;
 using PrisaLix.Mobile.Resources.Messages;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -30,10 +29,10 @@ namespace PrisaLix.Mobile.Core.Models
         private IMvxCommand _goToAddPaymentCommand;
         private IMvxCommand<Wallet> _editPaymentMethodCommand;
 
-        public Account SelectedAccount { set => this._selectedAccount = value; }
-        public List<Wallet> PaymentMethods { set => this._paymentMethods = value; }
-        public ValidatableObject<Wallet> FirstWallet { set => this._firstWallet = value; }
-        public ValidatableObject<Wallet> SecondWallet { set => this._secondWallet = value; }
+        public Account SelectedAccount { get => _selectedAccount; set => this._selectedAccount = value; }
+        public List<Wallet> PaymentMethods { get => _paymentMethods; set => this._paymentMethods = value; }
+        public ValidatableObject<Wallet> FirstWallet { get => _firstWallet; set => this._firstWallet = value; }
+        public ValidatableObject<Wallet> SecondWallet { get => _secondWallet; set => this._secondWallet = value; }
         /// <summary>
         /// The wallet slots show only when the number of saved methods equals the maximum and that
         /// slot holds a wallet.
@@ -55,9 +54,9 @@ namespace PrisaLix.Mobile.Core.Models
         public bool ShowAddPaymentMethod => _selectedAccount != null
             && !_selectedAccount.IsPayingPrincipalOnly()
             && _paymentMethods?.Count(x => !x.IsRecurring) < PaymentSystemConstants.WalletConstants.MaxNumberOfPayments;
-        public IMvxCommand GoToPaymentMethodsCommand { set => _goToPaymentMethodsCommand = value; }
-        public IMvxCommand GoToAddPaymentCommand { set => _goToAddPaymentCommand = value; }
-        public IMvxCommand<Wallet> EditPaymentMethodCommand { set => _editPaymentMethodCommand = value; }
+        public IMvxCommand GoToPaymentMethodsCommand { get => _goToPaymentMethodsCommand; set => _goToPaymentMethodsCommand = value; }
+        public IMvxCommand GoToAddPaymentCommand { get => _goToAddPaymentCommand; set => _goToAddPaymentCommand = value; }
+        public IMvxCommand<Wallet> EditPaymentMethodCommand { get => _editPaymentMethodCommand; set => _editPaymentMethodCommand = value; }
 
         /// <summary>
         /// Both wallet slots start empty and are validated at once, so their validation state

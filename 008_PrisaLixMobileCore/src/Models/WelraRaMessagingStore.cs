@@ -18,24 +18,26 @@ namespace PrisaLix.Mobile.Core.Models
 
         #region Public Properties
 
-        public bool IsMessagingInProgress { set => SetProperty(ref _isMessagingInProgress, value); }
+        public bool IsMessagingInProgress { get => _isMessagingInProgress; set => SetProperty(ref _isMessagingInProgress, value); }
 
-        public bool TokenRetrievalInProgress { set => SetProperty(ref _tokenRetrievalInProgress, value); }
+        public bool TokenRetrievalInProgress { get => _tokenRetrievalInProgress; set => SetProperty(ref _tokenRetrievalInProgress, value); }
 
-        public string LeAccessToken { set => SetProperty(ref _leAccessToken, value); }
+        public string LeAccessToken { get => _leAccessToken; set => SetProperty(ref _leAccessToken, value); }
 
-        public bool MessagingAllowed { set => SetProperty(ref _messagingAllowed, value); }
+        public bool MessagingAllowed { get => _messagingAllowed; set => SetProperty(ref _messagingAllowed, value); }
 
-        public string AgentNickName { set => SetProperty(ref _agentNickName, value); }
+        public string AgentNickName { get => _agentNickName; set => SetProperty(ref _agentNickName, value); }
 
-        public bool ShowAgentName { set => SetProperty(ref _showAgentName, value); }
+        public bool ShowAgentName { get => _showAgentName; set => SetProperty(ref _showAgentName, value); }
 
-        public bool HasUnreadMessages { set => SetProperty(ref _hasUnreadMessages, value); }
+        public bool HasUnreadMessages { get => _hasUnreadMessages; set => SetProperty(ref _hasUnreadMessages, value); }
 
         /// <summary>
         /// True only for a non-null, non-empty token; a reset does not change it.
         /// </summary>
         public bool HasLeAccessToken => !string.IsNullOrEmpty(_leAccessToken);
+
+        public bool IsResolved { get; private set; }
 
         /// <summary>
         /// Write-only from outside; the values can be set by callers but read only inside this
@@ -62,6 +64,12 @@ namespace PrisaLix.Mobile.Core.Models
             MessagingAllowed = 
             _hasUnreadMessages = 
             ShowAgentName = false;
+
+        public void SetHasUnreadMessages(bool hasUnreadMessages) => HasUnreadMessages = hasUnreadMessages;
+
+        public void SetIsResolved(bool isResolved) => IsResolved = isResolved;
+
+        public void SetMessagingInProgress(bool inProgress) => IsMessagingInProgress = inProgress;
 
         #endregion Public Methods
     }

@@ -1,5 +1,5 @@
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Models.Response.Attributes;
+using System.ComponentModel;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Services;

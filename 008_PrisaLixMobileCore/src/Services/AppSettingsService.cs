@@ -1,4 +1,6 @@
+using System;
 using System.Diagnostics.CodeAnalysis;
+using System.IO;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using PrisaLix.Mobile.Models.AppSettings;
@@ -12,8 +14,7 @@ namespace PrisaLix.Mobile.Core.Services
         #region Constants
 
         /// <summary>
-        /// Settings file name; the constructor leaves AppSettings unset, so it stays null until
-        /// something assigns it.
+        /// Settings file name: the file the app ships beside its assemblies.
         /// </summary>
         private const string _fileName = "appsettings.json";
 
@@ -24,6 +25,16 @@ namespace PrisaLix.Mobile.Core.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AppSettingsService(IMvxLogProvider logProvider)
         {
+            var path = Path.Combine(AppContext.BaseDirectory, _fileName);
+            if (File.Exists(path))
+            {
+                AppSettings = JsonConvert.DeserializeObject<AppSettings>(File.ReadAllText(path));
+            }
+            else
+            {
+                logProvider.GetLogFor<AppSettingsService>().Warn($"{_fileName} not found; default settings used");
+                AppSettings = new AppSettings();
+            }
         }
 
         #endregion
@@ -33,6 +44,7 @@ namespace PrisaLix.Mobile.Core.Services
         AppSettings _AppSettings;
         public AppSettings AppSettings
         {
+            get => _AppSettings;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

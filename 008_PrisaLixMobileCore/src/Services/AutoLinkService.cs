@@ -6,11 +6,11 @@ using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Messages;
 using PrisaLix.Mobile.Core.Mediators;
-using PrisaLix.Mobile.Core.Navigation;
-using PrisaLix.Mobile.Core.Properties;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using Acr.UserDialogs;
 using PrisaLix.Mobile.Core.Interfaces;
+using System.Linq;
+using System.Threading.Tasks;
 
 namespace PrisaLix.Mobile.Core.Services
 {
@@ -36,6 +36,35 @@ namespace PrisaLix.Mobile.Core.Services
             _accountMediator = accountMediator;
             _navigationService = navigationService;
         }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Accounts that were linked to the profile and not yet seen are announced once; seeing
+        /// the announcement marks them viewed.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public async Task CheckForNewlyLinkedAccounts(IBaseViewModel viewModel, UserProfileResponse profileData)
+        {
+            var newAccounts = profileData?.Accounts?.Where(account => !account.ViewedFlag).ToList();
+            if (newAccounts == null || newAccounts.Count == 0)
+            {
+                return;
+            }
+
+            await UserDialogs.Instance.AlertAsync(
+                viewModel.GetTextFromResource("AutoLink_NewAccountsMessage", string.Join(", ", newAccounts.Select(account => account.AccountNumberString))),
+                viewModel.GetTextFromResource("AutoLink_NewAccountsTitle"));
+            await MarkProfileAsViewed(viewModel);
+        }
+
+        /// <summary>
+        /// Tells the API that the user has seen the newly linked accounts.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Task MarkProfileAsViewed(IBaseViewModel viewModel) => _accountMediator.UpdateLinkAccountAsync();
 
         #endregion
     }

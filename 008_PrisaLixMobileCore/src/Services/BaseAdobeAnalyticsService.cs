@@ -28,6 +28,11 @@ namespace PrisaLix.Mobile.Core.Services
         public abstract void TrackState(string state, Dictionary<string, string> data);
 
         /// <summary>
+        /// The event's name with its variables.
+        /// </summary>
+        public void TrackEvent(Api.Models.Response.AnalyticsEvent analyticsEvent) => TrackEvent(analyticsEvent.Name, analyticsEvent.Variables);
+
+        /// <summary>
         /// Virtual with an empty body, so platforms without assurance sessions do nothing.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

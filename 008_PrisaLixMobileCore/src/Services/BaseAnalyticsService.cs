@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Net;
 using System.Runtime.CompilerServices;
 using PrisaLix.Mobile.Api.Exceptions;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Models.Services;
 using PrisaLix.Mobile.Core.Enums;
+using AnalyticsEvent = PrisaLix.Mobile.Core.Enums.AnalyticsEvent;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Interfaces;
@@ -100,7 +103,7 @@ namespace PrisaLix.Mobile.Core.Services
         {
             // The enum is turned into its name by the state service; the flow argument is not
             // used.
-            string stateName = _analyticsStateService.GetAnalyticsStateName(state);
+            string stateName = _analyticsStateService.GetStateName(state);
             _adobeAnalyticsService.TrackState(stateName, dictionary);
         }
 
@@ -141,7 +144,7 @@ namespace PrisaLix.Mobile.Core.Services
         {
             // One name from the event service is sent to Adobe, Firebase and Facebook in that
             // order; if the Adobe call throws, the other two are skipped.
-            string eventName = _analyticsEventService.GetAnalyticsEventName(analyticsEvent);
+            string eventName = _analyticsEventService.GetEventName(analyticsEvent);
 
             TrackEvent(eventName, data);
             TrackFirebaseAppEvent(eventName);
@@ -163,7 +166,7 @@ namespace PrisaLix.Mobile.Core.Services
 
             // The error is wrapped so that it can go through the general exception path along with
             // its properties.
-            var exception = new APIException(error.ErrorMessage, error);
+            var exception = new APIException(default(HttpStatusCode), error);
 
             TrackError(exception, dict);
         }
@@ -174,13 +177,13 @@ namespace PrisaLix.Mobile.Core.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void TrackError(Exception exception, Dictionary<string, string> data = null)
         {
-            // Do nothing.
+            _microsoftAppCenterAnalytics.TrackError(exception, data);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void TrackError(APIException exception)
         {
-            // Do nothing.
+            TrackError(exception, null);
         }
 
         #endregion
@@ -190,7 +193,54 @@ namespace PrisaLix.Mobile.Core.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void TrackAppCenterEvent(string action, Dictionary<string, string> data = null)
         {
-            // Do nothing.
+            // App Center takes property values of up to 125 characters; longer ones are cut.
+            var properties = data?.ToDictionary(pair => pair.Key, pair => pair.Value != null && pair.Value.Length > AppCenterPropertyValueMaxLength
+                ? pair.Value.Substring(0, AppCenterPropertyValueMaxLength)
+                : pair.Value);
+            _microsoftAppCenterAnalytics.TrackEvent(action, properties);
+        }
+
+        /// <summary>
+        /// An event with its parameters given as name, value, name, value...
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void TrackEvent(string action, params string[] parameters)
+        {
+            var data = new Dictionary<string, string>();
+            for (var i = 0; i + 1 < parameters.Length; i += 2)
+            {
+                data[parameters[i]] = parameters[i + 1];
+            }
+
+            TrackEvent(action, data);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LogEvent(string eventName)
+        {
+            TrackEvent(eventName, (Dictionary<string, string>)null);
+        }
+
+        /// <summary>
+        /// The event with its section, label and variables, to Adobe and/or App Center.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void LogEvent(Api.Models.Response.AnalyticsEvent analyticsEvent, AnalyticType analyticType)
+        {
+            var data = new Dictionary<string, string>(analyticsEvent.Variables);
+            if (analyticsEvent.Section != null) data[nameof(analyticsEvent.Section)] = analyticsEvent.Section;
+            if (analyticsEvent.SubSection != null) data[nameof(analyticsEvent.SubSection)] = analyticsEvent.SubSection;
+            if (analyticsEvent.Label != null) data[nameof(analyticsEvent.Label)] = analyticsEvent.Label;
+
+            if (analyticType != AnalyticType.AppCenter)
+            {
+                TrackEvent(analyticsEvent.Name, data);
+            }
+
+            if (analyticType != AnalyticType.Adobe)
+            {
+                TrackAppCenterEvent(analyticsEvent.Name, data);
+            }
         }
 
         #endregion

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Events;
+using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
@@ -66,7 +67,7 @@ namespace PrisaLix.Mobile.Core.Services
                 if (_canDisplaySurveys == value) return;
 
                 _canDisplaySurveys = value;
-                CanDisplaySurveysChanged?.Invoke(this, _canDisplaySurveys);
+                CanDisplaySurveysChanged?.Invoke(_canDisplaySurveys);
             }
         }
 
@@ -90,7 +91,20 @@ namespace PrisaLix.Mobile.Core.Services
             _currentViewModelPresenter = currentViewModelPresenter;
         }
 
-        protected void OnInitializationCompleted(bool success) { }
+        protected void OnInitializationCompleted(bool success)
+        {
+            CanDisplaySurveys = success;
+            InitializeCompleted?.Invoke();
+        }
+
+        /// <summary>
+        /// Counts a visit of the page for the voice-of-customer survey.
+        /// </summary>
+        public Task CheckVocAsync(string pageId)
+        {
+            TrackPageVisit(pageId);
+            return Task.CompletedTask;
+        }
 
         /// <summary>
         /// Set up custom parameters.

@@ -5,11 +5,14 @@ using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Models;
 using MvvmCross.Logging;
 using PrisaLix.Mobile.Core.Events;
+using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Api.Models.Response;
 
 namespace PrisaLix.Mobile.Core.Services
 {
+    using Constants = PrisaLix.Mobile.Core.Helpers.Constants;
+
     public abstract partial class BaseWelraRaMessagingService : IWelraRaMessagingService
     {
         protected readonly IWelraRaMessagingStore MessagingStore;
@@ -30,12 +33,12 @@ namespace PrisaLix.Mobile.Core.Services
         }
 
         public bool LPSDKIsInitialized { get; protected set; }
-        public bool IsLiveChatAllowed { get; }
-        public bool HasUnreadMessages { get; }
+        public bool IsLiveChatAllowed => MessagingStore.MessagingAllowed;
+        public bool HasUnreadMessages => MessagingStore.HasUnreadMessages;
         public bool TokenRetrievalInProgress => tokenRetrievalInProgress;
-        public bool ShowAgentName { get; }
-        public bool IsMessagingInProgress { get; }
-        public string AgentNickName { get; }
+        public bool ShowAgentName => MessagingStore.ShowAgentName;
+        public bool IsMessagingInProgress => MessagingStore.IsMessagingInProgress;
+        public string AgentNickName => MessagingStore.AgentNickName;
 
         /// <summary>
         /// True only when the current session holds a non-empty WelraRa access token; a null or
@@ -102,6 +105,56 @@ namespace PrisaLix.Mobile.Core.Services
 
         public void UpdateOrResetFromProfile(UserProfileResponse profile)
         {
+            if (profile == null)
+            {
+                Reset();
+                return;
+            }
+
+            MessagingStore.FirstName = profile.FirstName;
+            MessagingStore.LastName = profile.LastName;
+            MessagingStore.MessagingAllowed = profile.MessageUsEligible;
+        }
+
+        /// <summary>
+        /// Whether the messaging SDK has been set up for this session.
+        /// </summary>
+        public bool IsWelraRaConfigDone => LPSDKIsInitialized;
+
+        /// <summary>
+        /// Sets up the messaging SDK.
+        /// </summary>
+        public virtual Task RequestWelraRaConfig() => InitializeAsync();
+
+        /// <summary>
+        /// Opens the conversation, setting up the SDK first when needed.
+        /// </summary>
+        public virtual async Task RequestMessagingClient()
+        {
+            if (!LPSDKIsInitialized)
+            {
+                await InitializeAsync();
+            }
+
+            OpenConversation();
+        }
+
+        /// <summary>
+        /// Deletes the conversation history.
+        /// </summary>
+        public virtual Task Delete()
+        {
+            ClearHistory();
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Leaves the conversation screen.
+        /// </summary>
+        public virtual Task GoBack()
+        {
+            HideConversationScreen();
+            return Task.CompletedTask;
         }
 
         /// <summary>
@@ -149,6 +202,14 @@ namespace PrisaLix.Mobile.Core.Services
         /// A token refresh leaves the in-progress state alone; only a first retrieval marks
         /// messaging as in progress.
         /// </summary>
+        /// <summary>
+        /// A new visit after a quiet spell: the unread state may have changed meanwhile.
+        /// </summary>
+        protected virtual void OnPageVisit()
+        {
+            DetectHasUnreadMessages();
+        }
+
         protected void OnLETokenRetrievalStarted(bool isRefreshing)
         {
             Log.Error("OnLETokenRetrievalStarted");

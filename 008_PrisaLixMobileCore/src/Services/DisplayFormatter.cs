@@ -9,5 +9,15 @@ namespace PrisaLix.Mobile.Core.Services
     public sealed class DisplayFormatter : IDisplayFormatter
     {
         private readonly NumberFormatInfo PercentageFormat;
+
+        public DisplayFormatter()
+        {
+            PercentageFormat = new NumberFormatInfo { PercentDecimalDigits = 2, PercentPositivePattern = 1, PercentNegativePattern = 1 };
+        }
+
+        /// <summary>
+        /// A rate in percent: 4.5 becomes "4.50%"; no value gives an empty text.
+        /// </summary>
+        public string FormatPercentage(decimal? amount) => amount.HasValue ? (amount.Value / 100).ToString("P", PercentageFormat) : string.Empty;
     }
 }

@@ -15,12 +15,12 @@ namespace PrisaLix.Mobile.Core.Services
         /// <summary>
         /// Values are encrypted by the platform store; keep them few and small.
         /// </summary>
-        public async Task Set(string key, string value)
+        public async Task SetAsync(string key, string value)
         {
             await SecureStorage.SetAsync(key, value);
         }
 
-        public async Task<string> Get(string key)
+        public async Task<string> GetAsync(string key)
         {
             return await SecureStorage.GetAsync(key);
         }
@@ -29,6 +29,11 @@ namespace PrisaLix.Mobile.Core.Services
         /// Synchronous and clears every entry the platform secure store keeps for the app, not just
         /// keys set here.
         /// </summary>
+        public bool Remove(string key)
+        {
+            return SecureStorage.Remove(key);
+        }
+
         public void RemoveAll()
         {
             SecureStorage.RemoveAll();

@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Stores;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
@@ -9,7 +13,7 @@ using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Interfaces.Services;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Properties;
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.Services;
 using MvvmCross;
 using MvvmCross.Localization;
@@ -32,6 +36,7 @@ namespace PrisaLix.Mobile.Core.Stores
         protected readonly IDeviceHelper DeviceHelper;
         protected readonly IDeviceStore DeviceStore;
         private IMvxLog _log;
+        private readonly Dictionary<string, object> _cache = new Dictionary<string, object>();
 
         #endregion
 
@@ -62,29 +67,65 @@ namespace PrisaLix.Mobile.Core.Stores
 
         #region Methods
 
+        public string GetToken() => UserStore.AccessToken;
+
+        public string GetLoanNumber() => GetAccount()?.AccountNumberString;
+
+        public UserProfileResponse Profile => UserStore.UserProfile;
+
+        public ZalvaVexResponse ZalvaVex
+        {
+            get => UserStore.ZalvaVex;
+            set => UserStore.ZalvaVex = value;
+        }
+
+        public RefundResponse Refund => UserStore.RefundResponse;
+
+        /// <summary>
+        /// The account selected on the dashboard, else the profile's first account.
+        /// </summary>
+        public Account GetAccount() =>
+            Profile?.Accounts?.FirstOrDefault(account => account.AccountNumber == ViewModelStore.GlobalSelectedAccountNumber)
+            ?? Profile?.Accounts?.FirstOrDefault();
+
+        /// <summary>
+        /// The value cached under the key; made (and cached) when missing or when forced.
+        /// </summary>
+        public async Task<T> GetOrCreateAsync<T>(string key, Func<Task<T>> create, bool force = false)
+        {
+            if (!force && _cache.TryGetValue(key, out var cached) && cached is T value)
+            {
+                return value;
+            }
+
+            var created = await create();
+            _cache[key] = created;
+            return created;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveRememberEmailAddress(bool rememberEmailAddress)
         {
-            DeviceStore.SaveRememberMeChecked(rememberEmailAddress);
+            DeviceStore.RememberEmailAddress = rememberEmailAddress;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveBiometricsUsed(bool biometricsUsed)
         {
-            DeviceStore.SaveBiometricsUsed(biometricsUsed);
+            DeviceStore.BiometricsUsed = biometricsUsed;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveEmailAddress(string emailAddress)
         {
-            DeviceStore.SaveUserName(emailAddress);
+            DeviceStore.EmailAddress = emailAddress;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearEmailAddress()
         {
             // Clearing stores an empty string rather than removing the saved user name.
-            DeviceStore.SaveUserName(string.Empty);
+            DeviceStore.EmailAddress = string.Empty;
         }
 
         // Explicitly is a no-op if not overridden so that developersare not allowing clearing out the password via an inherited ClearData
@@ -115,25 +156,25 @@ namespace PrisaLix.Mobile.Core.Stores
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveSkipDebitDisclaimerScreen(bool skip)
         {
-            DeviceStore.SaveSkipDebitDisclaimerScreen(skip);
+            DeviceStore.SkipDebitDisclaimerScreen = skip;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveInstanceID(string instanceID)
         {
-            DeviceStore.SaveInstanceID(instanceID);
+            DeviceStore.InstanceID = instanceID;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveDeviceToken(string deviceToken)
         {
-            DeviceStore.SaveDeviceToken(deviceToken);
+            DeviceStore.DeviceToken = deviceToken;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveShowOnboardingScreen(bool showScreen)
         {
-            DeviceStore.SaveShowOnboardingScreen(showScreen);
+            DeviceStore.ShowOnboardingScreen = showScreen;
         }
 
         /// <summary>
@@ -149,7 +190,7 @@ namespace PrisaLix.Mobile.Core.Stores
             // Get password from keychain (via Settings -> Using Keychain -> true && Settings -> Allow Password Storage -> true)
             if (Settings.UseKeychain && Settings.AllowPasswordStorage)
             {
-                password = DeviceStore.GetPassword();
+                password = await SecureStorageService.GetAsync(PasswordSecureStorageKey);
             }
             else
             {
@@ -171,9 +212,9 @@ namespace PrisaLix.Mobile.Core.Stores
             {
                 var biometricsResult = await BiometricSecureStorageMediator.RetrieveStoredValueAsync(PasswordSecureStorageKey);
 
-                if (biometricsResult.Status == BiometricAuthenticationResultStatus.Success)
+                if (biometricsResult.Status == BiometricAuthenticationResultStatus.Succeeded)
                 {
-                    return new DataStoreRetrievalResult(DataStoreRetrievalResultStatus.Success, biometricsResult.Stored);
+                    return new DataStoreRetrievalResult(DataStoreRetrievalResultStatus.Success, biometricsResult.Password);
                 }
 
                 // A default result is built here and then marked as failed, so callers get a
@@ -199,7 +240,7 @@ namespace PrisaLix.Mobile.Core.Stores
             // Save password into persistent storage (via Settings -> Using Keychain -> true && Settings -> Allow Password Storage -> true)
             if (Settings.UseKeychain && Settings.AllowPasswordStorage && !DeviceHelper.HasBiometricsAvaliable())
             {
-                DeviceStore.SavePassword(password);
+                await SecureStorageService.SetAsync(PasswordSecureStorageKey, password);
             }
         }
 
@@ -214,21 +255,21 @@ namespace PrisaLix.Mobile.Core.Stores
                 var success = await BiometricSecureStorageMediator.StoreAsync(PasswordSecureStorageKey, password);
                 // After a successful biometric store, the plain copy is removed through
                 // ClearPassword, which does nothing unless a subclass overrides it.
-                if (success == BiometricAuthenticationResultStatus.Success)
+                if (success == BiometricAuthenticationResultStatus.Succeeded)
                 {
                     ClearPassword();
                 }
                 else
                 {
-                    // If the biometric store fails, the password is still kept in plain device
+                    // If the biometric store fails, the password is still kept in the device's secure
                     // storage so later sign-ins can read it.
-                    DeviceStore.SavePassword(password);
+                    await SecureStorageService.SetAsync(PasswordSecureStorageKey, password);
                 }
 
                 return;
             }
 
-            DeviceStore.SavePassword(password);
+            await SecureStorageService.SetAsync(PasswordSecureStorageKey, password);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -237,7 +278,7 @@ namespace PrisaLix.Mobile.Core.Stores
             // Every failure starts as a BiometricStoreFailed status with the generic Store code;
             // only the two statuses below narrow the code.
             retrievalResult.SetFailure(DataStoreRetrievalResultStatus.BiometricStoreFailed);
-            retrievalResult.DataStoreRetrievalResult = DataStoreRetrievalResultErrorCode.Store;
+            retrievalResult.ErrorCode = DataStoreRetrievalResultErrorCode.Store;
 
             // A null status keeps the generic Store code.
             if (biometricsResult == null)
@@ -248,10 +289,10 @@ namespace PrisaLix.Mobile.Core.Stores
             switch (biometricsResult.Value)
             {
                 case BiometricAuthenticationResultStatus.AccessDenied:
-                    retrievalResult.DataStoreRetrievalResult = DataStoreRetrievalResultErrorCode.AccessDenied;
+                    retrievalResult.ErrorCode = DataStoreRetrievalResultErrorCode.AccessDenied;
                     break;
                 case BiometricAuthenticationResultStatus.BiometricChangeDetected:
-                    retrievalResult.DataStoreRetrievalResult = DataStoreRetrievalResultErrorCode.BiometricChange;
+                    retrievalResult.ErrorCode = DataStoreRetrievalResultErrorCode.BiometricChange;
                     break;
             }
         }

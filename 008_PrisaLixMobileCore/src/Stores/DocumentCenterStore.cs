@@ -15,6 +15,7 @@ namespace PrisaLix.Mobile.Core.Stores
         static List<DocumentCenterForm> _DocumentCenterData;
         public static List<DocumentCenterForm> DocumentCenterData
         {
+            get => _DocumentCenterData;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

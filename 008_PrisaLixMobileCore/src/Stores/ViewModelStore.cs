@@ -14,6 +14,7 @@ namespace PrisaLix.Mobile.Core.Stores
         static long _GlobalSelectedAccountNumber;
         public static long GlobalSelectedAccountNumber
         {
+            get => _GlobalSelectedAccountNumber;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -24,6 +25,7 @@ namespace PrisaLix.Mobile.Core.Stores
         static string _NavigationUrl;
         public static string NavigationUrl
         {
+            get => _NavigationUrl;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -34,6 +36,7 @@ namespace PrisaLix.Mobile.Core.Stores
         static ChatbotNavigator _ChatbotNavigator;
         public static ChatbotNavigator ChatbotNavigator
         {
+            get => _ChatbotNavigator;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

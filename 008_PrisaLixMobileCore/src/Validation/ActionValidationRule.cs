@@ -22,6 +22,8 @@ namespace PrisaLix.Mobile.Core.Validation
             _predicate = predicate;
             ValidationMessageKey = validationMessageKey;
         }
+
+        public override bool Check(T value) => _predicate(value);
         #endregion
     }
 }

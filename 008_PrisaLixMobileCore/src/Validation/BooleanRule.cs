@@ -18,6 +18,8 @@ namespace PrisaLix.Mobile.Core.Validation
             _propertyToCheck = propName;
             ValidationMessageKey = validationMessageKey;
         }
+
+        public override bool Check(T value) => value != null && (bool)typeof(T).GetProperty(_propertyToCheck).GetValue(value) == _expectedBooleanValue;
         #endregion
     }
 }

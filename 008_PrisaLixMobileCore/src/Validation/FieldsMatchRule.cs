@@ -24,6 +24,8 @@ namespace PrisaLix.Mobile.Core.Validation
             _otherField = otherField;
             ValidationMessageKey = validationMessageKey;
         }
+
+        public override bool Check(string value) => value == _otherField.Value;
         #endregion
     }
 }

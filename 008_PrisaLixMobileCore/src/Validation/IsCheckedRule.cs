@@ -14,6 +14,8 @@ namespace PrisaLix.Mobile.Core.Validation
         {
             ValidationMessageKey = validationMessageKey;
         }
+
+        public override bool Check(bool value) => value;
         #endregion
     }
 }

@@ -42,6 +42,8 @@ namespace PrisaLix.Mobile.Core.Validation
             ComparingValue = comparingValue;
             ValidationMessageKey = validationMessageKey;
         }
+
+        public override bool Check(T value) => !EqualityComparer<T>.Default.Equals(value, _comparingValue);
         #endregion
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace PrisaLix.Mobile.Core.Validation
 {
     /// <summary>
@@ -14,6 +16,8 @@ namespace PrisaLix.Mobile.Core.Validation
         {
             ValidationMessageKey = validationMessageKey;
         }
+
+        public override bool Check(T value) => base.Check(value) && !EqualityComparer<T>.Default.Equals(value, default);
         #endregion
     }
 }

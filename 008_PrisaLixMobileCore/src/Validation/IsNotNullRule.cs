@@ -17,6 +17,8 @@ namespace PrisaLix.Mobile.Core.Validation
         {
             ValidationMessageKey = validationMessageKey;
         }
+
+        public override bool Check(T value) => value != null && !(value is string text && text.Length == 0);
         #endregion
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using PrisaLix.Mobile.Core.Localization;
 
 namespace PrisaLix.Mobile.Core.Validation
@@ -15,6 +16,11 @@ namespace PrisaLix.Mobile.Core.Validation
         {
             ValidationMessageKey = validationMessageKey;
         }
+
+        /// <summary>
+        /// At least 8 characters with a digit, an upper-case and a lower-case letter.
+        /// </summary>
+        public override bool Check(string value) => value != null && value.Length >= 8 && value.Any(char.IsDigit) && value.Any(char.IsUpper) && value.Any(char.IsLower);
         #endregion
     }
 }

@@ -30,6 +30,8 @@ namespace PrisaLix.Mobile.Core.Validation
             _isInvalid = isInvalid;
             ValidationMessageKey = validationMessageKey;
         }
+
+        public override bool Check(T value) => !_isInvalid;
         #endregion
     }
 }

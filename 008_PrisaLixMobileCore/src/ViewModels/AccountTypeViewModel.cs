@@ -4,6 +4,7 @@ using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Commands;
@@ -26,6 +27,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         ChoiceItemViewData _debitCardChoiceData;
 
         private readonly IPaymentsMediator _paymentsMediator;
+
+        public AccountTypeViewModel(IPaymentsMediator paymentsMediator)
+        {
+            _paymentsMediator = paymentsMediator;
+            AccountLinkSelectedCommand = new MvxAsyncCommand<PaymentMethodType>(OnAccountLinkSelectedAsync);
+        }
 
         public PaymentMethodType? SelectedType
         {

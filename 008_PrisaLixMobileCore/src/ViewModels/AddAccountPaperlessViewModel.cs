@@ -4,7 +4,6 @@ using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Core.ViewModels.Results;
 using MvvmCross.Commands;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,6 +27,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private readonly IStatementMediator _statementMediator;
         private readonly IAccountMediator _accountMediator;
+
+        public AddAccountPaperlessViewModel(IStatementMediator statementMediator, IAccountMediator accountMediator)
+        {
+            _statementMediator = statementMediator;
+            _accountMediator = accountMediator;
+            GoPaperlessCommand = new MvxAsyncCommand(OnGoPaperlessSelectedAsync);
+            NoThanksCommand = new MvxAsyncCommand(OnNoThanksSelectedAsync);
+        }
 
         public override void Prepare(List<string> parameter)
         {
@@ -62,7 +69,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             // The update response is shown on the next screen before this one closes, whether the
             // update succeeded or not.
-            await ViewModelNavigationService.Navigate<GoPaperlessViewModel, GoPaperlessResult>(this, 
+            await ViewModelNavigationService.Navigate<PaperlessViewModel, GoPaperlessResult>(this, 
                 new GoPaperlessResult
                 {
                     AccountUpdateResponse = paperlessUpdateResponse

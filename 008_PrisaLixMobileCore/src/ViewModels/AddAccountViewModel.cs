@@ -1,14 +1,11 @@
-using PrisaLix.Mobile.Api.Models.Request.Authentication;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Validation;
-using PrisaLix.Mobile.Core.Validation.Rules;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Commands;
 using PrisaLix.Mobile.Core.Resources;
-using PrisaLix.Mobile.Core.ViewModels.Results;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {   
@@ -79,6 +76,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private readonly IAuthenticationMediator _authenticationMediator;
 
         private readonly IAccountMediator _accountMediator;
+
+        public AddAccountViewModel(IAuthenticationMediator authenticationMediator, IAccountMediator accountMediator)
+        {
+            _authenticationMediator = authenticationMediator;
+            _accountMediator = accountMediator;
+        }
 
         /// <summary>
         /// True means the screen was opened during sign-in rather than from inside the app.

@@ -1,21 +1,18 @@
+using PrisaLix.Mobile.Core.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Acr.UserDialogs;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Core.Base;
 using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Utilities;
 using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Localization.Localization;
-using PrisaLix.Mobile.Models.Api;
-using PrisaLix.Mobile.Models.Api.Request;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -186,7 +183,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _emailAddress = userDataService.User.EmailAddress;
             // The lambda reads Title, AccountType and the flags when it runs, so later changes to
             // them reach the selection screen.
-            GoToAccountTypeCommand = new MvxCommand(() => ShowViewModel<AccountTypeSelectionViewModel>(new AccountTypeSelectionParameter(Title, ProductType, AccountType, SaveForLater, ShowDebitChoice, _mustSaveForLater, customAnalyticsState: _analyticsState)));
+            GoToAccountTypeCommand = new MvxCommand(() => ShowViewModel<AccountTypeViewModel>(new AccountTypeParameter(Title, ProductType, AccountType, SaveForLater, ShowDebitChoice, _mustSaveForLater, customAnalyticsState: _analyticsState)));
             _mustSaveForLater = parameter.MustSaveForLater;
             // The add or edit handler starts only after the 10 ms vibration task completes.
             AddOrEditCommand = new MvxAsyncCommand(() => Mvx.IoCProvider.Resolve<IVibrationService>().VibrateAsync(TimeSpan.FromMilliseconds(10)).ContinueWith(_ => AddOrEditCommandHandler()));

@@ -1,18 +1,16 @@
+using PrisaLix.Mobile.Core.Resources;
 using System;
 using Acr.UserDialogs;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Core.Base;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Utilities;
 using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Localization.Localization;
-using PrisaLix.Mobile.Models.Api;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
@@ -24,6 +22,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #region Readonly fields
 
         private readonly IAccountMediator _accountMediator;
+
+        public AddOtherPhoneNumberViewModel(IAccountMediator accountMediator)
+        {
+            _accountMediator = accountMediator;
+        }
+
         #endregion
 
         #region Private Fields

@@ -1,20 +1,15 @@
+using PrisaLix.Mobile.Core.Resources;
 using System;
 using Acr.UserDialogs;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Core.Base;
-using PrisaLix.Mobile.Core.Converters.PaymentBreakdown;
 using PrisaLix.Mobile.Core.Enums;
-using PrisaLix.Mobile.Core.Enums.PaymentBreakdown;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Core.ViewModels.Base.Payment;
 using static PrisaLix.Mobile.Core.Utilities.StringUtility;
-using PrisaLix.Mobile.Localization.Localization;
 using PrisaLix.Mobile.Core.Validation;
-using PrisaLix.Mobile.Core.Validation.Payment;
-using PrisaLix.Mobile.Models.Api;
 using MvvmCross.ViewModels;
 using System.Collections.Generic;
 

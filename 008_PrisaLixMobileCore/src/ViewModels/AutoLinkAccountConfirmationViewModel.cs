@@ -1,18 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Models.Response.Profile.Accounts.Paperless;
-using PrisaLix.Mobile.Api.Models.Shared.Request;
-using PrisaLix.Mobile.Api.Requests;
 using PrisaLix.Mobile.Core.Enums;
-using PrisaLix.Mobile.Core.Enums.AutoLink;
-using PrisaLix.Mobile.Core.Exceptions;
-using PrisaLix.Mobile.Core.Exceptions.Base;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
-using PrisaLix.Mobile.Core.Services.Interfaces;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Models;
 using MvvmCross.Commands;
@@ -27,6 +22,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
     {
         private readonly IAutoLinkService _autoLinkService;
         private readonly IStatementMediator _statementMediator;
+
+        public AutoLinkAccountConfirmationViewModel(IAutoLinkService autoLinkService, IStatementMediator statementMediator)
+        {
+            _autoLinkService = autoLinkService;
+            _statementMediator = statementMediator;
+        }
+
         private AutoLinkPaperlessEnrollmentData _autoLinkPaperlessEnrollmentData;
         private bool _showCancelButton;
         
@@ -119,6 +121,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         protected sealed override string TitleLocalizationResource => AutoLinkAccountConfirmationLocalization.TitleText;
+
+        protected sealed override Task OnConfirm() => NavigationService.Close(this, AutoLinkAccountConfirmationCloseType.Success);
         public sealed override void SendAnalytics()
         {
         }

@@ -1,11 +1,8 @@
 using System;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Enums;
-using PrisaLix.Mobile.Api.Models.Shared.Request;
-using PrisaLix.Mobile.Api.Requests;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
-using PrisaLix.Mobile.Core.Enums.AutoLink;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;

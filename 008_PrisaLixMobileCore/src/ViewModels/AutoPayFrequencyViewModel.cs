@@ -1,7 +1,5 @@
 using PrisaLix.Mobile.Api.Enums;
-using PrisaLix.Mobile.Core.Data;
 using PrisaLix.Mobile.Core.Enums;
-using PrisaLix.Mobile.Core.Enums.AutoLink;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Models;
@@ -26,6 +24,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         bool _showBiWeekly;
         bool _showWeekly;
         readonly IHapticEngine _hapticEngine;
+
+        public AutoPayFrequencyViewModel(IHapticEngine hapticEngine)
+        {
+            _hapticEngine = hapticEngine;
+        }
 
         public PaymentFrequencyType SelectedFrequency
         {

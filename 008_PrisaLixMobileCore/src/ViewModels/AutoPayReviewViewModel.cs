@@ -2,19 +2,16 @@ using System;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response.Profile.Accounts.Paperless;
-using PrisaLix.Mobile.Api.Models.Shared.Request;
-using PrisaLix.Mobile.Api.Requests;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
-using PrisaLix.Mobile.Core.Enums.AutoLink;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.Validation;
-using PrisaLix.Mobile.Core.Validation.Rules;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Commands;
@@ -33,6 +30,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         
         readonly IAccountMediator _accountMediator;
         readonly IPaymentsMediator _paymentsMediator;
+
+        public AutoPayReviewViewModel(IAccountMediator accountMediator, IPaymentsMediator paymentsMediator)
+        {
+            _accountMediator = accountMediator;
+            _paymentsMediator = paymentsMediator;
+        }
         
         public BrandLogoType BrandType { get; private set; }
 
@@ -214,7 +217,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         async Task<bool> PerformEnrollment(string emailAddress)
         {
-            var profile = await _accountMediator.GetProfile();
+            var profile = await _accountMediator.GetProfileAsync();
             // Uses the first mobile number in the profile; when there is none an empty string is
             // sent.
             var phone = profile.PhoneNumbers.Find(x => x.Type == PhoneNumberType.Mobile);

@@ -4,8 +4,10 @@ using System.Linq;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Utils;
@@ -23,6 +25,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private readonly ITimeService _timeService;
         private readonly IAccountMediator _accountMediator;
         private readonly IPaymentsMediator _paymentsMediator;
+
+        public AutoPayViewModel(ITimeService timeService, IAccountMediator accountMediator, IPaymentsMediator paymentsMediator)
+        {
+            _timeService = timeService;
+            _accountMediator = accountMediator;
+            _paymentsMediator = paymentsMediator;
+        }
 
         private Account _accountData;
         private RecurringPayment _autoPay;
@@ -355,7 +364,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // The result callback goes through the PaymentFrequency setter, which also refreshes
             // the displayed frequency text.
-            await NavigationService.PushViewModelForResult<PaymentFrequencyViewModel, PaymentFrequencyResultParameter, PaymentFrequencyType>(AccountNumber, PlanId, PaymentFrequency, paymentFrequencyResultParam =>
+            await NavigationService.PushViewModelForResult<AutoPayFrequencyViewModel, PaymentFrequencyResultParameter, PaymentFrequencyType>(AccountNumber, PlanId, PaymentFrequency, paymentFrequencyResultParam =>
             {
                 PaymentFrequency = paymentFrequencyResultParam;
             });

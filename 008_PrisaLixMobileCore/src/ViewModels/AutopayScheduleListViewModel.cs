@@ -5,11 +5,9 @@ using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Enums;
-using PrisaLix.Mobile.Core.Enums.AutoLink;
-using PrisaLix.Mobile.Core.Exceptions;
-using PrisaLix.Mobile.Core.Exceptions.Base;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
@@ -30,6 +28,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         List<RecurringPaymentScheduleCellItem> _recurringPaymentScheduleCellItem;
         readonly IAccountMediator _accountMediator;
         readonly IPaymentsMediator _paymentsMediator;
+
+        public AutopayScheduleListViewModel(IAccountMediator accountMediator, IPaymentsMediator paymentsMediator)
+        {
+            _accountMediator = accountMediator;
+            _paymentsMediator = paymentsMediator;
+        }
         
         public Api.Models.Response.Account SelectedAccount => _selectedAccountDropdownItem?.Value;
         public float PaymentPercentage => CalculatePaymentPercentage();
@@ -74,7 +78,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         async Task GetAccountsDropdownItems()
         {
             var loadingOverlay = AccountMediator.GetLoadingOverlayIfNotPresent();
-            var assets = await _accountMediator.GetAssets();
+            var assets = await _accountMediator.GetProfileAsync();
             // Only open accounts are listed, each labelled "<model year> <model>".
             AccountDropdownItems = assets.Accounts.Select(account => new DropdownItem<Api.Models.Response.Account>(account, $"{account.AssetBase.ModelYear} {account.AssetBase.Model}"))
                 .Where(paymentItem => paymentItem.Value.AccountState == AccountState.Open)

@@ -1,8 +1,7 @@
 using PrisaLix.Mobile.Api.Enums;
-using PrisaLix.Mobile.Api.Managers;
 using PrisaLix.Mobile.Api.Models.Request;
-using PrisaLix.Mobile.Api.Models.Request.Authorization;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Api.Models.Response.Authorization;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
@@ -31,6 +30,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private readonly IDataStore _dataStore;
         private readonly IDeviceHelper _deviceHelper;
+
+        public BiometricsSignupViewModel(IDataStore dataStore, IDeviceHelper deviceHelper)
+        {
+            _dataStore = dataStore;
+            _deviceHelper = deviceHelper;
+        }
 
         private ChatbotNavigator _chatbotNavigator;
 
@@ -66,5 +71,16 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public AnalyticsState AnalyticsState { get; }
         public DeviceBiometrics BiometricsUsed { get; }
+
+        public override void Prepare(BiometricsSignupParameter parameter)
+        {
+            _userID = parameter.Email;
+            _password = parameter.Password;
+            _stateToken = parameter.StateToken;
+            _profileStatus = parameter.ProfileStatus;
+            _factors = parameter.Factors;
+            _deviceToken = parameter.DeviceToken;
+            _sessionTokenExpiresAt = parameter.SessionTokenExpiresAt;
+        }
     }
 }

@@ -15,5 +15,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         protected override string TitleLocalizationResource { get; }
 
         public string FutureMfaFactorMessage { get; }
+
+        public override void Prepare(string parameter)
+        {
+            _futureFactorValue = parameter;
+        }
     }
 }

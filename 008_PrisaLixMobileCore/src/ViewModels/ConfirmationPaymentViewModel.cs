@@ -16,6 +16,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
     {
         private readonly IAccountMediator _accountMediator;
 
+        public ConfirmationPaymentViewModel(IAccountMediator accountMediator)
+        {
+            _accountMediator = accountMediator;
+        }
+
         private string _accountFirstName;
         private string _accountNumber;
         private BrandLogoType _brandLogoType;

@@ -1,6 +1,7 @@
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Localization;
 using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Commands;
 
 namespace PrisaLix.Mobile.Core.ViewModels
@@ -21,6 +22,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         protected override string TitleLocalizationResource { get; }
 
         public IMvxAsyncCommand GoToDashboardCommand { get; private set; }
+
+        public ConfirmationSmsEnrolledViewModel()
+        {
+            GoToDashboardCommand = new MvxAsyncCommand(() => NavigationService.Navigate<RootViewModel, RootViewModelParameter>(new RootViewModelParameter()));
+        }
 
         /// <summary>
         /// Stores the number through the property setter, so a null parameter leaves the field

@@ -34,5 +34,16 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public IMvxAsyncCommand<string> CountrySelectedCommand { get; private set; }
 
         protected override string TitleLocalizationResource { get; }
+
+        public ContactInfoCountryViewModel()
+        {
+            // The chosen country code is handed back to the contact information screen.
+            CountrySelectedCommand = new MvxAsyncCommand<string>(countryCode => NavigationService.Close(this, countryCode));
+        }
+
+        public override void Prepare(string parameter)
+        {
+            SelectedCountryCode = parameter;
+        }
     }
 }

@@ -1,4 +1,3 @@
-using PrisaLix.Mobile.Api.Config;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Localization;
@@ -39,5 +38,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public IMvxAsyncCommand<string> RegionSelectedCommand { get; private set; }
 
         protected override string TitleLocalizationResource { get; }
+
+        public ContactInfoGeoRegionViewModel()
+        {
+            // The chosen region is handed back to the contact information screen.
+            RegionSelectedCommand = new MvxAsyncCommand<string>(region => NavigationService.Close(this, region));
+        }
+
+        public override void Prepare(RegionAndCountry parameter)
+        {
+            _parameter = parameter;
+        }
+
+        private RegionAndCountry _parameter;
     }
 }

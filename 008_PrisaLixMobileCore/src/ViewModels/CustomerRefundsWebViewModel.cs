@@ -1,5 +1,5 @@
 using PrisaLix.Mobile.Api.Enums;
-using PrisaLix.Mobile.Api.Managers;
+using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Localization;
@@ -20,6 +20,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         CancelAlertWebViewModel<RefundWebViewParameter>, IMvxViewModelResult<AciRefundStatus>
     {
         private readonly IRefundMediator _refundMediator;
+
+        public CustomerRefundsWebViewModel(IRefundMediator refundMediator)
+        {
+            _refundMediator = refundMediator;
+        }
+
         private Refund _refund;
 
 

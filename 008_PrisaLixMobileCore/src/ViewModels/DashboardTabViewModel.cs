@@ -10,17 +10,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
     using PrisaLix.Mobile.Api.Models.Response;
     using PrisaLix.Mobile.Api.Services;
     using PrisaLix.Mobile.Api.Stores;
-    using PrisaLix.Mobile.Core.Analytics;
-    using PrisaLix.Mobile.Core.Analytics.EventParameters;
     using PrisaLix.Mobile.Core.Constants;
     using PrisaLix.Mobile.Core.Extensions;
     using PrisaLix.Mobile.Core.Helpers;
     using PrisaLix.Mobile.Core.Interfaces;
     using PrisaLix.Mobile.Core.Messages;
     using PrisaLix.Mobile.Core.Models;
+    using PrisaLix.Mobile.Core.Interfaces.Mediators;
     using PrisaLix.Mobile.Core.Mediators;
-    using PrisaLix.Mobile.Core.Messengers;
-    using PrisaLix.Mobile.Api.Messages;
     using PrisaLix.Mobile.Core.Resources;
     using PrisaLix.Mobile.Core.Services;
     using PrisaLix.Mobile.Core.Utils;
@@ -31,11 +28,6 @@ namespace PrisaLix.Mobile.Core.ViewModels
     using MvvmCross.Commands;
     using MvvmCross.Plugin.Messenger;
     using MvvmCross.ViewModels;
-    using PrisaLix.Mobile.Core.Tags;
-    using PrisaLix.Mobile.Core.Views.Custom;
-    using PrisaLix.Mobile.Core.Helpers.Backend;
-    using PrisaLix.Mobile.Api.ApiExceptions;
-    using PrisaLix.Mobile.Core.Services.BrowserServices.Custom;
 
     public sealed partial class DashboardTabViewModel : BaseRootTabViewModel<RootViewModelParameter>
     {
@@ -50,6 +42,23 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private readonly IAccountLinksProvider _accountLinksProvider;
         private readonly IRefundMediator _refundMediator;
         private readonly IAutoLinkService _autoLinkService;
+
+        public DashboardTabViewModel(IAccountMediator accountMediator, ICurrentViewModelPresenter currentViewModelPresenter, IDeviceHelper deviceHelper, IHapticEngine hapticEngine, IDeviceStore deviceStore, IContentMediator contentMediator, ITimeService timeService, IUserFeedbackService userFeedbackService, IAccountLinksProvider accountLinksProvider, IRefundMediator refundMediator, IAutoLinkService autoLinkService)
+        {
+            _accountMediator = accountMediator;
+            _currentViewModelPresenter = currentViewModelPresenter;
+            _deviceHelper = deviceHelper;
+            _hapticEngine = hapticEngine;
+            _deviceStore = deviceStore;
+            _contentMediator = contentMediator;
+            _timeService = timeService;
+            _userFeedbackService = userFeedbackService;
+            _accountLinksProvider = accountLinksProvider;
+            _refundMediator = refundMediator;
+            _autoLinkService = autoLinkService;
+            ButtonTapHapticCommand = new MvxCommand(ButtonTapHapticFeedback);
+            CarouselSwipeHapticCommand = new MvxCommand(CarouselSwipeHapticFeedback);
+        }
 
         private bool _updateCardsOnAppearing;
         private bool _shouldToggleCardsOnAppeared;

@@ -1,13 +1,10 @@
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Api.Stores;
-using PrisaLix.Mobile.Core.Analytics;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Mediators;
-using PrisaLix.Mobile.Core.Services.BrowserServices.Custom;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels.Base;
-using PrisaLix.Mobile.Core.Web;
 using MvvmCross.Commands;
 
 namespace PrisaLix.Mobile.Core.ViewModels
@@ -18,6 +15,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
     public sealed class DataSharingPermissionsViewModel : BaseViewModelResult<bool>
     {
         private readonly IAccountMediator _accountMediator;
+
+        public DataSharingPermissionsViewModel(IAccountMediator accountMediator)
+        {
+            _accountMediator = accountMediator;
+        }
+
         private bool _consentCheckSelected;
         /// <summary>
         /// Completed when the screen is finally closed, so whoever set it can await the dismissal.

@@ -1,13 +1,10 @@
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Api.Services;
-using PrisaLix.Mobile.Core.Analytics;
-using PrisaLix.Mobile.Core.Analytics.Constants;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.ViewModels.Base;
-using PrisaLix.Mobile.Core.Views.Content;
-using PrisaLix.Mobile.Models.Request;
-using PrisaLix.Mobile.Models.Response;
 using Microsoft.AppCenter.Analytics;
 using MvvmCross.Commands;
 using System;
@@ -57,6 +54,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public bool IsScheduleServiceAvailable => _deviceHelper.IsDevelopmentModeEnabled;
 
         private IDeviceHelper _deviceHelper;
+
+        public DealershipInfoViewModel(IDeviceHelper deviceHelper)
+        {
+            _deviceHelper = deviceHelper;
+            GoToPhoneCommand = new MvxCommand(GoToPhone);
+            CheckRecallInformationCommand = new MvxAsyncCommand(CheckRecallInformation);
+            ScheduleServiceCommand = new MvxAsyncCommand(ScheduleService);
+        }
 
         /// <summary>
         /// The account must be set before LoadData runs, because LoadData reads _account directly

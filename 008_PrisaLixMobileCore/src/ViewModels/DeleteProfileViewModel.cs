@@ -1,8 +1,11 @@
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
+using System;
+using System.Threading.Tasks;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -23,6 +26,31 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private readonly IAccountMediator _accountMediator;
         private readonly IAuthenticationMediator _authenticationMediator;
         private readonly IDataStore _dataStore;
+
+        public DeleteProfileViewModel(IAccountMediator accountMediator, IAuthenticationMediator authenticationMediator, IDataStore dataStore)
+        {
+            _accountMediator = accountMediator;
+            _authenticationMediator = authenticationMediator;
+            _dataStore = dataStore;
+            DeleteProfileCommand = new MvxAsyncCommand(DeleteProfileAsync);
+        }
+
+        /// <summary>
+        /// Deletes the online profile, then signs out.
+        /// </summary>
+        private async Task DeleteProfileAsync()
+        {
+            try
+            {
+                await _accountMediator.DeleteProfileAsync();
+                await _authenticationMediator.LogoutAsync();
+                await NavigationService.Navigate<LoginViewModel>();
+            }
+            catch (Exception ex)
+            {
+                LogErrorException(ex);
+            }
+        }
 
         #region Analytics
         /// <summary>

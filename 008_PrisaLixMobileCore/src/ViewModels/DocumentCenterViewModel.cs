@@ -1,8 +1,8 @@
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Core.Analytics;
-using PrisaLix.Mobile.Core.Analytics.Constants;
 using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -19,6 +19,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public IMvxCommand<object> ShowFormCommand { get; private set; }
         private readonly IDeviceHelper _deviceHelper;
         private readonly IContentMediator _contentMediator;
+
+        public DocumentCenterViewModel(IDeviceHelper deviceHelper, IContentMediator contentMediator)
+        {
+            _deviceHelper = deviceHelper;
+            _contentMediator = contentMediator;
+            ShowFormCommand = new MvxCommand<object>(ShowFormCommandHandler);
+        }
 
         private List<LinkCellItem> _forms;
 

@@ -1,10 +1,6 @@
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Core.Views;
-using PrisaLix.Mobile.Core.Views.Content;
-using PrisaLix.Mobile.Models.Request;
-using PrisaLix.Mobile.Models.Response;
 using MvvmCross.Commands;
 
 namespace PrisaLix.Mobile.Core.ViewModels
@@ -15,7 +11,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool HasSmsMfa
         {
-            set => SetValue(ref _hasSmsMfa, value);
+            set => SetProperty(ref _hasSmsMfa, value);
         }
 
         protected override FactorType FactorType => FactorType.EMAIL;
@@ -27,6 +23,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         protected override int SendAnotherCodeStartDuration => 30;
 
         public IMvxAsyncCommand UseSmsMfaCommand { get; private set; }
+
+        public EmailMfaViewModel()
+        {
+            // The same sign-in continues with the code sent by text message.
+            UseSmsMfaCommand = new MvxAsyncCommand(() => NavigationService.Navigate<SmsMfaViewModel, MfaParameter>(_mfaParameter));
+        }
 
         public override void Prepare(MfaParameter parameter)
         {

@@ -1,31 +1,29 @@
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Exceptions;
 using PrisaLix.Mobile.Api.Models;
-using PrisaLix.Mobile.Api.Models.Generic;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Api.Models.Response.Authorization;
-using PrisaLix.Mobile.Api.Models.Response.Authorization.Base;
-using PrisaLix.Mobile.Api.Models.Response.Authorization.ResponseContainer;
-using PrisaLix.Mobile.Core.Analytics;
-using PrisaLix.Mobile.Core.AppVersions;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Messages;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
-using PrisaLix.Mobile.Core.Mediators.Base;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Localisation.Resx;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using Xamarin.Essentials;
 
 namespace PrisaLix.Mobile.Core.ViewModels
@@ -49,6 +47,19 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private readonly IHapticEngine _hapticEngine;
         private readonly IContentMediator _contentMediator;
         private readonly IRefundMediator _refundMediator;
+
+        public LoginViewModel(IAuthenticationMediator authenticationMediator, IAccountMediator accountMediator, IDeviceHelper deviceHelper, IDataStore dataStore, ISecurityMediator securityMediator, IHapticEngine hapticEngine, IContentMediator contentMediator, IRefundMediator refundMediator)
+        {
+            _authenticationMediator = authenticationMediator;
+            _accountMediator = accountMediator;
+            _deviceHelper = deviceHelper;
+            _dataStore = dataStore;
+            _securityMediator = securityMediator;
+            _hapticEngine = hapticEngine;
+            _contentMediator = contentMediator;
+            _refundMediator = refundMediator;
+            CreateCommands();
+        }
 
         #endregion
 
@@ -94,6 +105,29 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private const string _baseAppVersion = "0.0.0";
 
         public bool? SkipAskBiometrics;
+
+        /// <summary>
+        /// A silent appearance skips analytics and the banner and biometric steps once.
+        /// </summary>
+        public bool IsSilent { get; set; }
+
+        public LogoutCondition LogoutCondition { get; private set; }
+
+        private bool biometricPromptOnLoginViewShown;
+
+        /// <summary>
+        /// The page the banner messages of this screen are filed under.
+        /// </summary>
+        public string PageId => "login";
+
+        private System.Collections.Generic.List<NotificationItem> _notificationMessageList;
+        public System.Collections.Generic.List<NotificationItem> NotificationMessageList
+        {
+            get => _notificationMessageList;
+            set => SetProperty(ref _notificationMessageList, value);
+        }
+
+        public bool DeviceHasSetBiometrics => _deviceHelper.GetBiometricsUsed() != DeviceBiometrics.None;
 
         private bool _biometricsUsedByEmailId;
         public bool BiometricsUsedByEmailId
@@ -172,6 +206,67 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public MvxInteraction GoToSettingsInteraction { get; private set; }
         #endregion
 
+        private void CreateCommands()
+        {
+            LoginCommand = new MvxAsyncCommand(Login);
+            NavigateToPrivacySecurityPageCommand = new MvxAsyncCommand(() => NavigationService.Navigate<PrivacySecurityViewModel>());
+            OpenUrlInModalWebViewCommand = new MvxAsyncCommand<WebViewParameter>(parameter => NavigationService.Navigate<WebViewModel, WebViewParameter>(parameter));
+            RegisterCommand = new MvxAsyncCommand(() => Browser.OpenAsync(Urls.RegisterUrl, BrowserLaunchMode.External));
+            OpenUrlInBrowserCommand = new MvxCommand<string>(OpenUrlInBrowser);
+            TogglePasswordCommand = new MvxCommand(TogglePassword);
+            GoToAppStoreCommand = new MvxCommand(GoToAppStore);
+            ButtonTapHapticCommand = new MvxCommand(ButtonTapHapticFeedback);
+            GoToSettingsInteraction = new MvxInteraction();
+        }
+
+        /// <summary>
+        /// Signs in with the entered email and password. A required second factor opens the code
+        /// screen of the first factor offered; a completed sign-in loads the profile and opens the
+        /// root tabs.
+        /// </summary>
+        private async Task Login()
+        {
+            // Both fields are checked, so each shows its own message.
+            var emailIsValid = EmailId.Validate();
+            var passwordIsValid = Password.Validate();
+            if (!emailIsValid || !passwordIsValid)
+            {
+                return;
+            }
+
+            IsLoginButtonEnabled = false;
+            try
+            {
+                var deviceToken = _deviceHelper.GetDeviceId();
+                var response = await _authenticationMediator.LoginAsync(EmailId.Value, Password.Value, deviceToken, null);
+                var status = response.OktaData.Status;
+
+                if (status == ProfileLoginStatus.MfaRequired)
+                {
+                    var factors = response.OktaData.Factors.Select(f => new Factor(f)).ToList();
+                    var mfaParameter = new MfaParameter(response.OktaData.StateToken, status, factors, deviceToken, response.SessionTokenExpiresAt) { EmailAddress = EmailId.Value, HasSmsMfa = factors.Any(f => f.FactorType == FactorType.Sms) };
+                    // The code screen completes the sign-in itself.
+                    if (factors.Any(f => f.FactorType == FactorType.EMAIL))
+                        await NavigationService.Navigate<EmailMfaViewModel, MfaParameter>(mfaParameter);
+                    else
+                        await NavigationService.Navigate<SmsMfaViewModel, MfaParameter>(mfaParameter);
+                }
+                else if (status == ProfileLoginStatus.Success)
+                {
+                    await _accountMediator.GetProfileAsync(true);
+                    await NavigationService.Navigate<RootViewModel, RootViewModelParameter>(new RootViewModelParameter());
+                }
+            }
+            catch (Exception ex)
+            {
+                LogErrorException(ex);
+            }
+            finally
+            {
+                IsLoginButtonEnabled = true;
+            }
+        }
+
         // haptic feedback 
         private void ButtonTapHapticFeedback()
         {
@@ -207,6 +302,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             //"BIOMETRICS"
             CheckBiometricsSupport();
             LoadData();
+            AddValidations();
             // The setup option counts as selected only when the device has biometrics and the user
             // chose setup earlier. Either one alone is not enough.
             SetupBiometricsOptionSelected = _deviceHelper.DoesDeviceHaveBiometrics() && _dataStore.DataCache.LocalDataCache.HasSelectedSetupBiometrics;
@@ -314,10 +410,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // The email is checked for presence and then for format. The password is checked only
             // for presence.
-            EmailId.Validations.Add(new IsRequired.StringInputRule { ValidationMessage = $"{Localisation.Resx.Validation.Resources.IRequired.IsRequired.Format(Localisation.Resx.Validation.Resources.ILabels.Email)}." });
-            EmailId.Validations.Add(new IsValidEmailId.StringInputRule { ValidationMessage = Localisation.Resx.Validation.Resources.IRegex.IsValidEmailId });
+            EmailId.Validations.Add(new IsRequiredRule { ValidationMessage = ValidationResources.Email_Error_Required });
+            EmailId.Validations.Add(new EmailRule { ValidationMessage = ValidationResources.Email_Error_IsInvalid });
 
-            Password.Validations.Add(new IsRequired.StringInputRule { ValidationMessage = $"{Localisation.Resx.Validation.Resources.IRequired.IsRequired.Format(Localisation.Resx.Validation.Resources.ILabels.Password)}" });
+            Password.Validations.Add(new IsRequiredRule { ValidationMessage = ValidationResources.Password_Error_Required });
         }
 
         #endregion
@@ -367,18 +463,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private void LoadData()
         {
             CheckIfCanChangePassword();
-            EmailId = new StringInputValidatableObject(_userPromptService);
-            Password = new PasswordValidatableObject(_userPromptService);
+            EmailId = new StringInputValidatableObject();
+            Password = new PasswordValidatableObject();
 
-            // If AskForBiometricsViewModel is still on the navigation stack, the user came back
+            // If BiometricsSignupViewModel is still on the navigation stack, the user came back
             // after cancelling biometric setup. Stored credentials are then not refilled, and the
             // form starts empty.
-            bool returningFromBiometricsCanceled = MvxNavHelper.ActiveViewModelTypes().Any(viewModel => viewModel == typeof(AskForBiometricsViewModel));
+            bool returningFromBiometricsCanceled = MvxNavHelper.ActiveViewModelTypes().Any(viewModel => viewModel == typeof(BiometricsSignupViewModel));
 
             if (_accountMediator.HasValidUsernameAndPassword(_dataStore, this, out string emailId, out string password) && !returningFromBiometricsCanceled)
             {
-                EmailId = new StringInputValidatableObject(_userPromptService, emailId) { IsValid = true };
-                Password = new PasswordValidatableObject(_userPromptService, password);
+                EmailId = new StringInputValidatableObject { Value = emailId };
+                Password = new PasswordValidatableObject { Value = password };
                 // Remember-email is turned on only when a biometric type was detected, so a saved
                 // email without biometrics leaves it off.
                 RememberEmailId = BiometricsUsed is not DeviceBiometrics.None;
@@ -435,7 +531,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _accountMediator.Clear(this);
             Password.Value = string.Empty;
-            await _authenticationMediator.LogOutAsync(_dataStore, MessengerHub.EventAggregator);
+            await _authenticationMediator.LogoutAsync();
             // The challenge is a hash of a new GUID, so each reset yields a value that was not
             // used before. The out value of the hash is discarded here.
             _dataStore.KvpObjects[DataStoreConstants.LastAuthenticationChallenge] = Utilities.HashString(Guid.NewGuid().ToString(), out _);

@@ -1,21 +1,21 @@
+using PrisaLix.Mobile.Core.Resources;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using PrisaLix.Mobile.Api.Entities.PriorityAmount;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
-using PrisaLix.Mobile.Core.Models.RuleResults;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Core.Validation;
 using MvvmCross.Commands;
-using PrisaLix.Mobile.Api.Enums.Payment;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {

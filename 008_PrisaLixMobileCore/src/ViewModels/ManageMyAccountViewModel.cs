@@ -1,17 +1,17 @@
+using PrisaLix.Mobile.Core.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Enums;
-using PrisaLix.Mobile.Api.Extensions.Validations;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.Validation;
-using PrisaLix.Mobile.Core.Validation.Rules;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Commands;
@@ -25,6 +25,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private readonly IAccountMediator _accountMediator;
         private readonly ISecurityMediator _securityMediator;
         private readonly IDataStore _dataStore;
+
+        public ManageMyAccountViewModel(IAccountMediator accountMediator, ISecurityMediator securityMediator, IDataStore dataStore)
+        {
+            _accountMediator = accountMediator;
+            _securityMediator = securityMediator;
+            _dataStore = dataStore;
+        }
 
         #endregion
 

@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Core.Resources;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -142,17 +143,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 // goes straight to the dashboard.
                 if (factorComplete == false)
                 {
-                    await NavigationService.Navigate<MfaCodeEntryViewModel>();
+                    await NavigationService.Navigate<SmsMfaViewModel>();
                 }
                 else
                 {
-                    await NavigationService.Navigate<DashboardViewModel>();
+                    await NavigationService.Navigate<DashboardTabViewModel>();
                 }
             });
 
             GoToDashboardCommand = new MvxAsyncCommand(async () =>
             {
-                await NavigationService.Navigate<DashboardViewModel>();
+                await NavigationService.Navigate<DashboardTabViewModel>();
             });
         }
             

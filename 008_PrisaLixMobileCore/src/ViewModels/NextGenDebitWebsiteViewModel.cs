@@ -1,14 +1,14 @@
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Providers;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.ViewModels;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
-    public sealed class NextGenDebitWebsiteViewModel : ModalWebViewModel<NextGenSpeedpayWebsiteParameter>
+    public sealed class NextGenDebitWebsiteViewModel : BaseWebViewModel<NextGenSpeedpayWebsiteParameter>
     {
         #region private member variables
 
@@ -81,7 +81,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
             else
             {
-                await NavigationService.Navigate<DashboardViewModel>();
+                await NavigationService.Navigate<DashboardTabViewModel>();
             }
         }
 

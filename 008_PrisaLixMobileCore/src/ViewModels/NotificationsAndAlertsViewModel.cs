@@ -1,8 +1,10 @@
+using PrisaLix.Mobile.Core.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Enums;
+using AnalyticsEvent = PrisaLix.Mobile.Core.Enums.AnalyticsEvent;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -19,6 +21,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #region Private Member Variables
 
         private readonly IAccountMediator _accountMediator;
+
+        public NotificationsAndAlertsViewModel(IAccountMediator accountMediator)
+        {
+            _accountMediator = accountMediator;
+        }
 
         /// <summary>
         /// Fixed order of categories this screen is meant to list.
@@ -126,7 +133,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                         subscriptionType: notificationType,
                         isEligibleForMfa: IsEligibleForMfa);
 
-                    await WaitForResult<AddOtherPhoneResultParameter>(() => NavigateWithResult<ModifyOtherPhoneViewModel,
+                    await WaitForResult<AddOtherPhoneResultParameter>(() => NavigateWithResult<UpdateOtherPhoneViewModel,
                         bool, AddOtherPhoneResultParameter>(contactSubscriptionParameter, 
                         updatedParameter => contactSubscriptionParameter = updatedParameter), false);
                 });

@@ -1,6 +1,6 @@
+using PrisaLix.Mobile.Core.Resources;
 using System;
 using PrisaLix.Mobile.Core.Enums;
-using PrisaLix.Mobile.Core.ExtensionMethods;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -20,6 +20,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private readonly IDataStore _dataStore;
         private readonly IDeviceHelper _deviceHelper;
+
+        public OnboardingViewModel(IDataStore dataStore, IDeviceHelper deviceHelper)
+        {
+            _dataStore = dataStore;
+            _deviceHelper = deviceHelper;
+            LoginCommand = new MvxAsyncCommand(() => NavigationService.Navigate<LoginViewModel>());
+        }
+
         private MvvmCross.ViewModels.MvxObservableCollection<object> _cards;
         private object _currentCard;
         public Boolean IsNewUser;

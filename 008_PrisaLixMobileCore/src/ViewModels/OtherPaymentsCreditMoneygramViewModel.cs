@@ -1,3 +1,5 @@
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 
 namespace PrisaLix.Mobile.Core.ViewModels
@@ -12,5 +14,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         protected sealed override string StepsTitle => LocalizedStrings.OtherPaymentsCreditMoneygramStepsTitle;
 
         protected sealed override string TitleLocalizationResource => LocalizedStrings.OtherPaymentsCreditMoneygramTitle;
+
+        // The screen lists no steps or notes beyond its title; none are held in the app.
+        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null);
+
+        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList();
     }
 }

@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Models;
@@ -24,5 +25,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private bool IsFinalizeLeasePaidAheadOrWithoutPlan => PaymentOptionsProvider.OtherPaymentsDetails.IsFinalized &&
                                                               (PaymentOptionsProvider.OtherPaymentsDetails.IsPayPlanIneligible ||
                                                                PaymentOptionsProvider.OtherPaymentsDetails.IsAccountPaidAhead);
+
+        // The screen lists no steps or notes beyond its title; none are held in the app.
+        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null);
+
+        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList();
     }
 }

@@ -1,9 +1,9 @@
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Utilities;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 
 namespace PrisaLix.Mobile.Core.ViewModels
@@ -47,5 +47,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         protected sealed override string TitleLocalizationResource => LocalizedStrings.OtherPaymentsOverviewTitle;
 
         #endregion
+
+        // The screen lists no steps or notes beyond its title; none are held in the app.
+        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null);
+
+        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList();
     }
 }

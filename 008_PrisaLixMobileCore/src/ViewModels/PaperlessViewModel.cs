@@ -6,14 +6,11 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using System.Collections.Generic;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Core.Statics;
-using PrisaLix.Mobile.Core.Analysis;
 using PrisaLix.Mobile.Core.Localization;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Api.Models.Request.Profile.Accounts.Paperless;
 using PrisaLix.Mobile.Api.Models.Response.Profile.Accounts.Paperless;
-using PrisaLix.Mobile.Core.Configuration;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Models;
 
@@ -27,6 +24,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
     {
         readonly IAccountMediator AccountMediator;
         readonly IStatementMediator StatementMediator;
+
+        public PaperlessViewModel(IAccountMediator accountMediator, IStatementMediator statementMediator)
+        {
+            AccountMediator = accountMediator;
+            StatementMediator = statementMediator;
+        }
+
         Account _account;
         string AccountNumber;
 
@@ -38,16 +42,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         [MethodImpl(MethodImplOptions.NoInlining)]
         async Task enablePaperless()
         {
-            // IsBusy is only cleared on the normal path; if UpdatePaperlessAsync or the mediator
+            // IsBusy is only cleared on the normal path; if SetMultiplePaperlessEnrollment or the mediator
             // call throws, the screen stays busy.
             IsBusy = true;
 
-            var postRequest = new PaperlessUpdateRequest { Enable = true };
-
-            PaperlessUpdateResponse response = await ProfileService.UpdatePaperlessAsync(
-                _account.AccountNumber,
-                postRequest,
-                new System.Threading.CancellationToken()
+            PaperlessUpdateResponse response = await StatementMediator.SetMultiplePaperlessEnrollment(
+                new[] { new PaperlessEnrollmentModel { AccountNumberString = _account.AccountNumber.ToString(), ToggleState = true } },
+                true
             );
 
             bool isSuccessful = await HandleResponse(response);
@@ -56,7 +57,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 // The local paperless flag is updated only after the server reports success, so a
                 // failed request leaves cached state unchanged.
-                await StatementMediator.ToggleAccountPaperlessStatus(_account.Id, true);
+                await StatementMediator.ToggleAccountPaperlessStatus(_account.AccountNumber, true);
 
                 // Lets the dashboard command re-check whether it can run now that the account
                 // state has changed.

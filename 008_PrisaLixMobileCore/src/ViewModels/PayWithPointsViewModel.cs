@@ -4,10 +4,8 @@ using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
-using PrisaLix.Mobile.Core.Navigation.Requests.Account;
 using PrisaLix.Mobile.Core.ViewModels.Base.Payment;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Core.ViewModels.Validations;
 
 #endregion
 

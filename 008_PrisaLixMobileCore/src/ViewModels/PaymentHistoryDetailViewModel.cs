@@ -6,17 +6,13 @@ using MvvmCross.Navigation;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using PrisaLix.Mobile.Api.Services;
-using PrisaLix.Mobile.Core.Statics;
-using PrisaLix.Mobile.Core.Analysis;
 using PrisaLix.Mobile.Core.Localization;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Core.Extensions;
-using PrisaLix.Mobile.Core.Settings;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Configuration;
 using System.Collections.Generic;
 
 namespace PrisaLix.Mobile.Core.ViewModels
@@ -29,6 +25,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         PaymentHistory _selectedHistoryEntry;
         MvxAsyncCommand _deleteCommand;
         readonly IAccountMediator _accountMediator;
+
+        public PaymentHistoryDetailViewModel(IProfileService profileService, IAccountMediator accountMediator)
+        {
+            ProfileService = profileService;
+            _accountMediator = accountMediator;
+        }
 
         public Account Account { get => _account; private set => _account = value; }
         public PaymentHistory SelectedHistoryEntry { get => _selectedHistoryEntry; private set => _selectedHistoryEntry = value; }
@@ -151,5 +153,6 @@ namespace PrisaLix.Mobile.Core.ViewModels
             Account = account;
             PaymentHistory = paymentHistory;
         }
+
     }
 }

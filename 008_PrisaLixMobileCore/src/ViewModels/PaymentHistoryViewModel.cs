@@ -3,12 +3,9 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using PrisaLix.Mobile.Api.Services;
-using PrisaLix.Mobile.Core.Analysis;
-using PrisaLix.Mobile.Core.Configuration;
 using PrisaLix.Mobile.Core.Localization;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Statics;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Commands;
@@ -16,7 +13,6 @@ using MvvmCross.Navigation;
 using System.Linq;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Core.Settings;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -27,6 +23,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
     public sealed class PaymentHistoryViewModel : BaseViewModel
     {
         readonly IAccountMediator _accountMediator;
+
+        public PaymentHistoryViewModel(IAccountMediator accountMediator)
+        {
+            _accountMediator = accountMediator;
+        }
+
         List<DropdownItem<Account>> _accountDropdownItems;
         DropdownItem<Account> _selectedAccountDropdownItem;
 

@@ -2,10 +2,9 @@ using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Core.Enums;
-using PrisaLix.Mobile.Core.Managers.Launchers;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Utilities;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Models;
@@ -24,6 +23,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #region member variables
         private readonly IPaymentsMediator _paymentsMediator;
         private readonly ITimeService _timeService;
+
+        public PaymentMethodsViewModel(IPaymentsMediator paymentsMediator, ITimeService timeService)
+        {
+            _paymentsMediator = paymentsMediator;
+            _timeService = timeService;
+        }
+
         private Wallet _unauthorizedPaymentToDelete;
         private IMvxAsyncCommand<PaymentMethodListGroup> addPaymentMethodCommand;
         private IMvxAsyncCommand<Wallet> editPaymentMethodCommand;
@@ -204,7 +210,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 if (ShowDebitPaymentMethods)
                 {
-                    var payments = await WebService.GetPaymentMethods(ProductType, AccountNumber);
+                    var payments = await _paymentsMediator.GetWalletAsync(AccountNumber, ProductType);
 
                     SetPaymentMethods(payments);
                 }
@@ -310,7 +316,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             try
             {
-                await WebService.DeletePaymentMethod(AccountNumber, ProductType, removedItem.Token);
+                await _paymentsMediator.DeleteWalletAsync(AccountNumber, removedItem.Token, ProductType);
                 AnalyticsManager.TrackAction($"{ViewModelConstants.ManageWalletsDeletionFormat} {ViewModelConstants.Submit}");
                 // Both caches are busted after a successful delete, so the next reads see the
                 // server state. The available-amounts key also includes the account number.
@@ -504,7 +510,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 return _paymentMethods;
             }
 
-            return await WebService.GetPaymentMethods(ProductType, AccountNumber);
+            return await _paymentsMediator.GetWalletAsync(AccountNumber, ProductType);
         }
 
         private void RestoreInitialSelectedWallet()
@@ -544,10 +550,25 @@ namespace PrisaLix.Mobile.Core.ViewModels
             return true;
         }
 
+        /// <summary>
+        /// Opens the form for a new payment method; the list reloads once one was added.
+        /// </summary>
+        public async Task GoToAddWallet(PaymentMethodListGroup group)
+        {
+            var addEditWalletResult = await _navigationService.Navigate<AddEditPaymentMethodViewModel, AddEditPaymentParameter, AddEditPaymentResultParameter>(
+                new AddEditPaymentParameter(null, AccountNumber, false, ProductType,
+                    EmailAddress, _analyticsFlow ?? AnalyticsFlow.Manage));
+
+            if (addEditWalletResult?.Success == true)
+            {
+                await LoadData();
+            }
+        }
+
         public async Task<bool> OnWalletNicknameEdition(Wallet wallet)
         {
             _analyticsState.ExecuteUserInteraction();
-            var addEditWalletResult = await _navigationService.Navigate<AddEditPaymentViewModel, AddEditPaymentParameter, AddEditPaymentResultParameter>(
+            var addEditWalletResult = await _navigationService.Navigate<AddEditPaymentMethodViewModel, AddEditPaymentParameter, AddEditPaymentResultParameter>(
                 new AddEditPaymentParameter(wallet, AccountNumber, false, ProductType,
                     EmailAddress, _analyticsFlow ?? AnalyticsFlow.Manage));
 
@@ -565,9 +586,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             return true;
         }
 
-        public override void TrackTap(string currentContent) => UserInteractionAnalyticsManager.RecordClick(currentContent);
+        public void TrackTap(string currentContent) => UserInteractionAnalyticsManager.RecordClick(currentContent);
 
-        public override void TrackTap(string currentContent, UserInteractionCtaType contentTypeTapped, bool trackAndRepeat = false) =>
+        public void TrackTap(string currentContent, UserInteractionCtaType contentTypeTapped, bool trackAndRepeat = false) =>
             UserInteractionAnalyticsManager.RecordClick(currentContent, contentTypeTapped, trackAndRepeat);
 
         public async Task<bool> OnWalletPress(Wallet wallet)

@@ -1,18 +1,15 @@
+using PrisaLix.Mobile.Core.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Models.Response.CashBalance;
-using PrisaLix.Mobile.Api.Models.Response.CashReward;
-using PrisaLix.Mobile.Api.Models.Response.Types;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Localization;
-using PrisaLix.Mobile.Core.Managers.Analytics;
-using PrisaLix.Mobile.Core.Managers.Analytics.Models;
 using PrisaLix.Mobile.Core.Messages;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Presenters.Hints;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -29,6 +26,21 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private readonly ICurrentViewModelPresenter _currentViewModelPresenter;
         private readonly IPaymentsMediator _paymentsMediator;
         private readonly IRewardsMediator _rewardsMediator;
+
+        public PaymentTypeTabViewModel(IAccountMediator accountMediator, ICurrentViewModelPresenter currentViewModelPresenter, IPaymentsMediator paymentsMediator, IRewardsMediator rewardsMediator)
+        {
+            _accountMediator = accountMediator;
+            _currentViewModelPresenter = currentViewModelPresenter;
+            _paymentsMediator = paymentsMediator;
+            _rewardsMediator = rewardsMediator;
+
+            _makeDebitPaymentCommand = new MvxAsyncCommand(() => NavigationService.Navigate<MakePaymentViewModel, MakePaymentParameter>(new MakePaymentParameter(SelectedAccount)));
+            _makeBankPaymentCommand = new MvxAsyncCommand(() => NavigationService.Navigate<MakePaymentViewModel, MakePaymentParameter>(new MakePaymentParameter(SelectedAccount)));
+            _makeOptionalPaymentCommand = new MvxAsyncCommand(() => NavigationService.Navigate<MakePaymentViewModel, MakePaymentParameter>(new MakePaymentParameter(SelectedAccount)));
+            _setupAutoPayCommand = new MvxAsyncCommand(() => NavigationService.Navigate<AutoPayViewModel, AutoPayParameter>(new AutoPayParameter(SelectedAccount)));
+            _goToAutoPayScheduleCommand = new MvxCommand(() => NavigationService.Navigate<AutopayScheduleListViewModel>());
+        }
+
         private List<DropdownItem<Account>> _dropdownItems;
         private ZalvaVexCtaModel _zalvaVexCta;
         private List<Wallet> _paymentMethods;
@@ -293,7 +305,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             IsBusy = true;
 
-            var status = await _pymtService.DeletePaymentMethodAsync(_walletToDelete.Id);
+            var status = await _paymentsMediator.DeleteWalletAsync(SelectedAccount.AccountNumber.ToString(), _walletToDelete.Id, SelectedAccount.ProductType);
             await HandleServiceResponseAsync(status);
 
             // This reads _walletToDelete after the awaits, so it must not be cleared until the

@@ -1,7 +1,6 @@
 #region Using Directives
 
 using System;
-using PrisaLix.Mobile.Api.Clients.Dependencies;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Enums;
@@ -10,12 +9,7 @@ using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Messages;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Navigation.Navigators.Account;
-using PrisaLix.Mobile.Core.Navigation.Requests.Account;
 using PrisaLix.Mobile.Core.ViewModels.Base;
-using PrisaLix.Mobile.Core.ViewModels.Evaluation.ApplyForAccount.Base;
-using PrisaLix.Mobile.Models.Request.Evaluation;
-using PrisaLix.Mobile.Models.Response.AppVersion;
 using MvvmCross.Commands;
 
 #endregion

@@ -1,8 +1,9 @@
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Request;
 #region Using Directives
 
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Models;
-using PrisaLix.Mobile.Models.Request.Member;
 
 #endregion
 
@@ -16,19 +17,38 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// Shows only the last four digits of the account number, after the DecryptLastFour
         /// extension.
         /// </summary>
-        public string DisplayFundingAccount => $"{_refund.BankName} *** *** {_refund.BankAccountNumber.DecryptLastFour()}";
+        public string DisplayFundingAccount => $"{RefundPaymentInformation.Nickname} *** *** {RefundPaymentInformation.FundingAccount.DecryptLastFour()}";
 
         /// <summary>
         /// Only the exact, case-sensitive "Checking" gets the checking text. Every other subtype,
         /// including null, shows the savings text.
         /// </summary>
         public string DisplayFundingAccountSubType =>
-            _refund.BankAccountSubType == "Checking"
-                ? GetLocalizedResource("TermsOfRefundCheckingAccountTextResource")
-                : GetLocalizedResource("TermsOfRefundSavingsAccountTextResource");
+            RefundPaymentInformation.FundingAccountSubType == "Checking"
+                ? GetTextFromResource("TermsOfRefundCheckingAccountTextResource")
+                : GetTextFromResource("TermsOfRefundSavingsAccountTextResource");
 
         #endregion
 
         protected override sealed string TitleLocalizationResource => "RefundPageTitle";
+
+        /// <summary>
+        /// The refund goes to the account the funding portal returned.
+        /// </summary>
+        public override ProcessRefundRequest CreateRefundRequest() => new ProcessRefundRequest
+        {
+            AccountNumber = RefundPaymentInformation.Refund.AccountNumber,
+            RefundNumber = RefundPaymentInformation.Refund.RefundNumber,
+            RefundAmount = RefundPaymentInformation.Refund.RefundAmount,
+            PaymentMethod = RefundType.Electronic,
+            SsoSessionKey = RefundPaymentInformation.SsoKey,
+            SsoSessionStatus = RefundPaymentInformation.Status,
+            SsoSessionStatusReason = RefundPaymentInformation.Reason,
+            TokenId = RefundPaymentInformation.TokenId,
+            MaskedAccountNumber = RefundPaymentInformation.FundingAccount,
+            SingleUseIndicator = RefundPaymentInformation.SingleUse,
+            CardExpirationDate = RefundPaymentInformation.ExpiryDate,
+            AccountSubType = RefundPaymentInformation.FundingAccountSubType
+        };
     }
 }

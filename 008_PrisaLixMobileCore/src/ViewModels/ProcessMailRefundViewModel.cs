@@ -1,12 +1,11 @@
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Request;
 #region Using Directives
 
 using System.Web;
-using PrisaLix.Mobile.Api.Clients.Dependencies;
-using PrisaLix.Mobile.Core.Exceptions;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Messages;
-using PrisaLix.Mobile.Core.Navigation.Requests.ValidateIdentity;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
 using Xamarin.Essentials;
@@ -21,5 +20,16 @@ namespace PrisaLix.Mobile.Core.ViewModels
     public sealed class ProcessMailRefundViewModel : BaseProcessRefundViewModel
     {
         protected override sealed string TitleLocalizationResource => "ConfirmMailAddressPageTitle";
+
+        /// <summary>
+        /// A cheque is mailed to the address on the account.
+        /// </summary>
+        public override ProcessRefundRequest CreateRefundRequest() => new ProcessRefundRequest
+        {
+            AccountNumber = RefundPaymentInformation.Refund.AccountNumber,
+            RefundNumber = RefundPaymentInformation.Refund.RefundNumber,
+            RefundAmount = RefundPaymentInformation.Refund.RefundAmount,
+            PaymentMethod = RefundType.Mail
+        };
     }
 }

@@ -9,11 +9,9 @@ using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using Xamarin.Essentials;
-using PrisaLix.Mobile.Api.Models.Response.Factor;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response.Profile.Accounts.Paperless;
 using PrisaLix.Mobile.Api.Models.Request.Profile.Accounts.Paperless;
-using PrisaLix.Mobile.Api.Models.Response.Profile.Notifications;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Core.Helpers;
@@ -38,6 +36,33 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private LogoutCondition _logoutCondition;
         private readonly IDeviceHelper _deviceHelper;
         private readonly Services.IUserFeedbackService _userFeedbackService;
+
+        public ProfileTabViewModel(Services.IDataStore dataStore, IAuthenticationMediator authenticationMediator, IAccountMediator accountMediator, IFactorMediator factorMediator, IStatementMediator statementMediator, IDeviceHelper deviceHelper, Services.IUserFeedbackService userFeedbackService)
+        {
+            _dataStore = dataStore;
+            _authenticationMediator = authenticationMediator;
+            _accountMediator = accountMediator;
+            _factorMediator = factorMediator;
+            _statementMediator = statementMediator;
+            _deviceHelper = deviceHelper;
+            _userFeedbackService = userFeedbackService;
+
+            OpenUrlInBrowserCommand = new MvxCommand<string>(OpenUrlInBrowser);
+            LogoutCommand = new MvxAsyncCommand(async () =>
+            {
+                await _authenticationMediator.LogoutAsync();
+                await NavigationService.Navigate<LoginViewModel>();
+            });
+            UpdateContactInfoCommand = new MvxAsyncCommand(() => NavigationService.Navigate<UpdateContactInfoViewModel>());
+            AddAcountCommand = new MvxAsyncCommand(() => NavigationService.Navigate<AddAccountViewModel>());
+            ManageMyAccountCommand = new MvxAsyncCommand(() => NavigationService.Navigate<ManageMyAccountViewModel>());
+            PrivacyAndSecurityCommand = new MvxAsyncCommand(() => NavigationService.Navigate<PrivacySecurityViewModel>());
+            ShowUnlinkAlertCommand = new MvxCommand(ShowUnlinkAlert);
+            NotificationSubscriptionsCommand = new MvxAsyncCommand(() => NavigationService.Navigate<NotificationsAndAlertsViewModel>());
+            ManageMfaCommand = new MvxAsyncCommand(() => NavigationService.Navigate<ManageSmsMfaViewModel>());
+            DocumentsAndFormsCommand = new MvxAsyncCommand(() => NavigationService.Navigate<DocumentCenterViewModel>());
+            AlwaysOnFeedbackSurveyCommand = new MvxCommand(AlwaysOnFeedbackSurvey);
+        }
 
         private bool _biometricsIsUsed;
         private bool _canShowFeedbackButton;
@@ -227,8 +252,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public sealed override async void ViewAppearing()
         {
-            var userTask = _accountMediator.GetUserProfile();
-            var factorsTask = _factorMediator.GetFactors();
+            var userTask = _accountMediator.GetProfileAsync();
+            var factorsTask = _factorMediator.GetFactorsAsync();
 
             await Task.WhenAll(userTask, factorsTask);
             UserProfile = await userTask;
@@ -331,8 +356,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 // Stored data is cleared before logout and navigation, so the login screen starts
                 // with nothing cached from the unlinked account.
                 _dataStore.DeleteAll();
-                _authenticationMediator.Logout();
-                NavigationService.NavigateToLoginViewModel();
+                _ = _authenticationMediator.LogoutAsync();
+                NavigationService.Navigate<LoginViewModel>();
             }
         }
 

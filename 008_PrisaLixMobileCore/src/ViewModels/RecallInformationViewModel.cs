@@ -1,5 +1,4 @@
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Core.Controls;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;

@@ -1,7 +1,7 @@
+using Acr.UserDialogs;
 using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Client.API.Configuration;
-using PrisaLix.Mobile.Core.Controls;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Resources;
@@ -19,6 +19,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #region Fields
 
         private readonly IRefundMediator _refundMediator;
+
+        public RefundMethodsViewModel(IRefundMediator refundMediator)
+        {
+            _refundMediator = refundMediator;
+        }
+
         private Refund _refund;
 
         #endregion

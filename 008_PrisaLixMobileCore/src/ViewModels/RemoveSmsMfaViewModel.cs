@@ -1,8 +1,5 @@
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Client.API.Configuration;
-using PrisaLix.Mobile.Client.API.Constants;
-using PrisaLix.Mobile.Core.Controls;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -10,6 +7,7 @@ using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Commands;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -21,6 +19,22 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #region Fields
 
         private readonly IFactorMediator _factorMediator;
+
+        public RemoveSmsMfaViewModel(IFactorMediator factorMediator)
+        {
+            _factorMediator = factorMediator;
+            RemoveSmsMfaCommand = new MvxAsyncCommand(RemoveSmsMfaAsync);
+        }
+
+        /// <summary>
+        /// Removes the text-message factor, then confirms the removal.
+        /// </summary>
+        private async Task RemoveSmsMfaAsync()
+        {
+            await _factorMediator.DeleteFactorAsync(FactorType.Sms);
+            await NavigationService.Navigate<ConfirmRemoveSmsViewModel, string>(_futureFactorValue);
+        }
+
         private string _futureFactorValue;
 
         #endregion
@@ -41,10 +55,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public sealed override void Prepare(IReadOnlyList<Factor> parameter)
         {
             // Only phone factors are kept; a null list leaves apiFactors null.
-            var apiFactors = parameter?.Where(x => x.Type == FactorType.Phone).ToArray();
+            var apiFactors = parameter?.Where(x => x.FactorType == FactorType.Phone).ToArray();
             // Null list gives an empty string, but a list with no phone factor gives null, so both
             // must be handled downstream.
-            _futureFactorValue = apiFactors is null ? string.Empty : apiFactors.FirstOrDefault()?.Value;
+            _futureFactorValue = apiFactors is null ? string.Empty : apiFactors.FirstOrDefault()?.FactorValue;
         }
 
         /// <summary>

@@ -1,14 +1,12 @@
+using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Client.API.Configuration;
-using PrisaLix.Mobile.Core.Controls;
-using PrisaLix.Mobile.Core.Http;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base.Payment;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Core.ViewModels.PaymentLandingPage;
 using MvvmCross.ViewModels;
 
 namespace PrisaLix.Mobile.Core.ViewModels
@@ -26,6 +24,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private string _memberNumber;
         private string _offerId;
         private readonly IRewardsMediator _rewardsMediator;
+
+        public ReviewPayWithPointsViewModel(IRewardsMediator rewardsMediator)
+        {
+            _rewardsMediator = rewardsMediator;
+        }
 
         #endregion
 
@@ -52,12 +55,30 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         #region Public Methods
 
+        private ReviewPayWithPointsParameter _parameter;
+
         /// <summary>
-        /// Adds nothing to the base preparation; kept only to seal the override.
+        /// Keeps the points offer to redeem.
         /// </summary>
         public sealed override void Prepare(ReviewPayWithPointsParameter parameter)
         {
-            base.Prepare(parameter);
+            _parameter = parameter;
+        }
+
+        /// <summary>
+        /// Redeems the points for the payment, then closes with a true result.
+        /// </summary>
+        protected sealed override async Task OnSubmitPayment()
+        {
+            await _rewardsMediator.RedeemRewards(new ZalvaVexRedemptionRequest
+            {
+                MemberNumber = _parameter.MemberNumber,
+                OfferId = _parameter.OfferId,
+                AccountNumber = _parameter.PaymentAccount.AccountNumber.ToString(),
+                Vin = _parameter.PaymentAccount.Vehicle?.Vin,
+                RedemptionAmount = _parameter.PaymentAmount
+            });
+            await NavigationService.Close(this, true);
         }
 
         #endregion

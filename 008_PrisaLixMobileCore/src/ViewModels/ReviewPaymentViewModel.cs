@@ -1,11 +1,10 @@
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Api.Services;
-using PrisaLix.Mobile.Client.API.Configuration;
 using PrisaLix.Mobile.Core.Constants;
-using PrisaLix.Mobile.Core.Controls;
-using PrisaLix.Mobile.Core.Http;
 using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
@@ -13,9 +12,7 @@ using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Base.Payment;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Core.ViewModels.PaymentLandingPage;
 using PrisaLix.Mobile.Core.Validation;
-using PrisaLix.Mobile.Core.Validation.Interfaces;
 using PrisaLix.Mobile.Models;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
@@ -35,6 +32,16 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private readonly MvxInteraction<CancelConfirmAlertQuestion> _interaction;
         private readonly IPaymentsMediator _paymentsMediator;
         private readonly ITimeService _timeService;
+
+        public ReviewPaymentViewModel(IAccountMediator accountMediator, IDeviceHelper deviceHelper, IPaymentsMediator paymentsMediator, ITimeService timeService)
+        {
+            _accountMediator = accountMediator;
+            _deviceHelper = deviceHelper;
+            _paymentsMediator = paymentsMediator;
+            _timeService = timeService;
+            OnTermsAndConditionsCheckedCommand = new MvxCommand<bool>(OnTermsAndConditionsChecked);
+        }
+
         private AccountPaymentDetails _accountPaymentDetails;
         private StringInputValidatableObject _emailField;
         private Account _paymentAccount;

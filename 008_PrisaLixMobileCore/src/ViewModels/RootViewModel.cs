@@ -1,9 +1,8 @@
-using PrisaLix.Mobile.Client.API.Configuration;
+using System.Threading.Tasks;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Core.ViewModels.PaymentLandingPage;
 using MvvmCross;
 using MvvmCross.Commands;
 
@@ -24,6 +23,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #region Public Commands
 
         public IMvxAsyncCommand ShowInitialViewModelsCommand { get; private set; }
+
+        public RootViewModel()
+        {
+            ShowInitialViewModelsCommand = new MvxAsyncCommand(ShowInitialViewModels);
+        }
 
 
         #endregion
@@ -48,6 +52,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public sealed override void Prepare(RootViewModelParameter parameter)
         {
             _dashboardParams = parameter;
+        }
+
+        /// <summary>
+        /// Opens the four tabs, the dashboard first.
+        /// </summary>
+        private async Task ShowInitialViewModels()
+        {
+            await NavigationService.Navigate<DashboardTabViewModel, RootViewModelParameter>(_dashboardParams);
+            await NavigationService.Navigate<PaymentTypeTabViewModel>();
+            await NavigationService.Navigate<ProfileTabViewModel>();
+            await NavigationService.Navigate<SupportTabViewModel>();
         }
 
         #endregion

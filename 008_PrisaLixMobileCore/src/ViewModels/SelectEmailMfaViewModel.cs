@@ -1,17 +1,14 @@
+using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Settings;
-using PrisaLix.Mobile.Client.API;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Constants;
-using PrisaLix.Mobile.Core.Controls;
-using PrisaLix.Mobile.Core.Http;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Core.Validation;
-using PrisaLix.Mobile.Core.Validation.Interfaces;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 
@@ -26,5 +23,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// Tells the base screen to work with e-mail factors.
         /// </summary>
         protected sealed override FactorType FactorType => FactorType.Email;
+
+        protected sealed override Task NavigateToViewModel() => NavigationService.Navigate<EmailMfaViewModel, MfaParameter>(MfaParameter);
     }
 }

@@ -1,5 +1,3 @@
-using PrisaLix.Mobile.Client.API.Configuration;
-using PrisaLix.Mobile.Core.Controls;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Core.Resources;

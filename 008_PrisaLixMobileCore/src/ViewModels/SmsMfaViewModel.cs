@@ -1,5 +1,5 @@
 using PrisaLix.Mobile.Api.Enums;
-using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Api.Constants;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Commands;
@@ -16,8 +16,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
 		/// The base class reads this as the countdown length, in whole seconds, before another code
 		/// may be requested; a timer of 1.9 minutes gives 114.
 		/// </summary>
-		protected override int SendAnotherCodeStartDuration => (int)StaticData.SendAnotherSmsCodeTimerDuration.TotalSeconds;
+		protected override int SendAnotherCodeStartDuration => ApiConstants.DisableResendSmsMfaSecondsForDelay;
 
 		public IMvxAsyncCommand UseEmailMfaCommand { get; private set; }
+
+		public SmsMfaViewModel()
+		{
+			// The same sign-in continues with the code sent by e-mail.
+			UseEmailMfaCommand = new MvxAsyncCommand(() => NavigationService.Navigate<EmailMfaViewModel, MfaParameter>(_mfaParameter));
+			GoToPhoneEntryAsyncCommand = new MvxAsyncCommand(() => NavigationService.Navigate<MfaPhoneEntryViewModel>());
+		}
 	}
 }

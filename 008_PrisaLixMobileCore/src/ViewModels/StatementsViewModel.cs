@@ -1,22 +1,16 @@
+using PrisaLix.Mobile.Core.Resources;
 using System.Collections.Generic;
 using PrisaLix.Mobile.Api;
 using PrisaLix.Mobile.Api.Constants;
 using PrisaLix.Mobile.Api.Enums;
-using PrisaLix.Mobile.Api.Mappers.Interfaces;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Models.Response.Profile.Accounts.Paperless;
-using PrisaLix.Mobile.Core.ApiInterfaces;
 using PrisaLix.Mobile.Core.Enums;
-using PrisaLix.Mobile.Core.Factories.Interfaces;
 using PrisaLix.Mobile.Core.Helpers;
-using PrisaLix.Mobile.Core.Localization.ViewModels;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Models.Exceptions;
-using PrisaLix.Mobile.Core.Navigation;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Models.Api.Request.Profile.Accounts.CommunicationPreferences;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using Xamarin.Essentials;
@@ -28,6 +22,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
 		private readonly IAccountMediator _accountMediator;
 		private readonly IDeviceHelper _deviceHelper;
 		private readonly IStatementMediator _statementMediator;
+
+		public StatementsViewModel(IAccountMediator accountMediator, IDeviceHelper deviceHelper, IStatementMediator statementMediator)
+		{
+		    _accountMediator = accountMediator;
+		    _deviceHelper = deviceHelper;
+		    _statementMediator = statementMediator;
+		}
 
 		private List<DropdownItem<Account>> _accountDropdownItems;
 		private bool _hasLegalHold;

@@ -1,9 +1,9 @@
+using Acr.UserDialogs;
+using PrisaLix.Mobile.Core.Resources;
 using System;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
-using PrisaLix.Mobile.Core.Localization.ViewModels;
-using PrisaLix.Mobile.Core.UserDialog;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 

@@ -1,16 +1,10 @@
+using PrisaLix.Mobile.Core.Resources;
 using System.Net.Http;
 using PrisaLix.Mobile.Api.Constants;
-using PrisaLix.Mobile.Api.Models.Response.Profile.Support;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Helpers;
-using PrisaLix.Mobile.Core.Localization.ViewModels;
-using PrisaLix.Mobile.Core.Navigation;
-using PrisaLix.Mobile.Core.UserDialog;
-using PrisaLix.Mobile.Core.Utilities;
-using PrisaLix.Mobile.Core.Utilities.Interfaces;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Models.Api.Response;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using Xamarin.Essentials;
@@ -20,6 +14,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
     public sealed class SupportTabViewModel : BaseRootTabViewModel
     {
         private IDeviceHelper _deviceHelper;
+
+        public SupportTabViewModel(IDeviceHelper deviceHelper)
+        {
+            _deviceHelper = deviceHelper;
+            OpenUrlInBrowserCommand = new MvxCommand<string>(OpenUrlInBrowser);
+            GoToPhoneCommand = new MvxCommand(GoToPhone);
+            OpenUrlInWebViewCommand = new MvxAsyncCommand<WebViewParameter>(parameter => NavigationService.Navigate<WebViewModel, WebViewParameter>(parameter));
+            ChatCommand = new MvxAsyncCommand(OpenLiveChat);
+        }
 
         /// <summary>
         /// True only when the device reaches a local network but not the internet; a fully offline

@@ -1,8 +1,7 @@
+using PrisaLix.Mobile.Core.Resources;
 using System.Linq;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Core.Localization.ViewModels;
-using PrisaLix.Mobile.Core.Navigation;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Navigation;

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using PrisaLix.Mobile.Api.Helpers;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Core.Exceptions;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Services.AppCenter;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Models;
@@ -23,6 +21,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private readonly IAccountMediator AccountMediator;
         private readonly IPdfService<PaymentHistoryPdfPrintModel> _pdfService;
+
+        public TransactionHistoryViewModel(IAccountMediator accountMediator, IPdfService<PaymentHistoryPdfPrintModel> pdfService)
+        {
+            AccountMediator = accountMediator;
+            _pdfService = pdfService;
+        }
+
         private UserProfileResponse _profile;
         private List<TransactionHistory> UnconvertedTransactionHistory;
         private string _initialAccountNumber;

@@ -1,15 +1,13 @@
 using System.Collections.Generic;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Mediators;
-using PrisaLix.Mobile.Core.Messaging;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Services.AppCenter;
-using PrisaLix.Mobile.Core.Services.AppContext;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Core.Validation;
@@ -22,6 +20,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #region Fields
 
         private readonly IAccountMediator _accountMediator;
+
+        public UpdateContactInfoViewModel(IAccountMediator accountMediator)
+        {
+            _accountMediator = accountMediator;
+            OnApplyToAllAccountsCommand = new MvxCommand<bool>(OnApplyToAllAccounts);
+        }
 
         private NotificationItem _notification;
         private Account _selectedAccountData;

@@ -2,12 +2,11 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
-using PrisaLix.Mobile.Core.Services.AppCenter;
-using PrisaLix.Mobile.Core.Services.AppContext;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 
 namespace PrisaLix.Mobile.Core.ViewModels
@@ -15,6 +14,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
     public sealed class UpdateOtherPhoneViewModel : CancelConfirmViewModel<string>
     {
         private readonly IAccountMediator _accountMediator;
+
+        public UpdateOtherPhoneViewModel(IAccountMediator accountMediator)
+        {
+            _accountMediator = accountMediator;
+        }
 
         private string _otherPhoneNumber;
 
@@ -46,7 +50,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             // Refreshes the cached subscriptions with the forced flag and does not await it; this
             // only happens after the update succeeds.
-            _ = _accountMediator.GetSubscriptions(true);
+            _ = _accountMediator.GetSubscriptionsAsync();
         }
 
         /// <summary>
@@ -56,7 +60,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         private async Task<SubscriptionsRequest> GetUserSubscriptionRequestWithPhoneNumber()
         {
-            List<Subscription> subscriptions = await _accountMediator.GetSubscriptions();
+            List<Subscription> subscriptions = await _accountMediator.GetSubscriptionsAsync();
             SubscriptionsRequest subscriptionRequest = subscriptions.ToSubscriptionsRequestModel();
             string phoneNumberClean = _otherPhoneNumber.StripPhoneNumberFormatting();
             subscriptionRequest.Phone.OpenPhoneNumber = phoneNumberClean;

@@ -1,13 +1,11 @@
+using PrisaLix.Mobile.Core.Resources;
 using System;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Core.AnalyticsService;
-using PrisaLix.Mobile.Core.ApiExceptions;
-using PrisaLix.Mobile.Core.ApiExceptions.AppErrors.Base;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
-using PrisaLix.Mobile.Core.Messengers;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -105,7 +103,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                         ProductType = _selectedAccount.ProductType
                      });
                      // The payoff screen is given the same account with IsLinkedAccount false.
-                     NavigationService.Navigate(nameof(VehiclePayoffSummaryViewModel), new AccountInformationParameter(_selectedAccount, false));
+                     NavigationService.Navigate<PayoffQuoteViewModel, Account>(_selectedAccount);
                 }, () => !IsProgressBarVisible));
 
         public IMvxCommand ShowUnlinkAlertCommand
@@ -214,7 +212,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
                 IsDataLoading = false;
 
-                await NavigationService.Navigate<MyAccountsViewModel>();
+                await NavigationService.Navigate<DashboardTabViewModel>();
             }
 
             IsDataLoading = false;

@@ -1,12 +1,9 @@
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Core.Analytics;
-using PrisaLix.Mobile.Core.Analytics.Constants;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Core.Views.Messages;
-using PrisaLix.Mobile.Models.Response;
 using Microsoft.AppCenter.Analytics;
 using MvvmCross.ViewModels;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Core.Resources;
 using System;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Core.Constants;
@@ -20,6 +21,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         : BaseViewModel<WesterUnionNoticeParameter, WesterUnionNoticeResultParameter>
     {
         private IDataStore _dataStore;
+
+        public WesternUnionNoticeViewModel(IDataStore dataStore)
+        {
+            _dataStore = dataStore;
+        }
+
         private bool _isDebitFeeVisible;
         private bool _isForManageDebitCards;
         private InputValidatableObject<bool> _hideNoticeNextTime;

@@ -6,6 +6,7 @@ namespace PrisaLix.Mobile.Models.Enums.Brands
         /// CF is the default value 0, so an unset brand selects CF form ids.
         /// </summary>
         CF,
-        GALROTEC
+        GALROTEC,
+        Risen
     }
 }

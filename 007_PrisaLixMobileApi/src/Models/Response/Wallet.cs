@@ -94,6 +94,12 @@ namespace PrisaLix.Mobile.Api.Models.Response
         public bool DebitAccountAuthorized { get; set; }
 
         /// <summary>
+        /// Whether the wallet pays a recurring (AutoPay) plan.
+        /// </summary>
+        [JsonProperty("isRecurring")]
+        public bool IsRecurring { get; set; }
+
+        /// <summary>
         /// Sets the accessibility identifier.
         /// </summary>
         /// <value>The accessibility identifier.</value>

@@ -18,6 +18,19 @@ namespace PrisaLix.Mobile.Api.Models.Services
         [JsonProperty("appErrorMessage")]
         public string AppErrorMessage { get => appErrorMessage; set => appErrorMessage = value; }
 
+        /// <summary>
+        /// What the analytics report with an API error: the message shown, and whether the
+        /// request carried a session id header matching its token.
+        /// </summary>
+        [JsonIgnore]
+        public string MaMessage { get; set; }
+
+        [JsonIgnore]
+        public bool IsSidHeaderPresent { get; set; }
+
+        [JsonIgnore]
+        public bool IsTokenSameAsSid { get; set; }
+
     }
 
     /// <summary>

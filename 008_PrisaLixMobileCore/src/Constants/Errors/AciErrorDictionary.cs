@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Enums.Errors;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums.Messages;

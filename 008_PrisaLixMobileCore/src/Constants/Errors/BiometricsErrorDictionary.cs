@@ -5,6 +5,7 @@ using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Models;
 
 using System.Collections.Generic;
+using PrisaLix.Mobile.Api.Enums;
 
 namespace PrisaLix.Mobile.Core.Constants.Errors
 {

@@ -5,6 +5,8 @@ namespace PrisaLix.Mobile.Core.Enums.Errors
     /// </summary>
     public enum BiometricsErrors
     {
-        SavedPasswordRetrievalError
+        SavedPasswordRetrievalError,
+        BiometricsDisabled,
+        IncorrectCredentials
     }
 }

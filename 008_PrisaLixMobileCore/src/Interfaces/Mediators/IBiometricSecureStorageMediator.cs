@@ -17,7 +17,7 @@ namespace PrisaLix.Mobile.Core.Interfaces.Mediators
         /// </summary>
         /// <returns>username and password</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Task<BiometricPasswordRetrievalResult> GetAsync(string key);
+        Task<BiometricPasswordRetrievalResult> RetrieveStoredValueAsync(string key);
 
         /// <summary>
         /// Asynchronously Sets the username and password in the secure storage service
@@ -25,6 +25,6 @@ namespace PrisaLix.Mobile.Core.Interfaces.Mediators
         /// <param name="key">the key</param>
         /// <param name="value">the value</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Task<BiometricAuthenticationResultStatus> SetAsync(string key, string value);
+        Task<BiometricAuthenticationResultStatus> StoreAsync(string key, string value);
     }
 }

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Models;
 

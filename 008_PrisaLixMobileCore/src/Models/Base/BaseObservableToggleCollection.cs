@@ -4,7 +4,7 @@ namespace PrisaLix.Mobile.Core.Models.Base
     using System.Collections.Generic;
     using System.Linq;
     using System.Runtime.CompilerServices;
-    using ExtensionMethods;
+    using Extensions;
     using MvvmCross.ViewModels;
     using Resources;
 
@@ -53,6 +53,7 @@ namespace PrisaLix.Mobile.Core.Models.Base
         /// </summary>
         public bool SelectAllToggle
         {
+            get => _selectAllToggle;
             set
             {
                 // Guards against re-toggling every item when the bound view writes back the same

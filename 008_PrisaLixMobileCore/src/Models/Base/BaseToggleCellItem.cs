@@ -124,7 +124,7 @@ namespace PrisaLix.Mobile.Core.Models.Base
         /// <summary>
         /// Sets a value indicating whether can toggle any in parent collection.
         /// </summary>
-        public bool CanToggleAnyInParentCollection { [MethodImpl(MethodImplOptions.NoInlining)] set => _canToggleAnyInParentCollection = value; }
+        public bool CanToggleAnyInParentCollection { get => _canToggleAnyInParentCollection; [MethodImpl(MethodImplOptions.NoInlining)] set => _canToggleAnyInParentCollection = value; }
 
         /// <summary>
         /// The toggled.

@@ -22,8 +22,8 @@ namespace PrisaLix.Mobile.Core.Models.Biometrics
 
         public string CancelTitle => _cancelTitle;
 
-        public string Description { set => _description = value; }
+        public string Description { get => _description; set => _description = value; }
 
-        public string Subtitle { set => _subtitle = value; }
+        public string Subtitle { get => _subtitle; set => _subtitle = value; }
     }
 }

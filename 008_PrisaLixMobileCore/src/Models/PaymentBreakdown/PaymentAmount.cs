@@ -40,6 +40,7 @@ namespace PrisaLix.Mobile.Core.Models.PaymentBreakdown
 
         public ValidatableObject<decimal?> ValidatableAmount
         {
+            get => _validatableAmount;
             set => _validatableAmount = value;
         }
         public event EventHandler AmountDidChange
@@ -64,14 +65,19 @@ namespace PrisaLix.Mobile.Core.Models.PaymentBreakdown
             get => _amount;
         }
 
-        public AmountToPaySelection AmountToPaySelection { set => _amountToPaySelection = value; }
+        public AmountToPaySelection AmountToPaySelection { get => _amountToPaySelection; set => _amountToPaySelection = value; }
 
-        public string Title { set => _title = value; }
+        public string Title { get => _title; set => _title = value; }
 
         /// <summary>
         /// Visible only when the amount is positive; null, zero and negative amounts are hidden.
         /// </summary>
         public bool Visibility => this.Amount.GetValueOrDefault() > 0;
+
+        /// <summary>
+        /// Orders by amount; no amount comes first.
+        /// </summary>
+        public int CompareTo(object obj) => Nullable.Compare(Amount, (obj as IPaymentAmount)?.Amount);
 
         protected void OnAmountDidChange()
         {

@@ -12,12 +12,25 @@ namespace PrisaLix.Mobile.Core.Models.PaymentBreakdown
         private string AmountToPayTitle => PaymentScheduleDto?.CanUpdatePaymentAmount ?? false ?PaymentBreakdownConstants.AmountToPayTitle : PaymentBreakdownConstants.AmountDueTitle;
         public string PaymentBreakdownTitle => PaymentBreakdownConstants.PaymentBreakdownTitle;
         public string PaymentBreakdownDisclaimer => PaymentBreakdownConstants.PaymentBreakdownDisclaimer;
+        public PaymentScheduleDto PaymentScheduleDto { get; set; }
+
         private IPaymentAmount _amountToPrincipal;
         private IPaymentAmount _amountToPayTotal;
         private IPaymentAmount _paymentAmount;
 
-        public IPaymentAmount AmountDue { set => _paymentAmount = value; }
-        public IPaymentAmount AmountToPrincipal { set => _amountToPrincipal = value; }
-        public IPaymentAmount AmountToPayTotal { set => _amountToPayTotal = value; }
+        public IPaymentAmount AmountDue { get => _paymentAmount; set => _paymentAmount = value; }
+        public IPaymentAmount AmountToPrincipal { get => _amountToPrincipal; set => _amountToPrincipal = value; }
+        public IPaymentAmount AmountToPayTotal { get => _amountToPayTotal; set => _amountToPayTotal = value; }
+
+        /// <summary>
+        /// The amount set as being paid, else the total of the breakdown.
+        /// </summary>
+        public decimal? AmountBeingPaid
+        {
+            get => _amountBeingPaid ?? _amountToPayTotal?.Amount;
+            set => _amountBeingPaid = value;
+        }
+
+        private decimal? _amountBeingPaid;
     }
 }

@@ -22,6 +22,7 @@ namespace PrisaLix.Mobile.Core.Models.PaymentBreakdown
         /// Replacing the array does not unhook handlers from the previous amounts.
         /// </summary>
         public IPaymentAmount[] PaymentAmounts {
+            get => _paymentAmounts;
             set
             {
                 _paymentAmounts = value;

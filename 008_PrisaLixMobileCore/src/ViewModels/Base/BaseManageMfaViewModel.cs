@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Requests;
-using PrisaLix.Mobile.Api.Responses;
 using PrisaLix.Mobile.Api.Services;
-using PrisaLix.Mobile.Core.Models.Requests;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.Extensions;
 
@@ -26,7 +23,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public string FactorValue
         {
-            set => SetField(ref _factorValue, value);
+            set => SetProperty(ref _factorValue, value);
         }
 
         /// <summary>

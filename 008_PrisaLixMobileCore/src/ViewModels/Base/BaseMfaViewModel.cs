@@ -1,3 +1,4 @@
+using MvvmCross;
 using System;
 using System.Threading;
 using System.Linq;
@@ -8,7 +9,9 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 
 using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Api.Models.Response.Authorization;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Core.Interfaces;
@@ -17,11 +20,8 @@ using PrisaLix.Mobile.Core.Interfaces.Services;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Services.Interfaces;
-using PrisaLix.Mobile.Core.ViewModels.Base.Interfaces;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Models;
-using PrisaLix.Mobile.Core.ViewModels.Parameters.InputParameters;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Models.Enums;
 
@@ -44,6 +44,19 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         readonly ICultureResourceProvider _cultureResource;
         readonly IDataStore _dataStore;
+
+        protected BaseMfaViewModel()
+        {
+            _authenticationMediator = Mvx.IoCProvider.Resolve<IAuthenticationMediator>();
+            _accountMediator = Mvx.IoCProvider.Resolve<IAccountMediator>();
+            _refundMediator = Mvx.IoCProvider.Resolve<IRefundMediator>();
+            _factorMediator = Mvx.IoCProvider.Resolve<IFactorMediator>();
+            _cultureResource = Mvx.IoCProvider.Resolve<ICultureResourceProvider>();
+            _dataStore = Mvx.IoCProvider.Resolve<IDataStore>();
+            VerifyMfaAsyncCommand = new MvxAsyncCommand(VerifyMfaAsync);
+            SendAnotherMfaCodeAsyncCommand = new MvxAsyncCommand(SendAnotherMfaCodeAsync, () => !_stateTokenExpired && _sendAnotherCodeDuration <= 0);
+        }
+
         ChatbotNavigator _chatbotNavigator;
 
         protected MfaParameter _mfaParameter;
@@ -229,6 +242,13 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         public override void Prepare(MfaParameter parameter)
         {
             _mfaParameter = parameter;
+            Factors = parameter.Factors;
+            StateToken = parameter.StateToken;
+            DeviceToken = parameter.DeviceToken;
+            ProfileStatus = parameter.ProfileStatus;
+            _stateTokenDuration = parameter.SessionTokenExpiresAt;
+            CreateStateTokenExpirationTimer(_stateTokenDuration);
+            CreateSendAnotherCodeTimer();
         }
 
         #endregion
@@ -254,6 +274,76 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         protected void DisableResendMfa()
         {
             CreateSendAnotherCodeTimer(expireNow: true);
+        }
+
+        /// <summary>
+        /// Starts the wait before another code may be requested; when it ends the resend command
+        /// is re-evaluated.
+        /// </summary>
+        void CreateSendAnotherCodeTimer(bool expireNow = false)
+        {
+            _sendAnotherCodeDuration = expireNow ? 0 : SendAnotherCodeStartDuration;
+            _sendAnotherCodeTimer?.Dispose();
+            _sendAnotherCodeTimer = new System.Threading.Timer(state =>
+            {
+                _sendAnotherCodeDuration = 0;
+                SendAnotherCodeCallback(state);
+            }, null, _sendAnotherCodeDuration * 1000, Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// Checks the entered code. A completed sign-in tells the server whether to remember the
+        /// device, loads the profile and opens the root tabs.
+        /// </summary>
+        async System.Threading.Tasks.Task VerifyMfaAsync()
+        {
+            if (IsMfaPassCodeEmpty)
+            {
+                return;
+            }
+
+            try
+            {
+                var response = await _authenticationMediator.MfaVerifyAsync(new MfaVerifyRequest
+                {
+                    EmailAddress = _mfaParameter.EmailAddress,
+                    StateToken = _stateToken,
+                    FactorId = Factor?.FactorId,
+                    PassCode = _mfaPassCode,
+                    DeviceToken = _deviceToken
+                });
+
+                if (response.OktaData.Status != ProfileLoginStatus.Success)
+                {
+                    return;
+                }
+
+                _isMfaAuthenticated = true;
+                _stateTokenExpirationTimer?.Dispose();
+                await _authenticationMediator.UpdateDeviceAsync(_rememberDevice);
+                await _accountMediator.GetProfileAsync(true);
+                await NavigationService.Navigate<RootViewModel, RootViewModelParameter>(new RootViewModelParameter());
+            }
+            catch (Exception ex)
+            {
+                LogErrorException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Asks for another code and restarts the wait.
+        /// </summary>
+        async System.Threading.Tasks.Task SendAnotherMfaCodeAsync()
+        {
+            try
+            {
+                await _authenticationMediator.MfaResendAsync(new MfaRequest { EmailAddress = _mfaParameter.EmailAddress, StateToken = _stateToken, FactorId = Factor?.FactorId });
+                CreateSendAnotherCodeTimer();
+            }
+            catch (Exception ex)
+            {
+                LogErrorException(ex);
+            }
         }
 
         /// <summary>
@@ -289,7 +379,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
             _sendAnotherMfaCodeAsyncCommand.RaiseCanExecuteChanged();
 
-            await _authenticationMediator.SignOff();
+            await _authenticationMediator.LogoutAsync();
         }
 
         #endregion

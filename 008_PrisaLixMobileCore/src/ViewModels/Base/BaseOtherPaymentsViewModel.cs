@@ -1,8 +1,6 @@
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Core.Models.Analytics;
 using PrisaLix.Mobile.Models;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Core.Services.Interfaces;
 using PrisaLix.Mobile.Core.Interfaces.Services;
 using PrisaLix.Mobile.Core.Models;
 
@@ -56,7 +54,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         public sealed override void SendAnalytics()
         {
             // The returned task is not awaited, so a failure to track does not reach this screen.
-            _analyticsService.TrackPageAsync(AnalyticsPageName);
+            AnalyticsService.TrackPageAsync(AnalyticsPageName);
         }
 
         #endregion

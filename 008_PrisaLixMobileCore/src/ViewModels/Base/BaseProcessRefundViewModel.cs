@@ -1,7 +1,7 @@
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Mediators;
-using PrisaLix.Mobile.Core.ResourceFiles;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross;
 using MvvmCross.Commands;

@@ -1,14 +1,15 @@
+using MvvmCross;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Core.Utilities;
 using MvvmCross.Commands;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Base
@@ -24,6 +25,13 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         /// sets it.
         /// </summary>
         private readonly IAuthenticationMediator _authenticationMediator;
+
+        protected BaseSelectMfaViewModel()
+        {
+            _authenticationMediator = Mvx.IoCProvider.Resolve<IAuthenticationMediator>();
+            GoToCodeEntryAsyncCommand = new MvxAsyncCommand(NavigateToViewModel);
+        }
+
         private MfaParameter _mfaParameter;
         /// <summary>
         /// No code shown assigns this, so the command stays null unless a derived class sets it.
@@ -61,11 +69,11 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         /// <summary>
         /// Used to send the title of the mfa page
         /// </summary>
-        public string ReceiveMfaTitle { get; } = Core.Utilities.Util.GetText("ReceiveMfaTitle");
+        public string ReceiveMfaTitle { get; } = AppSession.AppResources.GetString("ReceiveMfaTitle");
         /// <summary>
         /// Used to send the description of the mfa page
         /// </summary>
-        public string ReceiveMfaDescription { get; } = string.Format(Core.Utilities.Util.GetText("ReceiveMfaDescription"), "");
+        public string ReceiveMfaDescription { get; } = string.Format(AppSession.AppResources.GetString("ReceiveMfaDescription") ?? string.Empty, "");
 
         /// <summary>
         /// Only Prepare sets this, so derived classes can read it but never replace it, and it is

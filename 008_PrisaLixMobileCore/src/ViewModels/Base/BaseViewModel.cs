@@ -17,7 +17,6 @@ using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.ViewModels.Base.Generics;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross;
 using MvvmCross.Commands;
@@ -55,6 +54,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         private readonly IMvxNavigationService _navigationService;
         private readonly IAnalyticsService _analyticsService;
         private bool _isConnected;
+        private bool _hasNotifications;
 
         protected BaseViewModel(
             IMvxNavigationService navigationService,
@@ -70,6 +70,12 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
             _analyticsService = analyticsService;
 
+            _messenger = Mvx.IoCProvider.Resolve<IMvxMessenger>();
+
+            _hapticEngine = Mvx.IoCProvider.Resolve<IHapticEngine>();
+
+            _userFeedbackService = Mvx.IoCProvider.Resolve<IUserFeedbackService>();
+
             _openLiveChatCommand = new MvxAsyncCommand(_welraRaMessagingService.RequestMessagingClient);
 
             _onDeleteCommand = new MvxAsyncCommand(_welraRaMessagingService.Delete);
@@ -77,6 +83,17 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
             _onGoBackCommand = new MvxAsyncCommand(_welraRaMessagingService.GoBack);
 
             _hideNotification = new MvxCommand<NotificationItem>(HideNotification);
+        }
+
+        /// <summary>
+        /// The view models that inject only their own services get the shared ones from the container.
+        /// </summary>
+        protected BaseViewModel()
+            : this(Mvx.IoCProvider.Resolve<IMvxNavigationService>(),
+                Mvx.IoCProvider.Resolve<IWelraRaMessagingService>(),
+                Mvx.IoCProvider.Resolve<IMvxLogProvider>(),
+                Mvx.IoCProvider.Resolve<IAnalyticsService>())
+        {
         }
 
         protected abstract string TitleLocalizationResource { get; }
@@ -137,6 +154,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public int PendingRequestsCount
         {
+            get { return _pendingRequestsCount; }
             set { _pendingRequestsCount = value; }
         }
 
@@ -184,6 +202,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public NotificationItem StaticNotification
         {
+            get { return _staticNotification; }
             set { _staticNotification = value; }
         }
 
@@ -198,7 +217,70 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public bool IsConnected
         {
+            get { return _isConnected; }
             set { _isConnected = value; }
+        }
+
+        public string GetTextFromResource(string entryKey)
+        {
+            return AppSession.AppResources.GetString(entryKey) ?? entryKey;
+        }
+
+        public string GetTextFromResource(string entryKey, params object[] args)
+        {
+            return string.Format(GetTextFromResource(entryKey), args);
+        }
+
+        public Task OpenLiveChat()
+        {
+            return _welraRaMessagingService.RequestMessagingClient();
+        }
+
+        public Task OpenMakePaymentScreen(long accountNumber)
+        {
+            var account = Mvx.IoCProvider.Resolve<IDataStore>().Profile?.Accounts?.FirstOrDefault(a => a.AccountNumber == accountNumber);
+            return NavigationService.Navigate<MakePaymentViewModel, MakePaymentParameter>(new MakePaymentParameter(account));
+        }
+
+        public MvxSubscriptionToken SubscribeForMessage<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage
+        {
+            var token = Messenger.Subscribe(deliveryAction);
+            SubscriptionTokens?.Add(token);
+            return token;
+        }
+
+        /// <summary>
+        /// The session ended for inactivity: the tokens are dropped and sign-in is shown again.
+        /// </summary>
+        public async Task ApplicationTimeoutCallbackAsync()
+        {
+            await Mvx.IoCProvider.Resolve<Mediators.IAuthenticationMediator>().LogoutAsync();
+            await NavigationService.Navigate<LoginViewModel>();
+        }
+
+        /// <summary>
+        /// Runs a request while the screen shows it is busy; a failure is reported the usual way
+        /// and returns false.
+        /// </summary>
+        public async Task<bool> TryExecutePendingRequestAsync(Func<Task> func, [CallerMemberName] string methodName = null)
+        {
+            _pendingRequestsCount++;
+            RaisePropertyChanged(() => IsBusy);
+            try
+            {
+                await func();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                LogErrorException(ex, methodName: methodName);
+                return false;
+            }
+            finally
+            {
+                _pendingRequestsCount--;
+                RaisePropertyChanged(() => IsBusy);
+            }
         }
 
         public override async void ViewAppearing()
@@ -220,7 +302,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public void ShowNotification(NotificationItem notification)
         {
-            UserInterfaceThreadRun(() =>
+            InvokeOnMainThread(() =>
             {
                 _hasNotifications = true;
                 NotificationItems.Insert(notification);
@@ -259,7 +341,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public void HideNotification(NotificationItem notification)
         {
-            UserInterfaceThreadRun(() =>
+            InvokeOnMainThread(() =>
             {
                 if (HasNotifications && NotificationItems.Exists(x => x.Id == notification.Id))
                 {
@@ -291,7 +373,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public void UnSubscribeFromMessage(MvxSubscriptionToken token)
         {
-            ViewCycleMultiScribeDisposableRunner.Run(() => _messenger.Unsubscribe<NotificationItemMessage>(token));
+            _messenger.Unsubscribe<MvxMessage>(token);
         }
 
         public void HandleShowNotification(NotificationItem notification)
@@ -425,9 +507,9 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public void ShowAPIExceptionNotificationWithFallback(Exception ex, NotificationItem fallbackNotification)
         {
-            if (ex is ApiException)
+            if (ex is APIException)
             {
-                ShowNotification((ex as ApiException).ErrorNotification);
+                ShowNotification((ex as APIException).ErrorNotification);
             }
             else
             {
@@ -476,7 +558,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         {
             var notification = NotificationProvider.UnexpectedErrorNotification();
 
-            if (ex is ApiException exception)
+            if (ex is APIException exception)
             {
                 notification.Message = exception.Message;
             }
@@ -499,13 +581,13 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
             UserFeedbackService.ProvideErrorFeedback();
 
-            if (ex is ApiException)
+            if (ex is APIException)
             {
-                var apiException = ex as ApiException;
+                var apiException = ex as APIException;
 
-                if (apiException.StatusCode == HttpStatusCode.Unauthorized)
+                if (apiException.HttpStatusCode == HttpStatusCode.Unauthorized)
                 {
-                    _ = NavigationService.Navigate(PropertyConstants.SignOutViewModelName, PropertyConstants.Unauthorized);
+                    _ = NavigationService.Navigate<LoginViewModel>();
                     return;
                 }
 
@@ -545,19 +627,19 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         private void UnSubscribeEvents()
         {
-            var isLiveChatViewModel = this is LiveChatViewModel;
+            var isLiveChatViewModel = this is WelraRaMessagingViewModel;
 
             if (SubscriptionTokens == null || (!isLiveChatViewModel && !_isConnected))
             {
                 return;
             }
 
-            Messenger.UnsubscribeAll(this);
+            SubscriptionTokens.ForEach(token => Messenger.Unsubscribe<MvxMessage>(token));
         }
 
         private void SubscribeEvents()
         {
-            var isLiveChatViewModel = this is LiveChatViewModel;
+            var isLiveChatViewModel = this is WelraRaMessagingViewModel;
 
             if (SubscriptionTokens == null || (isLiveChatViewModel && _isConnected))
             {
@@ -651,7 +733,9 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         public LocalAssetType LocalAssetType { get; private set; }
 
         public bool IsOffersWebView { get; private set; }
-        public bool ShowBottomNavigation { set => _showBottomNavigation = value; }
+        public bool ShowBottomNavigation { get => _showBottomNavigation; set => _showBottomNavigation = value; }
+
+        public string GetBearerToken() => Preferences.Get(PreferenceKeys.AccessToken, null);
 
         private string _title;
         public sealed override string Title
@@ -666,12 +750,12 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public sealed override void Prepare(WebViewParameter parameter)
         {
-            WebViewUrl = parameter.WebUrl;
+            WebViewUrl = parameter.Url;
             IsPdf = parameter.IsPdf;
             IsLocalAsset = parameter.IsLocalAsset;
             _showBottomNavigation = parameter.ShowBottomNavigation;
             _title = parameter.Title;
-            LocalAssetType = parameter.WebLocalType;
+            LocalAssetType = parameter.LocalAssetType;
         }
     }
 }

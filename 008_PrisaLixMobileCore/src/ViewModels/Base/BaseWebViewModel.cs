@@ -5,7 +5,6 @@ using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Utilities;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Models;
 
@@ -43,6 +42,8 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
             set => SetProperty(ref _showBottomNavigation, value);
         }
 
+        public string GetBearerToken() => Xamarin.Essentials.Preferences.Get(PrisaLix.Mobile.Api.Constants.PreferenceKeys.AccessToken, null);
+
         public LocalAssetType LocalAssetType { get; private set; }
 
         #endregion Properties
@@ -64,7 +65,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         public override void Prepare(TParameter parameter)
         {
             _title = parameter.Title;
-            WebViewUrl = parameter.WebViewUrl;
+            WebViewUrl = parameter.Url;
             ShowBottomNavigation = parameter.ShowBottomNavigation;
             IsPdf = parameter.IsPdf;
             IsLocalAsset = parameter.IsLocalAsset;

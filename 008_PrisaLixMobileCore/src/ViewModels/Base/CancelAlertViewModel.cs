@@ -23,15 +23,44 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         /// The flag is set before raising so a response arriving during the raise is still
         /// accepted.
         /// </summary>
+        private bool expectOnUserResponse;
+        private TaskCompletionSource<bool> _userResponse;
+
+        protected CancelAlertViewModel()
+        {
+            Interaction = new MvxInteraction<CancelConfirmAlertQuestion>();
+        }
+
         protected override async Task DoCancellationLogic()
         {
             expectOnUserResponse = true;
-            _interaction.Raise(new CancelConfirmAlertQuestion(
-                Locale.AreYouSureYouWantToCancel,
-                AnalyticsEvent.PaymentCancelBackToDashboard,
-                CancelButtonText,
-                Locale.Cancel));
+            _interaction.Raise(new CancelConfirmAlertQuestion
+            {
+                Question = GetTextFromResource("AreYouSureYouWantToCancel"),
+                Callback = OnUserResponse
+            });
             await WaitForOnUserResponseOrTimeoutAsync();
+        }
+
+        /// <summary>
+        /// Waits for the answer to the alert, for five minutes at most.
+        /// </summary>
+        private Task WaitForOnUserResponseOrTimeoutAsync()
+        {
+            _userResponse = new TaskCompletionSource<bool>();
+            return Task.WhenAny(_userResponse.Task, Task.Delay(System.TimeSpan.FromMinutes(5)));
+        }
+
+        /// <summary>
+        /// A confirmed cancel leaves the screen with a false result.
+        /// </summary>
+        private void Callback(bool cancelConfirmed)
+        {
+            _userResponse?.TrySetResult(cancelConfirmed);
+            if (cancelConfirmed)
+            {
+                _ = NavigationService.Close(this, false);
+            }
         }
 
         /// <summary>

@@ -36,6 +36,8 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
             set => SetProperty(ref _showBottomNavigation, value);
         }
 
+        public string GetBearerToken() => Xamarin.Essentials.Preferences.Get(PrisaLix.Mobile.Api.Constants.PreferenceKeys.AccessToken, null);
+
         public LocalAssetType LocalAssetType { get; private set; }
 
         #endregion Properties
@@ -56,7 +58,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         public override void Prepare(TWebViewParameter parameter)
         {
             _title = parameter.Title;
-            WebViewUrl = parameter.WebViewUrl;
+            WebViewUrl = parameter.Url;
             ShowBottomNavigation = parameter.ShowBottomNavigation;
             IsPdf = parameter.IsPdf;
             IsLocalAsset = parameter.IsLocalAsset;

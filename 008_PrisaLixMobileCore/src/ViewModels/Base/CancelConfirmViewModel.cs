@@ -1,10 +1,10 @@
+using System.Threading.Tasks;
 using MvvmCross.Commands;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Utilities;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Base
 {
@@ -33,5 +33,15 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         }
 
         #endregion Properties
+
+        protected CancelConfirmViewModel()
+        {
+            ConfirmCommand = new MvxAsyncCommand(OnConfirm);
+        }
+
+        /// <summary>
+        /// Closes the screen with a true result.
+        /// </summary>
+        protected virtual Task OnConfirm() => NavigationService.Close(this, true);
     }
 }

@@ -1,11 +1,10 @@
+using System.Threading.Tasks;
 using MvvmCross.Commands;
 
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
-using PrisaLix.Mobile.Core.Navigation;
-using PrisaLix.Mobile.Core.Utilities;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Base
 {
@@ -40,5 +39,15 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         }
 
         #endregion Properties
+
+        protected CancelViewModel()
+        {
+            CancelCommand = new MvxAsyncCommand(DoCancellationLogic);
+        }
+
+        /// <summary>
+        /// Closes the screen with a false result.
+        /// </summary>
+        protected virtual Task DoCancellationLogic() => NavigationService.Close(this, false);
     }
 }

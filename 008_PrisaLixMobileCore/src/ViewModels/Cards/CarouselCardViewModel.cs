@@ -1,5 +1,4 @@
 using PrisaLix.Mobile.Core.Enums;
-using PrisaLix.Mobile.Core.Localization.Dialog;
 using PrisaLix.Mobile.Core.Models;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Cards

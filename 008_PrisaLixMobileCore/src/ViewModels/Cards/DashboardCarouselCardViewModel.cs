@@ -8,6 +8,7 @@ using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -168,62 +169,62 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
             get => _account;
             private set
             {
-                SetField(ref _account, value);
+                SetProperty(ref _account, value);
             }
         }
 
         public ObservableCollection<AccountLinkViewModel> AccountLinks
         {
-            set => SetField(ref _accountLinks, value);
+            set => SetProperty(ref _accountLinks, value);
         }
 
         public string TotalAmountDue
         {
-            set => SetField(ref _totalAmountDue, value);
+            set => SetProperty(ref _totalAmountDue, value);
         }
 
         public string AccountNumber
         {
-            set => SetField(ref _accountNumber, value);
+            set => SetProperty(ref _accountNumber, value);
         }
 
         public string DueOrScheduledDateText
         {
-            set => SetField(ref _dueOrScheduledDateText, value);
+            set => SetProperty(ref _dueOrScheduledDateText, value);
         }
 
         public string PendingPaymentDateText
         {
-            set => SetField(ref _pendingPaymentDateText, value);
+            set => SetProperty(ref _pendingPaymentDateText, value);
         }
 
         public string AutoPayDateText
         {
-            set => SetField(ref _autoPayDateText, value);
+            set => SetProperty(ref _autoPayDateText, value);
         }
         public string LastPaymentDateText
         {
-            set => SetField(ref _lastPaymentDateText, value);
+            set => SetProperty(ref _lastPaymentDateText, value);
         }
 
         public DashboardAccountViewState DashboardCardViewState
         {
-            set => SetField(ref _dashboardViewState, value);
+            set => SetProperty(ref _dashboardViewState, value);
         }
 
         public SystemOfRecordState SystemOfRecordState
         {
-            set => SetField(ref _systemOfRecordState, value);
+            set => SetProperty(ref _systemOfRecordState, value);
         }
 
         public string BigMessage
         {
-            set => SetField(ref _bigMessage, value);
+            set => SetProperty(ref _bigMessage, value);
         }
 
         public string SmallMessage
         {
-            set => SetField(ref _smallMessage, value);
+            set => SetProperty(ref _smallMessage, value);
         }
 
         // Payment Command handling

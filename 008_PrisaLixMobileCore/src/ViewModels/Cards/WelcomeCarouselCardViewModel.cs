@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Localization;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Cards
@@ -9,9 +10,15 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
     {
         private string _disclaimer;
 
+        public WelcomeCarouselCardViewModel(string title, string description, OnboardingScreenType screenType, string disclaimer)
+            : base(title, description, screenType)
+        {
+            Disclaimer = disclaimer;
+        }
+
         public string Disclaimer
         {
-            set => SetField(ref _disclaimer, value);
+            set => SetProperty(ref _disclaimer, value);
         }
     }
 }

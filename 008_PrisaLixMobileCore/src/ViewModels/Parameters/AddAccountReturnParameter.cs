@@ -11,8 +11,8 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         private string _accountNumber;
         private bool _didEnrollInPaperless;
         private bool _cancelLinkAccount;
-        public string AccountNumber { set => _accountNumber = value; }
-        public bool DidEnrollInPaperless { set => _didEnrollInPaperless = value; }
-        public bool CancelLinkAccount { set => _cancelLinkAccount = value; }
+        public string AccountNumber { get => _accountNumber; set => _accountNumber = value; }
+        public bool DidEnrollInPaperless { get => _didEnrollInPaperless; set => _didEnrollInPaperless = value; }
+        public bool CancelLinkAccount { get => _cancelLinkAccount; set => _cancelLinkAccount = value; }
     }
 }

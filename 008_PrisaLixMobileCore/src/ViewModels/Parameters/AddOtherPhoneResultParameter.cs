@@ -13,8 +13,8 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         /// </summary>
         private bool _success;
         private string _otherPhone;
-        public bool Success { set => _success = value; }
-        public string OtherPhone { set => _otherPhone = value; }
+        public bool Success { get => _success; set => _success = value; }
+        public string OtherPhone { get => _otherPhone; set => _otherPhone = value; }
 
         public AddOtherPhoneResultParameter(bool success, string otherPhone)
         {

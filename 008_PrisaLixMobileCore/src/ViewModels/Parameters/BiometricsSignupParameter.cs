@@ -24,36 +24,43 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
 
         public string Email
         {
+            get => _email;
             set => _email = value;
         }
 
         public string Password
         {
+            get => _password;
             set => _password = value;
         }
 
         public string StateToken
         {
+            get => _stateToken;
             set => _stateToken = value;
         }
 
         public ProfileLoginStatus ProfileStatus
         {
+            get => _profileStatus;
             set => _profileStatus = value;
         }
 
         public List<OktaFactor> Factors
         {
+            get => _factors;
             set => _factors = value;
         }
 
         public string DeviceToken
         {
+            get => _deviceToken;
             set => _deviceToken = value;
         }
 
         public int SessionTokenExpiresAt
         {
+            get => _sessionTokenExpiresAt;
             set => _sessionTokenExpiresAt = value;
         }
 

@@ -2,6 +2,7 @@ using System;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.ViewModels.Parameters.Base.Payment;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Parameters
@@ -48,14 +49,10 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         }
 
         public RecurringPaymentRequest RecurringPayment
-        {
-            set => _recurringPayment = value;
-        }
+        { get => _recurringPayment; set => _recurringPayment = value; }
 
         public bool IsNewAutoPay
-        {
-            set => _isNewAutoPay = value;
-        }
+        { get => _isNewAutoPay; set => _isNewAutoPay = value; }
 
         public bool HasRoutingError
         {

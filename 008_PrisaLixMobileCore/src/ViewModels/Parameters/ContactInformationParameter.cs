@@ -12,14 +12,10 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         private Account _account;
 
         public string EmailAddress
-        {
-            set => _emailAddress = value;
-        }
+        { get => _emailAddress; set => _emailAddress = value; }
 
         public Account Account
-        {
-            set => _account = value;
-        }
+        { get => _account; set => _account = value; }
 
         public ContactInformationParameter(string email, Account account)
         {

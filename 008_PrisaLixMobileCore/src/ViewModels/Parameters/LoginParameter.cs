@@ -27,7 +27,12 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
             }
         }
 
-        public bool SkipAskBiometrics { set => skipAskBiometrics = value; }
+        public bool SkipAskBiometrics { get => skipAskBiometrics; set => skipAskBiometrics = value; }
+
+        /// <summary>
+        /// Opens the sign-in screen without analytics or prompts, e.g. when it is shown again behind another screen.
+        /// </summary>
+        public bool IsSilent { get; set; }
 
         public LogoutCondition? LogoutCondition
         {

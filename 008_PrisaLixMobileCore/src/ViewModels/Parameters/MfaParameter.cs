@@ -17,12 +17,20 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         string deviceToken;
         int sessionTokenExpiresAt;
 
-        public string StateToken { set => stateToken = value; }
-        public ProfileLoginStatus ProfileStatus { set => profileStatus = value; }
-        public IReadOnlyList<Factor> Factors { set => factors = value; }
-        public string DeviceToken { set => deviceToken = value; }
+        public string StateToken { get => stateToken; set => stateToken = value; }
+        public ProfileLoginStatus ProfileStatus { get => profileStatus; set => profileStatus = value; }
+        public IReadOnlyList<Factor> Factors { get => factors; set => factors = value; }
+        public string DeviceToken { get => deviceToken; set => deviceToken = value; }
 
-        public int SessionTokenExpiresAt { set => sessionTokenExpiresAt = value; }
+        public int SessionTokenExpiresAt { get => sessionTokenExpiresAt; set => sessionTokenExpiresAt = value; }
+
+        public string EmailAddress { get; set; }
+
+        public bool HasSmsMfa { get; set; }
+
+        public ViewModelSource Source { get; set; }
+
+        public bool AutoSendMFA { get; set; }
 
         /// <summary>
         /// This overload leaves the state token, profile status and device token at their defaults;

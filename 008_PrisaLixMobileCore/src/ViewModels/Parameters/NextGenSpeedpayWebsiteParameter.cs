@@ -12,13 +12,11 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         NextGenDebitDetails debitDetails;
 
         public NextGenDebitDetails DebitDetails
-        {
-            set => debitDetails = value;
-        }
+        { get => debitDetails; set => debitDetails = value; }
 
         public NextGenSpeedpayWebsiteParameter(string title, NextGenDebitDetails details) : base(
             title, 
-            LocalAssetType.NextGenSpeedpay)
+            LocalAssetType.DebitNextGenHtml)
         {
             // The base constructor already set the title; setting it again has the same result.
             Title = title;

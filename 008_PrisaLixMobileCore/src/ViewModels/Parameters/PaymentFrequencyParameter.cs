@@ -31,9 +31,9 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
             } 
         }
 
-        public string AllowCode { set => allowCode = value; }
+        public string AllowCode { get => allowCode; set => allowCode = value; }
 
-        public bool IsChargeOff { set => isChargeOff = value; }
+        public bool IsChargeOff { get => isChargeOff; set => isChargeOff = value; }
 
 
         public PaymentFrequencyParameter(Account account, PaymentFrequencyType paymentFrequency)

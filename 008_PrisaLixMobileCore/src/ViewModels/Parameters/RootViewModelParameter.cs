@@ -17,11 +17,11 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         RefundType refundType;
         string accountSubType;
         bool tryAppReview;
-        public bool LinkAccountFromLoginSuccess { set => linkAccountFromLoginSuccess = value; }
-        public bool DeleteAutoPaySuccess { set => deleteAutoPaySuccess = value; }
-        public decimal? RefundSuccessAmount { set => refundSuccessAmount = value; }
-        public RefundType RefundType { set => refundType = value; }
-        public string AccountSubType { set => accountSubType = value; }
-        public bool TryAppReview { set => tryAppReview = value; }
+        public bool LinkAccountFromLoginSuccess { get => linkAccountFromLoginSuccess; set => linkAccountFromLoginSuccess = value; }
+        public bool DeleteAutoPaySuccess { get => deleteAutoPaySuccess; set => deleteAutoPaySuccess = value; }
+        public decimal? RefundSuccessAmount { get => refundSuccessAmount; set => refundSuccessAmount = value; }
+        public RefundType RefundType { get => refundType; set => refundType = value; }
+        public string AccountSubType { get => accountSubType; set => accountSubType = value; }
+        public bool TryAppReview { get => tryAppReview; set => tryAppReview = value; }
     }
 }

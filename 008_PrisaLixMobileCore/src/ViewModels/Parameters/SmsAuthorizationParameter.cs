@@ -10,8 +10,6 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         ChatbotNavigator chatbotNavigator;
 
         public ChatbotNavigator ChatbotNavigator
-        {
-            set => chatbotNavigator = value;
-        }
+        { get => chatbotNavigator; set => chatbotNavigator = value; }
     }
 }

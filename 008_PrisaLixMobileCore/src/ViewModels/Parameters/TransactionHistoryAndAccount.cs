@@ -17,7 +17,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
             TransactionHistory = transactionHistory;
         }
 
-        public Account Account { set => account = value; }
-        public TransactionHistory TransactionHistory { set => transactionHistory = value; }
+        public Account Account { get => account; set => account = value; }
+        public TransactionHistory TransactionHistory { get => transactionHistory; set => transactionHistory = value; }
     }
 }

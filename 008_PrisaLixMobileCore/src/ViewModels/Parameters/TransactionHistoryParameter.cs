@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Core.Localization.ViewModelSpecific;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Parameters
 {

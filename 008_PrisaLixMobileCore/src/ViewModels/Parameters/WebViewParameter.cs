@@ -23,31 +23,36 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         bool showBottomNavigation;
         public string Url
         {
+            get => url;
             set => url = value;
         }
 
         public string Title 
         { 
+            get => title;
             set => title = value; 
         }
 
         public bool IsPdf 
         { 
+            get => isPdf;
             set => isPdf = value; 
         }
 
         public bool IsLocalAsset
         {
+            get => isLocalAsset;
             set => isLocalAsset = value;
         }
 
         public LocalAssetType LocalAssetType
         {
+            get => localAssetType;
             set => localAssetType = value;
         }
 
-        internal bool IsOffersWebView { set => isOffersWebView = value; }
-        internal bool ShowBottomNavigation { set => showBottomNavigation = value; }
+        internal bool IsOffersWebView { get => isOffersWebView; set => isOffersWebView = value; }
+        internal bool ShowBottomNavigation { get => showBottomNavigation; set => showBottomNavigation = value; }
 
         public WebViewParameter()
         {
@@ -70,7 +75,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         {
             Title = title;
             LocalAssetType = localAssetType;
-            IsLocalAsset = localAssetType.HasValue();
+            IsLocalAsset = localAssetType != LocalAssetType.None;
             IsPdf = isPdf;
             IsOffersWebView = isOffersWebView;
             ShowBottomNavigation = showBottomNav;

@@ -16,7 +16,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
             IsForManageDebitCards = isForManageDebitCards;
         }
 
-        public bool ShowDebitFee { set => showDebitFee = value; }
-        public bool IsForManageDebitCards { set => isForManageDebitCards = value; }
+        public bool ShowDebitFee { get => showDebitFee; set => showDebitFee = value; }
+        public bool IsForManageDebitCards { get => isForManageDebitCards; set => isForManageDebitCards = value; }
     }
 }

@@ -8,6 +8,6 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         bool wasExited;
         public WesterUnionNoticeResultParameter(bool wasExited) => WasExited = wasExited;
 
-        public bool WasExited { set => wasExited = value; }
+        public bool WasExited { get => wasExited; set => wasExited = value; }
     }
 }

@@ -50,57 +50,57 @@ namespace PrisaLix.Mobile.Core.Models.Base.Components
         /// <summary>
         /// Sets the image file name.
         /// </summary>
-        public string ImageFileName {  [MethodImpl(MethodImplOptions.NoInlining)]  set => _imageFileName = value; }
+        public string ImageFileName { get => _imageFileName;  [MethodImpl(MethodImplOptions.NoInlining)]  set => _imageFileName = value; }
         
         /// <summary>
         /// Sets the eyebrow text.
         /// </summary>
-        public string EyebrowText {  [MethodImpl(MethodImplOptions.NoInlining)]  set => _eyebrowText = value; }
+        public string EyebrowText { get => _eyebrowText;  [MethodImpl(MethodImplOptions.NoInlining)]  set => _eyebrowText = value; }
 
         /// <summary>
         /// Sets the header text.
         /// </summary>
-        public string HeaderText {  [MethodImpl(MethodImplOptions.NoInlining)]  set => _headerText = value; }
+        public string HeaderText { get => _headerText;  [MethodImpl(MethodImplOptions.NoInlining)]  set => _headerText = value; }
 
         /// <summary>
         /// Sets the lead text.
         /// </summary>
-        public string LeadText {  [MethodImpl(MethodImplOptions.NoInlining)]  set => _leadText = value; }
+        public string LeadText { get => _leadText;  [MethodImpl(MethodImplOptions.NoInlining)]  set => _leadText = value; }
 
         /// <summary>
         /// Sets the body text.
         /// </summary>
-        public string BodyText {  [MethodImpl(MethodImplOptions.NoInlining)]  set => _bodyText = value; }
+        public string BodyText { get => _bodyText;  [MethodImpl(MethodImplOptions.NoInlining)]  set => _bodyText = value; }
 
         /// <summary>
         /// Sets the primary button text.
         /// </summary>
-        public string PrimaryButtonText {  [MethodImpl(MethodImplOptions.NoInlining)]  set => _primaryButtonText = value; }
+        public string PrimaryButtonText { get => _primaryButtonText;  [MethodImpl(MethodImplOptions.NoInlining)]  set => _primaryButtonText = value; }
 
         /// <summary>
         /// Sets the secondary button text.
         /// </summary>
-        public string SecondaryButtonText {  [MethodImpl(MethodImplOptions.NoInlining)]  set => _secondaryButtonText = value; }
+        public string SecondaryButtonText { get => _secondaryButtonText;  [MethodImpl(MethodImplOptions.NoInlining)]  set => _secondaryButtonText = value; }
 
         /// <summary>
         /// Sets the tertiary button text.
         /// </summary>
-        public string TertiaryButtonText {  [MethodImpl(MethodImplOptions.NoInlining)]  set => _tertiaryButtonText = value; }
+        public string TertiaryButtonText { get => _tertiaryButtonText;  [MethodImpl(MethodImplOptions.NoInlining)]  set => _tertiaryButtonText = value; }
 
         /// <summary>
         /// Sets the primary button command.
         /// </summary>
-        public IMvxAsyncCommand PrimaryButtonCommand {  [MethodImpl(MethodImplOptions.NoInlining)]  set => _primaryButtonCommand = value; }
+        public IMvxAsyncCommand PrimaryButtonCommand { get => _primaryButtonCommand;  [MethodImpl(MethodImplOptions.NoInlining)]  set => _primaryButtonCommand = value; }
 
         /// <summary>
         /// Sets the secondary button command.
         /// </summary>
-        public IMvxAsyncCommand SecondaryButtonCommand {  [MethodImpl(MethodImplOptions.NoInlining)]  set => _secondaryButtonCommand = value; }
+        public IMvxAsyncCommand SecondaryButtonCommand { get => _secondaryButtonCommand;  [MethodImpl(MethodImplOptions.NoInlining)]  set => _secondaryButtonCommand = value; }
 
         /// <summary>
         /// Sets the tertiary button command.
         /// </summary>
-        public IMvxAsyncCommand TertiaryButtonCommand {  [MethodImpl(MethodImplOptions.NoInlining)]  set => _tertiaryButtonCommand = value; }
+        public IMvxAsyncCommand TertiaryButtonCommand { get => _tertiaryButtonCommand;  [MethodImpl(MethodImplOptions.NoInlining)]  set => _tertiaryButtonCommand = value; }
 
         /// <summary>
         /// Gets a value indicating whether the eyebrow text is visible.

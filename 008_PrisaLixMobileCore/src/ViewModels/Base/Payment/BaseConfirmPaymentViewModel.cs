@@ -1,17 +1,13 @@
+using System;
+using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using PrisaLix.Mobile.Api.Enums;
-using PrisaLix.Mobile.Api.Models.FeedConfig;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Models.Response.Finance;
 using PrisaLix.Mobile.Core.Enums;
+using AnalyticsEvent = PrisaLix.Mobile.Core.Enums.AnalyticsEvent;
 using PrisaLix.Mobile.Core.Extensions;
-using PrisaLix.Mobile.Core.Managers;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Navigation;
-using PrisaLix.Mobile.Core.Services.FeedConfig;
-using PrisaLix.Mobile.Core.Utilities;
-using PrisaLix.Mobile.Core.Utilities.Analytics;
 using PrisaLix.Mobile.Core.ViewModels.Parameters.Base.Payment;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
@@ -67,6 +63,31 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         public Account PaymentAccount { get; protected set; }
 
         public BrandLogoType BrandLogoType { get; }
+
+        protected BaseConfirmPaymentViewModel()
+        {
+            _goToDashboardCommand = new MvxCommand(() => PopToNativeRoot());
+        }
+
+        /// <summary>
+        /// Sends what the screen confirms; a screen confirming a payment already made sends nothing.
+        /// </summary>
+        protected virtual Task InternalPayAccount() => Task.CompletedTask;
+
+        /// <summary>
+        /// Leaves the payment flow.
+        /// </summary>
+        protected virtual Task PopToNativeRoot() => NavigationService.Close(this);
+
+        /// <summary>
+        /// Builds a request and lets the caller fill it.
+        /// </summary>
+        protected static TRequest CreateRequest<TRequest>(Action<TRequest> fill) where TRequest : new()
+        {
+            var request = new TRequest();
+            fill(request);
+            return request;
+        }
     }
 
     /// <summary>

@@ -1,11 +1,9 @@
 using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using PrisaLix.Mobile.Api.Models.Response.Finance;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
-using PrisaLix.Mobile.Core.Utilities;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 

@@ -1,15 +1,14 @@
+using MvvmCross;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Extensions;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Models.AccountVehicle;
-using PrisaLix.Mobile.Core.Services.Interfaces;
 using PrisaLix.Mobile.Core.Validation;
-using PrisaLix.Mobile.Core.ViewModels.Base.Dialogs;
 using PrisaLix.Mobile.Core.ViewModels.Parameters.Base.Payment;
 using PrisaLix.Mobile.Models;
 using MvvmCross.Commands;
@@ -24,6 +23,12 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         #region Fields
 
         protected readonly IPaymentsMediator _paymentsMediator;
+
+        protected BasePaymentViewModel()
+        {
+            _paymentsMediator = Mvx.IoCProvider.Resolve<IPaymentsMediator>();
+        }
+
         private Account _accountData;
         private AccountPaymentDetails _accountPaymentDetails;
         private RecurringPayment _autoPay;

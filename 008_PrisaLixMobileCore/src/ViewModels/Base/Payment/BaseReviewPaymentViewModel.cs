@@ -1,18 +1,15 @@
+using MvvmCross;
 using System;
 using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Validation;
-using PrisaLix.Mobile.Core.ViewModels.Base.Dialogs;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Models;
-using PrisaLix.Mobile.Core.Services.Interfaces;
 using PrisaLix.Mobile.Core.Localization;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Services.Accounts.Models.Responses;
-using PrisaLix.Mobile.Core.Models.AccountVehicle;
 using PrisaLix.Mobile.Api.Extensions;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
@@ -26,6 +23,13 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         #region Fields
 
         private readonly IAccountMediator _accountMediator;
+
+        protected BaseReviewPaymentViewModel()
+        {
+            _accountMediator = Mvx.IoCProvider.Resolve<IAccountMediator>();
+            SelectTermsAndConditionsCommand = new MvxCommand<bool>(OnSelectTermsAndConditions);
+        }
+
         private Account _accountData;
         private AccountPaymentDetails _accountPaymentDetails;
         private StringInputValidatableObject _emailField;

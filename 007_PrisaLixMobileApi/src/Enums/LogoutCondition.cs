@@ -1,0 +1,9 @@
+namespace PrisaLix.Mobile.Api.Enums
+{
+    /// <summary>
+    /// Why the user was signed out.
+    /// </summary>
+    public enum LogoutCondition
+    {
+    }
+}

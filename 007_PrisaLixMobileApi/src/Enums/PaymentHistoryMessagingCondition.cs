@@ -1,0 +1,9 @@
+namespace PrisaLix.Mobile.Api.Enums
+{
+    /// <summary>
+    /// A message the payment history shows.
+    /// </summary>
+    public enum PaymentHistoryMessagingCondition
+    {
+    }
+}

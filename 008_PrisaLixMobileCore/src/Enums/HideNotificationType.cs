@@ -1,0 +1,10 @@
+namespace PrisaLix.Mobile.Core.Enums
+{
+    /// <summary>
+    /// Which notifications a hide request removes.
+    /// </summary>
+    public enum HideNotificationType
+    {
+        All
+    }
+}

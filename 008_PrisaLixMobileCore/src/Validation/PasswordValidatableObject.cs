@@ -1,0 +1,16 @@
+namespace PrisaLix.Mobile.Core.Validation
+{
+    /// <summary>
+    /// A password field: a text field whose show-password button can be toggled.
+    /// </summary>
+    public class PasswordValidatableObject : StringInputValidatableObject
+    {
+        private bool _showPasswordButtonSelected;
+
+        public bool ShowPasswordButtonSelected
+        {
+            get => _showPasswordButtonSelected;
+            set => SetProperty(ref _showPasswordButtonSelected, value);
+        }
+    }
+}
