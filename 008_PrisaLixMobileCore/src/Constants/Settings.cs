@@ -15,6 +15,12 @@ namespace PrisaLix.Mobile.Core.Constants
             set => Preferences.Set(nameof(UseKeychain), value);
         }
 
+        public static bool CallCenterAgentLogged
+        {
+            get => Preferences.Get(nameof(CallCenterAgentLogged), false);
+            set => Preferences.Set(nameof(CallCenterAgentLogged), value);
+        }
+
         public static bool AllowPasswordStorage
         {
             get => Preferences.Get(nameof(AllowPasswordStorage), true);

@@ -20,6 +20,9 @@ namespace PrisaLix.Mobile.Api.Models.Response
             set => _confirmationNumber = value;
         }
 
+        [JsonProperty("isError")]
+        public bool IsError { get; set; }
+
         [JsonProperty("message")]
         public string Message
         {

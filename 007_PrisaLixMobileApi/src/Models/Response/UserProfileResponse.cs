@@ -97,6 +97,9 @@ namespace PrisaLix.Mobile.Api.Models.Response
         /// Sets a value indicating whether this <see cref="UserProfileResponse" /> is message eligible.
         /// </summary>
         /// <value><c>true</c> if message us eligible; otherwise, <c>false</c>.</value>
+        [JsonProperty("paymentLimits")]
+        public List<PaymentLimit> PaymentLimits { get; set; }
+
         [JsonProperty("messageUsEligible")]
         public bool MessageUsEligible { get; set; }
 
