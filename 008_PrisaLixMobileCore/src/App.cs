@@ -1,3 +1,4 @@
+using System;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels;
@@ -12,6 +13,11 @@ namespace PrisaLix.Mobile.Core
     public sealed class App
         : MvxApplication
     {
+        /// <summary>
+        /// Raised when a screen changes the selected account.
+        /// </summary>
+        public static EventHandler<AccountSelectedEventArgs> AccountSelected;
+
         public override void Initialize()
         {
             // Every concrete type whose name ends in "Service" is bound to its interfaces as a
@@ -35,6 +41,22 @@ namespace PrisaLix.Mobile.Core
 
             CreatableTypes()
                 .EndingWith("ValueConverter")
+                .AsInterfaces()
+                .RegisterAsLazySingleton();
+
+            // The Core helpers the view models take whose names end in none of those.
+            CreatableTypes()
+                .EndingWith("Provider")
+                .AsInterfaces()
+                .RegisterAsLazySingleton();
+
+            CreatableTypes()
+                .EndingWith("Formatter")
+                .AsInterfaces()
+                .RegisterAsLazySingleton();
+
+            CreatableTypes()
+                .EndingWith("Analytics")
                 .AsInterfaces()
                 .RegisterAsLazySingleton();
 

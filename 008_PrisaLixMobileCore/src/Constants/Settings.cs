@@ -1,4 +1,5 @@
 using System;
+using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Enums;
 using Xamarin.Essentials;
 
@@ -7,12 +8,50 @@ namespace PrisaLix.Mobile.Core.Constants
     public static class Settings
     {
         /// <summary>
+        /// The wallet the customer pays with by default; none until one is chosen.
+        /// </summary>
+        public static Wallet PreferredWallet { get; set; }
+
+        /// <summary>
         /// The user's settings for keeping the password, kept on the device.
         /// </summary>
         public static bool UseKeychain
         {
             get => Preferences.Get(nameof(UseKeychain), true);
             set => Preferences.Set(nameof(UseKeychain), value);
+        }
+
+        /// <summary>
+        /// The user closed the dashboard's account status notice; it stays hidden.
+        /// </summary>
+        public static bool HideServiceNowUpdateNotification
+        {
+            get => Preferences.Get(nameof(HideServiceNowUpdateNotification), false);
+            set => Preferences.Set(nameof(HideServiceNowUpdateNotification), value);
+        }
+
+        /// <summary>
+        /// Whether the account's nickname may be updated now.
+        /// </summary>
+        public static bool CanUpdateServicingNow
+        {
+            get => Preferences.Get(nameof(CanUpdateServicingNow), false);
+            set => Preferences.Set(nameof(CanUpdateServicingNow), value);
+        }
+
+        /// <summary>
+        /// The always-on feedback survey opens by itself on the dashboard.
+        /// </summary>
+        public static bool AlwaysOn
+        {
+            get => Preferences.Get(nameof(AlwaysOn), false);
+            set => Preferences.Set(nameof(AlwaysOn), value);
+        }
+
+        public static Models.SurveySettings SurveySettings
+        {
+            get => new Models.SurveySettings { TriggerPostLoginSurvey = Preferences.Get(nameof(Models.SurveySettings.TriggerPostLoginSurvey), false) };
+            set => Preferences.Set(nameof(Models.SurveySettings.TriggerPostLoginSurvey), value.TriggerPostLoginSurvey);
         }
 
         public static bool CallCenterAgentLogged

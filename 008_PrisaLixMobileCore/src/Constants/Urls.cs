@@ -62,6 +62,11 @@ namespace PrisaLix.Mobile.Core.Constants
         public static readonly string BaseUrl = $"https://{BaseUri}{UrlVanity}/";
 
         /// <summary>
+        /// The partner purchase-quote page; {0} is the one-time token.
+        /// </summary>
+        public static readonly string UrlPurchaseQuote = BaseUrl + "purchase-quote?token={0}";
+
+        /// <summary>
         /// Login path.
         /// </summary>
         public const string LoginPath = "/en-us/myaccount/login.html";

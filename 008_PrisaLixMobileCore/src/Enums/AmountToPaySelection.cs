@@ -9,5 +9,6 @@ namespace PrisaLix.Mobile.Core.Enums
         OtherAmount,
         PrincipalOnlyAmount,
         PrincipalAdditionalAmount,
+        Minimum,
     }
 }

@@ -330,6 +330,26 @@ namespace PrisaLix.Mobile.Core.Enums
         [Attributes.AnalyticsService(AnalyticsService.AdobeAppCenter)]
         UpdateContactInfo_GoToAccountGeoRegion,
         [Attributes.AnalyticsService(AnalyticsService.AdobeAppCenter)]
-        UpdateContactInfo_UpdateSubmit
+        UpdateContactInfo_UpdateSubmit,
+        [Attributes.AnalyticsService(AnalyticsService.AdobeAppCenter)]
+        SubscribedPaymentDueEmailNotificationEnabled,
+        [Attributes.AnalyticsService(AnalyticsService.AdobeAppCenter)]
+        UnsubscribedPaymentDueEmailNotificationEnabled,
+        [Attributes.AnalyticsService(AnalyticsService.AdobeAppCenter)]
+        SubscribedPastDueEmailNotificationEnabled,
+        [Attributes.AnalyticsService(AnalyticsService.AdobeAppCenter)]
+        UnsubscribedPastDueEmailNotificationEnabled,
+        [Attributes.AnalyticsService(AnalyticsService.AdobeAppCenter)]
+        SubscribedDebitExpireEmailNotificationEnabled,
+        [Attributes.AnalyticsService(AnalyticsService.AdobeAppCenter)]
+        UnsubscribedEmailNotificationEnabled,
+        [Attributes.AnalyticsService(AnalyticsService.AdobeAppCenter)]
+        SubscribedMyAccountUpdatesEmailNotificationEnabled,
+        [Attributes.AnalyticsService(AnalyticsService.AdobeAppCenter)]
+        UnsubscribedMyAccountUpdatesEmailNotificationEnabled,
+        [Attributes.AnalyticsService(AnalyticsService.AdobeAppCenter)]
+        SubscribedAccountStatusEmailNotificationEnabled,
+        [Attributes.AnalyticsService(AnalyticsService.AdobeAppCenter)]
+        UnsubscribedAccountStatusEmailNotificationEnabled
     }
 }

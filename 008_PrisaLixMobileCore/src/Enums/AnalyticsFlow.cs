@@ -12,6 +12,10 @@ namespace PrisaLix.Mobile.Core.Enums
         PreferenceCenter,
         ManageMyAccount,
         CustomerRefund,
-        PayWithPoints
+        PayWithPoints,
+        AddPaymentMethod,
+        InsurancePayment,
+        PaymentOptions,
+        Manage
     }
 }

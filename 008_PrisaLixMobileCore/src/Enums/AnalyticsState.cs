@@ -48,6 +48,12 @@ namespace PrisaLix.Mobile.Core.Enums
         PreferenceCenterSmsDisclaimer,
         ProfileTab,
         Statements,
-        UpdateContactInformation
+        UpdateContactInformation,
+        Add,
+        Edit,
+        MakeOneTimePayment,
+        Loading,
+        AmountToPayOption,
+        AmountToPayOtherOption
     }
 }

@@ -8,6 +8,7 @@ namespace PrisaLix.Mobile.Core.Enums
         Regex,
         NumberComparison,
         DateComparison,
-        AnyValue
+        AnyValue,
+        Email
     }
 }

@@ -29,5 +29,10 @@ namespace PrisaLix.Mobile.Core.Extensions
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToAbbreviatedDateString(this DateTimeOffset date) => $"{MonthAbbreviations[date.Month - 1]} {date.Day}, {date.Year}";
+
+        /// <summary>
+        /// The date as month/day/year digits, e.g. 03/15/2024; no date gives an empty text.
+        /// </summary>
+        public static string GetNumericalDateFmtWithSlashes(this DateTimeOffset? date) => date?.ToString("MM'/'dd'/'yyyy", DateTimeFormatInfo) ?? string.Empty;
     }
 }

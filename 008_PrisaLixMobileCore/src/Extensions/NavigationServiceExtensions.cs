@@ -23,8 +23,8 @@ namespace PrisaLix.Mobile.Core.Extensions
         public static async Task<bool> ShowWesternUnionNotice(this IMvxNavigationService navigationService, bool showDebitFee, bool isForManageDebitCards)
         {
             // Awaits until the notice view model closes and hands back its result parameter.
-            var result = await navigationService.Navigate<WesternUnionNoticeViewModel, WesternUnionNoticeParameter, WesterUnionNoticeResultParameter>(
-                    new WesternUnionNoticeParameter(showDebitFee, isForManageDebitCards));
+            var result = await navigationService.Navigate<WesternUnionNoticeViewModel, WesterUnionNoticeParameter, WesterUnionNoticeResultParameter>(
+                    new WesterUnionNoticeParameter(showDebitFee, isForManageDebitCards));
 
             // If the notice closes without a result, such as a back or dismiss, the result is null
             // and counts as not accepted, so callers only proceed on an explicit OK.

@@ -22,5 +22,14 @@ namespace PrisaLix.Mobile.Core.Extensions
         /// 1234.5 becomes "1,234.50".
         /// </summary>
         public static string FormatCurrency(this decimal amount) => amount.ToString("N2", NumberFormat);
+
+        /// <summary>
+        /// The number with its English ordinal suffix: 1st, 2nd, 3rd, 4th, 11th, 22nd.
+        /// </summary>
+        public static string AddSuffix(this int number)
+        {
+            var suffix = (number % 100) is 11 or 12 or 13 ? "th" : (number % 10) switch { 1 => "st", 2 => "nd", 3 => "rd", _ => "th" };
+            return number + suffix;
+        }
     }
 }

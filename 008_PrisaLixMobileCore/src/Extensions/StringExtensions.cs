@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using MvvmCross.Binding.Extensions;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -62,6 +63,24 @@ namespace PrisaLix.Mobile.Core.Extensions
         /// <summary>
         /// The app's text for the resource key; the key itself when there is none.
         /// </summary>
+        /// <summary>
+        /// Only the digits of a phone number: "(555) 123-4567" gives "5551234567".
+        /// </summary>
+        public static string StripPhoneNumberFormatting(this string phoneNumber) => new string((phoneNumber ?? string.Empty).Where(char.IsDigit).ToArray());
+
+        /// <summary>
+        /// A ten-digit number shown as (555) 123-4567; any other text stays as it is.
+        /// </summary>
+        public static string ApplyPhoneNumberMask(this string phoneNumber)
+        {
+            var digits = phoneNumber.StripPhoneNumberFormatting();
+            return digits.Length == 10 ? $"({digits.Substring(0, 3)}) {digits.Substring(3, 3)}-{digits.Substring(6)}" : phoneNumber;
+        }
+
+        public static bool GetPreferenceBool(this string key, bool defaultValue = false) => Xamarin.Essentials.Preferences.Get(key, defaultValue);
+
+        public static string FormatInvariant(this string format, params object[] args) => string.Format(CultureInfo.InvariantCulture, format, args);
+
         public static string Localize(this string key) => AppSession.AppResources.GetString(key) ?? key;
 
         /// <summary>

@@ -13,6 +13,15 @@ namespace PrisaLix.Mobile.Core.Extensions
         }
 
         /// <summary>
+        /// The wallet with the handler of its row actions.
+        /// </summary>
+        public static Wallet WithAction(this Wallet wallet, IEditWalletActionHandler handler)
+        {
+            wallet.WalletEditActionHandler = handler;
+            return wallet;
+        }
+
+        /// <summary>
         /// "Everyday checking ****6789" (the bank's name first when asked for).
         /// </summary>
         public static string ToAccountString(this Wallet wallet, bool includeBankName)

@@ -17,5 +17,16 @@ namespace PrisaLix.Mobile.Core.Interfaces
         /// <returns>the notification</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
         NotificationItem GetNotification(AccountInformationCondition accountInformationCondition);
+
+        /// <summary>
+        /// Whether a notification is waiting to be shown on any screen.
+        /// </summary>
+        bool HasAnyNotifiaction { get; }
+
+        NotificationItem UnexpectedErrorNotification(bool isSystemError = false, System.Exception exceptionCaught = null);
+
+        NotificationItem WebConnectivityError();
+
+        NotificationItem WebBackgroundConnectivityError();
     }
 }

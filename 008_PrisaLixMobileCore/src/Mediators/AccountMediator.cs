@@ -147,6 +147,24 @@ namespace PrisaLix.Mobile.Core.Mediators
             return allSubscriptions.OrderBy(p => p.SubscriptionType).ThenBy(p => p.Description, SubscriptionComparer.Comparer()).ToList();
         }
 
+        public async Task UpdateSubscriptions(AccountState accountState, string category, bool subscribed, Enums.NotificationSubscriptionType notificationType, string phone = null, string email = null)
+        {
+            var subscriptions = await GetSubscriptionsAsync() ?? new List<Subscription>();
+            var subscription = subscriptions.FirstOrDefault(s => s.Category == category);
+            if (subscription == null)
+            {
+                subscription = new Subscription(category);
+                subscriptions.Add(subscription);
+            }
+
+            if (notificationType == Enums.NotificationSubscriptionType.Email)
+                subscription.EmailSubscription = subscribed;
+            else
+                subscription.SmsSubscription = subscribed;
+
+            await UpdateSubscriptionsAsync(new SubscriptionsRequest { OtherPhone = phone, Subscriptions = subscriptions });
+        }
+
         public async Task UpdateSubscriptionsAsync(SubscriptionsRequest request)
         {
             await _profileService.UpdateSubscriptionAsync(request, CancellationToken.None);
@@ -183,6 +201,9 @@ namespace PrisaLix.Mobile.Core.Mediators
                 service.GetVehicleImageAsync(
                     account.Vehicle.Vin, account.Vehicle.VehicleYear, CancellationToken.None));
         }
+
+        public Task<(bool IsSuccessful, RecurringPayment Data)> GetRecurringPaymentAsync(Account account)
+            => HandleResponse(async () => (true, await _profileService.GetRecurringPaymentDetailsAsync(account.AccountNumberString, account.ProductType, CancellationToken.None)));
 
         public async Task<SurveyEligibilityResponse> UpdateSurveyEligibilityAsync()
         {
@@ -321,6 +342,15 @@ namespace PrisaLix.Mobile.Core.Mediators
             return force || DataStore.Profile == null ? await GetProfileAsync(force) : DataStore.Profile;
         }
 
+        public void RemoveGmfAccount(string accountNumber)
+        {
+            var profile = DataStore.Profile;
+            if (profile?.Accounts != null)
+            {
+                profile.Accounts = profile.Accounts.Where(account => account.AccountNumberString != accountNumber).ToArray();
+            }
+        }
+
         public async Task UpdateLinkAccountAsync()
         {
             await _profileService.UpdateLinkedAccountAsync(DataStore.GetAccount().AccountNumber.ToString(), CancellationToken.None);
@@ -336,6 +366,25 @@ namespace PrisaLix.Mobile.Core.Mediators
         {
             // No endpoint unlinks an account.
             throw new NotSupportedException(nameof(UnlinkAccountAsync));
+        }
+
+        public Task<OneTimeTokenResponse> GetRenewalTokenAsync(OneTimeTokenRequest request)
+        {
+            // No endpoint hands out a purchase-quote token.
+            throw new NotSupportedException(nameof(GetRenewalTokenAsync));
+        }
+
+        public bool HasValidUsernameAndPassword(IDataStore dataStore, object viewModel, out string emailId, out string password)
+        {
+            var usernameAndPassword = dataStore.PersistentDataCache.UsernameAndPasswordViewModel;
+            emailId = usernameAndPassword?.Username;
+            password = usernameAndPassword?.Password;
+            return !string.IsNullOrEmpty(emailId) && !string.IsNullOrEmpty(password);
+        }
+
+        public void Clear(object viewModel)
+        {
+            DataStore.PersistentDataCache.UsernameAndPasswordViewModel = new Models.UsernameAndPasswordViewModel();
         }
     }
 }

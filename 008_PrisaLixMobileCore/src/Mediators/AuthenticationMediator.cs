@@ -88,5 +88,13 @@ namespace PrisaLix.Mobile.Core.Mediators
             DataStore.ClearData();
             await Task.CompletedTask;
         }
+
+        /// <summary>
+        /// Registration happens on the web site, so no registration waits in the app.
+        /// </summary>
+        public Task AttemptDeferredRegistrationConfirmationAsync(MvvmCross.Plugin.Messenger.IMvxMessenger messenger)
+        {
+            return Task.CompletedTask;
+        }
     }
 }

@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Core.Services;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
@@ -138,10 +139,20 @@ namespace PrisaLix.Mobile.Core.Mediators
         Task UnlinkAccountAsync(string accountNumber);
 
         /// <summary>
+        /// Asks for the one-time token of a partner's purchase quote.
+        /// </summary>
+        Task<OneTimeTokenResponse> GetRenewalTokenAsync(OneTimeTokenRequest request);
+
+        /// <summary>
         /// Gets the update for link account
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task UpdateLinkAccountAsync();
+
+        /// <summary>
+        /// Drops the account from the profile kept on the device.
+        /// </summary>
+        void RemoveGmfAccount(string accountNumber);
 
         /// <summary>
         /// Makes the GetSubscriptions API request
@@ -155,6 +166,12 @@ namespace PrisaLix.Mobile.Core.Mediators
         /// <param name="request">The subscription request</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task UpdateSubscriptionsAsync(SubscriptionsRequest request);
+
+        /// <summary>
+        /// Turns one category's e-mail or text alerts on or off; a phone given becomes the other
+        /// phone they go to.
+        /// </summary>
+        Task UpdateSubscriptions(Api.Enums.AccountState accountState, string category, bool subscribed, Enums.NotificationSubscriptionType notificationType, string phone = null, string email = null);
 
         /// <summary>
         /// Makes the ChangePassword API request
@@ -186,6 +203,12 @@ namespace PrisaLix.Mobile.Core.Mediators
         Task<VehicleImageInformation> GetVehicleImageInformationAsync(Account account);
 
         /// <summary>
+        /// Gets the account's AutoPay plan (null when it has none); not successful when the
+        /// lookup fails.
+        /// </summary>
+        Task<(bool IsSuccessful, RecurringPayment Data)> GetRecurringPaymentAsync(Account account);
+
+        /// <summary>
         /// Make a request for the users eligibility to participate in a survey.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -205,5 +228,15 @@ namespace PrisaLix.Mobile.Core.Mediators
         /// <returns>An await-able task</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<bool> GetCaliforniaOptInAsync();
+
+        /// <summary>
+        /// The email and password kept for the sign-in form, when both are there.
+        /// </summary>
+        bool HasValidUsernameAndPassword(IDataStore dataStore, object viewModel, out string emailId, out string password);
+
+        /// <summary>
+        /// Forgets the sign-in details kept for the form.
+        /// </summary>
+        void Clear(object viewModel);
     }
 }

@@ -58,5 +58,10 @@ namespace PrisaLix.Mobile.Core.Mediators
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task UpdateDeviceAsync(bool rememberDevice);
+
+        /// <summary>
+        /// Confirms a registration that was left waiting for confirmation, if there is one.
+        /// </summary>
+        Task AttemptDeferredRegistrationConfirmationAsync(MvvmCross.Plugin.Messenger.IMvxMessenger messenger);
     }
 }

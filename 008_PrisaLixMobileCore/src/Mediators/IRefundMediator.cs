@@ -24,5 +24,10 @@ namespace PrisaLix.Mobile.Core.Mediators
         /// Claims a refund
         /// </summary>
         Task<ProcessRefundResponse> ProcessRefund(ProcessRefundRequest request);
+
+        /// <summary>
+        /// How the signed-in profile's refund is paid out (None without a refund).
+        /// </summary>
+        Enums.AccountStatusType GetRefundInstallmentAccountStatus(Services.IDataStore dataStore, object viewModel);
     }
 }

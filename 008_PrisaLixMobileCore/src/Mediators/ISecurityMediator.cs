@@ -24,5 +24,10 @@ namespace PrisaLix.Mobile.Core.Mediators
         /// Saves whether the user signs in with biometrics
         /// </summary>
         void SaveBiometricsUsed(IDeviceHelper deviceHelper, bool biometricsUsed);
+
+        /// <summary>
+        /// Counts a sign-in screen shown with biometrics not turned on.
+        /// </summary>
+        void BiometricsEnableCountUncheck();
     }
 }

@@ -1,10 +1,13 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using MvvmCross.Logging;
 using MvvmCross.Plugin.Messenger;
 using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using Account = PrisaLix.Mobile.Api.Models.Response.Account;
@@ -49,6 +52,40 @@ namespace PrisaLix.Mobile.Core.Mediators
         public Task<RecurringPayment> GetAutoPayAsync(string accountNumber, ProductType productType)
             => ProfileService.GetRecurringPaymentDetailsAsync(accountNumber, productType, CancellationToken.None);
 
+        public async Task RemoveFromWallet(long accountNumber)
+        {
+            var account = DataStore.Profile?.Accounts?.FirstOrDefault(a => a.AccountNumber == accountNumber);
+            if (account == null)
+            {
+                return;
+            }
+
+            var wallet = (await GetWalletAsync(account.AccountNumberString, account.ProductType))?.OrderByDescending(w => w.SortDate).FirstOrDefault();
+            if (wallet != null)
+            {
+                await DeleteWalletAsync(account.AccountNumberString, wallet.WalletId, account.ProductType);
+            }
+        }
+
+        public async Task CreateAutopay(AutoPayRequest request)
+        {
+            var account = DataStore.Profile?.Accounts?.FirstOrDefault(a => a.AccountNumber == request.AccountNumber);
+            var wallet = account == null ? null : (await GetWalletAsync(account.AccountNumberString, account.ProductType))?.FirstOrDefault(w => w.ProfilePaymentAccountId == request.ProfilePaymentAccountId);
+            await AddRecurringPaymentAsync(new RecurringPaymentRequest
+            {
+                ProductType = account?.ProductType.GetDescription(),
+                CustomerInfo = new CustomerInfo { AccountNumber = request.AccountNumber.ToString() },
+                DebitInfo = wallet == null ? null : new DebitInfo { DebitAccount = wallet.DebitAccount, DebitRouting = wallet.DebitRouting },
+                RecurringScheduleInfo = new RecurringScheduleInfo
+                {
+                    FirstPaymentDate = DateTimeOffset.TryParse(request.NextAutopayDueDate, out var firstPaymentDate) ? firstPaymentDate : (DateTimeOffset?)null,
+                    Frequency = request.ExecutionFrequency,
+                    AmountBase = request.AmountDue,
+                    EmailAddress = request.ReceiptEmailAddress
+                }
+            });
+        }
+
         public Task AddRecurringPaymentAsync(RecurringPaymentRequest recurringPayment)
             => ProfileService.CreateRecurringPaymentAsync(recurringPayment, null, CancellationToken.None);
 
@@ -74,5 +111,49 @@ namespace PrisaLix.Mobile.Core.Mediators
             var response = await ProfileService.CreateNextGenAsync(request, CancellationToken.None);
             return new NextGenDebitDetails(request, response);
         }
+
+        public bool GetCustomerChoicePaymentAmount() => UserStore.UserProfile?.PaymentLimits?.Count > 0;
+
+        public PaymentStatus ValidatePaymentAmountAllowed(decimal? amount, bool hasRecurringPayment)
+        {
+            var maximum = UserStore.UserProfile?.PaymentLimits?.FirstOrDefault()?.PayoffQuoteMaxAllowedAmount;
+            if (amount == null || amount <= 0)
+            {
+                return PaymentStatus.InvalidAmount;
+            }
+
+            return maximum.HasValue && amount > maximum ? PaymentStatus.AmountAboveMaximum : PaymentStatus.Success;
+        }
+
+        public PaymentStatus ValidatePayment(decimal? amount, bool hasRecurringPayment, DateTimeOffset paymentDate)
+        {
+            var status = ValidatePaymentAmountAllowed(amount, hasRecurringPayment);
+            return status == PaymentStatus.Success && paymentDate.Date < DateTimeOffset.Now.Date ? PaymentStatus.InvalidDate : status;
+        }
+
+        public RecurringPayment GetActiveGALROTECWalletRecurringPayments(RecurringPayment recurringPayment)
+            => recurringPayment != null && !recurringPayment.IsCancelled && recurringPayment.PaymentSystemType == PaymentSystemType.GALROTEC ? recurringPayment : null;
+
+        public async Task<GetAvailablePaymentAmountsResponse> GetAvailablePaymentAmounts(PaymentFormRequest request)
+        {
+            var limits = await SetupPayments();
+            var response = new GetAvailablePaymentAmountsResponse();
+            if (limits != null)
+            {
+                response.Options.Add(new AvailablePaymentAmount { Amount = limits.AvailablePaymentAmount });
+                response.Options.Add(new AvailablePaymentAmount { Amount = limits.MaximumPaymentAmount });
+            }
+
+            return response;
+        }
+
+        public Task UpdatePaymentMethodOrdering(ProductType productType, long accountNumber, IEnumerable<string> walletIds)
+        {
+            DataStore.KvpObjects[$"{productType}_{accountNumber}_walletorder"] = string.Join(",", walletIds);
+            return Task.CompletedTask;
+        }
+
+        public Task<PaymentLimits> SetupPayments()
+            => RequestCached(() => Task.FromResult<PaymentLimits>(null), Constants.ObjectKey.PaymentLimits.ToString());
     }
 }

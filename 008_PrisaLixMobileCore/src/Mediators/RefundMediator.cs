@@ -60,5 +60,10 @@ namespace PrisaLix.Mobile.Core.Mediators
 
             return response;
         }
+
+        public Enums.AccountStatusType GetRefundInstallmentAccountStatus(IDataStore dataStore, object viewModel)
+        {
+            return dataStore.Refund?.Refunds?.Any(refund => refund.IsRefundActive) == true ? Enums.AccountStatusType.Installment : Enums.AccountStatusType.None;
+        }
     }
 }

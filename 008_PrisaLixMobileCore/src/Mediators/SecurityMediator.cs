@@ -57,5 +57,10 @@ namespace PrisaLix.Mobile.Core.Mediators
             }
         }
 
+        public void BiometricsEnableCountUncheck()
+        {
+            int.TryParse(Xamarin.Essentials.Preferences.Get(nameof(BiometricsEnableCountUncheck), "0"), out var count);
+            Xamarin.Essentials.Preferences.Set(nameof(BiometricsEnableCountUncheck), (count + 1).ToString());
+        }
     }
 }

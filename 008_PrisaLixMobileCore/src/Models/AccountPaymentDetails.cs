@@ -344,6 +344,30 @@ namespace PrisaLix.Mobile.Core.Models
             set => _confirmationEmail = value;
         }
 
+        /// <summary>
+        /// The regular amount due, from the breakdown; 0 without one.
+        /// </summary>
+        public decimal AmountDue => _paymentBreakdown?.AmountDue?.Amount ?? 0;
+
+        /// <summary>
+        /// The amount that must be paid first (past due), on top of the amount due.
+        /// </summary>
+        public decimal PriorityAmount { get; set; }
+
+        public bool HasPendingConfirmation { get; set; }
+
+        public DateTimeOffset? TransactionDate { get; set; }
+
+        /// <summary>
+        /// Records the amount and date the customer chose, and the amount being paid.
+        /// </summary>
+        public void UpdateAmountAndPriority(decimal amount, DateTimeOffset paymentDate, decimal amountBeingPaid)
+        {
+            EnteredPaymentAmount = amount;
+            SelectedPaymentDate = paymentDate;
+            _paymentBreakdown.AmountBeingPaid = amountBeingPaid;
+        }
+
         public string PaymentFrequency
         {
             get => _paymentFrequency;

@@ -84,6 +84,15 @@ namespace PrisaLix.Mobile.Core.Models
         /// </value>
         public MvxObservableCollection<GoPaperlessAccountCellItem> LinkedAccounts { get; }
 
+        public string EmailAddress { get; set; }
+
+        /// <summary>
+        /// How many accounts are to be enrolled next, of the profile's Total.
+        /// </summary>
+        public int Next { get; set; }
+
+        public int Total { get; set; }
+
         #endregion
 
         #region Functions

@@ -1,7 +1,7 @@
 namespace PrisaLix.Mobile.Core.Models
 {
     /// <summary>
-    /// The AutoPay plan the confirmation screen sets up.
+    /// An AutoPay plan as the confirmation screen fills it.
     /// </summary>
     public sealed class AutoPayRequest
     {

@@ -7,6 +7,21 @@ namespace PrisaLix.Mobile.Core.Models
     /// </summary>
     public sealed class CancelConfirmAlertQuestion : InteractionDialogQuestion
     {
+        public CancelConfirmAlertQuestion()
+        {
+        }
+
+        /// <summary>
+        /// A question whose confirm option carries confirmText; callback gets the answer.
+        /// </summary>
+        public CancelConfirmAlertQuestion(string question, string message, string confirmText, Action<DialogOptionResult> callback)
+        {
+            Question = question;
+            Message = message;
+            ConfirmOption = new InteractionDialogAnswer { Text = confirmText, OptionResult = DialogOptionResult.CONFIRM };
+            Callback = callback;
+        }
+
         #region Properties
 
         /// <summary>

@@ -30,6 +30,22 @@ namespace PrisaLix.Mobile.Core.Models
         /// </summary>
         public ChatbotError? ChatbotError { private get; set; }
 
+        private ChatbotInvokingElement _invokingElement;
+
+        /// <summary>
+        /// Chooses the chat to open; WithParameters opens it.
+        /// </summary>
+        public ChatbotNavigator NavigateAsync(ChatbotInvokingElement invokingElement)
+        {
+            _invokingElement = invokingElement;
+            return this;
+        }
+
+        public System.Threading.Tasks.Task WithParameters(CommonChatbotParameter parameter)
+        {
+            return MvvmCross.Mvx.IoCProvider.Resolve<Services.IWelraRaMessagingService>().RequestMessagingClient();
+        }
+
         #region ParseParameters
         protected sealed override void ParseParameters(NameValueCollection parameters)
         {

@@ -23,6 +23,19 @@ namespace PrisaLix.Mobile.Core.Models
         /// </value>
         public object Value { get => _value; set => _value = value; }
 
+        public bool IsSelected { get; set; }
+
+        #endregion
+
+        #region Constructors
+
+        public ChoiceItemViewData(string name, object value, bool isSelected)
+        {
+            _name = name;
+            _value = value;
+            IsSelected = isSelected;
+        }
+
         #endregion
 
         #region Fields

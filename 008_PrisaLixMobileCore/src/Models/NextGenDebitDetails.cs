@@ -28,6 +28,11 @@ namespace PrisaLix.Mobile.Core.Models
         public string PaymentNavigation { set; get; }
 
         /// <summary>
+        /// The customer has an active debit card, or one in the wallet.
+        /// </summary>
+        public bool HasActiveCardOrWalletWithDebitCard { set; get; }
+
+        /// <summary>
         /// Merges the outgoing request with its reply; the Hmac and Timestamp come from the
         /// response, everything else echoes the request. Both arguments must be non-null.
         /// </summary>

@@ -25,6 +25,18 @@ namespace PrisaLix.Mobile.Core.Models
         {
         }
 
+        /// <summary>
+        /// A notice whose texts the caller fills in.
+        /// </summary>
+        public NotificationItem(System.Action<NotificationItem> setTexts)
+        {
+            setTexts(this);
+        }
+
+        public string Message { get => StaticSubText; set => StaticSubText = value; }
+
+        public IMvxAsyncCommand CloseCommand { get => DismissCommand; set => DismissCommand = value; }
+
         public NotificationItem(NotificationType notificationType, string title, string staticSubText, string buttonText, string dismissButtonText, MessageType messageType)
         {
             _notificationType = notificationType;
@@ -94,5 +106,15 @@ namespace PrisaLix.Mobile.Core.Models
         public IMvxAsyncCommand ActionCommand { set; get; }
 
         public IMvxAsyncCommand DismissCommand { set; get; }
+
+        public string AccessibilityLabel { set; get; }
+
+        public string AccessibilityMessage { set; get; }
+
+        public bool ShowCloseButton { set; get; }
+
+        public bool AppearsOnPageLoad { set; get; }
+
+        public bool AutoHide { set; get; }
     }
 }

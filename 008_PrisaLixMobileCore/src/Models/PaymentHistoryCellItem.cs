@@ -86,6 +86,8 @@ namespace PrisaLix.Mobile.Core.Models
             set => _accessibilityId = value;
         }
 
+        public PaymentHistory PaymentHistory { get; set; }
+
         public bool IsPaymentPending
         {
             get => _isPaymentPending;

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using MvvmCross.Commands;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.ViewModels;
@@ -49,5 +51,35 @@ namespace PrisaLix.Mobile.Core.Models
         {
 
         }
+
+        /// <summary>
+        /// A group of wallets, or (with a command) the entry that adds a payment method.
+        /// </summary>
+        public PaymentMethodListGroup(string title, string description, List<Wallet> wallets = null, IMvxAsyncCommand<PaymentMethodListGroup> command = null)
+        {
+            Title = title;
+            Description = description;
+            Wallets = wallets;
+            Command = command;
+            _isAddEntry = command != null;
+        }
+
+        private readonly bool _isAddEntry;
+
+        public string Description { get; set; }
+
+        public List<Wallet> Wallets { get => Items; set => Items = value; }
+
+        /// <summary>
+        /// Why the add entry is disabled; null while it is enabled.
+        /// </summary>
+        public string DisabledText { get; set; }
+
+        public IMvxAsyncCommand<PaymentMethodListGroup> Command { get; set; }
+
+        /// <summary>
+        /// The rows the group shows: its wallets, or the add entry itself.
+        /// </summary>
+        public int TotalWallets => (Wallets?.Count ?? 0) + (_isAddEntry ? 1 : 0);
     }
 }

@@ -24,6 +24,25 @@ namespace PrisaLix.Mobile.Core.Models
             _isSmsAvailable = isSmsSubscriptionAvailable;
         }
 
+        public static readonly SubscriptionCategory AccountStatus = Create(nameof(AccountStatus));
+        public static readonly SubscriptionCategory AutomatedPaymentReminders = Create(nameof(AutomatedPaymentReminders));
+        public static readonly SubscriptionCategory ScheduledPaymentConfirmations = Create(nameof(ScheduledPaymentConfirmations));
+        public static readonly SubscriptionCategory PaymentsDue = Create(nameof(PaymentsDue));
+        public static readonly SubscriptionCategory DebitCardExpiration = Create(nameof(DebitCardExpiration));
+        public static readonly SubscriptionCategory PastDue = Create(nameof(PastDue));
+        public static readonly SubscriptionCategory MyAccountUpdates = Create(nameof(MyAccountUpdates));
+
+        /// <summary>
+        /// A category the server names; its label is the name spaced out ("Past Due").
+        /// </summary>
+        private static SubscriptionCategory Create(string category) =>
+            new SubscriptionCategory(category, Extensions.StringExtensions.ToSpacedString(category), null, null, true, true);
+
+        /// <summary>
+        /// A category stands for its name where the name is compared.
+        /// </summary>
+        public static implicit operator string(SubscriptionCategory subscriptionCategory) => subscriptionCategory?.Category;
+
         public string Category => _category;
 
         public string CategoryLabel => _categoryLabel;

@@ -21,6 +21,8 @@ namespace PrisaLix.Mobile.Core.Models
         public string AccessibilityId { get => _accessibilityId; set => _accessibilityId = value; }
         public string Title => $"{Miscellaneous.CheckNumberText}{Miscellaneous.SpaceText}{_checkNumber}";
         public string PaymentDescription { get => _paymentDescription; set => _paymentDescription = value; }
+        public string EmptyResult { get; set; }
+        public PrisaLix.Mobile.Api.Models.Response.TransactionHistory TransactionHistory { get; set; }
         /// <summary>
         /// Formats with the current culture's currency, two decimals.
         /// </summary>

@@ -10,6 +10,8 @@ namespace PrisaLix.Mobile.Core.Services
             public const string HomeScreen = "Home";
             public const string GotoPaperless = "Go_To_Paperless";
         }
+
+        public const string DeleteDebitCard = "Delete_Debit_Card";
     }
 
     public static class AnalyticsEventParameters
@@ -20,6 +22,12 @@ namespace PrisaLix.Mobile.Core.Services
     public static class AnalyticsEventNames
     {
         public const string ZalvaVexCtaImpression = "ZalvaVex_CTA_Impression";
+        public const string CLICKED_NAV_ITEM = "Clicked_Nav_Item";
+    }
+
+    public static class AnalyticsPageValues
+    {
+        public const string AutoPayEdit = "AutoPay_Edit";
     }
 
     public static class SectionTitles

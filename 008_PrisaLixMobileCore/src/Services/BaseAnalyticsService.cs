@@ -204,6 +204,8 @@ namespace PrisaLix.Mobile.Core.Services
         /// An event with its parameters given as name, value, name, value...
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public void TrackPageViewed(string pageName) => TrackState(pageName, new Dictionary<string, string>(), pageName: pageName);
+
         public void TrackEvent(string action, params string[] parameters)
         {
             var data = new Dictionary<string, string>();

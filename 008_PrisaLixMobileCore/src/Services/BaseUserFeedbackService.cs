@@ -159,5 +159,13 @@ namespace PrisaLix.Mobile.Core.Services
         {
             DisplaySurvey(AppReviewID);
         }
+
+        /// <summary>
+        /// A failure haptic.
+        /// </summary>
+        public void ProvideErrorFeedback()
+        {
+            Mvx.IoCProvider.Resolve<Interfaces.IHapticEngine>().Response(Enums.HapticResponse.FailureNotification);
+        }
     }
 }

@@ -122,6 +122,11 @@ namespace PrisaLix.Mobile.Core.Services
         public bool IsWelraRaConfigDone => LPSDKIsInitialized;
 
         /// <summary>
+        /// The messaging SDK reports the place in the queue; until it does, none is known.
+        /// </summary>
+        public int LPCurrentRankForConversation { get; protected set; }
+
+        /// <summary>
         /// Sets up the messaging SDK.
         /// </summary>
         public virtual Task RequestWelraRaConfig() => InitializeAsync();

@@ -42,6 +42,8 @@ namespace PrisaLix.Mobile.Core.Services
 
         void TrackEvent(string action, params string[] parameters);
 
+        void TrackPageViewed(string pageName);
+
         void LogEvent(string eventName);
 
         void LogEvent(Api.Models.Response.AnalyticsEvent analyticsEvent, AnalyticType analyticType);

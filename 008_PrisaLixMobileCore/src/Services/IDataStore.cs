@@ -60,5 +60,20 @@ namespace PrisaLix.Mobile.Core.Services
         Task SavePasswordAsync(string password);
 
         Task SavePasswordWithBiometricCheckAsync(string password);
+
+        /// <summary>
+        /// The sign-in screen's settings and the banner messages.
+        /// </summary>
+        DataCache DataCache { get; }
+
+        /// <summary>
+        /// Values kept by key for the session.
+        /// </summary>
+        KeyValueObjects KvpObjects { get; }
+
+        /// <summary>
+        /// The sign-in details kept to fill in the sign-in form.
+        /// </summary>
+        PersistentDataCache PersistentDataCache { get; }
     }
 }

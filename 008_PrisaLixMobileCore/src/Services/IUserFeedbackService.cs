@@ -21,6 +21,11 @@ namespace PrisaLix.Mobile.Core.Services
         void DisplayAppReview();
 
         /// <summary>
+        /// Lets the user feel that the request failed.
+        /// </summary>
+        void ProvideErrorFeedback();
+
+        /// <summary>
         /// onComplete receives no arguments; profileID may be null.
         /// </summary>
         Task Initialize(long? profileID, string emailAddress, System.Action onComplete);

@@ -26,6 +26,10 @@ namespace PrisaLix.Mobile.Core.Services
         string AgentNickName { get; }
 
         bool IsWelraRaConfigDone { get; }
+        /// <summary>
+        /// The conversation's place in the agents' queue.
+        /// </summary>
+        int LPCurrentRankForConversation { get; }
 
         Task InitializeAsync();
 

@@ -26,5 +26,30 @@ namespace PrisaLix.Mobile.Core.Services
                 null,
                 MessageType.Error);
         }
+
+        /// <summary>
+        /// Nothing queues notifications outside the screens, so none is waiting.
+        /// </summary>
+        public bool HasAnyNotifiaction => false;
+
+        public NotificationItem UnexpectedErrorNotification(bool isSystemError = false, System.Exception exceptionCaught = null)
+            => Create("Notification_Title_GenericError", "Notification_Text_UnexpectedError", MessageType.Error);
+
+        public NotificationItem WebConnectivityError()
+            => Create("Notification_Title_ConnectivityError", "Notification_Text_ConnectivityError", MessageType.Error);
+
+        public NotificationItem WebBackgroundConnectivityError()
+            => Create("Notification_Title_ConnectivityError", "Notification_Text_BackgroundConnectivityError", MessageType.Error);
+
+        static NotificationItem Create(string titleKey, string textKey, MessageType messageType)
+        {
+            var cultureResource = Mvx.IoCProvider.Resolve<ICultureResourceProvider>();
+            return new NotificationItem(NotificationType.Error,
+                cultureResource.GetTextFromResource(titleKey),
+                cultureResource.GetTextFromResource(textKey),
+                null,
+                null,
+                messageType) { Id = textKey };
+        }
     }
 }

@@ -320,5 +320,11 @@ namespace PrisaLix.Mobile.Core.Stores
         }
 
         #endregion
+
+        public DataCache DataCache { get; } = new DataCache();
+
+        public KeyValueObjects KvpObjects { get; } = new KeyValueObjects();
+
+        public PersistentDataCache PersistentDataCache { get; } = new PersistentDataCache();
     }
 }

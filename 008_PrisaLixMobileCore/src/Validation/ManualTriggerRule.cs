@@ -31,7 +31,15 @@ namespace PrisaLix.Mobile.Core.Validation
             ValidationMessageKey = validationMessageKey;
         }
 
-        public override bool Check(T value) => !_isInvalid;
+        /// <summary>
+        /// A rule that fails, with the message given, whenever check answers false.
+        /// </summary>
+        public static ManualTriggerRule<T> Create(string validationMessage, System.Func<T, bool> check)
+            => new ManualTriggerRule<T>(false) { ValidationMessage = validationMessage, _check = check };
+
+        private System.Func<T, bool> _check;
+
+        public override bool Check(T value) => _check != null ? _check(value) : !_isInvalid;
         #endregion
     }
 }

@@ -12,5 +12,10 @@ namespace PrisaLix.Mobile.Core.Validation
             get => _showPasswordButtonSelected;
             set => SetProperty(ref _showPasswordButtonSelected, value);
         }
+
+        public void TogglePasswordMode()
+        {
+            ShowPasswordButtonSelected = !ShowPasswordButtonSelected;
+        }
     }
 }

@@ -20,6 +20,14 @@ namespace PrisaLix.Mobile.Core.Validation
             MaxLength = maxLength;
         }
 
+        public StringInputValidatableObject(Enums.ValidationType validationType)
+        {
+            if (validationType == Enums.ValidationType.Email)
+            {
+                Validations.Add(new EmailRule());
+            }
+        }
+
         public event EventHandler<bool> OnFocusedChanged;
 
         public event EventHandler<string> OnChange;
@@ -27,6 +35,11 @@ namespace PrisaLix.Mobile.Core.Validation
         public event EventHandler<string> OnAmountDidChange;
 
         public int? MaxLength { get; }
+
+        /// <summary>
+        /// Runs each time the value is set.
+        /// </summary>
+        public Action ValueSetCallback { get; set; }
 
         public bool ByPassValidationIfEmpty { get; set; }
 
@@ -57,6 +70,7 @@ namespace PrisaLix.Mobile.Core.Validation
 
                 var changed = Value != value;
                 base.Value = value;
+                ValueSetCallback?.Invoke();
                 if (changed)
                 {
                     OnChange?.Invoke(this, value);

@@ -15,6 +15,7 @@ namespace PrisaLix.Mobile.Core.Validation
         private bool _isValid = true;
         private IValidationRule _firstErrorRule;
         private bool _controlIsFocused;
+        private bool _areWarningsVisible;
 
         public ValidatableObject()
         {
@@ -50,18 +51,31 @@ namespace PrisaLix.Mobile.Core.Validation
             get => _firstErrorRule;
             protected set
             {
-                SetProperty(ref _firstErrorRule, value);
-                RaisePropertyChanged(nameof(FirstErrorMessage));
-                RaisePropertyChanged(nameof(FirstErrorValidationType));
-                RaisePropertyChanged(nameof(ShowMessage));
+                if (SetProperty(ref _firstErrorRule, value))
+                {
+                    RaisePropertyChanged(nameof(FirstErrorMessage));
+                    RaisePropertyChanged(nameof(FirstErrorValidationType));
+                    RaisePropertyChanged(nameof(ShowMessage));
+                }
             }
         }
 
         public string FirstErrorMessage => FirstErrorRule?.ValidationMessage;
 
+        public string ErrorMessage { get; set; }
+
         public ValidationType FirstErrorValidationType => FirstErrorRule?.ValidationType ?? ValidationType.None;
 
         public bool ShowMessage => FirstErrorRule != null && !string.IsNullOrEmpty(FirstErrorMessage);
+
+        /// <summary>
+        /// True while a warning rule fails.
+        /// </summary>
+        public bool AreWarningsVisible
+        {
+            get => _areWarningsVisible;
+            protected set => SetProperty(ref _areWarningsVisible, value);
+        }
 
         public virtual bool ControlIsFocused
         {
@@ -74,6 +88,7 @@ namespace PrisaLix.Mobile.Core.Validation
             var failed = Validations.Where(rule => !rule.Check(Value)).ToList();
             FirstErrorRule = failed.FirstOrDefault() ?? WarningValidationRules.FirstOrDefault(rule => !rule.Check(Value));
             IsValid = failed.All(rule => rule.ValidationType == ValidationType.Warning);
+            AreWarningsVisible = WarningValidationRules.Any(rule => !rule.Check(Value));
             return IsValid;
         }
     }

@@ -100,7 +100,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // otherwise Unknown.
             if (_showDebitChoice)
             {
-                var nextGenDebitDetails = await _paymentsMediator.GetNextGenDebitDetails(Account);
+                var nextGenDebitDetails = await _paymentsMediator.GetNextGenDebitInfo(Account, EmailAddress, Enums.DebitPageType.ShowPaymentMethods);
                 // A null lookup result leaves the screen open and returns nothing.
                 if (nextGenDebitDetails != null)
                 {

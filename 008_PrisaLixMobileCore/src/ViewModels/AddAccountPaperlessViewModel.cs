@@ -5,6 +5,7 @@ using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Commands;
+using Acr.UserDialogs;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -57,27 +58,19 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             // Each account number becomes one enrollment entry with paperless turned on, so
             // duplicate numbers are sent twice.
-            PaperlessUpdateResponse paperlessUpdateResponse = await _accountMediator
-                .UpdateAccountPaperless(new PaperlessUpdateRequest
-                {
-                    PaperlessEnrollments = _accountNumbers.Select((accountNumber) => new PaperlessEnrollmentModel
+            PaperlessUpdateResponse paperlessUpdateResponse = await _statementMediator
+                .SetMultiplePaperlessEnrollment(_accountNumbers.Select((accountNumber) => new PaperlessEnrollmentModel
                     {
-                        AccountNumber = accountNumber,
-                        IsPaperlessUser = true
-                    }).ToList()
-                });
+                        AccountNumberString = accountNumber,
+                        ToggleState = true
+                    }).ToList(), true);
 
-            // The update response is shown on the next screen before this one closes, whether the
-            // update succeeded or not.
-            await ViewModelNavigationService.Navigate<PaperlessViewModel, GoPaperlessResult>(this, 
-                new GoPaperlessResult
-                {
-                    AccountUpdateResponse = paperlessUpdateResponse
-                });
+            // The update response is shown before this screen closes, whether the update succeeded
+            // or not.
+            await UserDialogs.Instance.AlertAsync(paperlessUpdateResponse?.Status == "Success" ? AppResources.Paperless_Enrolled : AppResources.Paperless_NotEnrolled, AppResources.addAccount_paperless_title);
 
             // IsBusy stays set on this path because the screen closes.
-            ResultData = true;
-            await Close();
+            await NavigationService.Close(this, true);
         }
 
         private async Task OnNoThanksSelectedAsync()
@@ -87,12 +80,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             IsBusy = true;
             // Asks the user to confirm declining; only a true answer closes the screen.
-            bool confirm = await ViewModelNavigationService.Navigate<bool>(this);
+            bool confirm = await UserDialogs.Instance.ConfirmAsync(AppResources.addAccount_paperless_decline_message, AppResources.addAccount_paperless_title);
 
             if (confirm)
             {
-                ResultData = true;
-                await Close();
+                await NavigationService.Close(this, true);
             }
 
             // Cleared only when the user backs out of declining, so the choice can be made again.

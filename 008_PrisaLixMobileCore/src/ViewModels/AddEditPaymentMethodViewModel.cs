@@ -2,6 +2,7 @@ using PrisaLix.Mobile.Core.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Acr.UserDialogs;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
@@ -10,6 +11,7 @@ using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Utilities;
 using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
@@ -33,7 +35,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private Wallet boundWallet;
         private bool _walletAddedOrEditted = false;
         private bool _saveForLater = false;
-        private readonly MinCharacterRule unsavedAccountNumMinLengthRule = MinCharacterRule.Create(CachedResources.AmountToPayDebitAccountErrorMinLengthNeeded.Value, 4);
+        private readonly MinCharacterRule unsavedAccountNumMinLengthRule = MinCharacterRule.Create(CachedResources.AmountToPayDebitAccountErrorMinLengthNeeded, 4);
         private List<string> _currentNicknames;
         private long _accountNumber;
         private ProductType ProductType;
@@ -46,7 +48,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private MvxInteraction<CancelConfirmAlertQuestion> _confirmDeleteInteraction = new MvxInteraction<CancelConfirmAlertQuestion>();
         private MvxCommand _deleteCommand;
         private bool _isMasked;
-        private ManualTriggerRule<string> _routingNumberRule;
+        private ActionValidationRule<string> _routingNumberRule;
         private string _title;
         #endregion
 
@@ -101,11 +103,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Save-for-later is offered when editing an existing method, after sale, or when the
-        /// caller requires the method to be saved.
+        /// Save-for-later is offered when editing an existing method, or when the caller requires
+        /// the method to be saved.
         /// </summary>
         public bool ShowSaveForLater => !IsNewPaymentMethod
-                                        || ModuleStore.GetModule().CurrentModuleState == Api.Enums.ModuleState.PostSale
                                         || _mustSaveForLater;
 
         public bool SaveForLater
@@ -142,7 +143,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// Routing is editable only for debit methods whose bound wallet has no routing number yet;
         /// a null wallet counts as having none.
         /// </summary>
-        public bool CanEditRouting => AccountType?.Value == PaymentMethodType.Debit && string.IsNullOrEmpty(boundWallet?.RoutingNumber);
+        public bool CanEditRouting => AccountType?.Value == PaymentMethodType.Debit && string.IsNullOrEmpty(boundWallet?.DebitRouting);
 
         /// <summary>
         /// The add-payment flow reports Add or Edit depending on IsNewPaymentMethod; every other
@@ -165,7 +166,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// The command is built on first use and then reused; the delete handler runs after the
         /// short vibration finishes.
         /// </summary>
-        public IMvxCommand DeleteCommand => _deleteCommand ?? (_deleteCommand = new MvxCommand(() => Mvx.IoCProvider.Resolve<IVibrationService>().VibrateAsync(TimeSpan.FromMilliseconds(10)).ContinueWith(_ => DeleteCommandHandler())));
+        public IMvxCommand DeleteCommand => _deleteCommand ?? (_deleteCommand = new MvxCommand(() => { HapticEngine?.Response(HapticResponse.ButtonTap); DeleteCommandHandler(); }));
 
         public IMvxCommand MaskAccountNumberCommand { get; }
 
@@ -180,25 +181,32 @@ namespace PrisaLix.Mobile.Core.ViewModels
             MapParameterValues(parameter);
             _accountNumber = parameter.AccountNumber;
             ProductType = parameter.ProductType;
-            _emailAddress = userDataService.User.EmailAddress;
+            _emailAddress = parameter.EmailAddress;
             // The lambda reads Title, AccountType and the flags when it runs, so later changes to
             // them reach the selection screen.
-            GoToAccountTypeCommand = new MvxCommand(() => ShowViewModel<AccountTypeViewModel>(new AccountTypeParameter(Title, ProductType, AccountType, SaveForLater, ShowDebitChoice, _mustSaveForLater, customAnalyticsState: _analyticsState)));
+            GoToAccountTypeCommand = new MvxCommand(async () =>
+            {
+                var type = await NavigationService.Navigate<AccountTypeViewModel, AccountTypeParameter, PaymentMethodType>(new AccountTypeParameter(AccountType.Value, ShowDebitChoice, _account, _emailAddress));
+                if (type != default)
+                {
+                    AccountType.Value = type;
+                }
+            });
             _mustSaveForLater = parameter.MustSaveForLater;
             // The add or edit handler starts only after the 10 ms vibration task completes.
-            AddOrEditCommand = new MvxAsyncCommand(() => Mvx.IoCProvider.Resolve<IVibrationService>().VibrateAsync(TimeSpan.FromMilliseconds(10)).ContinueWith(_ => AddOrEditCommandHandler()));
+            AddOrEditCommand = new MvxAsyncCommand(() => { HapticEngine?.Response(HapticResponse.ButtonTap); return AddOrEditCommandHandler(); });
             _analyticsFlow = parameter.AnalyticsFlow;
         }
 
         public override string Title => _title;
 
-        protected override string TitleLocalizationResource => IsNewPaymentMethod ? LocalizationResourceKeys.ManagePaymentSummaryAddPaymentIconAccessibility : LocalizationResourceKeys.ManagePaymentSummaryEditPaymentIconAccessibility;
+        protected override string TitleLocalizationResource => IsNewPaymentMethod ? CachedResources.PaymentMethodsAddPaymentMethod : CachedResources.PaymentMethodsEditPaymentMethod;
 
         private void MapParameterValues(AddEditPaymentParameter parameter)
         {
-            _title = parameter.IsNewPaymentMethod ? CachedResources.PaymentMethodsAddPaymentMethod.Value : CachedResources.PaymentMethodsEditPaymentMethod.Value;
+            _title = parameter.IsNewPaymentMethod ? CachedResources.PaymentMethodsAddPaymentMethod : CachedResources.PaymentMethodsEditPaymentMethod;
             // A missing wallet list gives an empty nickname list rather than null.
-            _currentNicknames = parameter.CurrentWallets?.Select(w => w.NickName).ToList() ?? new List<string>();
+            _currentNicknames = parameter.CurrentWallets?.Select(w => w.Nickname).ToList() ?? new List<string>();
 
             IsNewPaymentMethod = parameter.IsNewPaymentMethod;
             AccountNickName = new StringInputValidatableObject(100);
@@ -206,15 +214,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
             AccountType = new ValidatableObject<PaymentMethodType?> { Value = parameter.PaymentMethodType };
             _unmaskedAccountStore = string.Empty;
             _account = parameter.Account ?? new Account();
-            // An unknown or missing wallet id falls back to an empty Wallet, so later reads of its
-            // fields need no null checks.
-            var existingWallet = _account?.Wallets?.FirstOrDefault(w => w.WalletId == parameter.WalletId) ?? new Wallet();
+            // A missing wallet falls back to an empty Wallet, so later reads of its fields need no
+            // null checks.
+            var existingWallet = parameter.Wallet ?? new Wallet();
             boundWallet = existingWallet;
-            // The repo account number always gets the default unsaved nickname, even if the wallet
-            // has its own.
-            AccountNickName.Value = string.IsNullOrEmpty(existingWallet.NickName) || parameter.AccountNumber.Equals(Constants.RepoAccountNumber)
-            ? CachedResources.AmountToPayUnsavedAccountNicknameDefault.Value
-            : existingWallet.NickName;
+            AccountNickName.Value = string.IsNullOrEmpty(existingWallet.Nickname)
+            ? CachedResources.AmountToPayUnsavedAccountNicknameDefault
+            : existingWallet.Nickname;
             DebitAccount = new ValidatableObject<string>();
             DebitRouting = new ValidatableObject<string>();
 
@@ -225,9 +231,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 AccountType.Value = PaymentMethodType.Debit;
             }
 
-            // New methods, or wallets without an encrypted id, have nothing stored to mask, so the
+            // New methods, or wallets without an id, have nothing stored to mask, so the
             // fields stay empty and unmasked.
-            if (IsNewPaymentMethod || string.IsNullOrEmpty(existingWallet.WalletIdEncrypted))
+            if (IsNewPaymentMethod || string.IsNullOrEmpty(existingWallet.WalletId))
             {
                 _isMasked = false;
             }
@@ -235,18 +241,84 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 // Debit shows the masked card number; Check and any other type show a fixed mask
                 // text instead of digits.
-                var returnBundle = parameter.PaymentMethodType.Value == PaymentMethodType.Debit ? StringUtility.GetMaskedString(existingWallet.DebitCardNumber) :
-                    parameter.PaymentMethodType.Value == PaymentMethodType.Check ? CachedResources.AmountToPayCheckingMaskValue.Value : CachedResources.AmountToPaySavingsMaskValue.Value;
+                var returnBundle = parameter.PaymentMethodType.Value == PaymentMethodType.Debit ? StringUtility.GetMaskedString(existingWallet.DebitAccount) :
+                    parameter.PaymentMethodType.Value == PaymentMethodType.Check ? CachedResources.AmountToPayCheckingMaskValue : CachedResources.AmountToPaySavingsMaskValue;
                 DebitAccount.Value = returnBundle;
-                DebitRouting.Value = parameter.PaymentMethodType.Value == PaymentMethodType.Debit ? StringUtility.GetMaskedString(existingWallet.RoutingNumber) : string.Empty;
+                DebitRouting.Value = parameter.PaymentMethodType.Value == PaymentMethodType.Debit ? StringUtility.GetMaskedString(existingWallet.DebitRouting) : string.Empty;
 
                 // Masking stays on only when the device has no Touch or Face ID.
                 _isMasked = !parameter.DeviceHasTouchOrFaceId;
 
                 // The routing rule is added only on this branch, so new methods carry no
                 // required-routing check.
-                _routingNumberRule = ManualTriggerRule<string>.Create(CachedResources.AmountToPayDebitAccountRoutingRequired.Value, rn => !string.IsNullOrWhiteSpace(rn));
+                _routingNumberRule = new ActionValidationRule<string>(rn => !string.IsNullOrWhiteSpace(rn)) { ValidationMessage = CachedResources.AmountToPayDebitAccountRoutingRequired };
                 DebitRouting.Validations.Add(_routingNumberRule);
+            }
+        }
+
+        private void StringValue_OnAmountDidChange(object sender, string value) => RaisePropertyChanged(() => AccountNickName);
+
+        /// <summary>
+        /// Checks the form, then creates the payment method or renames the bound one, and closes
+        /// with the result.
+        /// </summary>
+        private async Task AddOrEditCommandHandler()
+        {
+            if (!AccountNickName.Validate() || AccountType.Value == null
+                || (IsNewPaymentMethod && !unsavedAccountNumMinLengthRule.Check(DebitAccount.Value))
+                || !DebitRouting.Validate())
+            {
+                return;
+            }
+
+            var wallet = IsNewPaymentMethod ? new Api.Models.Request.CreateWallet() : new Api.Models.Request.EditWallet { WalletId = boundWallet.WalletId };
+            wallet.AccountName = AccountNickName.Value;
+            wallet.AccountType = AccountType.Value;
+            wallet.DebitAccount = IsNewPaymentMethod ? DebitAccount.Value : boundWallet.DebitAccount;
+            wallet.DebitRouting = IsNewPaymentMethod ? DebitRouting.Value : boundWallet.DebitRouting;
+            wallet.PaymentType = boundWallet.PaymentType;
+            wallet.AccountNumber = _accountNumber.ToString();
+            wallet.ProductType = ProductType;
+
+            if (wallet is Api.Models.Request.EditWallet editWallet)
+            {
+                await _paymentsMediator.EditWalletAsync(editWallet);
+            }
+            else
+            {
+                await _paymentsMediator.AddWalletAsync(wallet);
+            }
+
+            WalletAddedOrEditted = true;
+            await NavigationService.Close(this, new AddEditPaymentResultParameter(boundWallet)
+            {
+                WalletAdded = IsNewPaymentMethod,
+                WalletUpdated = !IsNewPaymentMethod,
+                IsSaved = SaveForLater
+            });
+        }
+
+        /// <summary>
+        /// Asks before deleting; the answer goes to ConfirmDelete_OnUserResponse.
+        /// </summary>
+        private void DeleteCommandHandler() =>
+            _confirmDeleteInteraction.Raise(new CancelConfirmAlertQuestion
+            {
+                Question = Constants.TextConstants.Alert_Title_DeleteBankAccount,
+                Message = boundWallet.Nickname,
+                Callback = ConfirmDelete_OnUserResponse
+            });
+
+        private async void ConfirmDelete_OnUserResponse(DialogOptionResult result)
+        {
+            if (result != DialogOptionResult.Yes)
+            {
+                return;
+            }
+
+            if (await _paymentsMediator.DeleteWalletAsync(_accountNumber.ToString(), boundWallet.WalletId, ProductType))
+            {
+                await NavigationService.Close(this, new AddEditPaymentResultParameter(boundWallet) { WalletDeleted = true });
             }
         }
     }

@@ -44,15 +44,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// Button captions come from cached localized resources, so the view binds them as plain
         /// strings.
         /// </summary>
-        public string VerifyPhoneButtonText => CachedResources.AccountInformationVerifyButton.Value;
+        public string VerifyPhoneButtonText => CachedResources.AccountInformationVerifyButton;
 
-        public string CancelButtonText => CachedResources.AccountInformationCancelButton.Value;
+        public string CancelButtonText => CachedResources.AccountInformationCancelButton;
 
         /// <summary>
         /// The caption follows the disclaimer state: the consent-given text while it shows, the
         /// consent-requested text while hidden.
         /// </summary>
-        public string ShowHideButtonText => _isAdditionalDisclaimerVisible ? CachedResources.ConsentGiven.Value : CachedResources.ConsentRequested.Value;
+        public string ShowHideButtonText => _isAdditionalDisclaimerVisible ? CachedResources.ConsentGiven : CachedResources.ConsentRequested;
 
         public PhoneNumberValidatableObject CellPhoneField
         {
@@ -79,7 +79,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// <summary>
         /// Page analytics always report the add-phone state under this view model's name.
         /// </summary>
-        public override void SendAnalytics() => _analyticsService.SendAnalyticsForPage(AnalyticsState.OpenAddPhone, nameof(AddOtherPhoneNumberViewModel));
+        public override void SendAnalytics() => AnalyticsService.TrackState(AnalyticsState.PreferenceCenterPhoneUpdate, pageName: nameof(AddOtherPhoneNumberViewModel));
 
         /// <summary>
         /// The Account parameter is not read here; only the commands are built.
@@ -95,6 +95,19 @@ namespace PrisaLix.Mobile.Core.ViewModels
         protected override string TitleLocalizationResource => LocalizationResourceKeys.AccountInformationAddOtherPhoneNumberScreenTitleCaption;
 
         #region General Methods
+
+        /// <summary>
+        /// A valid number closes the screen with it; an invalid one shows the field's message.
+        /// </summary>
+        private async System.Threading.Tasks.Task VerifyPhoneCommandHandler()
+        {
+            if (CellPhoneField?.Validate() != true)
+            {
+                return;
+            }
+
+            await NavigationService.Close(this, new AddOtherPhoneResultParameter(true, CellPhoneField.Value));
+        }
 
         private void ShowHide()
         {

@@ -87,9 +87,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set => SetProperty(ref _principalAdditionalAmount, value);
         }
 
-        public bool IsPastAmountDueSelected => PaymentAmountSelection == Enums.PaymentAmountSelection.PastAmountDue;
+        public bool IsPastAmountDueSelected => PaymentAmountSelection == AmountToPaySelection.PastDueAmount;
 
-        public bool IsTotalAmountDueSelected => PaymentAmountSelection == Enums.PaymentAmountSelection.TotalAmountDue;
+        public bool IsTotalAmountDueSelected => PaymentAmountSelection == AmountToPaySelection.TotalDueAmount;
 
         /// <summary>
         /// The additional principal option shows only when a current amount due exists.
@@ -126,10 +126,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 // The fixed choices enable confirm at once; Other Amount also needs the entered
                 // text to parse as a decimal, because && binds tighter than ||.
-                return PaymentAmountSelection == Enums.PaymentAmountSelection.CurrentAmountDue
-                    || PaymentAmountSelection == Enums.PaymentAmountSelection.PastAmountDue
-                    || PaymentAmountSelection == Enums.PaymentAmountSelection.TotalAmountDue
-                    || PaymentAmountSelection == Enums.PaymentAmountSelection.OtherAmount
+                return PaymentAmountSelection == AmountToPaySelection.NextDueAmount
+                    || PaymentAmountSelection == AmountToPaySelection.PastDueAmount
+                    || PaymentAmountSelection == AmountToPaySelection.TotalDueAmount
+                    || PaymentAmountSelection == AmountToPaySelection.OtherAmount
                         && (TryParseToDecimalPaymentAmount(out _));
             }
         }
@@ -142,21 +142,21 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // Only Other Amount reports the typed amount; every other choice sends just the
             // selection name.
-            AnalyticsState analyticsState = PaymentAmountSelection == Enums.PaymentAmountSelection.OtherAmount ? AnalyticsState.AmountToPayOtherOption : AnalyticsState.AmountToPayOption;
+            AnalyticsState analyticsState = PaymentAmountSelection == AmountToPaySelection.OtherAmount ? AnalyticsState.AmountToPayOtherOption : AnalyticsState.AmountToPayOption;
             var widgets = new Dictionary<string, string>();
             switch (analyticsState)
             {
                 case AnalyticsState.AmountToPayOption:
                     widgets.Add(AnalyticsWidgetIds.Values.PaymentType, PaymentAmountSelection.ToString());
-                    _analyticsService.SendAnalyticsForPage(analyticsState, nameof(AmountToPayViewModel), widgets: widgets);
+                    AnalyticsService.SendAnalyticsForPage(analyticsState, nameof(AmountToPayViewModel), widgets: widgets);
                     break;
                 case AnalyticsState.AmountToPayOtherOption:
                     widgets.Add(AnalyticsWidgetIds.Values.PaymentType, PaymentAmountSelection.ToString());
                     widgets.Add(AnalyticsWidgetIds.Values.PaymentAmount, PaymentAmount.ToAmountWithCurrencyCode());
-                    _analyticsService.SendAnalyticsForPage(analyticsState, nameof(AmountToPayViewModel), widgets: widgets);
+                    AnalyticsService.SendAnalyticsForPage(analyticsState, nameof(AmountToPayViewModel), widgets: widgets);
                     break;
                 default:
-                    _analyticsService.SendAnalyticsForPage(analyticsState, nameof(AmountToPayViewModel), widgets: widgets);
+                    AnalyticsService.SendAnalyticsForPage(analyticsState, nameof(AmountToPayViewModel), widgets: widgets);
                     break;
             }
        }
@@ -166,7 +166,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             MapParameterValues(parameter);
 
 			// The analytics journey starts before the rules are set up and the handlers first run.
-			_analyticsService.StartAnalyticsJourneyForPage(AnalyticsState.AmountToPayOption);
+			AnalyticsService.StartAnalyticsJourneyForPage(AnalyticsState.AmountToPayOption);
 
 			//Add validations
 			ConfigurePaymentValidationRules();
@@ -197,19 +197,19 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             switch (PaymentAmountSelection)
             {
-                case Enums.PaymentAmountSelection.CurrentAmountDue:
+                case AmountToPaySelection.NextDueAmount:
                     CurrentAmountDueSelected();
                     break;
 
-                case Enums.PaymentAmountSelection.PastAmountDue:
+                case AmountToPaySelection.PastDueAmount:
                     PastAmountDueSelected();
                     break;
 
-                case Enums.PaymentAmountSelection.TotalAmountDue:
+                case AmountToPaySelection.TotalDueAmount:
                     TotalAmountDueSelected();
                     break;
 
-                case Enums.PaymentAmountSelection.OtherAmount:
+                case AmountToPaySelection.OtherAmount:
                     OtherAmountSelected();
                     break;
 
@@ -225,14 +225,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 // Minimum uses the principal-only value, Fixed the additional value, and Other the
                 // additional maximum.
                 case AmountToPaySelection.Minimum:
-                    UpdatePaymentBreakdown(_principalOnlyAmount.Value);
+                    UpdatePaymentBreakdown(_principalOnlyAmount.Amount);
                     break;
 
-                case AmountToPaySelection.Fixed:
-                    UpdatePaymentBreakdown(_principalAdditionalAmount.Value);
+                case AmountToPaySelection.PrincipalAdditionalAmount:
+                    UpdatePaymentBreakdown(_principalAdditionalAmount.Amount);
                     break;
 
-                case AmountToPaySelection.Other:
+                case AmountToPaySelection.OtherAmount:
                     UpdatePaymentBreakdown(_principalAdditionalAmount.MaxAmount);
                     break;
                 default:
@@ -245,7 +245,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // A null amount leaves the existing breakdown in place.
             if (amount != null)
             {
-                PaymentBreakdown = new PaymentBreakdown(amount, _currentAmountDue);
+                PaymentBreakdown = new PaymentBreakdown(_currentAmountDue?.Amount ?? 0, _pastAmountDue?.Amount ?? 0, amount);
             }
         }
         #endregion Event Handlers
@@ -375,7 +375,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // PastAmountDueSelected has none.
             if (ValidatableToPay != null)
             {
-                ValidatableToPay.Value = _currentAmountDue.Value;
+                ValidatableToPay.Value = _currentAmountDue.Amount;
             }
             ShowPrincipalPayments = false;
             PaymentAmountSelectionChanged(Enums.AnalyticsState.AmountToPayOption);
@@ -383,10 +383,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
 		protected void PastAmountDueSelected()
         {
-            ValidatableToPay.Value = _pastAmountDue.Value;
+            ValidatableToPay.Value = _pastAmountDue.Amount;
 
             // Past due starts its own journey tagged with its payment type.
-            _analyticsService.StartAnalyticsJourneyForPage(AnalyticsState.AmountToPayOption, new Dictionary<string, string> { { AnalyticsWidgetIds.Values.PaymentType, Enums.PaymentAmountSelection.PastAmountDue.ToString() } });
+            AnalyticsService.StartAnalyticsJourneyForPage(AnalyticsState.AmountToPayOption, new Dictionary<string, string> { { AnalyticsWidgetIds.Values.PaymentType, AmountToPaySelection.PastDueAmount.ToString() } });
             ShowPrincipalPayments = false;
         }
 
@@ -394,12 +394,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             if (ValidatableToPay != null)
             {
-                ValidatableToPay.Value = _totalAmountDue.Value;
+                ValidatableToPay.Value = _totalAmountDue.Amount;
             }
             ShowPrincipalPayments = false;
             PaymentAmountSelectionChanged(Enums.AnalyticsState.AmountToPayOption);
 
-			_analyticsService.StartAnalyticsJourneyForPage(AnalyticsState.AmountToPayOption);
+			AnalyticsService.StartAnalyticsJourneyForPage(AnalyticsState.AmountToPayOption);
 		}
 
 		protected sealed override void OtherAmountSelected()

@@ -73,7 +73,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public sealed override string ConfirmButtonText => AutoLinkAccountConfirmationLocalization.ConfirmYesButton;
 
         /// <summary>
-        /// Runs as async void, so only AppException and ApiException are handled here; any other
+        /// Runs as async void, so only handled HTTP errors and API errors are reported here; any other
         /// exception escapes to the synchronization context.
         /// </summary>
         public sealed override async void Prepare(List<Api.Models.Response.Account> parameter)
@@ -99,7 +99,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                         // last four SSN digits; with an empty list both values are null and a
                         // match needs null fields in the masked info.
                         var accountMaskedInfo = response.AccountMaskedInfo.Find(x =>
-                            x.LoanId == parameter.FirstOrDefault()?.AccountNumber &&
+                            x.LoanId == parameter.FirstOrDefault()?.AccountNumberString &&
                             x.SsnLast4 == parameter.FirstOrDefault()?.SsnLast4);
                         if (accountMaskedInfo != null)
                         {
@@ -110,13 +110,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     }
                 }
             }
-            catch (AppException ex)
+            catch (Api.Exceptions.HandledHttpRequestException ex)
             {
-                await HandleAppException(ex);
+                LogErrorException(ex);
             }
-            catch (ApiException ex)
+            catch (Api.Exceptions.APIException ex)
             {
-                await HandleApiException(ex);
+                LogErrorException(ex);
             }
         }
 

@@ -4,6 +4,7 @@ using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
@@ -29,6 +30,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         bool _isNewAutoPay;
 
         IAccountMediator _accountMediator;
+        readonly IPaymentsMediator _paymentsMediator;
+
+        public AutoPayConfirmationViewModel(IPaymentsMediator paymentsMediator)
+        {
+            _paymentsMediator = paymentsMediator;
+        }
 
         public string PaymentFrequency
         {
@@ -69,7 +76,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// The day of the month gets an ordinal suffix, e.g. a next payment on the 3rd gives "3rd".
         /// The frequency is lowercased, so a null frequency throws here.
         /// </summary>
-        public string PaymentConfirmationText => string.Format(PaymentConfirmLocalization.AutoPaymentBody, _amountToPay?.FormatToCurrency(), _nextPayment?.Day.AddSuffix(), _paymentFrequency.ToLower());
+        public string PaymentConfirmationText => string.Format(PaymentConfirmLocalization.AutoPaymentBody, _amountToPay?.FormatCurrency(), _nextPayment?.Day.AddSuffix(), _paymentFrequency.ToLower());
 
         public sealed override void Prepare(ConfirmationAutoPaymentParameter parameter)
         {
@@ -92,15 +99,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             string lastLoanId = await _accountMediator.GetLastLoanId();
 
             await NavigationService.Close(this);
-            // Screens close from this one back toward the payment start; the make-payment screen
-            // closes last, after the account data is reloaded and change listeners are notified.
-            await NavigationService.Close(SettleAccountViewModel);
-            await NavigationService.Close(PaymentMethodViewModel);
-            await AccountMediator.GetGmfAccount(lastLoanId, true);
-            await AccountMediator.GetNonGmfAccount(lastLoanId);
-            AccountMediator.AccountsLoading = false;
-            AccountMediator.NotifyAccountChanged(lastLoanId);
-            await NavigationService.Close(MakePaymentViewModel);
+            // The account data is reloaded after this screen closes, so the loan just set up
+            // (lastLoanId) shows its plan.
+            await _accountMediator.GetProfileAsync(true);
         }
 
         protected sealed override string TitleLocalizationResource => PaymentConfirmLocalization.LabelBarSetUpPaymentPlan;

@@ -62,7 +62,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public IMvxAsyncCommand<PaymentFrequencyType> FrequencySelectedCommand { get; private set; }
 
-        void ToggleHapticFeedback() => _hapticEngine?.Selection();
+        void ToggleHapticFeedback() => _hapticEngine?.Response(HapticResponse.ButtonTap);
 
         public sealed override void Prepare()
         {

@@ -6,7 +6,6 @@ using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
-using PrisaLix.Mobile.Core.Localization;
 using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
@@ -15,6 +14,12 @@ using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Commands;
+using Acr.UserDialogs;
+using PrisaLix.Mobile.Api.Models.Request.Profile.Accounts.Paperless;
+using PrisaLix.Mobile.Core.Interfaces;
+using System.Collections.Generic;
+using System.Linq;
+using ValidationResource = PrisaLix.Mobile.Core.Resources.ValidationResources;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -30,12 +35,21 @@ namespace PrisaLix.Mobile.Core.ViewModels
         
         readonly IAccountMediator _accountMediator;
         readonly IPaymentsMediator _paymentsMediator;
+        readonly IAutoLinkService _autoLinkService;
 
-        public AutoPayReviewViewModel(IAccountMediator accountMediator, IPaymentsMediator paymentsMediator)
+        public AutoPayReviewViewModel(IAccountMediator accountMediator, IPaymentsMediator paymentsMediator, IAutoLinkService autoLinkService)
         {
             _accountMediator = accountMediator;
             _paymentsMediator = paymentsMediator;
+            _autoLinkService = autoLinkService;
         }
+
+        /// <summary>
+        /// The accounts to enroll in paperless, filled from the auto-link search.
+        /// </summary>
+        List<PaperlessEnrollmentModel> AccountCollection { get; } = new List<PaperlessEnrollmentModel>();
+
+        public bool IsViewModelDataValid { get; private set; }
         
         public BrandLogoType BrandType { get; private set; }
 
@@ -87,8 +101,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             BrandType = parameter.BrandType;
             MonthlyPaymentText = parameter.MonthlyPaymentText;
             MakeAndYear = parameter.MakeAndYear;
-            PaymentMethod = parameter.PaymentMethod;
-            Frequency = parameter.Frequency;
+            PaymentMethod = parameter.PaymentMethod?.AccountName;
+            Frequency = parameter.PaymentFrequency;
             AccountState = parameter.AccountState;
             IsPastDue = parameter.IsPastDue;
             IsChargeOff = parameter.IsChargeOff;
@@ -98,6 +112,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             AccountNumber = parameter.AccountNumber;
             PaymentAmount = parameter.PaymentAmount;
             ShowFinalPaymentNotice = parameter.ShowFinalPaymentNotice;
+            Email = new StringInputValidatableObject();
+            AddValidations();
             
             ScheduleCommand = new MvxCommand(async () => await ScheduleButtonClicked());
             OnTermsAndConditionsCheckedCommand = new MvxCommand<bool>(OnTermsAndConditionsChecked);
@@ -117,10 +133,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         void AddValidations()
         {
             TermsAndConditionsField = new InputValidatableObject<bool>();
-            _termsAndConditionsField.Validations.Add(new RequiredRule<bool>());
+            _termsAndConditionsField.Validations.Add(new IsCheckedRule());
             
-            _email.Validations.Add(new RequiredRule());
-            _email.Validations.Add(new RegexRule(RegularExpressions.EmailOptional));
+            _email.Validations.Add(new IsRequiredRule());
+            _email.Validations.Add(new EmailRule());
             _email.Validations.Add(new MaxLengthRule(50));
         }
         
@@ -129,6 +145,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _termsAndConditionsField.Value = selected;
             
             SetViewModelDataValid();
+        }
+
+        void SetViewModelDataValid()
+        {
+            var termsValid = _termsAndConditionsField.Validate();
+            IsViewModelDataValid = _email.Validate() && termsValid;
         }
 
         async Task ScheduleButtonClicked()
@@ -177,7 +199,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 case AutoLinkEnrollmentStep.Step2:
                     // Declining undoes the account setup: the account is removed locally, its
                     // wallet entry is rolled back, and this screen closes.
-                    var shouldContinue = await UserDialogService.ConfirmAsync(ValidationResource.AutoLinkStep2Message, ValidationResource.AutoLinkStep2Title, ValidationResource.ButtonContinue, ValidationResource.ButtonCancel);
+                    var shouldContinue = await UserDialogs.Instance.ConfirmAsync(ValidationResource.AutoLinkStep2Message, ValidationResource.AutoLinkStep2Title, ValidationResource.ButtonContinue, ValidationResource.ButtonCancel);
                     if (!shouldContinue)
                     {
                         _accountMediator.RemoveGmfAccount(_data.AccountNumber.ToString());
@@ -190,7 +212,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     break;
             }
 
-            var accounts = _accountMediator.GetAutoLinkAccounts();
+            var accounts = _autoLinkService.GetAutoLinkAccounts();
 
             // Stops here when the search result has no unlinked accounts entry or that entry is
             // empty.
@@ -211,8 +233,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // The same collection is filled twice with the flag false and then true; the order of
             // the calls is kept as written.
-            _accountMediator.GetPaperlessEnrollmentAccountCollection(AccountCollection, _data.AccountNumber.ToString(), false, accounts);
-            _accountMediator.GetPaperlessEnrollmentAccountCollection(AccountCollection, _data.AccountNumber.ToString(), true, accounts);
+            _autoLinkService.GetPaperlessEnrollmentAccountCollection(AccountCollection, _data.AccountNumber.ToString(), false, accounts);
+            _autoLinkService.GetPaperlessEnrollmentAccountCollection(AccountCollection, _data.AccountNumber.ToString(), true, accounts);
         }
 
         async Task<bool> PerformEnrollment(string emailAddress)
@@ -220,18 +242,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
             var profile = await _accountMediator.GetProfileAsync();
             // Uses the first mobile number in the profile; when there is none an empty string is
             // sent.
-            var phone = profile.PhoneNumbers.Find(x => x.Type == PhoneNumberType.Mobile);
+            var phone = profile.Accounts?.FirstOrDefault()?.ContactInfo?.OtherPhone;
 
             var request = new PaperlessUpdateRequest
             {
                 AccountCollection = AccountCollection,
                 EmailAddress = emailAddress,
-                Phone = phone?.Number ?? string.Empty
+                Phone = phone ?? string.Empty
             };
             var response = await _autoLinkService.PaperlessEnroll(request);
             if (response.Status != PaperlessUpdateStatus.Success)
             {
-                await UserDialogService.ConfirmAsync(ValidationResource.PaperlessErrorUnknownMessage,
+                await UserDialogs.Instance.ConfirmAsync(ValidationResource.PaperlessErrorUnknownMessage,
                     ValidationResource.PaperlessErrorUnknownTitle,
                     ValidationResource.ButtonOk,
                     ValidationResource.ButtonCancel);

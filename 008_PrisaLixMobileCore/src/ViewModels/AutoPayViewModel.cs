@@ -6,7 +6,10 @@ using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Api.Services;
-using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
@@ -17,6 +20,7 @@ using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using Acr.UserDialogs;
+using Xamarin.Essentials;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -31,6 +35,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _timeService = timeService;
             _accountMediator = accountMediator;
             _paymentsMediator = paymentsMediator;
+            OnTermsAndConditionsCheckedCommand = new MvxCommand<bool>(OnTermsAndConditionsChecked);
+            ShowDatePickerCommand = new MvxCommand(ShowHideDatePicker);
         }
 
         private Account _accountData;
@@ -55,7 +61,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// <summary>
         /// The link is placed into the localized text, which must contain a {0} placeholder.
         /// </summary>
-        public string TermsAndConditionsText => string.Format(AppResources.CreateAccount_TermsOfUseText, Locations.Links.TERMS_OF_USE_URL);
+        public string TermsAndConditionsText => string.Format(AppResources.CreateAccount_TermsOfUseText, Urls.TermsAndConditionsUrl);
 
         public override void Prepare(AutoPayParameter parameter)
         {
@@ -84,7 +90,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 // Needs _accountData, so only the new-plan path runs this. PlanStartDate must
                 // already exist, which is why it comes after AddValidations.
-                var (startDateRange, endDateRange) = this.CalculatePaymentStartRange(_accountData.PaymentDueDate);
+                var (startDateRange, endDateRange) = this.CalculatePaymentStartRange(_accountData.NextPaymentDate);
                 // The casts turn the range ends into plain DateTimeOffset values for the error
                 // message.
                 PlanStartDate.ErrorMessage = this.CreateAccountDateError((DateTimeOffset)startDateRange, (DateTimeOffset)endDateRange);
@@ -93,7 +99,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public override void SendAnalytics()
         {
-            AnalyticUtility.ReportEvent(AnalyticsEventsNames.CLICKED_NAV_ITEM, nameof(AutoPayViewModel), AnalyticsPageValues.AutoPayEdit);
+            AnalyticsService.TrackEvent(AnalyticsEventNames.CLICKED_NAV_ITEM, nameof(AutoPayViewModel), AnalyticsPageValues.AutoPayEdit);
         }
 
         private void AddValidations()
@@ -113,7 +119,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
                 // An empty e-mail skips validation. Only a non-empty value has to be a valid
                 // address.
-                EmailField = new StringInputValidatableObject(ValidationType.Email)
+                EmailField = new StringInputValidatableObject(Enums.ValidationType.Email)
                 {
                     ByPassValidationIfEmpty = true,
                     ValueForCompare = EmptyStringValue
@@ -124,14 +130,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     Value = false
                 };
                 // Saving requires the box to be ticked, and it starts unticked.
-                TermsAndConditionsField.Validations.Add(new IsRequiredRule()
+                TermsAndConditionsField.Validations.Add(new IsCheckedRule()
                 {
                     ValidationMessage = AppResources.Onboarding_IAgreeWithTermAndConditionError,
                 });
             }
         }
 
-        public string AccountNumber { get; private set; }
+        public long AccountNumber { get; private set; }
         public string PlanId { get; set; }
         public bool IsNewAutoPay { get; private set; }
         public bool IsPastDue { get; private set; }
@@ -146,15 +152,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set
             {
                 _accountData = value;
-                IsPastDue = _accountData.IsPastDue;
-                IsChargeOff = _accountData.IsChargeOff;
-                MakeAndYear = _accountData.MakeAndYear;
+                IsPastDue = _accountData.PastDue;
+                IsChargeOff = _accountData.ChargeOff;
+                MakeAndYear = _accountData.Vehicle?.DisplayTitle;
                 AccountNumber = _accountData.AccountNumber;
-                BrandType = _accountData.BrandType;
+                BrandType = _accountData.Vehicle?.BrandLogoType ?? default;
                 // Charge-off accounts show a monthly payment of zero rather than the account's
                 // amount.
-                MonthlyPayment = IsChargeOff ? default(decimal) : _accountData.MonthlyPayment;
-                MonthlyPaymentText = MonthlyPayment.ToDefaultCurrencyNumberString();
+                MonthlyPayment = IsChargeOff ? default(decimal) : _accountData.NextPaymentAmount;
+                MonthlyPaymentText = MonthlyPayment.FormatCurrency();
             }
         }
 
@@ -178,8 +184,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 }
                 // When editing, the plan's own amount replaces the monthly payment, and the
                 // charge-off zeroing does not apply.
-                MonthlyPayment = _autoPay.PaymentAmount;
-                MonthlyPaymentText = MonthlyPayment.ToDefaultCurrencyNumberString();
+                MonthlyPayment = _autoPay.AmountBase.GetValueOrDefault();
+                MonthlyPaymentText = MonthlyPayment.FormatCurrency();
             }
         }
 
@@ -191,7 +197,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 _paymentFrequency = value;
                 // Keeps the display text in step with the enum. Assign the property rather than
                 // the field so the text follows.
-                ScheduledPaymentFrequencyText = _paymentFrequency.GetScheduledPaymentFrequencyType();
+                ScheduledPaymentFrequencyText = _paymentFrequency.GetDescription();
             }
         }
         /// <summary>
@@ -202,7 +208,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// <summary>
         /// On the edit path this is an empty string, because no account data is loaded there.
         /// </summary>
-        public string RecurringFrequency => _accountData?.PaymentFrequency.GetScheduledPaymentFrequencyType() ?? string.Empty;
+        public string RecurringFrequency => _accountData?.PaymentFrequency.GetDescription() ?? string.Empty;
         public string ScheduledPaymentFrequencyText
         {
             get => _scheduledPaymentFrequencyText;
@@ -232,7 +238,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set
             {
                 _selectedRecurringPayment = value;
-                SelectedPaymentMethodName = _selectedRecurringPayment.PaymentMethodName;
+                SelectedPaymentMethodName = _selectedRecurringPayment.AccountName;
             }
         }
         public string SelectedPaymentMethodName
@@ -287,8 +293,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// Reads _accountData, which only the new-plan path sets. Each access recalculates the
         /// range.
         /// </summary>
-        public DateTimeOffset PlanStartMinDatePickerDate => this.CalculatePaymentStartRange(_accountData.PaymentDueDate).Item1;
-        public DateTimeOffset PlanStartMaxDatePickerDate => this.CalculatePaymentStartRange(_accountData.PaymentDueDate).Item2;
+        public DateTimeOffset PlanStartMinDatePickerDate => this.CalculatePaymentStartRange(_accountData.NextPaymentDate).Item1;
+        public DateTimeOffset PlanStartMaxDatePickerDate => this.CalculatePaymentStartRange(_accountData.NextPaymentDate).Item2;
 
         public DateTime Today
         {
@@ -332,7 +338,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// <summary>
         /// The backing field is never assigned, so each read of this property builds a new command.
         /// </summary>
-        public IMvxCommand GoToTermsOfServiceCommand => _goToTermsOfServiceCommand ?? new MvxCommand(() => AppNavigation.OpenExternalLink(Locations.Links.TERMS_OF_USE_URL));
+        public IMvxCommand GoToTermsOfServiceCommand => _goToTermsOfServiceCommand ?? new MvxAsyncCommand(() => Launcher.OpenAsync(Urls.TermsAndConditionsUrl));
 
         private IMvxCommand _goToAmountToPayCommand;
         public IMvxCommand GoToAmountToPayCommand
@@ -364,10 +370,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // The result callback goes through the PaymentFrequency setter, which also refreshes
             // the displayed frequency text.
-            await NavigationService.PushViewModelForResult<AutoPayFrequencyViewModel, PaymentFrequencyResultParameter, PaymentFrequencyType>(AccountNumber, PlanId, PaymentFrequency, paymentFrequencyResultParam =>
-            {
-                PaymentFrequency = paymentFrequencyResultParam;
-            });
+            var paymentFrequencyResultParam = await NavigationService.Navigate<AutoPayFrequencyViewModel, PaymentFrequencyParameter, PaymentFrequencyType>(new PaymentFrequencyParameter(_accountData, PaymentFrequency));
+            PaymentFrequency = paymentFrequencyResultParam;
         });
 
         private IMvxCommand<bool> _onTermsAndConditionsCheckedCommand;
@@ -382,7 +386,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// Falls back to the command that closes the create-account flow, because the backing field
         /// is never assigned.
         /// </summary>
-        public IMvxCommand GoBackCommand => _goBackCommand ?? AppNavigation.CloseCreateAccountFlowCommand();
+        public IMvxCommand GoBackCommand => _goBackCommand ?? new MvxAsyncCommand(() => NavigationService.Close(this));
 
         private IMvxCommand _showDatePickerCommand;
         public IMvxCommand ShowDatePickerCommand
@@ -401,6 +405,22 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // Each call flips visibility, so the same command both opens and closes the picker.
             ShowDatePicker = !ShowDatePicker;
         }
+
+        private const string EmptyStringValue = "";
+
+        /// <summary>
+        /// The first payment may fall from tomorrow up to the account's payment due date (only
+        /// tomorrow when the due date is unknown or not after tomorrow).
+        /// </summary>
+        private (DateTimeOffset, DateTimeOffset) CalculatePaymentStartRange(DateTimeOffset? paymentDueDate)
+        {
+            var startDate = new DateTimeOffset(Today.AddDays(1));
+            var endDate = paymentDueDate.HasValue && paymentDueDate.Value.Date > startDate.Date ? new DateTimeOffset(paymentDueDate.Value.Date) : startDate;
+            return (startDate, endDate);
+        }
+
+        private string CreateAccountDateError(DateTimeOffset startDate, DateTimeOffset endDate) =>
+            string.Format(AppResources.Validations_PlanStartDateRange, startDate.ToString("d"), endDate.ToString("d"));
 
         /// <summary>
         /// async void, because it is used as a dialog callback. Exceptions thrown after the await

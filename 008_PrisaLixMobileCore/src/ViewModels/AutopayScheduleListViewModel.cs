@@ -12,6 +12,7 @@ using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
+using Acr.UserDialogs;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -35,9 +36,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _paymentsMediator = paymentsMediator;
         }
         
-        public Api.Models.Response.Account SelectedAccount => _selectedAccountDropdownItem?.Value;
+        public Api.Models.Response.Account SelectedAccount => _selectedAccountDropdownItem?.Data;
         public float PaymentPercentage => CalculatePaymentPercentage();
         public string PaymentMessagingLabel => DecoratedMessagingLabel();
+
+        /// <summary>
+        /// Index of the account shown selected in the dropdown.
+        /// </summary>
+        public int SourceIndex { get; set; }
 
         public long RemainingPayments
         {
@@ -77,13 +83,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         async Task GetAccountsDropdownItems()
         {
-            var loadingOverlay = AccountMediator.GetLoadingOverlayIfNotPresent();
+            IsBusy = true;
             var assets = await _accountMediator.GetProfileAsync();
             // Only open accounts are listed, each labelled "<model year> <model>".
-            AccountDropdownItems = assets.Accounts.Select(account => new DropdownItem<Api.Models.Response.Account>(account, $"{account.AssetBase.ModelYear} {account.AssetBase.Model}"))
-                .Where(paymentItem => paymentItem.Value.AccountState == AccountState.Open)
+            AccountDropdownItems = assets.Accounts.Select(account => new DropdownItem<Api.Models.Response.Account>(account) { Title = $"{account.Vehicle?.VehicleYear} {account.Vehicle?.VehicleModel}" })
+                .Where(paymentItem => paymentItem.Data.AccountState == AccountState.Open)
                 .ToList();
-            loadingOverlay?.Dispose();
+            IsBusy = false;
             
             // The first account is loaded automatically only when nothing has been selected yet,
             // so a selection survives the view appearing again.
@@ -97,26 +103,24 @@ namespace PrisaLix.Mobile.Core.ViewModels
         async Task InitializeRecurringPayment(DropdownItem<Api.Models.Response.Account> selected)
         {
             SelectedAccountDropdownItem = selected;
-            var data = await _paymentsMediator.GetRecurringPaymentSchedule(SelectedAccount.AccountNumber);
+            var data = await _paymentsMediator.GetAutoPayAsync(SelectedAccount.AccountNumberString, SelectedAccount.ProductType);
             // A null response falls back to the schedule loaded before; the error is shown only
             // when there is neither.
             if (data == null && _recurringPaymentSchedule == null)
             {
                 // throws an error when the data is null and RecurringPaymentSchedule is null because they are required
-                 await HandleAppException(new AppException(ErrorType.Unknown, GlobalExceptionLocalization.ErrorUnknownMessage));
+                 await UserDialogs.Instance.AlertAsync(GlobalExceptionLocalization.ErrorUnknownMessage);
                 return;
             }
             
             RecurringPaymentSchedule = data ?? _recurringPaymentSchedule;
-            RemainingPayments = _recurringPaymentSchedule.RemainingPayments;
-            OriginalTermMonthlyQuantity = _recurringPaymentSchedule.OriginalTermMonthlyQuantity;
+            RemainingPayments = SelectedAccount.RemainingPayments;
+            OriginalTermMonthlyQuantity = SelectedAccount.OriginalTermMonthlyQuantity;
             
-            RecurringPaymentsScheduleCellItems = _recurringPaymentSchedule.SchedulePayments.Select(c => new RecurringPaymentScheduleCellItem {
-                PaymentNumber = c.PaymentNumber,
-                PaymentAmount = c.PaymentAmount,
-                DueDate = c.DueDate,
-                LeadDay = c.LeadDay
-            }).ToList();
+            RecurringPaymentsScheduleCellItems = (_recurringPaymentSchedule.PaymentDates ?? new DateTimeOffset?[0]).Select(dueDate => new RecurringPaymentScheduleCellItem(
+                _recurringPaymentSchedule.AmountBase,
+                dueDate
+            )).ToList();
         }
 
         /// <summary>
@@ -129,7 +133,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         string DecoratedMessagingLabel()
         {
             // Throws if the schedule has no payments, since First() needs at least one item.
-            var firstPaymentDate = _recurringPaymentScheduleCellItem.First().DueDate;
+            var firstPaymentDate = _recurringPaymentScheduleCellItem.First().PaymentScheduleDate;
 
             // A first due date in the future takes priority over the paid-off and fallback
             // messages.
@@ -142,7 +146,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 // The label reads "last payment" but uses the first item's due date; .Value throws
                 // when that date is null.
-                var lastPaymentDate = DateTimeHelper.DateTimeFromTicks(_recurringPaymentScheduleCellItem.First().DueDate.Value.Ticks);
+                var lastPaymentDate = DateTimeHelper.DateTimeFromTicks(_recurringPaymentScheduleCellItem.First().PaymentScheduleDate.Value.Ticks);
                 return String.Format(AutopayScheduleLists.FuturePayment, lastPaymentDate.ToString(PaymentLocalization.PaymentDateFormat));
             }
 
@@ -157,7 +161,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
         
         /// <summary>
-        /// Async void again: exceptions other than AppException and ApiException are not handled
+        /// Async void again: exceptions other than handled HTTP errors and API errors are not handled
         /// here. Runs every time the view appears.
         /// </summary>
         public override async void ViewAppearing()
@@ -166,13 +170,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 await GetAccountsDropdownItems();
             }
-            catch (AppException ex)
+            catch (Api.Exceptions.HandledHttpRequestException ex)
             {
-                await HandleAppException(ex);
+                LogErrorException(ex);
             }
-            catch (ApiException ex)
+            catch (Api.Exceptions.APIException ex)
             {
-                await HandleApiException(ex);
+                LogErrorException(ex);
             }
         }
     }

@@ -17,7 +17,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
     /// Web page for customer refunds that returns a refund status to the caller when closed.
     /// </summary>
     public sealed class CustomerRefundsWebViewModel : 
-        CancelAlertWebViewModel<RefundWebViewParameter>, IMvxViewModelResult<AciRefundStatus>
+        CancelAlertWebViewModel<RefundWebViewParameter>, IMvxViewModel<RefundWebViewParameter, AciRefundStatus>
     {
         private readonly IRefundMediator _refundMediator;
 

@@ -20,6 +20,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
     using PrisaLix.Mobile.Core.Mediators;
     using PrisaLix.Mobile.Core.Resources;
     using PrisaLix.Mobile.Core.Services;
+    using PrisaLix.Mobile.Core.Enums;
+    using PrisaLix.Mobile.Core.Stores;
+    using System.Collections.ObjectModel;
+    using MvvmCross;
     using PrisaLix.Mobile.Core.Utils;
     using PrisaLix.Mobile.Core.ViewModels.Base;
     using PrisaLix.Mobile.Core.ViewModels.Cards;
@@ -91,7 +95,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set => SetProperty(ref _profileData, value);
         }
 
-        public bool HasMultipleAccounts => ProfileData?.Accounts?.Count > 1;
+        public bool HasMultipleAccounts => ProfileData?.Accounts?.Length > 1;
 
         private bool _selectedAccountUpdatedFromAnotherScreen;
         public bool SelectedAccountUpdatedFromAnotherScreen
@@ -125,7 +129,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set => SetProperty(ref _isPaperlessEligible, value);
         }
 
-        public bool ShowPaperlessPromo => IsPaperlessEligible && _deviceStore.DeviceRegistration?.IsPaperlessOptedOut.GetValueOrDefault() == true;
+        public bool ShowPaperlessPromo => IsPaperlessEligible && DeviceRegistration?.IsPaperlessOptedOut.GetValueOrDefault() == true;
 
         private bool _isDefermentEligible;
         public bool IsDefermentEligible
@@ -162,12 +166,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private void CarouselSwipeHapticFeedback()
         {
-            _hapticEngine.PerformFeedback(HapticFeedbackType.Selection);
+            _hapticEngine.Response(HapticResponse.CarouselSwipe);
         }
 
         private void ButtonTapHapticFeedback()
         {
-            _hapticEngine.PerformFeedback(HapticFeedbackType.ButtonTap);
+            _hapticEngine.Response(HapticResponse.ButtonTap);
         }
 
         public override void Prepare(RootViewModelParameter parameter)
@@ -175,7 +179,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // One card view model is built per dashboard card from the success messages, and each
             // is given the same profile response.
             Cards = new MvxObservableCollection<DashboardCarouselCardViewModel>(
-                 parameter.SuccessMessages.DashboardCards.Select(vm => GetDashboardCarouselCardViewModel(vm, parameter.SuccessMessages.ProfileResponse)).ToList());
+                 (ProfileStore.Profile?.Accounts ?? new Account[0]).Select(vm => GetDashboardCarouselCardViewModel(vm, ProfileStore.Profile)).ToList());
 
             // If the server returned no cards, placeholder cards are shown so the carousel and the
             // selection below always have something to work with.
@@ -189,7 +193,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             // A missing profile or flag counts as false, so the multi-contract payment card is
             // left out.
-            var showMultiContractPaymentCard = parameter.SuccessMessages?.ProfileResponse?.MultiContractPaymentAccount ?? false;
+            var showMultiContractPaymentCard = ProfileStore.Profile?.MultiContractPaymentAccount ?? false;
             var multiContractPaymentCard = new BridgingLoanCarouselCardViewModel() { IsBridgingLoanPaymentCard = showMultiContractPaymentCard };
             // Remove and Contains compare with the card type's Equals. The freshly built instance
             // only matches an existing card if that equality is not by reference.
@@ -203,14 +207,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             // Kept so later steps can reach the original success messages after Prepare.
             _successMessages = parameter;
-            ProfileData = _successMessages.SuccessMessages.ProfileResponse;
+            ProfileData = ProfileStore.Profile;
         }
 
         public override void SendAnalytics()
         {
             // Fire-and-forget: the analytics send is not awaited, so the timer setup below runs
             // even if the send is slow or fails.
-            _ = _accountMediator.SendDashboardAnalyticsEventAsync(ProfileData, ShowPaperlessPromo, SelectedItem?.TagData);
+            AnalyticsService?.TrackPageViewed(AnalyticsEvents.Home.HomeScreen);
             // A single-shot timer that asks for an app review after the user has kept the app
             // running for a while.
             _appReviewTimer = new Timer();
@@ -232,20 +236,20 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // With no profile or no accounts there is nothing to select, so the boarded contracts
             // and cache are reloaded first.
-            if (_deviceStore.ProfileResponse is null || !_deviceStore.ProfileResponse.Accounts.Any())
+            if (ProfileStore.Profile is null || !ProfileStore.Profile.Accounts.Any())
             {
                 IsBusy = true;
                 await Task.WhenAll(
                     _accountMediator.UpdateBoardedContractsAsync(),
-                    _deviceStore.UpdateBoardedCacheAsync()
+                    _accountMediator.GetProfileAsync(true)
                 );
                 IsBusy = false;
-                // Saved after the reload so the refreshed profile is stored before it is checked
+                // Taken after the reload so the refreshed profile is shown before it is checked
                 // again.
-                await _deviceStore.SaveAsync();
+                ProfileData = ProfileStore.Profile;
 
                 // If the reload still produced no accounts, the selection step below is skipped.
-                if (_deviceStore.ProfileResponse is null || !_deviceStore.ProfileResponse.Accounts.Any())
+                if (ProfileStore.Profile is null || !ProfileStore.Profile.Accounts.Any())
                     return;
             }
 
@@ -257,20 +261,20 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public override void ViewDisappearing()
         {
             // The message sent below reads DeviceRegistration, so nothing is sent without it.
-            if (_deviceStore.DeviceRegistration is null)
+            if (DeviceRegistration is null)
                 return;
 
             if (SelectedItem is null)
                 return;
 
-            // The selected account is written to the shared ContractSet so other screens open on
+            // The selected account is written to the shared ViewModelStore so other screens open on
             // the same account.
-            if (!(SelectedItem.BoardedAccount is null))
-                ContractSet.ActiveAccountNumber = SelectedItem.BoardedAccount.AccountNumber;
+            if (!(SelectedItem.Account is null))
+                ViewModelStore.GlobalSelectedAccountNumber = SelectedItem.Account.AccountNumber;
 
             var updateNickname =
                 Settings.CanUpdateServicingNow &&
-                !_deviceStore.DeviceRegistration.WasRegisteredWithNickname;
+                !DeviceRegistration.WasRegisteredWithNickname;
 
             var surveySettings = Settings.SurveySettings;
 
@@ -286,10 +290,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 Settings.SurveySettings = surveySettings;
             }
 
-            MessageService.Send(new DashboardDisappearingMessage(
+            Messenger.Publish(new DashboardDisappearingMessage(
+                this,
                 accountUpdateNickname: updateNickname,
                 triggerSurvey: triggerSurvey,
-                deviceRegistered: _deviceStore.DeviceRegistration.HasActiveContract)
+                deviceRegistered: DeviceRegistration.HasActiveContract)
             {
                 IsDefermentEligible = IsDefermentEligible,
                 IsPaperlessEligible = IsPaperlessEligible
@@ -310,7 +315,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             if (ShouldUpdateCard())
             {
                 // Update card - which ActiveContract
-                var index = Cards.IndexOf(_ => _.TagData.ContractState == ContractStates.ACTIVEBRIDGINGLOANCONTRACT);
+                var index = Cards.ToList().FindIndex(_ => _ is BridgingLoanCarouselCardViewModel);
                 // IndexOf returns -1 when no card is an active bridging-loan contract. In that
                 // case the carousel is left as it is.
                 if (index > -1)
@@ -323,7 +328,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 }
             }
 
-            MessageService.Send(new KillActivityMessage());
+            Messenger.Publish(new KillActivityMessage(this));
 
             if (_updateCardsOnAppearing)
             {
@@ -351,20 +356,20 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // Nothing is pending from another screen. This also depends on SelectedItem being set,
             // which Prepare guarantees.
-            if (ContractSet.ActiveAccountNumber is null)
+            if (!ViewModelStore.IsGlobalSelectedAccountNumberSet)
                 return;
 
-            if (ContractSet.ActiveAccountNumber == SelectedItem.BoardedAccount?.AccountNumber)
+            if (ViewModelStore.GlobalSelectedAccountNumber == SelectedItem.Account?.AccountNumber)
                 return;
 
             var index = Cards.ToList().FindIndex(x =>
-                x.BoardedAccount != null
-                && x.BoardedAccount.AccountNumber == ContractSet.ActiveAccountNumber
+                x.Account != null
+                && x.Account.AccountNumber == ViewModelStore.GlobalSelectedAccountNumber
             );
 
             // The pending account is consumed whether or not a matching card exists, so it is not
             // applied again on the next appearance.
-            ContractSet.SetActiveAccount(null);
+            ViewModelStore.GlobalSelectedAccountNumber = 0;
 
             if (index >= 0)
                 SelectedItem = Cards[index];
@@ -385,12 +390,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // A missing profile or status is treated as an empty status, and no notification is
             // built.
-            var status = _deviceStore?.ProfileResponse?.Status ?? string.Empty;
+            var status = ProfileStore.Profile?.Status ?? string.Empty;
             if (string.IsNullOrEmpty(status) || HideAccountNotificationItem)
                 return;
             AccountNotificationItem = new NotificationItem(txt =>
             {
-                var isServiceNow = _deviceStore?.ProfileResponse.IsServiceNow ?? false;
+                var isServiceNow = ProfileStore.Profile?.IsServiceNow ?? false;
                 txt.Message = isServiceNow ? ProfileResources.LoginNotification : ProfileResources.LoginNotificationSn;
                 // The status is matched in lower case. Any status not listed gets an empty title.
                 txt.Title = (status.ToLower()) switch
@@ -415,7 +420,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private void AlwaysOnFeedbackSurvey()
         {
-            _ = _userFeedbackService.ShowUserFeedbackAsync();
+            _userFeedbackService.DisplayAlwaysOnSurvey();
         }
 
         private void UserFeedbackService_CanDisplaySurveysChanged(bool canDisplaySurveys)
@@ -432,9 +437,45 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // thread for its UI.
             Xamarin.Essentials.MainThread.BeginInvokeOnMainThread(async () =>
             {
-                await _accountMediator.HandleAppReviewRequestTrigger();
+                _userFeedbackService.DisplayAppReview();
             });
         }
+
+        private IDataStore ProfileStore => Mvx.IoCProvider.Resolve<IDataStore>();
+
+        /// <summary>
+        /// What the device is registered with, read from the profile: whether the selected account
+        /// still gets paper statements and whether any account is open.
+        /// </summary>
+        private DeviceRegistration DeviceRegistration => ProfileData == null ? null : new DeviceRegistration
+        {
+            IsPaperlessOptedOut = SelectedItem?.Account?.EBillEnroll == false,
+            HasActiveContract = ProfileData.Accounts?.Any(account => account.AccountState == Api.Enums.AccountState.Open) == true
+        };
+
+        private DashboardCarouselCardViewModel GetDashboardCarouselCardViewModel(Account account, UserProfileResponse profile)
+        {
+            var card = new DashboardCarouselCardViewModel(NavigationService, null, _accountMediator, AnalyticsService, account, profile?.EmailAddress, _timeService);
+            card.Update(account);
+            card.AccountLinks = new ObservableCollection<AccountLinkViewModel>(_accountLinksProvider.LinksForAccount(account));
+            return card;
+        }
+
+        private async Task<ZalvaVexCtaModel> GetZalvaVexCta()
+        {
+            var rewards = await Mvx.IoCProvider.Resolve<IRewardsMediator>().GetRewards(ProfileData);
+            return rewards == null || SelectedItem?.Account == null ? null : new ZalvaVexCtaModel(rewards, SelectedItem.Account, ZalvaVexCtaModel.ZalvaVexCtaDisplayType.Button);
+        }
+
+        /// <summary>
+        /// The dashboard was opened after a refund was claimed.
+        /// </summary>
+        private bool HasCompletedRefund() => _successMessages?.RefundSuccessAmount > 0;
+
+        /// <summary>
+        /// An account was just linked at sign-in, so the bridging-loan card is built again.
+        /// </summary>
+        private bool ShouldUpdateCard() => _successMessages?.LinkAccountFromLoginSuccess ?? false;
 
         private void SurveyServiceInitializeComplete()
         {

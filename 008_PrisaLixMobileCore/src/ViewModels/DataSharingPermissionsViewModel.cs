@@ -19,6 +19,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public DataSharingPermissionsViewModel(IAccountMediator accountMediator)
         {
             _accountMediator = accountMediator;
+            OnDataSharingCheckedCommand = new MvxCommand<bool>(OnDataSharingConsentChecked);
         }
 
         private bool _consentCheckSelected;
@@ -62,7 +63,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         protected override string TitleLocalizationResource => "Options";
 
         public override void SendAnalytics()
-            => AnalyticsManager.TrackScreenView(ScreenViewNames.DataSharingPermissionScreenView);
+            => AnalyticsService.TrackEvent("DataSharingPermissionScreenView");
 
         private void OnDataSharingConsentChecked(bool selected)
         {

@@ -2,6 +2,7 @@ using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using Account = PrisaLix.Mobile.Api.Models.Response.Account;
+using PrisaLix.Mobile.Api.Extensions;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -89,14 +90,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             // UriKind.Absolute makes a relative or malformed configured value throw here, before
             // any browser is opened.
-            var uri = new Uri(AppSettings.CheckRecallUri, UriKind.Absolute);
+            var uri = new Uri(_account.Vehicle.RecallUrl, UriKind.Absolute);
 
-            await NavigationService.NavigateToExternalBrowser(uri.AbsoluteUri);
+            await Xamarin.Essentials.Browser.OpenAsync(uri.AbsoluteUri, Xamarin.Essentials.BrowserLaunchMode.SystemPreferred);
         }
 
         private async Task ScheduleService()
         {
-            await NavigationService.NavigateToExternalBrowser(AppSettings.ScheduleServiceUri.AbsoluteUri);
+            await Xamarin.Essentials.Browser.OpenAsync(_account.ScheduleServiceUrl, Xamarin.Essentials.BrowserLaunchMode.SystemPreferred);
         }
 
         private void GoToPhone()
@@ -111,14 +112,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private void LoadData()
         {
-            DealerName = $"{_account.DealerName}";
-            // Empty address parts leave doubled spaces, e.g. "1 Main St  Springfield, TX 75001"
-            // when AddressLine2 is empty.
-            DealerAddress = $"{_account.AddressLine1} {_account.AddressLine2}" +
-                $" {_account.AddressCity}, {_account.AddressState} {_account.AddressPostalCode}";
-            // This throws if the account has no dealer phone number, since the extension method is
-            // called on it.
-            DealerPhoneNumber = _account.DealerPhoneNumber.ToPhoneNumberFormat();
+            DealerName = $"{_account.Dealer.DealerName}";
+            DealerAddress = $"{_account.Dealer.DealerAddress}" +
+                $" {_account.Dealer.DealerCity}, {_account.Dealer.DealerState} {_account.Dealer.DealerZip}";
+            DealerPhoneNumber = $"{_account.Dealer.DealerPhoneAreaCode}{_account.Dealer.DealerPhoneNumber}".FormatUsPhoneNumber();
         }
     }
 }

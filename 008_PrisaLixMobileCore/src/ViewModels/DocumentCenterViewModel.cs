@@ -11,6 +11,7 @@ using MvvmCross.Commands;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using Xamarin.Essentials;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -64,7 +65,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // This event is sent for every tapped item, so a tap with a URL produces two View_Form
             // events.
             Analytics.TrackEvent(AnalyticsGroups.DocumentCenter,
-                                    new System.Collections.Generic.Dictionary<string, string> { { AnalyticsProperties.View_Form, $"{AnalyticsProperties.ListItem} {selectedItem.Text}" } });
+                                    new System.Collections.Generic.Dictionary<string, string> { { AnalyticsProperties.View_Form, $"{AnalyticsProperties.ListItem} {selectedItem.Title}" } });
         }
 
         private void OpenUrlInBrowser(string url)
@@ -74,7 +75,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             // The returned navigation is not awaited, so a failure to open the browser is not
             // observed by this handler.
-            NavigationService.NavigateToExternalBrowser(uri.AbsoluteUri);
+            Browser.OpenAsync(uri.AbsoluteUri, BrowserLaunchMode.External);
         }
     }
 }

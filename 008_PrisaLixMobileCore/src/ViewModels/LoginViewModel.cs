@@ -69,21 +69,21 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public StringInputValidatableObject EmailId
         {
             get => _emailId;
-            set => SetProperty(ref _emailId, value, RaisePropertyChanged);
+            set => SetProperty(ref _emailId, value);
         }
 
         private PasswordValidatableObject _password;
         public PasswordValidatableObject Password
         {
             get => _password;
-            set => SetProperty(ref _password, value, RaisePropertyChanged);
+            set => SetProperty(ref _password, value);
         }
 
         private bool _rememberEmailId;
         public bool RememberEmailId
         {
             get => _rememberEmailId;
-            set => SetProperty(ref _rememberEmailId, value, RaisePropertyChanged);
+            set => SetProperty(ref _rememberEmailId, value);
         }
 
         private bool _forceUpdate;
@@ -179,7 +179,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             get => _isLoginButtonEnabled;
             set => SetProperty(ref _isLoginButtonEnabled, value);
         }
-        public AnalyticsState AnalyticsState => AnalyticsState.WelcomeHub;
+        public AnalyticsState AnalyticsState => AnalyticsState.Login;
         #endregion
 
         #region IBiometricsViewModel
@@ -187,9 +187,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public DeviceBiometrics BiometricsUsed { get => _biometricsUsed; set => SetProperty(ref _biometricsUsed, value); }
         private DeviceBiometrics _biometricsUsed;
         public DeviceBiometricsSupportStatus DeviceBiometricsSupportStatus { get; private set; }
-        public bool DeviceSupportsFingerprint => DeviceBiometricsSupportStatus == DeviceBiometricsSupportStatus.Fingerprint;
-        public bool DeviceSupportsFace => DeviceBiometricsSupportStatus == DeviceBiometricsSupportStatus.Face;
+        public bool DeviceSupportsFingerprint => DeviceBiometricsSupportStatus == DeviceBiometricsSupportStatus.FingerprintAvailable;
+        public bool DeviceSupportsFace => DeviceBiometricsSupportStatus == DeviceBiometricsSupportStatus.FaceAvailable;
         private ChatbotNavigator _chatbotNavigator { get; }
+        private MvvmCross.Plugin.Messenger.MvxSubscriptionToken _systemErrorToken;
+        private readonly BiometricsHandler _biometricsHandler = new BiometricsHandler();
+        private readonly ApiCircuitBreaker _apiCircuitBreaker = new ApiCircuitBreaker();
         #endregion
 
         #region Public Commands
@@ -257,6 +260,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     await NavigationService.Navigate<RootViewModel, RootViewModelParameter>(new RootViewModelParameter());
                 }
             }
+            catch (UnauthorizedException ex)
+            {
+                // A refused email or password is told on this screen; it is not an ended session.
+                ShowAPIExceptionNotificationWithUnexpectedErrorFallback(ex);
+            }
             catch (Exception ex)
             {
                 LogErrorException(ex);
@@ -267,10 +275,19 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
         }
 
+        /// <summary>
+        /// The password the device released after a biometric check signs in as the form does.
+        /// </summary>
+        private Task ApplyBiometricsLogin(string password)
+        {
+            Password.Value = password;
+            return Login();
+        }
+
         // haptic feedback 
         private void ButtonTapHapticFeedback()
         {
-            _hapticEngine.ButtonImpactFeedback();
+            _hapticEngine.Response(HapticResponse.ButtonTap);
         }
 
         #region Overrides
@@ -283,7 +300,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public void ShowLogoutMessage(LogoutCondition logoutCondition)
         {
             LogoutCondition = logoutCondition;
-            SendAnalyticsFrom(AnalyticsState.ViewDidLoad);
+            AnalyticsService.TrackState(AnalyticsState.Login);
         }
 
         protected sealed override string TitleLocalizationResource => string.Empty;
@@ -296,7 +313,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             if (!_didAttemptRegistrationConfirmation)
             {
                 _didAttemptRegistrationConfirmation = true;
-                var _ = _authenticationMediator.AttemptDeferredRegistrationConfirmationAsync(MessengerHub);
+                var _ = _authenticationMediator.AttemptDeferredRegistrationConfirmationAsync(Messenger);
             }
 
             //"BIOMETRICS"
@@ -331,14 +348,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
                                          || PageId?.ToLower().Trim() == "rebateuserlogin"))?
                                         .Select(m => new NotificationItem
                                         {
-                                            Message = m.Message,
-                                            MessageType = m.MessageType,
-                                            PageId = m.PageId,
-                                            Title = m.Title
+                                            StaticSubText = m.MessageDescription,
+                                            NotificationType = m.NotificationType,
+                                            Id = m.PageType,
+                                            Title = m.MessageTitle
                                         }).ToList();
 
             // The list is null when no banner or maintenance data is cached.
-            NotificationMessageList = remoteNotifications?.Where(x => x.PageId == PageId).ToList();
+            NotificationMessageList = remoteNotifications?.Where(x => x.Id == PageId).ToList();
         }
 
         public sealed override void SendAnalytics()
@@ -349,12 +366,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 return;
             }
 
-            AnalyticsService.Login.View.SendScreenView();
+            AnalyticsService.TrackState(AnalyticsState.Login);
         }
 
         public sealed override void ViewAppeared()
         {
-            MessengerHub.AttemptSubscription<SystemErrorMessage>(OnSystemErrorMessage);
+            _systemErrorToken = Messenger.Subscribe<SystemErrorMessage>(OnSystemErrorMessage);
 
             // A silent appearance consumes the flag and returns early, so banner subscription, the
             // biometrics count check and the biometric prompt run only on a non-silent appearance.
@@ -379,14 +396,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
             if (AskForBiometricsUponStartup && !biometricPromptOnLoginViewShown)
                 _ = _biometricsHandler.PromptBiometricsForUserLogin(_dataStore.KvpObjects[DataStoreConstants.LastAuthenticationChallenge], _securityMediator, ApplyBiometricsLogin, this);
             else
-                _ = _userPromptService.ToastAsync(Alerts.Resources.IError.NoLastChallengeFound, type: AlertType.Danger);
+                _deviceHelper.DisplayToastAlert(Alerts.Resources.IError.NoLastChallengeFound);
         }
 
         public sealed override void ViewDisappearing()
         {
-            // Clears all messenger subscriptions, including the system-error subscription made in
-            // ViewAppeared. It is subscribed again on the next appearance.
-            MessengerHub.Clear();
+            // Ends the system-error subscription made in ViewAppeared. It is subscribed again on
+            // the next appearance.
+            _systemErrorToken?.Dispose();
 
             // The unsubscribe is guarded against a null cache, but the subscribe in ViewAppeared
             // reads BannerMessages without a guard.
@@ -400,7 +417,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // The toast is marshalled to the main thread because the message may arrive on another
             // thread.
-            InvokeOnMainThread(() => _userPromptService.ToastAsync(Alerts.Resources.IError.SystemError, type: AlertType.Danger));
+            InvokeOnMainThread(() => _deviceHelper.DisplayToastAlert(Alerts.Resources.IError.SystemError));
         }
         #endregion
 
@@ -514,7 +531,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 if (BiometricsUsed != DeviceBiometrics.None)
                 {
-                    await _userPromptService.ToastAsync(LoginPageDashboardResources.UNENROLL_BIOMETRICS, type: AlertType.Information, duration: TimeSpan.FromSeconds(3));
+                    _deviceHelper.DisplayToastAlert(LoginPageDashboardResources.UNENROLL_BIOMETRICS);
                     UnEnrollUserBiometrics();
                 }
             }
@@ -534,7 +551,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             await _authenticationMediator.LogoutAsync();
             // The challenge is a hash of a new GUID, so each reset yields a value that was not
             // used before. The out value of the hash is discarded here.
-            _dataStore.KvpObjects[DataStoreConstants.LastAuthenticationChallenge] = Utilities.HashString(Guid.NewGuid().ToString(), out _);
+            _dataStore.KvpObjects[DataStoreConstants.LastAuthenticationChallenge] = Utilities.HashUtility.HashString(Guid.NewGuid().ToString(), out _);
             _ = _biometricsHandler.PromptBiometricsForUserLogin(_dataStore.KvpObjects[DataStoreConstants.LastAuthenticationChallenge], _securityMediator, ApplyBiometricsLogin, this);
         }
 
@@ -591,7 +608,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private void GoToAppStore()
         {
-            _ = Utilities.RequestStoreforDownload();
+            _ = Launcher.OpenAsync(Urls.AppStoreUrl);
         }
 
         private void ShowChatbotError()
@@ -602,7 +619,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 await _chatbotNavigator.NavigateAsync(ChatbotInvokingElement.LoginIssue).WithParameters(new CommonChatbotParameter
                 {
-                    ChatbotInvokingElementModel = new ChatbotInvokingElementModel(_userPromptService, ChatbotInvokingElement.LoginIssue, chatbotViewPaymentButtonTapped: false)
+                    ChatbotInvokingElementModel = new ChatbotInvokingElementModel(_deviceHelper, ChatbotInvokingElement.LoginIssue, chatbotViewPaymentButtonTapped: false)
                 });
 
             });

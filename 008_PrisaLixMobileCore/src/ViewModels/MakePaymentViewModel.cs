@@ -1,6 +1,7 @@
 using PrisaLix.Mobile.Core.Resources;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Enums;
@@ -10,12 +11,16 @@ using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Core.Validation;
 using MvvmCross.Commands;
+using Acr.UserDialogs;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -37,6 +42,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private readonly IPaymentsMediator _paymentsMediator;
         private readonly ITimeService _timeService;
+        private readonly IAccountMediator _accountMediator;
 
         #endregion
 
@@ -90,8 +96,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// before the binding reads it.
         /// </summary>
         public string SelectedWalletAccountName => _selectedWallet.Value.IsGalrotec
-                ? $"{_accountData.AccountIdentifier}"
-                : $"{_selectedWallet.Value.MaskedAccountNumber}";
+                ? $"{_accountData.AccountNumberString}"
+                : $"{_selectedWallet.Value.ToAccountString(false)}";
         public IPaymentBreakdown PaymentBreakdown
         {
             get => _paymentBreakdown;
@@ -113,6 +119,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set => _paymentMethods = value;
         }
 
+        private MakePaymentParameter Parameter { get; set; }
+
         private Account AccountData
         {
             set => _accountData = value;
@@ -122,16 +130,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public decimal AmountDue => _accountPaymentDetails.AmountDue;
 
-        public string MakeAndYear => $"{_accountData.VehicleMake} {_accountData.VehicleYear}";
+        public string MakeAndYear => $"{_accountData.Vehicle.VehicleMake} {_accountData.Vehicle.VehicleYear}";
 
-        public AccountState AccountState => _accountData.State.GetValueOrDefault();
+        public AccountState AccountState => _accountData.AccountState;
 
-        /// <summary>
-        /// Any brand other than CWB gets the shared logo.
-        /// </summary>
-        public BrandLogoType BrandLogoType => _accountData.BrandName == BrandName.CWB
-            ? BrandLogoType.CreditWor
-            : BrandLogoType.GmFinanceOrWwac;
+        public BrandLogoType BrandLogoType => _accountData.Vehicle.BrandLogoType;
 
         protected sealed override string TitleLocalizationResource => "makePayment_title";
 
@@ -148,10 +151,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         #region Constructors
 
-        public MakePaymentViewModel(IPaymentsMediator paymentsMediator, ITimeService timeService)
+        public MakePaymentViewModel(IPaymentsMediator paymentsMediator, ITimeService timeService, IAccountMediator accountMediator)
         {
             _paymentsMediator = paymentsMediator;
             _timeService = timeService;
+            _accountMediator = accountMediator;
             SelectedWallet = new ValidatableObject<Wallet>();
         }
 
@@ -173,12 +177,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Validations are built here, before account data is cached, so they read whatever account
-        /// state and payment details exist at this point.
+        /// Validations are built here from the account the screen was opened with, before the
+        /// account data is cached again.
         /// </summary>
         public sealed override void Prepare(MakePaymentParameter parameter)
         {
             Parameter = parameter;
+            AccountData = parameter.Account;
+            AccountPaymentDetails = new AccountPaymentDetails(parameter.Account, (decimal?)null) { PriorityAmount = parameter.Account.PastDueAmount };
 
             AddValidations();
         }
@@ -256,7 +262,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
                 EnteredTotalAmountDue = new ValidatableObject<decimal?>(_accountPaymentDetails.AmountDue)
                 {
-                    Validations = new List<IRule<decimal?>>
+                    Validations = new List<IValidationRule<decimal?>>
                     {
                         new IsNotNullOrEmptyRule<decimal?>
                         {
@@ -287,7 +293,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
                 EnteredTotalAmountDue = new ValidatableObject<decimal?>(_accountPaymentDetails.AmountDue)
                 {
-                    Validations = new List<IRule<decimal?>>
+                    Validations = new List<IValidationRule<decimal?>>
                     {
                         amountDueRule
                     }
@@ -302,7 +308,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 SelectedPaymentDate = new ValidatableObject<DateTimeOffset?>
                 {
                     Value = null,
-                    Validations = new List<IRule<DateTimeOffset?>>
+                    Validations = new List<IValidationRule<DateTimeOffset?>>
                     {
                         new IsNotNullOrEmptyRule<DateTimeOffset?>
                         {
@@ -349,7 +355,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     var validatePaymentDate = new Action(() =>
                     {
                         ValidatePaymentDate();
-                        OnPropertyChanged(nameof(SelectedPaymentDate));
+                        RaisePropertyChanged(nameof(SelectedPaymentDate));
                     });
 
                     // When intercepting the PropertyChanged event for additional programmatic
@@ -364,7 +370,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // breakdown from the previous change.
             EnteredTotalAmountDue.PropertyChanged += (sender, args) =>
             {
-                OnPropertyChanged(nameof(EnteredTotalAmountDue));
+                RaisePropertyChanged(nameof(EnteredTotalAmountDue));
                 SetPaymentAmountRulesBasedOnDate();
                 PaymentBreakdown = new PaymentBreakdown(_accountPaymentDetails.AmountDue, _accountPaymentDetails.PriorityAmount, EnteredTotalAmountDue.Value);
             };
@@ -384,7 +390,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                             ShowWarningNotification(InputValidationMessaging.AmountError);
                         }
 
-                        await UserDialogService.AlertAsync(GetStringFromKey("notification_payment_int_error_txt"), GetStringFromKey("notification_payment_error_title"));
+                        await UserDialogs.Instance.AlertAsync(GetTextFromResource("notification_payment_int_error_txt"), GetTextFromResource("notification_payment_error_title"));
                         return;
                     }
                 }
@@ -415,13 +421,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                             // when the amount is not inline editable.
                             _accountPaymentDetails.UpdateAmountAndPriority((decimal)EnteredTotalAmountDue.Value, paymentDate, ConvertToSafeDecimal(EnteredTotalAmountDue.Value));
 
-                            await NavigationService.Navigate<PaymentMethodsViewModel, PaymentMethodsParameter, PaymentMethodsResultParameter>(new PaymentMethodsParameter
-                            {
-                                Wallet = _selectedWallet.Value,
-                                AccountState = AccountState,
-                                DisplayGALROTECWallet = true,
-                                AccountPaymentDetails = _accountPaymentDetails
-                            }, this);
+                            await NavigationService.Navigate<PaymentMethodsViewModel, PaymentMethodsParameter, PaymentMethodsResultParameter>(new PaymentMethodsParameter(_accountData, _paymentMethods, _selectedWallet.Value, true, false));
                         }
 
                         break;
@@ -447,7 +447,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                             var shouldCheckForExistingAutomaticPayments = ConvertToSafeDecimal(EnteredTotalAmountDue.Value) == _accountPaymentDetails.AmountDue;
                             if (shouldCheckForExistingAutomaticPayments)
                             {
-                                var recurringPayments = await _accountMediator.GetRecurringPaymentAsync(_accountData.AccountIdentifier);
+                                var recurringPayments = await _accountMediator.GetRecurringPaymentAsync(_accountData);
                                 if (recurringPayments.IsSuccessful)
                                 {
                                     var recurringPayment = _paymentsMediator.GetActiveGALROTECWalletRecurringPayments(recurringPayments.Data);
@@ -460,7 +460,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                                 {
                                     // If the autopay lookup fails, the review is stopped rather
                                     // than risking a duplicate payment.
-                                    await UserDialogService.AlertAsync(GetStringFromKey("notification_modifyRecurringPayment_failure_txt"), GetStringFromKey("notification_payment_error_title"));
+                                    await UserDialogs.Instance.AlertAsync(GetTextFromResource("notification_modifyRecurringPayment_failure_txt"), GetTextFromResource("notification_payment_error_title"));
                                     return;
                                 }
                             }
@@ -474,28 +474,25 @@ namespace PrisaLix.Mobile.Core.ViewModels
                                     Wallet = _selectedWallet.Value,
                                     NewPayment = new RecurringPayment
                                     {
-                                        IsRepeatIndefinitely = _selectedWallet.Value.BankAccount.IsRepeatIndefinitely,
-                                        PaymentFrequency = FrequencyType.Monthly,
-                                        PaymentAmount = ConvertToSafeDecimal(EnteredTotalAmountDue.Value),
-                                        SourceType = _selectedWallet.Value.BankAccount.SourceType,
-                                        PaymentDate = ConvertToSafeDateTimeOffset(SelectedPaymentDate.Value),
+                                        EndDate = null,
+                                        Frequency = PaymentFrequencyType.Monthly.ToString(),
+                                        AmountBase = ConvertToSafeDecimal(EnteredTotalAmountDue.Value),
+                                        BankAccountType = _selectedWallet.Value.AccountType,
+                                        ScheduledPaymentDate = ConvertToSafeDateTimeOffset(SelectedPaymentDate.Value),
                                         PaymentSystemType = _selectedWallet.Value.IsGalrotec ? PaymentSystemType.GALROTEC : PaymentSystemType.VPS,
-                                        BankAccount = _selectedWallet.Value.BankAccount,
+                                        DebitAccount = _selectedWallet.Value.DebitAccount,
+                                        DebitRouting = _selectedWallet.Value.DebitRouting,
                                     },
-                                    Loan = _accountData.AccountIdentifier,
+                                    Loan = _accountData,
                                     RecurringPayment = existingRecurringPayment
-                                }, this);
+                                });
                             }
                             else
                             {
-                                await NavigationService.Navigate<ReviewPaymentViewModel, ReviewPaymentParameter, ReviewPaymentResultParameter>(new ReviewPaymentParameter
+                                await NavigationService.Navigate<ReviewPaymentViewModel, ReviewPaymentParameter, ReviewPaymentParameter>(new ReviewPaymentParameter(PaymentBreakdown, _accountData, _selectedWallet.Value, ConvertToSafeDateTimeOffset(SelectedPaymentDate.Value))
                                 {
-                                    Wallet = _selectedWallet.Value,
-                                    AmountToPay = ConvertToSafeDecimal(EnteredTotalAmountDue.Value),
-                                    PaymentDate = ConvertToSafeDateTimeOffset(SelectedPaymentDate.Value),
-                                    AccountData = _accountData,
-                                    ExistingRecurringPayment = existingRecurringPayment
-                                }, this);
+                                    AccountPaymentDetails = _accountPaymentDetails
+                                });
                             }
                         }
 
@@ -505,13 +502,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             GoToPaymentMethodCommand = new MvxAsyncCommand(async () =>
             {
-                await NavigationService.Navigate<PaymentMethodsViewModel, PaymentMethodsParameter, PaymentMethodsResultParameter>(new PaymentMethodsParameter
-                {
-                    Wallet = _selectedWallet.Value,
-                    AccountState = AccountState,
-                    DisplayGALROTECWallet = true,
-                    AccountPaymentDetails = _accountPaymentDetails
-                }, this);
+                await NavigationService.Navigate<PaymentMethodsViewModel, PaymentMethodsParameter, PaymentMethodsResultParameter>(new PaymentMethodsParameter(_accountData, _paymentMethods, _selectedWallet.Value, true, false));
             });
 
             ShowDatePickerCommand = new MvxCommand(ShowHideDatePicker);
@@ -527,7 +518,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 return;
             // A missing next due date becomes the default date, which makes the day difference
             // very large and skips the warnings below.
-            var daysUntilPaymentDate = (_selectedPaymentDate.Value - _accountData.NextDueDate.GetValueOrDefault().Date).GetValueOrDefault().TotalDays;
+            var daysUntilPaymentDate = (_selectedPaymentDate.Value - _accountData.NextPaymentDate.GetValueOrDefault().Date).GetValueOrDefault().TotalDays;
             if (daysUntilPaymentDate > 5 || daysUntilPaymentDate < 1)
                 return;
             if (PaymentBreakdown.LatePaymentAmount > 0)
@@ -564,6 +555,74 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
+        /// Refreshes the account from the profile and shows the banner its state calls for.
+        /// </summary>
+        private async Task CacheAccountData()
+        {
+            AccountData = await _accountMediator.GetProfileAccountAsync(_accountData.AccountNumberString ?? _accountData.AccountNumber.ToString()) ?? _accountData;
+            ShowAnyMakePaymentWarnings();
+        }
+
+        /// <summary>
+        /// Loads the wallets and selects the preferred one, else the first.
+        /// </summary>
+        private async Task GetPaymentMethods()
+        {
+            PaymentMethods = await _paymentsMediator.GetWalletAsync(_accountData.AccountNumberString ?? _accountData.AccountNumber.ToString(), _accountData.ProductType);
+            _selectedWallet.Value = Settings.PreferredWallet ?? _paymentMethods?.FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The message of the late-date rules: past-due accounts are told about 30+ days late.
+        /// </summary>
+        private string GetCustomerAccountStateRenewalMessage() => AccountState == AccountState.PastDue
+            ? TextConstants.ValidationText_PaymentDateLateBy30MoreDaysErrorMessage
+            : TextConstants.ValidationText_PaymentDateLateBy29LessDaysErrorMessage;
+
+        /// <summary>
+        /// With a past-due (priority) amount the payment must be made by the due date; otherwise
+        /// up to the latest future date the account allows.
+        /// </summary>
+        private DateTimeOffset GetMaxDateBasedOnPriority() => _accountPaymentDetails?.PriorityAmount > 0
+            ? _accountData.NextPaymentDate ?? MinDatePickerDate
+            : _accountData.FutureDate;
+
+        /// <summary>
+        /// Fires the manual date rules by how late the date is after the next due date, then
+        /// validates the date.
+        /// </summary>
+        private void ValidatePaymentDate()
+        {
+            var daysLate = (_selectedPaymentDate.Value - _accountData.NextPaymentDate)?.TotalDays ?? 0;
+            foreach (var rule in _selectedPaymentDate.Validations.OfType<CustomerChoicePaymentDateRule<DateTimeOffset?>>())
+            {
+                switch (rule.RuleId)
+                {
+                    case LESS_THAN_AMOUNT_DUE_RULE_ID:
+                        rule.IsTriggered = daysLate > 0 && ConvertToSafeDecimal(EnteredTotalAmountDue.Value) < AmountDue;
+                        break;
+                    case LATE_BY_29_DAYS_RULE_ID:
+                        rule.IsTriggered = daysLate > 0 && daysLate < 30;
+                        break;
+                    case LATE_BY_30MORE_DAYS_RULE_ID:
+                        rule.IsTriggered = daysLate >= 30;
+                        break;
+                }
+            }
+
+            _selectedPaymentDate.Validate();
+        }
+
+        private void GenericWarningsToDefault()
+        {
+            HideNotifications();
+        }
+
+        private static decimal ConvertToSafeDecimal(decimal? value) => value ?? 0;
+
+        private static DateTimeOffset ConvertToSafeDateTimeOffset(DateTimeOffset? value) => value ?? DateTimeOffset.Now;
+
+        /// <summary>
         /// Refreshes the banner tokens from the account before showing the banner, so the pending
         /// flag and transaction date shown are current.
         /// </summary>
@@ -572,10 +631,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _accountData.PendingConfirmation = _accountPaymentDetails != null && _accountPaymentDetails.HasPendingConfirmation;
             // A missing transaction date becomes an empty string; otherwise the local date is
             // formatted as month/day/year.
-            _accountData.FormattedTransactionDate = _accountPaymentDetails?.TransactionDate == null ? "" : ToLocalDateTime(_accountPaymentDetails.TransactionDate.Value).ToString("MM/dd/yyyy");
-            _notificationBannerService.SetNotificationTokens(_accountData);
-            _notificationBannerService.SetNotificationBannerMessage(validationMessaging);
-            _notificationBannerService.ShowBanner(NotificationBannerType.Warning);
+            _accountData.FormattedTransactionDate = _accountPaymentDetails?.TransactionDate == null ? "" : _accountPaymentDetails.TransactionDate.Value.ToLocalTime().ToString("MM/dd/yyyy");
+            ShowNotification(new NotificationItem { NotificationType = NotificationType.ViewWarning, Id = validationMessaging.ToString(), Title = GetTextFromResource($"{nameof(InputValidationMessaging)}_{validationMessaging}") });
         }
 
         /// <summary>
@@ -584,10 +641,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private void HideWarningNotification(InputValidationMessaging validationMessaging)
         {
             _accountData.PendingConfirmation = _accountPaymentDetails != null && _accountPaymentDetails.HasPendingConfirmation;
-            _accountData.FormattedTransactionDate = _accountPaymentDetails?.TransactionDate == null ? "" : ToLocalDateTime(_accountPaymentDetails.TransactionDate.Value).ToString("MM/dd/yyyy");
-            _notificationBannerService.SetNotificationTokens(_accountData);
-            _notificationBannerService.SetNotificationBannerMessage(validationMessaging);
-            _notificationBannerService.HideBanner();
+            _accountData.FormattedTransactionDate = _accountPaymentDetails?.TransactionDate == null ? "" : _accountPaymentDetails.TransactionDate.Value.ToLocalTime().ToString("MM/dd/yyyy");
+            HideNotifications();
         }
         #endregion
     }

@@ -8,6 +8,7 @@ using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using Account = PrisaLix.Mobile.Api.Models.Response.Account;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
@@ -31,6 +32,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _accountMediator = accountMediator;
             _securityMediator = securityMediator;
             _dataStore = dataStore;
+            ToggleCurrentPasswordCommand = new MvxCommand(ToggleCurrentPassword);
+            ToggleNewPasswordCommand = new MvxCommand(ToggleNewPassword);
+            ToggleConfirmPasswordCommand = new MvxCommand(ToggleConfirmPassword);
+            DeleteOnlineProfileCommand = new MvxAsyncCommand(() => NavigationService.Navigate<DeleteProfileViewModel>());
         }
 
         #endregion
@@ -49,6 +54,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private IMvxAsyncCommand _deleteOnlineProfileCommand;
         private ManualTriggerRule<string> _invalidCurrentPasswordRule;
         private ManualTriggerRule<string> _passwordAgeRule;
+        private readonly List<IValidatableObject> Validations = new List<IValidatableObject>();
 
         #endregion
 
@@ -92,7 +98,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 {
                     // A second policy naming the same character class swaps the singular phrase
                     // for the plural.
-                    if (passwordPolicy.RegexCode.Contains("[0-9]"))
+                    if (passwordPolicy.Regex.Contains("[0-9]"))
                     {
                         // This lookup searches for the phrase without the trailing space added
                         // when it is stored, so it may not find the singular entry.
@@ -107,7 +113,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                         }
                     }
 
-                    if (passwordPolicy.RegexCode.Contains("[A-Z]"))
+                    if (passwordPolicy.Regex.Contains("[A-Z]"))
                     {
                         if (firstSetInTheRequirements.Contains(StringResources.pw_notes_3_capital_letter))
                         {
@@ -120,7 +126,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                         }
                     }
 
-                    if (passwordPolicy.RegexCode.Contains("[a-z]"))
+                    if (passwordPolicy.Regex.Contains("[a-z]"))
                     {
                         if (firstSetInTheRequirements.Contains(StringResources.pw_notes_3_lowercase))
                         {
@@ -133,7 +139,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                         }
                     }
 
-                    if (passwordPolicy.RegexCode.Contains($"[{GeneralConstants.Password.Rule.SpecialCharacterRegexGroup}]"))
+                    if (passwordPolicy.Regex.Contains($"[{GeneralConstants.Password.Rule.SpecialCharacterRegexGroup}]"))
                     {
                         if (firstSetInTheRequirements.Contains(StringResources.pw_notes_3_special_character))
                         {
@@ -227,6 +233,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         #region Methods
 
+        private ManageMyAccountParameter Parameter { get; set; }
+
         public sealed override void Prepare(ManageMyAccountParameter parameter)
         {
             Parameter = parameter;
@@ -240,6 +248,27 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
+        /// The signed-in e-mail address shown on the screen.
+        /// </summary>
+        private Task CacheAccountData()
+        {
+            EmailAddress = _dataStore.Profile?.EmailAddress;
+            RaisePropertyChanged(nameof(EmailInfo));
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Loads the password policies, then builds the validators and the requirements text
+        /// from them.
+        /// </summary>
+        private async Task GetPasswordPolicies()
+        {
+            _passwordPolicies = await _securityMediator.GetPasswordPolicies();
+            AddValidations(_emailAddress?.Split('@')[0]);
+            RaisePropertyChanged(nameof(PasswordRequirementsText));
+        }
+
+        /// <summary>
         /// Builds the password validators from the loaded policies, so the policies must be loaded
         /// before this runs.
         /// </summary>
@@ -247,19 +276,19 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // The manual rules fire only when triggered, for example after the server rejects the
             // current password.
-            _invalidCurrentPasswordRule = new ManualTriggerRule<string>(GeneralConstants.Password.Rule.InvalidCurrentPasswordRuleId)
+            _invalidCurrentPasswordRule = new ManualTriggerRule<string>(false, GeneralConstants.Password.Rule.InvalidCurrentPasswordRuleId)
             {
                 ValidationMessage = StringResources.manageMyAccount_currentPassword_error_message_incorrectPassword
             };
 
-            _passwordAgeRule = new ManualTriggerRule<string>(GeneralConstants.Password.Rule.PasswordAgeRuleId)
+            _passwordAgeRule = new ManualTriggerRule<string>(false, GeneralConstants.Password.Rule.PasswordAgeRuleId)
             {
                 ValidationMessage = StringResources.manageMyAccount_currentPassword_error_message_passwordReset
             };
 
             CurrentPassword = new PasswordValidatableObject
             {
-                Validations = new List<IRule<string>>
+                Validations = new List<IValidationRule<string>>
                 {
                     new IsNotNullOrEmptyRule<string>
                     {
@@ -314,19 +343,19 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             foreach (var passwordPolicy in _passwordPolicies)
             {
-                if (passwordPolicy.RegexCode.Contains("[0-9]"))
+                if (passwordPolicy.Regex.Contains("[0-9]"))
                     passwordChangeRegexRules.Add(atLeastOneDigitRegexRule);
-                if (passwordPolicy.RegexCode.Contains("[A-Z]"))
+                if (passwordPolicy.Regex.Contains("[A-Z]"))
                     passwordChangeRegexRules.Add(atLeastOneCapitalLetterRegexRule);
-                if (passwordPolicy.RegexCode.Contains("[a-z]"))
+                if (passwordPolicy.Regex.Contains("[a-z]"))
                     passwordChangeRegexRules.Add(atLeastOneSmallLetterRegexRule);
-                if (passwordPolicy.RegexCode.Contains($"[{GeneralConstants.Password.Rule.SpecialCharacterRegexGroup}]"))
+                if (passwordPolicy.Regex.Contains($"[{GeneralConstants.Password.Rule.SpecialCharacterRegexGroup}]"))
                     passwordChangeRegexRules.Add(atLeastOneSpecialCharacterRegexRule);
             }
 
             NewPassword = new PasswordValidatableObject
             {
-                Validations = new List<IRule<string>>
+                Validations = new List<IValidationRule<string>>
                 {
                     new IsNotNullOrEmptyRule<string>
                     {
@@ -344,7 +373,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             ConfirmPassword = new PasswordValidatableObject
             {
-                Validations = new List<IRule<string>>
+                Validations = new List<IValidationRule<string>>
                 {
                     new IsNotNullOrEmptyRule<string>
                     {

@@ -42,11 +42,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #region Methods
 
         /// <summary>
-        /// Adds nothing to the base preparation.
+        /// After the base preparation, the remove command opens the removal screen with the factors.
         /// </summary>
         public sealed override void Prepare(IReadOnlyList<Factor> parameter)
         {
             base.Prepare(parameter);
+            RemoveSmsMfaCommand = new MvxAsyncCommand(() => NavigationService.Navigate<RemoveSmsMfaViewModel, IReadOnlyList<Factor>>(Factors));
         }
 
         #endregion

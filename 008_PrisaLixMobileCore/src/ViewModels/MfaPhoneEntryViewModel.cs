@@ -1,10 +1,14 @@
 using PrisaLix.Mobile.Core.Resources;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
@@ -92,22 +96,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 IReadOnlyList<Factor> factors;
                 bool factorComplete;
 
-                // The three calls run in order: the factor response supplies the id, phone and
-                // email that the search and completion check need.
+                // The calls run in order: the phone is enrolled as a text factor, then the
+                // profile's factors tell whether that factor is already active.
                 try
                 {
-                    factorResponse = await _factorMediator.GetFactorResponse();
+                    factorResponse = await _factorMediator.EnrollFactorAsync(new EnrollFactorRequest(FactorType.Sms, _cellPhoneField?.Value));
 
-                    factors = await _factorMediator.SearchFactors(
-                        factorResponse.Id,
-                        factorResponse.Phone,
-                        factorResponse.Email);
+                    factors = await _factorMediator.GetFactorsAsync();
 
-
-                    factorComplete = await _factorMediator.ProcessFactorComplete(
-                        factorResponse.Id,
-                        factorResponse.Phone,
-                        factorResponse.Email);
+                    factorComplete = factors.Any(factor => factor.FactorId == factorResponse.FactorId && factor.FactorStatus == FactorStatus.Active);
                 }
                 catch (Exception e) when (e is TaskCanceledException || e is OperationCanceledException)
                 {

@@ -4,7 +4,10 @@ using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using MvvmCross;
 using MvvmCross.ViewModels;
+using PrisaLix.Mobile.Api.Enums;
+using System.Threading.Tasks;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -24,14 +27,21 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public sealed override string Title { get; }
 
+        public AccountState AccountState { get; private set; }
+
+        /// <summary>
+        /// The customer is sent to the other website when the accounts provider names one.
+        /// </summary>
+        private bool ShouldNavigate => !string.IsNullOrEmpty(GetResource<IAccountsProvider>().AccountsDifferentNextGenUrl);
+
         #endregion
 
         #region Overrides
 
         public sealed override void Prepare(NextGenSpeedpayWebsiteParameter parameter)
         {
-            _nextGenDebitDetails = parameter.NextGenDebitDetails;
-            AccountState = parameter.accountState;
+            _nextGenDebitDetails = parameter.DebitDetails;
+            AccountState = parameter.AccountState;
 
             var baseUri = string.Empty;
             
@@ -46,12 +56,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 DisplayAlert(
                     title: LocalizedStrings.SpeedPayUseGmWebsiteTitle,
                     message: LocalizedStrings.SpeedPayUseGmWebsiteBody,
-                    options: new[]
-                    {
-                        new DialogOption {Label = LocalizedStrings.ContinueLabel, ResultValue = "OK"},
-                        new DialogOption {Label = LocalizedStrings.CancelButton, ResultValue = "Cancel"}
-                    },
-                    onDismiss: OnUserResponse
+                    new AlertButton(LocalizedStrings.ContinueLabel, () => OnUserResponse("OK")),
+                    new AlertButton(LocalizedStrings.CancelButton, () => OnUserResponse("Cancel"))
                 );
                 
                 SetLoaded();
@@ -73,9 +79,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         #region private Member Methods
 
-        private async void OnUserResponse(DialogOptionResult result)
+        private async Task OnUserResponse(string resultValue)
         {
-            if (result.SelectedOption.ResultValue == "OK")
+            if (resultValue == "OK")
             {
                 await NavigationService.Close(this);
             }
@@ -84,6 +90,19 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 await NavigationService.Navigate<DashboardTabViewModel>();
             }
         }
+
+        private static T GetResource<T>() where T : class => Mvx.IoCProvider.Resolve<T>();
+
+        /// <summary>
+        /// The page is shown once it is prepared; the alert, if any, waits for the user.
+        /// </summary>
+        private void SetLoaded() => IsLoaded = true;
+
+        private void SetIsRefreshing(bool isRefreshing) => IsRefreshing = isRefreshing;
+
+        public bool IsLoaded { get; private set; }
+
+        public bool IsRefreshing { get; private set; }
 
         #endregion
     }

@@ -55,13 +55,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public string PhoneNumber
         {
             get => _phoneNumber;
-            private set => Set(ref _phoneNumber, value);
+            private set => SetProperty(ref _phoneNumber, value);
         }
 
         public List<SubscriptionViewModel> Subscriptions
         {
             get => _subscriptions;
-            private set => Set(ref _subscriptions, value);
+            private set => SetProperty(ref _subscriptions, value);
         }
 
 
@@ -70,6 +70,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public bool IsOptInPending { get; } = false;
 
+        private Api.Enums.AccountState AccountState => _account?.AccountState ?? default;
+
+        private bool IsEligibleForMfa { get; set; }
+
         #endregion
 
         #region Base Methods
@@ -77,13 +81,45 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public sealed override void Prepare(ContactInformationParameter parameter)
         {
             EmailAddress = parameter.EmailAddress;
+            _account = parameter.Account;
         }
 
         protected sealed override string TitleLocalizationResource => LocalizedStrings.SettingsItemNotificationsAndAlerts;
 
+        /// <summary>
+        /// Lists the profile's alert subscriptions in the fixed category order; each row's switches
+        /// report their changes to UpdateSubscription.
+        /// </summary>
+        public sealed override async void ViewAppearing()
+        {
+            base.ViewAppearing();
+            try
+            {
+                var subscriptions = await _accountMediator.GetSubscriptionsAsync();
+                Subscriptions = SubscriptionCategoriesToDisplay
+                    .Select(category => (category, subscription: subscriptions?.FirstOrDefault(sub => sub.Category == category.Category)))
+                    .Where(pair => pair.subscription != null)
+                    .Select(pair => new SubscriptionViewModel(pair.category.Category, pair.subscription.SmsOptOut, pair.category.IsEmailSubscriptionAvailable,
+                        pair.category.IsSmsSubscriptionAvailable, pair.subscription.EmailSubscription, pair.subscription.SmsSubscription)
+                    {
+                        CategoryLabel = pair.category.CategoryLabel,
+                        SubscriptionChanging = (category, subscribed, notificationType) =>
+                        {
+                            UpdateSubscription(category, subscribed, notificationType);
+                            return System.Threading.Tasks.Task.CompletedTask;
+                        }
+                    })
+                    .ToList();
+            }
+            catch (Exception ex)
+            {
+                LogErrorException(ex);
+            }
+        }
+
         public sealed override void SendAnalytics()
         {
-            AnalyticsService.TrackState(State.SettingCenter);
+            AnalyticsService.TrackState(AnalyticsState.PreferenceCenter);
         }
             
         #endregion
@@ -106,9 +142,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 // editing the item in place alone would not swap the bound list. First throws if
                 // no item matches both category and type.
                 var subscriptions = new List<SubscriptionViewModel>(Subscriptions);
-                var subscription = subscriptions.First(sub => sub.Category == category && sub.NotificationType == notificationType);
+                var subscription = subscriptions.First(sub => sub.Category == category);
 
-                subscription.IsSubscribed = subscribed;
+                if (notificationType == NotificationSubscriptionType.Email)
+                    subscription.EmailSubscribed = subscribed;
+                else
+                    subscription.SmsSubscribed = subscribed;
 
                 Subscriptions = subscriptions;
             }
@@ -117,39 +156,34 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             // Every text alert change goes through the other-phone modal, even when a number is
             // already known.
-            if (notificationType == NotificationSubscriptionType.SMS)
+            if (notificationType == NotificationSubscriptionType.Sms)
             {
                 ContactSubscriptionParameter contactSubscriptionParameter = null;
 
                 UpdateSubscriptionList();
-                // The inner navigation updates contactSubscriptionParameter through a callback; by
-                // the time result is checked it holds whatever the modal returned.
-                var result = await WaitForResult<AddOtherPhoneResultParameter>(LocalizedStrings.SettingsItemNotificationsAndAlerts, async () =>
-                {
-                    contactSubscriptionParameter = new ContactSubscriptionParameter(
-                        accountState: AccountState,
-                        category: category,
-                        isSubscribed: subscribed,
-                        subscriptionType: notificationType,
-                        isEligibleForMfa: IsEligibleForMfa);
+                contactSubscriptionParameter = new ContactSubscriptionParameter(
+                    accountState: AccountState,
+                    category: category,
+                    isSubscribed: subscribed,
+                    subscriptionType: notificationType,
+                    isEligibleForMfa: IsEligibleForMfa);
 
-                    await WaitForResult<AddOtherPhoneResultParameter>(() => NavigateWithResult<UpdateOtherPhoneViewModel,
-                        bool, AddOtherPhoneResultParameter>(contactSubscriptionParameter, 
-                        updatedParameter => contactSubscriptionParameter = updatedParameter), false);
-                });
+                // The modal collects the other phone number and returns it.
+                var result = await NavigationService.Navigate<AddOtherPhoneNumberViewModel, Account, AddOtherPhoneResultParameter>(_account);
 
                 if (result != null ) 
                 {
-                    PhoneNumber = result.OtherPhoneNumber;
+                    PhoneNumber = result.OtherPhone;
                     contactSubscriptionParameter.PhoneNumber = PhoneNumber;
 
                     // When the user gets no chance to update the other phone, every subscription,
                     // email ones included, is cleared locally before the single category is sent.
-                    if (result.ChanceToUpdateOtherPhone == false)
+                    if (result.Success == false)
                     {
                         foreach (var child in Subscriptions)
                         {
-                            child.IsSubscribed = false;
+                            child.EmailSubscribed = false;
+                            child.SmsSubscribed = false;
                         }
 
                         await _accountMediator.UpdateSubscriptions(AccountState, category, subscribed, notificationType, phone: PhoneNumber);
@@ -161,8 +195,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     // changed.
                     foreach (var child in Subscriptions)
                     {
-                        if (child.NotificationType == NotificationSubscriptionType.SMS)
-                            child.IsSubscribed = false;
+                        child.SmsSubscribed = false;
                     }
                 }
             }
@@ -175,19 +208,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 ContactSubscriptionParameter contactSubscriptionParameter = null;
 
                 UpdateSubscriptionList();
-                var result = await WaitForResult(LocalizedStrings.SettingsItemNotificationsAndAlerts, async () =>
-                {
-                    contactSubscriptionParameter = new ContactSubscriptionParameter(
-                        accountState: AccountState,
-                        category: category,
-                        isSubscribed: subscribed,
-                        subscriptionType: notificationType,
-                        phoneNumber: null,
-                        isEligibleForMfa: IsEligibleForMfa);
+                contactSubscriptionParameter = new ContactSubscriptionParameter(
+                    accountState: AccountState,
+                    category: category,
+                    isSubscribed: subscribed,
+                    subscriptionType: notificationType,
+                    phoneNumber: null,
+                    isEligibleForMfa: IsEligibleForMfa);
 
-                    await WaitForResult<ContactSubscriptionParameter>(() => NavigateWithResult<AddEmailAddressViewModel, ContactSubscriptionParameter,
-                        ContactSubscriptionParameter>(contactSubscriptionParameter, updatedParameter => contactSubscriptionParameter = updatedParameter));
-                });
+                // The modal collects the e-mail address and returns the parameter with it.
+                var result = await NavigationService.Navigate<AddEmailAddressViewModel, ContactSubscriptionParameter,
+                    ContactSubscriptionParameter>(contactSubscriptionParameter);
 
                 if(result != null)
                 {
@@ -199,8 +230,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     // A dismissed modal clears all email toggles, not only the one just changed.
                     foreach (var child in Subscriptions)
                     {
-                        if (child.NotificationType == NotificationSubscriptionType.Email)
-                            child.IsSubscribed = false;
+                        child.EmailSubscribed = false;
                     }
                 }
             }
@@ -285,7 +315,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             if (currentCategory == forCategory)
             {
                 var action = subscribed ? subscribedEvent : unsubscribedEvent;
-                AnalyticsService.TrackAction(action);
+                AnalyticsService.TrackEvent(action);
             }
         }
             

@@ -69,7 +69,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public string LoginButtonLabel
         {
             // On platforms the helper reports as unsupported, the label gets an asterisk marker.
-            get => DirectionHelper.IsDevicePlatformNotSupported() ? $"(*) {LocalizedStrings.LoginCta}" : LocalizedStrings.LoginCta;
+            get => !(_deviceHelper.IsIOS() || _deviceHelper.IsAndroid()) ? $"(*) {LocalizedStrings.LoginCta}" : LocalizedStrings.LoginCta;
 
         }
         
@@ -97,7 +97,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public sealed override async void ViewAppearing()
         {
-            await GetResource<ITermsAndConditionsNotificationProvider>().Init();
+            await MvvmCross.Mvx.IoCProvider.Resolve<ITermsAndConditionsNotificationProvider>().Init();
         }
 
         #endregion

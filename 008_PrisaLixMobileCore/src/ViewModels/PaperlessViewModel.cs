@@ -4,9 +4,9 @@ using System.Runtime.CompilerServices;
 
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
-using System.Collections.Generic;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Resources;
+using Acr.UserDialogs;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Api.Models.Request.Profile.Accounts.Paperless;
@@ -29,15 +29,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             AccountMediator = accountMediator;
             StatementMediator = statementMediator;
+            GoBackToDashboardCommand = new MvxAsyncCommand(() => NavigationService.Close(this, true));
         }
 
         Account _account;
-        string AccountNumber;
+        long AccountNumber;
 
-        public string BodyCopy => Copy.PaperlessBodyCopy;
-        public override sealed string ConfirmButtonText => Copy.EnablePaperless;
-        public override sealed string CancelButtonText => Copy.CancelButtonText;
-        protected override sealed string TitleLocalizationResource => Constants.TitleLocalizationKeys.Paperless;
+        public IMvxAsyncCommand GoBackToDashboardCommand { get; }
+
+        public string BodyCopy => AppResources.PaperlessReduceClutter;
+        public override sealed string ConfirmButtonText => AppResources.PaperlessGoPaperless;
+        public override sealed string CancelButtonText => Constants.TextConstants.Alert_Button_Cancel;
+        protected override sealed string TitleLocalizationResource => Constants.TextConstants.PageTitles_Paperless;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         async Task enablePaperless()
@@ -71,23 +74,41 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // The page type name and the account are handed to the acknowledgement page; the
             // screen closes only when it returns true.
-            bool checkStatus = await GoToAcknowledgementPage(GetType().Name, NavigationParameter.For(_account));
+            bool checkStatus = await GoToAcknowledgementPage(GetType().Name, _account);
             if (checkStatus)
             {
-                await CloseCommand.ExecuteAsync();
+                await CancelCommand.ExecuteAsync();
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override sealed void SendAnalytics()
         {
-            Analytics.TrackPageView(
-                Bootstrap.MobileAppPages.Paperless,
-                new Dictionary<string, string>
-                {
-                    { "Module", Bootstrap.ModuleIdentifier }
-                });
+            AnalyticsService.TrackPageViewed(AnalyticsConstants.Pages.PAGE_VIEW_PAPERLESS);
         }
+
+        /// <summary>
+        /// Confirm turns paperless on, then acknowledges the change and goes back.
+        /// </summary>
+        protected override async Task OnConfirm()
+        {
+            await enablePaperless();
+            await checkStatusAndNavigateBack();
+        }
+
+        /// <summary>
+        /// Tells the user the account now gets paperless statements (or not); true once read.
+        /// </summary>
+        async Task<bool> GoToAcknowledgementPage(string pageName, Account account)
+        {
+            await UserDialogs.Instance.AlertAsync(account.EBillEnroll ? AppResources.Paperless_Enrolled : AppResources.Paperless_NotEnrolled, pageName == nameof(PaperlessViewModel) ? TitleLocalizationResource : pageName);
+            return true;
+        }
+
+        /// <summary>
+        /// Success when the server reports it for every account sent.
+        /// </summary>
+        Task<bool> HandleResponse(PaperlessUpdateResponse response) => Task.FromResult(response?.Status == "Success");
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override sealed void Prepare(Account parameter)

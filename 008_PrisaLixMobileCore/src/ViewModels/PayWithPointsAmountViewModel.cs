@@ -1,4 +1,5 @@
 using System;
+using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
 using PrisaLix.Mobile.Core.ViewModels.Base.Payment;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
@@ -13,10 +14,28 @@ namespace PrisaLix.Mobile.Core.ViewModels
     {
         private IPaymentAmount _maxAvailableAmount;
         private IPaymentAmount _minAvailableAmount;
+        private decimal _amount;
 
-        public string MinAvailableAmount => $"{_minAvailableAmount.PaymentValue:C2}";
+        /// <summary>
+        /// The amount chosen; a change is handled as a change of the other amount.
+        /// </summary>
+        public decimal Amount
+        {
+            get => _amount;
+            set
+            {
+                if (SetProperty(ref _amount, value))
+                {
+                    OtherAmountChanged();
+                }
+            }
+        }
 
-        public string MaxAvailableAmount => $"{_maxAvailableAmount.PaymentValue:C2}";
+        public bool IsValid { get; private set; }
+
+        public string MinAvailableAmount => $"{_minAvailableAmount.Amount.GetValueOrDefault():C2}";
+
+        public string MaxAvailableAmount => $"{_maxAvailableAmount.Amount.GetValueOrDefault():C2}";
 
         public string MaxAvailablePoints => _maxAvailableAmount.OptionalPointsValue.ToString();
 
@@ -25,48 +44,59 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// <summary>
         /// Reads the backing field, which the selection handlers set before raising this property.
         /// </summary>
-        public bool IsMaxAvailableAmountSelected => _paymentAmountSelection == PaymentAmountSelections.MaxAmount;
+        public bool IsMaxAvailableAmountSelected => PaymentAmountSelection == AmountToPaySelection.MaxAvailableAmount;
 
         protected override sealed string TitleLocalizationResource => "SelectPointsAmountPageTitle";
 
         public override sealed void SendAnalytics()
         {
-            Analytics.SendEvent(GetType().Name, _minAvailableAmount.Minimum);
+            AnalyticsService.TrackEvent(GetType().Name, $"{_minAvailableAmount.Amount}");
         }
 
         public override sealed void Prepare(PayWithPointsAmountParameter parameter)
         {
-            _minAvailableAmount = parameter.MinAmount;
-            _maxAvailableAmount = parameter.MaxAmount;
+            _minAvailableAmount = parameter.MinAvailable;
+            _maxAvailableAmount = parameter.MaxAvailable;
             // The starting selection state comes from the minimum amount object.
-            PaymentSelectionState = _minAvailableAmount.SelectionState;
+            PaymentAmountSelection = _minAvailableAmount.AmountToPaySelection;
         }
 
         protected override sealed void PaymentAmountSelectionChanged()
         {
             switch (PaymentAmountSelection)
             {
-                case PaymentAmountSelections.MinimumAmount:
+                case AmountToPaySelection.Minimum:
                     MinimumAmountSelected();
                     break;
 
-                case PaymentAmountSelections.OtherAmount:
+                case AmountToPaySelection.OtherAmount:
                     OtherAmountSelected();
                     break;
 
-                case PaymentAmountSelections.MaxAmount:
+                case AmountToPaySelection.MaxAvailableAmount:
                     MaxAvailableAmountSelected();
                     break;
             }
         }
+
+        protected void MinimumAmountSelected()
+        {
+            Amount = _minAvailableAmount.Amount.GetValueOrDefault();
+            PaymentAmountSelection = AmountToPaySelection.Minimum;
+            UpdateSelection();
+            RaisePropertyChanged(() => IsMaxAvailableAmountSelected);
+            IsValid = true;
+        }
+
+        private void UpdateSelection() => RaisePropertyChanged(() => PaymentAmountSelection);
 
         /// <summary>
         /// Selecting the maximum is always valid, because Amount is set to the maximum itself.
         /// </summary>
         protected void MaxAvailableAmountSelected()
         {
-            Amount = _maxAvailableAmount.PaymentValue;
-            _paymentAmountSelection = PaymentAmountSelections.MaxAmount;
+            Amount = _maxAvailableAmount.Amount.GetValueOrDefault();
+            PaymentAmountSelection = AmountToPaySelection.MaxAvailableAmount;
             UpdateSelection();
             RaisePropertyChanged(() => IsMaxAvailableAmountSelected);
             IsValid = true;
@@ -78,17 +108,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         protected override sealed void OtherAmountSelected()
         {
-            if (Amount < _minAvailableAmount.PaymentValue)
+            if (Amount < _minAvailableAmount.Amount.GetValueOrDefault())
             {
-                Amount = _minAvailableAmount.PaymentValue; //reset to min amount
+                Amount = _minAvailableAmount.Amount.GetValueOrDefault(); //reset to min amount
             }
 
-            if (Amount > _maxAvailableAmount.PaymentValue)
+            if (Amount > _maxAvailableAmount.Amount.GetValueOrDefault())
             {
-                Amount = _maxAvailableAmount.PaymentValue; //reset to max amount
+                Amount = _maxAvailableAmount.Amount.GetValueOrDefault(); //reset to max amount
             }
 
-            _paymentAmountSelection = PaymentAmountSelections.OtherAmount;
+            PaymentAmountSelection = AmountToPaySelection.OtherAmount;
             UpdateSelection();
             RaisePropertyChanged(() => IsMaxAvailableAmountSelected);
             IsValid = true;
@@ -100,19 +130,19 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         protected override sealed void OtherAmountChanged()
         {
-            var maxAmount = Math.Floor(_maxAvailableAmount.PaymentValue);
+            var maxAmount = Math.Floor(_maxAvailableAmount.Amount.GetValueOrDefault());
 
             // While the maximum is selected, Amount changes come from that selection, so they must
             // not trigger the reset or the base handling.
-            if (_paymentAmountSelection == PaymentAmountSelections.MaxAmount)
+            if (PaymentAmountSelection == AmountToPaySelection.MaxAvailableAmount)
             {
                 return;
             }
 
             if (Amount >= maxAmount)
             {
-                Amount = _minAvailableAmount.PaymentValue;
-                PaymentAmountSelection = PaymentAmountSelections.MinimumAmount;
+                Amount = _minAvailableAmount.Amount.GetValueOrDefault();
+                PaymentAmountSelection = AmountToPaySelection.Minimum;
                 UpdateSelection();
                 RaisePropertyChanged(() => IsMaxAvailableAmountSelected);
             }

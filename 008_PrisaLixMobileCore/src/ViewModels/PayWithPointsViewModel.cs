@@ -3,6 +3,7 @@
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
 using PrisaLix.Mobile.Core.ViewModels.Base.Payment;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
@@ -24,6 +25,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private readonly IPaymentAmount _minAmount;
 
         private string _offerId;
+
+        private readonly System.Collections.Generic.List<IValidationRule<decimal?>> Validations = new System.Collections.Generic.List<IValidationRule<decimal?>>();
 
         #endregion
 
@@ -53,7 +56,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public override sealed void SendAnalytics()
         {
-            Analytics.SendEvent(GetType().Name, Amount);
+            AnalyticsService.TrackEvent(GetType().Name, _accountNumber);
         }
 
         /// <summary>
@@ -62,10 +65,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public override sealed void Prepare(PayWithPointsParameter parameter)
         {
-            _memberNumber = parameter.MemberNumber;
-            _accountNumber = parameter.AccountNumber;
-            _offerId = parameter.OfferId;
-            PrepareParameters(parameter, false);
+            _memberNumber = parameter.ZalvaVex.MemberNumber;
+            _accountNumber = parameter.PaymentAccount.AccountNumber.ToString();
+            _offerId = parameter.ZalvaVex.OfferId;
+            AccountData = parameter.PaymentAccount;
             // Validations.Add appends, so each call to Prepare adds another validation.
             AddValidations();
         }

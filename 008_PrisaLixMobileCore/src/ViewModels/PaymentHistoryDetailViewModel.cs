@@ -30,6 +30,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             ProfileService = profileService;
             _accountMediator = accountMediator;
+            _confirmDeleteInteraction = new MvxInteraction<CancelConfirmAlertQuestion>();
+            _deleteCommand = new MvxAsyncCommand(deleteAsync, () => !IsBusy);
         }
 
         public Account Account { get => _account; private set => _account = value; }
@@ -38,9 +40,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// Shows the larger of the payment total and the past-due amount, e.g. total 250.00 with
         /// 300.00 past due displays 300.00.
         /// </summary>
-        public decimal TotalAmountPaid => _selectedHistoryEntry.PaymentTotal < _selectedHistoryEntry.AmtPastDue
+        public decimal TotalAmountPaid => _selectedHistoryEntry.PaymentAmount < _selectedHistoryEntry.AmtPastDue
                 ? _selectedHistoryEntry.AmtPastDue
-                : _selectedHistoryEntry.PaymentTotal;
+                : _selectedHistoryEntry.PaymentAmount;
         /// <summary>
         /// Cancel is offered only for entries with a positive payment id that carry no dealer
         /// number (DealerNumber == 0).
@@ -57,17 +59,16 @@ namespace PrisaLix.Mobile.Core.ViewModels
             SelectedHistoryEntry = selectedEntry.PaymentHistory;
         }
 
-        protected override sealed string TitleLocalizationResource => Constants.TitleLocalizationKeys.PaymentDetails;
+        protected override sealed string TitleLocalizationResource => Constants.TextConstants.PageTitles_PaymentDetails;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override sealed void SendAnalytics()
         {
-            Analytics.TrackPageView(
-                Bootstrap.MobileAppPages.PaymentDetails,
+            AnalyticsService.TrackState(
+                nameof(PaymentHistoryDetailViewModel),
                 new Dictionary<string, string>
                 {
-                    { "Module", Bootstrap.ModuleIdentifier },
-                    { "AccountNumber", Account.AccountNumber }
+                    { "AccountNumber", Account.AccountNumber.ToString() }
                 });
         }
 
@@ -80,18 +81,23 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             IsBusy = true;
 
-            CheckPaymentCancellationEligibilityResponse checkPaymentEligibilityResponse = await ProfileService.CheckPaymentCancellationEligibilityAsync(SelectedHistoryEntry.PaymentId);
-            // When HandleResponse reports failure, neither dialog is shown and the method only
-            // clears the busy state.
-            if(await HandleResponse(checkPaymentEligibilityResponse))
+            // No endpoint answers this; only a pending payment can be cancelled (the server checks
+            // it again).
+            CheckPaymentCancellationEligibilityResponse checkPaymentEligibilityResponse = new CheckPaymentCancellationEligibilityResponse
+            {
+                Eligible = SelectedHistoryEntry.IsPaymentPending,
+                IneligiblePaymentMessage = Constants.TextConstants.Notification_Text_PaymentHistoryDeleteError
+            };
+            if (checkPaymentEligibilityResponse != null)
             {
                 if (checkPaymentEligibilityResponse.Eligible)
                 {
-                    var confirmDeleteAlertQuestion = new CancelConfirmAlertQuestion(
-                        CopyResolver.GetLocalizedCopy(Constants.LocalizationKeys.Delete),
-                        SelectedHistoryEntry.ScheduledPaymentDate.Value.ToExtendedDisplayFormat(),
-                        DateTime.Now.ToExtendedDisplayFormat(),
-                        TotalAmountPaid.ToAmericanCurrencyString());
+                    var confirmDeleteAlertQuestion = new CancelConfirmAlertQuestion
+                    {
+                        Question = Constants.TextConstants.Alert_Title_DeletePayment,
+                        Message = $"{SelectedHistoryEntry.ScheduledPaymentDate:MMMM d, yyyy} {TotalAmountPaid:C2}",
+                        Callback = ConfirmDelete_OnUserResponse
+                    };
 
                     // The view shows the question and answers through
                     // ConfirmDelete_OnUserResponse; the actual cancellation happens there, not in
@@ -100,7 +106,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 }
                 else
                 {
-                    await UserDialogs.AlertAsync(checkPaymentEligibilityResponse.IneligiblePaymentMessage, "", Copy.OkButtonText);
+                    await Acr.UserDialogs.UserDialogs.Instance.AlertAsync(checkPaymentEligibilityResponse.IneligiblePaymentMessage, "", Constants.TextConstants.Alert_Button_Ok);
                 }
             }
 
@@ -123,14 +129,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 {
                     IsBusy = true;
 
-                    await ProfileService.CancelPaymentAsync(SelectedHistoryEntry.PaymentId);
+                    await ProfileService.DeletePaymentAsync(SelectedHistoryEntry.PaymentId.ToString(), Account.ProductType.GetDescription(), Account.AccountNumber.ToString(), System.Threading.CancellationToken.None);
 
                     // Closing with HasAccountHistoryChanged = true tells the history list to
                     // reload payments for the account.
-                    await CloseCommand.ExecuteAsync(new PaymentHistoryDetailReturnParameter
-                    {
-                        HasAccountHistoryChanged = true
-                    });
+                    await NavigationService.Close(this, new PaymentHistoryDetailReturnParameter(true));
 
                     IsBusy = false;
                 });

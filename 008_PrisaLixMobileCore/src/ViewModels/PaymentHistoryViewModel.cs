@@ -27,6 +27,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public PaymentHistoryViewModel(IAccountMediator accountMediator)
         {
             _accountMediator = accountMediator;
+            ShowPaymentDetailCommand = new MvxAsyncCommand<object>(showPaymentDetailAsync);
         }
 
         List<DropdownItem<Account>> _accountDropdownItems;
@@ -54,7 +55,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
         }
 
-        public Account SelectedAccount => _selectedAccountDropdownItem?.Value;
+        public Account SelectedAccount => _selectedAccountDropdownItem?.Data;
         /// <summary>
         /// The progress bar also shows whenever the list is empty, so an empty list and the
         /// empty-state view can both be visible only while IsBusy is false.
@@ -62,14 +63,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public bool IsProgressBarVisible => PaymentHistoryAndNotesCellCollection.Count == 0 || IsBusy;
         public bool IsEmptyStateVisible => PaymentHistoryAndNotesCellCollection.Count == 0 && !IsBusy;
         public bool IsPaymentNoteVisible => PaymentHistoryAndNotesCellCollection.Count > 0;
-        public string EmptyStateHeaderCopy => Copy.EmptyStateHeaderCopyPaymentHistory;
-        public string EmptyStateMessageCopy => Copy.EmptyStateMessageCopyPaymentHistory;
+        public string EmptyStateHeaderCopy => Constants.TextConstants.Text_PaymentHistory_EmptyTitle;
+        public string EmptyStateMessageCopy => Constants.TextConstants.Text_PaymentHistory_EmptyMessage;
         /// <summary>
         /// The transaction history note appears only when customer settings provide a message; an
         /// empty string still counts as present.
         /// </summary>
-        public bool IsTransactionHistoryVisible => CustomerSettings.TransactionHistoryMessage != null;
-        public string TransactionHistoryNoteText => CustomerSettings.TransactionHistoryMessage;
+        public bool IsTransactionHistoryVisible => Constants.TextConstants.Text_PaymentHistory_Note != null;
+        public string TransactionHistoryNoteText => Constants.TextConstants.Text_PaymentHistory_Note;
 
         public IMvxAsyncCommand<object> ShowPaymentDetailCommand { get; private set; }
         public IMvxAsyncCommand ShowTransactionHistoryCommand { get; private set; }
@@ -77,15 +78,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override sealed void SendAnalytics()
         {
-            Analytics.TrackPageView(
-                Bootstrap.MobileAppPages.PaymentHistory,
-                new Dictionary<string, string>
-                {
-                    { "Module", Bootstrap.ModuleIdentifier }
-                });
+            AnalyticsService.TrackState(nameof(PaymentHistoryViewModel), new Dictionary<string, string>());
         }
 
-        protected override sealed string TitleLocalizationResource => Constants.TitleLocalizationKeys.PaymentHistory;
+        protected override sealed string TitleLocalizationResource => Constants.TextConstants.PageTitles_PaymentHistory;
 
         async Task showPaymentDetailAsync(object selectedCell)
         {
@@ -97,7 +93,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     SelectedAccount,
                     ((PaymentHistoryCellItem)selectedCell).PaymentHistory));
 
-            if (response?.HasAccountHistoryChanged == true)
+            if (response?.EntryDeleted == true)
             {
                 // The reload runs in the background, so the outer IsBusy = false below can run
                 // before this task finishes and set IsBusy back to true.
@@ -106,8 +102,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     IsBusy = true;
                     // Fresh payments are stored on the account and written to the cache before
                     // rebuilding the rows, so the list and cache agree.
-                    SelectedAccount.Payments = await ProfileService.GetPaymentHistory(SelectedAccount.Id);
-                    CacheService.Update(SelectedAccount);
+                    SelectedAccount.PaymentHistory = await _accountMediator.GetAccountPaymentHistoryAsync(SelectedAccount.AccountNumber.ToString(), SelectedAccount.ProductType, true);
 
                     UpdatePaymentHistoryFromAccount();
                     IsBusy = false;
@@ -121,23 +116,23 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // Null or empty payments return early and keep the previous rows, so a refresh that
             // empties the list does not clear old entries.
-            if (SelectedAccount.Payments == null
-                || !SelectedAccount.Payments.Any())
+            if (SelectedAccount.PaymentHistory == null
+                || !SelectedAccount.PaymentHistory.Any())
             {
                 return;
             }
 
-            var allCellItems = SelectedAccount.Payments
+            var allCellItems = SelectedAccount.PaymentHistory
                 .Select((history, count) =>
                 {
-                    var historyCell = new PaymentHistoryCellItem
+                    var historyCell = new PaymentHistoryCellItem(history)
                     {
                         PaymentHistory = history
                     };
 
                     return historyCell;
                 })
-                .OrderByDescending(x => x.MostRecentPaymentDatesDisplayValue)
+                .OrderByDescending(x => x.PaymentDate)
                 .ToList();
 
             PaymentHistoryAndNotesCellCollection = allCellItems;

@@ -1,10 +1,15 @@
 using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Models;
@@ -165,7 +170,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public sealed override async void Prepare(PaymentMethodsParameter parameter)
         {
-            AccountData = parameter.AccountData;
+            AccountData = parameter.SelectedAccount;
             AccountNumber = parameter.AccountNumber;
             EmailAddress = parameter.EmailAddress;
             ProductType = parameter.ProductType;
@@ -210,12 +215,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 if (ShowDebitPaymentMethods)
                 {
-                    var payments = await _paymentsMediator.GetWalletAsync(AccountNumber, ProductType);
+                    var payments = await _paymentsMediator.GetWalletAsync(AccountNumber.ToString(), ProductType);
 
                     SetPaymentMethods(payments);
                 }
 
-                var userRole = AppSettings.DataStore.CurrentUser.GetUserIdentityMap(AccountNumber).Role;
+                var userRole = Enum.TryParse(AccountData?.RoleCode, true, out UserRole role) ? role : UserRole.None;
 
                 if (await FeatureSettings.LexisNexisBankFlowEnabled && !userRole.HasFlag(UserRole.Joint))
                 {
@@ -240,7 +245,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                         }
                         else if (ProductType == ProductType.NextGen)
                         {
-                            var amounts = await WebService.GetAvailablePaymentAmounts(new PaymentFormRequest
+                            var amounts = await _paymentsMediator.GetAvailablePaymentAmounts(new PaymentFormRequest
                             {
                                 Email = EmailAddress,
                                 ProductType = ProductType
@@ -310,13 +315,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // still matches. newList is null when no methods were loaded, and removedItem is null
             // when the token is missing. Either case throws before the loading dialog is shown.
             var newList = _paymentMethods?.ToList();
-            var removedItem = newList.FirstOrDefault(i => i.Token == wallet.Token);
-            newList.RemoveAll(i => i.Token == removedItem.Token);
+            var removedItem = newList.FirstOrDefault(i => i.WalletId == wallet.WalletId);
+            newList.RemoveAll(i => i.WalletId == removedItem.WalletId);
             DialogManager.ShowLoading("loading");
 
             try
             {
-                await _paymentsMediator.DeleteWalletAsync(AccountNumber, removedItem.Token, ProductType);
+                await _paymentsMediator.DeleteWalletAsync(AccountNumber.ToString(), removedItem.WalletId, ProductType);
                 AnalyticsManager.TrackAction($"{ViewModelConstants.ManageWalletsDeletionFormat} {ViewModelConstants.Submit}");
                 // Both caches are busted after a successful delete, so the next reads see the
                 // server state. The available-amounts key also includes the account number.
@@ -326,8 +331,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 // error in it is swallowed, so a failed refresh still keeps the local removal.
                 try
                 {
-                    removedItem = (await GetPaymentMethodsIfNeeded()).FirstOrDefault(i => i.Token == wallet.Token);
-                    newList.RemoveAll(i => i.Token == removedItem.Token);
+                    removedItem = (await GetPaymentMethodsIfNeeded()).FirstOrDefault(i => i.WalletId == wallet.WalletId);
+                    newList.RemoveAll(i => i.WalletId == removedItem.WalletId);
                 } catch(Exception) { }
 
                 SetPaymentMethods(newList);
@@ -349,7 +354,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // Only wallets already shown are pruned, and the groups are not rebuilt. A wallet that
             // is new on the server appears only after LoadData. The empty-state flag is raised
             // once for each removed wallet.
-            GroupedPaymentMethods.CollectionViewModelRemoveWhere(_ => _.Wallets != null, item => item.Wallets.CollectionViewModelRemoveWhere(wallet => !PaymentMethods.Any(element => element.Token == wallet.Token), item1 => RaisePropertyChanged(() => IsEmptyStateVisible)));
+            GroupedPaymentMethods.Where(_ => _.Wallets != null).ToList().ForEach(item => item.Wallets.CollectionViewModelRemoveWhere(wallet => !PaymentMethods.Any(element => element.WalletId == wallet.WalletId), item1 => RaisePropertyChanged(() => IsEmptyStateVisible)));
             SetPrimaryWallets(PaymentMethods);
         }
 
@@ -411,12 +416,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     wallet.IsPrimary = true;
                     IEnumerable<string> tokens = wallets
                         .Where(w =>
-                            w.Token != wallet.Token && w.Token != currentPrimary.Token &&
+                            w.WalletId != wallet.WalletId && w.WalletId != currentPrimary.WalletId &&
                             w.IsTermLoanWallet == wallet.IsTermLoanWallet && w.IsEFTWallet == wallet.IsEFTWallet)
-                        .Select(w => w.Token)
-                        .Concat(new[] {wallet.Token, currentPrimary.Token});
+                        .Select(w => w.WalletId)
+                        .Concat(new[] {wallet.WalletId, currentPrimary.WalletId});
 
-                    await WebService.UpdatePaymentMethodOrdering(ProductType, AccountNumber, tokens);
+                    await _paymentsMediator.UpdatePaymentMethodOrdering(ProductType, AccountNumber, tokens);
                 }
                 else
                 {
@@ -425,12 +430,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     // touched before LoadData.
                     IEnumerable<string> tokens = wallets
                         .Where(w =>
-                            w.Token != wallet.Token && w.IsTermLoanWallet == wallet.IsTermLoanWallet &&
+                            w.WalletId != wallet.WalletId && w.IsTermLoanWallet == wallet.IsTermLoanWallet &&
                             w.IsEFTWallet == wallet.IsEFTWallet)
-                        .Select(w => w.Token)
-                        .Concat(new[] {wallet.Token});
+                        .Select(w => w.WalletId)
+                        .Concat(new[] {wallet.WalletId});
 
-                    await WebService.UpdatePaymentMethodOrdering(ProductType, AccountNumber, tokens);
+                    await _paymentsMediator.UpdatePaymentMethodOrdering(ProductType, AccountNumber, tokens);
                 }
 
                 AnalyticsManager.TrackAction($"{ViewModelConstants.ManageWalletsPrimaryWalletSwitch} {ViewModelConstants.Submit}");
@@ -510,7 +515,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 return _paymentMethods;
             }
 
-            return await _paymentsMediator.GetWalletAsync(AccountNumber, ProductType);
+            return await _paymentsMediator.GetWalletAsync(AccountNumber.ToString(), ProductType);
         }
 
         private void RestoreInitialSelectedWallet()
@@ -533,7 +538,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     return false;
                 }
 
-                var amounts = await WebService.GetAvailablePaymentAmounts(new PaymentFormRequest
+                var amounts = await _paymentsMediator.GetAvailablePaymentAmounts(new PaymentFormRequest
                 {
                     Email = EmailAddress,
                     ProductType = ProductType
@@ -555,7 +560,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public async Task GoToAddWallet(PaymentMethodListGroup group)
         {
-            var addEditWalletResult = await _navigationService.Navigate<AddEditPaymentMethodViewModel, AddEditPaymentParameter, AddEditPaymentResultParameter>(
+            var addEditWalletResult = await NavigationService.Navigate<AddEditPaymentMethodViewModel, AddEditPaymentParameter, AddEditPaymentResultParameter>(
                 new AddEditPaymentParameter(null, AccountNumber, false, ProductType,
                     EmailAddress, _analyticsFlow ?? AnalyticsFlow.Manage));
 
@@ -568,7 +573,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public async Task<bool> OnWalletNicknameEdition(Wallet wallet)
         {
             _analyticsState.ExecuteUserInteraction();
-            var addEditWalletResult = await _navigationService.Navigate<AddEditPaymentMethodViewModel, AddEditPaymentParameter, AddEditPaymentResultParameter>(
+            var addEditWalletResult = await NavigationService.Navigate<AddEditPaymentMethodViewModel, AddEditPaymentParameter, AddEditPaymentResultParameter>(
                 new AddEditPaymentParameter(wallet, AccountNumber, false, ProductType,
                     EmailAddress, _analyticsFlow ?? AnalyticsFlow.Manage));
 
@@ -609,8 +614,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             if (ReturnUponSelection)
             {
-                var result = new PaymentMethodsResultParameter(selectedWallet);
-                await _navigationService.Close(this, result);
+                var result = new PaymentMethodsResultParameter(PaymentMethods, selectedWallet);
+                await NavigationService.Close(this, result);
                 return true;
             }
 
@@ -623,7 +628,29 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _analyticsState.ExecuteUserInteraction(ClickRules.OtherClicks);
             AnalyticsManager.TrackAction($"{ViewModelConstants.ManageWalletsPrimaryWalletSwitch} {ViewModelConstants.Attempt}");
 
-            await _navigationService.Close(this, new PaymentMethodsResultParameter(wallet));
+            await NavigationService.Close(this, new PaymentMethodsResultParameter(PaymentMethods, wallet));
+        }
+
+        public LoadingState ViewModelState { get; private set; }
+
+        /// <summary>
+        /// The first wallet is the primary one while none is marked.
+        /// </summary>
+        private void SetPrimaryWallets(List<Wallet> wallets)
+        {
+            if (wallets?.Count > 0 && !wallets.Any(w => w.IsPrimary))
+            {
+                wallets[0].IsPrimary = true;
+            }
+        }
+
+        /// <summary>
+        /// Marks the load as failed and tells the user why.
+        /// </summary>
+        private Task HandleLoadingException(ViewModelLoadType loadType, Exception exception)
+        {
+            ViewModelState = LoadingState.Error;
+            return DialogManager.CreateSimpleDialog("errorTitle", exception.Message);
         }
     }
 }

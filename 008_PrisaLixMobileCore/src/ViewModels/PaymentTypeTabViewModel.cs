@@ -5,7 +5,11 @@ using System.Linq;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using Account = PrisaLix.Mobile.Api.Models.Response.Account;
-using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Api.Enums;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
+using MvvmCross.Plugin.Messenger;
 using PrisaLix.Mobile.Core.Messages;
 using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
@@ -14,6 +18,7 @@ using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 
@@ -26,9 +31,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private readonly ICurrentViewModelPresenter _currentViewModelPresenter;
         private readonly IPaymentsMediator _paymentsMediator;
         private readonly IRewardsMediator _rewardsMediator;
+        private readonly IUserNotificationService _userNotificationService;
+        private MvxSubscriptionToken _rewardsUpdatedToken;
 
-        public PaymentTypeTabViewModel(IAccountMediator accountMediator, ICurrentViewModelPresenter currentViewModelPresenter, IPaymentsMediator paymentsMediator, IRewardsMediator rewardsMediator)
+        public PaymentTypeTabViewModel(IAccountMediator accountMediator, ICurrentViewModelPresenter currentViewModelPresenter, IPaymentsMediator paymentsMediator, IRewardsMediator rewardsMediator, IUserNotificationService userNotificationService)
         {
+            _userNotificationService = userNotificationService;
             _accountMediator = accountMediator;
             _currentViewModelPresenter = currentViewModelPresenter;
             _paymentsMediator = paymentsMediator;
@@ -72,7 +80,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// Throws when no dropdown item has been selected yet. Callers must make sure a selection
         /// exists first.
         /// </summary>
-        public Account SelectedAccount => _selectedDropdownItem.Value;
+        public Account SelectedAccount => _selectedDropdownItem.Data;
 
         public bool SelectedAccountPaysFees => SelectedAccount.PaysFees;
 
@@ -194,7 +202,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // The rewards subscription is dropped when the view hides, so reward updates are not
             // fetched while the tab is off screen.
-            _ = _messenger.Unsubscribe<RewardsUpdatedMessage>(OnRewardsUpdated);
+            Messenger.Unsubscribe<RewardsUpdatedMessage>(_rewardsUpdatedToken);
             base.ViewDisappearing();
         }
 
@@ -212,16 +220,16 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 // Accounts are matched by AccountNumber. An item with no match in the profile
                 // keeps its old Account and label instead of being dropped, so the list length
                 // never changes.
-                var account = _userProfile.Accounts.FirstOrDefault(a => a.AccountNumber == dropdownItem.Value.AccountNumber);
+                var account = _userProfile.Accounts.FirstOrDefault(a => a.AccountNumber == dropdownItem.Data.AccountNumber);
                 return account != null
-                    ? new DropdownItem<Account>(account, account.AccountDescription, Helpers.FEELabel(account.AccountDescription, account.MonthlyServiceFeeAmount))
+                    ? new DropdownItem<Account>(account) { Title = account.AccountSelectText }
                     : dropdownItem;
             }).ToList();
 
             // Falls back to the first item when the selected account is gone from the refreshed
             // list. First() throws if the list is empty, which can only happen when _dropdownItems
             // is empty.
-            var updatedSelectedDropdownItem = updatedDropDownItems.FirstOrDefault(item => item.Value.AccountNumber == _selectedDropdownItem.Value.AccountNumber) ?? updatedDropDownItems.First();
+            var updatedSelectedDropdownItem = updatedDropDownItems.FirstOrDefault(item => item.Data.AccountNumber == _selectedDropdownItem.Data.AccountNumber) ?? updatedDropDownItems.First();
 
             DropdownItems = updatedDropDownItems;
             // Setting this re-enters the SelectedDropdownItem setter. The setter calls this method
@@ -250,7 +258,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public sealed override void SendAnalytics()
         {
-            TrackPage("Payment Tab Page");
+            AnalyticsService.TrackPageViewed("Payment Tab Page");
         }
 
         private void ShowAccountNotifications()
@@ -273,10 +281,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 var isCurrentPrimaryRewards = paymentMethod.IsCurrentPrimaryRewards;
                 var notificationInfo = new UserNotificationInfo(
-                    TextResources.RewardsOrderPrimaryDisclaimerApplicableNotifMessageFormatted.Format(paymentMethod.DescriptionSingleLine),
-                    $"{(isCurrentPrimaryRewards ? TextResources.RewardsOrderCurrentPrimaryTitle : TextResources.RewardsConvertTitle).Format(paymentMethod.DescriptionSingleLine)}...",
+                    TextResources.RewardsOrderPrimaryDisclaimerApplicableNotifMessageFormatted.FormatInvariant(paymentMethod.DescriptionSingleLine),
+                    $"{(isCurrentPrimaryRewards ? TextResources.RewardsOrderCurrentPrimaryTitle : TextResources.RewardsConvertTitle).FormatInvariant(paymentMethod.DescriptionSingleLine)}...",
                     isCurrentPrimaryRewards ? UserNotificationCategory.PrimaryPayNotActive : UserNotificationCategory.CashRewardWarningNotActive,
-                    _selectedDropdownItem.Value.AccountNumber,
+                    _selectedDropdownItem.Data.AccountNumber,
                     new UserNotificationAction
                     {
                         Action = isCurrentPrimaryRewards ? NotificationUserActions.PrimaryPayAutoEnroll : NotificationUserActions.RedeemCashReward,
@@ -297,7 +305,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // Cancelling, or answering with no pending wallet, still clears the pending wallet, so
             // a later confirmation cannot delete a stale choice.
-            if (!result.OptionChosen || _walletToDelete == null)
+            if (result != DialogOptionResult.YES || _walletToDelete == null)
             {
                 _unauthorizedPaymentToDelete = null;
                 return;
@@ -305,14 +313,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             IsBusy = true;
 
-            var status = await _paymentsMediator.DeleteWalletAsync(SelectedAccount.AccountNumber.ToString(), _walletToDelete.Id, SelectedAccount.ProductType);
+            var status = await _paymentsMediator.DeleteWalletAsync(SelectedAccount.AccountNumber.ToString(), _walletToDelete.WalletId, SelectedAccount.ProductType);
             await HandleServiceResponseAsync(status);
 
             // This reads _walletToDelete after the awaits, so it must not be cleared until the
             // analytics check and the toast are done.
             if (_walletToDelete.IsElectronicMethod)
             {
-                _analyticsManager.LogEvent(AnalyticsEvents.DeleteDebitCard);
+                AnalyticsService.LogEvent(AnalyticsEvents.DeleteDebitCard);
             }
 
             // The deleted toast is shown whatever status the delete call returned.
@@ -329,6 +337,54 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
 
             IsBusy = false;
+        }
+
+        /// <summary>
+        /// The tab loads the profile's accounts, selects the first (or keeps the selection) and
+        /// loads its payment methods; reward updates are followed while it shows.
+        /// </summary>
+        public sealed override async void ViewAppearing()
+        {
+            base.ViewAppearing();
+            _rewardsUpdatedToken = Messenger.Subscribe<RewardsUpdatedMessage>(OnRewardsUpdated);
+            var profile = await _accountMediator.GetProfileAsync();
+            if (_dropdownItems == null)
+            {
+                DropdownItems = profile?.Accounts?.Select(account => new DropdownItem<Account>(account) { Title = account.AccountSelectText }).ToList();
+                SelectedDropdownItem = _dropdownItems?.FirstOrDefault();
+            }
+
+            UserProfile = profile;
+            if (_selectedDropdownItem != null)
+            {
+                await GetPaymentMethodsAsync();
+                await GetRewardsAsync();
+            }
+        }
+
+        private bool IsAuthenticated => !string.IsNullOrEmpty(Mvx.IoCProvider.Resolve<IDataStore>().GetToken());
+
+        private async Task GetPaymentMethodsAsync()
+        {
+            PaymentMethods = await _paymentsMediator.GetWalletAsync(SelectedAccount.AccountNumberString, SelectedAccount.ProductType);
+            ShowAccountNotifications();
+        }
+
+        private async Task GetRewardsAsync()
+        {
+            var rewards = await _rewardsMediator.GetRewards(_userProfile);
+            ZalvaVexCta = rewards == null ? null : new ZalvaVexCtaModel(rewards, SelectedAccount, ZalvaVexCtaModel.ZalvaVexCtaDisplayType.Button);
+        }
+
+        /// <summary>
+        /// A failed call is told to the user.
+        /// </summary>
+        private async Task HandleServiceResponseAsync(bool status)
+        {
+            if (!status)
+            {
+                await UserDialogs.Instance.AlertAsync(GlobalExceptionLocalization.ErrorUnknownMessage);
+            }
         }
 
         private void ShowWalletDeletedNotification()

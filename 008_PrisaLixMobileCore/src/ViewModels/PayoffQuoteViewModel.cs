@@ -10,6 +10,8 @@ using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Messages;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using Acr.UserDialogs;
 using MvvmCross.Commands;
 
 #endregion
@@ -59,22 +61,22 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public string AccountHolder => _selectedAccount.IsJointAccount
             ? _selectedAccount.CobFirstName
-            : _selectedAccount.FirstName;
+            : _selectedAccount.ContactInfo?.AccountFirstName;
 
         public string InstructionsHeader =>
-            string.Format(GetLocalizedResource("PayoffQuoteInstructionHeaderTextResource"), AccountHolder);
+            string.Format(GetTextFromResource("PayoffQuoteInstructionHeaderTextResource"), AccountHolder);
 
         public string RegularMailCopy =>
-            string.Format(GetLocalizedResource("PayoffQuoteRegularCopyTextResource"),
-                _selectedAccount.Vehicle.ModelYear, _selectedAccount.Vehicle.Make,
-                _selectedAccount.Vehicle.Model);
+            string.Format(GetTextFromResource("PayoffQuoteRegularCopyTextResource"),
+                _selectedAccount.Vehicle.VehicleYear, _selectedAccount.Vehicle.VehicleMake,
+                _selectedAccount.Vehicle.VehicleModel);
 
-        public string OvernightMailCopy => GetLocalizedResource("PayoffQuoteOvernightCopyTextResource");
+        public string OvernightMailCopy => GetTextFromResource("PayoffQuoteOvernightCopyTextResource");
 
         /// <summary>
         /// Throws if the quote was never assigned, since _payoffQuote has no default.
         /// </summary>
-        public string PrintQuoteCopy => string.Format(GetLocalizedResource("PayoffQuotePrintCopyTextResource"),
+        public string PrintQuoteCopy => string.Format(GetTextFromResource("PayoffQuotePrintCopyTextResource"),
             _payoffQuote.PayoffDate);
 
         public ProcessList ThingsToKnow
@@ -93,12 +95,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public override sealed void SendAnalytics()
         {
-            Analytics.SendEvent(GetType().Name, _selectedAccount.BranchNumber, _selectedAccount.LienCode);
+            AnalyticsService.TrackEvent(GetType().Name, _selectedAccount.BranchNumber, $"{_payoffQuote?.LienCode}");
         }
 
         public override sealed void Prepare(Account selectedAccount)
         {
             SelectedAccount = selectedAccount;
+            PayoffQuote = selectedAccount.PayoffQuote;
         }
 
         #endregion
@@ -106,8 +109,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #region private methods
 
         /// <summary>
-        /// Stores the request body and any changed dynamic content on the device, then always opens
-        /// the payoff form frame. Navigation sits after finally, so it also runs when the fetch
+        /// Fetches the quote and stores the request body on the device, then always opens the payoff
+        /// form. Navigation sits after finally, so it also runs when the fetch
         /// fails.
         /// </summary>
         private async void PayoffFormCommandHandler(string url)
@@ -120,58 +123,39 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             try
             {
-                UserDialogs.ShowLoading();
-                // The stored token is sent with the request. New content is persisted only when
-                // the returned token differs, which avoids rewriting unchanged data.
-                var lastUpdatedToken =
-                    _deviceHelper.Get(MemberSettings.ShouldRefreshPayoffFormResponse.ToString(), string.Empty);
-                var payoffButtonDynamic = await _accountMediator.GetPayoffButton(_selectedAccount.AccountNumber,
-                    lastUpdatedToken, LanguagePreference);
-                var payoffButton = payoffButtonDynamic.Data;
+                UserDialogs.Instance.ShowLoading();
+                PayoffQuote = await _accountMediator.GetPayoffQuoteAsync(_selectedAccount.AccountNumber.ToString());
                 var body = new PayoffButtonNotification
                 {
                     AccountNumber = _selectedAccount.AccountNumber,
-                    AccountName = _selectedAccount.VehicleDisplayName,
+                    AccountName = _selectedAccount.Vehicle?.DisplayTitle,
                     BranchId = _selectedAccount.BranchNumber,
                     PayoffDate = _payoffQuote.PayoffDate,
                     PayoffAmount = _payoffQuote.PayoffAmount,
                     DateAndTimeToPerform = DateTime.Now.ToLocalTime(),
-                    ApplicationName = Resx.GetString(
-                        payoffButton?.Header.AppName ?? "App2PayoffTitleTextResource"),
-                    ApplicationType = payoffButton?.Header.UnitType,
+                    ApplicationName = GetTextFromResource("App2PayoffTitleTextResource"),
                     ApplicationUrl = url,
                     CompanyName = _selectedAccount.BranchNumber
                 };
 
-                // The body is persisted before the content check, so it is stored even when the
-                // content is unchanged.
                 _deviceHelper.PersistObject(MemberSettings.PayoffFormBody.ToString(), body);
-
-                if (lastUpdatedToken != payoffButtonDynamic.LastUpdatedToken)
-                {
-                    _deviceHelper.PersistObject(MemberSettings.PayoffDynamicContent.ToString(),
-                        payoffButtonDynamic.Data);
-                }
             }
             catch (Exception ex)
             {
-                var errorCode = AccountsErrorCodes.GetPayoffForm;
-                var errorMessage = await _accountMediator.HandleException(ex, errorCode);
                 // An empty message means no toast, but the exception is still tracked.
-                if (!errorMessage.Equals(string.Empty))
+                if (!string.IsNullOrEmpty(ex.Message))
                 {
-                    _deviceHelper.DisplayToastAlert(errorMessage);
+                    _deviceHelper.DisplayToastAlert(ex.Message);
                 }
 
-                ex.Track(errorCode, _selectedAccount.VehicleIdentificationNumber);
+                AnalyticsService.TrackError(ex);
             }
             finally
             {
-                UserDialogs.HideLoading();
+                UserDialogs.Instance.HideLoading();
             }
 
-            await AccountNavigator.NavigateToAppFrame(AppFrames.PayoffQuoteFormApp.ToString(),
-                AccountFlow.PayoffForm, MvxMessengerHub);
+            await NavigationService.Navigate<WebViewModel, WebViewParameter>(new WebViewParameter(Title, url));
         }
 
         /// <summary>
@@ -206,9 +190,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         private void SetupThingsToKnow()
         {
-            ThingsToKnow = Resx.CreateOrderedList();
-            _thingsToKnow.Add(Resx.GetString("PayoffQuoteContinueDrivingTextResource"));
-            _thingsToKnow.Add(Resx.GetString("PayoffQuoteResellVehicleTextResource"));
+            ThingsToKnow = new ProcessList();
+            _thingsToKnow.Add(new ProcessListCellItem(GetTextFromResource("PayoffQuoteContinueDrivingTextResource")));
+            _thingsToKnow.Add(new ProcessListCellItem(GetTextFromResource("PayoffQuoteResellVehicleTextResource")));
         }
 
         private void SetupRetailThingsToKnow()
@@ -219,7 +203,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private void SetupNonDirectSaleStateLeaseThingsToKnow()
         {
             SetupThingsToKnow();
-            _thingsToKnow.Add(Resx.GetString("PayoffQuoteAnnualMileageLimitTextResource"));
+            _thingsToKnow.Add(new ProcessListCellItem(GetTextFromResource("PayoffQuoteAnnualMileageLimitTextResource")));
         }
 
         /// <summary>
@@ -228,8 +212,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private void SetupLeaseThingsToKnow()
         {
             SetupThingsToKnow();
-            _thingsToKnow.Add(Resx.GetString("PayoffQuoteAnnualMileageLimitTextResource"));
-            _thingsToKnow.Add(Resx.GetString("PayoffQuoteWearAndTearTextResource"));
+            _thingsToKnow.Add(new ProcessListCellItem(GetTextFromResource("PayoffQuoteAnnualMileageLimitTextResource")));
+            _thingsToKnow.Add(new ProcessListCellItem(GetTextFromResource("PayoffQuoteWearAndTearTextResource")));
         }
 
         #endregion

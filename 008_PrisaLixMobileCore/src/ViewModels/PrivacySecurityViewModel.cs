@@ -32,7 +32,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public override sealed void SendAnalytics()
         {
-            Analytics.SendEvent(GetType().Name, "false");
+            AnalyticsService.TrackEvent(GetType().Name, "false");
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         private void OpenBrowser(LinkCellItem parameter)
         {
-            _deviceHelper.OpenUrl(parameter.Link);
+            _deviceHelper.OpenUrl(parameter.Url);
         }
     }
 }

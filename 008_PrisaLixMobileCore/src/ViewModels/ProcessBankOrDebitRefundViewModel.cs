@@ -17,7 +17,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// Shows only the last four digits of the account number, after the DecryptLastFour
         /// extension.
         /// </summary>
-        public string DisplayFundingAccount => $"{RefundPaymentInformation.Nickname} *** *** {RefundPaymentInformation.FundingAccount.DecryptLastFour()}";
+        public string DisplayFundingAccount => $"{RefundPaymentInformation.Nickname} *** *** {RefundPaymentInformation.FundingAccount?.Substring(System.Math.Max(0, RefundPaymentInformation.FundingAccount.Length - 4))}";
 
         /// <summary>
         /// Only the exact, case-sensitive "Checking" gets the checking text. Every other subtype,

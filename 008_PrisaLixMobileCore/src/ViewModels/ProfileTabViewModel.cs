@@ -15,6 +15,7 @@ using PrisaLix.Mobile.Api.Models.Request.Profile.Accounts.Paperless;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Resources;
 using System.Linq.Expressions;
 
 namespace PrisaLix.Mobile.Core.ViewModels
@@ -78,7 +79,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
         }
 
-        public Account SelectedAccount => _selectedDropdownItem?.Result;
+        public Account SelectedAccount => _selectedDropdownItem?.Data;
 
         public List<DropdownItem<Account>> DropdownItems
         {
@@ -136,7 +137,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 //Workaround-Bug: Toggle doesn't change until settings dialog is dismissed - 
                 //changing since we don't actually want to enable until we get confirmation of success 
                 //but causes an infinite loop.
-                if(SelectedAccount.CurrentPaperlessOption == PaperlessReceiptOption.ElectronicOnly
+                if(SelectedAccount.EBillEnroll
                     && value)
                 {
                     _isPaperlessEnrolled = value;
@@ -173,7 +174,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 // The value is not stored in this setter. ToggleDataShareAsync receives it, and
                 // setting the same value twice still starts a second call.
-                _ = ToggleDataShareAsync(value);
+                _ = _accountMediator.CaliforniaOptInAsync(value);
             }
         }
 
@@ -181,7 +182,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// This falls back to an empty list when the profile or its accounts are null, so callers
         /// never receive null.
         /// </summary>
-        private List<string> _accountNumbers => _userProfile?.Accounts?.Select(a => a.Number)?.ToList() ?? new List<string>();
+        private List<string> _accountNumbers => _userProfile?.Accounts?.Select(a => a.AccountNumberString)?.ToList() ?? new List<string>();
 
         /// <summary>
         /// The format puts a space between the initials, so "Ann Lee" gives "A L". An empty first
@@ -196,11 +197,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// <summary>
         /// Profiles with no linked account name show the SSN-only note.
         /// </summary>
-        public string NameSSNNoteText => _userProfile?.LinkedAccountName is null ?
+        public string NameSSNNoteText => _userProfile?.LegalName is null ?
             AppResources.ProfileSettings_NameSSNNoteSSNOnly :
             AppResources.ProfileSettings_NameSSNNote;
 
-        public bool IsLinkedAccount => _userProfile?.LinkedAccountName is not null;
+        public bool IsLinkedAccount => _userProfile?.LegalName is not null;
 
         public bool BiometricsIsUsed
         {
@@ -267,20 +268,20 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // on null.
             if (SelectedAccount is not null)
             {
-                var isPaperlessEligible = await _accountMediator.GetPaperlessEligibility(selectedAccount.Number, false);
-                var isPaperlessEnrolled = await _accountMediator.GetPaperlessEnrolled(selectedAccount.Number, false);
+                var isPaperlessEligible = await _accountMediator.GetPaperlessEligibility(selectedAccount.AccountNumberString, false);
+                var isPaperlessEnrolled = await _accountMediator.GetPaperlessEnrolled(selectedAccount.AccountNumberString, false);
 
-                ToggleDataShare = await _accountMediator.GetDataShareEnrolled(SelectedAccount.Number, false);
-                IsPaperlessEnrolled = isPaperlessEnrolled.CurrentPaperlessOption == PaperlessReceiptOption.ElectronicOnly;
+                ToggleDataShare = await _accountMediator.GetDataShareEnrolled(SelectedAccount.AccountNumberString, false);
+                IsPaperlessEnrolled = isPaperlessEnrolled;
                 // An account that is already ElectronicOnly stays eligible only while the profile
                 // has an email address. Any other option needs just a valid eligibility response.
                 IsPaperlessEligible =
-                    isPaperlessEligible.IsValid
-                    && ((selectedAccount.CurrentPaperlessOption is PaperlessReceiptOption.ElectronicOnly && _userProfile.EmailAddress is not null)
-                    || selectedAccount.CurrentPaperlessOption is not PaperlessReceiptOption.ElectronicOnly);
+                    isPaperlessEligible
+                    && ((selectedAccount.EBillEnroll && _userProfile.EmailAddress is not null)
+                    || !selectedAccount.EBillEnroll);
 
-                BiometricsIsUsed = await _factorMediator.GetBiometricsEnrolled();
-                CanShowFeedbackButton = _userFeedbackService.CanDisplaySurveys(GetSurveryTargets());
+                BiometricsIsUsed = _deviceHelper.GetBiometricsUsed() != Enums.DeviceBiometrics.None;
+                CanShowFeedbackButton = _userFeedbackService.CanDisplaySurveys;
             }
 
             ShowContactSuccessMessage(selectedAccount);
@@ -305,10 +306,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // account list sets DropdownItems to null rather than an empty list.
             var activeAccounts = _userProfile
                 ?.Accounts
-                ?.Where(account => account.Status != AccountStatus.Closed);
+                ?.Where(account => account.AccountState != AccountState.Closed);
 
             DropdownItems = activeAccounts
-                ?.Select(account => new DropdownItem<Account>($"{account.DisplayName} •••• {account.LastFourDigits}", account))
+                ?.Select(account => new DropdownItem<Account>(account) { Title = $"{account.AccountSelectText} •••• {account.AccountNumberString?.Substring(Math.Max(0, account.AccountNumberString.Length - 4))}" })
                 .ToList();
         }
 
@@ -321,12 +322,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // This returns the contact text and the number in server format only when there is a
             // change that has not been shown yet for this account.
             if (Shared.Dependency.AccountHelper.Contact.ShouldShowContactSuccessMessage(
-                accountNumber: selectedAccount.Number,
+                accountNumber: selectedAccount.AccountNumberString,
                 contact: selectedAccount.ContactInfo,
                 out var newFriendlyMessageContact,
                 out var newNumberForServer))
             {
-                DialogService.ShowAlert(
+                Services.DialogService.ShowAlert(
                     message: helper => string.Format(
                         helper.GetLocalizedResource(nameof(AppResources.Common_MessageTemplate_XischangedtoY)),
                         newFriendlyMessageContact,
@@ -334,18 +335,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     okText: AppResources.Common_Success);
                 // The change is marked as read after the alert is shown, so the same message is
                 // not repeated on the next appearance.
-                Shared.Dependency.AccountHelper.Contact.MarkReadForAccount(selectedAccount.ContactInfo.Value, newNumberForServer);
+                Shared.Dependency.AccountHelper.Contact.MarkReadForAccount(selectedAccount.AccountNumberString, newNumberForServer);
             }
         }
 
         private void ShowUnlinkAlert() =>
             _interaction.Raise(new CancelConfirmAlertQuestion
             {
-                Title = AppResources.Unlink_Question_Title,
+                Question = AppResources.Unlink_Question_Title,
                 Message = AppResources.Unlink_Question_Message,
-                OkClick = ConfrimUnlink_OnUserResponse,
-                CancelText = AppResources.No,
-                OkText = AppResources.Yes
+                Callback = ConfrimUnlink_OnUserResponse,
+                CancelOption = new InteractionDialogAnswer { Text = AppResources.No, OptionResult = DialogOptionResult.CANCEL },
+                ConfirmOption = new InteractionDialogAnswer { Text = AppResources.Yes, OptionResult = DialogOptionResult.Option2Click }
             });
 
         private void ConfrimUnlink_OnUserResponse(DialogOptionResult result)
@@ -355,7 +356,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 // Stored data is cleared before logout and navigation, so the login screen starts
                 // with nothing cached from the unlinked account.
-                _dataStore.DeleteAll();
+                _dataStore.ClearData();
                 _ = _authenticationMediator.LogoutAsync();
                 NavigationService.Navigate<LoginViewModel>();
             }
@@ -367,9 +368,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private void OpenUrlInBrowser(string url) =>
             Launcher.OpenAsync(url);
 
+        /// <summary>
+        /// The paperless switch opens the paperless screen for the selected account.
+        /// </summary>
+        private Task TogglePaperless() => NavigationService.Navigate<PaperlessViewModel, Account>(SelectedAccount);
+
         //Feedback Survey
         private void AlwaysOnFeedbackSurvey() =>
-            _userFeedbackService.ShowSurveys(GetSurveryTargets());
+            _userFeedbackService.DisplayAlwaysOnSurvey();
 
         /// <summary>
         /// This keeps the feedback button in step with survey availability reported by the feedback

@@ -7,6 +7,7 @@ using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -23,6 +24,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public RefundMethodsViewModel(IRefundMediator refundMediator)
         {
             _refundMediator = refundMediator;
+            GoToFundingPortalCommand = new MvxAsyncCommand(GoToFundingPortalAsync);
+            SelectMailRefundCommand = new MvxAsyncCommand(() => NavigationService.Navigate<ProcessMailRefundViewModel, ProcessRefundParameter>(new ProcessRefundParameter(_refund)));
         }
 
         private Refund _refund;
@@ -34,12 +37,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// <summary>
         /// A command to open funding portal page.
         /// </summary>
-        public IMvxAsyncCommand GoToFundingPortalCommand { private get; set; }
+        public IMvxAsyncCommand GoToFundingPortalCommand { get; set; }
 
         /// <summary>
         /// A command to choose a mail refund.
         /// </summary>
-        public IMvxAsyncCommand SelectMailRefundCommand { private get; set; }
+        public IMvxAsyncCommand SelectMailRefundCommand { get; set; }
 
         #endregion
 
@@ -72,6 +75,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #region Helpers
 
         /// <summary>
+        /// Asks for the electronic refund portal, opens it, then tells the status it closed with.
+        /// </summary>
+        private async System.Threading.Tasks.Task GoToFundingPortalAsync()
+        {
+            var paymentMethods = await _refundMediator.GetRefundPaymentMethods(_refund, RefundType.Electronic);
+            var status = await NavigationService.Navigate<CustomerRefundsWebViewModel, RefundWebViewParameter, AciRefundStatus>(
+                new RefundWebViewParameter(Title, paymentMethods.Url, _refund));
+            ShowRefundNotificationFromStatus(status);
+        }
+
+        /// <summary>
         /// Only Pending, InProgress and Issued show an alert; any other status shows nothing.
         /// </summary>
         private void ShowRefundNotificationFromStatus(AciRefundStatus status)
@@ -79,13 +93,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
             switch (status)
             {
                 case AciRefundStatus.Pending:
-                    UserDialogs.ShowAlert(CommonResources.Refund_RequestPending);
+                    UserDialogs.Instance.AlertAsync(CommonResources.Refund_RequestPending);
                     break;
                 case AciRefundStatus.InProgress:
-                    UserDialogs.ShowAlert(CommonResources.Refund_RequestInProgress);
+                    UserDialogs.Instance.AlertAsync(CommonResources.Refund_RequestInProgress);
                     break;
                 case AciRefundStatus.Issued:
-                    UserDialogs.ShowAlert(CommonResources.Refund_Issued);
+                    UserDialogs.Instance.AlertAsync(CommonResources.Refund_Issued);
                     break;
             }
         }

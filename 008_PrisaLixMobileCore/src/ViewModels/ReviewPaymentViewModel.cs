@@ -65,12 +65,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public bool ShowAmountDue => AmountDue > 0;
         /// <summary>
-        /// Prefers AmountDue when positive, else CurrentAmountDue, else 0 when no breakdown is set.
-        /// Example: AmountDue 0 and CurrentAmountDue 120.50 gives 120.50; AmountDue 80 gives 80.
+        /// Prefers AmountDue when positive, else the total, else 0 when no breakdown is set.
+        /// Example: AmountDue 0 and total 120.50 gives 120.50; AmountDue 80 gives 80.
         /// </summary>
-        public decimal AmountDue => PaymentBreakdown != null && PaymentBreakdown.AmountDue > 0
-                                                         ? PaymentBreakdown.AmountDue
-                                                         : PaymentBreakdown?.CurrentAmountDue ?? 0;
+        public decimal AmountDue => PaymentBreakdown != null && PaymentBreakdown.AmountDue?.Amount > 0
+                                                         ? PaymentBreakdown.AmountDue.Amount.Value
+                                                         : PaymentBreakdown?.AmountToPayTotal?.Amount ?? 0;
 
         public IMvxInteraction<CancelConfirmAlertQuestion> Interaction => _interaction;
         public IMvxCommand GoBackToMakePaymentCommand { get; }
@@ -101,7 +101,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public sealed override void SendAnalytics()
         {
-            AnalyticsService.TrackPageViewed(Resources.AnalyticsConstants.Pages.PAGE_VIEW_PAYMENTS_REVIEW);
+            AnalyticsService.TrackState(Resources.AnalyticsStates.PAGE_VIEW_PAYMENTS_REVIEW, null);
         }
 
         #endregion
@@ -149,6 +149,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             var response = await _paymentsMediator.SetupPayments();
             UpdateUI(response);
+        }
+
+        /// <summary>
+        /// Refreshes the amounts shown once the payments are set up again.
+        /// </summary>
+        private void UpdateUI(PaymentLimits paymentLimits)
+        {
+            RaisePropertyChanged(nameof(AmountDue));
+            RaisePropertyChanged(nameof(ShowAmountDue));
         }
 
         #endregion

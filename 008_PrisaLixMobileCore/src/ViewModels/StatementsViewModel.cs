@@ -66,18 +66,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
 			}
 		}
 
-		public Account SelectedAccount => SelectedAccountDropdownItem?.Model;
+		public Account SelectedAccount => SelectedAccountDropdownItem?.Data;
 
 		/// <summary>
 		/// Retired or bankrupt accounts, or no selection at all, hide the paperless option.
 		/// </summary>
-		public bool IsPaperlessEligible => SelectedAccount != null && SelectedAccount.Retired == false && SelectedAccount.InBankruptcy == false;
+		public bool IsPaperlessEligible => SelectedAccount != null && SelectedAccount.IsTerminated == false && SelectedAccount.Bankruptcy == false;
 
 		public bool IsPaperlessEnrolled
 		{
 			// Writes straight onto the selected Account model, so this throws when no account is
 			// selected.
-			set => SelectedAccount.PaperlessEnrolled = value;
+			set => SelectedAccount.EBillEnroll = value;
 		}
 
 		public IMvxAsyncCommand UpdateStatementsCommand { get; }

@@ -107,7 +107,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// The disclaimer text takes the label, the disclaimer and four time-zone names as format
         /// arguments, in that order.
         /// </summary>
-        private void DisplayDisclaimer() => UserDialogs.AlertAsync(string.Format(SettingsResources.SubscriptionDisclaimer, _categoryLabel, _categoryDisclaimer,
+        private void DisplayDisclaimer() => UserDialogs.Instance.AlertAsync(string.Format(SettingsResources.SubscriptionDisclaimer, _categoryLabel, _categoryDisclaimer,
             ApplicationEnumTextConstants.Pacific, ApplicationEnumTextConstants.Eastern, ApplicationEnumTextConstants.Central, ApplicationEnumTextConstants.Mountain), SettingsResources.DisclaimerTitle);
 
         /// <summary>

@@ -26,11 +26,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             AccountMediator = accountMediator;
             _pdfService = pdfService;
+            ShowTransactionDetailCommand = new MvxAsyncCommand<object>(cell => NavigationService.Navigate<TransactionHistoryDetailViewModel, TransactionHistoryAndAccount>(
+                new TransactionHistoryAndAccount(SelectedAccount, ((TransactionHistoryCellItem)cell).TransactionHistory)));
         }
 
         private UserProfileResponse _profile;
         private List<TransactionHistory> UnconvertedTransactionHistory;
         private string _initialAccountNumber;
+        private readonly Dictionary<string, string> _eventLogParams = new Dictionary<string, string>();
 
         #endregion
 
@@ -41,7 +44,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private List<DropdownItem<Account>> _accountDropdownItems;
         private DropdownItem<Account> _selectedAccountDropdownItem;
 
-        public Account SelectedAccount => _selectedAccountDropdownItem?.Value;
+        public Account SelectedAccount => _selectedAccountDropdownItem?.Data;
 
         public List<TransactionHistoryCellItem> SelectedAccountTransactionHistory
         {
@@ -67,9 +70,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     // Falls back to the first account when the chosen item is null or not in the
                     // profile, so SelectedAccount is non-null below as long as Accounts is not
                     // empty.
-                    _profile.SelectedAccount = _profile.Accounts.SingleOrDefault(account => account == value?.Value)
+                    _profile.SelectedAccount = _profile.Accounts.SingleOrDefault(account => account == value?.Data)
                                                ?? _profile.Accounts.First();
-                    _profile.SaveToCache();
 
                     AddEventLogNewValueAPIparam("SelectedAccountNumber", SelectedAccount.AccountNumber);
                     RaisePropertyChanged(() => SelectedAccount);
@@ -83,7 +85,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
         }
 
-        public string ContractDateLabel => string.Format(Strings.Transaction_History_Contract_Date_Label, SelectedAccount.ContractDate.ToString(Constants.Formats.ShortMonthDayYearFormat));
+        public string ContractDateLabel => string.Format(TransactionHistoryResources.Transaction_History_Contract_Date_Label, SelectedAccount.ContractDate.ToString(Constants.Formats.ShortMonthDayYearFormat));
 
         /// <summary>
         /// Only multi-account users see the empty state, and only when the first cell is the
@@ -112,8 +114,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _initialAccountNumber = parameter.AccountNumber;
 
             IsBusy = true;
-            UnconvertedTransactionHistory = await ApiService.GetTransactionHistory();
-            _profile = await Mediators.Profile.CurrentProfile;
+            _profile = await AccountMediator.GetProfileAsync();
+            foreach (var account in _profile.Accounts)
+                account.TransactionHistory = await AccountMediator.GetAccountTransactionHistoryAsync(account.AccountNumber.ToString(), account.ProductType);
             _accountDropdownItems = _profile.Accounts.Select(account => new DropdownItem<Account>(account)).ToList();
 
             // Must run after _profile and _accountDropdownItems are set, because
@@ -124,14 +127,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public sealed override void SendAnalytics()
         {
-            AppCenterService.SendAnalytics<TransactionHistoryViewModel>(GetConvertedEventLogAPIparams());
+            AnalyticsService.TrackAppCenterEvent(nameof(TransactionHistoryViewModel), GetConvertedEventLogAPIparams());
         }
 
         #endregion
 
-	    protected sealed override string TitleLocalizationResource => Strings.Transaction_History_Title_Label;
+	    protected sealed override string TitleLocalizationResource => TransactionHistoryResources.Transaction_History_Title_Label;
 
 	    #region Private Methods
+
+        private void AddEventLogNewValueAPIparam(string name, object value) => _eventLogParams[name] = $"{value}";
+
+        private Dictionary<string, string> GetConvertedEventLogAPIparams() => _eventLogParams;
 
         private void UpdateSelectedDropdownItem()
         {
@@ -141,10 +148,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             if (!string.IsNullOrWhiteSpace(_initialAccountNumber))
             {
-                Account selectedAccount = _profile?.Accounts?.FirstOrDefault(x => x.AccountNumber == _initialAccountNumber);
+                Account selectedAccount = _profile?.Accounts?.FirstOrDefault(x => x.AccountNumber.ToString() == _initialAccountNumber);
 
                 _selectedAccountDropdownItem = _accountDropdownItems
-                    .FirstOrDefault(x => x.Value == selectedAccount);
+                    .FirstOrDefault(x => x.Data == selectedAccount);
                 // The initial account number is used once and then cleared, so later calls fall
                 // back to the profile's selected account.
                 _initialAccountNumber = string.Empty;
@@ -153,7 +160,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             if (_selectedAccountDropdownItem == null)
             {
                 _selectedAccountDropdownItem = _selectedAccountDropdownItem
-                                               ?? _accountDropdownItems.Find(x => x.Value == _profile.SelectedAccount)
+                                               ?? _accountDropdownItems.Find(x => x.Data == _profile.SelectedAccount)
                                                ?? _accountDropdownItems.First();
             }
 
@@ -164,27 +171,16 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private void NotifyAccountSelection()
         {
             var historyCells = new List<TransactionHistoryCellItem>();
+            // The history is loaded per account, so every entry of the selected account makes one cell.
+            UnconvertedTransactionHistory = SelectedAccount.TransactionHistory;
             if (UnconvertedTransactionHistory != null)
             {
                 foreach (TransactionHistory transaction in UnconvertedTransactionHistory)
                 {
-                    // One cell is made per detail line of the selected account. Single-account
-                    // users must also match the member number, while multi-account users match on
-                    // account number alone.
-                    historyCells.AddRange(from detail in transaction.Details
-                        let historyCell = new TransactionHistoryCellItem
-                        {
-                            HoursAgo = $"{transaction.PostedDateTime.LocalDateTime.ConvertToApproximatelyCompactHoursAgoFormat()}",
-                            PaymentAmount = detail.Amount,
-                            TransactionType =
-                                TransactionFormattingHelper.CodeToString(transaction.TransactionTypeCode),
-                            TransactionID = transaction.ConfirmationId,
-                            AccountNumber = detail.AccountNumber,
-                            CartItems = transaction.Details
-                        }
-                        where detail.AccountNumber == SelectedAccount.AccountNumber
-                              && (_profile.IsMultiAccountUser|| detail.MemberNumber == SelectedAccount.MemberNumber)
-                        select historyCell);
+                    historyCells.Add(new TransactionHistoryCellItem(transaction.CheckNumber, transaction.TransactionEffectiveDate, transaction.TotalTransactionAmount, transaction.TransactionShortDescription ?? string.Empty)
+                    {
+                        TransactionHistory = transaction
+                    });
                 }
             }
 
@@ -192,15 +188,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // IsEmptyStateVisible tests for that cell.
             if (historyCells.Count == 0)
             {
-                var historyCell = new TransactionHistoryCellItem
+                var historyCell = new TransactionHistoryCellItem(null, default, 0, string.Empty)
                 {
-                    EmptyResult = Strings.Transaction_History_Empty_Label
+                    EmptyResult = TransactionHistoryResources.Transaction_History_Empty_Label
                 };
                 historyCells.Add(historyCell);
             }
 
-            // HoursAgo is a formatted string, so this sorts by text rather than by time.
-            TransactionHistoryCellCollection = historyCells.OrderByDescending(x => x.HoursAgo).ToList<object>();
+            TransactionHistoryCellCollection = historyCells.OrderByDescending(x => x.PaymentDate).ToList<object>();
 
             if (_profile.IsMultiAccountUser)
             {
@@ -211,7 +206,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 // Single-account users keep the previous list when the history call returned null.
                 if (UnconvertedTransactionHistory != null)
-                    SelectedAccountTransactionHistory = historyCells.OrderByDescending(x => x.HoursAgo).ToList();
+                    SelectedAccountTransactionHistory = historyCells.OrderByDescending(x => x.PaymentDate).ToList();
             }
 
             IsBusy = false;

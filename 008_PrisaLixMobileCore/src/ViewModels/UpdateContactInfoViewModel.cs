@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using Account = PrisaLix.Mobile.Api.Models.Response.Account;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Mediators;
@@ -25,6 +26,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _accountMediator = accountMediator;
             OnApplyToAllAccountsCommand = new MvxCommand<bool>(OnApplyToAllAccounts);
+            OnSelectCountryCommand = new MvxCommand<string>(SelectRegionsFromCountry);
         }
 
         private NotificationItem _notification;
@@ -68,7 +70,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _selectedAccountData = account;
             _selectedAccountContactInfo = new UpdateContactInfoRequest();
             _selectedWalletAccountName = $"{_selectedAccountData.AccountType.ToTitleCase()} {_selectedAccountData.AccountVersion} {_selectedAccountData.AccountNumber}";
-            _countryList = Constants.USCountries;
+            _countryList = Constants.RegionConstants.USCountries;
         }
         #endregion
 
@@ -80,32 +82,32 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         private void PopulateFields()
         {
-            _selectedAccountContactInfo.ContactInformation.AddressLineOne = _userProfile.PrimaryAddress.AddressLineOne;
-            _selectedAccountContactInfo.ContactInformation.AddressLineTwo = _userProfile.PrimaryAddress.AddressLineTwo;
-            _selectedAccountContactInfo.ContactInformation.City = _userProfile.PrimaryAddress.City;
-            _selectedAccountContactInfo.ContactInformation.GeoRegion = _userProfile.PrimaryAddress.GeoRegion;
-            _selectedAccountContactInfo.ContactInformation.Country = _userProfile.PrimaryAddress.Country;
-            _selectedAccountContactInfo.ContactInformation.ZipCode = _userProfile.PrimaryAddress.Zipcode;
-            _selectedAccountContactInfo.ContactInformation.HomePhone = _userProfile.Phones.HomePhone;
-            _selectedAccountContactInfo.ContactInformation.WorkPhone = _userProfile.Phones.WorkPhone;
-            _selectedAccountContactInfo.ContactInformation.CellPhone = _userProfile.Phones.CellPhone;
-            _selectedAccountContactInfo.ContactInformation.AddressCorrespondenceIndicator = _userProfile.CorrespondenceAddressIndicator;
-            _selectedAccountContactInfo.ContactInformation.PhoneCorrespondenceIndicator = _userProfile.CorrespondencePhoneIndicator;
+            _selectedAccountContactInfo.Address = _selectedAccountData.ContactInfo.Address;
+            _selectedAccountContactInfo.AddressLine2 = _selectedAccountData.ContactInfo.AddressLine2;
+            _selectedAccountContactInfo.City = _selectedAccountData.ContactInfo.City;
+            _selectedAccountContactInfo.State = _selectedAccountData.ContactInfo.State;
+            _selectedAccountContactInfo.Country = _selectedAccountData.ContactInfo.Country;
+            _selectedAccountContactInfo.Zip = _selectedAccountData.ContactInfo.Zip;
+            _selectedAccountContactInfo.HomePhone = _selectedAccountData.ContactInfo.HomePhone;
+            _selectedAccountContactInfo.WorkPhone = _selectedAccountData.ContactInfo.WorkPhone;
+            _selectedAccountContactInfo.OtherPhone = _selectedAccountData.ContactInfo.OtherPhone;
+            _selectedAccountContactInfo.AddressCorrespondenceIndicator = _userProfile.CorrespondenceAddressIndicator;
+            _selectedAccountContactInfo.PhoneCorrespondenceIndicator = _userProfile.CorrespondencePhoneIndicator;
 
-            AddressLineTwo = _selectedAccountContactInfo.ContactInformation.AddressLineTwo;
-            SelectedCountryCode = _selectedAccountContactInfo.ContactInformation.Country;
-            GeoRegionText = _userProfile.PrimaryAddress.GeoRegion;
+            AddressLineTwo = _selectedAccountContactInfo.AddressLine2;
+            SelectedCountryCode = _selectedAccountContactInfo.Country;
+            GeoRegionText = _selectedAccountData.ContactInfo.State;
             SelectedWalletAccountName = $"{_selectedAccountData.AccountType.ToTitleCase()}{" "}{_userProfile.SelectedAccount.AccountNumber}";
 
             AddressLineOneField = new StringInputValidatableObject();
             _addressLineOneField.OnFocusedChanged += HandleFocusChanged;
             _addressLineOneField.OnChange += HandleValueChanged;
-            _addressLineOneField.InitValue(_selectedAccountContactInfo.ContactInformation.AddressLineOne ?? "");
+            _addressLineOneField.InitValue(_selectedAccountContactInfo.Address ?? "");
 
             CityField = new StringInputValidatableObject();
             _cityField.OnFocusedChanged += HandleFocusChanged;
             _cityField.OnChange += HandleValueChanged;
-            _cityField.InitValue(_selectedAccountContactInfo.ContactInformation.City ?? "");
+            _cityField.InitValue(_selectedAccountContactInfo.City ?? "");
 
             GeoRegionField = new StringInputValidatableObject();
             // Called before InitValue, and it uses the region text, not the country. For a US or
@@ -128,26 +130,26 @@ namespace PrisaLix.Mobile.Core.ViewModels
             ZipField = new StringInputValidatableObject();
             _zipField.OnFocusedChanged += HandleFocusChanged;
             _zipField.OnChange += HandleValueChanged;
-            _zipField.InitValue(_selectedAccountContactInfo.ContactInformation.ZipCode ?? "");
+            _zipField.InitValue(_selectedAccountContactInfo.Zip ?? "");
 
             // Phone numbers are masked for display. Empty or null numbers start as an empty
             // string, so the mask is never applied to null.
             HomePhoneField = new PhoneNumberValidatableObject();
-            _homePhoneField.InitValue(string.IsNullOrEmpty(_selectedAccountContactInfo.ContactInformation.HomePhone) ? "" : _selectedAccountContactInfo.ContactInformation.HomePhone.ApplyPhoneNumberMask());
+            _homePhoneField.InitValue(string.IsNullOrEmpty(_selectedAccountContactInfo.HomePhone) ? "" : _selectedAccountContactInfo.HomePhone.ApplyPhoneNumberMask());
             _homePhoneField.InitShouldValidate(IsShowingErrorHighlights);
             _homePhoneField.ToggleHasError();
             _homePhoneField.OnFocusedChanged += HandleFocusChanged;
             _homePhoneField.OnChange += HandleValueChanged;
 
             WorkPhoneField = new PhoneNumberValidatableObject();
-            _workPhoneField.InitValue(string.IsNullOrEmpty(_selectedAccountContactInfo.ContactInformation.WorkPhone) ? "" : _selectedAccountContactInfo.ContactInformation.WorkPhone.ApplyPhoneNumberMask());
+            _workPhoneField.InitValue(string.IsNullOrEmpty(_selectedAccountContactInfo.WorkPhone) ? "" : _selectedAccountContactInfo.WorkPhone.ApplyPhoneNumberMask());
             _workPhoneField.InitShouldValidate(IsShowingErrorHighlights);
             _workPhoneField.ToggleHasError();
             _workPhoneField.OnFocusedChanged += HandleFocusChanged;
             _workPhoneField.OnChange += HandleValueChanged;
 
             CellPhoneField = new PhoneNumberValidatableObject();
-            _cellPhoneField.InitValue(string.IsNullOrEmpty(_selectedAccountContactInfo.ContactInformation.CellPhone) ? "" : _selectedAccountContactInfo.ContactInformation.CellPhone.ApplyPhoneNumberMask());
+            _cellPhoneField.InitValue(string.IsNullOrEmpty(_selectedAccountContactInfo.OtherPhone) ? "" : _selectedAccountContactInfo.OtherPhone.ApplyPhoneNumberMask());
 
             // Multi-account users do not get InitShouldValidate on the cell phone, unlike the home
             // and work phones.
@@ -177,7 +179,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             string message = string.Format(Strings.Accounts_Update_Success_Template, _userProfile.FirstName, applyToAllText);
 
-            _notification = new NotificationItem(message);
+            _notification = new NotificationItem { Title = message };
             ShowNotification(_notification);
         }
         #endregion
@@ -186,7 +188,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public sealed override void SendAnalytics()
         {
-            AppCenterService.SendAnalytics<UpdateContactInfoViewModel>(GetConvertedEventLogAPIparams());
+            AnalyticsService.TrackState(Enums.AnalyticsState.UpdateContactInformation);
         }
 
         #endregion
@@ -205,9 +207,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         private void AddValidations()
         {
-            _addressLineOneField.Validations.Add(new IsRequiredResourceRule(Strings.Manage_Account_Update_Contact_Info_Address_Line_One_Error_Label));
-            _cityField.Validations.Add(new IsRequiredResourceRule(Strings.Manage_Account_Update_Contact_Info_City_Error_Label));
-            _zipField.Validations.Add(new IsRequiredResourceRule(Strings.Manage_Account_Update_Contact_Info_Zip_Code_Error_Label));
+            _addressLineOneField.Validations.Add(new IsRequiredRule { ValidationMessage = Strings.Manage_Account_Update_Contact_Info_Address_Line_One_Error_Label });
+            _cityField.Validations.Add(new IsRequiredRule { ValidationMessage = Strings.Manage_Account_Update_Contact_Info_City_Error_Label });
+            _zipField.Validations.Add(new IsRequiredRule { ValidationMessage = Strings.Manage_Account_Update_Contact_Info_Zip_Code_Error_Label });
         }
 
         #endregion
@@ -306,16 +308,43 @@ namespace PrisaLix.Mobile.Core.ViewModels
             ApplyToAllAccounts = selected;
         }
 
+        /// <summary>
+        /// Whether the fields show their errors; they do once the user has tried to save.
+        /// </summary>
+        private bool IsShowingErrorHighlights { get; set; }
+
+        /// <summary>
+        /// A field that loses focus shows whether it is valid.
+        /// </summary>
+        private void HandleFocusChanged(object sender, bool isFocused)
+        {
+            if (!isFocused && sender is StringInputValidatableObject field)
+            {
+                field.Validate();
+            }
+        }
+
+        /// <summary>
+        /// A field being changed drops the error it showed.
+        /// </summary>
+        private void HandleValueChanged(object sender, string value)
+        {
+            if (sender is StringInputValidatableObject field && IsShowingErrorHighlights)
+            {
+                field.Validate();
+            }
+        }
+
         private void SetGeoRegionText(string country)
         {
             // Index 0 of USCountries is treated as the US and index 1 as Canada. Any other value
             // leaves GeoRegionText unchanged.
-            if (country == Constants.USCountries.AtIndex(0))
+            if (country == Constants.RegionConstants.USCountries[0])
             {
                 GeoRegionText = Strings.CreateAccount_Manage_Account_US_STATE_ZERO;
             }
 
-            if (country == Constants.USCountries.AtIndex(1))
+            if (country == Constants.RegionConstants.USCountries[1])
             {
                 GeoRegionText = Strings.CreateAccount_Manage_Account_CA_GeoRegion_Label;
             }
@@ -330,9 +359,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             SetGeoRegionText(selectedCountry);
             // Any non-null country other than index 0 gets the Canadian province list.
-            GeoRegionList = selectedCountry == Constants.USCountries.AtIndex(0)
-                ? Constants.USStates
-                : Constants.CanadianProvinces;
+            GeoRegionList = selectedCountry == Constants.RegionConstants.USCountries[0]
+                ? Constants.RegionConstants.USStates
+                : Constants.RegionConstants.CanadianProvinces;
         }
 
         #endregion

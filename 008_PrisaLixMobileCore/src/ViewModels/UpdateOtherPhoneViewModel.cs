@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using Account = PrisaLix.Mobile.Api.Models.Response.Account;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
@@ -28,22 +29,24 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public sealed override void SendAnalytics()
         {
-            AppCenterService.SendAnalytics<UpdateOtherPhoneViewModel>(GetConvertedEventLogAPIparams());
+            AnalyticsService.TrackEvent(nameof(UpdateOtherPhoneViewModel));
         }
 
         /// <summary>
         /// async void: the subscription update starts as soon as the view model is prepared, and
-        /// its errors are reported through HandleApiError rather than being thrown to the caller.
+        /// its errors are reported through LogErrorException rather than being thrown to the caller.
         /// </summary>
         public sealed override async void Prepare(string parameter)
         {
             _otherPhoneNumber = parameter;
             SubscriptionsRequest subscriptionRequest = await GetUserSubscriptionRequestWithPhoneNumber();
-            bool success = await ApiService.SetUserSubscriptions(subscriptionRequest);
-
-            if (!success)
+            try
             {
-                HandleApiError(ApiService.LastException);
+                await _accountMediator.UpdateSubscriptionsAsync(subscriptionRequest);
+            }
+            catch (System.Exception ex)
+            {
+                LogErrorException(ex);
 
                 return;
             }
@@ -61,10 +64,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private async Task<SubscriptionsRequest> GetUserSubscriptionRequestWithPhoneNumber()
         {
             List<Subscription> subscriptions = await _accountMediator.GetSubscriptionsAsync();
-            SubscriptionsRequest subscriptionRequest = subscriptions.ToSubscriptionsRequestModel();
+            SubscriptionsRequest subscriptionRequest = new SubscriptionsRequest { Subscriptions = subscriptions };
             string phoneNumberClean = _otherPhoneNumber.StripPhoneNumberFormatting();
-            subscriptionRequest.Phone.OpenPhoneNumber = phoneNumberClean;
-            subscriptionRequest.Phone.IsEmailandSmsOnOtherNumber = true;
+            subscriptionRequest.OtherPhone = phoneNumberClean;
+            subscriptionRequest.IsEmailandSmsOnOtherNumber = true;
 
             return subscriptionRequest;
         }

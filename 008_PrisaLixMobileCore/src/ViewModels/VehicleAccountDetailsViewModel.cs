@@ -1,12 +1,14 @@
 using PrisaLix.Mobile.Core.Resources;
 using System;
 using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Messages;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
@@ -27,6 +29,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private MvxCommand _showUnlinkAlertCommand;
         private MvxInteraction<CancelConfirmAlertQuestion> _interaction = new MvxInteraction<CancelConfirmAlertQuestion>();
         private IAccountMediator _accountMediator;
+        private string _title;
+
+        public override string Title => _title;
 
         public IMvxInteraction<CancelAlertQuestion> PurchaseQuoteQrdAlertInteraction
             => _purchaseQuoteQrdAlertInteraction;
@@ -41,7 +46,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set => _selectedAccount = value;
         }
 
-        public bool IsProgressBarVisible => IsDataLoading;
+        public bool IsProgressBarVisible => IsBusy;
 
         /// <summary>
         /// Reads the selected account directly, so it must not be evaluated before Prepare has set
@@ -58,14 +63,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             get
             {
-                var maturityDate = _selectedAccount.MaturityDate;
+                var maturityDate = _selectedAccount.AccountMaturityDate;
                 // A default (unset) maturity date is turned into null so ShowMaturityDate hides it
                 // rather than showing the minimum date.
                 return maturityDate == default ? (DateTimeOffset?)null : maturityDate;
             }
         }
 
-        public int TotalAllowedMiles => _selectedAccount.TotalAllowedMileage;
+        public int TotalAllowedMiles => _selectedAccount.TotalMilesAllowed;
 
         public bool ShowUnlinkOption => _isLinkedAccount;
 
@@ -74,7 +79,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// is a positive payoff and the contract is not an open-ended lease.
         /// </summary>
         public bool ShowPayoffButton => !_selectedAccount.IsOpenEndedLease &&
-                                        (_selectedAccount.CurrentPayoffInfo?.PayoffAmount ?? default) > 0;
+                                        (_selectedAccount.PayoffQuote?.PayoffAmount ?? default) > 0;
 
         public bool ShowMaturityDate => MaturityDate != null;
 
@@ -89,19 +94,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// <summary>
         /// VIN number gets returned as an empty string when it doesn't exist, so the returned vin should be filtered for an empty string and not just for whitespace like other nullable properties
         /// </summary>
-        public bool ShowVinNumber => (!String.IsNullOrEmpty(_selectedAccount.VIN));
+        public bool ShowVinNumber => (!String.IsNullOrEmpty(_selectedAccount.Vehicle?.Vin));
 
         public IMvxAsyncCommand RequestPayoffCommand
             => _requestPayoffCommand ?? (_requestPayoffCommand = new MvxAsyncCommand(async () =>
                 {
                     // The returned quote is never read; the call only has to finish before
                     // navigating, and an exception from it leaves the user on this screen.
-                    var quote = await ServiceFacade.ContractApi.GetPayoffQuote(new PayoffQuoteRequest
-                    {
-                        AccountNumber = _selectedAccount.AccountNumber,
-                        ContractType = _selectedAccount.ContractType,
-                        ProductType = _selectedAccount.ProductType
-                     });
+                    var quote = await _accountMediator.GetPayoffQuoteAsync(_selectedAccount.AccountNumber.ToString());
                      // The payoff screen is given the same account with IsLinkedAccount false.
                      NavigationService.Navigate<PayoffQuoteViewModel, Account>(_selectedAccount);
                 }, () => !IsProgressBarVisible));
@@ -118,38 +118,39 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public sealed override void Prepare(AccountInformationParameter parameter)
         {
             _selectedAccount = parameter.Account;
-            this.Title = _selectedAccount.VehicleDescription;
+            _title = _selectedAccount.Vehicle?.DisplayTitle;
             _isLinkedAccount = parameter.IsLinkedAccount;
 
             // Only partner contracts of this type get the purchase-quote redirect prompt; the
             // comparison ignores case.
-            if (Constants.Account.PartnerNissanContractCode.Equals(_selectedAccount.ContractType, StringComparison.InvariantCultureIgnoreCase))
+            if (Constant.PartnerNissanContractCode.Equals(_selectedAccount.ContractType, StringComparison.InvariantCultureIgnoreCase))
             {
-                _purchaseQuoteQrdAlertInteraction.Raise(new CancelAlertQuestion(Constants.LocalizableStrings.VehicleAccountDetailsView_RedirectAlert_T, Constants.LocalizableStrings.VehicleAccountDetailsView_RedirectAlert_M, Constants.LocalizableStrings.VehicleAccountDetailsView_RedirectAlert_NowBtn, Constants.LocalizableStrings.VehicleAccountDetailsView_RedirectAlert_LaterBtn, async (notShowAgain) =>
+                Func<bool, Task> redirectNow = async (notShowAgain) =>
                 {
-                    // IsDataLoading also disables RequestPayoffCommand through
+                    // IsBusy also disables RequestPayoffCommand through
                     // IsProgressBarVisible while the token is fetched.
-                    this.IsDataLoading = true;
+                    this.IsBusy = true;
 
-                    var contractTerms = await ServiceFacade.ContractApi.GetContractTerms(_selectedAccount.ContractId, _selectedAccount.ContractType);
+                    var contractTerms = await _accountMediator.GetContractTermsAsync(_selectedAccount.AccountNumber.ToString());
 
                     // Missing contract terms send zeros for remaining months and every mileage
                     // figure rather than failing.
-                    var request = new OneTimeTokenRequest(_selectedAccount.VIN, _selectedAccount.ProductType, _selectedAccount.AccountNumber, contractTerms?.RemainingMonths ?? 0, contractTerms?.MilesPerYear ?? 0, contractTerms?.TotalContractMileage ?? 0, contractTerms?.MaturityMileage ?? 0, PartnerCodeEnum.Nissan);
+                    var request = new OneTimeTokenRequest(_selectedAccount.Vehicle?.Vin, _selectedAccount.ProductType, _selectedAccount.AccountNumber, contractTerms?.RemainingMonths ?? 0, contractTerms?.MilesPerYear ?? 0, contractTerms?.TotalContractMileage ?? 0, contractTerms?.MaturityMileage ?? 0, PartnerCodeEnum.Nissan);
 
-                    var ott = await ServiceFacade.AccountApi.GetRenewalToken(request);
+                    var ott = await _accountMediator.GetRenewalTokenAsync(request);
 
                     // The one-time token is placed into the purchase-quote URL template, so it
                     // must be fetched before the URL is built.
-                    var url = string.Format(Constants.Api.UrlPurchaseQuote, ott.Token);
+                    var url = string.Format(Urls.UrlPurchaseQuote, ott.Token);
 
-                    this.IsDataLoading = false;
+                    this.IsBusy = false;
 
                     // Analytics is sent off the calling thread and awaited before the web view
                     // opens.
-                    await Task.Run(() => this.AnalyticsHelper.SendActionAnalytics(AnalyticsPageView.MyAccountsExternalRedirect, AnalyticsPageView.MyAccountsExternalRedirectOptions[(int)ExternalRedirect.Retail]));
-                    await NavigationService.Navigate<WebViewModel, WebPageParameter>(new WebPageParameter(url));
-                }, (notShowAgain) =>
+                    await Task.Run(() => AnalyticsService.TrackEvent("MyAccountsExternalRedirect", "Retail"));
+                    await NavigationService.Navigate<WebViewModel, WebViewParameter>(new WebViewParameter(Title, url));
+                };
+                Action<bool> redirectLater = (notShowAgain) =>
                 {
                     // Only "don't show again" changes state; the account flag is cleared and other
                     // listeners are told through the messenger.
@@ -158,14 +159,33 @@ namespace PrisaLix.Mobile.Core.ViewModels
                         _selectedAccount.IsRedirectAlertEnabled = false;
                         Messenger.Publish(new ExternalRedirectAlertSettingNotificationMessage(this));
                     }
-                }));
+                };
+                _purchaseQuoteQrdAlertInteraction.Raise(new CancelAlertQuestion
+                {
+                    Question = LocalizableStrings.VehicleAccountDetailsView_RedirectAlert_T,
+                    Message = LocalizableStrings.VehicleAccountDetailsView_RedirectAlert_M,
+                    CancelOption = new InteractionDialogAnswer { Text = LocalizableStrings.VehicleAccountDetailsView_RedirectAlert_LaterBtn, OptionResult = DialogOptionResult.CANCEL },
+                    // The dialog tells only which button was tapped, so "don't show again" is not
+                    // offered.
+                    Callback = async result =>
+                    {
+                        if (result == DialogOptionResult.Confirm)
+                        {
+                            await redirectNow(false);
+                        }
+                        else
+                        {
+                            redirectLater(false);
+                        }
+                    }
+                });
             }
 
-            // Without a messenger no mediator is built, and unlinking later skips removing the
-            // account locally.
+            // Without a messenger no mediator is resolved, and unlinking later skips removing the
+            // account.
             if (Messenger != null)
             {
-                _accountMediator = new AccountMediator(_selectedAccount.AccountNumber, _selectedAccount.ProductType, Messenger);
+                _accountMediator = MvvmCross.Mvx.IoCProvider.Resolve<IAccountMediator>();
             }
         }
 
@@ -173,7 +193,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public sealed override void SendAnalytics()
         {
-            AnalyticsHelper.SendAnalytics(AnalyticsPageView.MyAccountVehicleDetails);
+            AnalyticsService.TrackState(nameof(VehicleAccountDetailsViewModel), new System.Collections.Generic.Dictionary<string, string>());
         }
 
         /// <summary>
@@ -187,35 +207,29 @@ namespace PrisaLix.Mobile.Core.ViewModels
             if (result == DialogOptionResult.None)
                 return;
 
-            IsDataLoading = true;
+            IsBusy = true;
 
             if (result == DialogOptionResult.Continue)
             {
-                var request = new UnpairAccountRequest()
-                {
-                    AccountNumber = _selectedAccount.AccountNumber
-                };
-
                 try
                 {
-                    await ServiceFacade.ContractApi.UnpairAccount(request);
+                    await _accountMediator.UnlinkAccountAsync(_selectedAccount.AccountNumber.ToString());
                 }
-                catch (AppError appError) when (appError.ApiError == ApiError.AccountNotFound)
+                catch (Exception ex)
                 {
-                    _accountMediator?.AccountRemove(_selectedAccount.AccountNumber, _selectedAccount.ProductType);
+                    LogErrorException(ex);
+                    IsBusy = false;
                     return;
                 }
 
-                // Local removal happens only after the server call succeeds, then the user is sent
-                // back to the accounts list.
-                _accountMediator?.AccountRemove(_selectedAccount.AccountNumber, _selectedAccount.ProductType);
+                // The user is sent back to the accounts list only after the unlink succeeds.
 
-                IsDataLoading = false;
+                IsBusy = false;
 
                 await NavigationService.Navigate<DashboardTabViewModel>();
             }
 
-            IsDataLoading = false;
+            IsBusy = false;
 
         }
 
@@ -224,9 +238,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         private void ShowUnlinkAlert()
         {
-            _interaction.Raise(new CancelConfirmAlertQuestion(DialoagStringResources.UnlinkAccountTitle,
-                DialoagStringResources.UnlinkAccountMessage, DialoagStringResources.YesButton, DialoagStringResources.NoButton,
-                ConfrimUnlink_OnUserResponse));
+            _interaction.Raise(new CancelConfirmAlertQuestion
+            {
+                Question = DialoagStringResources.UnlinkAccountTitle,
+                Message = DialoagStringResources.UnlinkAccountMessage,
+                ConfirmOption = new InteractionDialogAnswer { Text = DialoagStringResources.YesButton, OptionResult = DialogOptionResult.Continue },
+                CancelOption = new InteractionDialogAnswer { Text = DialoagStringResources.NoButton, OptionResult = DialogOptionResult.None },
+                Callback = ConfrimUnlink_OnUserResponse
+            });
         }
     }
 }

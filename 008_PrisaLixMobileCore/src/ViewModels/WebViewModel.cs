@@ -7,13 +7,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         : BaseWebViewModel
     {
         /// <summary>
-        /// The page name and options depend on WebOps, so the analytics name follows which external
-        /// page was opened.
+        /// The page name and options follow which external page was opened.
         /// </summary>
         public sealed override void SendAnalytics()
         {
-            (string page, string[] options) = AnalyticsPageView.GetBasicPaymentsExternalRedirect(WebOps);
-            AnalyticsHelper.SendAnalytics(page, options);
+            (string page, string[] options) = (Title, new[] { WebViewUrl });
+            AnalyticsService.TrackEvent(page, options);
         }
     }
 }

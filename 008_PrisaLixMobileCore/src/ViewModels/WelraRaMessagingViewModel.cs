@@ -1,6 +1,7 @@
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Messages;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
@@ -14,9 +15,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
 {
     public sealed class WelraRaMessagingViewModel : BaseViewModel
     {
-        private MvxInteraction<CancelConfirmAlertQuestion> _confirmClearHistoryInteraction;
-        private MvxInteraction<CancelConfirmAlertQuestion> _confirmResolvedInteraction;
-        private MvxInteraction<CancelConfirmAlertQuestion> _confirmMarkUrgentInteraction;
+        private MvxInteraction<CancelConfirmAlertQuestion> _confirmClearHistoryInteraction = new MvxInteraction<CancelConfirmAlertQuestion>();
+        private MvxInteraction<CancelConfirmAlertQuestion> _confirmResolvedInteraction = new MvxInteraction<CancelConfirmAlertQuestion>();
+        private MvxInteraction<CancelConfirmAlertQuestion> _confirmMarkUrgentInteraction = new MvxInteraction<CancelConfirmAlertQuestion>();
 
         protected override string TitleLocalizationResource => nameof(LocalizationResources.Live_Chat_PageTitle);
 
@@ -25,11 +26,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// non-blank, so the title follows the agent.
         /// </summary>
         public override string Title =>
-            string.IsNullOrWhiteSpace(_lpService.LPCurrentAgentDisplayName)
+            string.IsNullOrWhiteSpace(WelraRaService.AgentNickName)
                 ? base.Title
-                : _lpService.LPCurrentAgentDisplayName;
+                : WelraRaService.AgentNickName;
 
-        public bool LPSDKIsInitialized => _lpService.IsInitialized;
+        public bool LPSDKIsInitialized => WelraRaService.LPSDKIsInitialized;
 
         public IMvxInteraction<CancelConfirmAlertQuestion> ConfirmClearHistoryInteraction => _confirmClearHistoryInteraction;
         public IMvxInteraction<CancelConfirmAlertQuestion> ConfirmResolvedInteraction => _confirmResolvedInteraction;
@@ -42,7 +43,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public override void ViewAppearing()
         {
-            _lpService.LPAgentNameChanged += WelraRaService_LPAgentNameChanged;
+            WelraRaService.LPAgentNameChanged += WelraRaService_LPAgentNameChanged;
 
             // The agent may have changed while the view was hidden, so the title is refreshed at
             // once instead of waiting for the next event.
@@ -53,7 +54,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             base.ViewDisappearing();
 
-            _lpService.LPAgentNameChanged -= WelraRaService_LPAgentNameChanged;
+            WelraRaService.LPAgentNameChanged -= WelraRaService_LPAgentNameChanged;
         }
 
         #region Analytics
@@ -70,7 +71,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             // Clearing history is confirmed through a published message rather than the
             // interaction used by resolve and urgent.
-            PostMessage(new ConfirmClearChatHistory(this));
+            Messenger.Publish(new ConfirmClearChatHistory(this));
         }
 
         public void ShowMarkResolvedConfirmation()
@@ -78,11 +79,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // The response callback runs only after the user answers; cancelling ends nothing.
             _confirmResolvedInteraction.Raise(new CancelConfirmAlertQuestion
             {
-                Title = LocalizationResources.Resolved_Question_Title,
+                Question = LocalizationResources.Resolved_Question_Title,
                 Message = LocalizationResources.Chat_Resolve_Question,
-                ConfirmText = LocalizationResources.Resolve,
-                CancelText = LocalizationResources.Cancel,
-                OnUserResponse = ConfirmMarkResolved_OnUserResponse
+                ConfirmOption = new InteractionDialogAnswer { Text = LocalizationResources.Resolve, OptionResult = DialogOptionResult.Confirm },
+                CancelOption = new InteractionDialogAnswer { Text = LocalizationResources.Cancel, OptionResult = DialogOptionResult.CANCEL },
+                Callback = ConfirmMarkResolved_OnUserResponse
             });
         }
 
@@ -90,11 +91,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _confirmMarkUrgentInteraction.Raise(new CancelConfirmAlertQuestion
             {
-                Title = LocalizationResources.Mark_Urgent_Question_Title,
-                Message = string.Format(LocalizationResources.Mark_Urgent_Question, LocalizationResources.Need_Urgent, _lpService.LPCurrentRankForConversation),
-                ConfirmText = LocalizationResources.Mark_Urgent,
-                CancelText = LocalizationResources.Cancel,
-                OnUserResponse = ConfirmMarkUrgent_OnUserResponse
+                Question = LocalizationResources.Mark_Urgent_Question_Title,
+                Message = string.Format(LocalizationResources.Mark_Urgent_Question, LocalizationResources.Need_Urgent, WelraRaService.LPCurrentRankForConversation),
+                ConfirmOption = new InteractionDialogAnswer { Text = LocalizationResources.Mark_Urgent, OptionResult = DialogOptionResult.Confirm },
+                CancelOption = new InteractionDialogAnswer { Text = LocalizationResources.Cancel, OptionResult = DialogOptionResult.CANCEL },
+                Callback = ConfirmMarkUrgent_OnUserResponse
             });
         }
 
@@ -107,7 +108,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 // Ending with clearHistoryOnEnd set to true also wipes the chat history, whereas
                 // resolving keeps it.
-                var successful = _lpService.EndConverstion(clearHistoryOnEnd: true);
+                WelraRaService.ClearHistory();
             }
         }
 
@@ -116,7 +117,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             if (result == DialogOptionResult.Confirm || result == DialogOptionResult.ShouldProcess)
             {
                 // Resolving ends the conversation but keeps its history.
-                var successful = _lpService.EndConverstion(clearHistoryOnEnd: false);
+                WelraRaService.MarkResolved();
             }
         }
 
@@ -124,7 +125,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             if (result == DialogOptionResult.Confirm || result == DialogOptionResult.ShouldProcess)
             {
-                var successful = _lpService.SetUrgentPriority();
+                WelraRaService.MarkUrgent();
             }
         }
 

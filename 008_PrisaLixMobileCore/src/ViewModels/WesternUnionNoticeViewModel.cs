@@ -28,6 +28,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         private bool _isDebitFeeVisible;
+
+        /// <summary>
+        /// The account the notice is shown for: the one the data store holds.
+        /// </summary>
+        private Api.Enums.ProductType ProductType => _dataStore.GetAccount().ProductType;
+
+        private string AccountNumber => _dataStore.GetAccount().AccountNumberString;
         private bool _isForManageDebitCards;
         private InputValidatableObject<bool> _hideNoticeNextTime;
 
@@ -56,7 +63,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         
         public sealed override void Prepare(WesterUnionNoticeParameter parameter)
         {
-            IsDebitFeeVisible = parameter.IsDebitFeeVisible;
+            IsDebitFeeVisible = parameter.ShowDebitFee;
             HideNoticeNextTime = parameter.HideNoticeNextTime;
             IsForManageDebitCards = parameter.IsForManageDebitCards;
 
@@ -87,17 +94,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
                         popPageFlag = true;
                     }
                     
-                    await Navigation.Close(this, new WesterUnionNoticeResultParameter(true, false, popPageFlag));
+                    await NavigationService.Close(this, new WesterUnionNoticeResultParameter(true, false, popPageFlag));
                     return;
                 }
 
                 // Email validation runs only while the public-terminals error flag is set.
-                IsDataLoading = true;
+                IsBusy = true;
 
                 var result = await ServiceFacade.ValidationApi.ValidateEmail(
                     new AccountValidationRequest(this.ProductType, this.AccountNumber));
 
-                IsDataLoading = false;
+                IsBusy = false;
 
                 if (result.Success)
                 {
@@ -117,7 +124,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                         popPageFlag = true;
                     }
 
-                    await Navigation.Close(this, new WesterUnionNoticeResultParameter(true, false, popPageFlag));
+                    await NavigationService.Close(this, new WesterUnionNoticeResultParameter(true, false, popPageFlag));
                     return;
                 }
 
@@ -141,9 +148,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                             AnalyticsHelper.TrackPageShortcut(page, options);
                         }
                         // !IsForDebitPayment gives the same pop flag as the two branches above.
-                        Navigation.Close(this, new WesterUnionNoticeResultParameter(true, false, !IsForDebitPayment));
+                        NavigationService.Close(this, new WesterUnionNoticeResultParameter(true, false, !IsForDebitPayment));
                     });
-                    return Task.CompletedTask;
                 });
             });
         }

@@ -24,6 +24,12 @@ namespace PrisaLix.Mobile.Api.Models.Request
         }
 
         /// <summary>
+        /// Whether e-mail and text notices also go to the other phone.
+        /// </summary>
+        [JsonProperty("isEmailandSmsOnOtherNumber")]
+        public bool IsEmailandSmsOnOtherNumber { get; set; }
+
+        /// <summary>
         /// Gets the subscriptions.
         /// </summary>
         /// <value>

@@ -155,5 +155,17 @@ namespace PrisaLix.Mobile.Api.Models.Request
             get;
             set;
         }
+
+        [JsonProperty("addressLine2")]
+        public string AddressLine2 { get; set; }
+
+        /// <summary>
+        /// Whether mail and calls go to this address and phone.
+        /// </summary>
+        [JsonIgnore]
+        public bool AddressCorrespondenceIndicator { get; set; }
+
+        [JsonIgnore]
+        public bool PhoneCorrespondenceIndicator { get; set; }
     }
 }

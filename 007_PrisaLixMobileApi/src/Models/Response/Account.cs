@@ -27,6 +27,23 @@ namespace PrisaLix.Mobile.Api.Models.Response
     {
         #region Payments Eligibility Variables
 
+        /// <summary>
+        /// Enrolled in payment distribution: its payment details come from the account state.
+        /// </summary>
+        public bool IsAutomaticallyEnrolledIntoPaymentDistribution { get; set; }
+
+        /// <summary>
+        /// Days until the account is called about its past-due amount.
+        /// </summary>
+        public long AutoCallDays { get; set; }
+
+        /// <summary>
+        /// Notification tokens: a payment awaits confirmation, and the date of the last transaction.
+        /// </summary>
+        public bool PendingConfirmation { get; set; }
+
+        public string FormattedTransactionDate { get; set; }
+
         [JsonProperty(
             "oneTimePaymentEligibility")]
         public bool IsOneTimePaymentEligible {get; set; }
@@ -304,6 +321,26 @@ namespace PrisaLix.Mobile.Api.Models.Response
             "feeStateCode")]
         public string FeeStateCode { get; set; }
 
+        /// <summary>
+        /// Whether payments on the account carry a fee (a bank payment then shows no such notice).
+        /// </summary>
+        [JsonIgnore]
+        public bool PaysFees { get; set; }
+
+        /// <summary>
+        /// Offers shown at the bottom of the dashboard card: reinstatement, refinance and payoff.
+        /// </summary>
+        public bool ShowReinstatement { get; set; }
+
+        public bool ShowRefinance { get; set; }
+
+        public bool ShowPayoff { get; set; }
+
+        /// <summary>
+        /// Other profiles that share the account.
+        /// </summary>
+        public List<ProfileMembership> ProfileMemberships { get; set; }
+
         [JsonProperty(
             "futureDate")]
         public string FutureDateString
@@ -506,6 +543,21 @@ namespace PrisaLix.Mobile.Api.Models.Response
             "originationState")]
         public string OriginationState { set; get; }
 
+        /// <summary>
+        /// Days from today until AutoPay can take a changed amount.
+        /// </summary>
+        public int? HowManyDaysAfterAutoPayIsAvailable { set; get; }
+
+        /// <summary>
+        /// The version of the contract, shown after the account type.
+        /// </summary>
+        public string AccountVersion { set; get; }
+
+        /// <summary>
+        /// How the account is paid; data sharing is offered for bank-funded (ACH) accounts.
+        /// </summary>
+        public PrimaryFactorType FundingSource { set; get; }
+
         [JsonProperty(
             "pastDue")]
         public bool PastDue { set; get; }
@@ -570,6 +622,20 @@ namespace PrisaLix.Mobile.Api.Models.Response
             "recurringFrequencyAllowCode")]
         public string RecurringFrequencyAllowCode { set; get; }
 
+        /// <summary>
+        /// The payment frequency the allow code names by its first letter (M, S, B, W).
+        /// </summary>
+        [JsonIgnore]
+        public PaymentFrequencyType PaymentFrequency =>
+            RecurringFrequencyAllowCode?.ToUpperInvariant() switch
+            {
+                "M" => PaymentFrequencyType.Monthly,
+                "S" => PaymentFrequencyType.SemiMonthly,
+                "B" => PaymentFrequencyType.BiWeekly,
+                "W" => PaymentFrequencyType.Weekly,
+                _ => PaymentFrequencyType.Unknown
+            };
+
         [JsonProperty(
             "refreshTime")]
         public string RefreshTime { set; get; }
@@ -604,6 +670,12 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty(
             "roleCode")]
         public string RoleCode { set; get; }
+
+        /// <summary>
+        /// How the account's payments are allocated (NextGen accounts).
+        /// </summary>
+        [JsonIgnore]
+        public AllocationDetails AllocationDetails { get; set; } = new AllocationDetails();
 
         [JsonIgnore]
         public List<PaymentHistory> PaymentHistory { 
@@ -691,6 +763,9 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonProperty(
             "ssn")]
         public string Ssn { set; get; }
+
+        [JsonIgnore]
+        public string SsnLast4 => Ssn?.Length > 4 ? Ssn.Substring(Ssn.Length - 4) : Ssn;
 
         [JsonProperty(
             "statements")]
@@ -820,6 +895,39 @@ namespace PrisaLix.Mobile.Api.Models.Response
         #region New Account Cards
         [JsonIgnore]
         public string AccountNameLabel { get; } 
+
+        [JsonIgnore]
+        public bool IsSelected { get; set; }
+
+        /// <summary>The borrower's name as on the account.</summary>
+        [JsonIgnore]
+        public string NameOnAccount => LegalName;
+
+        /// <summary>The account number shortened to its last four digits.</summary>
+        [JsonIgnore]
+        public string ShortenedAccountNumber => AccountNumberString == null || AccountNumberString.Length <= 4 ? AccountNumberString : "•••• " + AccountNumberString.Substring(AccountNumberString.Length - 4);
+
+        /// <summary>
+        /// Joint-account, co-borrower, branch and contract details the payoff and vehicle screens
+        /// read (not sent by the server).
+        /// </summary>
+        [JsonIgnore]
+        public bool IsJointAccount { get; set; }
+
+        [JsonIgnore]
+        public string CobFirstName { get; set; }
+
+        [JsonIgnore]
+        public string BranchNumber { get; set; }
+
+        [JsonIgnore]
+        public bool IsOpenEndedLease { get; set; }
+
+        [JsonIgnore]
+        public string ContractType { get; set; }
+
+        [JsonIgnore]
+        public bool IsRedirectAlertEnabled { get; set; } = true;
         #endregion
 
         #region Initialization

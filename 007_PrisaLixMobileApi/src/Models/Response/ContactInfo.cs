@@ -49,6 +49,15 @@ namespace PrisaLix.Mobile.Api.Models.Response
         public string Zip4 { set; get; }
 
         /// <summary>
+        /// The phone number and email a refund request asks to be reached at (not sent by the server).
+        /// </summary>
+        [JsonIgnore]
+        public string PhoneNumber { set; get; }
+
+        [JsonIgnore]
+        public string Email { set; get; }
+
+        /// <summary>
         /// The computed values below are excluded from JSON and have no setters: the first phone given
         /// (home, work, other), the full name and the "City, ST zip" line.
         /// </summary>

@@ -19,5 +19,15 @@ namespace PrisaLix.Mobile.Api.Models.Response
         public string Regex { set; get; }
         [JsonProperty("ignoreCase")]
         public bool IgnoreCase { set; get; }
+
+        /// <summary>
+        /// The kind of rule the policy states (PasswordPolicyConstants.PasswordCheckRuleTypes);
+        /// IntegerValue and MaximumValue are its numbers, e.g. a length from 8 to 32.
+        /// </summary>
+        public string PasswordRuleTypeCode { set; get; }
+
+        public int IntegerValue { set; get; }
+
+        public int? MaximumValue { set; get; }
     }
 }

@@ -94,6 +94,14 @@ namespace PrisaLix.Mobile.Api.Models.Response
             set => _paymentDate = value;
         }
 
+        /// <summary>The date the payment takes effect: its payment date.</summary>
+        [JsonIgnore]
+        public DateTimeOffset PaymentEffectiveDate => PaymentDate;
+
+        /// <summary>The payment's state as shown: pending until it is processed.</summary>
+        [JsonIgnore]
+        public string PaymentStatus => IsPaymentPending ? "pending" : "processed";
+
         [JsonProperty("paymentEnteredDate")]
         public DateTimeOffset PaymentEnteredDate
         {
@@ -141,5 +149,14 @@ namespace PrisaLix.Mobile.Api.Models.Response
         /// </summary>
         [JsonIgnore]
         public bool IsExtranet { get; }
+
+        /// <summary>
+        /// The past-due amount and the dealer the payment was taken at (not sent by the server).
+        /// </summary>
+        [JsonIgnore]
+        public decimal AmtPastDue { get; set; }
+
+        [JsonIgnore]
+        public long DealerNumber { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using PrisaLix.Mobile.Api.Enums;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
@@ -39,5 +40,14 @@ namespace PrisaLix.Mobile.Api.Models.Response
             get => _lienCode;
             set => _lienCode = value;
         }
+
+        /// <summary>
+        /// The amount as a number (0 when it is not one) and the date it is good through.
+        /// </summary>
+        [JsonIgnore]
+        public decimal PayoffAmount => decimal.TryParse(_amount, NumberStyles.Number, CultureInfo.InvariantCulture, out var amount) ? amount : 0;
+
+        [JsonIgnore]
+        public DateTime PayoffDate => _effectiveDate;
     }
 }

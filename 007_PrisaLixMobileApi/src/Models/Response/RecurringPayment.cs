@@ -125,5 +125,28 @@ namespace PrisaLix.Mobile.Api.Models.Response
             get => _emailAddress;
             set => _emailAddress = value;
         }
+
+        /// <summary>
+        /// The loan the plan pays.
+        /// </summary>
+        public long AccountNumber { get; set; }
+
+        public bool IsCancelled { get; set; }
+
+        /// <summary>
+        /// The system the plan pays through.
+        /// </summary>
+        [JsonIgnore]
+        public PaymentSystemType PaymentSystemType { get; set; }
+
+        [JsonIgnore]
+        public PaymentFrequencyType PaymentFrequency =>
+            Enum.TryParse(Frequency, true, out PaymentFrequencyType frequency) ? frequency : PaymentFrequencyType.Unknown;
+
+        /// <summary>
+        /// The bank account the plan debits, as a wallet.
+        /// </summary>
+        [JsonIgnore]
+        public Wallet Wallet => new Wallet { DebitAccount = DebitAccount, DebitRouting = DebitRouting, AccountType = BankAccountType };
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Extensions;
 using Newtonsoft.Json;
@@ -148,6 +149,63 @@ namespace PrisaLix.Mobile.Api.Models.Response
         {
             get => $"{_internalSequenceNumber}";
         }
+
+        // Read by the transaction detail screen: the total, its type and its breakdown.
+        [JsonIgnore]
+        public string FormattedAmount => _totalTransactionAmount.ToString("C2");
+
+        [JsonIgnore]
+        public decimal? TransactionAmount => _totalTransactionAmount;
+
+        [JsonIgnore]
+        public decimal? RemainingPrincipal => _principalBalanceAfterPosting;
+
+        [JsonIgnore]
+        public TransactionType TransactionHistoryType => _transactionTypeCode.GetTransactionType();
+
+        [JsonIgnore]
+        public decimal AmoInt => DetailAmount("INTEREST");
+
+        [JsonIgnore]
+        public decimal AmoPrinc => DetailAmount("PRINCIPAL");
+
+        [JsonIgnore]
+        public decimal UnAppliedOtherCharges => (_transactionTypeDetail?.Sum(d => d.Amount) ?? 0) - AmoInt - AmoPrinc;
+
+        [JsonIgnore]
+        public decimal? AmountMonthlyPayment { get; set; }
+
+        [JsonIgnore]
+        public decimal? UnAppliedPrincipal { get; set; }
+
+        [JsonIgnore]
+        public decimal? OverdueFees { get; set; }
+
+        [JsonIgnore]
+        public decimal? TotalDueMonthlyPayment { get; set; }
+
+        [JsonIgnore]
+        public decimal? AmoTrxn { get; set; }
+
+        [JsonIgnore]
+        public List<TransactionReceipt> Receipt { get; set; }
+
+        [JsonIgnore]
+        public List<string> T { get; set; }
+
+        [JsonIgnore]
+        public string FormattedTXN { get; set; }
+
+        private decimal DetailAmount(string transactionType) =>
+            _transactionTypeDetail?.Where(d => string.Equals(d.TransactionType, transactionType, StringComparison.OrdinalIgnoreCase)).Sum(d => d.Amount) ?? 0;
+    }
+
+    /// <summary>
+    /// One receipt line of a transaction.
+    /// </summary>
+    public sealed class TransactionReceipt
+    {
+        public decimal? TotLd { get; set; }
     }
 
     /// <summary>

@@ -171,5 +171,28 @@ namespace PrisaLix.Mobile.Api.Models.Response
         /// </summary>
         [JsonIgnore]
         public Account SelectedAccount { get; set; }
+
+        [JsonIgnore]
+        public bool IsMultiAccountUser => Accounts?.Length > 1;
+
+        /// <summary>
+        /// The profile's account status notice ("pad", "eligable", "acceptabletobusinesspolicy"),
+        /// from the servicing system (IsServiceNow) or not; none when there is nothing to tell.
+        /// </summary>
+        public string Status { get; set; }
+
+        public bool IsServiceNow { get; set; }
+
+        /// <summary>
+        /// Whether one payment may cover several of the profile's accounts.
+        /// </summary>
+        public bool MultiContractPaymentAccount { get; set; }
+
+        /// <summary>
+        /// Whether the profile's address and phone are the ones mail and calls go to.
+        /// </summary>
+        public bool CorrespondenceAddressIndicator { get; set; }
+
+        public bool CorrespondencePhoneIndicator { get; set; }
     }
 }

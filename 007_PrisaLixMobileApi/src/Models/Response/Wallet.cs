@@ -87,6 +87,11 @@ namespace PrisaLix.Mobile.Api.Models.Response
         public string WalletId { get; set; }
 
         /// <summary>
+        /// A wallet held by the lender's own payment system (shown by account, not card number).
+        /// </summary>
+        public bool IsGalrotec { get; set; }
+
+        /// <summary>
         /// Sets a value indicating whether [debit account is authorized].
         /// </summary>
         /// <value><c>true</c> if [debit account is authorized]; otherwise, <c>false</c>.</value>
@@ -126,5 +131,83 @@ namespace PrisaLix.Mobile.Api.Models.Response
         /// <value>The edit icon identifier.</value>
         [JsonIgnore]
         public string EditIconId { get; set; }
+    
+
+        /// <summary>The name the customer gave the payment method.</summary>
+        [JsonIgnore]
+        public string Nickname => AccountName;
+
+        /// <summary>The last four digits of the debit account or card number.</summary>
+        [JsonIgnore]
+        public string CardNumberLast4Digits => DebitAccount == null || DebitAccount.Length <= 4 ? DebitAccount : DebitAccount.Substring(DebitAccount.Length - 4);
+
+        /// <summary>Whether the debit authorization is in place.</summary>
+        [JsonIgnore]
+        public bool DebitAuthStatus => DebitAccountAuthorized;
+
+        [JsonIgnore]
+        public PaymentMethodType? Type => AccountType;
+
+        /// <summary>The wallet card's texts: name, masked number and the bank.</summary>
+        [JsonIgnore]
+        public string WalletTopLabel => AccountName;
+
+        [JsonIgnore]
+        public string WalletBottomValue => "•••• " + CardNumberLast4Digits;
+
+        [JsonIgnore]
+        public string WalletSubTextTop => BankName;
+
+        [JsonIgnore]
+        public string WalletSubTextBottom { get; set; }
+
+        [JsonIgnore]
+        public bool SubTextTopHidden => string.IsNullOrEmpty(WalletSubTextTop);
+
+        [JsonIgnore]
+        public bool SubTextBottomHidden => string.IsNullOrEmpty(WalletSubTextBottom);
+
+        [JsonIgnore]
+        public string ImageUrl { get; set; }
+
+        [JsonIgnore]
+        public System.Windows.Input.ICommand ClickCommand { get; set; }
+
+        /// <summary>The wallet as a saved payment account of the profile.</summary>
+        [JsonIgnore]
+        public string ProfilePaymentAccountId => WalletId;
+
+        public string ProfileAddressId { get; set; }
+
+        public string ProfileCardId { get; set; }
+
+        public string ProfileId { get; set; }
+
+        public string ProfileSiteId { get; set; }
+
+        /// <summary>A debit card (paid through the card network), not a bank account.</summary>
+        [JsonIgnore]
+        public bool IsElectronicMethod => AccountType == PaymentMethodType.DebitCard;
+
+        /// <summary>The wallet in one line: its name and the masked number.</summary>
+        [JsonIgnore]
+        public string DescriptionSingleLine => $"{AccountName} •••• {CardNumberLast4Digits}";
+
+        /// <summary>A card that earns rewards; such wallets get the rewards notices.</summary>
+        public bool IsRewards { get; set; }
+
+        public bool IsCurrentPrimaryRewards { get; set; }
+
+        /// <summary>The wallet payments use unless another is chosen.</summary>
+        [JsonIgnore]
+        public bool IsPrimary { get; set; }
+
+        /// <summary>A bank account debited by electronic funds transfer.</summary>
+        [JsonIgnore]
+        public bool IsEFTWallet => !IsNotBank;
+
+        /// <summary>A wallet kept for a term loan.</summary>
+        [JsonIgnore]
+        public bool IsTermLoanWallet { get; set; }
     }
 }

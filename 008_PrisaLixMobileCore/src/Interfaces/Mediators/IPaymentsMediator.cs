@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
@@ -61,6 +62,16 @@ namespace PrisaLix.Mobile.Core.Interfaces.Mediators
         Task AddRecurringPaymentAsync(RecurringPaymentRequest recurringPayment);
 
         /// <summary>
+        /// Takes back the wallet last saved for the account.
+        /// </summary>
+        Task RemoveFromWallet(long accountNumber);
+
+        /// <summary>
+        /// Sets up the AutoPay plan the request describes, debiting the wallet it names.
+        /// </summary>
+        Task CreateAutopay(AutoPayRequest request);
+
+        /// <summary>
         /// Updates a Recurring Payment from the API
         /// </summary>
         /// <param name="recurringPayment">The Recurring Payment to add</param>
@@ -92,5 +103,41 @@ namespace PrisaLix.Mobile.Core.Interfaces.Mediators
         /// <returns>The url and if its next gen or not</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<NextGenDebitDetails> GetNextGenDebitInfo(Account account, string email, DebitPageType pageType);
+
+        /// <summary>
+        /// Whether the customer may choose the amount of a one-time payment.
+        /// </summary>
+        bool GetCustomerChoicePaymentAmount();
+
+        /// <summary>
+        /// Checks a payment amount against the customer's payment limits.
+        /// </summary>
+        PaymentStatus ValidatePaymentAmountAllowed(decimal? amount, bool hasRecurringPayment);
+
+        /// <summary>
+        /// Checks a payment amount and date before the review.
+        /// </summary>
+        PaymentStatus ValidatePayment(decimal? amount, bool hasRecurringPayment, DateTimeOffset paymentDate);
+
+        /// <summary>
+        /// Sets up the customer's payments again: the payment limits saved with the profile.
+        /// </summary>
+        Task<PaymentLimits> SetupPayments();
+
+        /// <summary>
+        /// The plan when it is active and paid through a GALROTEC wallet, otherwise null.
+        /// </summary>
+        RecurringPayment GetActiveGALROTECWalletRecurringPayments(RecurringPayment recurringPayment);
+
+        /// <summary>
+        /// The amounts the customer may pay: the payment limits saved with the profile.
+        /// </summary>
+        Task<GetAvailablePaymentAmountsResponse> GetAvailablePaymentAmounts(PaymentFormRequest request);
+
+        /// <summary>
+        /// Keeps the order of the account's wallets (by wallet id; the primary one last) for the
+        /// session; the service has no call for it.
+        /// </summary>
+        Task UpdatePaymentMethodOrdering(ProductType productType, long accountNumber, IEnumerable<string> walletIds);
     }
 }

@@ -15,5 +15,15 @@ namespace PrisaLix.Mobile.Core.Models.PaymentBreakdown
         /// The total being paid.
         /// </summary>
         decimal? AmountBeingPaid { get; set; }
+
+        /// <summary>
+        /// The total the customer pays.
+        /// </summary>
+        decimal AmountToPay { get; }
+
+        /// <summary>
+        /// The part of the priority (late) amount the payment leaves unpaid.
+        /// </summary>
+        decimal LatePaymentAmount { get; }
     }
 }

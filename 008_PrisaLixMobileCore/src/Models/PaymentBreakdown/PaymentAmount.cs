@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Validation;
 using MvvmCross.Localization;
@@ -65,9 +67,31 @@ namespace PrisaLix.Mobile.Core.Models.PaymentBreakdown
             get => _amount;
         }
 
+        public bool IsValid => (_validatableAmount?.IsValid ?? true) && _rulesValid;
+
+        public decimal? MinAmount { get; set; }
+
+        public decimal? MaxAmount { get; set; }
+
+        public List<IValidationRule<decimal>> Validations { get; } = new List<IValidationRule<decimal>>();
+
+        private bool _rulesValid = true;
+
+        /// <summary>
+        /// Checks the amount (0 when unset) against every rule.
+        /// </summary>
+        public bool Validate()
+        {
+            _rulesValid = Validations.All(rule => rule.Check(Amount ?? 0));
+            RaisePropertyChanged(nameof(IsValid));
+            return _rulesValid;
+        }
+
         public AmountToPaySelection AmountToPaySelection { get => _amountToPaySelection; set => _amountToPaySelection = value; }
 
         public string Title { get => _title; set => _title = value; }
+
+        public int OptionalPointsValue { get; set; }
 
         /// <summary>
         /// Visible only when the amount is positive; null, zero and negative amounts are hidden.

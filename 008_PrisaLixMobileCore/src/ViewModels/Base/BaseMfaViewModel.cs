@@ -152,7 +152,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         {
             get
             {
-                var message = Factor?.Message;
+                var message = Factor?.FactorValue;
 
                 return message;
             }

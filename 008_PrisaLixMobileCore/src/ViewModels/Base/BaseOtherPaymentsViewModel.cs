@@ -53,8 +53,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public sealed override void SendAnalytics()
         {
-            // The returned task is not awaited, so a failure to track does not reach this screen.
-            AnalyticsService.TrackPageAsync(AnalyticsPageName);
+            AnalyticsService.TrackState(AnalyticsPageName, null);
         }
 
         #endregion

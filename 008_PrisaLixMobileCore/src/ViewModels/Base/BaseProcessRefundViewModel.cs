@@ -1,6 +1,9 @@
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using Account = PrisaLix.Mobile.Api.Models.Response.Account;
+using System;
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross;
@@ -80,6 +83,16 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         /// </summary>
         public string AccountNumber { get => _accountNumber; set => _accountNumber = value; }
 
+        /// <summary>
+        /// The text a processing indicator shows.
+        /// </summary>
+        public string ProcessingMessage { get; set; }
+
+        /// <summary>
+        /// The signed-in account the refund is for.
+        /// </summary>
+        private Account Context => Mvx.IoCProvider.Resolve<Services.IDataStore>().GetAccount();
+
         #endregion
 
         #region Life Cycle Method Implementation
@@ -116,6 +129,28 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         #region Private Helper Methods
 
         /// <summary>
+        /// Sends the refund request; a success closes the screen, a failure shows the refund error.
+        /// </summary>
+        private async Task ProcessRefundAsync()
+        {
+            try
+            {
+                var response = await RefundMediator.ProcessRefund(CreateRefundRequest());
+                if (response != null && !response.IsError)
+                {
+                    await NavigationService.Close(this, true);
+                    return;
+                }
+
+                ShowRefundErrorNotification(null);
+            }
+            catch (Exception ex)
+            {
+                ShowRefundErrorNotification(ex);
+            }
+        }
+
+        /// <summary>
         /// Sets the <see cref="ContactInfo"/> property with the phone number and email,
         /// from the context current contact info revived from validation api.
         /// </summary>
@@ -126,10 +161,10 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
             ProcessingMessage = Strings.ProcessingRefund;
             // Only the requested phone number and email are copied; other fields of the context
             // contact info stay out of the refund.
-            ContactInfo = new ContactInfo { PhoneNumber = Context.ContactInfo.RequestedPhoneNumber, Email = Context.ContactInfo.RequestedEmail };
+            ContactInfo = new ContactInfo { PhoneNumber = Context.ContactInfo.PhoneNumber, Email = Context.ContactInfo.Email };
             // A null context account number becomes an empty string, so later request building
             // never has to handle null here.
-            AccountNumber = Context.AccountNumber ?? string.Empty;
+            AccountNumber = Context.AccountNumberString ?? string.Empty;
         }
 
         #endregion

@@ -14,6 +14,7 @@ using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.Messages;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.Services;
@@ -46,7 +47,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         private readonly IMvxAsyncCommand _onDeleteCommand;
         private readonly IMvxAsyncCommand _onGoBackCommand;
         private readonly IMvxCommand<NotificationItem> _hideNotification;
-        private MvxObservableCollection<NotificationItem> _notificationItems;
+        private MvxObservableCollection<NotificationItem> _notificationItems = new MvxObservableCollection<NotificationItem>();
 
         private static NotificationItem _staticNotification;
 
@@ -150,7 +151,43 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 #pragma warning restore RECS0208 // Property can be made static
         }
 
-        public bool IsBusy => _pendingRequestsCount > 0;
+        /// <summary>
+        /// Busy while a request is pending; setting it true counts one more, false one fewer.
+        /// </summary>
+        public bool IsBusy
+        {
+            get => _pendingRequestsCount > 0;
+            set
+            {
+                _pendingRequestsCount = value ? _pendingRequestsCount + 1 : Math.Max(0, _pendingRequestsCount - 1);
+                RaisePropertyChanged(() => IsBusy);
+            }
+        }
+
+        /// <summary>
+        /// Whether the screen hides its back button, e.g. while a request runs.
+        /// </summary>
+        public bool HidesBackButton { get; set; }
+
+        protected void SetIsBusy(bool isBusy) => IsBusy = isBusy;
+
+        /// <summary>
+        /// Shows an alert; the button tapped runs its action. One button is a plain alert, two
+        /// ask the user to choose (the first is the confirming one).
+        /// </summary>
+        protected async void DisplayAlert(string title, string message, params AlertButton[] buttons)
+        {
+            var dialogs = UserDialogs.Instance;
+            if (buttons.Length < 2)
+            {
+                await dialogs.AlertAsync(message, title, buttons.FirstOrDefault()?.Text);
+                await (buttons.FirstOrDefault()?.Action?.Invoke() ?? Task.CompletedTask);
+                return;
+            }
+
+            var confirmed = await dialogs.ConfirmAsync(message, title, buttons[0].Text, buttons[1].Text);
+            await (buttons[confirmed ? 0 : 1].Action?.Invoke() ?? Task.CompletedTask);
+        }
 
         public int PendingRequestsCount
         {
@@ -300,14 +337,34 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         {
         }
 
+        /// <summary>
+        /// Records that the screen of the group was viewed.
+        /// </summary>
+        protected void Track(string group, string screenName) => AnalyticsService?.TrackEvent(group, AnalyticsEventParameters.Screen, screenName);
+
+        /// <summary>
+        /// Sets the field and announces the property; with raiseAllPropertiesChanged every property
+        /// is announced, for values that others are derived from.
+        /// </summary>
+        protected bool SetValue<T>(ref T field, T value, bool raiseAllPropertiesChanged, [CallerMemberName] string propertyName = null)
+        {
+            var changed = SetProperty(ref field, value, propertyName);
+            if (changed && raiseAllPropertiesChanged)
+            {
+                _ = RaiseAllPropertiesChanged();
+            }
+
+            return changed;
+        }
+
         public void ShowNotification(NotificationItem notification)
         {
             InvokeOnMainThread(() =>
             {
                 _hasNotifications = true;
-                NotificationItems.Insert(notification);
+                NotificationItems.Insert(0, notification);
                 RaisePropertyChanged(() => HasNotifications);
-                HapticNotification(notification.TypeOfNotification);
+                HapticNotification(notification.NotificationType);
             });
         }
 
@@ -316,14 +373,14 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
             if (notificationType == NotificationType.ErrorTypeOne || notificationType == NotificationType.ErrorTypeTwo)
             {
                 var paymentErrorViewNames = new string[2];
-                paymentErrorViewNames[0] = nameof(UnverifiedChecksViewModel);
-                paymentErrorViewNames[1] = nameof(UnableToVerifyViewModel);
+                paymentErrorViewNames[0] = "UnverifiedChecksViewModel";
+                paymentErrorViewNames[1] = "UnableToVerifyViewModel";
 
 #pragma warning disable S2589
-                if (paymentErrorViewNames.Contains(CurrentView.Identifier))
+                if (paymentErrorViewNames.Contains(GetType().Name))
 #pragma warning restore S2589
                 {
-                    HapticEngine.NotifyError();
+                    HapticEngine.Response(HapticResponse.FailureNotification);
                 }
 
                 return;
@@ -331,11 +388,11 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
             if (notificationType == NotificationType.SuccessfulOperation)
             {
-                HapticEngine.NotifySuccess();
+                HapticEngine.Response(HapticResponse.SuccessNotification);
             }
             else
             {
-                HapticEngine.NotifyWarning();
+                HapticEngine.Response(HapticResponse.WarningNotification);
             }
         }
 
@@ -343,7 +400,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         {
             InvokeOnMainThread(() =>
             {
-                if (HasNotifications && NotificationItems.Exists(x => x.Id == notification.Id))
+                if (HasNotifications && NotificationItems.Any(x => x.Id == notification.Id))
                 {
                     var notificationToRemove = NotificationItems.First(x => x.Id == notification.Id);
                     NotificationItems.Remove(notificationToRemove);
@@ -509,7 +566,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         {
             if (ex is APIException)
             {
-                ShowNotification((ex as APIException).ErrorNotification);
+                ShowNotification((ex as APIException).ErrorNotification());
             }
             else
             {
@@ -539,16 +596,16 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public void ShowAutoPayAmountWarning(Account account)
         {
-            var formattedAmount = account.NextPaymentAmount.ToAmountFormat();
+            var formattedAmount = account.NextPaymentAmount.FormatCurrency();
 
             ShowNotification(new NotificationItem()
             {
-                TitleLabel = CommonResources.AutoPayAmountWarningTitle.FormatInvariant(formattedAmount),
-                Message = CommonResources.AutoPayAmountWarningMessage.FormatInvariant(formattedAmount, DateTime.Now.AddDays(account.HowManyDaysAfterAutoPayIsAvailable.Value).ToLongDate()),
+                Title = CommonResources.AutoPayAmountWarningTitle.FormatInvariant(formattedAmount),
+                StaticSubText = CommonResources.AutoPayAmountWarningMessage.FormatInvariant(formattedAmount, DateTime.Now.AddDays(account.HowManyDaysAfterAutoPayIsAvailable.Value).ToLongDateString()),
                 AccessibilityLabel = CommonResources.AutoPayAmountWarningTitle.FormatInvariant(formattedAmount),
-                AccessibilityMessage = CommonResources.AutoPayAmountWarningMessage.FormatInvariant(formattedAmount, DateTime.Now.AddDays(account.HowManyDaysAfterAutoPayIsAvailable.Value).ToLongDate()),
+                AccessibilityMessage = CommonResources.AutoPayAmountWarningMessage.FormatInvariant(formattedAmount, DateTime.Now.AddDays(account.HowManyDaysAfterAutoPayIsAvailable.Value).ToLongDateString()),
                 ShowCloseButton = true,
-                TypeOfNotification = NotificationType.ViewWarning,
+                NotificationType = NotificationType.ViewWarning,
                 AppearsOnPageLoad = false,
                 AutoHide = false
             });
@@ -560,7 +617,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
             if (ex is APIException exception)
             {
-                notification.Message = exception.Message;
+                notification.StaticSubText = exception.Message;
             }
 
             ShowNotification(notification);
@@ -607,12 +664,12 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
             }
             else
             {
-                AnalyticsService.TrackException(ex);
+                AnalyticsService.TrackError(ex);
                 ShowUnexpectedError(ex);
                 return;
             }
 
-            AnalyticsService.TrackException(ex);
+            AnalyticsService.TrackError(ex);
         }
 
         public override void ViewDestroy(bool viewFinishing = true)
@@ -674,6 +731,21 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
                 SubscriptionTokens.Add(hideStaticNotificationToken);
             }
         }
+
+        /// <summary>
+        /// The action for a keyed message: it runs only for messages sent under this key whose
+        /// content is a <typeparamref name="TContent"/>.
+        /// </summary>
+        private static Action<KeyedMessage> GetMessageAction<TContent>(Action<TContent> action, string key)
+        {
+            return message =>
+            {
+                if (message.Key == key && message.Content is TContent content)
+                {
+                    action(content);
+                }
+            };
+        }
     }
 
     public abstract class BaseViewModelResult<TResult> : BaseViewModel, IMvxViewModelResult<TResult>
@@ -708,6 +780,16 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         }
 
         public abstract void Prepare(TParameter parameter);
+
+        /// <summary>
+        /// The result the screen closes with.
+        /// </summary>
+        protected TResult ResultData { get; set; }
+
+        /// <summary>
+        /// Closes the screen, handing ResultData to whoever navigated to it.
+        /// </summary>
+        protected Task Close() => NavigationService.Close(this, ResultData);
 
         public sealed override void ViewDestroy(bool viewFinishing = true)
         {

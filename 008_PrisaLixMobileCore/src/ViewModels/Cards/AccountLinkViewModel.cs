@@ -34,5 +34,23 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
         /// The type is fixed at construction; TitleColor stays default until set inside the class.
         /// </summary>
         public AccountLinkViewModel(AccountLinkType linktype) => linkType = linktype;
+
+        /// <summary>
+        /// A link to another profile that shares the account: its person, masked account number
+        /// and a note to show under it.
+        /// </summary>
+        public AccountLinkViewModel(string email, string name, string accountNumber, string note)
+        {
+            Email = email;
+            _title = name;
+            AccountNumber = accountNumber;
+            Note = note;
+        }
+
+        public string Email { get; }
+
+        public string AccountNumber { get; }
+
+        public string Note { get; }
     }
 }

@@ -7,7 +7,8 @@ using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Constants;
+using System.Threading.Tasks;
 using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Services;
@@ -21,7 +22,7 @@ using Xamarin.Essentials;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Cards
 {
-    public sealed partial class DashboardCarouselCardViewModel : BaseNotifyPropertyChanged
+    public partial class DashboardCarouselCardViewModel : BaseNotifyPropertyChanged
     {
         /// <summary>
         /// Account states whose amount due and payment dates are shown; payment dates follow the
@@ -92,7 +93,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
         /// Autopay only counts when the card would otherwise show an amount or a payment button, so
         /// an enrolled account in a closed state gets no edit-autopay button.
         /// </summary>
-        private bool IsAutoPayEnrolled => _account.DetailedStatus == DetailedStatus.AutoPayEnrolled && (ShowAmountDue || ShowMakePaymentButton);
+        private bool IsAutoPayEnrolled => _account.RecurringPaymentInfo != null && (ShowAmountDue || ShowMakePaymentButton);
         private bool ShowMakeDebitPaymentButton => CanMakeDebitPayment && !IsAutoPayEnrolled;
         private bool ShowMakePaymentButton => CanMakePayment && !IsAutoPayEnrolled;
         private bool ShowEditAutoPayButton => 
@@ -342,22 +343,22 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
             }
             AccountLinks = accountLinks;
 
-            // Amounts are held in cents; 12345 becomes "123.45". The format uses the current
-            // culture's decimal separator.
-            var totalAmountDue = (Account.TotalAmountDue / 100.0).ToString("0.00");
+            // Amounts are held in dollars, e.g. 123.45. The format uses the current culture's
+            // decimal separator.
+            var totalAmountDue = Account.TotalAmountDue.ToString("0.00");
             TotalAmountDue = totalAmountDue;
-            var accountNumber = Account.AccountNumber;
+            var accountNumber = Account.AccountNumberString;
             AccountNumber = accountNumber;
-            var dateTimeOffset = Account.ScheduledPaymentDate?.ToDateTime();
+            var dateTimeOffset = Account.NextPaymentDate;
             UpdateDueOrScheduledDateText(dateTimeOffset);
 
-            var lastPayment = Account.LastPayment;
-            var remainingPaymentsCount = Account.RemainingPaymentCount;
+            var lastPayment = Account.LastPaymentPostDate;
+            var remainingPaymentsCount = Account.RemainingPayments;
             // With no pending and no last payment, the first-payment due date takes the
             // last-payment line; otherwise the text is left as it was.
-            if (Account.PendingPaymentDate == null && lastPayment == null)
+            if (Account.FuturePaymentDate == null && lastPayment == null)
             {
-                var firstPaymentDate = _account?.FirstPaymentDueDateText?.Trim();
+                var firstPaymentDate = _account?.NextPaymentDate?.ToString("d")?.Trim();
                 if (firstPaymentDate != null) {
                     LastPaymentDateText = string.Format(Strings.GetString("Dashboard_Label_FirstPaymentDue_DueDateText"), firstPaymentDate);
                 } else {
@@ -367,11 +368,11 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
 
             if (ShowDeficiencyBalance)
             {
-                DeficiencyBalance = (Account.DeficiencyBalance / 100.0).ToString("0.00");
+                DeficiencyBalance = Account.DeficiencyBalance.ToString("0.00");
             }
 
             // Picks the singular wording when exactly one payment remains and the plural wording
-            // otherwise. A null PaymentStream formats the days-past-due value as empty.
+            // otherwise.
             if (Account.SystemOfRecordState == SystemOfRecordState.PastDue)
             {
                 var remainingPaymentsStr = string.Format(Strings.GetString("Dashboard_Label_RemainingPaymentCount_plural"),
@@ -381,33 +382,32 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
                     remainingPaymentsStr = string.Format(Strings.GetString("Dashboard_Label_RemainingPaymentCount_num"), remainingPaymentsCount);
                 }
                 DaysPastDueText = string.Format(Strings.GetString("Dashboard_Label_LateStatus_DaysPastDue_num"),
-                    Account.PaymentStream?.DaysPastDue, remainingPaymentsStr);
+                    Account.DaysDelinquent, remainingPaymentsStr);
 
                 PastDueNextPaymentText = string.Format(Strings.GetString("Dashboard_Label_RemainingPaymentCount"), remainingPaymentsCount);
             }
 
-            DashboardCardViewState = Account.DashboardCardViewState;
+            DashboardCardViewState = Account.AccountViewState;
             SystemOfRecordState = Account.SystemOfRecordState;
 
-            NextPaymentDate = _account?.ScheduledPaymentDate?.ToDateTime().ToShortDateString() ??
+            NextPaymentDate = _account?.NextPaymentDate?.DateTime.ToShortDateString() ??
                               Strings.GetString("Domain_NotAvailableAbbreviation");
 
-            if (Account.PendingPayment?.ReceiveDate != null)
+            if (Account.FuturePaymentDate != null)
             {
                 // Writes straight to the backing field, so no property change is raised for
                 // PendingPaymentDateText.
-                FormatPaymentDate(Account.PendingPayment?.ReceiveDate,
+                FormatPaymentDate(Account.FuturePaymentDate,
                     Strings.GetString("Dashboard_Label_PendingPayment"), ref _pendingPaymentDateText,
                     out var hasPendingDate);
                 HasPendingPaymentDate = hasPendingDate;
             }
 
-            // PaymentStream is dereferenced without a null check, unlike at the days-past-due text
-            // above.
-            var paymentStream = Account.PaymentStream;
-            if (paymentStream.DebitEnrolled || paymentStream.NextGenDebitEnrolled)
+            // An AutoPay plan shows the day(s) of the month it debits.
+            var paymentStream = Account.RecurringPaymentInfo;
+            if (paymentStream != null)
             {
-                var daysOfMonth = paymentStream.PaymentScheduleDetail.DaysOfMonth;
+                var daysOfMonth = new List<int?> { (paymentStream.ScheduledPaymentDate ?? paymentStream.StartDate)?.Day };
                 // Builds one or two days of the month with suffixes, for example "1st" or "1st &
                 // 15th". Any count other than two shows only the first day.
                 var autoPayFormatted = $"{daysOfMonth?.FirstOrDefault()}{GetDateSuffix(daysOfMonth?.FirstOrDefault())}";
@@ -430,13 +430,13 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
                 // A DMF account that is past due is shown as FinalPaymentDue when the final
                 // payment is flagged, and as Current otherwise; its other states are kept.
                 SystemOfRecordState = _account.SystemOfRecordState == SystemOfRecordState.PastDue
-                    ? Account.PaymentStream.FinalPaymentDisplay
+                    ? Account.RemainingPayments == 1
                         ? SystemOfRecordState.FinalPaymentDue
                         : SystemOfRecordState.Current
                     : _account.SystemOfRecordState;
             }
 
-            if (Account.PaymentStream.DebitEnrolled || Account.PaymentStream.NextGenDebitEnrolled)
+            if (Account.RecurringPaymentInfo != null)
             {
                 PaymentButtonText = Strings.GetString("Dashboard_Label_EditPayment");
             }
@@ -447,7 +447,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
                 SystemOfRecordState = SystemOfRecordState.FinalPaymentDue;
             }
 
-            if (Account.DetailedStatus == DetailedStatus.AutoPayEnrolled)
+            if (Account.RecurringPaymentInfo != null)
             {
                 PaymentButtonText = Strings.GetString("Common_PaymentDue");
                 // Reads the state after the overrides above, so a FinalPaymentPending account also
@@ -457,6 +457,33 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
                     DueOrScheduledDateText = Strings.GetString("Dashboard_Label_PaymentDue");
             }
         }
+
+        /// <summary>
+        /// Pays the account, or edits its AutoPay plan when it has one.
+        /// </summary>
+        private Task OnMakePayment() => _account?.RecurringPaymentInfo != null
+            ? _navigationService.Navigate<AutoPayViewModel, Parameters.AutoPayParameter>(new Parameters.AutoPayParameter(_account))
+            : _navigationService.Navigate<MakePaymentViewModel, Parameters.MakePaymentParameter>(new Parameters.MakePaymentParameter(_account));
+
+        /// <summary>
+        /// Fills the text from the label and the date, and tells whether there was a date.
+        /// </summary>
+        private static void FormatPaymentDate(DateTimeOffset? date, string label, ref string text, out bool hasDate)
+        {
+            hasDate = date != null;
+            text = hasDate ? string.Format(label, GetNormalizedDateText(date)) : string.Empty;
+        }
+
+        /// <summary>
+        /// The ordinal suffix of a day of the month ("st" of 1st); no day gives none.
+        /// </summary>
+        private static string GetDateSuffix(int? day) => day.HasValue ? day.Value.AddSuffix().Substring(day.Value.ToString().Length) : string.Empty;
+
+        /// <summary>
+        /// The date as month/day/year, or the text of the fallback key when there is none.
+        /// </summary>
+        private static string GetNormalizedDateText(DateTimeOffset? date, string fallbackKey = "Domain_NotAvailableAbbreviation") =>
+            date?.ToString("MM/dd/yyyy") ?? Strings.GetString(fallbackKey);
 
         /// <summary>
         /// Sets the backing field directly, without a change notification; a null date gives an
@@ -479,14 +506,13 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
                 // text. The result is, for example, "<next payment>, <plan>." with a single
                 // closing period.
                 if (Account.AccountState == AccountState.DMF &&
-                    Account.LastPayoffInstruction?.MinimumAmount != null &&
-                    Account.LastPayoffInstruction.MinimumAmount.Amount > 0 &&
-                    Account.PaymentSchedule?.DmfPaymentPlanDetails?.IstallmentPaymentDueDate != null)
+                    Account.NextPromiseAmount > 0 &&
+                    Account.NextPromiseDate != null)
                 {
                     var minimumAmount =
-                        $"{Strings.GetString("Domain_Currency")}{Account.LastPayoffInstruction.MinimumAmount.Amount:N2}";
+                        $"{Strings.GetString("Domain_Currency")}{Account.NextPromiseAmount:N2}";
                     var istallmentPaymentDueDate = GetNormalizedDateText(
-                        Account.PaymentSchedule.DmfPaymentPlanDetails.IstallmentPaymentDueDate);
+                        Account.NextPromiseDate);
                     var dmfPaymentPlanDetails = string.Format(Strings.GetString("Dashboard_Label_DmfPaymentPlan"),
                         minimumAmount, istallmentPaymentDueDate);
                     infoTexts.Add(dmfPaymentPlanDetails);

@@ -28,6 +28,24 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         /// </summary>
         public string EmailAddress;
         public AnalyticsFlow? AnalyticsFlow;
+        public bool DeviceHasTouchOrFaceId;
+
+        // A parameter without a wallet opens the form for a new payment method.
+        public bool IsNewPaymentMethod => Wallet == null;
+        public List<Wallet> CurrentWallets => CurrentPayments;
+        public PaymentMethodType? PaymentMethodType => Wallet?.AccountType;
+        public string WalletId => Wallet?.WalletId;
+
+        public AddEditPaymentParameter(Wallet wallet, long accountNumber, bool mustSaveForLater, ProductType productType,
+                                       string emailAddress, AnalyticsFlow? analyticsFlow = null)
+        {
+            this.Wallet = wallet;
+            this.MustSaveForLater = mustSaveForLater;
+            this.ProductType = productType;
+            AccountNumber = accountNumber;
+            EmailAddress = emailAddress;
+            AnalyticsFlow = analyticsFlow;
+        }
 
         /// <summary>
         /// Used when the account number, email and debit choice are not needed.

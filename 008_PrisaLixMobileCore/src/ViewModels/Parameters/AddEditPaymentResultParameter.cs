@@ -41,6 +41,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         /// Set separately from the add, update and delete flags by whoever builds the result.
         /// </summary>
         public bool IsSaved;
+        public bool Success => WalletAdded || WalletUpdated || WalletDeleted;
 
         public AddEditPaymentResultParameter(Wallet wallet)
         {

@@ -18,6 +18,17 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
             private set => _account = value;
         }
 
+        public long AccountNumber => Account.AccountNumber;
+
+        /// <summary>
+        /// The account's existing plan, if any; without one a new plan is set up.
+        /// </summary>
+        public RecurringPayment AutoPay => Account.RecurringPaymentInfo;
+
+        public string PlanId => AutoPay?.ScheduleId;
+
+        public bool IsNewAutoPay => AutoPay == null;
+
         public AutoPayParameter(Account account)
         {
             this.Account = account;

@@ -45,7 +45,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         public string ConfirmationEmail
         {
             get => _confirmationEmail;
-            private set => _confirmationEmail = value;
+            set => _confirmationEmail = value;
         }
 
         public RecurringPaymentRequest RecurringPayment
@@ -53,6 +53,32 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
 
         public bool IsNewAutoPay
         { get => _isNewAutoPay; set => _isNewAutoPay = value; }
+
+        public BrandLogoType BrandType { get; set; }
+
+        public string MonthlyPaymentText { get; set; }
+
+        public string MakeAndYear { get; set; }
+
+        public AccountState AccountState { get; set; }
+
+        public bool IsPastDue { get; set; }
+
+        public bool IsChargeOff { get; set; }
+
+        public DateTimeOffset? DueDate { get; set; }
+
+        public DateTimeOffset? StartDate { get; set; }
+
+        public DateTimeOffset? EndDate { get; set; }
+
+        public long AccountNumber { get; set; }
+
+        public decimal? PaymentAmount { get; set; }
+
+        public bool ShowFinalPaymentNotice { get; set; }
+
+        public bool? ShowContinueToHomeButton { get; set; }
 
         public bool HasRoutingError
         {

@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Models;
 
@@ -13,6 +14,8 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
 
         public NextGenDebitDetails DebitDetails
         { get => debitDetails; set => debitDetails = value; }
+
+        public AccountState AccountState { get; set; }
 
         public NextGenSpeedpayWebsiteParameter(string title, NextGenDebitDetails details) : base(
             title, 

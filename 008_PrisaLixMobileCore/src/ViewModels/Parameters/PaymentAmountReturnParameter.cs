@@ -27,6 +27,6 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         /// <summary>
         /// Derived on each read, so it always matches the stored breakdown.
         /// </summary>
-        public IPaymentAmount PaymentAmount => paymentBreakdown.PaymentAmount;
+        public IPaymentAmount PaymentAmount => paymentBreakdown.AmountToPayTotal;
     }
 }

@@ -35,18 +35,20 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
 
         public bool IsChargeOff { get => isChargeOff; set => isChargeOff = value; }
 
+        public decimal? RegularPaymentAmount { get; set; }
+
 
         public PaymentFrequencyParameter(Account account, PaymentFrequencyType paymentFrequency)
         {
             // Must run first: the charge-off flag decides whether the account frequency is used
             // below.
-            IsChargeOff = account.AllowCode.IsChargeOff();
+            IsChargeOff = account.ChargeOff;
 
             // The first Screen of the Flow Uses the Account's Payment Frequency
-            SelectedPaymentFrequency = isChargeOff ? PaymentFrequencyType.Unknown : (PaymentFrequencyType)account.PaymentFrequency;
+            SelectedPaymentFrequency = isChargeOff ? PaymentFrequencyType.Unknown : account.PaymentFrequency;
 
             // ONLY applicable on the Payment Frequency Screen
-            AllowCode = account.AllowCode;
+            AllowCode = account.RecurringFrequencyAllowCode;
 
             // Checking for subsequent flow actions - defaults to Account Payment Frequency
             // This parameter is only used when the user wants to edit their payment frequency from a point further along in the flow.

@@ -1,6 +1,7 @@
 using System;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Parameters
@@ -30,5 +31,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         public Account PaymentAccount { get; private set; }
 
         public bool HasRoutingError { get; private set; }
+
+        public AccountPaymentDetails AccountPaymentDetails { get; set; }
     }
 }

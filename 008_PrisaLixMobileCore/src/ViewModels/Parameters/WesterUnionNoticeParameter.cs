@@ -18,5 +18,10 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
 
         public bool ShowDebitFee { get => showDebitFee; set => showDebitFee = value; }
         public bool IsForManageDebitCards { get => isForManageDebitCards; set => isForManageDebitCards = value; }
+
+        /// <summary>
+        /// The "hide this notice next time" checkbox.
+        /// </summary>
+        public Validation.InputValidatableObject<bool> HideNoticeNextTime { get; set; } = new Validation.InputValidatableObject<bool>();
     }
 }

@@ -8,6 +8,19 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
         bool wasExited;
         public WesterUnionNoticeResultParameter(bool wasExited) => WasExited = wasExited;
 
+        /// <summary>
+        /// Continue closes with OK clicked; the page flag asks the caller to pop its own screen.
+        /// </summary>
+        public WesterUnionNoticeResultParameter(bool okClicked, bool wasExited, bool popPage) : this(wasExited)
+        {
+            OkClicked = okClicked;
+            PopPage = popPage;
+        }
+
         public bool WasExited { get => wasExited; set => wasExited = value; }
+
+        public bool OkClicked { get; }
+
+        public bool PopPage { get; }
     }
 }

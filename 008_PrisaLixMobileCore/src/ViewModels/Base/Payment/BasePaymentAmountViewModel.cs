@@ -17,7 +17,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         /// </summary>
         protected IPaymentAmount PaymentAmount
         {
-            private get => _paymentAmount;
+            get => _paymentAmount;
             set => SetProperty(ref _paymentAmount, value);
         }
         private IPaymentAmount _paymentAmount;
@@ -35,12 +35,22 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
             set => SetProperty(ref _paymentAmountSelection, value);
         }
 
+        /// <summary>
+        /// True until the screen closes with a chosen amount.
+        /// </summary>
+        protected bool IsFailure { get; set; } = true;
+
+        /// <summary>
+        /// Asked when the screen closes; true lets the waiting caller go on.
+        /// </summary>
+        protected virtual Task<bool> TryExitEarlyAsync() => Task.FromResult(true);
+
         public bool IsOtherAmountSelected => PaymentAmountSelection == AmountToPaySelection.OtherAmount;
         /// <summary>
         /// Throws if OtherAmount is null. Casting to int drops the fraction, so 0.50 counts as zero
         /// and keeps the button disabled.
         /// </summary>
-        public virtual bool IsConfirmAmountButtonEnabled => _otherAmount.IsValid && (int)_otherAmount.Value > 0;
+        public virtual bool IsConfirmAmountButtonEnabled => _otherAmount.IsValid && (int)_otherAmount.Amount > 0;
 
         /// <summary>
         /// Only the custom-amount choice triggers extra work; other selections do nothing here.

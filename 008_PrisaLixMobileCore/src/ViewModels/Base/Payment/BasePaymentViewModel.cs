@@ -65,12 +65,12 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
                     _accountPaymentDetails = value;
                     // The past-due and charge-off flags are read once, when the details are
                     // assigned; a later change of account state does not update these rules.
-                    EnteredTotalAmountDue = new ValidatableObject<decimal?>(_accountPaymentDetails.EnteredTotalAmountDue, new ManualTriggerRule<decimal?>(IsPastDue, AppStrings.WarningPastDue));
-                    SelectedWallet = new ValidatableObject<Wallet>(_accountPaymentDetails.PaymentMethod, new ManualTriggerRule<Wallet>(IsChargeOff, AppStrings.WarningChargeOff));
+                    EnteredTotalAmountDue = new ValidatableObject<decimal?>(_accountPaymentDetails.EnteredPaymentAmount, new ManualTriggerRule<decimal?>(IsPastDue, AppStrings.WarningPastDue));
+                    SelectedWallet = new ValidatableObject<Wallet>(_accountPaymentDetails.SelectedPaymentMethod, new ManualTriggerRule<Wallet>(IsChargeOff, AppStrings.WarningChargeOff));
                     // Frequency and date are replaced on every new details object, so edits made
                     // on this screen are lost when AccountPaymentDetails is set again.
-                    PaymentFrequency = _accountPaymentDetails.PaymentFrequency;
-                    PaymentDatePicker = new DatePickerViewModel(_accountPaymentDetails.PaymentDate, OnSelectDate);
+                    PaymentFrequency = _accountPaymentDetails.PaymentFrequency.EnumFromString<PaymentFrequencyType>();
+                    PaymentDatePicker = new DatePickerViewModel(_accountPaymentDetails.SelectedPaymentDate, OnSelectDate);
                 }
             }
         }
@@ -127,7 +127,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
                             // on the old one, so the old object's validation goes on against a
                             // wallet that is no longer shown.
                             SetDefaultSelectedWallet();
-                            MessageService.Instance.ShowToast(AppStrings.ToastTitleAlert, AppStrings.ToastNoPaymentMethodSelected);
+                            ShowNotification(new NotificationItem { Title = AppStrings.ToastTitleAlert, StaticSubText = AppStrings.ToastNoPaymentMethodSelected });
                         }
                         return true;
                     }));
@@ -135,7 +135,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
             }
         }
 
-        public string SelectedPaymentMethodName => _selectedWallet?.Value?.PaymentMethod.NullableToEmpty();
+        public string SelectedPaymentMethodName => _selectedWallet?.Value?.AccountName ?? string.Empty;
 
         public PaymentFrequencyType PaymentFrequency
         {
@@ -160,7 +160,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
             }
         }
 
-        public DateTimeOffset? SelectedDate => _paymentDatePicker?.Date;
+        public DateTimeOffset? SelectedDate => _paymentDatePicker?.SelectedDate?.Value;
 
         protected Account AccountData
         {
@@ -172,18 +172,17 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
                 // amount when the next amount is null.
                 if (_accountData.IsAutomaticallyEnrolledIntoPaymentDistribution)
                 {
-                    // Assigning AccountData with a null value, or with a null Vehicle or State,
-                    // throws here.
-                    AccountPaymentDetails = _accountData.Vehicle.State.AccountState.GetAccountDetails().AccountPaymentDetails;
+                    // Assigning AccountData with a null value throws here.
+                    AccountPaymentDetails = new AccountPaymentDetails(_accountData);
                 }
                 else
                 {
-                    AccountPaymentDetails = _accountData.Vehicle.State.NextPaymentAmountDue == null ? new AccountPaymentDetails(_accountData.Vehicle.State.RegularPaymentAmountDue) : new AccountPaymentDetails(_accountData.Vehicle.State.NextPaymentAmountDue);
+                    AccountPaymentDetails = _accountData.NextDueAmount == 0 ? new AccountPaymentDetails(_accountData, _accountData.NextPaymentAmount) : new AccountPaymentDetails(_accountData, _accountData.NextDueAmount);
                 }
             }
         }
 
-        public string AccountNumber => _accountData.PartyRelationshipNumber;
+        public string AccountNumber => _accountData.AccountNumberString;
 
         /// <summary>
         /// Auto-pay counts only when it belongs to this account number and is not cancelled; a null
@@ -206,22 +205,22 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         public bool IsPastDue => AccountState.Equals(AccountState.PastDue);
 
         /// <summary>
-        /// Unlike AccountState, this reads Vehicle directly with no null check on the account data.
+        /// Unlike AccountState, this reads the account data with no null check.
         /// </summary>
-        public bool IsChargeOff => Vehicle.State.AccountState.IsChargeoff();
+        public bool IsChargeOff => _accountData.IsChargeOff;
 
-        public bool IsBankrupt => Vehicle.State.AccountState.IsBankruptcy();
+        public bool IsBankrupt => _accountData.IsBankrupt;
 
         public bool IsBankruptOrChargeOff => IsBankrupt || IsChargeOff;
 
-        public string MakeAndYear => _accountData.Vehicle.ModelYear + " " + _accountData.Vehicle.MakeName;
+        public string MakeAndYear => _accountData.Vehicle.VehicleYear + " " + _accountData.Vehicle.VehicleMake;
 
         /// <summary>
         /// Returns None before AccountData is set, so IsPastDue is false rather than throwing.
         /// </summary>
-        public AccountState AccountState => _accountData == null ? AccountState.None : _accountData.Vehicle.State.AccountState;
+        public AccountState AccountState => _accountData == null ? AccountState.None : _accountData.AccountState;
 
-        public BrandLogoType BrandLogoType => _accountData.BrandLogo;
+        public BrandLogoType BrandLogoType => _accountData.Vehicle.BrandLogoType;
 
         #endregion
 
@@ -243,7 +242,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         {
             // Uses the same charge-off trigger as the AccountPaymentDetails setter, so a replaced
             // wallet keeps the charge-off warning.
-            SelectedWallet = new ValidatableObject<Wallet>(Settings.GetPreferredWallet(), new ManualTriggerRule<Wallet>(IsChargeOff, AppStrings.WarningChargeOff));
+            SelectedWallet = new ValidatableObject<Wallet>(Settings.PreferredWallet, new ManualTriggerRule<Wallet>(IsChargeOff, AppStrings.WarningChargeOff));
         }
 
         /// <summary>
@@ -254,10 +253,10 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
             switch (condition)
             {
                 case AccountInformationCondition.PastDue:
-                    NotificationViewModel.ShowWarningNotification(AppStrings.WarningPastDue);
+                    ShowNotification(new NotificationItem { NotificationType = NotificationType.ViewWarning, Title = AppStrings.WarningPastDue });
                     break;
                 case AccountInformationCondition.ChargeOff:
-                    NotificationViewModel.ShowWarningNotification(AppStrings.WarningChargeOff);
+                    ShowNotification(new NotificationItem { NotificationType = NotificationType.ViewWarning, Title = AppStrings.WarningChargeOff });
                     break;
             }
         }
@@ -266,13 +265,20 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         {
             // Every input-validation message shows the past-due text; the messaging argument is
             // not read.
-            NotificationViewModel.ShowWarningNotification(AppStrings.WarningPastDue);
+            ShowNotification(new NotificationItem { NotificationType = NotificationType.ViewWarning, Title = AppStrings.WarningPastDue });
         }
 
         protected void HideWarningNotification(InputValidationMessaging messaging)
         {
             // Hides whatever notification is showing, not only the one for this field.
-            NotificationViewModel.HideNotification();
+            HideNotifications();
+        }
+        /// <summary>
+        /// The date picker's selection changed.
+        /// </summary>
+        protected virtual void OnSelectDate()
+        {
+            RaisePropertyChanged(nameof(SelectedDate));
         }
         #endregion
     }

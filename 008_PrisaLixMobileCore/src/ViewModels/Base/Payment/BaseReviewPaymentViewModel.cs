@@ -10,6 +10,7 @@ using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Models;
 using PrisaLix.Mobile.Core.Localization;
 using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Api.Extensions;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
@@ -78,11 +79,11 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
                 // fall back to the regular amount.
                 if (_accountData.IsAutomaticallyEnrolledIntoPaymentDistribution)
                 {
-                    AccountPaymentDetails = _accountData.Vehicle.State.AccountState.GetAccountDetails().AccountPaymentDetails;
+                    AccountPaymentDetails = new AccountPaymentDetails(_accountData);
                 }
                 else
                 {
-                    AccountPaymentDetails = _accountData.Vehicle.State.NextPaymentAmountDue == null ? new AccountPaymentDetails(_accountData.Vehicle.State.RegularPaymentAmountDue) : new AccountPaymentDetails(_accountData.Vehicle.State.NextPaymentAmountDue);
+                    AccountPaymentDetails = _accountData.NextDueAmount == 0 ? new AccountPaymentDetails(_accountData, _accountData.NextPaymentAmount) : new AccountPaymentDetails(_accountData, _accountData.NextDueAmount);
                 }
             }
         }
@@ -164,22 +165,22 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         /// </summary>
         protected Vehicle Vehicle => _accountData.Vehicle;
 
-        public string MakeAndYear => _accountData.Vehicle.ModelYear + " " + _accountData.Vehicle.MakeName;
+        public string MakeAndYear => _accountData.Vehicle.VehicleYear + " " + _accountData.Vehicle.VehicleMake;
 
-        public BrandLogoType BrandLogoType => _accountData.BrandLogo;
+        public BrandLogoType BrandLogoType => _accountData.Vehicle.BrandLogoType;
 
-        protected string AccountNumber => _accountData.PartyRelationshipNumber;
+        protected string AccountNumber => _accountData.AccountNumberString;
 
         /// <summary>
         /// Returns None before AccountData is set, so IsPastDue stays false before loading.
         /// </summary>
-        public AccountState AccountState => _accountData == null ? AccountState.None : _accountData.Vehicle.State.AccountState;
+        public AccountState AccountState => _accountData == null ? AccountState.None : _accountData.AccountState;
 
         public bool IsPastDue => AccountState.Equals(AccountState.PastDue);
 
-        public bool IsChargeOff => Vehicle.State.AccountState.IsChargeoff();
+        public bool IsChargeOff => _accountData.IsChargeOff;
 
-        public bool IsBankrupt => Vehicle.State.AccountState.IsBankruptcy();
+        public bool IsBankrupt => _accountData.IsBankrupt;
 
         public bool IsBankruptOrChargeOff => IsBankrupt || IsChargeOff;
 
@@ -203,7 +204,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         protected void OnSelectTermsAndConditions(bool selected)
         {
             // Throws when TermsAndConditionsField has not been assigned before the command runs.
-            _termsAndConditionsField.IsChecked = selected;
+            _termsAndConditionsField.Value = selected;
         }
 
         #endregion

@@ -27,6 +27,13 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         {
             _toggleDatePickerVisibilityCommand = new MvxCommand(OnToggleDatePickerVisibility);
         }
+
+        public DatePickerViewModel(DateTimeOffset? selectedDate, Action selectedDateValueChanged) : this()
+        {
+            _selectedDate = new ValidatableObject<DateTimeOffset?>(selectedDate);
+            _selectedDate.PropertyChanged += (sender, e) => _selectedDateValueChanged?.Invoke();
+            _selectedDateValueChanged = selectedDateValueChanged;
+        }
         
         public DateTimeOffset MinDatePickerDate
         {

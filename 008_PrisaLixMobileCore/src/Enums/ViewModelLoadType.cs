@@ -1,0 +1,10 @@
+namespace PrisaLix.Mobile.Core.Enums
+{
+    /// <summary>
+    /// Which load of a screen failed.
+    /// </summary>
+    public enum ViewModelLoadType
+    {
+        Initial
+    }
+}

@@ -1,0 +1,25 @@
+using PrisaLix.Mobile.Api.Exceptions;
+using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.Models;
+using MvvmCross;
+
+namespace PrisaLix.Mobile.Core.Extensions
+{
+    public static class APIExceptionExtensions
+    {
+        /// <summary>
+        /// The unexpected-error notification, with the server's message when it sent one.
+        /// </summary>
+        public static NotificationItem ErrorNotification(this APIException exception)
+        {
+            var notification = Mvx.IoCProvider.Resolve<INotificationProvider>().UnexpectedErrorNotification();
+            var message = exception.ResponseError?.AppErrorMessage ?? exception.ResponseError?.MaMessage;
+            if (!string.IsNullOrEmpty(message))
+            {
+                notification.StaticSubText = message;
+            }
+
+            return notification;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using PrisaLix.Mobile.Api.Enums;
+
+namespace PrisaLix.Mobile.Core.Extensions
+{
+    public static class FactorTypeExtensions
+    {
+        /// <summary>
+        /// The resource key of the factor's title: "FactorType_Email", "FactorType_Sms"...
+        /// </summary>
+        public static string GetLocalizationCode(this FactorType factorType) => $"{nameof(FactorType)}_{factorType}";
+    }
+}

@@ -1,0 +1,7 @@
+namespace PrisaLix.Mobile.Core.Models
+{
+    public sealed class CommonChatbotParameter
+    {
+        public ChatbotInvokingElementModel ChatbotInvokingElementModel { get; set; }
+    }
+}

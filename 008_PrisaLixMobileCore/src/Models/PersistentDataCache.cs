@@ -1,0 +1,7 @@
+namespace PrisaLix.Mobile.Core.Models
+{
+    public sealed class PersistentDataCache
+    {
+        public UsernameAndPasswordViewModel UsernameAndPasswordViewModel { get; set; } = new UsernameAndPasswordViewModel();
+    }
+}
