@@ -9,13 +9,13 @@ using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Core.Interfaces;
-using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using Xunit;
+using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
 
 namespace PrisaLix.Mobile.Tests.Core
 {
@@ -25,28 +25,24 @@ namespace PrisaLix.Mobile.Tests.Core
     [Collection("ApiBaseAddress")]
     public sealed class OneTimePaymentRulesTests
     {
-        private static MakePaymentViewModel Prepare(string statusCode, bool futureDateEligible, bool customerChoice)
+        private static MakePaymentViewModel Prepare(string statusCode, bool futureDateEligible)
         {
             var ioc = Mvx.IoCProvider = new MvxIoCContainer();
             ioc.RegisterSingleton<IMvxLogProvider>(new MvxLogProvider());
             ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
-            foreach (var fake in new object[]
-            {
-                SignInMediatorTests.PlatformFake.Of<IMvxNavigationService>(), SignInMediatorTests.PlatformFake.Of<IWelraRaMessagingService>(),
-                SignInMediatorTests.PlatformFake.Of<IAnalyticsService>(), SignInMediatorTests.PlatformFake.Of<IHapticEngine>(),
-                SignInMediatorTests.PlatformFake.Of<IUserFeedbackService>()
-            })
-            {
-                ioc.RegisterSingleton(fake.GetType().GetInterfaces()[0], fake);
-            }
+            ioc.RegisterSingleton(PlatformFake.Of<IMvxNavigationService>());
+            ioc.RegisterSingleton(PlatformFake.Of<IWelraRaMessagingService>());
+            ioc.RegisterSingleton(PlatformFake.Of<IAnalyticsService>());
+            ioc.RegisterSingleton(PlatformFake.Of<IHapticEngine>());
+            ioc.RegisterSingleton(PlatformFake.Of<IUserFeedbackService>());
 
             // Customer choice of the amount comes with the profile's payment limits.
-            UserStore.UserProfile = new UserProfileResponse { PaymentLimits = customerChoice ? new() { new PaymentLimit() } : new() };
+            UserStore.UserProfile = new UserProfileResponse { PaymentLimits = new() { new PaymentLimit() } };
             var account = JsonConvert.DeserializeObject<Account>(
                 $"{{\"accountNumber\":1001,\"accountStatusCode\":\"{statusCode}\",\"nextDueAmount\":250,\"pastDueAmount\":40," +
                 $"\"futureDateEligibleFlag\":{futureDateEligible.ToString().ToLowerInvariant()},\"nextPaymentDate\":\"{DateTimeOffset.Now.AddDays(10):O}\"}}");
             var viewModel = new MakePaymentViewModel(
-                new PaymentsMediator(new MvxLogProvider(), null, null), SignInMediatorTests.PlatformFake.Of<ITimeService>(), SignInMediatorTests.PlatformFake.Of<IAccountMediator>());
+                new PaymentsMediator(new MvxLogProvider(), null, null), PlatformFake.Of<ITimeService>(), PlatformFake.Of<IAccountMediator>());
             viewModel.Prepare(new MakePaymentParameter(account));
             return viewModel;
         }
@@ -54,7 +50,7 @@ namespace PrisaLix.Mobile.Tests.Core
         [Fact]
         public void AnEditableAmountMayBeAnythingUpToTheAmountDuePlusThePastDue()
         {
-            var amount = Prepare("Due", false, true).EnteredTotalAmountDue;
+            var amount = Prepare("Due", false).EnteredTotalAmountDue;
 
             amount.Value = 290m;
             Assert.True(amount.Validate());
@@ -71,7 +67,7 @@ namespace PrisaLix.Mobile.Tests.Core
         [Fact]
         public void ALockedAccountMustPayExactlyTheAmountDuePlusThePastDue()
         {
-            var amount = Prepare("Charged", false, true).EnteredTotalAmountDue;
+            var amount = Prepare("Charged", false).EnteredTotalAmountDue;
 
             amount.Value = 100m;
             Assert.False(amount.Validate());
@@ -83,7 +79,7 @@ namespace PrisaLix.Mobile.Tests.Core
         [Fact]
         public void ThePaymentDateIsRequiredAndMayNotLieInThePast()
         {
-            var date = Prepare("Due", true, true).SelectedPaymentDate;
+            var date = Prepare("Due", true).SelectedPaymentDate;
 
             Assert.False(date.Validate());
             Assert.IsType<IsNotNullOrEmptyRule<DateTimeOffset?>>(date.FirstErrorRule);
