@@ -75,6 +75,8 @@ namespace Cirrious.FluentLayouts.Touch
             return this;
         }
 
+        public FluentLayout SetPriority(UILayoutPriority priority) => SetPriority((float)priority);
+
         public FluentLayout WidthOf(UIView view) => To(view, NSLayoutAttribute.Width);
 
         public FluentLayout HeightOf(UIView view) => To(view, NSLayoutAttribute.Height);

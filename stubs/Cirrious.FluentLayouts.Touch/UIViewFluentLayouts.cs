@@ -103,6 +103,68 @@ namespace Cirrious.FluentLayouts.Touch
         public static IEnumerable<FluentLayout> FullWidthOf(this UIView view, UIView parent, nfloat margin = default)
             => new[] { view.AtLeftOf(parent, margin), view.AtRightOf(parent, margin) };
 
+        /// <summary>The view's subviews are laid out by constraints only.</summary>
+        public static void SubviewsDoNotTranslateAutoresizingMaskIntoConstraints(this UIView view)
+        {
+            foreach (var subview in view.Subviews)
+                subview.TranslatesAutoresizingMaskIntoConstraints = false;
+        }
+
+        /// <summary>All four edges at the parent's, inset by the margin.</summary>
+        public static IEnumerable<FluentLayout> FullSizeOf(this UIView view, UIView parent, nfloat margin = default)
+            => new[] { view.AtTopOf(parent, margin), view.AtLeftOf(parent, margin), view.AtRightOf(parent, margin), view.AtBottomOf(parent, margin) };
+
+        /// <summary>Bottom edge at the parent's plus the constant as given (not negated like a margin).</summary>
+        public static FluentLayout AtBottomOf(this UIView view, UIView parent, double constant)
+            => Same(view, NSLayoutAttribute.Bottom, parent, (nfloat)constant);
+
+        public static FluentLayout WithMaximumHeight(this UIView view, nfloat height)
+            => view.Height().LessThanOrEqualTo(height);
+
+        /// <summary>Pins the top and left edges to the parent's (the constraints are added) and gives back the view.</summary>
+        public static UIView AtLeftTopOf(this UIView view, UIView parent, nfloat margin = default)
+        {
+            parent.AddConstraints(view.AtTopOf(parent, margin), view.AtLeftOf(parent, margin));
+            return view;
+        }
+
+        /// <summary>Pins the top and right edges to the parent's (the constraints are added) and gives back the view.</summary>
+        public static UIView AtRightTopOf(this UIView view, UIView parent, nfloat margin = default)
+        {
+            parent.AddConstraints(view.AtTopOf(parent, margin), view.AtRightOf(parent, margin));
+            return view;
+        }
+
+        /// <summary>The ...OfSuperview family pins one edge to the superview's and adds the constraint there.</summary>
+        public static UIView AtTopOfSuperview(this UIView view, nfloat margin = default) => Pin(view, view.AtTopOf(view.Superview, margin));
+
+        public static UIView AtBottomOfSuperview(this UIView view, nfloat margin = default) => Pin(view, view.AtBottomOf(view.Superview, margin));
+
+        public static UIView AtLeftOfSuperview(this UIView view, nfloat margin = default) => Pin(view, view.AtLeftOf(view.Superview, margin));
+
+        public static UIView AtRightOfSuperview(this UIView view, nfloat margin = default) => Pin(view, view.AtRightOf(view.Superview, margin));
+
+        /// <summary>Pins all four edges to the other view's and adds the constraints to it.</summary>
+        public static void AlignAllEdgesTo(this UIView view, UIView other)
+            => other.AddConstraints(view.FullSizeOf(other));
+
+        private static UIView Pin(UIView view, FluentLayout layout)
+        {
+            view.Superview.AddConstraints(layout);
+            return view;
+        }
+
+        /// <summary>Adds the constraint to the view's superview and lays it out in an animation after the delay.</summary>
+        public static void AnimateExecute(this FluentLayout layout, double duration, double delay)
+        {
+            var holder = layout.View.Superview ?? layout.View;
+            UIView.Animate(duration, delay, UIViewAnimationOptions.CurveEaseInOut, () =>
+            {
+                holder.AddConstraints(layout);
+                holder.LayoutIfNeeded();
+            }, null);
+        }
+
         private static FluentLayout Same(UIView view, NSLayoutAttribute attribute, UIView other, nfloat constant)
             => new FluentLayout(view, attribute, NSLayoutRelation.Equal, other, attribute).Plus(constant);
     }

@@ -21,5 +21,20 @@ namespace PrisaLix.Mobile.Core.Resources
         public static string Review_Payment_Policy_Lbl => AppSession.AppResources.GetString(nameof(Review_Payment_Policy_Lbl));
         public static string Review_Payment_Title => AppSession.AppResources.GetString(nameof(Review_Payment_Title));
         public static string Review_Scheduled_Payment_Title => AppSession.AppResources.GetString(nameof(Review_Scheduled_Payment_Title));
+        public static string AccountNumberLabel => AppSession.AppResources.GetString(nameof(AccountNumberLabel));
+        public static string BeginningPrincipalBalanceLabel => AppSession.AppResources.GetString(nameof(BeginningPrincipalBalanceLabel));
+        public static string NoteDateLabel => AppSession.AppResources.GetString(nameof(NoteDateLabel));
+        public static string OnboardingLoginText => AppSession.AppResources.GetString(nameof(OnboardingLoginText));
+        public static string OnboardingNextText => AppSession.AppResources.GetString(nameof(OnboardingNextText));
+        public static string OnboardingSkipToLoginText => AppSession.AppResources.GetString(nameof(OnboardingSkipToLoginText));
+        public static string RegisterMyAccountButtonText => AppSession.AppResources.GetString(nameof(RegisterMyAccountButtonText));
+        public static string TermInMonthsLabel => AppSession.AppResources.GetString(nameof(TermInMonthsLabel));
+        public static string TransactionHistoryDetailAmountText => AppSession.AppResources.GetString(nameof(TransactionHistoryDetailAmountText));
+        public static string TransactionHistoryDetailCheckNumberText => AppSession.AppResources.GetString(nameof(TransactionHistoryDetailCheckNumberText));
+        public static string TransactionHistoryDetailDescriptionText => AppSession.AppResources.GetString(nameof(TransactionHistoryDetailDescriptionText));
+        public static string TransactionHistoryDetailEffectiveDateText => AppSession.AppResources.GetString(nameof(TransactionHistoryDetailEffectiveDateText));
+        public static string TransactionHistoryDetailPaidInterestText => AppSession.AppResources.GetString(nameof(TransactionHistoryDetailPaidInterestText));
+        public static string TransactionHistoryDetailPaidLateFeesText => AppSession.AppResources.GetString(nameof(TransactionHistoryDetailPaidLateFeesText));
+        public static string TransactionHistoryDetailPaidPrincipalText => AppSession.AppResources.GetString(nameof(TransactionHistoryDetailPaidPrincipalText));
     }
 }

@@ -64,6 +64,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public PhoneNumberValidatableObject CellPhoneField
         {
+            get => _cellPhoneField;
             set => _cellPhoneField = value;
         }
 

@@ -98,6 +98,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         private void SetLoaded() => IsLoaded = true;
 
+        /// <summary>
+        /// Called by the screen when the page has loaded.
+        /// </summary>
+        public void HasPageFinishedLoading() => SetIsBusy(false);
+
         private void SetIsRefreshing(bool isRefreshing) => IsRefreshing = isRefreshing;
 
         public bool IsLoaded { get; private set; }

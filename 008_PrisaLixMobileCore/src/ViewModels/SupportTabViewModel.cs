@@ -38,6 +38,36 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public IMvxCommand GoToPhoneCommand { get; private set; }
 
+        public string ChatMessageHeadingText => SupportResources.ChatMessageHeadingText;
+
+        public string ChatButtonText => SupportResources.ChatButtonText;
+
+        public string ChatMessageText => SupportResources.ChatMessageText;
+
+        public string FAQText => SupportResources.FAQText;
+
+        public string FAQButtonText => SupportResources.FAQButtonText;
+
+        public string ContactUsText => SupportResources.ContactUsText;
+
+        public string ContactUsButtonText => SupportResources.ContactUsButtonText;
+
+        public string ConnectWithUsText => SupportResources.ConnectWithUsText;
+
+        public string HoursText => SupportResources.HoursText;
+
+        public string WeekdayLabelText => SupportResources.WeekdayLabelText;
+
+        public string WeekdayHoursText => SupportResources.WeekdayHoursText;
+
+        public string WeekendLabelText => SupportResources.WeekendLabelText;
+
+        public string WeekendHoursText => SupportResources.WeekendHoursText;
+
+        public string CustomerSupportMessageText => SupportResources.CustomerSupportMessageText;
+
+        public string CustomerCareButtonText => SupportResources.CustomerCareButtonText;
+
         protected override string TitleLocalizationResource => SupportResources.Support;
 
         public override void SendAnalytics()

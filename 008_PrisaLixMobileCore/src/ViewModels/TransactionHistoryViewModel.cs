@@ -48,6 +48,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public List<TransactionHistoryCellItem> SelectedAccountTransactionHistory
         {
+            get => _selectedAccountTransactionHistory;
             set => SetProperty(ref _selectedAccountTransactionHistory, value);
         }
 

@@ -285,6 +285,10 @@ namespace CoreGraphics
         {
         }
 
+        public void SetLineDash(nfloat phase, nfloat[] lengths, int count)
+        {
+        }
+
         public void AddPath(CGPath path)
         {
         }

@@ -208,6 +208,11 @@ namespace WebKit
             return null;
         }
 
+        public virtual WKNavigation GoForward()
+        {
+            return null;
+        }
+
         public virtual void EvaluateJavaScript(string javascript, WKJavascriptEvaluationResult completionHandler)
         {
             MainLoop.Post(() => completionHandler?.Invoke(null, null));

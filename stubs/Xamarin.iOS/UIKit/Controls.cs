@@ -869,6 +869,11 @@ namespace UIKit
             On = newState;
         }
 
+        public virtual void SetOn(bool on, bool animated)
+        {
+            On = on;
+        }
+
         internal override void Touched()
         {
             if (!Enabled)

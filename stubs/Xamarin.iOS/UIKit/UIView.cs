@@ -736,6 +736,11 @@ namespace UIKit
             Animate(duration, animation, completion);
         }
 
+        public static void Transition(UIView withView, double duration, UIViewAnimationOptions options, Action animation, UICompletionHandler completion)
+        {
+            Animate(duration, animation, () => completion?.Invoke(true));
+        }
+
         public static void Transition(UIView fromView, UIView toView, double duration, UIViewAnimationOptions options, Action completion)
         {
             var superview = fromView.Superview;

@@ -32,6 +32,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public ProcessList Steps
         {
+            get => _steps ?? (_steps = new ProcessList(Title, GetSteps(), GetThingsToKnow()));
             set => _steps = value;
         }
 

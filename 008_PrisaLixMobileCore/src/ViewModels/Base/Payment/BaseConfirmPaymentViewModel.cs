@@ -62,6 +62,10 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
 
         public Account PaymentAccount { get; protected set; }
 
+        public decimal Amount { get; protected set; }
+
+        public DateTime PaymentDate { get; protected set; }
+
         public BrandLogoType BrandLogoType { get; }
 
         protected BaseConfirmPaymentViewModel()
