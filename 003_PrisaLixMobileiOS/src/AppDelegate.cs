@@ -2,21 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Microsoft.AppCenter;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
-using Microsoft.AppCenter.Distribute;
 using Firebase.CloudMessaging;
 using Foundation;
-using PrisaLix.Mobile.Api;
 using PrisaLix.Mobile.Api.Extensions;
 using PrisaLix.Mobile.Core;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
-using PrisaLix.Mobile.Core.Managers;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.UserInteractionHelpers;
+using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Helpers;
 using PrisaLix.Mobile.iOS.Services;
 using PrisaLix.Mobile.Core.Utils;
@@ -27,11 +24,9 @@ using MvvmCross.Platforms.Ios.Core;
 using MvvmCross.ViewModels;
 using UIKit;
 using UserNotifications;
-using PrisaLix.Mobile.Core.Extensions.ExtensionMethods;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.iOS.Navigation;
-using PrisaLix.Mobile.Core.Analytics.AtAnalytics.Messages;
 
 namespace PrisaLix.Mobile.iOS
 {

@@ -1,22 +1,27 @@
 using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.Core;
-using PrisaLix.Mobile.Core.Constants;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
 using MvvmCross;
+using MvvmCross.IoC;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Bindings.Target.Construction;
 using MvvmCross.Converters;
 using MvvmCross.Platforms.Ios.Core;
+using MvvmCross.Platforms.Ios.Presenters;
 using MvvmCross.Platforms.Ios.Views;
 using UIKit;
-using PrisaLix.Mobile.iOS.Bindings.Plugins;
+using PrisaLix.Mobile.iOS.Themes.Resources;
+using PrisaLix.Mobile.iOS.Util;
+using PrisaLix.Mobile.iOS.Navigation;
 using PrisaLix.Mobile.iOS.Services;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using PrisaLix.Mobile.Core.Utils;
 using System.Windows.Input;
 using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Models;
 using System;
 using Serilog;
@@ -44,6 +49,23 @@ namespace PrisaLix.Mobile.iOS
             // Registered in the first-chance step, so the loggers exist before the rest of the
             // setup resolves them.
             Mvx.IoCProvider.RegisterSingleton<ILogging>(new AppLogging());
+
+            // The iOS services, the data store, the device, the inactivity timer (the application
+            // itself) and the screens on show.
+            typeof(Setup).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IDataStore, DataStore>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IDeviceHelper, Helpers.DeviceHelper>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IHapticEngine, Helpers.HapticEngine>();
+            // The stores the data store and the chat service are built on, and App Center analytics;
+            // the app registers only services, mediators and converters by name.
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<Api.Stores.IDeviceStore, Api.Stores.DeviceStore>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IWelraRaMessagingStore, WelraRaMessagingStore>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IMicrosoftAppCenterAnalytics, MicrosoftAppCenterAnalytics>();
+            if (UIApplication.SharedApplication is IAppInactivityService inactivityService)
+            {
+                Mvx.IoCProvider.RegisterSingleton(inactivityService);
+            }
+            Mvx.IoCProvider.RegisterSingleton<IScreenPresenter>(new ScreenPresenter());
 
             // Serilog is configured at Debug level with no sinks, so events are created but not
             // written anywhere.
@@ -75,6 +97,11 @@ namespace PrisaLix.Mobile.iOS
             {
                 _displayFormatter = new DisplayFormatter();
             }
+        }
+
+        protected override MvxIosViewPresenter CreateIosViewPresenter()
+        {
+            return new MainViewPresenter(ApplicationDelegate, Window);
         }
 
         protected override void FillValueConverters(IMvxValueConverterRegistry registry)

@@ -1,4 +1,5 @@
 using Foundation;
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.Utils;
 using MvvmCross;

@@ -89,6 +89,12 @@ namespace Cirrious.FluentLayouts.Touch
 
         public FluentLayout BottomOf(UIView view, nfloat margin = default) => To(view, NSLayoutAttribute.Bottom).Plus(margin);
 
+        /// <summary>A description chained on another describes the same view: its height like the other's.</summary>
+        public FluentLayout WithSameHeight(UIView other) => View.WithSameHeight(other);
+
+        /// <summary>Chained on a description: pins the same view's top and left edges to the parent's (added there).</summary>
+        public UIView AtLeftTopOf(UIView parent, nfloat margin = default) => View.AtLeftTopOf(parent, margin);
+
         private FluentLayout To(NSObject item, NSLayoutAttribute attribute)
         {
             SecondItem = item;

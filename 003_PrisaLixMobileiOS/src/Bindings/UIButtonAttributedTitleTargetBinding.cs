@@ -8,6 +8,13 @@ namespace PrisaLix.Mobile.iOS.Bindings
 {
     public sealed class UIButtonAttributedTitleTargetBinding : MvxConvertingTargetBinding
     {
+        public UIButtonAttributedTitleTargetBinding(UIButton target)
+            : base(target)
+        {
+        }
+
+        public override System.Type TargetType => typeof(NSAttributedString);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override sealed void SetValueImpl(object target, object value)
         {

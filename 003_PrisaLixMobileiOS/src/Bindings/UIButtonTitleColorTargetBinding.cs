@@ -7,6 +7,13 @@ namespace PrisaLix.Mobile.iOS.Bindings
 {
     public sealed class UIButtonTitleColorTargetBinding : MvxConvertingTargetBinding
     {
+        public UIButtonTitleColorTargetBinding(UIButton target)
+            : base(target)
+        {
+        }
+
+        public override System.Type TargetType => typeof(UIColor);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override sealed void SetValueImpl(object target, object value)
         {

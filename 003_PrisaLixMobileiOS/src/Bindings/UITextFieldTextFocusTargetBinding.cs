@@ -15,6 +15,15 @@ namespace PrisaLix.Mobile.iOS.Bindings
         UITextField uiTextField = null;
         ICommand focusRequestedCommand = null;
 
+        public UITextFieldTextFocusTargetBinding(UITextField target)
+            : base(target)
+        {
+        }
+
+        public override Type TargetType => typeof(ICommand);
+
+        public override MvvmCross.Binding.MvxBindingMode DefaultMode => MvvmCross.Binding.MvxBindingMode.TwoWay;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override sealed void SetValue(object value)
         {

@@ -1,7 +1,7 @@
 using PrisaLix.Mobile.Core.Models;
 using MvvmCross.Converters;
 using System;
-using UIKit;
+using System.Globalization;
 
 namespace PrisaLix.Mobile.iOS.Converters
 {
@@ -10,8 +10,26 @@ namespace PrisaLix.Mobile.iOS.Converters
     /// </summary>
     public sealed class StaticNotificationNullToHeightConstantConverter : MvxValueConverter<NotificationItem, nfloat>
     {
+        /// <summary>
+        /// The height the static notification takes when there is one to show.
+        /// </summary>
+        public static readonly nfloat NotificationHeight = 44;
+
         public StaticNotificationNullToHeightConstantConverter()
         {
+        }
+
+        /// <summary>
+        /// No notification takes no height; a notification takes the parameter's height when one
+        /// is given, else NotificationHeight.
+        /// </summary>
+        protected override nfloat Convert(NotificationItem value, Type targetType, object parameter, CultureInfo culture)
+        {
+            if (value == null)
+            {
+                return 0;
+            }
+            return parameter == null ? NotificationHeight : (nfloat)System.Convert.ToDouble(parameter, CultureInfo.InvariantCulture);
         }
     }
 }

@@ -2,12 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Adobe.ACPAnalytics.iOS;
 using Adobe.ACPCore.iOS;
-using PrisaLix.Mobile.Core;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Services;
-using Serilog;
 using Foundation;
-using Serilog.Core;
 
 namespace PrisaLix.Mobile.iOS.Services
 {
@@ -17,6 +14,11 @@ namespace PrisaLix.Mobile.iOS.Services
     /// </summary>
     public sealed class AdobeAnalyticsService : BaseAdobeAnalyticsService
     {
+        /// <summary>
+        /// The last state tracked, added to every tracked action.
+        /// </summary>
+        private string _lastScreenName;
+
         public override void Start()
         {
             // Set debug logging if needed
@@ -73,6 +75,7 @@ namespace PrisaLix.Mobile.iOS.Services
         {
             // Unlike TrackEvent, a null data argument throws here.
             var data2 = NSDictionary<NSString, NSString>.FromObjectsAndKeys(data.Values.Select(v => new NSString(v ?? string.Empty)).ToArray(), data.Keys.Select(k => new NSString(k)).ToArray());
+            _lastScreenName = state;
             ACPCore.TrackState(state, data2);
         }
 

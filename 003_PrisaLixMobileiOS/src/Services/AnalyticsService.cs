@@ -5,15 +5,31 @@ using Adobe.ACPCore.iOS;
 using FBSDKCoreKit;
 using Firebase.Analytics;
 using Foundation;
-using PrisaLix.Mobile.Constants;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Services.Interfaces;
-using PrisaLix.Mobile.Models.Adobe;
+using MvvmCross.Logging;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Interfaces;
 
 namespace PrisaLix.Mobile.iOS.Services
 {
     public sealed class AnalyticsService : BaseAnalyticsService
     {
+        /// <summary>
+        /// App events that have a Facebook counterpart; none are mapped, so no Facebook event is
+        /// sent.
+        /// </summary>
+        private static readonly Dictionary<string, string> FacebookAppEventsMap = new Dictionary<string, string>();
+
+        public AnalyticsService(IMvxLogProvider logProvider,
+                                IDeviceHelper deviceHelper,
+                                IAnalyticsEventService analyticsEventService,
+                                IAnalyticsStateService analyticsStateService,
+                                IMicrosoftAppCenterAnalytics appCenterAnalytics,
+                                IAdobeAnalyticsService adobeAnalyticsService)
+            : base(logProvider, deviceHelper, analyticsEventService, analyticsStateService, appCenterAnalytics, adobeAnalyticsService)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override sealed void Setup()
         {

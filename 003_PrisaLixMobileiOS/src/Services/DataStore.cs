@@ -1,11 +1,16 @@
 using System.Runtime.CompilerServices;
-using Foundation;
+using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Stores;
 
 namespace PrisaLix.Mobile.iOS.Services
 {
-    public sealed class DataStore : BaseDataStore
+    public sealed partial class DataStore : BaseDataStore
     {
+        public DataStore(IDeviceHelper deviceHelper, IDeviceStore deviceStore)
+            : base(deviceHelper, deviceStore)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override sealed async void ClearPassword()
         {
@@ -13,7 +18,7 @@ namespace PrisaLix.Mobile.iOS.Services
             {
                 // The value is overwritten with an empty string before the key is removed.
                 await Xamarin.Essentials.SecureStorage.SetAsync(DataStoreKeys.LastUsedPassword, string.Empty);
-                SecureStorageDataStore.RemoveKey(DataStoreKeys.LastUsedPassword);
+                SecureStorageService.Remove(DataStoreKeys.LastUsedPassword);
             }
             catch (System.Exception)
             {

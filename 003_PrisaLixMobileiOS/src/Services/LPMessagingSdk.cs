@@ -2,8 +2,6 @@ using WelraRa.Messaging;
 using UIKit;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.Interfaces;
-using PrisaLix.Mobile.Models.Enumerations;
-using WelraRa.Messaging.Logging;
 using MvvmCross;
 using MvvmCross.Logging;
 using PrisaLix.Mobile.Core;
@@ -11,7 +9,6 @@ using PrisaLix.Mobile.Core.Constants;
 using System.Net.Http;
 using Newtonsoft.Json;
 using System;
-using PrisaLix.Mobile.Core.Models.LiveChat;
 using ObjCRuntime;
 using Foundation;
 

@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using Foundation;
-using PrisaLix.Mobile.Core.Exceptions;
-using PrisaLix.Mobile.Core.Models.Api;
+using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Services.Interfaces;
-using PrisaLix.Mobile.Models;
-using PrisaLix.Mobile.Models.Api;
-using PrisaLix.Mobile.Models.UserFeedback;
+using MvvmCross.Logging;
 using QualtricsSDK.iOS;
 using UIKit;
 
@@ -21,10 +18,20 @@ namespace PrisaLix.Mobile.iOS.Services
         EventHandler initializationCompleted;
 
         /// <summary>
+        /// The ids of the forms the project reported when it was initialized; null until then.
+        /// </summary>
+        public List<string> ActiveForms { get; private set; }
+
+        public SurveyService(IQualtricsMediator qualtricsMediator, IAppSettingsService appSettingsService, IMvxLogProvider logProvider)
+            : base(qualtricsMediator, appSettingsService, logProvider)
+        {
+        }
+
+        /// <summary>
         /// Setting true raises InitializationCompleted; setting false does nothing, and nothing is
         /// stored.
         /// </summary>
-        public override sealed bool IsInitialized { [MethodImpl(MethodImplOptions.NoInlining)] set { if (value == true) { initializationCompleted?.Invoke(this, EventArgs.Empty); } } }
+        public override sealed bool IsInitialized { get => ActiveForms != null; [MethodImpl(MethodImplOptions.NoInlining)] set { if (value == true) { initializationCompleted?.Invoke(this, EventArgs.Empty); } } }
 
         public override sealed event EventHandler InitializationCompleted
         {
@@ -97,6 +104,38 @@ namespace PrisaLix.Mobile.iOS.Services
         public override sealed void StartTimer()
         {
 
+        }
+
+        /// <summary>
+        /// The project's forms come back through InitializationCompleted.
+        /// </summary>
+        public override sealed Task Initialize(long? profileID, string emailAddress)
+        {
+            var settings = AppSettingsService.AppSettings?.Qualtrics;
+            QualtricsSDK.iOS.QualtricsSDK.InitializeProject(settings?.BrandId, settings?.ApiKey, profileID?.ToString() ?? emailAddress);
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// The form is evaluated first; only a form that passes its targeting is shown.
+        /// </summary>
+        public override sealed Task ShowForm(string formID, Action onSuccess, Action<TargetingResultError> onError)
+        {
+            var completion = new TaskCompletionSource<bool>();
+            QualtricsSDK.iOS.QualtricsSDK.EvaluateForm(formID, targetingResult =>
+            {
+                if (targetingResult.Passed)
+                {
+                    ShowForm(formID, targetingResult);
+                    onSuccess?.Invoke();
+                }
+                else
+                {
+                    onError?.Invoke(targetingResult.Error);
+                }
+                completion.TrySetResult(targetingResult.Passed);
+            });
+            return completion.Task;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

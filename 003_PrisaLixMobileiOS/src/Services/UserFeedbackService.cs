@@ -1,5 +1,10 @@
 using System.Collections.Generic;
+using System;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using MvvmCross.Logging;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.Services;
 using QualtricsSDK.iOS;
 
@@ -10,6 +15,36 @@ namespace PrisaLix.Mobile.iOS.Services
     /// </summary>
     public sealed class UserFeedbackService : BaseUserFeedbackService
     {
+        private readonly SurveyService SurveyService;
+
+        private bool InProgress;
+
+        public UserFeedbackService(IMvxLogProvider logProvider,
+            IAnalyticsService analyticsService,
+            IAccountMediator accountMediator,
+            IAppSettingsService appSettingsService,
+            ICurrentViewModelPresenter currentViewModelPresenter,
+            ISurveyService<TargetingResultError> surveyService)
+            : base(logProvider, analyticsService, accountMediator, appSettingsService, currentViewModelPresenter)
+        {
+            SurveyService = (SurveyService)surveyService;
+        }
+
+        /// <summary>
+        /// Surveys can be shown once the survey SDK has reported its forms.
+        /// </summary>
+        public override sealed Task Initialize(long? profileID, string emailAddress, Action onComplete)
+        {
+            InitializeCompleted = onComplete;
+            SurveyService.InitializationCompleted += SurveyService_IsInitializedChanged;
+            return SurveyService.Initialize(profileID, emailAddress);
+        }
+
+        protected override sealed Task ShowForm(string formId)
+        {
+            InProgress = true;
+            return SurveyService.ShowForm(formId, null, error => ShowForm_OnError(formId, error));
+        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override sealed void NativeSetCustomParameters(Dictionary<string, string> parameters)
         {
@@ -19,7 +54,7 @@ namespace PrisaLix.Mobile.iOS.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SurveyService_IsInitializedChanged(object sender, System.EventArgs e)
         {
-            TrySurveyTracking(); 
+            OnInitializationCompleted(SurveyService.IsInitialized);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

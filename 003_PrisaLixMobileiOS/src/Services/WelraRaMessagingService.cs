@@ -5,7 +5,10 @@ using System.Runtime.CompilerServices;
 using UIKit;
 using PrisaLix.Mobile.Models.LiveChat;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Models.Interfaces;
+using System.Threading.Tasks;
+using MvvmCross.Logging;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
 
 namespace PrisaLix.Mobile.iOS.Services
 {
@@ -15,11 +18,36 @@ namespace PrisaLix.Mobile.iOS.Services
     /// </summary>
     public sealed class WelraRaMessagingService : BaseWelraRaMessagingService, IWelraRaMessagingService
     {
+        public WelraRaMessagingService(IMvxLogProvider logProvider,
+            IWelraRaMessagingStore messagingStore,
+            IAccountMediator accountMediator,
+            IAppInactivityService timerService)
+            : base(logProvider, messagingStore, accountMediator, timerService)
+        {
+        }
+
+        /// <summary>
+        /// Starts the chat SDK with its delegate and the user's profile; later calls are ignored
+        /// once it is running.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override sealed Task InitializeAsync()
+        {
+            if (!LPSDKIsInitialized)
+            {
+                LPMessagingService.Instance.Initialize(new LPMessagingDelegate());
+                LPSDKIsInitialized = true;
+                CustomizeConfiguration();
+                SetUserProfile();
+            }
+            return Task.CompletedTask;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override sealed void HideConversationScreen()
         {
             //If we're not initialized, there is no conversation view therefore hide is not valid
-            if (IsInitialized)
+            if (LPSDKIsInitialized)
             {
                 // Dismiss comes before the unread refresh so the count is read once the
                 // conversation screen is gone.
@@ -31,7 +59,7 @@ namespace PrisaLix.Mobile.iOS.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override sealed void Logout()
         {
-            if (IsInitialized)
+            if (LPSDKIsInitialized)
             {
                 // The customization is queued on the main thread and may run after the SDK logout
                 // below.
@@ -47,7 +75,7 @@ namespace PrisaLix.Mobile.iOS.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override sealed void Shutdown()
         {
-            if (IsInitialized)
+            if (LPSDKIsInitialized)
             {
                 // The screen is hidden before the SDK shuts down, so a shut-down service does not
                 // leave its conversation view on screen.
@@ -61,7 +89,7 @@ namespace PrisaLix.Mobile.iOS.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override sealed void Reset() //warm LP start
         {
-            if (IsInitialized)
+            if (LPSDKIsInitialized)
             {
                 // A warm start runs a full logout and shutdown first, then restarts and reports
                 // Connected without waiting for the SDK to confirm it.
@@ -115,7 +143,7 @@ namespace PrisaLix.Mobile.iOS.Services
             // reader throws inside this callback.
             Xamarin.Essentials.MainThread.BeginInvokeOnMainThread(() =>
             {
-                var assembly = typeof(BaseDataStore).Assembly;
+                var assembly = typeof(WelraRaMessagingService).Assembly;
                 using (var stream = assembly.GetManifestResourceStream($"PrisaLix.Mobile.iOS.AppResources.WelraRaCustomConfig.welrara.json"))
                 using (var jsonReader = new System.IO.StreamReader(stream))
                 {
@@ -133,7 +161,7 @@ namespace PrisaLix.Mobile.iOS.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RegisterForPush(NSData token, LPNotificationDelegate notificationDelegate = null)
         {
-            if (IsInitialized)
+            if (LPSDKIsInitialized)
             {
                 LPMessagingService.Instance.RegisterForPushWithData(token, notificationDelegate);
             }
@@ -146,7 +174,7 @@ namespace PrisaLix.Mobile.iOS.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void HandlePush(NSDictionary userInfo)
         {
-            if (IsInitialized)
+            if (LPSDKIsInitialized)
             {
                 LPMessagingService.Instance.HandleNotification(userInfo);
             }

@@ -9,6 +9,11 @@ namespace PrisaLix.Mobile.iOS.Sources
 {
     public sealed class DropdownViewSource : MvxSimpleTableViewSource
     {
+        public DropdownViewSource(UITableView tableView)
+            : base(tableView, typeof(Views.Cells.AccountDropdownViewCell), Views.Cells.AccountDropdownViewCell.Key)
+        {
+        }
+
         /// <summary>
         /// The setter only passes the value to the base; the 'as' cast leaves it unchanged,
         /// including null.

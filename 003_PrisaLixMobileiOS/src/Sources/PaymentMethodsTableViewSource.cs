@@ -13,6 +13,8 @@ using MvvmCross.Converters;
 using System.Linq;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.iOS.Views.Cells;
+using MvvmCross.Commands;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Sources
@@ -24,6 +26,33 @@ namespace PrisaLix.Mobile.iOS.Sources
         where GroupedItem : IListGroupItem<T>
         where T : class
     {
+        public GroupedTableViewWithActionsSource(UITableView tableView, Type cellType, string cellIdentifier = null)
+            : base(tableView, cellType, cellIdentifier)
+        {
+        }
+
+        /// <summary>
+        /// One section per group; each row is an item of its group.
+        /// </summary>
+        public override nint NumberOfSections(UITableView tableView)
+        {
+            return ItemsSource?.OfType<GroupedItem>().Count() ?? 0;
+        }
+
+        public override nint RowsInSection(UITableView tableview, nint section)
+        {
+            return GetGroup(section)?.Items?.Count ?? 0;
+        }
+
+        protected override object GetItemAt(NSIndexPath indexPath)
+        {
+            return GetGroup(indexPath.Section)?.Items?.ElementAtOrDefault((int)indexPath.Row);
+        }
+
+        protected GroupedItem GetGroup(nint section)
+        {
+            return ItemsSource == null ? default : ItemsSource.OfType<GroupedItem>().ElementAtOrDefault((int)section);
+        }
         private void setup()
         {
             TableView?.InvalidateIntrinsicContentSize();
@@ -32,6 +61,40 @@ namespace PrisaLix.Mobile.iOS.Sources
 
     public sealed partial class PaymentMethodsTableViewSource : GroupedTableViewWithActionsSource<PaymentMethodListGroup, Wallet>
     {
+        private MvxSafeAsyncCommand _addNewPaymentMethodCommand;
+
+        public PaymentMethodsTableViewSource(UITableView tableView)
+            : base(tableView, typeof(PaymentMethodCell), PaymentMethodCell.Key)
+        {
+            tableView.RegisterClassForHeaderFooterViewReuse(typeof(PaymentMethodsTableHeaderView), PaymentMethodsTableHeaderView.Key);
+        }
+
+        /// <summary>
+        /// A collapsed group shows only its header.
+        /// </summary>
+        public override nint RowsInSection(UITableView tableview, nint section)
+        {
+            return GetGroup(section)?.GroupSelected == true ? base.RowsInSection(tableview, section) : 0;
+        }
+
+        public override UIView GetViewForHeader(UITableView tableView, nint section)
+        {
+            var header = tableView.DequeueReusableHeaderFooterView(PaymentMethodsTableHeaderView.Key) as PaymentMethodsTableHeaderView ?? new PaymentMethodsTableHeaderView();
+            header.ViewModel = GetGroup(section);
+            header.MainActionSelected -= NotifyMainAction;
+            header.MainActionSelected += NotifyMainAction;
+            return header;
+        }
+
+        protected override UITableViewCell GetOrCreateCellFor(UITableView tableView, NSIndexPath indexPath, object item)
+        {
+            var cell = base.GetOrCreateCellFor(tableView, indexPath, item);
+            if (cell is PaymentMethodCell paymentMethodCell)
+            {
+                paymentMethodCell.ViewModel = item as Wallet;
+            }
+            return cell;
+        }
         public ICommand AddNewPaymentMethodCommand { set => _addNewPaymentMethodCommand = new MvxSafeAsyncCommand(value); }
 
         private void Setup()
@@ -99,6 +162,11 @@ namespace PrisaLix.Mobile.iOS.Sources
     public sealed class NotificationSubscriptionsViewSource : MvxTableViewSource
     {
         static NotificationSubscriptionsViewSource()
+        {
+        }
+
+        public NotificationSubscriptionsViewSource(UITableView tableView)
+            : base(tableView)
         {
         }
     }

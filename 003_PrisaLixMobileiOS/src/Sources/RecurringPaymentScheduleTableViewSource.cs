@@ -1,12 +1,7 @@
-using MvvmCross.Plugin.Color;
 using UIKit;
-using CoreGraphics;
-using MvvmCross.Platforms.Ios.Binding;
 using Foundation;
-using MvvmCross.Platforms.Ios.Presenters.Attributes;
-using MvvmCross.ViewModels;
-using PrisaLix.Mobile.Core.Models;
 using MvvmCross.Platforms.Ios.Binding.Views;
+using PrisaLix.Mobile.iOS.Views.Cells;
 
 namespace PrisaLix.Mobile.iOS.Sources
 {
@@ -17,6 +12,16 @@ namespace PrisaLix.Mobile.iOS.Sources
     {
         static RecurringPaymentScheduleTableViewSource()
         {
+        }
+
+        public RecurringPaymentScheduleTableViewSource(UITableView tableView)
+            : base(tableView)
+        {
+        }
+
+        protected override UITableViewCell GetOrCreateCellFor(UITableView tableView, NSIndexPath indexPath, object item)
+        {
+            return tableView.DequeueReusableCell(nameof(RecurringPaymentScheduleCell)) ?? new RecurringPaymentScheduleCell();
         }
     }
 }

@@ -1,4 +1,5 @@
 using MvvmCross.Platforms.Ios.Binding.Views;
+using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Sources
 {
@@ -8,6 +9,11 @@ namespace PrisaLix.Mobile.iOS.Sources
     public sealed class SecurityQuestionsTableViewSource : MvxStandardTableViewSource
     {
         static SecurityQuestionsTableViewSource()
+        {
+        }
+
+        public SecurityQuestionsTableViewSource(UITableView tableView)
+            : base(tableView)
         {
         }
     }

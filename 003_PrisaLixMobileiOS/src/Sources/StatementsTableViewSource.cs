@@ -1,6 +1,6 @@
-using Cirrious.FluentLayouts.Touch;
 using Foundation;
 using MvvmCross.Platforms.Ios.Binding.Views;
+using PrisaLix.Mobile.iOS.Views.Cells;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Sources
@@ -12,6 +12,19 @@ namespace PrisaLix.Mobile.iOS.Sources
     {
         static StatementsTableViewSource()
         {
+        }
+
+        public StatementsTableViewSource(UITableView tableView)
+            : base(tableView)
+        {
+        }
+
+        /// <summary>
+        /// One statement row per item.
+        /// </summary>
+        protected override UITableViewCell GetOrCreateCellFor(UITableView tableView, NSIndexPath indexPath, object item)
+        {
+            return tableView.DequeueReusableCell(nameof(StatementCell)) ?? new StatementCell();
         }
     }
 }

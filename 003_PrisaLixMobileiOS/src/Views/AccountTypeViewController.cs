@@ -1,9 +1,9 @@
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Bindings.Base;
-using PrisaLix.Mobile.iOS.Layout;
 using PrisaLix.Mobile.iOS.Util;
 using PrisaLix.Mobile.iOS.Views.Base;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Commands;
 using System.Runtime.CompilerServices;
 using UIKit;
 
@@ -36,11 +36,12 @@ namespace PrisaLix.Mobile.iOS.Views
         }
 
         /// <summary>
-        /// Write-only; each change is forwarded to the view model, and setting the same value again
+        /// Each change is forwarded to the view model, and setting the same value again
         /// does nothing.
         /// </summary>
         public PaymentMethodType? SelectedType
         {
+            get => _selectedType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -49,7 +50,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 if (value != _selectedType)
                 {
                     _selectedType = value;
-                    ViewModel.PaymentMethodType = _selectedType;
+                    ViewModel.SelectedType = _selectedType;
                 }
             }
         }
@@ -59,7 +60,7 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             _accountInformationLabel = new Custom.PaddedLabel
             {
-                Text = ViewModel.AccountTypePrompt,
+                Text = ViewModel.Title,
             };
 
             _contentStackView = new UIStackView
@@ -68,37 +69,29 @@ namespace PrisaLix.Mobile.iOS.Views
             };
             _contentStackView.AddArrangedSubview(_accountInformationLabel);
 
-            // Each choice card holds the view model and its own PaymentMethodType so a tap can
-            // report which type was chosen.
-            _checkingCard = new Custom.ChoiceItemView
+            // Each choice card's tap hands its own PaymentMethodType to the view model, which
+            // reports the type chosen.
+            _checkingCard = new Custom.ChoiceItemView(ViewModel.CheckingChoiceData)
             {
-                ViewModelForChoice = ViewModel,
-                ChoicePrompt = ViewModel.PromptForCheckingCardText,
-                SelectionType = PaymentMethodType.CHECKING_ACCOUNT,
+                ClickCommand = new MvxCommand(() => ViewModel.AccountLinkSelectedCommand.Execute(PaymentMethodType.CHECKING_ACCOUNT)),
             };
             _contentStackView.AddArrangedSubview(_checkingCard);
 
-            _savingsCard = new Custom.ChoiceItemView
+            _savingsCard = new Custom.ChoiceItemView(ViewModel.SavingsChoiceData)
             {
-                ViewModelForChoice = ViewModel,
-                ChoicePrompt = ViewModel.PromptForSavingsCardText,
-                SelectionType = PaymentMethodType.SAVINGS_ACCOUNT,
+                ClickCommand = new MvxCommand(() => ViewModel.AccountLinkSelectedCommand.Execute(PaymentMethodType.SAVINGS_ACCOUNT)),
             };
             _contentStackView.AddArrangedSubview(_savingsCard);
 
-            _moneyMarketCard = new Custom.ChoiceItemView
+            _moneyMarketCard = new Custom.ChoiceItemView(ViewModel.MoneyMarketChoiceData)
             {
-                ViewModelForChoice = ViewModel,
-                ChoicePrompt = ViewModel.PromptForMoneyMarketCardText,
-                SelectionType = PaymentMethodType.MONEY_MARKET_ACCOUNT,
+                ClickCommand = new MvxCommand(() => ViewModel.AccountLinkSelectedCommand.Execute(PaymentMethodType.MONEY_MARKET_ACCOUNT)),
             };
             _contentStackView.AddArrangedSubview(_moneyMarketCard);
 
-            _debitCard = new Custom.ChoiceItemView
+            _debitCard = new Custom.ChoiceItemView(ViewModel.DebitCardChoiceData)
             {
-                ViewModelForChoice = ViewModel,
-                ChoicePrompt = ViewModel.PromptForDebitCardText,
-                SelectionType = PaymentMethodType.DEBIT_CARD,
+                ClickCommand = new MvxCommand(() => ViewModel.AccountLinkSelectedCommand.Execute(PaymentMethodType.DEBIT_CARD)),
             };
             _contentStackView.AddArrangedSubview(_debitCard);
 
@@ -110,6 +103,10 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateBindings()
         {
+            var set = this.CreateBindingSet<AccountTypeViewController, AccountTypeViewModel>();
+            set.Bind(this).For(nameof(SelectedType)).To(vm => vm.SelectedType);
+            set.Bind(_debitCard).For(v => v.Hidden).To(vm => vm.ShowDebitChoice).WithConversion("InverseBool");
+            set.Apply();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -132,15 +129,10 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             // Sets the stored and view model selection before the card visuals are refreshed.
             SelectedType = value;
-            _checkingCard.ButtonWithImage.Selected = value == PaymentMethodType.CHECKING_ACCOUNT;
-            // Card styling follows the button's selected flag, so the flag must be set first.
-            _checkingCard.UpdateChoiceCardStyles(_checkingCard.ButtonWithImage.Selected);
-            _savingsCard.ButtonWithImage.Selected = value == PaymentMethodType.SAVINGS_ACCOUNT;
-            _savingsCard.UpdateChoiceCardStyles(_savingsCard.ButtonWithImage.Selected);
-            _moneyMarketCard.ButtonWithImage.Selected = value == PaymentMethodType.MONEY_MARKET_ACCOUNT;
-            _moneyMarketCard.UpdateChoiceCardStyles(_moneyMarketCard.ButtonWithImage.Selected);
-            _debitCard.ButtonWithImage.Selected = value == PaymentMethodType.DEBIT_CARD;
-            _debitCard.UpdateChoiceCardStyles(_debitCard.ButtonWithImage.Selected);
+            _checkingCard.IsSelected = value == PaymentMethodType.CHECKING_ACCOUNT;
+            _savingsCard.IsSelected = value == PaymentMethodType.SAVINGS_ACCOUNT;
+            _moneyMarketCard.IsSelected = value == PaymentMethodType.MONEY_MARKET_ACCOUNT;
+            _debitCard.IsSelected = value == PaymentMethodType.DEBIT_CARD;
         }
     }
 }

@@ -1,6 +1,6 @@
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Applications;
 using PrisaLix.Mobile.iOS.Themes;
+using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
@@ -117,10 +117,10 @@ namespace PrisaLix.Mobile.iOS.Views
 
             // The bound annotated message replaces the fixed body text set in CreateView once
             // bindings apply.
-            bindings.Bind(_bodyCopyText).For(v => v.Annotated).To(vm => vm.AddAccountPaperlessMessage).WithConversion("AnnotatedTextStyles", AnnotatedStyles);
+            bindings.Bind(_bodyCopyText).For(v => v.Annotated).To(vm => vm.PaperlessMessage).WithConversion("AnnotatedTextStyles", AnnotatedStyles);
 
             bindings.Bind(_paperlessButton).For("Title").To(vm => vm.AccountPaperlessText);
-            bindings.Bind(_paperlessButton).To(vm => vm.PaperLessCommand);
+            bindings.Bind(_paperlessButton).To(vm => vm.GoPaperlessCommand);
 
             bindings.Bind(_NoThanksButton).For("Title").To(vm => vm.NoThanksText);
             bindings.Bind(_NoThanksButton).To(vm => vm.NoThanksCommand);

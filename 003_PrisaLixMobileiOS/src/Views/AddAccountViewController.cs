@@ -1,6 +1,5 @@
 using CoreGraphics;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Applications;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross;
@@ -128,33 +127,33 @@ namespace PrisaLix.Mobile.iOS.Views
             bindings.Bind(_accountNumberField.ButtonTapGesture()).For(v => v.Command).To(vm => vm.AccountNumberInfoCommand);
             bindings.Bind(_accountNumberField.ButtonTapGesture()).For(v => v.CommandParameter).To(vm => vm.AccountNumberInfoMessage);
 
-            bindings.Bind(_accountNumberField).For(v => v.Text).To(vm => vm.AccountNumber);
+            bindings.Bind(_accountNumberField).For(v => v.Text).To(vm => vm.AccountNumber.Value);
             // Both the message itself and its container fade on the same error flag, so text and
             // container never show out of step.
-            bindings.Bind(_accountNumberValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.AccountNumberHasAValidationError);
-            bindings.Bind(_accountNumberValidationView).For(v => v.Text).To(vm => vm.AccountNumberValidationError);
-            bindings.Bind(_accountNumberValidationView).For(v => v.VisibleWithFade).To(vm => vm.AccountNumberHasAValidationError);
+            bindings.Bind(_accountNumberValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.AccountNumber.ShowMessage);
+            bindings.Bind(_accountNumberValidationView).For(v => v.Text).To(vm => vm.AccountNumber.FirstErrorMessage);
+            bindings.Bind(_accountNumberValidationView).For(v => v.VisibleWithFade).To(vm => vm.AccountNumber.ShowMessage);
 
             bindings.Bind(_ssnField).For(v => v.PlaceholderText).To(vm => vm.ValidSSNNumberFormat);
 
             bindings.Bind(_ssnField.ButtonTapGesture()).For(v => v.Command).To(vm => vm.SSNInfoCommand);
             bindings.Bind(_ssnField.ButtonTapGesture()).For(v => v.CommandParameter).To(vm => vm.SSNInfoMessage);
 
-            bindings.Bind(_ssnField).For(v => v.Text).To(vm => vm.SSNNumber);
-            bindings.Bind(_ssnValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.SSNHasAValidationError);
-            bindings.Bind(_ssnValidationView).For(v => v.Text).To(vm => vm.SSNValidationError);
-            bindings.Bind(_ssnValidationView).For(v => v.VisibleWithFade).To(vm => vm.SSNHasAValidationError);
+            bindings.Bind(_ssnField).For(v => v.Text).To(vm => vm.SSN.Value);
+            bindings.Bind(_ssnValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.SSN.ShowMessage);
+            bindings.Bind(_ssnValidationView).For(v => v.Text).To(vm => vm.SSN.FirstErrorMessage);
+            bindings.Bind(_ssnValidationView).For(v => v.VisibleWithFade).To(vm => vm.SSN.ShowMessage);
 
-            bindings.Bind(_termsOfServiceCheckbox.OnToggled()).For(v => v.Command).To(vm => vm.ToggleAgreementCommand);
+            bindings.Bind(_termsOfServiceCheckbox.OnToggled()).For(v => v.Command).To(vm => vm.OnTermsAndConditionsCheckedCommand);
 
             bindings.Bind(_termsOfServiceCheckbox.HyperLinkTapGesture()).For(v => v.Command).To(vm => vm.ShowStatementOnlineTermsCommand);
             // The terms hyperlink is shown only while the view model reports that the agreement
             // can be toggled.
             bindings.Bind(ShowHyperLinkTextView).For(v => v.VisibleWithFade).To(vm => vm.ToggleAgreementIsAvailable);
 
-            bindings.Bind(_termsOfServiceValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.TOSHasAValidationError);
-            bindings.Bind(_termsOfServiceValidationView).For(v => v.Text).To(vm => vm.TOSValidationError);
-            bindings.Bind(_termsOfServiceValidationView).For(v => v.VisibleWithFade).To(vm => vm.TOSHasAValidationError);
+            bindings.Bind(_termsOfServiceValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.TermsAndConditions.ShowMessage);
+            bindings.Bind(_termsOfServiceValidationView).For(v => v.Text).To(vm => vm.TermsAndConditions.FirstErrorMessage);
+            bindings.Bind(_termsOfServiceValidationView).For(v => v.VisibleWithFade).To(vm => vm.TermsAndConditions.ShowMessage);
 
             // Button title and command both come from the view model, so the "Add Account" text
             // set in CreateView can be replaced once bindings apply.

@@ -7,11 +7,11 @@ using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Base;
 using MvvmCross.ViewModels;
 using System;
-using PrisaLix.Mobile.Core.Infrastructure;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels;
 using UIKit;
 using MvvmCross.Platforms.Ios.Binding;
+using MvvmCross.Binding.BindingContext;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -108,7 +108,7 @@ namespace PrisaLix.Mobile.iOS.Views
         /// </summary>
         private void UnmaskAccountNumber(object sender, EventArgs e)
         {
-            _accountNumberField.TextField.Text = ViewModel.AccountNumber;
+            _accountNumberField.TextField.Text = ViewModel.DebitAccount.Value;
         }
 
         public sealed override void ViewWillAppear(bool animated)
@@ -349,37 +349,37 @@ namespace PrisaLix.Mobile.iOS.Views
             bindingSet.Bind(_accountNumberField.Button).To(vm => vm.VisibilityCommand);
             bindingSet.Bind(_routingNumberField.Button).To(vm => vm.VisibilityCommand);
 
-            bindingSet.Bind(_accountNicknameField).For(v => v.Text).To(vm => vm.Nickname);
-            bindingSet.Bind(_accountNicknameField).For(v => v.TextFieldValidation).To(vm => vm.IsValidNickname).OneWay();
+            bindingSet.Bind(_accountNicknameField).For(v => v.Text).To(vm => vm.AccountNickName.Value);
+            bindingSet.Bind(_accountNicknameField).For(v => v.TextFieldValidation).To(vm => vm.AccountNickName.IsValid).OneWay();
 
-            bindingSet.Bind(_accountTypePicker).For(v => v.TapCommand).To(vm => vm.PickAccountTypeCommand);
+            bindingSet.Bind(_accountTypePicker).For(v => v.TapCommand).To(vm => vm.GoToAccountTypeCommand);
             // The current AccountType is passed as the converter parameter, and it is read once,
             // when the binding is created.
             bindingSet.Bind(_accountTypePicker.Label).For(v => v.Text).To(vm => vm.AccountType).WithConversion<AccountTypeFormatConverter, AccountType>(ViewModel.AccountType);
 
-            bindingSet.Bind(_routingNumberField.TextField).For(v => v.Text).To(vm => vm.RoutingNumber);
-            bindingSet.Bind(_routingNumberField.TextField).For(v => v.TextFieldValidation).To(vm => vm.IsValidRoutingNumber).OneWay();
+            bindingSet.Bind(_routingNumberField.TextField).For(v => v.Text).To(vm => vm.DebitRouting.Value);
+            bindingSet.Bind(_routingNumberField.TextField).For(v => v.TextFieldValidation).To(vm => vm.DebitRouting.IsValid).OneWay();
             bindingSet.Bind(_routingNumberField).For(v => v.SecureTextField).To(vm => vm.RoutingIsHidden);
 
-            bindingSet.Bind(_accountNumberField.TextField).For(v => v.Text).To(vm => vm.AccountNumber);
-            bindingSet.Bind(_accountNumberField.TextField).For(v => v.TextFieldValidation).To(vm => vm.IsValidAccountNumber).OneWay();
+            bindingSet.Bind(_accountNumberField.TextField).For(v => v.Text).To(vm => vm.DebitAccount.Value);
+            bindingSet.Bind(_accountNumberField.TextField).For(v => v.TextFieldValidation).To(vm => vm.DebitAccount.IsValid).OneWay();
             bindingSet.Bind(_accountNumberField).For(v => v.SecureTextField).To(vm => vm.AccountNumberIsHidden);
 
             // Each validation view is hidden while its field is valid, so a true validity flag
             // means the error is not shown.
-            bindingSet.Bind(_accountNicknameValidationView).For(v => v.Hidden).To(vm => vm.IsValidNickname);
-            bindingSet.Bind(_accountTypeValidationView).For(v => v.Hidden).To(vm => vm.IsValidAccountType);
-            bindingSet.Bind(_routingNumberValidationView).For(v => v.Hidden).To(vm => vm.IsValidRoutingNumber);
-            bindingSet.Bind(_accountNumberValidationView).For(v => v.Hidden).To(vm => vm.IsValidAccountNumber);
+            bindingSet.Bind(_accountNicknameValidationView).For(v => v.Hidden).To(vm => vm.AccountNickName.IsValid);
+            bindingSet.Bind(_accountTypeValidationView).For(v => v.Hidden).To(vm => vm.AccountType.IsValid);
+            bindingSet.Bind(_routingNumberValidationView).For(v => v.Hidden).To(vm => vm.DebitRouting.IsValid);
+            bindingSet.Bind(_accountNumberValidationView).For(v => v.Hidden).To(vm => vm.DebitAccount.IsValid);
 
-            bindingSet.Bind(_accountNicknameValidationView).For(v => v.InvalidMessage).To(vm => vm.DisplayErrorMessage).WithConversion<NicknameDisplayErrorMessageConverter>();
-            bindingSet.Bind(_saveFuturePaymentSwitch).For(v => v.Value).To(vm => vm.SaveForFuturePayment);
+            bindingSet.Bind(_accountNicknameValidationView).For(v => v.InvalidMessage).To(vm => vm.AccountNickName.FirstErrorMessage).WithConversion<NicknameDisplayErrorMessageConverter>();
+            bindingSet.Bind(_saveFuturePaymentSwitch).For(v => v.Value).To(vm => vm.SaveForLater);
 
-            bindingSet.Bind(_addAccountButton.Button).To(vm => vm.SaveAccountDetailsCommand);
+            bindingSet.Bind(_addAccountButton.Button).To(vm => vm.AddOrEditCommand);
 
-            bindingSet.Bind(_deleteAccountButton.Button).To(vm => vm.DeleteAccountCommand);
+            bindingSet.Bind(_deleteAccountButton.Button).To(vm => vm.DeleteCommand);
 
-            bindingSet.Bind(this).For(v => v.ConfirmDeleteInteraction).To(vm => vm.ConfirmDeleteInteraction);
+            bindingSet.Bind(this).For(nameof(ConfirmDeleteInteraction)).To(vm => vm.ConfirmDeleteInteraction);
 
             // Whether the disclaimer text is hidden follows IsCreditCard through the
             // StringVisibility converter.

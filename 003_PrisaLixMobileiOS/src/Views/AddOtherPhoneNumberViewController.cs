@@ -7,6 +7,7 @@ using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using Microsoft.AppCenter.Analytics;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views
@@ -37,7 +38,7 @@ namespace PrisaLix.Mobile.iOS.Views
         private PaddedButton _cancelButton;
         #pragma warning restore RCS1169 // Make field readonly
 
-        protected sealed override bool ScreenDisplaysLiveChatIcon => ViewModel.ScreenDisplaysLiveChatIcon;
+        protected sealed override bool ScreenDisplaysLiveChatIcon => ViewModel.IsLiveChatAllowed;
 
         /// <summary>
         /// The whole form sits in a scroll view, so the keyboard does not hide the fields on small
@@ -140,7 +141,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 {
                     { "Username", ViewModel.UserSessionService.Username },
                     { "User's Business Entity", ViewModel.UserSessionService.BusinessEntity },
-                    { "Show", (!ViewModel.IsDisclaimerTextViewVisible).ToString().ToLower() }
+                    { "Show", (!ViewModel.IsAdditionalDisclaimerVisible).ToString().ToLower() }
                 });
 
                 // Animation timing and target visibility come from the view model, so the view
@@ -223,12 +224,12 @@ namespace PrisaLix.Mobile.iOS.Views
             var set = this.CreateBindingSet<AddOtherPhoneNumberViewController, AddOtherPhoneNumberViewModel>();
 
             set.Bind(_phoneNumberLabel).For(c => c.BindTextInAccessibility()).To(vm => vm.UserSessionService.StripedPhoneNumber);
-            set.Bind(_cellTextField).To(vm => vm.Cell);
+            set.Bind(_cellTextField).To(vm => vm.CellPhoneField);
             set.Bind(_cellTextField.Label).To(vm => vm.LocalizedStrings["TextFieldPlaceholder"]);
             set.Bind(_showHideButton.TitleLabel).For(c => c.BindTextOnlyWithSetString()).To(vm => vm.DisclaimerCaption);
             // The button text comes from the command binding, and the tap is bound to the same
             // command further down.
-            set.Bind(_verifyPhoneButton).For(c => c.BindButtonText()).To(vm => vm.VerifyPhoneNumberCommand);
+            set.Bind(_verifyPhoneButton).For(c => c.BindButtonText()).To(vm => vm.VerifyPhoneCommand);
             set.Bind(_disclaimerLabel).To(vm => vm.DisclaimerText);
             set.Bind(_additionalDisclaimerLabel).To(vm => vm.AdditionalDisclaimerText);
 
@@ -242,12 +243,12 @@ namespace PrisaLix.Mobile.iOS.Views
 
             // The divider and the extra disclaimer share one flag, so they always appear and hide
             // together.
-            set.Bind(_contentDivider).For(c => c.BindVisible()).To(vm => vm.IsDisclaimerTextViewVisible);
+            set.Bind(_contentDivider).For(c => c.BindVisible()).To(vm => vm.IsAdditionalDisclaimerVisible);
 
-            set.Bind(_additionalDisclaimerLabel).For(c => c.BindVisible()).To(vm => vm.IsDisclaimerTextViewVisible);
+            set.Bind(_additionalDisclaimerLabel).For(c => c.BindVisible()).To(vm => vm.IsAdditionalDisclaimerVisible);
 
             // Add commands
-            set.Bind(_verifyPhoneButton).To(vm => vm.VerifyPhoneNumberCommand);
+            set.Bind(_verifyPhoneButton).To(vm => vm.VerifyPhoneCommand);
 
             set.Apply();
         }

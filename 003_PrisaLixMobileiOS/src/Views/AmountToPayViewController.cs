@@ -320,7 +320,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_paymentBreakdown)
                 .For(v => v.ViewModel)
-                .To(vm => vm.PaymentBreakdownViewModel);
+                .To(vm => vm.PaymentBreakdown);
 
             set.Bind(_principalAdditionalErrorLabel)
                 .For(l => l.Text)

@@ -4,9 +4,9 @@ using PrisaLix.Mobile.Core;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Themes;
+using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
-using PrisaLix.Mobile.Models.Enumerations;
 using MessageUI;
 using MvvmCross;
 using MvvmCross.Binding.BindingContext;
@@ -43,7 +43,7 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             var set = this.CreateBindingSet<AutoLinkAccountConfirmationViewController, AutoLinkAccountConfirmationViewModel>();
 
-            set.Bind(this).For(b => b.ShowCancel).To(vm => vm.ShowCancel);
+            set.Bind(this).For(b => b.ShowCancel).To(vm => vm.ShowCancelButton);
             // Opening or closing the accordion reflects whether the paperless and auto-pay choice
             // was accepted.
             set.Bind(_autoLinkPaperlessEnrollmentView.AutoPayAndPaperlessAccordionToggle)

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using PrisaLix.Mobile.Api.InputModels.AutoPay;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;

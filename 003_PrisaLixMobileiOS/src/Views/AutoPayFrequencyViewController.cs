@@ -4,8 +4,8 @@ using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Resources;
-using PrisaLix.Mobile.Core.Services.RaltaNex;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
@@ -154,10 +154,10 @@ namespace PrisaLix.Mobile.iOS.Views
 
 			View.AddConstraints
 			(
-				_contentStack.AtTopOf(ScrollView),
-				_contentStack.AtLeadingOf(ScrollView),
-				_contentStack.AtTrailingOf(ScrollView),
-				_contentStack.AtBottomOf(ScrollView)
+				_contentStack.AtTopOf(KeyboardFriendlyScrollView),
+				_contentStack.AtLeadingOf(KeyboardFriendlyScrollView),
+				_contentStack.AtTrailingOf(KeyboardFriendlyScrollView),
+				_contentStack.AtBottomOf(KeyboardFriendlyScrollView)
 			);
 		}
 
@@ -171,13 +171,13 @@ namespace PrisaLix.Mobile.iOS.Views
 			// All three cards share SelectCommand. The frequency is passed as the command
 			// parameter.
 			set.Bind(_monthlyCard.ChoiceButton)
-               .To(vm => vm.SelectCommand)
+               .To(vm => vm.FrequencySelectedCommand)
                .CommandParameter(PaymentFrequencyType.Monthly);
 			set.Bind(_biWeeklyCard.ChoiceButton)
-               .To(vm => vm.SelectCommand)
+               .To(vm => vm.FrequencySelectedCommand)
                .CommandParameter(PaymentFrequencyType.BiWeekly);
 			set.Bind(_weeklyCard.ChoiceButton)
-               .To(vm => vm.SelectCommand)
+               .To(vm => vm.FrequencySelectedCommand)
                .CommandParameter(PaymentFrequencyType.Weekly);
 
 			set.Apply();

@@ -2,13 +2,11 @@ using System;
 using System.Runtime.CompilerServices;
 using Cirrious.FluentLayouts.Touch;
 using CoreGraphics;
-using PrisaLix.Mobile.Api.InputModels.AutoPay;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Extensions;
-using PrisaLix.Mobile.Core.InputValidation;
 using PrisaLix.Mobile.Core.Localization;
 using PrisaLix.Mobile.Core.Resources;
-using PrisaLix.Mobile.Core.Utilities.General;
+using PrisaLix.Mobile.iOS.Converters;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
@@ -261,7 +259,7 @@ namespace PrisaLix.Mobile.iOS.Views
 			(
 				SetBaseConstraints(),
 				
-				_mainContentStack.AtTopOf(ScrollView, Sizes.Padding),
+				_mainContentStack.AtTopOf(KeyboardFriendlyScrollView, Sizes.Padding),
 				_mainContentStack.AtLeadingOf(View, Sizes.Padding),
 				_mainContentStack.AtTrailingOf(View, Sizes.Padding),
 				
@@ -280,7 +278,7 @@ namespace PrisaLix.Mobile.iOS.Views
 				_buttonStackView.AtTopOf(_inputFieldsStack, Sizes.QuadrupleUnitPadding),
 				_buttonStackView.AtLeadingOf(View, Sizes.Padding),
 				_buttonStackView.AtTrailingOf(View, Sizes.Padding),
-				_buttonStackView.AtBottomOf(ScrollView, Sizes.ViewPadding)
+				_buttonStackView.AtBottomOf(KeyboardFriendlyScrollView, Sizes.ViewPadding)
 			);
 		}
 
@@ -292,21 +290,21 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_makeLogo).For(v => v.DownloadsImageFromUri)
 				.To(vm => vm.ImageUrl);
 			set.Bind(_makeAndModelLabel).For(v => v.Text)
-				.To(vm => vm.MakeModelLabelText);
+				.To(vm => vm.MakeAndYear);
 			set.Bind(_amountDueLabel).For(v => v.Text)
-				.To(vm => vm.AmountDue);
+				.To(vm => vm.MonthlyPaymentText);
 			
 			set.Bind(_paymentDueView).For(v => v.FieldLabelValue)
-			   .To(vm => vm.AmountDue);
+			   .To(vm => vm.MonthlyPaymentText);
 			set.Bind(_accountNumberFieldValueView).For(v => v.FieldLabelValue)
 			   .To(vm => vm.AccountNumber);
 			
 			set.Bind(_amountToPayView).For(v => v.FieldLabelValue)
-			   .To(vm => vm.AmountDue);
+			   .To(vm => vm.PaymentAmount);
 			set.Bind(_paymentMethodView).For(v => v.FieldLabelValue)
-			   .To(vm => vm.CardText);
+			   .To(vm => vm.PaymentMethod);
 			set.Bind(_paymentFrequencyView).For(v => v.FieldLabelValue)
-			   .To(vm => vm.PaymentFrequency);
+			   .To(vm => vm.Frequency);
 			
 			set.Bind(_startDateView).For(v => v.FieldLabelValue)
 			   .To(vm => vm.StartDate);
@@ -317,24 +315,24 @@ namespace PrisaLix.Mobile.iOS.Views
 			   .To(vm => vm.Email.Value)
 			   .TwoWay();
 			set.Bind(_emailTextField.BottomBorder).For(v => v.BackgroundColor)
-			   .To(vm => vm.Email.IsInvalid)
+			   .To(vm => vm.Email.ShowMessage)
 			   .WithConversion(new ErrorToBottomBorderColorConverter());
 			set.Bind(_emailValidationView.ErrorLabel).For(v => v.Text)
-			   .To(vm => vm.Email.InlineValidation)
+			   .To(vm => vm.Email.FirstErrorMessage)
 			   .WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_emailValidationView).For(v => v.Visible)
-			   .To(vm => vm.Email.IsInvalid);
+			   .To(vm => vm.Email.ShowMessage);
 			
 			set.Bind(_termsOfServiceCheckbox).For(v => v.Selected)
-			   .To(vm => vm.TermsAndConditionsCheckboxIsSelected)
+			   .To(vm => vm.TermsAndConditionsField.Value)
 			   .TwoWay();
 			set.Bind(_termsOfServiceCheckbox).For(v => v.LinkUrl)
 			   .To(vm => vm.TermsAndConditionsUri);
 			set.Bind(_termsAndConditionsValidationView.ErrorLabel).For(v => v.Text)
-			   .To(vm => vm.TermsAndConditionsCheckboxIsSelected.InlineValidation)
+			   .To(vm => vm.TermsAndConditionsField.FirstErrorMessage)
 			   .WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_termsAndConditionsValidationView).For(v => v.Visible)
-			   .To(vm => vm.TermsAndConditionsCheckboxIsSelected.IsInvalid);
+			   .To(vm => vm.TermsAndConditionsField.ShowMessage);
 			
 			set.Bind(_scheduleButton).For(v => v.Title)
 			   .To(vm => vm.EditScheduleButtonTitle);

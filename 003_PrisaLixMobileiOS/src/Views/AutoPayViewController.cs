@@ -3,15 +3,13 @@ using System.Runtime.CompilerServices;
 using Cirrious.FluentLayouts.Touch;
 using CoreGraphics;
 using Foundation;
-using PrisaLix.Mobile.Api.InputModels.AutoPay;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Extensions;
-using PrisaLix.Mobile.Core.InputValidation;
 using PrisaLix.Mobile.Core.Localization;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
-using PrisaLix.Mobile.Core.Utilities.General;
 using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.iOS.Converters;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Base;
@@ -361,7 +359,7 @@ namespace PrisaLix.Mobile.iOS.Views
 			(
 				SetBaseConstraints(),
 
-				_mainContentStack.AtTopOf(ScrollView, Sizes.Padding),
+				_mainContentStack.AtTopOf(KeyboardFriendlyScrollView, Sizes.Padding),
 				_mainContentStack.AtLeadingOf(View, Sizes.Padding),
 				_mainContentStack.AtTrailingOf(View, Sizes.Padding),
 
@@ -381,7 +379,7 @@ namespace PrisaLix.Mobile.iOS.Views
 				_buttonStackView.AtTopOf(_inputFieldsStack, Sizes.QuadrupleUnitPadding),
 				_buttonStackView.AtLeadingOf(View, Sizes.Padding),
 				_buttonStackView.AtTrailingOf(View, Sizes.Padding),
-				_buttonStackView.AtBottomOf(ScrollView, Sizes.ViewPadding)
+				_buttonStackView.AtBottomOf(KeyboardFriendlyScrollView, Sizes.ViewPadding)
 			);
 		}
 		
@@ -392,9 +390,9 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_makeLogo).For(v => v.DownloadsImageFromUri)
 				.To(vm => vm.ImageUrl);
 			set.Bind(_makeAndModelLabel).For(v => v.Text)
-				.To(vm => vm.MakeModelLabelText);
+				.To(vm => vm.MakeAndYear);
 			set.Bind(_amountDueLabel).For(v => v.Text)
-				.To(vm => vm.SpeedPayAmountDue);
+				.To(vm => vm.MonthlyPaymentText);
 			
 			// The title visibility is the inverse of IsScheduledPayment: the label title is hidden
 			// when the payment is already scheduled.
@@ -403,23 +401,23 @@ namespace PrisaLix.Mobile.iOS.Views
 			   .WithConversion(new BooleanInversionValueConverter())
 			   .WithConversion(new BooleanToVisibilityValueConverter());
 			set.Bind(_scheduledPaymentView).For(v => v.FieldLabelValue)
-			   .To(vm => vm.AmountDue);
+			   .To(vm => vm.MonthlyPaymentText);
 			 
 			set.Bind(_accountNumberFieldValueView).For(v => v.FieldLabelValue)
-			   .To(vm => vm.AccountNumberPlainText);
+			   .To(vm => vm.AccountNumber);
 			set.Bind(_planIdFieldValueView).For(v => v.FieldLabelValue)
-			   .To(vm => vm.AutopayPlanId);
+			   .To(vm => vm.PlanId);
 			// The plan id row, the date section and the email and terms section show only while
 			// editing. The start-date button shows only when not editing.
 			set.Bind(_planIdFieldValueView).For(v => v.BindVisible())
 			   .To(vm => vm.IsEditing);
 			
 			set.Bind(_amountToPayButton.Button).For(v => v.Title)
-			   .To(vm => vm.SpeedPayAmountDue);
+			   .To(vm => vm.EnteredTotalAmountDue.Value);
 			set.Bind(_paymentMethodButton.Button).For(v => v.Title)
-			   .To(vm => vm.CardButtonTitle);
+			   .To(vm => vm.SelectedPaymentMethodName);
 			set.Bind(_paymentFrequencyButton.Button).For(v => v.Title)
-			   .To(vm => vm.FrequencyButtonTitle);
+			   .To(vm => vm.ScheduledPaymentFrequencyText);
 			set.Bind(_planStartDateButton.Button).For(v => v.Title)
 			   .To(vm => vm.StartDateButtonTitle);
 			set.Bind(_planStartDateButton).For(v => v.BindVisible())
@@ -429,27 +427,27 @@ namespace PrisaLix.Mobile.iOS.Views
 			// checks the choice only when Done is pressed.
 			set.Bind(_startDatePicker)
 			   .For(v => v.DateValue)
-			   .To(vm => vm.StartDate)
+			   .To(vm => vm.PlanStartDate)
 			   .TwoWay();
 			set.Bind(_startDatePicker)
 			   .For(v => v.MinimumDate)
-			   .To(vm => vm.MinimumStartDate);
+			   .To(vm => vm.PlanStartMinDatePickerDate);
 			set.Bind(_startDatePicker)
 			   .For(v => v.MaximumDate)
-			   .To(vm => vm.MaximumStartDate);
+			   .To(vm => vm.PlanStartMaxDatePickerDate);
 			set.Bind(_startDatePicker).For(v => v.BindVisible())
-			   .To(vm => vm.IsDatePickerExpanded);
+			   .To(vm => vm.ShowDatePicker);
 			
 			set.Bind(_amountToPayValidationView.ErrorLabel).For(v => v.Text)
-			   .To(vm => vm.SpeedPayAmountDue.InlineValidation)
+			   .To(vm => vm.EnteredTotalAmountDue.FirstErrorMessage)
 			   .WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_amountToPayValidationView).For(v => v.Visible)
-			   .To(vm => vm.SpeedPayAmountDue.IsInvalid);
+			   .To(vm => vm.EnteredTotalAmountDue.ShowMessage);
 			set.Bind(_paymentMethodValidationView.ErrorLabel).For(v => v.Text)
-			   .To(vm => vm.Card.InlineValidation)
+			   .To(vm => vm.SelectedWallet.FirstErrorMessage)
 			   .WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_paymentMethodValidationView).For(v => v.Visible)
-			   .To(vm => vm.Card.IsInvalid);
+			   .To(vm => vm.SelectedWallet.ShowMessage);
 			
 			// The create-date row and the start-date row are both bound to StartDateValue, so they
 			// always show the same text.
@@ -461,27 +459,27 @@ namespace PrisaLix.Mobile.iOS.Views
 			   .To(vm => vm.EndDateValue);
 			
 			set.Bind(_emailTextField).For(v => v.Text)
-			   .To(vm => vm.Email.Value)
+			   .To(vm => vm.EmailField.Value)
 			   .TwoWay();
 			set.Bind(_emailTextField.BottomBorder).For(v => v.BackgroundColor)
-			   .To(vm => vm.Email.IsInvalid)
+			   .To(vm => vm.EmailField.ShowMessage)
 			   .WithConversion(new ErrorToBottomBorderColorConverter());
 			set.Bind(_emailValidationView.ErrorLabel).For(v => v.Text)
-			   .To(vm => vm.Email.InlineValidation)
+			   .To(vm => vm.EmailField.FirstErrorMessage)
 			   .WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_emailValidationView).For(v => v.Visible)
-			   .To(vm => vm.Email.IsInvalid);
+			   .To(vm => vm.EmailField.ShowMessage);
 			
 			set.Bind(_termsOfServiceCheckbox).For(v => v.Selected)
-			   .To(vm => vm.TermsAndConditionsCheckboxIsSelected)
+			   .To(vm => vm.TermsAndConditionsField.Value)
 			   .TwoWay();
 			set.Bind(_termsOfServiceCheckbox).For(v => v.LinkUrl)
 			   .To(vm => vm.TermsAndConditionsUri);
 			set.Bind(_termsAndConditionsValidationView.ErrorLabel).For(v => v.Text)
-			   .To(vm => vm.TermsAndConditionsCheckboxIsSelected.InlineValidation)
+			   .To(vm => vm.TermsAndConditionsField.FirstErrorMessage)
 			   .WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_termsAndConditionsValidationView).For(v => v.Visible)
-			   .To(vm => vm.TermsAndConditionsCheckboxIsSelected.IsInvalid);
+			   .To(vm => vm.TermsAndConditionsField.ShowMessage);
 			
 			set.Bind(_saveEditButton).For(v => v.Title)
 			   .To(vm => vm.UpdateButtonTitle);
@@ -497,7 +495,7 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_inputFieldsStack).For(v => v.BindVisible())
 			   .To(vm => vm.IsEditing);
 
-			set.Bind(this).For(v => v.ConfirmDeleteRecurringInteraction)
+			set.Bind(this).For(nameof(ConfirmDeleteRecurringInteraction))
 			   .To(vm => vm.ConfirmDeleteRecurringInteraction)
 			   .OneWay();
 			
@@ -507,8 +505,8 @@ namespace PrisaLix.Mobile.iOS.Views
 
 			// The buttons call the view model commands directly rather than through bindings. The
 			// casts require ViewModel to be an AutoPayViewModel.
-			_saveEditButton.TouchUpInside += (sender, args) => ((AutoPayViewModel)ViewModel).SaveCommand.Execute();
-			_cancelButton.TouchUpInside += (sender, args) => ((AutoPayViewModel)ViewModel).CancelCommand.Execute();
+			_saveEditButton.TouchUpInside += (sender, args) => ((AutoPayViewModel)ViewModel).SaveEditChangesCommand.Execute();
+			_cancelButton.TouchUpInside += (sender, args) => ((AutoPayViewModel)ViewModel).GoBackCommand.Execute();
 			
 			_confirmDeleteRecurringInteraction.Requested += OnInteractionRequested;
 		}

@@ -6,8 +6,7 @@ using PrisaLix.Mobile.Api.Models;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.DataSource.TableViewCells;
-using PrisaLix.Mobile.iOS.DataSource.TableViewSources;
+using PrisaLix.Mobile.iOS.Converters;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
@@ -135,7 +134,7 @@ namespace PrisaLix.Mobile.iOS.Views
 			var set = this.CreateBindingSet<AutopayScheduleListViewController, AutopayScheduleListViewModel>();
 
 			set.Bind(_progressLabel).For(v => v.Text)
-				.To(vm => vm.PaymentProgressText);
+				.To(vm => vm.PaymentMessagingLabel);
 			set.Bind(this).For(v => v.AccessibilityLabel)
 				.To(vm => vm.AccountPaymentProgressAccessibility);
 			set.Bind(CustomNavigationHeader).For(v => v.VehicleImageURL)
@@ -159,7 +158,7 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_paymentScheduleHeaderLabel).For(v => v.Text)
 				.To(vm => vm.HeaderLabel);
 			
-			set.Bind(_tableView).To(vm => vm.TileDetailsList);
+			set.Bind(_tableView).To(vm => vm.RecurringPaymentsScheduleCellItems);
 			set.Bind(_tableView).For("VisibilityAndAnimatedVisibility").To(vm => vm.ShouldDisplayStatementsTable)
 				.WithConversion(new BooleanToVisibilityValueConverter());
 			

@@ -5,7 +5,6 @@ using Foundation;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
-using MvvmCross.Extensions;
 using MvvmCross.Platforms.Ios.Presenters.Attributes;
 using UIKit;
 using WebKit;
@@ -61,7 +60,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             // The bar is added after the web view, so it starts on top of it until ShowLoading
             // brings the web view forward.
-            _webViewNavigationBar = new WebViewNavigationBar();
+            _webViewNavigationBar = new WebViewNavigationBar(WebView);
             View.Add(_webViewNavigationBar);
         }
 
@@ -111,7 +110,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 // by name with no extension filter, inside BundledContentSubdirectory.
                 var request = ViewModel.HasBundledWebPageToLoad
                             ? new NSUrlRequest(NSBundle.MainBundle.GetUrlForResource(ViewModel.BundledContentFilename, null, ViewModel.BundledContentSubdirectory))
-                            :  new NSUrlRequest(new NSUrl(CommonFunctions.UrlEx(ViewModel.WebsiteUrl)));
+                            :  new NSUrlRequest(new NSUrl(CommonFunctions.UrlEx(ViewModel.WebViewUrl)));
 
                 WebView.LoadRequest(request);
             }

@@ -1,6 +1,8 @@
 using PrisaLix.Mobile.iOS.Themes;
+using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.Core.ViewModels;
+using MvvmCross.Binding.BindingContext;
 
 namespace PrisaLix.Mobile.iOS.Views
 {

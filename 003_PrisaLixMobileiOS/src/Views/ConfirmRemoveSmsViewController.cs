@@ -109,10 +109,10 @@ namespace PrisaLix.Mobile.iOS.Views
             var set = this.CreateBindingSet<ConfirmRemoveSmsViewController, ConfirmRemoveSmsViewModel>();
 
             set.Bind(_TextVerificationRemovedLabel).To(vm => vm.VerificationRemovedHeaderText);
-            set.Bind(_FutureMfaFactorLabel).To(vm => vm.ConfirmationFactorHasBeenRemoved);
-            set.Bind(_CloseButton.TitleLabel()).For(x => x.Text).To(vm => vm.CloseButtonLabel);
+            set.Bind(_FutureMfaFactorLabel).To(vm => vm.FutureMfaFactorMessage);
+            set.Bind(_CloseButton.TitleLabel).For(x => x.Text).To(vm => vm.CloseButtonLabel);
             // Close runs on touch-down and takes the user back.
-            set.Bind(_CloseButton).For(x => x.DownCommand).To(vm => vm.CloseAndGoBackCommand);
+            set.Bind(_CloseButton).For(x => x.ButtonClickCommand).To(vm => vm.OnGoBackCommand);
             set.Apply();
         }
 

@@ -16,11 +16,10 @@ namespace PrisaLix.Mobile.iOS.Views
     {
         protected override void DrawConfirmation() => base.DrawConfirmation();
 
-        /// <summary>
-        /// true is passed along with the payment-in-progress text to the base rounded-button
-        /// helper.
-        /// </summary>
-        protected override void DrawButtons() => DrawRoundedButton(_making_payment_V2, true);
+        private readonly UILabel _pocConfirmationAmountLabel = new UILabel();
+        private readonly UILabel _pocConfirmationDateLabel = new UILabel();
+
+        protected override void DrawButtons() => base.DrawButtons();
 
         protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Platforms.Ios.Views.IMvxIosView<ConfirmPayWithPointsViewModel>, ConfirmPayWithPointsViewModel> set)
         {
@@ -29,7 +28,7 @@ namespace PrisaLix.Mobile.iOS.Views
             // Amount and date bind to the labels' default property; the base bindings are added
             // first.
             set.Bind(_pocConfirmationAmountLabel).To(vm => vm.Amount);
-            set.Bind(_pocConfirmationDateLabel).To(vm => vm.Date);
+            set.Bind(_pocConfirmationDateLabel).To(vm => vm.PaymentDate);
         }
     }
 }

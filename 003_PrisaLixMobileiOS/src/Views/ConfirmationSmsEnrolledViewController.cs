@@ -1,7 +1,6 @@
 using Cirrious.FluentLayouts.Touch;
 using CoreGraphics;
 using Foundation;
-using PrisaLix.Mobile.Api.Models.Responses;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Base;
@@ -77,9 +76,9 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_smsSuccessLabel).For(x => x.Text).To(vm => vm.SmsEnrollSuccessHeaderTitle);
             set.Bind(_smsSuccessText).For(x => x.Text).To(vm => vm.SmsEnrollSuccessContent);
-            set.Bind(_continueToDashboardButton.TitleLabel()).For(b => b.Text).To(vm => vm.ContinueFinalButtonText);
+            set.Bind(_continueToDashboardButton.TitleLabel).For(b => b.Text).To(vm => vm.ContinueFinalButtonText);
             // DownCommand fires on touch-down, not on release.
-            set.Bind(_continueToDashboardButton).For(b => b.DownCommand).To(vm => vm.ContinueFinalButtonCommand);
+            set.Bind(_continueToDashboardButton).For(b => b.ButtonClickCommand).To(vm => vm.GoToDashboardCommand);
 
             set.Apply();
 

@@ -20,9 +20,18 @@ namespace PrisaLix.Mobile.iOS.Views
     public sealed class ContactInfoCountryViewController : PushedNavigationViewController<ContactInfoCountryViewModel>
     {
         MvxTableViewSource dataSource;
+        UITableView table;
+
+        protected sealed override bool ScreenDisplaysLiveChatIcon => false;
+
+        /// <summary>
+        /// The height the safe area leaves out at the top and bottom of the screen.
+        /// </summary>
+        nfloat TopAndBottomSafeAreaHeights => View.SafeAreaInsets.Top + View.SafeAreaInsets.Bottom;
 
         public string SelectedCountry
         {
+            get => (dataSource?.ItemsSource as List<string>)?.FirstOrDefault();
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -55,7 +64,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 RowHeight = UITableView.AutomaticDimension,
                 EstimatedRowHeight = 200,
                 Frame = new CGRect(12, (int)(UIScreen.MainScreen.Bounds.Height - (UIScreen.MainScreen.Bounds.Height * .4)) - 12, UIScreen.MainScreen.Bounds.Width - 24, UIScreen.MainScreen.Bounds.Height - TopAndBottomSafeAreaHeights),
-                BackgroundColor = Theme.Shared.Background.BackgroundColor,
+                BackgroundColor = Theme.Shared.Background,
                 TranslatesAutoresizingMaskIntoConstraints = true
             };
             dataSource = new MvxSimpleTableViewSource(table, typeof(ContactInfoCountryTableViewCell), ContactInfoCountryTableViewCell.Key);
@@ -75,10 +84,10 @@ namespace PrisaLix.Mobile.iOS.Views
         protected override sealed void CreateBindings()
         {
             var set = this.CreateBindingSet<ContactInfoCountryViewController, ContactInfoCountryViewModel>();
-            set.Bind(dataSource).To(vm => vm.Countries);
-            set.Bind(dataSource).For(binding => binding.SelectionChangedCommand).To(vm => vm.UpdateSelectedCommand);
+            set.Bind(dataSource).To(vm => vm.CountryChoices);
+            set.Bind(dataSource).For(binding => binding.SelectionChangedCommand).To(vm => vm.CountrySelectedCommand);
             // The pass-through converter sends the string to SelectedCountry unchanged.
-            set.Bind(this).For(vc => vc.SelectedCountry).To(vm => vm.SelectedCountry).WithConversion(new DelegateValueConverter<string, string>(x => x), null);
+            set.Bind(this).For(nameof(SelectedCountry)).To(vm => vm.SelectedCountryCode).WithConversion(new DelegateValueConverter<string, string>(x => x), null);
 
             set.Apply();
             table.Hidden = false;

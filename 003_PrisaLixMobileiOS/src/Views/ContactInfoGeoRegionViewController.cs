@@ -20,9 +20,18 @@ namespace PrisaLix.Mobile.iOS.Views
     public sealed class ContactInfoGeoRegionViewController : PushedNavigationViewController<ContactInfoGeoRegionViewModel>
     {
         MvxTableViewSource dataSource;
+        UITableView table;
+
+        protected sealed override bool ScreenDisplaysLiveChatIcon => false;
+
+        /// <summary>
+        /// The height the safe area leaves out at the top and bottom of the screen.
+        /// </summary>
+        nfloat TopAndBottomSafeAreaHeights => View.SafeAreaInsets.Top + View.SafeAreaInsets.Bottom;
 
         public string SelectedRegion
         {
+            get => (dataSource?.ItemsSource as List<string>)?.FirstOrDefault();
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -55,7 +64,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 RowHeight = UITableView.AutomaticDimension,
                 EstimatedRowHeight = 200,
                 Frame = new CGRect(12, (int)(UIScreen.MainScreen.Bounds.Height - (UIScreen.MainScreen.Bounds.Height * .4)) - 12, UIScreen.MainScreen.Bounds.Width - 24, UIScreen.MainScreen.Bounds.Height - TopAndBottomSafeAreaHeights),
-                BackgroundColor = Theme.Shared.Background.BackgroundColor,
+                BackgroundColor = Theme.Shared.Background,
                 TranslatesAutoresizingMaskIntoConstraints = true
             };
             dataSource = new MvxSimpleTableViewSource(table, typeof(ContactInfoRegionTableViewCell), ContactInfoRegionTableViewCell.Key);
@@ -77,10 +86,10 @@ namespace PrisaLix.Mobile.iOS.Views
         protected override sealed void CreateBindings()
         {
             var set = this.CreateBindingSet<ContactInfoGeoRegionViewController, ContactInfoGeoRegionViewModel>();
-            set.Bind(dataSource).To(vm => vm.Regions);
-            set.Bind(dataSource).For(binding => binding.SelectionChangedCommand).To(vm => vm.UpdateSelectedCommand);
+            set.Bind(dataSource).To(vm => vm.RegionChoices);
+            set.Bind(dataSource).For(binding => binding.SelectionChangedCommand).To(vm => vm.RegionSelectedCommand);
             // The pass-through converter sends the string to SelectedRegion unchanged.
-            set.Bind(this).For(vc => vc.SelectedRegion).To(vm => vm.SelectedRegion).WithConversion(new DelegateValueConverter<string, string>(x => x), null);
+            set.Bind(this).For(nameof(SelectedRegion)).To(vm => vm.SelectedGeoRegion).WithConversion(new DelegateValueConverter<string, string>(x => x), null);
             set.Apply();
             table.Hidden = false;
             table.ReloadData();

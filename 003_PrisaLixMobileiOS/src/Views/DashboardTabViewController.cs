@@ -56,7 +56,7 @@ namespace PrisaLix.Mobile.iOS.Views
             {
                 if (value)
                 {
-                    _accountLinks.SelectItem(ViewModel.SelectedAccountIndex, animated: true);
+                    _accountLinks.SelectItem(ViewModel.SelectedIndex, animated: true);
                 }
             }
         }
@@ -249,30 +249,30 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             var set = this.CreateBindingSet<DashboardTabViewController, DashboardTabViewModel>();
 
-            set.Bind(_accountLinks).For(v => v.ItemsSource).To(vm => vm.Accounts);
-            set.Bind(_accountLinks).For(v => v.SelectionIndex).To(vm => vm.SelectedAccountIndex);
-            set.Bind(_accountNotificationView).For(v => v.Message).To(vm => vm.NotificationText);
-            set.Bind(_accountNotificationView).For(v => v.MessageType).To(vm => vm.NotificationMessageType);
+            set.Bind(_accountLinks).For(v => v.ItemsSource).To(vm => vm.Cards);
+            set.Bind(_accountLinks).For(v => v.SelectionIndex).To(vm => vm.SelectedIndex);
+            set.Bind(_accountNotificationView).For(v => v.Message).To(vm => vm.AccountNotificationItem.Message);
+            set.Bind(_accountNotificationView).For(v => v.MessageType).To(vm => vm.AccountNotificationItem.MessageType);
             set.Bind(_paymentsRemainingLabel).For(v => v.Text).To(vm => vm.PaymentsRemainingText);
-            set.Bind(_paymentsRemainingLabel).For(v => v.Visible).To(vm => vm.IsPaymentsRemainingVisible);
+            set.Bind(_paymentsRemainingLabel).For(v => v.Visible).To(vm => vm.SelectedItem.IsPaymentRemainingVisible);
 
-            set.Bind(_accountLinks).For(v => v.BackgroundImage).To(vm => vm.SelectedAccount.GmWheelsImageUrl);
-            set.Bind(_accountLinks).For(v => v.HasBackgroundImage).To(vm => vm.HasGmWheelsImage);
-            set.Bind(_accountLinks).For(v => v.SelectedItemUpdatedFromAnotherScreen).To(vm => vm.ShouldUpdateSelectedAccount);
+            set.Bind(_accountLinks).For(v => v.BackgroundImage).To(vm => vm.SelectedItem.VehicleInformation.ImageInformation.LargeSizeUrl);
+            set.Bind(_accountLinks).For(v => v.HasBackgroundImage).To(vm => vm.SelectedItem.HasVehicleImage);
+            set.Bind(_accountLinks).For(v => v.SelectedItemUpdatedFromAnotherScreen).To(vm => vm.SelectedAccountUpdatedFromAnotherScreen);
 
-            set.Bind(_topHalfBgView).For("BackgroundImage").To(vm => vm.SelectedAccount.GmWheelsImageUrl);
-            set.Bind(_topHalfBgView).For(v => v.Hidden).To(vm => vm.HasGmWheelsImage).WithConversion("InverseBool");
+            set.Bind(_topHalfBgView).For("BackgroundImage").To(vm => vm.SelectedItem.VehicleInformation.ImageInformation.LargeSizeUrl);
+            set.Bind(_topHalfBgView).For(v => v.Hidden).To(vm => vm.SelectedItem.HasVehicleImage).WithConversion("InverseBool");
 
             set.Bind(_provideFeedbackButton).For(v => v.Title).To(vm => vm.ProvideFeedbackText);
-            set.Bind(_provideFeedbackButton).For(v => v.ClickCommand).To(vm => vm.ProvideFeedbackCommand);
-            set.Bind(_provideFeedbackButton).For(v => v.Visible).To(vm => vm.IsProvideFeedbackButtonVisible);
+            set.Bind(_provideFeedbackButton).For(v => v.ClickCommand).To(vm => vm.AlwaysOnFeedbackSurveyCommand);
+            set.Bind(_provideFeedbackButton).For(v => v.Visible).To(vm => vm.CanShowFeedbackButton);
 
             set.Bind(_zalvaVexCtaView.RewardsCtaButton).For(v => v.ClickCommand).To(vm => vm.RewardsCtaCommand);
-            set.Bind(_zalvaVexCtaView.RewardsCtaDescription).For(v => v.Text).To(vm => vm.ZalvaVexCtaText);
+            set.Bind(_zalvaVexCtaView.RewardsCtaDescription).For(v => v.Text).To(vm => vm.ZalvaVexCta.TitleText);
             set.Bind(_zalvaVexCtaView.RewardsCtaImage).For(v => v.Image).To(vm => vm.ZalvaVexCtaLogo);
 
             set.Bind(_accountLinks).For(v => v.DateText).To(vm => vm.DateText);
-            set.Bind(_zalvaVexCtaView).For(v => v.Visible).To(vm => vm.IsRewardsEnabled);
+            set.Bind(_zalvaVexCtaView).For(v => v.Visible).To(vm => vm.ZalvaVexCta.Visible);
 
             set.Bind(_groundedRemainingPayment).For(v => v.Text).To(vm => vm.RemainingPaymentSubtitleText);
             set.Bind(_belowCarouselBgView).For(v => v.Hidden).To(vm => vm.IsTodayAnonSchedule);
@@ -281,7 +281,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_paymentButtonContainer.MakePaymentButton)
                 .For(v => v.ClickCommand)
-                .To(vm => vm.MakePaymentCommand);
+                .To(vm => vm.SelectedItem.MakePaymentCommand);
             set.Bind(_paymentButtonContainer.RequestPayoffButton)
                 .For(v => v.ClickCommand)
                 .To(vm => vm.RequestPayoffCommand);
@@ -331,7 +331,7 @@ namespace PrisaLix.Mobile.iOS.Views
             // not during the scroll between cards.
             if ((int)_accountLinks.ContentOffset.X % (int)accountLinkItemWidth == 0)
             {
-                ViewModel.SelectedAccountIndex = _pageControl.CurrentPage;
+                ViewModel.SelectedIndex = _pageControl.CurrentPage;
             }
         }
     }

@@ -3,6 +3,7 @@ using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using Microsoft.AppCenter.Analytics;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding;
 using UIKit;
 
 
@@ -21,7 +22,7 @@ namespace PrisaLix.Mobile.iOS.Views
         PaddedButton optInButton;
         PaddedButton cancelButton;
 
-        protected sealed override bool ScreenDisplaysLiveChatIcon => ViewModel.ScreenDisplaysLiveChatIcon;
+        protected sealed override bool ScreenDisplaysLiveChatIcon => ViewModel.IsLiveChatAllowed;
         private StackView _stackView;
         #pragma warning restore RCS1169 // Make field readonly
 
@@ -73,7 +74,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
 
             // Connect to events
-            cancelButton.TouchUpInside += (sender, ea) => ViewModel.Cancel();
+            cancelButton.TouchUpInside += (sender, ea) => ViewModel.CancelCommand.Execute();
         }
 
         protected sealed override void CreateConstraints()
@@ -98,14 +99,14 @@ namespace PrisaLix.Mobile.iOS.Views
 
             // Bind text fields
             set.Bind(dataSharingMessage).For(view => view.Text).To(vm => vm.Message);
-            // OptInChange drives both the checkbox and the Opt In button's enabled state below.
-            set.Bind(consentCheckBox.Checkbox).For(view => view.BindOnChecked()).To(vm => vm.OptInChange);
+            // ConsentCheckSelected drives both the checkbox and the Opt In button's enabled state below.
+            set.Bind(consentCheckBox.Checkbox).For(view => view.BindOnChecked()).To(vm => vm.ConsentCheckSelected);
             set.Bind(optInButton).For(view => view.BindButtonText()).To(vm => vm.OptInButtonText);
             set.Bind(consentCheckBox.Label).For(view => view.Text).To(vm => vm.OptInCaption);
             set.Bind(cancelButton).For(view => view.BindButtonText()).To(vm => vm.CancelButtonText);
 
-            set.Bind(optInButton).For(view => view.BindEnabled()).To(vm => vm.OptInChange);
-            set.Bind(optInButton).For(view => view.BindTap()).To(vm => vm.OnOptInCommand);
+            set.Bind(optInButton).For(view => view.BindEnabled()).To(vm => vm.ConsentCheckSelected);
+            set.Bind(optInButton).For(view => view.BindTap()).To(vm => vm.OptInCommand);
 
             set.Apply();
 

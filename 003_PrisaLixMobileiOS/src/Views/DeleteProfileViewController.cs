@@ -2,9 +2,7 @@ using CoreGraphics;
 using FFImageLoading;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Applications;
-using PrisaLix.Mobile.iOS.Media;
-using PrisaLix.Mobile.iOS.Resources;
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
@@ -66,7 +64,7 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             var bindings = this.CreateBindingSet<DeleteProfileViewController, DeleteProfileViewModel>();
 
-            bindings.Bind(_deleteButton).For("Title").To(vm => vm.DeleteProfileText);
+            bindings.Bind(_deleteButton).For("Title").To(vm => vm.DeleteProfileInfo);
             bindings.Bind(_deleteButton).To(vm => vm.DeleteProfileCommand);
 
             bindings.Apply();

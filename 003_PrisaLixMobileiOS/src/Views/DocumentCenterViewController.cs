@@ -1,3 +1,4 @@
+using Cirrious.FluentLayouts.Touch;
 using System;
 using CoreGraphics;
 using Foundation;
@@ -77,9 +78,9 @@ namespace PrisaLix.Mobile.iOS.Views
             // The source needs the table view, so CreateView must have run before the bindings are
             // created.
             _source = new DocumentCenterTableSource(_tableView, UITableViewStyle.Plain, true, ViewModel);
-            set.Bind(_source).To(vm => vm.DocPreferences);
+            set.Bind(_source).To(vm => vm.Forms);
             set.Apply();
-            // Reloads once after Apply so rows from the bound DocPreferences are shown
+            // Reloads once after Apply so rows from the bound Forms are shown
             // immediately.
             _tableView.ReloadData();
         }

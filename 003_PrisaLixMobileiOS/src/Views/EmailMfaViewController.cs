@@ -1,4 +1,3 @@
-using PrisaLix.Mobile.Api.Models.Requests;
 using Cirrious.FluentLayouts.Touch;
 using CoreGraphics;
 using Foundation;
@@ -29,7 +28,7 @@ namespace PrisaLix.Mobile.iOS.Views
         protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Platforms.Ios.Views.IMvxIosView<EmailMfaViewModel>, EmailMfaViewModel> set)
         {
             base.CreateBindings(set);
-            set.Bind(_useSmsMfaButton).For(b => b.DownCommand).To(vm => vm.UseSmsRedirectCommand);
+            set.Bind(_useSmsMfaButton).For(b => b.ButtonClickCommand).To(vm => vm.UseSmsMfaCommand);
         }
 
         /// <summary>
@@ -39,7 +38,7 @@ namespace PrisaLix.Mobile.iOS.Views
         protected override void DrawSendAnotherCode()
         {
             _useSmsMfaButton = CreatePaddedButton(StringConstants.MfaLblUseSms);
-            _UpperLabelContent.Add(_useSmsMfaButton);
+            _mfaStack.Add(_useSmsMfaButton);
             base.DrawSendAnotherCode();
         }
     }

@@ -4,11 +4,14 @@ using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
-using PrisaLix.Mobile.iOS.Views.Fragments;
 using PrisaLix.Mobile.Core.Helpers;
-using PrisaLix.Mobile.Core.Infrastructure;
 using PrisaLix.Mobile.Core.ViewModels;
+using Urls = PrisaLix.Mobile.Core.Constants.Urls;
+using MvvmCross;
+using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Models.AppSettings;
 using System;
 using UIKit;
 
@@ -50,6 +53,9 @@ namespace PrisaLix.Mobile.iOS.Views
 
         // Version Label
         private UILabel _appBuildNumberLabel;
+
+        // Read when the links row is created.
+        private readonly AppSettings _settings = Mvx.IoCProvider.Resolve<IAppSettingsService>().AppSettings;
 
         // Icon Animation
         private UIImageView _userIconActive;
@@ -103,8 +109,8 @@ namespace PrisaLix.Mobile.iOS.Views
         }
 
         /// <summary>
-        /// Bound to ShowPassword, so the toggle button's title follows the view model's text rather
-        /// than being set here.
+        /// Bound to the password's show-password state, so the toggle button's title follows the
+        /// view model rather than being set here.
         /// </summary>
         public string ShowPasswordText
         {
@@ -148,6 +154,8 @@ namespace PrisaLix.Mobile.iOS.Views
         /// </summary>
         protected sealed override void CreateView()
 		{
+            _loginContentStackView = new StackView() { Axis = UILayoutConstraintAxis.Vertical };
+            AddSubview(_loginContentStackView);
             CreateEmailIdView();
             CreatePasswordView();
             CreateValidationViews();
@@ -162,7 +170,7 @@ namespace PrisaLix.Mobile.iOS.Views
             View.LayoutIfNeeded();
             // Scrolling to a 1x1 rect at the origin shows the top of the form. It depends on the
             // LayoutIfNeeded call above, so the scroll view already has its final content size.
-            _scrollView.ScrollRectToVisible(new CGRect(0, 0, 1, 1), true);
+            MainScrollView.ScrollRectToVisible(new CGRect(0, 0, 1, 1), true);
         }
 
         protected sealed override void CreateConstraints()
@@ -170,7 +178,7 @@ namespace PrisaLix.Mobile.iOS.Views
 			_loginContentStackView.AtLeftTopOf(View).Width().EqualTo().WidthOf(View);
 			// Pinning the stack's bottom to the scroll view is what gives the scroll view its
 			// scrollable content height.
-			_loginContentStackView.View().AtBottomOf(_scrollView);
+			_loginContentStackView.View().AtBottomOf(MainScrollView);
 
             // Animations
             var userIconHeight = (Strings.Locale == Language.Spanish) ? 45.0 : 45.0;
@@ -186,24 +194,24 @@ namespace PrisaLix.Mobile.iOS.Views
 		{
 			var bindingSet = this.CreateBindingSet<LoginViewController, LoginViewModel>();
 
-            bindingSet.Bind(_emailIdTextField).To(vm => vm.EmailId);
-            bindingSet.Bind(_emailIdTextField).For(v => v.TextFieldValidation).To(vm => vm.EmailIdIsEmpty).OneWay();
-            bindingSet.Bind(_passwordTextField).To(vm => vm.Password);
-            bindingSet.Bind(_passwordTextField).For(v => v.TextFieldValidation).To(vm => vm.PasswordIsEmpty).OneWay();
-            bindingSet.Bind(_rememberEmailIdLabelAndSwitch).For(v => v.Value).To(vm => vm.RememberEmail);
-			bindingSet.Bind(useBiometricsLabelAndSwitch).For(v => v.Value).To(vm => vm.BiometricsSignup);
+            bindingSet.Bind(_emailIdTextField).To(vm => vm.EmailId.Value);
+            bindingSet.Bind(_emailIdTextField).For(v => v.TextFieldValidation).To(vm => vm.EmailId.HasError).OneWay();
+            bindingSet.Bind(_passwordTextField).To(vm => vm.Password.Value);
+            bindingSet.Bind(_passwordTextField).For(v => v.TextFieldValidation).To(vm => vm.Password.HasError).OneWay();
+            bindingSet.Bind(_rememberEmailIdLabelAndSwitch).For(v => v.Value).To(vm => vm.RememberEmailId);
+			bindingSet.Bind(useBiometricsLabelAndSwitch).For(v => v.Value).To(vm => vm.SetupBiometricsOptionSelected);
 			bindingSet.Bind(_loginButton.Button).To(vm => vm.LoginCommand);
             bindingSet.Bind(_registerButton.Button).To(vm => vm.RegisterCommand);
-			bindingSet.Bind(_loginWithBiometricsButton.Button).To(vm => vm.BiometricsLoginCommand);
-			bindingSet.Bind(_forgotEmailAddressButton).To(vm => vm.ForgotEmailAddressCommand).CommandParameter(PrimaryMenu.ForgotEmailAddress);
-            bindingSet.Bind(_forgotPasswordButton).To(vm => vm.ForgotPasswordCommand).CommandParameter(PrimaryMenu.ForgotPassword);
-            bindingSet.Bind(_faqsButton).To(vm => vm.FaqsCommand).CommandParameter(PrimaryMenu.Faqs);
-            bindingSet.Bind(_privacyAndSecurityButton).To(vm => vm.PrivacyAndSecurityCommand).CommandParameter(PrimaryMenu.Privacy);
-            bindingSet.Bind(_contactUsButton).To(vm => vm.ContactUsCommand).CommandParameter(PrimaryMenu.ContactUs);
-            bindingSet.Bind(_togglePasswordButton).To(vm => vm.ShowPasswordCommand);
-            bindingSet.Bind(this).For(v => v.ShowPasswordText).To(vm => vm.ShowPassword);
-            bindingSet.Bind(this).For(v => v.SetupBiometrics).To(vm => vm.SetupBiometrics);
-            bindingSet.Bind(this).For(v => v.ShouldShowAppUpdateAlert).To(vm => vm.ShouldShowAppUpdateAlert);
+			bindingSet.Bind(_loginWithBiometricsButton.Button).To(vm => vm.LoginWithBiometricCommand);
+			bindingSet.Bind(_forgotEmailAddressButton).To(vm => vm.OpenUrlInBrowserCommand).CommandParameter(Urls.ForgotEmailAddressUrl);
+            bindingSet.Bind(_forgotPasswordButton).To(vm => vm.OpenUrlInBrowserCommand).CommandParameter(Urls.ResetPasswordUrl);
+            bindingSet.Bind(_faqsButton).To(vm => vm.OpenUrlInBrowserCommand).CommandParameter(Urls.FaqUrl);
+            bindingSet.Bind(_privacyAndSecurityButton).To(vm => vm.NavigateToPrivacySecurityPageCommand);
+            bindingSet.Bind(_contactUsButton).To(vm => vm.OpenUrlInBrowserCommand).CommandParameter(Urls.ContactUsUrl);
+            bindingSet.Bind(_togglePasswordButton).To(vm => vm.TogglePasswordCommand);
+            bindingSet.Bind(this).For(nameof(ShowPasswordText)).To(vm => vm.Password.ShowPasswordButtonSelected);
+            bindingSet.Bind(this).For(nameof(SetupBiometrics)).To(vm => vm.ShowSetupBiometricsOption);
+            bindingSet.Bind(this).For(nameof(ShouldShowAppUpdateAlert)).To(vm => vm.ShowAppUpdateAlert);
 
             bindingSet.Apply();
 		}
@@ -360,14 +368,14 @@ namespace PrisaLix.Mobile.iOS.Views
 
         /// <summary>
         /// ViewModel must already be available here, because the label text comes from
-        /// AppBuildNumber() when the label is created.
+        /// AppBuildVersionString when the label is created.
         /// </summary>
         private void CreateVersionLabel()
         {
             _appBuildNumberLabel = new UILabel()
             {
                 AccessibilityLabel = "AndroidLoginVersionBadge",
-                Text = ViewModel.AppBuildNumber(),
+                Text = ViewModel.AppBuildVersionString,
                 TextColor = UIColor.GMMutedSilver,
                 Font = Fonts.Small,
                 Lines = 2,
@@ -384,8 +392,16 @@ namespace PrisaLix.Mobile.iOS.Views
             View.BringSubviewToFront(_appBuildNumberLabel);
         }
 
+        private static UIButton MakeLinkButton(string title, LinkStyle style)
+        {
+            var button = new UIButton(UIButtonType.System);
+            button.SetTitle(title, UIControlState.Normal);
+            button.TitleLabel.Font = Fonts.P;
+            return button;
+        }
+
 		/// <summary>
-		/// Yes runs SaveBiometricsCommand and No runs CancelBiometricsCommand. The No action uses
+		/// Yes selects the biometrics setup option and No clears it. The No action uses
 		/// the Cancel style, so iOS treats it as the dismiss action.
 		/// </summary>
 		private void ShowSetupBiometricsAlert()
@@ -395,14 +411,14 @@ namespace PrisaLix.Mobile.iOS.Views
 
 			void yes(UIAlertAction action)
 			{
-				ViewModel.SaveBiometricsCommand.Execute();
+				ViewModel.SetupBiometricsOptionSelected = true;
 			}
 
 			var okAction = UIAlertAction.Create(Strings.Yes, UIAlertActionStyle.Default, yes);
 
 			void no(UIAlertAction action)
 			{
-				ViewModel.CancelBiometricsCommand.Execute();
+				ViewModel.SetupBiometricsOptionSelected = false;
 			}
 
 			var cancelAction = UIAlertAction.Create(Strings.No, UIAlertActionStyle.Cancel, no);
@@ -422,11 +438,11 @@ namespace PrisaLix.Mobile.iOS.Views
 
 			// The flag is reset before the alert is shown, so the bound setter does not present
 			// the alert a second time.
-			ViewModel.ShouldShowAppUpdateAlert = false;
+			ViewModel.ForceUpdate = ViewModel.OptionalUpdate = false;
 
 			void ok(UIAlertAction action)
 			{
-				ViewModel.UpdateCommand.Execute();
+				ViewModel.GoToAppStoreCommand.Execute();
 			}
 			void updateLater(UIAlertAction action)
 			{

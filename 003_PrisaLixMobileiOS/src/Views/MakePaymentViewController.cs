@@ -168,44 +168,44 @@ namespace PrisaLix.Mobile.iOS.Views
         protected override sealed void CreateBindings()
         {
             var set = this.CreateBindingSet<MakePaymentViewController, MakePaymentViewModel>();
-            set.Bind(_paymentDateButton.Button).For(v => v.ClickCommand).To(vm => vm.OpenPaymentDateSelectionCommand);
-            // Two bindings target the amount field's default and Text properties from different
-            // view model values, so whichever updates last wins.
-            set.Bind(_amountToPayButton.ValueTextField).To(vm => vm.AmountToPayNumberEntered);
+            set.Bind(_paymentDateButton.Button).For(v => v.ClickCommand).To(vm => vm.ShowDatePickerCommand);
+            // Two bindings target the amount field's default and Text properties, both from the
+            // entered amount.
+            set.Bind(_amountToPayButton.ValueTextField).To(vm => vm.EnteredTotalAmountDue.Value);
             set.Bind(_amountToPayButton.ValueTextField).For(v => v.Placeholder).To(vm => vm.AmountToPayPlaceholdeString);
-            set.Bind(_paymentMethodButton.Button).For(v => v.ClickCommand).To(vm => vm.OpenPaymentMethodSelectionCommand);
-            set.Bind(_reviewPaymentButton).For(v => v.ClickCommand).To(vm => vm.ReviewPaymentsCommand);
+            set.Bind(_paymentMethodButton.Button).For(v => v.ClickCommand).To(vm => vm.GoToPaymentMethodCommand);
+            set.Bind(_reviewPaymentButton).For(v => v.ClickCommand).To(vm => vm.ReviewPaymentCommand);
             set.Bind(_reviewPaymentButton).For(v => v.Title).To(vm => vm.ContinueButtonText);
-            set.Bind(_spinner).For(v => v.Visible).To(vm => vm.IsLoading);
+            set.Bind(_spinner).For(v => v.Visible).To(vm => vm.IsBusy);
             set.Bind(_amountToPayValidationView).For(v => v.ValidationResult).To(vm => vm.DataContext.AmountToPay.ValidationResult);
-            set.Bind(_amountToPayButton.ValueTextField).For(v => v.Text).To(vm => vm.AmountToPayEntry);
+            set.Bind(_amountToPayButton.ValueTextField).For(v => v.Text).To(vm => vm.EnteredTotalAmountDue.Value);
             set.Bind(_makeLogo).For(v => v.Hidden).To(vm => vm.IsMakeLogoNotFetched);
             // Unlike the make logo, this binds to a "fetched" flag, so the logo is hidden once it
             // is fetched.
             set.Bind(_speedPayLogo).For(v => v.Hidden).To(vm => vm.IsSpeedPayLogoFetched);
             set.Bind(_paymentInfoView).For(v => v.CustomerName).To(vm => vm.CustomerFirstName);
             set.Bind(_paymentInfoView).For(v => v.ContractId).To(vm => vm.ContractNumber);
-            set.Bind(_makeAndModelLabel).For(v => v.Text).To(vm => vm.MakeModelFormatted);
-            set.Bind(_totalDueLabel).For(v => v.Text).To(vm => vm.AmountDueString);
+            set.Bind(_makeAndModelLabel).For(v => v.Text).To(vm => vm.MakeAndYear);
+            set.Bind(_totalDueLabel).For(v => v.Text).To(vm => vm.AmountDue);
 
             set.Bind(_paymentInfoView).For(v => v.SuccessfulPayment).To(vm => vm.HasSuccessfulPayment);
-            set.Bind(_paymentInfoView).For(v => v.SuccessfulPaymentAmount).To(vm => vm.Amount);
+            set.Bind(_paymentInfoView).For(v => v.SuccessfulPaymentAmount).To(vm => vm.EnteredTotalAmountDue.Value);
             set.Bind(_paymentInfoView).For(v => v.SuccessfulPaymentAmountDisplayText).To(vm => vm.PaymentResultDisplayText);
-            set.Bind(_paymentInfoView).For(v => v.SuccessfulPaymentPaymentMethod).To(vm => vm.PaymentMethod);
-            set.Bind(_paymentInfoView).For(v => v.SuccessfulPaymentDate).To(vm => vm.UserSelectedPaymentDate);
+            set.Bind(_paymentInfoView).For(v => v.SuccessfulPaymentPaymentMethod).To(vm => vm.SelectedWalletAccountName);
+            set.Bind(_paymentInfoView).For(v => v.SuccessfulPaymentDate).To(vm => vm.SelectedPaymentDate);
             set.Bind(_paymentInfoView).For(v => v.ConfirmationId).To(vm => vm.DataContext.ConfirmationId);
 
-            set.Bind(_paymentDateButton.ValueTextField).For(v => v.Text).To(vm => vm.SelectedPaymentDateFormatted);
-            set.Bind(_datePicker).For(v => v.Visible).To(vm => vm.IsPaymentCalendarOpen);
+            set.Bind(_paymentDateButton.ValueTextField).For(v => v.Text).To(vm => vm.SelectedPaymentDate.Value);
+            set.Bind(_datePicker).For(v => v.Visible).To(vm => vm.PaymentDatePickerVisible);
             // After a successful payment the review button, disclaimer, top details and bottom
             // stack are all hidden, leaving the confirmation card.
             set.Bind(_reviewPaymentButton).For(v => v.Hidden).To(vm => vm.HasSuccessfulPayment);
             set.Bind(_DCLADisclaimerLabel).For(v => v.Hidden).To(vm => vm.HasSuccessfulPayment);
 
-            set.Bind(this).For(nameof(ShowPaymentDatePicker)).To(vm => vm.IsPaymentCalendarOpen);
+            set.Bind(this).For(nameof(ShowPaymentDatePicker)).To(vm => vm.PaymentDatePickerVisible);
             set.Bind(_paymentMethodButton).For(v => v.HintText).To(vm => vm.PaymentMethodHint);
             set.Bind(_paymentMethodButton).For(v => v.HintTextVisible).To(vm => vm.ShowPaymentMethodHint);
-            set.Bind(_paymentMethodButton.ValueTextField).For(v => v.Text).To(vm => vm.PaymentMethod);
+            set.Bind(_paymentMethodButton.ValueTextField).For(v => v.Text).To(vm => vm.SelectedWalletAccountName);
             set.Bind(_DCLADisclaimerLabel).For(v => v.Text).To(vm => vm.DCLADisclaimer);
 
             set.Bind(_mainStackView)
@@ -238,9 +238,9 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_paymentInfoView).For(v => v.UpdateCardSize).To(vm => vm.DataContext.HasRefinanceContractNumber);
             set.Bind(_paymentDateDisclaimer).For(v => v.Visible).To(vm => vm.DataContext.PaymentDate.Visible);
 
-            set.Bind(_datePicker).For(v => v.MinDate).To(vm => vm.DatePickerMinDate);
-            set.Bind(_datePicker).For(v => v.MaxDate).To(vm => vm.DatePickerMaxDate);
-            set.Bind(_datePicker).For(v => v.Value).To(vm => vm.UserSelectedPaymentDate);
+            set.Bind(_datePicker).For(v => v.MinDate).To(vm => vm.MinDatePickerDate);
+            set.Bind(_datePicker).For(v => v.MaxDate).To(vm => vm.MaxDatePickerDate);
+            set.Bind(_datePicker).For(v => v.Value).To(vm => vm.SelectedPaymentDate);
             set.Apply();
             // Subscribed after Apply and removed in ViewWillDisappear, so each appearance must not
             // add it twice.

@@ -1,4 +1,3 @@
-using PrisaLix.Mobile.Api.Models.Requests;
 using Cirrious.FluentLayouts.Touch;
 using CoreGraphics;
 using Foundation;
@@ -31,19 +30,19 @@ namespace PrisaLix.Mobile.iOS.Views
             base.CreateBindings(set);
             // The address appears as the button's title. The setup label is not bound here, so
             // whatever text it shows comes from its creation or the base class.
-            set.Bind(_emailAddressLabel).To(vm => vm.EmailAddress);
+            set.Bind(_emailAddressLabel).To(vm => vm.FactorValue);
         }
 
         private void DrawManageEmailMfa()
         {
             _emailMfaYourSetupLabel = CreatePaddedLabel();
-            _UpperLabelContent.Add(_emailMfaYourSetupLabel);
+            _manageMfaStack.Add(_emailMfaYourSetupLabel);
 
             // A RoundedRect system button makes the address look tappable, yet no command is bound
             // to it.
             _emailAddressLabel = CreatePaddedButton(buttonStyle: UIButtonType.RoundedRect);
 
-            _UpperLabelContent.Add(_emailAddressLabel);
+            _manageMfaStack.Add(_emailAddressLabel);
         }
     }
 }

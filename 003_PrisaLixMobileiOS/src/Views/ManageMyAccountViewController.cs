@@ -1,10 +1,8 @@
 using System;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.Core.Core.ValueConverters;
-using PrisaLix.Mobile.iOS.Applications;
-using PrisaLix.Mobile.iOS.Media;
-using PrisaLix.Mobile.iOS.Resources;
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.iOS.Themes;
+using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
@@ -126,44 +124,44 @@ namespace PrisaLix.Mobile.iOS.Views
             bindings.Bind(_emailInfoLabel).For(v => v.SelectableAnnotated).To(s => s.EmailInfo).WithConversion("AnnotatedTextStyles", AnnotatedStyles);
             // Binds to a view-controller property by name, so the string must keep matching the
             // property declared above.
-            bindings.Bind(this).For(nameof(ShowCurrentPasswordText)).To(s => s.CurrentPasswordInputText);
+            bindings.Bind(this).For(nameof(ShowCurrentPasswordText)).To(s => s.CurrentPassword.Value);
             bindings.Bind(ShowValidation).For(v => v.VisibleWithFade).To(s => s.ShowValidation);
 
             bindings.Bind(_currentPasswordTextField).For(v => v.PlaceholderText).To(s => s.ValidCurrentPasswordFormat);
             bindings.Bind(_currentPasswordTextField).For(v => v.Text).To(vm => vm.CurrentPassword);
-            bindings.Bind(_currentPasswordInlineValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.CurrentPasswordHasAValidationError);
-            bindings.Bind(_currentPasswordInlineValidationView).For(v => v.Text).To(vm => vm.CurrentPasswordValidationError);
-            bindings.Bind(_currentPasswordInlineValidationView).For(v => v.VisibleWithFade).To(vm => vm.CurrentPasswordHasAValidationError);
+            bindings.Bind(_currentPasswordInlineValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.CurrentPassword.HasError);
+            bindings.Bind(_currentPasswordInlineValidationView).For(v => v.Text).To(vm => vm.CurrentPassword.FirstErrorMessage);
+            bindings.Bind(_currentPasswordInlineValidationView).For(v => v.VisibleWithFade).To(vm => vm.CurrentPassword.HasError);
             // Emptiness flags drive whether each eye button is hidden; the buttons start hidden in
             // their Create*View methods.
             bindings.Bind(this).For(nameof(CurrentPasswordIsEmpty)).To(s => s.CurrentPasswordIsEmpty);
-            bindings.Bind(_toggleCurrentPasswordButton).To(vm => vm.ToggleCurrentPasswordVisibilityCommand);
+            bindings.Bind(_toggleCurrentPasswordButton).To(vm => vm.ToggleCurrentPasswordCommand);
 
-            bindings.Bind(this).For(nameof(ShowNewPasswordText)).To(s => s.NewPasswordInputText);
+            bindings.Bind(this).For(nameof(ShowNewPasswordText)).To(s => s.NewPassword.Value);
             bindings.Bind(_newPasswordTextField).For(v => v.PlaceholderText).To(s => s.ValidNewPasswordFormat);
             bindings.Bind(_newPasswordTextField).For(v => v.Text).To(vm => vm.NewPassword);
-            bindings.Bind(_newPasswordInlineValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.NewPasswordHasAValidationError);
-            bindings.Bind(_newPasswordInlineValidationView).For(v => v.Text).To(vm => vm.NewPasswordValidationError);
-            bindings.Bind(_newPasswordInlineValidationView).For(v => v.VisibleWithFade).To(vm => vm.NewPasswordHasAValidationError);
+            bindings.Bind(_newPasswordInlineValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.NewPassword.HasError);
+            bindings.Bind(_newPasswordInlineValidationView).For(v => v.Text).To(vm => vm.NewPassword.FirstErrorMessage);
+            bindings.Bind(_newPasswordInlineValidationView).For(v => v.VisibleWithFade).To(vm => vm.NewPassword.HasError);
             bindings.Bind(this).For(nameof(NewPasswordIsEmpty)).To(s => s.NewPasswordIsEmpty);
-            bindings.Bind(_toggleNewPasswordButton).To(vm => vm.ToggleNewPasswordVisibilityCommand);
+            bindings.Bind(_toggleNewPasswordButton).To(vm => vm.ToggleNewPasswordCommand);
 
-            bindings.Bind(this).For(nameof(ShowConfirmPasswordText)).To(s => s.ConfirmPasswordInputText);
+            bindings.Bind(this).For(nameof(ShowConfirmPasswordText)).To(s => s.ConfirmPassword.Value);
             bindings.Bind(_confirmPasswordTextField).For(v => v.PlaceholderText).To(s => s.ValidConfirmPasswordFormat);
             bindings.Bind(_confirmPasswordTextField).For(v => v.Text).To(vm => vm.ConfirmPassword);
-            bindings.Bind(_confirmPasswordInlineValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.ConfirmPasswordHasAValidationError);
-            bindings.Bind(_confirmPasswordInlineValidationView).For(v => v.Text).To(vm => vm.ConfirmPasswordValidationError);
-            bindings.Bind(_confirmPasswordInlineValidationView).For(v => v.VisibleWithFade).To(vm => vm.ConfirmPasswordHasAValidationError);
+            bindings.Bind(_confirmPasswordInlineValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.ConfirmPassword.HasError);
+            bindings.Bind(_confirmPasswordInlineValidationView).For(v => v.Text).To(vm => vm.ConfirmPassword.FirstErrorMessage);
+            bindings.Bind(_confirmPasswordInlineValidationView).For(v => v.VisibleWithFade).To(vm => vm.ConfirmPassword.HasError);
             bindings.Bind(this).For(nameof(ConfirmPasswordIsEmpty)).To(s => s.ConfirmPasswordIsEmpty);
-            bindings.Bind(_toggleConfirmPasswordButton).To(vm => vm.ToggleConfirmPasswordVisibilityCommand);
+            bindings.Bind(_toggleConfirmPasswordButton).To(vm => vm.ToggleConfirmPasswordCommand);
 
-            bindings.Bind(_passwordRequirements).For(v => v.SelectableAnnotated).To(s => s.PasswordRequirements).WithConversion("AnnotatedTextStyles", AnnotatedStyles);
+            bindings.Bind(_passwordRequirements).For(v => v.SelectableAnnotated).To(s => s.PasswordRequirementsText).WithConversion("AnnotatedTextStyles", AnnotatedStyles);
             
             bindings.Bind(_updatePasswordButton).For("Title").To(vm => vm.UpdatePasswordText);
             bindings.Bind(_updatePasswordButton).To(vm => vm.UpdatePasswordCommand);
 
             bindings.Bind(_deleteProfileButton).For("Title").To(vm => vm.DeleteThisProfileText);
-            bindings.Bind(_deleteProfileButton).To(vm => vm.DeleteThisProfileCommand);
+            bindings.Bind(_deleteProfileButton).To(vm => vm.DeleteOnlineProfileCommand);
 
             bindings.Apply();
         }

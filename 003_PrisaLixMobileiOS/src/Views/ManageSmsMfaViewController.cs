@@ -1,4 +1,3 @@
-using PrisaLix.Mobile.Api.Models.Requests;
 using Cirrious.FluentLayouts.Touch;
 using CoreGraphics;
 using Foundation;
@@ -27,24 +26,24 @@ namespace PrisaLix.Mobile.iOS.Views
         protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Platforms.Ios.Views.IMvxIosView<ManageSmsMfaViewModel>, ManageSmsMfaViewModel> set)
         {
             base.CreateBindings(set);
-            set.Bind(_phoneNumberLabel).To(vm => vm.PhoneNumber);
+            set.Bind(_phoneNumberLabel).To(vm => vm.FactorValue);
             // Remove fires on touch-down and goes to the view model, which decides the next step.
-            set.Bind(_removeMfaButton).For(b => b.DownCommand).To(vm => vm.RemoveMfaCommand);
+            set.Bind(_removeMfaButton).For("ClickCommand").To(vm => vm.RemoveSmsMfaCommand);
         }
 
         private void DrawManageSmsMfa()
         {
             _smsMfaYourSetupLabel = CreatePaddedLabel();
-            _UpperLabelContent.Add(_smsMfaYourSetupLabel);
+            _manageMfaStack.Add(_smsMfaYourSetupLabel);
 
             _phoneNumberLabel = CreatePaddedLabel();
 
-            _UpperLabelContent.Add(_phoneNumberLabel);
+            _manageMfaStack.Add(_phoneNumberLabel);
 
             _removeMfaButton = CreateButtonWithText();
 
             // Remove sits in the lower area, set apart from the number shown above.
-            _LowerLabelContent.Add(_removeMfaButton);
+            _manageMfaStack.Add(_removeMfaButton);
         }
     }
 }

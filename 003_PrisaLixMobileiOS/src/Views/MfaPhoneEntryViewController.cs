@@ -69,13 +69,13 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_mfaEnterPhoneHeader).To(vm => vm.EnterPhonePageTitle);
             set.Bind(_mfaEnterPhoneText).To(vm => vm.EnterPhoneText);
-            set.Bind(_mfaEnterPhoneTextField).To(vm => vm.Phone);
-            set.Bind(_textMfaCodeButton).To(vm => vm.TextCodeEnrollProgressionCommand);
+            set.Bind(_mfaEnterPhoneTextField).To(vm => vm.CellPhoneField);
+            set.Bind(_textMfaCodeButton).To(vm => vm.GetMfaCodeCommand);
             // Skip is hidden or shown depending on where the user came from, through the
             // "MfaSkipButtonHide" converter; the button's command is bound just below.
             set.Bind(_skipButton).For(x => x.Hidden).To(vm => vm.From).WithConversion("MfaSkipButtonHide");
-            set.Bind(_skipButton).To(vm => vm.SmsSkipCommand);
-            set.Bind(_mfaPhoneValidationView).For(b => b.ValidationResult).To(vm => vm.PhoneMfaValidationResult);
+            set.Bind(_skipButton).To(vm => vm.GoToDashboardCommand);
+            set.Bind(_mfaPhoneValidationView).For("ViewModel").To(vm => vm.CellPhoneField);
 
             set.Apply();
         }

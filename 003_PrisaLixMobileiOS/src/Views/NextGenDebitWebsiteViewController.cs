@@ -1,9 +1,11 @@
 using CoreGraphics;
+using Foundation;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Utilities;
 using PrisaLix.Mobile.iOS.Views.Base;
+using PrisaLix.Mobile.iOS.Views.Custom;
 using System;
 using MvvmCross.Base;
 using MvvmCross.Binding.BindingContext;
@@ -19,12 +21,32 @@ namespace PrisaLix.Mobile.iOS.Views
     public sealed class NextGenDebitWebsiteViewController : BaseWebViewController<NextGenDebitWebsiteViewModel>
     {
         private IMvxInteraction<CancelConfirmAlertQuestion> _interaction;
-        protected sealed override bool ScreenDisplaysLiveChatIcon => ViewModel.ScreenDisplaysLiveChatIcon;
+        private string _loadRequest;
+        protected sealed override bool ScreenDisplaysLiveChatIcon => ViewModel.IsLiveChatAllowed;
+
+        private UIView ContentView { get; set; }
+
+        /// <summary>
+        /// The bound address; the web view loads each one set.
+        /// </summary>
+        public string LoadRequest
+        {
+            get => _loadRequest;
+            set
+            {
+                _loadRequest = value;
+                if (value != null)
+                {
+                    WebView.LoadRequest(new NSUrlRequest(new NSUrl(value)));
+                }
+            }
+        }
 
         public IMvxInteraction<CancelConfirmAlertQuestion> Interaction
         {
             // Unsubscribes from the previous interaction before swapping, so a rebinding never
             // fires the alert twice. A null value would throw when subscribing.
+            get => _interaction;
             set
             {
                 if (_interaction != null)
@@ -46,10 +68,8 @@ namespace PrisaLix.Mobile.iOS.Views
 
             // The web view and its handlers are set up before base.CreateView, which may depend on
             // WebView and ContentView existing.
-            WebView = new UIWebView();
-            WebView.ScalesPageToFit = true;
+            WebView = new WebView();
             WebView.SizeToFit();
-            WebView.LoadError += OnLoadError;
             ContentView.AddSubview(WebView);
 
             WebView.LoadFinished += (sender, e) => OnWebViewLoadFinished();
@@ -60,8 +80,8 @@ namespace PrisaLix.Mobile.iOS.Views
         protected sealed override void CreateBindings()
         {
             var set = this.CreateBindingSet<NextGenDebitWebsiteViewController, NextGenDebitWebsiteViewModel>();
-            set.Bind(this).For(v => v.Interaction).To(vm => vm.ConfirmCancellation);
-            set.Bind(this).For(v => v.LoadRequest).To(vm => vm.Url);
+            set.Bind(this).For(v => v.Interaction).To(vm => vm.Interaction);
+            set.Bind(this).For(v => v.LoadRequest).To(vm => vm.WebViewUrl);
 
             set.Apply();
 
@@ -77,13 +97,13 @@ namespace PrisaLix.Mobile.iOS.Views
         }
 
         /// <summary>
-        /// async void because it is an event handler; the alert's answer completes the view model's
-        /// pending task. TrySetResult does not throw if the task is already completed.
+        /// async void because it is an event handler; the alert's answer goes to the question's
+        /// callback.
         /// </summary>
         private async void OnInteractionRequested(object sender, MvxValueEventArgs<CancelConfirmAlertQuestion> eventArgs)
         {
             var result = await MessageBox.AlertWithOption(eventArgs.Value);
-            eventArgs.Value.CompletionSource.TrySetResult(result);
+            eventArgs.Value.Callback(result);
         }
     }
 }

@@ -1,9 +1,6 @@
 using CoreGraphics;
-using PrisaLix.Mobile.Core.Core.Converters;
-using PrisaLix.Mobile.Core.Core.ValueConverters;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Applications;
-using PrisaLix.Mobile.iOS.Resources;
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
@@ -11,7 +8,6 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using MvvmCross;
 using UIKit;
-using PrisaLix.Mobile.iOS.Media;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -118,15 +114,15 @@ namespace PrisaLix.Mobile.iOS.Views
             var bindings = this.CreateBindingSet<NotificationsAndAlertsViewController, NotificationsAndAlertsViewModel>();
 
             // Selecting a row fires the value-changed command with that row's subscription.
-            bindings.Bind(_source).For(v => v.ItemsSource).To(vm => vm.NotificationSubscriptions);
+            bindings.Bind(_source).For(v => v.ItemsSource).To(vm => vm.Subscriptions);
             bindings.Bind(_source).For(v => v.SelectionChangedCommand).To(vm => vm.NotificationSubscriptionValueChangedCommand);
 
             bindings.Bind(_emailView).For(v => v.Value).To(vm => vm.EmailAddress);
-            bindings.Bind(_phoneNumberView).For(v => v.Value).To(vm => vm.TextMessageNumber);
+            bindings.Bind(_phoneNumberView).For(v => v.Value).To(vm => vm.PhoneNumber);
 
             // The pending opt-in block is shown only while the view model reports the opt-in as
             // pending.
-            bindings.Bind(_optInPendingContainer).For(v => v.Visible).To(vm => vm.ShowOptInPending);
+            bindings.Bind(_optInPendingContainer).For(v => v.Visible).To(vm => vm.IsOptInPending);
             bindings.Apply();
         }
 

@@ -1,15 +1,11 @@
 using System.Drawing;
 using CoreGraphics;
 using Foundation;
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.Core.Core;
-using PrisaLix.Mobile.iOS.Applications;
-using PrisaLix.Mobile.iOS.ViewSources;
 using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Views.Base;
-using PrisaLix.Mobile.iOS.Media;
 using UIKit;
-using PrisaLix.Mobile.iOS.Resources;
 using PrisaLix.Mobile.iOS.Constants;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Custom;
@@ -64,7 +60,7 @@ namespace PrisaLix.Mobile.iOS.Views
             {
                 LayoutMarginsRelativeArrangement = true,
                 StackLayoutMargins = new UIEdgeInsets(24, 24, 40, 24),
-                Subviews = new UIView[]
+                Views = new UIView[]
                 {
                     _pageControl = new PageControl{ TranslatesAutoresizingMaskIntoConstraints = false},
                     _loginButton = new PaddedButton
@@ -128,10 +124,10 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             var bindings = this.CreateBindingSet<OnboardingViewController, OnboardingViewModel>();
 
-            bindings.Bind(_loginButton).To(vm => vm.LoginUserCommand);
-            bindings.Bind(_registerButton).To(vm => vm.RegisterAccountCommand);
+            bindings.Bind(_loginButton).To(vm => vm.LoginCommand);
+            bindings.Bind(_registerButton).To(vm => vm.RegisterCommand);
             // Skip and Login both run the same login command.
-            bindings.Bind(_skipToLoginButton).To(vm => vm.LoginUserCommand);
+            bindings.Bind(_skipToLoginButton).To(vm => vm.LoginCommand);
 
             // The slide's image path is loaded through a converter registered by name, so the
             // string must match that converter's registration.
@@ -146,31 +142,31 @@ namespace PrisaLix.Mobile.iOS.Views
             // Hidden to the opposite value for Login and Register than for Next and Skip, so only
             // one pair is visible at a time.
             bindings.Bind(_loginButton).For(v => v.Hidden)
-                    .To(vm => vm.IsLastPage)
+                    .To(vm => vm.OnLastSlide)
                     .WithConversion("AdjustVisibilityBool");
             
             bindings.Bind(_registerButton).For(v => v.Hidden)
-                    .To(vm => vm.IsLastPage)
+                    .To(vm => vm.OnLastSlide)
                     .WithConversion("AdjustVisibilityBool");
             
             // The page dots follow the slide list through a linking converter in condensed mode.
             bindings.Bind(_pageControl).For(v => v.Pages)
-                    .To(vm => vm.OnboardingSlidesList)
+                    .To(vm => vm.Cards)
                     .WithConversion(new MvxLinkingValueConverter { LinkType = LinkingType.Condensed });
 
             bindings.Bind(_nextButton).For(v => v.Hidden)
-                    .To(vm => vm.IsLastPage)
+                    .To(vm => vm.OnLastSlide)
                     .WithConversion("AdjustVisibilityBool");
 
             bindings.Bind(_skipToLoginButton).For(v => v.Hidden)
-                    .To(vm => vm.IsLastPage)
+                    .To(vm => vm.OnLastSlide)
                     .WithConversion("AdjustVisibilityBool");
 
             bindings.Bind(_nextButton).For("Title")
                     .To(vm => vm.NextText);
 
             bindings.Bind(_loginButton).For("Title")
-                    .To(vm => vm.OnboardingLoginText);
+                    .To(vm => vm.LoginButtonLabel);
 
             bindings.Bind(_skipToLoginButton).For("Title").To(vm => vm.SkipToLoginText);
 

@@ -1,9 +1,9 @@
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.Core.ViewModels.ItemSources;
-using PrisaLix.Mobile.iOS.Bindings.Base;
 using PrisaLix.Mobile.iOS.Util;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
+using Cirrious.FluentLayouts.Touch;
+using PrisaLix.Mobile.iOS.Sources;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using MvvmCross.Platforms.Ios.Views;
 using System.Runtime.CompilerServices;
@@ -54,17 +54,10 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateBindings()
         {
-            _source = new MvxTableViewSource(_tableView)
+            _source = new ProcessListTableViewSource(_tableView)
             {
-                ItemsSource = ViewModel.OtherPaymentCashMGItems
+                ItemsSource = ViewModel.Steps
             };
-
-            // Reuse identifiers are the row type names, so every row type in
-            // OtherPaymentCashMGItems needs a registration.
-            _tableView.RegisterNibForCellReuse(InformationSimpleTitleBodyView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.Information));
-            _tableView.RegisterNibForCellReuse(BoldOmniView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.BoldOmni));
-            _tableView.RegisterNibForCellReuse(HyperlinkIconView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.Image));
-            _tableView.RegisterNibForCellReuse(IndexFooterItemView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.Index));
 
             // The data is reloaded before the bound source is attached.
             _tableView.ReloadData();

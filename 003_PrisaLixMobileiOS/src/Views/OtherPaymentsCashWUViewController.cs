@@ -1,7 +1,7 @@
-using PrisaLix.Mobile.Core.ViewModels.ItemSources;
-using PrisaLix.Mobile.iOS.Bindings.Base;
 using PrisaLix.Mobile.iOS.Util;
 using PrisaLix.Mobile.iOS.Views.Base;
+using Cirrious.FluentLayouts.Touch;
+using PrisaLix.Mobile.iOS.Sources;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using MvvmCross.Platforms.Ios.Views;
 using System.Runtime.CompilerServices;
@@ -52,17 +52,10 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateBindings()
         {
-            _source = new MvxTableViewSource(_tableView)
+            _source = new ProcessListTableViewSource(_tableView)
             {
-                ItemsSource = ViewModel.OtherPaymentCashWUItems
+                ItemsSource = ViewModel.Steps
             };
-
-            // Information, BoldOmni, Image and Index rows use nib cells registered under their row
-            // type names.
-            _tableView.RegisterNibForCellReuse(Views.Custom.InformationSimpleTitleBodyView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.Information));
-            _tableView.RegisterNibForCellReuse(Views.Custom.BoldOmniView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.BoldOmni));
-            _tableView.RegisterNibForCellReuse(Views.Custom.HyperlinkIconView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.Image));
-            _tableView.RegisterNibForCellReuse(Views.Custom.IndexFooterItemView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.Index));
 
             // The data is reloaded before the bound source is attached.
             _tableView.ReloadData();

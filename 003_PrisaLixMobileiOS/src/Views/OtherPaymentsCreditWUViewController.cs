@@ -1,10 +1,10 @@
 using Foundation;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.Core.ViewModels.ItemSources;
-using PrisaLix.Mobile.iOS.Bindings.Base;
 using PrisaLix.Mobile.iOS.Util;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
+using Cirrious.FluentLayouts.Touch;
+using PrisaLix.Mobile.iOS.Sources;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using MvvmCross.Platforms.Ios.Views;
 using System.Runtime.CompilerServices;
@@ -55,16 +55,10 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateBindings()
         {
-            _sourcePayCredit = new MvxTableViewSource(_payWUCreditTableView)
+            _sourcePayCredit = new ProcessListTableViewSource(_payWUCreditTableView)
             {
-                ItemsSource = ViewModel.OtherPaymentCreditWUItems
+                ItemsSource = ViewModel.Steps
             };
-
-            // Information, BoldOmni, Image and Index rows use nib cells keyed by row type name.
-            _payWUCreditTableView.RegisterNibForCellReuse(InformationSimpleTitleBodyView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.Information));
-            _payWUCreditTableView.RegisterNibForCellReuse(BoldOmniView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.BoldOmni));
-            _payWUCreditTableView.RegisterNibForCellReuse(HyperlinkIconView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.Image));
-            _payWUCreditTableView.RegisterNibForCellReuse(IndexFooterItemView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.Index));
 
             // The data is reloaded before the bound source is attached.
             _payWUCreditTableView.ReloadData();

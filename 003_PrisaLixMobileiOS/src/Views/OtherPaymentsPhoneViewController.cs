@@ -1,12 +1,10 @@
 using Foundation;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.Core.ViewModels.ItemSources;
-using PrisaLix.Mobile.iOS.Bindings.Base;
-using PrisaLix.Mobile.iOS.Custom.Extensions;
-using PrisaLix.Mobile.iOS.Layout;
 using PrisaLix.Mobile.iOS.Util;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
+using Cirrious.FluentLayouts.Touch;
+using PrisaLix.Mobile.iOS.Sources;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using MvvmCross.Platforms.Ios.Views;
 using System.Runtime.CompilerServices;
@@ -43,11 +41,8 @@ namespace PrisaLix.Mobile.iOS.Views
                 AllowsSelection = false,
                 Bounces = false, // If there is an announcement, the table view doesn't need to roll.
             };
-            // Plain cells are registered under the root id and the Number and IconBody row type
-            // names; custom nibs are added at binding time.
+            // Plain cells are registered under the root id; the process list source makes its own.
             _tableView.RegisterClassForCellReuse(typeof(MvxStandardTableViewCell), RootCellId);
-            _tableView.RegisterClassForCellReuse(typeof(MvxStandardTableViewCell), nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.Number));
-            _tableView.RegisterClassForCellReuse(typeof(MvxStandardTableViewCell), nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.IconBody));
 
             AddSubview(_tableView);
         }
@@ -64,16 +59,11 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateBindings()
         {
-            _source = new MvxTableViewSource(_tableView)
+            _source = new ProcessListTableViewSource(_tableView)
             {
-                ItemsSource = ViewModel.PhoneItemSource
+                ItemsSource = ViewModel.Steps
             };
 
-            // Reuse identifiers are the row type names, so each row's type must match one of the
-            // registrations here or in CreateView.
-            _tableView.RegisterNibForCellReuse(ReferralListView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.Referral));
-            _tableView.RegisterNibForCellReuse(BoldOmniView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.BoldOmni));
-            _tableView.RegisterNibForCellReuse(HyperlinkIconView.Nib, nameof(PaymentSimpleTitleBodyItemSource.ViewRowType.Image));
             // The data is reloaded before the bound source is attached.
             _tableView.ReloadData();
             _tableView.Source = _source;

@@ -1,10 +1,8 @@
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Bindings.Base;
-using PrisaLix.Mobile.iOS.Layout;
 using PrisaLix.Mobile.iOS.Themes;
-using PrisaLix.Mobile.iOS.Type;
 using PrisaLix.Mobile.iOS.Views.Base;
+using MvvmCross.Binding.BindingContext;
 using System.Runtime.CompilerServices;
 using UIKit;
 
@@ -105,7 +103,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 HyperlinkText = ViewModel.RegularPaymentHyperlinkText,
                 TextStyles = IOSTheme.AppTheme.OtherPaymentsMailTextStyles,
                 ViewModelForBinding = ViewModel,
-                CommandForButton = nameof(OtherPaymentsViewModel.SelectMailMethodCommand),
+                CommandForButton = nameof(OtherPaymentsViewModel.GoToMailRegularPaymentCommand),
                 IconType = Custom.ViewIconType.Right,
                 Alignment = IOSTheme.AppTheme.IconAlignment.RightTop,
                 Pressable = true,
@@ -117,7 +115,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 HyperlinkText = ViewModel.OvernightPaymentHyperlinkText,
                 TextStyles = IOSTheme.AppTheme.OtherPaymentsMailTextStyles,
                 ViewModelForBinding = ViewModel,
-                CommandForButton = nameof(OtherPaymentsViewModel.SelectMailMethodCommand),
+                CommandForButton = nameof(OtherPaymentsViewModel.GoToMailPaymentBalanceCommand),
                 IconType = Custom.ViewIconType.Right,
                 Alignment = IOSTheme.AppTheme.IconAlignment.RightTop,
                 Pressable = true,
@@ -125,7 +123,7 @@ namespace PrisaLix.Mobile.iOS.Views
         }
 
         /// <summary>
-        /// Both phone entries run SelectPhoneMethodCommand.
+        /// Each phone entry runs its own command: automated or agent assisted.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreatePhoneView()
@@ -136,7 +134,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 HyperlinkText = ViewModel.AutomatedPhoneHyperlinkText,
                 TextStyles = IOSTheme.AppTheme.OtherPaymentsHyperlinkTextStyles,
                 ViewModelForBinding = ViewModel,
-                CommandForButton = nameof(OtherPaymentsViewModel.SelectPhoneMethodCommand),
+                CommandForButton = nameof(OtherPaymentsViewModel.GoToPhoneAutomatedCommand),
                 IconType = Custom.ViewIconType.Right,
                 Alignment = IOSTheme.AppTheme.IconAlignment.RightTop,
                 Pressable = true,
@@ -148,7 +146,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 HyperlinkText = ViewModel.PhoneHyperlinkText,
                 TextStyles = IOSTheme.AppTheme.OtherPaymentsHyperlinkTextStyles,
                 ViewModelForBinding = ViewModel,
-                CommandForButton = nameof(OtherPaymentsViewModel.SelectPhoneMethodCommand),
+                CommandForButton = nameof(OtherPaymentsViewModel.GoToPhoneAgentAssistedCommand),
                 IconType = Custom.ViewIconType.Right,
                 Alignment = IOSTheme.AppTheme.IconAlignment.RightTop,
                 Pressable = true,
@@ -167,7 +165,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 HyperlinkText = ViewModel.WesternUnionCashPaymentHyperlinkText,
                 TextStyles = IOSTheme.AppTheme.OtherPaymentsHyperlinkTextStyles,
                 ViewModelForBinding = ViewModel,
-                CommandForButton = nameof(OtherPaymentsViewModel.SelectWestCashMethodCommand),
+                CommandForButton = nameof(OtherPaymentsViewModel.GoToCashWesternUnionCommand),
                 IconType = Custom.ViewIconType.Right,
                 Alignment = IOSTheme.AppTheme.IconAlignment.RightTop,
                 Pressable = true,
@@ -179,7 +177,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 HyperlinkText = ViewModel.MoneyGramCashPaymentHyperlinkText,
                 TextStyles = IOSTheme.AppTheme.OtherPaymentsHyperlinkTextStyles,
                 ViewModelForBinding = ViewModel,
-                CommandForButton = nameof(OtherPaymentsViewModel.SelectMgCashMethodCommand),
+                CommandForButton = nameof(OtherPaymentsViewModel.GoToCashMoneyGramCommand),
                 IconType = Custom.ViewIconType.Right,
                 Alignment = IOSTheme.AppTheme.IconAlignment.RightTop,
                 Pressable = true,
@@ -198,7 +196,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 HyperlinkText = ViewModel.WesternUnionCreditPaymentHyperlinkText,
                 TextStyles = IOSTheme.AppTheme.OtherPaymentsHyperlinkTextStyles,
                 ViewModelForBinding = ViewModel,
-                CommandForButton = nameof(OtherPaymentsViewModel.SelectWestCreditMethodCommand),
+                CommandForButton = nameof(OtherPaymentsViewModel.GoToCreditCardWesternUnionCommand),
                 IconType = Custom.ViewIconType.Right,
                 Alignment = IOSTheme.AppTheme.IconAlignment.RightTop,
                 Pressable = true,
@@ -210,7 +208,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 HyperlinkText = ViewModel.MoneyGramCreditPaymentHyperlinkText,
                 TextStyles = IOSTheme.AppTheme.OtherPaymentsHyperlinkTextStyles,
                 ViewModelForBinding = ViewModel,
-                CommandForButton = nameof(OtherPaymentsViewModel.SelectMgCreditMethodCommand),
+                CommandForButton = nameof(OtherPaymentsViewModel.GoToCreditCardMoneyGramCommand),
                 IconType = Custom.ViewIconType.Right,
                 Alignment = IOSTheme.AppTheme.IconAlignment.RightTop,
                 Pressable = true,
@@ -254,6 +252,16 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateBindings()
         {
+            var set = this.CreateBindingSet<OtherPaymentsViewController, OtherPaymentsViewModel>();
+            set.Bind(_regularPaymentButton).For(nameof(Custom.ButtonWithImage.ClickCommand)).To(vm => vm.GoToMailRegularPaymentCommand);
+            set.Bind(_overnightPaymentButton).For(nameof(Custom.ButtonWithImage.ClickCommand)).To(vm => vm.GoToMailPaymentBalanceCommand);
+            set.Bind(_automatedPhoneSystemButton).For(nameof(Custom.ButtonWithImage.ClickCommand)).To(vm => vm.GoToPhoneAutomatedCommand);
+            set.Bind(_agentAssistedButton).For(nameof(Custom.ButtonWithImage.ClickCommand)).To(vm => vm.GoToPhoneAgentAssistedCommand);
+            set.Bind(_westernUnionCashButton).For(nameof(Custom.ButtonWithImage.ClickCommand)).To(vm => vm.GoToCashWesternUnionCommand);
+            set.Bind(_moneyGramCashButton).For(nameof(Custom.ButtonWithImage.ClickCommand)).To(vm => vm.GoToCashMoneyGramCommand);
+            set.Bind(_westernUnionCreditCardButton).For(nameof(Custom.ButtonWithImage.ClickCommand)).To(vm => vm.GoToCreditCardWesternUnionCommand);
+            set.Bind(_moneyGramCreditCardButton).For(nameof(Custom.ButtonWithImage.ClickCommand)).To(vm => vm.GoToCreditCardMoneyGramCommand);
+            set.Apply();
         }
     }
 }

@@ -1,9 +1,9 @@
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Bindings.Base;
-using PrisaLix.Mobile.iOS.Layout;
 using PrisaLix.Mobile.iOS.Themes;
+using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Base;
+using MvvmCross.Binding.BindingContext;
 using System.Runtime.CompilerServices;
 using UIKit;
 
@@ -19,10 +19,10 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateBindings()
         {
-            // Binds the done button's title label text to ViewModel.DoneButtonText.
-            this.SetBinding(
-                () => ViewModel.DoneButtonText,
-                () => DoneButton.TitleLabel.Text);
+            // Binds the confirm button's title to ViewModel.ConfirmButtonText.
+            var set = this.CreateBindingSet<PaperlessViewController, PaperlessViewModel>();
+            set.Bind(ConfirmButton).For("Title").To(vm => vm.ConfirmButtonText);
+            set.Apply();
         }
     }
 }

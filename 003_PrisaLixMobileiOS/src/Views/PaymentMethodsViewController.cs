@@ -3,12 +3,14 @@ using Cirrious.FluentLayouts.Touch;
 using CoreGraphics;
 using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Themes;
-using PrisaLix.Mobile.iOS.ViewSources;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.ViewModels;
 using UIKit;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding;
+using PrisaLix.Mobile.iOS.Sources;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -41,9 +43,6 @@ namespace PrisaLix.Mobile.iOS.Views
                 AccessibilityLabel = Strings.AccessibilityCheckOutCheckBankLogo,
             };
 
-            _tableView.RegisterClassForCellReuse(typeof(SelectSavedPaymentMethodTableViewCell), SelectSavedPaymentMethodTableViewSource.ReuseId);
-            _tableView.RegisterClassForCellReuse(typeof(DefaultPaymentMethodTableViewCell), DefaultPaymentMethodTableViewSource.ReuseId);
-            _tableView.RegisterClassForCellReuse(typeof(AddPaymentMethodTableViewCell), AddPaymentMethodTableViewSource.ReuseId);
             _contentContainer.Add(_tableView);
 
             _speedPayContainer = new UIView
@@ -155,19 +154,20 @@ namespace PrisaLix.Mobile.iOS.Views
 
         protected sealed override void CreateBindings()
         {
-            // Selecting a method for a payment uses a source built with SaveFuturePayment. Every
-            // other mode uses the default source, which is wired to the add command.
-            SavedPaymentMethodsDataSource dataSource = ViewModel.SelectionMode == PaymentMethodSelectionMode.SelectMethodForPayment
-                    ? new SelectSavedPaymentMethodTableViewSource(_tableView, ViewModel.SaveFuturePayment)
-                    : new DefaultPaymentMethodTableViewSource(_tableView, ViewModel.AddNewPaymentMethodCommand);
+            // The grouped wallet source makes its own cells; its add row runs the add command.
+            var dataSource = new PaymentMethodsTableViewSource(_tableView)
+            {
+                AddNewPaymentMethodCommand = ViewModel.AddPaymentMethodCommand,
+            };
+            _tableView.Source = dataSource;
 
             var bindingSet = this.CreateBindingSet<PaymentMethodsViewController, PaymentMethodsViewModel>();
 
-            bindingSet.Bind(dataSource).To(vm => vm.Methods);
+            bindingSet.Bind(dataSource).To(vm => vm.GroupedPaymentMethods);
             // Bound to the method count through TableViewOrEmptyState, which decides whether the
             // empty-state button is hidden.
-            bindingSet.Bind(_emptyStateStackView).For(v => v.BindHidden()).To(vm => vm.Methods.Count).WithConversion("TableViewOrEmptyState");
-            bindingSet.Bind(_emptyStateAddPaymentButton.InnerButton).To(vm => vm.AddNewPaymentMethodCommand);
+            bindingSet.Bind(_emptyStateStackView).For(v => v.BindHidden()).To(vm => vm.PaymentMethods.Count).WithConversion("TableViewOrEmptyState");
+            bindingSet.Bind(_emptyStateAddPaymentButton.InnerButton).To(vm => vm.AddPaymentMethodCommand);
             bindingSet.Apply();
 
             // Reloads once after Apply, so the table shows the methods the binding just supplied.

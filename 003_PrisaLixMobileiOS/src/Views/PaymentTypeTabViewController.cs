@@ -1,9 +1,9 @@
 using CoreGraphics;
 using PrisaLix.Mobile.Core.Localization;
-using PrisaLix.Mobile.Core.Utilities.Analytics;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Converters;
 using PrisaLix.Mobile.iOS.Themes;
+using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross;
@@ -555,11 +555,11 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_zalvaVexCtaView)
                 .For(v => v.ViewModel)
-                .To(vm => vm.ZalvaVexCustomerCenterViewModel);
+                .To(vm => vm.ZalvaVexCta);
 
             set.Bind(_walletControls)
                 .For(v => v.ViewModel)
-                .To(vm => vm.WalletControlsViewModel);
+                .To(vm => vm.WalletControlsModel);
 
             set.Bind(_otherPaymentOptionsButton)
                 .For(v => v.Title)
@@ -624,15 +624,15 @@ namespace PrisaLix.Mobile.iOS.Views
             // method, or these fields are still null.
             set.Bind(_emptyStateStackView)
                .For(sv => sv.Visible())
-               .To(vm => vm.IsEmptyStateShowing);
+               .To(vm => vm.IsEmptyState);
 
             set.Bind(_emptyStateHeader)
                .For(l => l.Text)
-               .To(vm => vm.EmptyStateHeaderText);
+               .To(vm => vm.EmptyStateHeaderCopy);
 
             set.Bind(_emptyStateMessageLabel)
                .For(tf => tf.Text)
-               .To(vm => vm.EmptyStateMessage);
+               .To(vm => vm.EmptyStateMessageCopy);
 
             set.Bind(_emptyStateChatNowButton)
                 .For(v => v.Title)
@@ -640,11 +640,11 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_emptyStateChatNowButton)
                .For(b => b.TouchUpInsideCommand())
-               .To(vm => vm.OpenConsumerChatCommand);
+               .To(vm => vm.OpenLiveChatCommand);
 
             set.Bind(this)
                 .For("LoadingVisible")
-                .To(vm => vm.IsLoadingVisible);
+                .To(vm => vm.IsBusy);
 
             set.Apply();
 

@@ -3,6 +3,7 @@ using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using PrisaLix.Mobile.Core.ViewModels;
 using UIKit;
+using MvvmCross.Binding.BindingContext;
 
 namespace PrisaLix.Mobile.iOS.Views
 {

@@ -1,7 +1,7 @@
+using Cirrious.FluentLayouts.Touch;
 using CoreGraphics;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Resources;
 using PrisaLix.Mobile.iOS.Utilities;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
@@ -44,17 +44,17 @@ namespace PrisaLix.Mobile.iOS.Views
 
         /// <summary>
         /// async void event handler; passes the alert's choice back through the question's
-        /// completion source.
+        /// callback.
         /// </summary>
         private async void OnInteractionRequested(object sender, MvxValueEventArgs<CancelConfirmAlertQuestion> e)
         {
             var result = await MessageBox.AlertWithOption(e.Value);
-            e.Value.CompletionSource.TrySetResult(result);
+            e.Value.Callback(result);
         }
 
         protected sealed override void CreateRefundMethodStack()
         {
-            // The base creates refundMethodStack, so the labels can only be added after this call.
+            // The base creates MainStackView, so the labels can only be added after this call.
             base.CreateRefundMethodStack();
 
             //Add top value
@@ -62,28 +62,28 @@ namespace PrisaLix.Mobile.iOS.Views
             _topHeader.AccessibilityIdentifier = ProcessABankOrDebitRefund.TopHeader;
             _topHeader.MakeCustomText(CustomFont.BoldWithSize(26), Theme.GALROTECCharcoalColor);
             _topHeader.SizeToFit();
-            refundMethodStack.AddView(_topHeader);
+            MainStackView.AddArrangedSubview(_topHeader);
 
             //Add bottom value
             _bottomValue = new PaddedLabel();
             _bottomValue.AccessibilityIdentifier = ProcessABankOrDebitRefund.ButtomValue;
             _bottomValue.MakeCustomText(CustomFont.MediumWithSize(20), Theme.GALROTECCharcoalColor);
             _bottomValue.SizeToFit();
-            refundMethodStack.AddView(_bottomValue);
+            MainStackView.AddArrangedSubview(_bottomValue);
         }
 
         protected sealed override void CreateConstraints() {
             base.CreateConstraints();
-            refundMethodStack.CenterX().EqualTo(View.CenterX());
-            _topHeader.CenterX().EqualTo(refundMethodStack.CenterX());
-            _bottomValue.CenterX().EqualTo(refundMethodStack.CenterX());
+            MainStackView.CenterX().EqualTo(View.CenterX());
+            _topHeader.CenterX().EqualTo(MainStackView.CenterX());
+            _bottomValue.CenterX().EqualTo(MainStackView.CenterX());
         }
 
         protected sealed override void CreateBindings()
         {
             base.CreateBindings();
             var set = this.CreateBindingSet<ProcessBankOrDebitRefundViewController, ProcessBankOrDebitRefundViewModel>();
-            set.Bind(this).For(v => v.Interaction).To(vm => vm.ConfirmCancellation);
+            set.Bind(this).For(nameof(Interaction)).To(vm => vm.Interaction);
             // Colour, font and text are all bound, so the styling set in CreateRefundMethodStack
             // only lasts until the first binding update.
             set.Bind(_topHeader).For(v => v.TextColor).To(vm => vm.TopHeaderTextColorState);

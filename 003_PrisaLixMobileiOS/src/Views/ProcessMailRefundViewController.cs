@@ -1,6 +1,5 @@
 using CoreGraphics;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Resources;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
@@ -25,19 +24,19 @@ namespace PrisaLix.Mobile.iOS.Views
             // The string argument acts as a key for each row; each row gets a different key.
             _mailingAddressName = new FieldLabelWithValueView(Padding, Margin, false, false, "MailingAddressName");
             _mailingAddressName.AccessibilityIdentifier = ProcessMailRefundElementId.MailingAddressName;
-            refundMethodStack.AddView(_mailingAddressName);
+            MainStackView.AddArrangedSubview(_mailingAddressName);
 
             _mailingAddressStreet1 = new FieldLabelWithValueView(Padding, Margin, false, false, "MailingAddressStreet1");
             _mailingAddressStreet1.AccessibilityIdentifier = ProcessMailRefundElementId.MailingAddressStreet1;
-            refundMethodStack.AddView(_mailingAddressStreet1);
+            MainStackView.AddArrangedSubview(_mailingAddressStreet1);
 
             _mailingAddressStreet2 = new FieldLabelWithValueView(Padding, Margin, false, false, "MailingAddressStreet2");
             _mailingAddressStreet2.AccessibilityIdentifier = ProcessMailRefundElementId.MailingAddressStreet2;
-            refundMethodStack.AddView(_mailingAddressStreet2);
+            MainStackView.AddArrangedSubview(_mailingAddressStreet2);
 
             _mailingAddressCityState = new FieldLabelWithValueView(Padding, Margin, false, false, "MailingAddressCityState");
             _mailingAddressCityState.AccessibilityIdentifier = ProcessMailRefundElementId.MailingAddressCityState;
-            refundMethodStack.AddView(_mailingAddressCityState);
+            MainStackView.AddArrangedSubview(_mailingAddressCityState);
         }
 
         protected sealed override void CreateConstraints()
@@ -46,8 +45,8 @@ namespace PrisaLix.Mobile.iOS.Views
 
             // Insets the stack thirty points from each side; only the city and state row is
             // centred in it.
-            refundMethodStack.PinToSides(30, 30);
-            _mailingAddressCityState.PinToSidesCenterX(refundMethodStack);
+            MainStackView.PinToSides(30, 30);
+            _mailingAddressCityState.PinToSidesCenterX(MainStackView);
         }
 
         protected sealed override void CreateBindings()
@@ -59,10 +58,10 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_mailingAddressStreet2).For(v => v.Title).To(vm => vm.LocalizedStrings[ResourceString.MailingAddressStreet2]);
             set.Bind(_mailingAddressCityState).For(v => v.Title).To(vm => vm.LocalizedStrings[ResourceString.MailingAddressCityState]);
 
-            set.Bind(_mailingAddressName).For(v => v.Value).To(vm => vm.DisplayMailingAddressName);
-            set.Bind(_mailingAddressStreet1).For(v => v.Value).To(vm => vm.DisplayMailingAddressStreet1);
-            set.Bind(_mailingAddressStreet2).For(v => v.Value).To(vm => vm.DisplayMailingAddressStreet2);
-            set.Bind(_mailingAddressCityState).For(v => v.Value).To(vm => vm.DisplayMailingAddressCityState);
+            set.Bind(_mailingAddressName).For(v => v.Value).To(vm => vm.ContactInfo.FullName);
+            set.Bind(_mailingAddressStreet1).For(v => v.Value).To(vm => vm.ContactInfo.Address);
+            set.Bind(_mailingAddressStreet2).For(v => v.Value).To(vm => vm.ContactInfo.AddressLine2);
+            set.Bind(_mailingAddressCityState).For(v => v.Value).To(vm => vm.ContactInfo.CityStateZip);
 
             // The gap below the second street line is set by the view model, which can widen it.
             set.Bind(_mailingAddressStreet2).For(v => v.MarginBelow).To(vm => vm.DisplayMailingAddressStreet2LargerMarginBelow);

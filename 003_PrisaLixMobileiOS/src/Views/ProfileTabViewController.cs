@@ -17,6 +17,7 @@ using MvvmCross.Platforms.Ios.Views;
 using MvvmCross.ViewModels;
 using UIKit;
 using PrisaLix.Mobile.iOS.Themes;
+using PrisaLix.Mobile.iOS.Themes.Resources;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -264,12 +265,12 @@ namespace PrisaLix.Mobile.iOS.Views
             // are recognised.
             var doubleTapRecognizer = new UITapGestureRecognizer();
             doubleTapRecognizer.NumberOfTapsRequired = 2;
-            ScrollView.AddGestureRecognizer(doubleTapRecognizer);
+            KeyboardFriendlyScrollView.AddGestureRecognizer(doubleTapRecognizer);
 
-            ScrollView.AddSubview(_contentStackView);
+            KeyboardFriendlyScrollView.AddSubview(_contentStackView);
 
             // Set directly rather than bound, so ViewModel must exist when CreateView runs.
-            _manageMyAccountButton.ClickCommand = ViewModel.ShowChangePasswordCommand;
+            _manageMyAccountButton.ClickCommand = ViewModel.ManageMyAccountCommand;
             _accountInfoTapGestureRecognizer.AddTarget(OnAccountInfoTap);
             // This recognizer is never attached to a view here; its Enabled state is bound to
             // ShouldDetectViewTaps.
@@ -279,16 +280,16 @@ namespace PrisaLix.Mobile.iOS.Views
         protected override sealed void CreateConstraints()
         {
             View.AddConstraints(
-                ScrollView.AtTopOf(View),
-                ScrollView.AtRightOf(View),
-                ScrollView.AtLeftOf(View),
-                ScrollView.WithRelativeWidth(View, 1f),
+                KeyboardFriendlyScrollView.AtTopOf(View),
+                KeyboardFriendlyScrollView.AtRightOf(View),
+                KeyboardFriendlyScrollView.AtLeftOf(View),
+                KeyboardFriendlyScrollView.WithRelativeWidth(View, 1f),
 
-                _contentStackView.Width().GreaterThanOrEqualTo().WidthOf(ScrollView),
+                _contentStackView.Width().GreaterThanOrEqualTo().WidthOf(KeyboardFriendlyScrollView),
 
                 // Make it at least as tall as the screen height.
-                _contentStackView.Height().GreaterThanOrEqualTo().HeightOf(ScrollView),
-                _contentStackView.WithRelativeWidth(ScrollView, 1f),
+                _contentStackView.Height().GreaterThanOrEqualTo().HeightOf(KeyboardFriendlyScrollView),
+                _contentStackView.WithRelativeWidth(KeyboardFriendlyScrollView, 1f),
 
                 _spinner.WithSameTop(View),
                 _spinner.WithRelativeWidth(View, 1f),
@@ -309,15 +310,15 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_headerView).For(v => v.BackgroundColor).To(vm => vm.AvatarBackgroundColor);
 
             set.Bind(_profileNameLabel).To(vm => vm.CustomerDetails);
-            set.Bind(_profileNameLabel).For(v => v.Text).To(vm => vm.Name);
+            set.Bind(_profileNameLabel).For(v => v.Text).To(vm => vm.ProfileUserFullName);
             set.Bind(_profileNameLabel).For(v => v.Lines).To(vm => vm.NameLines);
             set.Bind(_profileInitialsLabel).For(v => v.BackgroundColor).To(vm => vm.CustomerDetails.BackgroundColor);
             set.Bind(_profileInitialsLabel).For(v => v.Layer.CornerRadius).To(vm => vm.CustomerDetails.CornerRadius);
-            set.Bind(_profileInitialsLabel).For(v => v.Text).To(vm => vm.CustomerDetails.Initials);
+            set.Bind(_profileInitialsLabel).For(v => v.Text).To(vm => vm.ProfileInitials);
 
-            set.Bind(_nameSSNTextView).To(vm => vm.MaskSsnText);
+            set.Bind(_nameSSNTextView).To(vm => vm.NameSSNNoteText);
             set.Bind(_nameSSNTextView).For(v => v.NSAttributedText)
-                .To(vm => vm.MaskSsnText)
+                .To(vm => vm.NameSSNNoteText)
                 .WithConversion("AnnotatedTextValueToStringConverter");
 
 
@@ -325,8 +326,8 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_biometricsButton.Label).For(v => v.Text).To(vm => vm.BiometricsText);
             set.Bind(_biometricsButton.Switch)
                .For(v => v.On)
-               .To(vm => vm.AreBiometricsLoginEnabled);
-            set.Bind(_biometricsButton).For(v => v.Visible).To(vm => vm.IsBiometricPreferenceVisible);
+               .To(vm => vm.BiometricsIsUsed);
+            set.Bind(_biometricsButton).For(v => v.Visible).To(vm => vm.BiometricsOptionVisibile);
             set.Bind(_biometricsButton).For(v => v.Enabled).To(vm => vm.IsBiometricPreferenceEnabled);
             set.Bind(_biometricsButton).For(v => v.IntractableLabelOpacity).To(vm => vm.IsBiometricPreferenceEnabled)
                 .WithConversion("BoolToDashboardDescriptionOpacity");
@@ -336,14 +337,14 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_dropdownView.AccountsNameLabel).To(vm => vm.VehicleItem.CollectionName);
             set.Bind(_addNewAccountButton).For(v => v.Title).To(vm => vm.AddNewAccountText);
-            set.Bind(_addNewAccountButton).For(v => v.ClickCommand).To(vm => vm.LinkAnotherAccountCommand);
+            set.Bind(_addNewAccountButton).For(nameof(Custom.ButtonWithImage.ClickCommand)).To(vm => vm.AddAcountCommand);
             set.Bind(_accountSettingsLabel).For(v => v.Text).To(vm => vm.VehicleItem.AccountName);
             set.Bind(_dropdownView).For(v => v.AccountName).To(vm => vm.VehicleItem.AccountName);
-            set.Bind(_dropdownView).For(v => v.InvokeOnCommand).To(vm => vm.UnlinkAccountCommandFromProfileVC);
+            set.Bind(_dropdownView).For(v => v.InvokeOnCommand).To(vm => vm.ShowUnlinkAlertCommand);
 
             set.Bind(_dropdownView).For(v => v.IsOpenChanged).To(vm => vm.DropdownIsOpenChanged);
             set.Bind(this).For(nameof(UpdateAccountDropdown)).To(vm => vm.VisibleDropdownToggle);
-            set.Bind(this).For(nameof(Interaction)).To(vm => vm.UnlinkDialogRequest);
+            set.Bind(this).For(nameof(Interaction)).To(vm => vm.Interaction);
             set.Bind(_accountInfoView).For(v => v.Car).To(vm => vm.VehicleItem);
 
             set.Bind(_contactInformationButton.Label).For(v => v.Text).To(vm => vm.ContactInformationText);
@@ -354,22 +355,22 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_privacyAndLegalLabel).For(v => v.Text).To(vm => vm.PrivacyAndLegalLabelText);
             set.Bind(_viewPrivacySecurityInfoButton).For(v => v.Title).To(vm => vm.PrivacyAndMobileSecurityInfoText);
             set.Bind(_dataSharingPermissionsButton.Label).For(v => v.Text).To(vm => vm.DataSharingPermissionsText);
-            set.Bind(_dataSharingPermissionsButton.Switch).For(v => v.On).To(vm => vm.AreDataSharingPermissionsEnabled);
+            set.Bind(_dataSharingPermissionsButton.Switch).For(v => v.On).To(vm => vm.ToggleDataShare);
             set.Bind(_viewTermsAndConditionsButton).For(v => v.Title).To(vm => vm.ViewTermsAndConditionsText);
             set.Bind(_documentsAndFormsButton).For(v => v.Title).To(vm => vm.DocumentsAndFormsText);
             set.Bind(_logoutButton).For(v => v.Title).To(vm => vm.LogoutButtonText);
-            set.Bind(_paperlessBillingButton.Label).For(v => v.Text).To(vm => vm.PaperlessBillingText);
+            set.Bind(_paperlessBillingButton.Label).For(v => v.Text).To(vm => vm.PaperlessBillingSwitchText);
             set.Bind(_paperlessBillingButton.Switch)
                 .For(v => v.On)
-                .To(vm => vm.ArePaperlessBillingEnabled);
+                .To(vm => vm.PaperlessToggle);
             set.Bind(_provideFeedbackButton).For(v => v.Title).To(vm => vm.ProvideFeedbackText);
-            set.Bind(_provideFeedbackButton).For(v => v.ClickCommand).To(vm => vm.ProvideFeedbackCommand);
+            set.Bind(_provideFeedbackButton).For(v => v.ClickCommand).To(vm => vm.AlwaysOnFeedbackSurveyCommand);
             set.Bind(_screenTapGestureRecognizer).For(v => v.Enabled).To(vm => vm.ShouldDetectViewTaps);
-            set.Bind(_provideFeedbackButton).For(v => v.Visible).To(vm => vm.IsProvideFeedbackButtonVisible);
+            set.Bind(_provideFeedbackButton).For(v => v.Visible).To(vm => vm.CanShowFeedbackButton);
 
             set.Bind(_unlinkAccountButton)
                 .For(v => v.ClickCommand)
-                .To(vm => vm.UnlinkAccountCommand);
+                .To(vm => vm.ShowUnlinkAlertCommand);
             set.Bind(_unlinkAccountButton)
                 .For(v => v.TitleColor)
                 .To(vm => vm.IsUnlinkAccountButtonEnabled)
@@ -394,7 +395,7 @@ namespace PrisaLix.Mobile.iOS.Views
             _dropdownView.IsOpen = !_dropdownView.IsOpen;
             // The scroll uses the dropdown's frame from before the toggle has been laid out,
             // offset by 75 points.
-            ScrollView.ScrollRectToVisible(_dropdownView.Frame, yOffset: 75, animated: true);
+            KeyboardFriendlyScrollView.ScrollRectToVisible(_dropdownView.Frame, yOffset: 75, animated: true);
             ViewModel.DropdownIsOpenChanged();
 
             // Keyboard is inferred when this view is shorter than the tab bar controller's view

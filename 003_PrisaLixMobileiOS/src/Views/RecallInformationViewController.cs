@@ -1,7 +1,8 @@
+using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Applications;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Base;
+using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
 using UIKit;
@@ -92,7 +93,7 @@ namespace PrisaLix.Mobile.iOS.Views
             {
                 LayoutMarginsRelativeArrangement = true,
                 StackLayoutMargins = new UIEdgeInsets(0, 32, 8, 32),
-                Subviews = new UIView[]
+                Views = new UIView[]
                 {
                     _recallInformationDivider,
                     _recallBullet1,
@@ -140,15 +141,15 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             var bindings = this.CreateBindingSet<RecallInformationViewController, RecallInformationViewModel>();
 
-            bindings.Bind(_recallBullet1).For(v => v.Text).To(vm => vm.RecallMessage);
+            bindings.Bind(_recallBullet1).For(v => v.Text).To(vm => vm.RecallInformationBullet1);
 
             bindings.Bind(_recallSiteButton).For("Title").To(vm => vm.RecallButtonText);
 
             bindings.Bind(_exitButton).For("Title").To(vm => vm.ExitButtonText);
 
             // Both buttons run the same command, so the command's handler must tell them apart.
-            bindings.Bind(_recallSiteButton).To(vm => vm.RecallInformationOptionCommand);
-            bindings.Bind(_exitButton).To(vm => vm.RecallInformationOptionCommand);
+            bindings.Bind(_recallSiteButton).To(vm => vm.ShowRecallsInWebViewCommand);
+            bindings.Bind(_exitButton).To(vm => vm.ExitRecallInformationCommand);
 
             bindings.Apply();
         }

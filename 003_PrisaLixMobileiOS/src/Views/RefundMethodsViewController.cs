@@ -4,6 +4,7 @@ using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding;
 using MvvmCross.Platforms.Ios.Presenters.Attributes;
 using UIKit;
 
@@ -183,26 +184,26 @@ namespace PrisaLix.Mobile.iOS.Views
                 .To(vm => vm.ViewHeaderText);
 
             set.Bind(_addRefundMethodButton)
-                .For(v => v.Title)
+                .For(v => v.BindButtonText())
                 .To(vm => vm.AddRefundMethodButtonText);
 
             set.Bind(_sendCheckButton)
-                .For(v => v.Title)
+                .For(v => v.BindButtonText())
                 .To(vm => vm.SendCheckButtonText);
 
             // The title binding and the click binding for each button are separate entries and
             // must both be kept.
             set.Bind(_addRefundMethodButton)
                 .For(v => v.BindClick())
-                .To(vm => vm.AddRefundMethodCommand);
+                .To(vm => vm.GoToFundingPortalCommand);
 
             set.Bind(_sendCheckButton)
                 .For(v => v.BindClick())
-                .To(vm => vm.SendCheckCommand);
+                .To(vm => vm.SelectMailRefundCommand);
 
             set.Bind(_cancelButton)
-                .For(v => v.Title)
-                .To(vm => vm.CancelLabelText);
+                .For(v => v.BindButtonText())
+                .To(vm => vm.CancelButtonText);
 
             set.Bind(_cancelButton)
                .For(v => v.BindClick())

@@ -5,6 +5,7 @@ using PrisaLix.Mobile.iOS.Converters;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding;
 using MvvmCross.Platforms.Ios.Presenters.Attributes;
 using UIKit;
 
@@ -163,20 +164,20 @@ namespace PrisaLix.Mobile.iOS.Views
                 .To(vm => vm.RemoveSmsText);
 
             set.Bind(_removeTextVerificationButton)
-                .For(v => v.Title)
+                .For(v => v.BindButtonText())
                 .To(vm => vm.RemoveTextVerificationButtonTitle);
 
             set.Bind(_removeTextVerificationButton)
                 .For(v => v.BindClick())
-                .To(vm => vm.RemoveTextVerificationCommand);
+                .To(vm => vm.RemoveSmsMfaCommand);
 
             set.Bind(_cancelButton)
-               .For(v => v.Title)
+               .For(v => v.BindButtonText())
                .To(vm => vm.CancelLabelText);
 
             set.Bind(_cancelButton)
                 .For(v => v.BindClick())
-                .To(vm => vm.CancelCommand);
+                .To(vm => vm.OnGoBackCommand);
 
             set.Bind(_warningIcon)
                 .For(v => v.Image)

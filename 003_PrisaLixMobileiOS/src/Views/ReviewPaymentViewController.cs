@@ -12,6 +12,7 @@ using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels;
 using UIKit;
 using MvvmCross.Platforms.Ios.Binding;
+using MvvmCross.Binding.BindingContext;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -78,10 +79,10 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             var bindingSet = this.CreateBindingSet<ReviewPaymentViewController, ReviewPaymentViewModel>();
 
-            bindingSet.Bind(_emailTextField).To(vm => vm.UserEmail);
-            bindingSet.Bind(_totalDueLabel).To(vm => vm.PaymentInfo.AmountDue);
-            bindingSet.Bind(_termsAndConditionsValidationView).For(v => v.Hidden).To(vm => vm.IsTermsAndConditionsValid);
-            bindingSet.Bind(_emailValidationView).For(v => v.Hidden).To(vm => vm.IsValidEmail);
+            bindingSet.Bind(_emailTextField).To(vm => vm.EmailField);
+            bindingSet.Bind(_totalDueLabel).To(vm => vm.AmountDue);
+            bindingSet.Bind(_termsAndConditionsValidationView).For(v => v.Hidden).To(vm => vm.TermsAndConditionsField.IsValid);
+            bindingSet.Bind(_emailValidationView).For(v => v.Hidden).To(vm => vm.EmailField.IsValid);
 
             var infoTransformation = new PaymentInfoDataTransformation();
 
@@ -89,10 +90,10 @@ namespace PrisaLix.Mobile.iOS.Views
             // value.
             bindingSet.Bind(_paymentInfoView.AccountNumberValue).To(vm => vm.PaymentInfo).WithConversion(infoTransformation);
 
-            bindingSet.Bind(_termsOfServiceCheckbox).For(v => v.Checked).To(vm => vm.IsTermsAndConditionsChecked);
-            bindingSet.Bind(_submitPaymentButton.InnerButton).To(vm => vm.SubmitPaymentCommand);
+            bindingSet.Bind(_termsOfServiceCheckbox).For(v => v.Checked).To(vm => vm.TermsAndConditionsField.Value);
+            bindingSet.Bind(_submitPaymentButton.InnerButton).To(vm => vm.CompletePaymentCommand);
 
-            bindingSet.Bind(this).For(v => v.Interaction).To(vm => vm.Interaction);
+            bindingSet.Bind(this).For(nameof(Interaction)).To(vm => vm.Interaction);
 
             bindingSet.Apply();
         }

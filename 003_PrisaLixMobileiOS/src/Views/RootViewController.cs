@@ -1,9 +1,6 @@
 using PrisaLix.Mobile.Core.Localization;
-using PrisaLix.Mobile.Core.Utilities.Analytics;
 using PrisaLix.Mobile.Core.ViewModels;
-using MvvmCross.Extensions;
 using PrisaLix.Mobile.iOS.Helpers;
-using PrisaLix.Mobile.iOS.Presenters;
 using PrisaLix.Mobile.iOS.Themes;
 using Serilog;
 using MvvmCross;

@@ -4,6 +4,7 @@ using CoreGraphics;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Themes;
+using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
@@ -30,7 +31,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 .Build())
             {
             };
-            ContentView.AddSubview(collectionTitleLabel);
+            MainStackView.AddSubview(collectionTitleLabel);
 
             var sheetBody = new PaddedTextView(Style.SheetTextView, new Padding.Builder()
                 .SetTop(Layout.STANDARD_PADDING / 2)
@@ -46,28 +47,28 @@ namespace PrisaLix.Mobile.iOS.Views
             layer.Frame = new CGRect(0, 0, View.Frame.Width, View.Frame.Height);
             layer.Colors = new CGColor[] { Theme.Current.Style(Style.Base).BackgroundColor.CGColor, Theme.Current.Style(Style.Secondary).BackgroundColor.CGColor, Theme.Current.Style(Style.Base).BackgroundColor.CGColor };
             // Inserted at index 1 so it sits above the first existing sublayer and below the rest.
-            ContentView.Layer.InsertSublayer(layer, 1);
+            MainStackView.Layer.InsertSublayer(layer, 1);
 
-            ContentView.AddSubview(sheetBody);
+            MainStackView.AddSubview(sheetBody);
 
-            ContentView.AddConstraints(
-                collectionTitleLabel.AtTopOf(ContentView),
-                collectionTitleLabel.WithRelativeHeight(ContentView, 0.2f),
-                collectionTitleLabel.AtLeftOf(ContentView),
-                collectionTitleLabel.AtRightOf(ContentView),
+            MainStackView.AddConstraints(
+                collectionTitleLabel.AtTopOf(MainStackView),
+                collectionTitleLabel.WithRelativeHeight(MainStackView, 0.2f),
+                collectionTitleLabel.AtLeftOf(MainStackView),
+                collectionTitleLabel.AtRightOf(MainStackView),
 
-                sheetBody.WithRelativeHeight(ContentView, 0.7f),
-                sheetBody.AtLeftOf(ContentView),
-                sheetBody.AtRightOf(ContentView),
-                sheetBody.AtBottomOf(ContentView)
+                sheetBody.WithRelativeHeight(MainStackView, 0.7f),
+                sheetBody.AtLeftOf(MainStackView),
+                sheetBody.AtRightOf(MainStackView),
+                sheetBody.AtBottomOf(MainStackView)
             );
             var set = this.CreateBindingSet<SmsDisclaimerViewController, SmsDisclaimerViewModel>();
 
-            set.Bind(ModalTitleLabel).For(v => v.Text).To(vm => vm.TitleLabelText);
-            set.Bind(collectionTitleLabel).For(v => v.Text).To(vm => vm.CollectionDayTitle);
-            set.Bind(sheetBody).For(v => v.NSAttributedText).To(vm => vm.ContentBodyText).WithConversion("AnnotatedTextValueToStringConverter");
+            set.Bind(ModalTitleLabel).For(v => v.Text).To(vm => vm.Title);
+            set.Bind(collectionTitleLabel).For(v => v.Text).To(vm => vm.Title);
+            set.Bind(sheetBody).For(v => v.AttributedText).To(vm => vm.BodyText).WithConversion("AnnotatedTextValueToStringConverter");
             set.Bind(this).For(v => v.StyleId).To(vm => vm.ModalStyle);
-            set.Bind(DoneButton).For(v => v.Title).To(vm => vm.CloseButtonText);
+            set.Bind(CancelButton).For("Title").To(vm => vm.CancelButtonText);
             set.Apply();
         }
     }

@@ -1,7 +1,9 @@
+using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding;
 using MvvmCross.Platforms.Ios.Views;
 using UIKit;
 
@@ -20,16 +22,16 @@ namespace PrisaLix.Mobile.iOS.Views
             base.CreateConstraints();
             // The buttons are created in DrawSendAnotherCode, which must run before the
             // constraints are added.
-            _useDifferentPhoneButton.Width().EqualTo().WidthOf(formStackView);
-            _useEmailMfaButton.Width().EqualTo().WidthOf(formStackView);
+            _useDifferentPhoneButton.Width().EqualTo().WidthOf(_mfaStack);
+            _useEmailMfaButton.Width().EqualTo().WidthOf(_mfaStack);
         }
 
         protected sealed override void CreateBindings(MvxFluentBindingDescriptionSet<IMvxIosView<SmsMfaViewModel>, SmsMfaViewModel> set)
         {
             // Bind the buttons to the view model
-            set.Bind(primaryButton).For(c => c.BindTap()).To(vm => vm.VerifyWithCodeCommand);
-            set.Bind(secondaryButton).For(c => c.BindTap()).To(vm => vm.SendAnotherCodeCommand);
-            set.Bind(_useDifferentPhoneButton).For(c => c.BindTap()).To(vm => vm.UseDifferentPhoneCommand);
+            set.Bind(_continueToDashboardButton).For(c => c.BindTap()).To(vm => vm.VerifyMfaAsyncCommand);
+            set.Bind(_sendAnotherCodeButton).For(c => c.BindTap()).To(vm => vm.SendAnotherMfaCodeAsyncCommand);
+            set.Bind(_useDifferentPhoneButton).For(c => c.BindTap()).To(vm => vm.GoToPhoneEntryAsyncCommand);
             set.Bind(_useDifferentPhoneButton).For(c => c.BindButtonText()).To(vm => vm.UseDifferentPhone);
             set.Bind(_useEmailMfaButton).For(c => c.BindTap()).To(vm => vm.UseEmailMfaCommand);
             set.Bind(_useEmailMfaButton).For(c => c.BindButtonText()).To(vm => vm.UseEmail);
@@ -39,17 +41,17 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             base.DrawSendAnotherCode();
 
-            _useDifferentPhoneButton = new PaddedButton(PaddedButtonType.Tertiary);
+            _useDifferentPhoneButton = new PaddedButton(PaddedButton.PaddedButtonType.Tertiary);
             _useDifferentPhoneButton.AccessibilityIdentifier = SmsMfaElementId.UseDifferentPhoneButton;
             _useDifferentPhoneButton.BorderColor = UIColor.GALROTECVeryLightGrayColor();
-            headerStack.AddView(_useDifferentPhoneButton);
+            _mfaStack.AddArrangedSubview(_useDifferentPhoneButton);
 
-            _useEmailMfaButton = new PaddedButton(PaddedButtonType.Tertiary);
+            _useEmailMfaButton = new PaddedButton(PaddedButton.PaddedButtonType.Tertiary);
             _useEmailMfaButton.AccessibilityIdentifier = SmsMfaElementId.UseEmailButton;
             _useEmailMfaButton.BorderColor = UIColor.GALROTECVeryLightGrayColor();
             // Both extra buttons go into the header stack below the base's send-another-code
             // content.
-            headerStack.AddView(_useEmailMfaButton);            
+            _mfaStack.AddArrangedSubview(_useEmailMfaButton);            
         }
     }
 }

@@ -2,6 +2,7 @@ using Cirrious.FluentLayouts.Touch;
 using CoreAnimation;
 using CoreGraphics;
 using Foundation;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Themes;
@@ -48,6 +49,8 @@ namespace PrisaLix.Mobile.iOS.Views
 
         private PaddedButton _chatButton;
         private PaddedButton _customerSupportButton;
+
+        private readonly UIActivityIndicatorView _spinner = new UIActivityIndicatorView(UIActivityIndicatorViewStyle.Gray);
 
         /// <summary>
         /// This screen is the support page itself, so it hides the live chat icon.
@@ -100,17 +103,17 @@ namespace PrisaLix.Mobile.iOS.Views
                 _spinner.WithSameTop(View),
                 _spinner.WithSameCenterX(View),
 
-                ScrollView.AtTopOf(View),
-                ScrollView.AtRightOf(View),
-                ScrollView.AtLeftOf(View),
-                ScrollView.WithRelativeWidth(View, 1f),
+                KeyboardFriendlyScrollView.AtTopOf(View),
+                KeyboardFriendlyScrollView.AtRightOf(View),
+                KeyboardFriendlyScrollView.AtLeftOf(View),
+                KeyboardFriendlyScrollView.WithRelativeWidth(View, 1f),
 
-                _supportContentStackView.AtTopOf(ScrollView),
-                _supportContentStackView.WithAlignCenterY(ScrollView),
-                _supportContentStackView.AtBottomOf(ScrollView),
-                _supportContentStackView.AtRightOf(ScrollView),
-                _supportContentStackView.AtLeftOf(ScrollView),
-                _supportContentStackView.WithRelativeWidth(ScrollView, 1f),
+                _supportContentStackView.AtTopOf(KeyboardFriendlyScrollView),
+                _supportContentStackView.WithSameCenterY(KeyboardFriendlyScrollView),
+                _supportContentStackView.AtBottomOf(KeyboardFriendlyScrollView),
+                _supportContentStackView.AtRightOf(KeyboardFriendlyScrollView),
+                _supportContentStackView.AtLeftOf(KeyboardFriendlyScrollView),
+                _supportContentStackView.WithRelativeWidth(KeyboardFriendlyScrollView, 1f),
 
                 _chatMessageLabel.WithRelativeHeight(_supportContentStackView, 0.1f),
                 _chatButton.WithRelativeHeight(_supportContentStackView, 0.1f),
@@ -131,17 +134,17 @@ namespace PrisaLix.Mobile.iOS.Views
             var set = this.CreateBindingSet<SupportTabViewController, SupportTabViewModel>();
 
             set.Bind(_chatMessageHeadingLabel).For(v => v.Text).To(vm => vm.ChatMessageHeadingText);
-            set.Bind(_chatButton).For(v => v.Title).To(vm => vm.ChatButtonText);
+            set.Bind(_chatButton).For("Text").To(vm => vm.ChatButtonText);
             set.Bind(_chatMessageLabel).For(v => v.Text).To(vm => vm.ChatMessageText);
             set.Bind(_faqLabel).For(v => v.Text).To(vm => vm.FAQText);
             set.Bind(_faqSupportButton).For(v => v.Title).To(vm => vm.FAQButtonText);
-            set.Bind(_faqSupportButton).For(v => v.ClickCommand).To(vm => vm.ScreenSelectedCommand).CommandParameter(ScreenState.Faq);
+            set.Bind(_faqSupportButton).For("ClickCommand").To(vm => vm.OpenUrlInBrowserCommand).CommandParameter(Urls.FaqUrl);
 
             set.Bind(_contactUsLabel).For(v => v.Text).To(vm => vm.ContactUsText);
             set.Bind(_contactUsButton).For(v => v.Title).To(vm => vm.ContactUsButtonText);
-            set.Bind(_contactUsButton).For(v => v.ClickCommand).To(vm => vm.ScreenSelectedCommand).CommandParameter(ScreenState.ContactUs);
+            set.Bind(_contactUsButton).For("ClickCommand").To(vm => vm.OpenUrlInBrowserCommand).CommandParameter(Urls.ContactUsUrl);
 
-            set.Bind(_chatButton).For(v => v.ClickCommand).To(vm => vm.StartChatCommand);
+            set.Bind(_chatButton).For(v => v.ButtonClickCommand).To(vm => vm.ChatCommand);
 
             set.Bind(_connectWithUsLabel).For(v => v.Text).To(vm => vm.ConnectWithUsText);
 
@@ -151,8 +154,8 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_weekendLabel).For(v => v.Text).To(vm => vm.WeekendLabelText);
             set.Bind(_weekendHoursLabel).For(v => v.Text).To(vm => vm.WeekendHoursText);
             set.Bind(_customerSupportMessageLabel).For(v => v.Text).To(vm => vm.CustomerSupportMessageText);
-            set.Bind(_customerSupportButton).For(v => v.Title).To(vm => vm.CustomerCareButtonText);
-            set.Bind(_customerSupportButton).For(v => v.ClickCommand).To(vm => vm.CallOrEmailSupportCommand);
+            set.Bind(_customerSupportButton).For("Text").To(vm => vm.CustomerCareButtonText);
+            set.Bind(_customerSupportButton).For(v => v.ButtonClickCommand).To(vm => vm.GoToPhoneCommand);
 
             set.Apply();
         }
@@ -172,7 +175,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 Axis = UILayoutConstraintAxis.Vertical,
                 Alignment = UIStackViewAlignment.Fill,
                 Distribution = UIStackViewDistribution.EqualSpacing,
-                Subviews = new UIView[]
+                Views = new UIView[]
                 {
                     _chatMessageHeadingLabel,
                     _chatMessageLabel,
@@ -189,7 +192,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 }
             };
 
-            ScrollView.AddSubview(_supportContentStackView);
+            KeyboardFriendlyScrollView.AddSubview(_supportContentStackView);
         }
 
         private void CreateContactUsView()
@@ -213,7 +216,7 @@ namespace PrisaLix.Mobile.iOS.Views
             {
                 Axis = UILayoutConstraintAxis.Horizontal,
                 Alignment = UIStackViewAlignment.Center,
-                Subviews = new UIView[]
+                Views = new UIView[]
                 {
                     _weekdayLabel,
                     _weekdayHoursLabel
@@ -224,7 +227,7 @@ namespace PrisaLix.Mobile.iOS.Views
             {
                 Axis = UILayoutConstraintAxis.Horizontal,
                 Alignment = UIStackViewAlignment.Center,
-                Subviews = new UIView[]
+                Views = new UIView[]
                 {
                     _weekendLabel,
                     _weekendHoursLabel
@@ -236,7 +239,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 Axis = UILayoutConstraintAxis.Vertical,
                 Alignment = UIStackViewAlignment.Fill,
                 Distribution = UIStackViewDistribution.Fill,
-                Subviews = new UIView[]
+                Views = new UIView[]
                 {
                     _hoursLabel,
                     weekdayRowStack,
@@ -248,7 +251,7 @@ namespace PrisaLix.Mobile.iOS.Views
         private void CreateFaqView()
         {
             // An empty image replaces the button's icon.
-            _faqSupportButton.Icon = new UIImage();
+            _faqSupportButton.ImageView.Image = new UIImage();
         }
     }
 }

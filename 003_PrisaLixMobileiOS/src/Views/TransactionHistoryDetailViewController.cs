@@ -1,13 +1,11 @@
 using System;
 using UIKit;
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Applications;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
-using PrisaLix.Mobile.iOS.Resources;
 using PrisaLix.Mobile.iOS.Extensions;
 using CoreGraphics;
-using PrisaLix.Mobile.Core.Core.ValueConverters;
 using MvvmCross.Binding.BindingContext;
 
 namespace PrisaLix.Mobile.iOS.Views
@@ -117,7 +115,7 @@ namespace PrisaLix.Mobile.iOS.Views
 			// then check number and amount.
 			_processedPaymentStack = new StackView
 			{
-				Subviews = new UIView[]
+				Views = new UIView[]
 				{
 					_effectiveDateValueView,
 					_transactionDescriptionValueView,
@@ -175,13 +173,13 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             var bindings = this.CreateBindingSet<TransactionHistoryDetailViewController, TransactionHistoryDetailViewModel>();
 
-			bindings.Bind(_effectiveDateValueView).For(v => v.Value).To(vm => vm.EffectiveDate);
-			bindings.Bind(_transactionDescriptionValueView).For(v => v.Value).To(vm => vm.TransactionDescription);
-			bindings.Bind(_principlePaidValueView).For(v => v.Value).To(vm => vm.PrinciplePaid);
-			bindings.Bind(_interestPaidValueView).For(v => v.Value).To(vm => vm.InterestPaid);
-			bindings.Bind(_lateFeesPaidValueView).For(v => v.Value).To(vm => vm.LateFeesPaid);
-			bindings.Bind(_checkNumberValueView).For(v => v.Value).To(vm => vm.CheckNumber);
-			bindings.Bind(_transactionAmountValueView).For(v => v.Value).To(vm => vm.TransactionAmount);
+			bindings.Bind(_effectiveDateValueView).For(v => v.Value).To(vm => vm.SelectedHistoryEntry.TransactionEffectiveDate);
+			bindings.Bind(_transactionDescriptionValueView).For(v => v.Value).To(vm => vm.SelectedHistoryEntry.TransactionShortDescription);
+			bindings.Bind(_principlePaidValueView).For(v => v.Value).To(vm => vm.PrincipalPaid);
+			bindings.Bind(_interestPaidValueView).For(v => v.Value).To(vm => vm.InterestOrMonthlyPayment);
+			bindings.Bind(_lateFeesPaidValueView).For(v => v.Value).To(vm => vm.LateFees);
+			bindings.Bind(_checkNumberValueView).For(v => v.Value).To(vm => vm.SelectedHistoryEntry.CheckNumber);
+			bindings.Bind(_transactionAmountValueView).For(v => v.Value).To(vm => vm.FormattedTransactionAmount);
 
 			bindings.Apply();
         }

@@ -1,10 +1,9 @@
-using PrisaLix.Mobile.Core.Core.Converters;
-using PrisaLix.Mobile.Core.Core.ValueConverters;
+using Cirrious.FluentLayouts.Touch;
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Applications;
-using PrisaLix.Mobile.iOS.Resources;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Base;
+using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross;
 using MvvmCross.Binding.BindingContext;
@@ -53,7 +52,7 @@ namespace PrisaLix.Mobile.iOS.Views
 			base.ViewDidLoad();
 			// Subscribed once the view has loaded; every open or close of the dropdown animates
 			// the layout.
-			_dropdownView.IsVisibleChanged += DropdownVisibilityChanged;
+			_dropdownView.VisibilityChanged += DropdownVisibilityChanged;
 		}
 
 	    public override sealed void ViewWillAppear(bool animated)
@@ -62,14 +61,14 @@ namespace PrisaLix.Mobile.iOS.Views
 
 	        // The account-info tap recognizer is added only while the screen is visible and
 	        // removed in ViewWillDisappear, so it is never registered twice.
-	        AddGestureRecognizer(_accountInfoTapGestureRecognizer);
+	        View.AddGestureRecognizer(_accountInfoTapGestureRecognizer);
 	    }
 
 	    public override sealed void ViewWillDisappear(bool animated)
 	    {
 	        base.ViewWillDisappear(animated);
 
-	        RemoveGestureRecognizer(_accountInfoTapGestureRecognizer);
+	        View.RemoveGestureRecognizer(_accountInfoTapGestureRecognizer);
 	    }
 
 	    protected override sealed void CreateView()
@@ -94,7 +93,7 @@ namespace PrisaLix.Mobile.iOS.Views
             paymentHistoryHeaderStyles.StartTag = "{{";
             paymentHistoryHeaderStyles.EndTag = "}}";
             paymentHistoryHeaderStyles.StyleConverter = new DynamicStyleConverter();
-            paymentHistoryHeaderStyles.AddStyle("#" + nameof(ViewModel.PrintPdfOfPayoffQuoteHistoryCommand), LinkFormat.Underline);
+            paymentHistoryHeaderStyles.AddStyle("#" + nameof(ViewModel.PrintPdfCommand), LinkFormat.Underline);
 
 		    // Reads ViewModel during CreateView, so the view model and its header text must
 		    // already be set when the view is built.
@@ -163,7 +162,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 Separator = UITableViewCellSeparatorStyle.None
             };
 
-            informationStack.Subviews = new UIView[]
+            informationStack.Views = new UIView[]
             {
                 _accountNumber,
                 _beginningPrincipalBalance,
@@ -198,13 +197,13 @@ namespace PrisaLix.Mobile.iOS.Views
 	    protected override sealed void CreateBindings()
 	    {
 			var bindings = this.CreateBindingSet<TransactionHistoryViewController, TransactionHistoryViewModel>();
-            bindings.Bind(_source).For(v => v.ItemsSource).To(vm => vm.PayoffQuoteTransactions);
+            bindings.Bind(_source).For(v => v.ItemsSource).To(vm => vm.SelectedAccountTransactionHistory);
 
             //Account selection/button/DropDownView
             bindings.Bind(_accountInfoView).For(v => v.BankName).To(vm => vm.BankName);
             bindings.Bind(_accountInfoView).For(v => v.SelectedVehicle).To(vm => vm.SelectedVehicle);
-			bindings.Bind(_accountInfoView).For(v => v.SelectedAccount).To(vm => vm.SelectedAccountNumber);
-			bindings.Bind(_dropdownView).For(v => v.VehicleInformation).To(vm => vm.VehicleNumbers);
+			bindings.Bind(_accountInfoView).For("ViewModel").To(vm => vm.SelectedAccount);
+			bindings.Bind(_dropdownView).For(v => v.ItemsSource).To(vm => vm.AccountDropdownItems);
 			bindings.Bind(_dropdownView).For(v => v.IsVisible).To(vm => vm.IsVisible);
 
             // The tap recognizer is bound to the view model's toggle command and also calls
@@ -212,14 +211,14 @@ namespace PrisaLix.Mobile.iOS.Views
             bindings.Bind(_accountInfoTapGestureRecognizer).For("Command").To(vm => vm.ToggleAccountVisibilityCommand);
 
             //Transaction Account Information
-            bindings.Bind(_accountNumber).For(v => v.Value).To(vm => vm.FormattedAccountNumber);
-            bindings.Bind(_beginningPrincipalBalance).For(v => v.Value).To(vm => vm.BeginningPrincipalBalance);
-            bindings.Bind(_termInMonths).For(v => v.Value).To(vm => vm.TermInMonths);
-            bindings.Bind(_noteDate).For(v => v.Value).To(vm => vm.NoteDate);
+            bindings.Bind(_accountNumber).For(v => v.Value).To(vm => vm.SelectedAccount.AccountNumberString);
+            bindings.Bind(_beginningPrincipalBalance).For(v => v.Value).To(vm => vm.SelectedAccount.PrincipalBalance);
+            bindings.Bind(_termInMonths).For(v => v.Value).To(vm => vm.SelectedAccount.OriginalTermMonthlyQuantity);
+            bindings.Bind(_noteDate).For(v => v.Value).To(vm => vm.SelectedAccount.ContractDate);
 
             //Print Button
 	        bindings.Bind(_printButton).For("Title").To(vm => vm.PrintPdfOfPayoffQuoteHistoryText);
-	        bindings.Bind(_printButton).To(vm => vm.PrintPdfOfPayoffQuoteHistoryCommand);
+	        bindings.Bind(_printButton).To(vm => vm.PrintPdfCommand);
             
 			bindings.Apply();
 	    }

@@ -2,10 +2,11 @@ using System.Runtime.CompilerServices;
 using Cirrious.FluentLayouts.Touch;
 using Foundation;
 using PrisaLix.Mobile.Core.Extensions;
-using PrisaLix.Mobile.Core.InputValidation;
 using PrisaLix.Mobile.Core.Localization;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.iOS.Extensions;
+using PrisaLix.Mobile.iOS.Converters;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding;
@@ -258,14 +259,14 @@ namespace PrisaLix.Mobile.iOS.Views
 				_workValidationView.Height().EqualTo(Sizes.HeightSmallButton - Sizes.Padding),
 				_cellValidationView.Height().EqualTo(Sizes.HeightSmallButton - Sizes.Padding),
 				
-				_mainContentStack.AtTopOf(ScrollView, Sizes.Padding),
+				_mainContentStack.AtTopOf(KeyboardFriendlyScrollView, Sizes.Padding),
 				_mainContentStack.AtLeadingOf(View, Sizes.Padding),
 				_mainContentStack.AtTrailingOf(View, Sizes.Padding),
 				
 				_bottomStackView.AtTopOf(_phoneInputStack, Sizes.Padding),
 				_bottomStackView.AtLeadingOf(View, Sizes.Padding),
 				_bottomStackView.AtTrailingOf(View, Sizes.Padding),
-				_bottomStackView.AtBottomOf(ScrollView, Sizes.ViewPadding)                
+				_bottomStackView.AtBottomOf(KeyboardFriendlyScrollView, Sizes.ViewPadding)                
 			);
 		}
 
@@ -277,127 +278,127 @@ namespace PrisaLix.Mobile.iOS.Views
 			var set = this.CreateBindingSet<UpdateContactInfoViewController, Core.ViewModels.UpdateContactInfoViewModel>();
 
 			set.Bind(_addressFirstLineTextField).For(v => v.Text)
-				.To(vm => vm.Address1.Value)
+				.To(vm => vm.AddressLineOneField.Value)
 				.TwoWay();
 			set.Bind(_addressSecondLineTextField).For(v => v.Text)
-				.To(vm => vm.Address2.Value)
+				.To(vm => vm.AddressLineTwo)
 				.TwoWay();
 			set.Bind(_cityTextField).For(v => v.Text)
-				.To(vm => vm.City.Value)
+				.To(vm => vm.CityField.Value)
 				.TwoWay();
 			
 			set.Bind(_postalZipCodeTextField).For(v => v.Text)
-				.To(vm => vm.ZipCode.Value)
+				.To(vm => vm.ZipField.Value)
 				.TwoWay();
 			
 			set.Bind(_homeTextField).For(v => v.Text)
-				.To(vm => vm.HomePhoneNumber.Value)
+				.To(vm => vm.HomePhoneField.Value)
 				.TwoWay();
 			set.Bind(_workTextField).For(v => v.Text)
-				.To(vm => vm.WorkPhoneNumber.Value)
+				.To(vm => vm.WorkPhoneField.Value)
 				.TwoWay();
 			set.Bind(_cellTextField).For(v => v.Text)
-				.To(vm => vm.MobilePhoneNumber.Value)
+				.To(vm => vm.CellPhoneField.Value)
 				.TwoWay();
 			
 			set.Bind(_geoRegionButton.Button).For(v => v.Title)
-				.To(vm => vm.GeoRegionSubRegion.Value);
+				.To(vm => vm.GeoRegionField.Value);
 			set.Bind(_geoRegionButton.Dropdown).For(v => v.Table)
-				.To(vm => vm.CountryStatesProvinces)
+				.To(vm => vm.GeoRegionList)
 				.WithConversion(new ConfirmationInputItemConverter(), null);
 			set.Bind(_geoRegionButton.Dropdown).For(v => v.Selected)
-				.To(vm => vm.GeoRegionSubRegion.Value)
+				.To(vm => vm.GeoRegionField.Value)
 				.WithConversion(new ConfirmationInputItemConverter(), null);
 			// The "inverse" parameter tells the converter to invert the result, so the clear
 			// button's visibility is the opposite of what GeoRegionSubRegion.Value alone would
 			// give.
 			set.Bind(_geoRegionButton.Dropdown.ClearButton).For(v => v.BindVisible())
-				.To(vm => vm.GeoRegionSubRegion.Value)
+				.To(vm => vm.GeoRegionField.Value)
 				.WithConversion(new BooleanToVisibilityValueConverter(), "inverse");            
 			set.Bind(_geoRegionButton.Dropdown).For(v => v.DidSelectCleaerCommand)
 				.To(vm => vm.GeoRegionSubRegionClearCommand);            
 			set.Bind(_geoRegionButton.Dropdown).For(v => v.DidSelectCommand)
-				.To(vm => vm.GeoRegionSubRegionSelectCommand);            
+				.To(vm => vm.GoToAccountGeoRegionCommand);            
 			set.Bind(_geoRegionButton.Dropdown).For(v => v.ExpandedChangedCommand)
 				.To(vm => vm.GeoRegionSubRegionExpandedChangedCommand);            
 			// The dropdowns open only while the matching field is enabled.
 			set.Bind(_geoRegionButton.Dropdown).For(v => v.IsExpandable)
-				.To(vm => vm.GeoRegionSubRegion.IsEnabled);
+				.To(vm => vm.GeoRegionField.IsEnabled);
 			set.Bind(_geoRegionButton).For(v => v.InvalidState)
-				.To(vm => vm.GeoRegionSubRegion.IsInvalid);
+				.To(vm => vm.GeoRegionField.ShowMessage);
 			set.Bind(_geoRegionValidationView.ErrorLabel).For(v => v.Text)
-				.To(vm => vm.GeoRegionSubRegion.InlineValidation)
+				.To(vm => vm.GeoRegionField.FirstErrorMessage)
 				.WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_geoRegionValidationView).For(v => v.Visible)
-				.To(vm => vm.GeoRegionSubRegion.IsInvalid);
+				.To(vm => vm.GeoRegionField.ShowMessage);
 
 			set.Bind(_countryButton.Button).For(v => v.Title)
-				.To(vm => vm.Country.Text);
+				.To(vm => vm.CountryField.Text);
 			set.Bind(_countryButton.Dropdown).For(v => v.Table)
-				.To(vm => vm.CountryFormatted)
+				.To(vm => vm.CountryList)
 				.WithConversion(new UpdateContactInfoCountryConverter(), null);
 			// The table uses the formatted country list, while the selection is bound to the raw
 			// Country value converted into an identified object.
 			set.Bind(_countryButton.Dropdown).For(v => v.Selected)
-				.To(vm => vm.Country.Value)
+				.To(vm => vm.CountryField.Value)
 				.WithConversion(new SingleObjectToIdentifiedObjectConverter(), null);
 			set.Bind(_countryButton.Dropdown).For(v => v.DidSelectCommand)
-				.To(vm => vm.CountrySelectCommand);            
+				.To(vm => vm.OnSelectCountryCommand);            
 			set.Bind(_countryButton.Dropdown).For(v => v.ExpandedChangedCommand)
 				.To(vm => vm.CountryExpandedChangedCommand);            
 			set.Bind(_countryButton.Dropdown).For(v => v.IsExpandable)
-				.To(vm => vm.Country.IsEnabled);
+				.To(vm => vm.CountryField.IsEnabled);
 			set.Bind(_countryButton).For(v => v.InvalidState)
-				.To(vm => vm.Country.IsInvalid);
+				.To(vm => vm.CountryField.ShowMessage);
 			set.Bind(_countryValidationView.ErrorLabel).For(v => v.Text)
-				.To(vm => vm.Country.InlineValidation)
+				.To(vm => vm.CountryField.FirstErrorMessage)
 				.WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_countryValidationView).For(v => v.Visible)
-				.To(vm => vm.Country.IsInvalid);
+				.To(vm => vm.CountryField.ShowMessage);
 			
 			set.Bind(_addressFirstLineValidationView.ErrorLabel).For(v => v.Text)
-				.To(vm => vm.Address1.InlineValidation)
+				.To(vm => vm.AddressLineOneField.FirstErrorMessage)
 				.WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_addressFirstLineValidationView).For(v => v.Visible)
-				.To(vm => vm.Address1.IsInvalid);
+				.To(vm => vm.AddressLineOneField.ShowMessage);
 			set.Bind(_cityValidationView.ErrorLabel).For(v => v.Text)
-				.To(vm => vm.City.InlineValidation)
+				.To(vm => vm.CityField.FirstErrorMessage)
 				.WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_cityValidationView).For(v => v.Visible)
-				.To(vm => vm.City.IsInvalid);
+				.To(vm => vm.CityField.ShowMessage);
 			// These region and country validation bindings repeat the ones made above, so each of
 			// those targets is bound twice.
 			set.Bind(_geoRegionValidationView.ErrorLabel).For(v => v.Text)
-				.To(vm => vm.GeoRegionSubRegion.InlineValidation)
+				.To(vm => vm.GeoRegionField.FirstErrorMessage)
 				.WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_geoRegionValidationView).For(v => v.Visible)
-				.To(vm => vm.GeoRegionSubRegion.IsInvalid);
+				.To(vm => vm.GeoRegionField.ShowMessage);
 			set.Bind(_countryValidationView.ErrorLabel).For(v => v.Text)
-				.To(vm => vm.Country.InlineValidation)
+				.To(vm => vm.CountryField.FirstErrorMessage)
 				.WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_countryValidationView).For(v => v.Visible)
-				.To(vm => vm.Country.IsInvalid);
+				.To(vm => vm.CountryField.ShowMessage);
 			set.Bind(_postalZipCodeValidationView.ErrorLabel).For(v => v.Text)
-				.To(vm => vm.ZipCode.InlineValidation)
+				.To(vm => vm.ZipField.FirstErrorMessage)
 				.WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_postalZipCodeValidationView).For(v => v.Visible)
-				.To(vm => vm.ZipCode.IsInvalid);
+				.To(vm => vm.ZipField.ShowMessage);
 			
 			set.Bind(_homeValidationView.ErrorLabel).For(v => v.Text)
-				.To(vm => vm.HomePhoneNumber.InlineValidation)
+				.To(vm => vm.HomePhoneField.FirstErrorMessage)
 				.WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_homeValidationView).For(v => v.Visible)
-				.To(vm => vm.HomePhoneNumber.IsInvalid);
+				.To(vm => vm.HomePhoneField.ShowMessage);
 			set.Bind(_workValidationView.ErrorLabel).For(v => v.Text)
-				.To(vm => vm.WorkPhoneNumber.InlineValidation)
+				.To(vm => vm.WorkPhoneField.FirstErrorMessage)
 				.WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_workValidationView).For(v => v.Visible)
-				.To(vm => vm.WorkPhoneNumber.IsInvalid);
+				.To(vm => vm.WorkPhoneField.ShowMessage);
 			set.Bind(_cellValidationView.ErrorLabel).For(v => v.Text)
-				.To(vm => vm.MobilePhoneNumber.InlineValidation)
+				.To(vm => vm.CellPhoneField.FirstErrorMessage)
 				.WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_cellValidationView).For(v => v.Visible)
-				.To(vm => vm.MobilePhoneNumber.IsInvalid);
+				.To(vm => vm.CellPhoneField.ShowMessage);
 
 			set.Bind(_applyToAllAccountsCheckbox).For(v => v.Selected)
 				.To(vm => vm.ApplyToAllAccounts)
@@ -408,7 +409,7 @@ namespace PrisaLix.Mobile.iOS.Views
 			
 			set.Apply();
 			
-			_updateAccountButton.TouchUpInside += (sender, e) => ((Core.ViewModels.UpdateContactInfoViewModel)ViewModel).UpdateAccountCommand.Execute(null);
+			_updateAccountButton.TouchUpInside += (sender, e) => ((Core.ViewModels.UpdateContactInfoViewModel)ViewModel).UpdateContactInfoCommand.Execute(null);
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Resources;
 using PrisaLix.Mobile.iOS.Services;
 using PrisaLix.Mobile.iOS.Views.Base;
 using MvvmCross.Binding.BindingContext;
@@ -37,7 +36,7 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(ContentTextField.Label).To(vm => vm.LocalizedStrings[ResourceString.PhoneNumberVerificationControlPlaceholder]);
 
             // Bind commands
-            set.Bind(ConfirmationButton).To(vm => vm.UpdatePhoneCommand);
+            set.Bind(ConfirmButton).To(vm => vm.ConfirmCommand);
 
             set.Apply();
         }

@@ -1,18 +1,12 @@
-using PrisaLix.Mobile.Common.Logging;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.iOS.Bindings.Base;
-using PrisaLix.Mobile.iOS.Layout;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Util;
 using PrisaLix.Mobile.iOS.Views.Base;
-using PrisaLix.Mobile.Models.Configuration;
-using PrisaLix.Mobile.Models.Messaging.Args;
-using PrisaLix.Mobile.Models.Messaging.Enums;
-using PrisaLix.Mobile.Models.Ui;
 using LPMessaging;
 using ObjCRuntime;
+using Serilog;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -150,7 +144,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 {
                     NavigationController.SetNavigationBarHidden(false, false);
                 }
-                NavigationController.SetStatusBarStyle(UIStatusBarStyle.LightContent, false);
+                UIApplication.SharedApplication.SetStatusBarStyle(UIStatusBarStyle.LightContent, false);
 
                 // Blanking every title in the stack leaves back buttons without text while the
                 // chat is showing.

@@ -8,6 +8,7 @@ using MvvmCross.Commands;
 using MvvmCross.Platforms.Ios.Binding;
 using Cirrious.FluentLayouts.Touch;
 using System.Drawing;
+using MvvmCross.Binding.BindingContext;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -135,25 +136,25 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             var bindingSet = this.CreateBindingSet<WesternUnionNoticeViewController, WesternUnionNoticeViewModel>();
             bindingSet.Bind(paymentProcessedHeader).To(vm => vm.Completion.Header).WithConversion(VersionCatalog.GetConverter("BlankStringEnglish"));
-            bindingSet.Bind(feePaymentMessage).For(v => v.BindVisible()).To(vm => vm.ShowFeePayment);
+            bindingSet.Bind(feePaymentMessage).For(v => v.BindVisible()).To(vm => vm.IsDebitFeeVisible);
             bindingSet.Bind(feePaymentMessage).To(vm => vm.Completion.HeaderMessage).WithConversion(VersionCatalog.GetConverter("BlankStringEnglish"));
             bindingSet.Bind(feePaymentMessage).For(v => v.LineBreakMode).To(vm => vm.ExceedsSinglelineCharacterCount).WithConversion("MultipleLineBreakMode");
             bindingSet.Bind(paymentDraftedMessage).For(v => v.BindVisible()).To(vm => vm.Completion.ShowPayment);
             bindingSet.Bind(paymentDraftedMessage).To(vm => vm.Completion.PaymentMessage).WithConversion(VersionCatalog.GetConverter("BlankStringEnglish"));
             bindingSet.Bind(paymentDraftedMessage).For(v => v.LineBreakMode).To(vm => vm.ExceedsSinglelineCharacterCount).WithConversion("MultipleLineBreakMode");
-            bindingSet.Bind(clickContinueMessageForDebitPayment).For(v => v.BindVisible()).To(vm => vm.Completion.ShowDebit);
+            bindingSet.Bind(clickContinueMessageForDebitPayment).For(v => v.BindVisible()).To(vm => vm.IsForDebitPayment);
             bindingSet.Bind(clickContinueMessageForDebitPayment).To(vm => vm.Completion.ContinueMessage).WithConversion(VersionCatalog.GetConverter("BlankStringEnglish"));
             bindingSet.Bind(clickContinueMessageForDebitPayment).For(v => v.LineBreakMode).To(vm => vm.ExceedsSinglelineCharacterCount).WithConversion("MultipleLineBreakMode");
-            bindingSet.Bind(clickContinueMessageForManageDebitCards).For(v => v.BindVisible()).To(vm => vm.Completion.ShowCards);
+            bindingSet.Bind(clickContinueMessageForManageDebitCards).For(v => v.BindVisible()).To(vm => vm.IsForManageDebitCards);
             // The debit-payment and manage-cards labels both show ContinueMessage and differ only
             // in which Completion flag shows them.
             bindingSet.Bind(clickContinueMessageForManageDebitCards).To(vm => vm.Completion.ContinueMessage).WithConversion(VersionCatalog.GetConverter("BlankStringEnglish"));
             bindingSet.Bind(clickContinueMessageForManageDebitCards).For(v => v.LineBreakMode).To(vm => vm.ExceedsSinglelineCharacterCount).WithConversion("MultipleLineBreakMode");
-            // InverseBool makes a checked box mean ShowMeAgainState is false.
-            bindingSet.Bind(hideNotice).For(v => v.Checked).To(vm => vm.ShowMeAgainState).WithConversion("InverseBool");
+            // A checked box means the notice is hidden next time.
+            bindingSet.Bind(hideNotice).For(v => v.Checked).To(vm => vm.HideNoticeNextTime.Value);
             bindingSet.Bind(hideNotice.Label).For(v => v.BindVisible()).To(vm => vm.Completion.ShowPayment);
             bindingSet.Bind(hideNotice.Label).To(vm => vm.DontShowMessage);
-            bindingSet.Bind(continueButton.InnerButton).To(vm => vm.ButtonClick);
+            bindingSet.Bind(continueButton.InnerButton).To(vm => vm.ContinueCommand);
 
             bindingSet.Apply();
         }

@@ -120,6 +120,11 @@ namespace PrisaLix.Mobile.Core.Constants
             public const int MfaCodeMaxLength = 6;
         }
 
+        /// <summary>
+        /// The version of the running app.
+        /// </summary>
+        public static string AppVersion => System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version?.ToString() ?? Version.BaseAppVersionNumber;
+
         public static class Version
         {
             public const string BaseAppVersionNumber = "0.0.0";

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Models;
 
 namespace PrisaLix.Mobile.Core.Interfaces
 {
@@ -49,5 +50,10 @@ namespace PrisaLix.Mobile.Core.Interfaces
         /// The event with its variables.
         /// </summary>
         void TrackEvent(AnalyticsEvent analyticsEvent);
+
+        /// <summary>
+        /// Reports that a push notification sent through Adobe was opened.
+        /// </summary>
+        void TrackPushNotification(FCMMessageAdobeNotificationDeliveryMessageId message);
     }
 }

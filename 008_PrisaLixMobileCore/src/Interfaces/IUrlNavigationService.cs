@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using PrisaLix.Mobile.Core.Models;
 using MvvmCross.Navigation;
 
 namespace PrisaLix.Mobile.Core.Interfaces
@@ -14,5 +16,25 @@ namespace PrisaLix.Mobile.Core.Interfaces
         /// <param name="url">the url as a string</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
         void SetViewModelStore(string url);
+
+        /// <summary>
+        /// The push notification waiting to be followed, or null.
+        /// </summary>
+        NotificationRequest NotificationRequest { get; set; }
+
+        /// <summary>
+        /// Follows the notification's request.
+        /// </summary>
+        void ProcessNotificationRequest(NotificationRequest request);
+
+        /// <summary>
+        /// The payload of the waiting "5-day payment" notification, or null.
+        /// </summary>
+        IDictionary<string, object> Get5DayPayment();
+
+        /// <summary>
+        /// Drops the waiting notification.
+        /// </summary>
+        void ClearNotificationRequest();
     }
 }

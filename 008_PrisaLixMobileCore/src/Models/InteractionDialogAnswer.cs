@@ -8,6 +8,12 @@ namespace PrisaLix.Mobile.Core.Models
         #region Properties
 
         /// <summary>
+        /// The answers of a yes/no dialog.
+        /// </summary>
+        public static readonly InteractionDialogAnswer POSITIVE = new InteractionDialogAnswer { OptionResult = DialogOptionResult.Yes };
+        public static readonly InteractionDialogAnswer NEGATIVE = new InteractionDialogAnswer { OptionResult = DialogOptionResult.CANCEL };
+
+        /// <summary>
         /// Gets or sets the option result.
         /// </summary>
         /// <value>

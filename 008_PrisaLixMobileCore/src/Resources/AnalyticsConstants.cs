@@ -5,6 +5,12 @@ namespace PrisaLix.Mobile.Core.Resources
     /// </summary>
     public static class AnalyticsConstants
     {
+        public const string LoanNumberMD5 = "LoanNumberMD5";
+        public const string DeviceType = "DeviceType";
+        public const string iPhone = "iPhone";
+        public const string AppVersion = "AppVersion";
+        public const string FCMInstanceId = "FCMInstanceId";
+
         public static class Pages
         {
             public const string PAGE_VIEW_PAPERLESS = "Paperless";

@@ -33,5 +33,6 @@ namespace PrisaLix.Mobile.Core.Resources
         public static string Unlink_Question_Message => AppSession.AppResources.GetString(nameof(Unlink_Question_Message));
         public static string No => AppSession.AppResources.GetString(nameof(No));
         public static string Yes => AppSession.AppResources.GetString(nameof(Yes));
+        public static string WelraRaSubtextCancel => AppSession.AppResources.GetString(nameof(WelraRaSubtextCancel));
     }
 }

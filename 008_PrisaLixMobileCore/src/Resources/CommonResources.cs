@@ -36,5 +36,33 @@ namespace PrisaLix.Mobile.Core.Resources
         public static string TransactionHistoryDetailPaidInterestText => AppSession.AppResources.GetString(nameof(TransactionHistoryDetailPaidInterestText));
         public static string TransactionHistoryDetailPaidLateFeesText => AppSession.AppResources.GetString(nameof(TransactionHistoryDetailPaidLateFeesText));
         public static string TransactionHistoryDetailPaidPrincipalText => AppSession.AppResources.GetString(nameof(TransactionHistoryDetailPaidPrincipalText));
+        public static string SmsEnrollSuccessHeaderTitle => AppSession.AppResources.GetString(nameof(SmsEnrollSuccessHeaderTitle));
+        public static string SmsEnrollSuccessContent => AppSession.AppResources.GetString(nameof(SmsEnrollSuccessContent));
+        public static string ContinueFinalButtonText => AppSession.AppResources.GetString(nameof(ContinueFinalButtonText));
+        public static string VerificationRemovedHeaderText => AppSession.AppResources.GetString(nameof(VerificationRemovedHeaderText));
+        public static string ConfirmRemoveSms_CloseButtonLabel => AppSession.AppResources.GetString(nameof(ConfirmRemoveSms_CloseButtonLabel));
+        public static string RemoveSmsLabelText => AppSession.AppResources.GetString(nameof(RemoveSmsLabelText));
+        public static string RemoveSmsText => AppSession.AppResources.GetString(nameof(RemoveSmsText));
+        public static string RemoveTextVerificationButtonTitle => AppSession.AppResources.GetString(nameof(RemoveTextVerificationButtonTitle));
+        public static string RemoveSmsMfa_CancelLabelText => AppSession.AppResources.GetString(nameof(RemoveSmsMfa_CancelLabelText));
+        public static string RefundMethods_ViewHeaderText => AppSession.AppResources.GetString(nameof(RefundMethods_ViewHeaderText));
+        public static string RefundMethods_CopyLabelText => AppSession.AppResources.GetString(nameof(RefundMethods_CopyLabelText));
+        public static string AddRefundMethodButtonText => AppSession.AppResources.GetString(nameof(AddRefundMethodButtonText));
+        public static string SendCheckButtonText => AppSession.AppResources.GetString(nameof(SendCheckButtonText));
+        public static string RecallInformation_ExitButtonText => AppSession.AppResources.GetString(nameof(RecallInformation_ExitButtonText));
+        public static string PaymentHistoryHeaderText => AppSession.AppResources.GetString(nameof(PaymentHistoryHeaderText));
+        public static string PrintPdfOfPayoffQuoteHistoryText => AppSession.AppResources.GetString(nameof(PrintPdfOfPayoffQuoteHistoryText));
+        public static string EnterPhonePageTitle => AppSession.AppResources.GetString(nameof(EnterPhonePageTitle));
+        public static string EnterPhoneText => AppSession.AppResources.GetString(nameof(EnterPhoneText));
+        public static string SmsMfa_UseDifferentPhone => AppSession.AppResources.GetString(nameof(SmsMfa_UseDifferentPhone));
+        public static string SmsMfa_UseEmail => AppSession.AppResources.GetString(nameof(SmsMfa_UseEmail));
+        public static string DeleteProfileInfoText => Constants.TextConstants.Text_DeleteProfileInfo;
+        public static string EmailLabel => AppSession.AppResources.GetString(nameof(EmailLabel));
+        public static string EmailPendingText => AppSession.AppResources.GetString(nameof(EmailPendingText));
+        public static string ManageMyAccountCurrentPasswordHeaderText => AppSession.AppResources.GetString(nameof(ManageMyAccountCurrentPasswordHeaderText));
+        public static string ManageMyAccountEmailHeaderIdProofingText => AppSession.AppResources.GetString(nameof(ManageMyAccountEmailHeaderIdProofingText));
+        public static string ManageMyAccountNewPasswordHeaderText => AppSession.AppResources.GetString(nameof(ManageMyAccountNewPasswordHeaderText));
+        public static string ManageMyAccountPasswordHiddenInputText => AppSession.AppResources.GetString(nameof(ManageMyAccountPasswordHiddenInputText));
+        public static string PhoneNumberLabel => AppSession.AppResources.GetString(nameof(PhoneNumberLabel));
     }
 }

@@ -15,5 +15,16 @@ namespace PrisaLix.Mobile.Core.Resources
         public static string VehicleAccountDetailsView_RedirectAlert_T => AppSession.AppResources.GetString(nameof(VehicleAccountDetailsView_RedirectAlert_T));
         public static string VehicleActNav => AppSession.AppResources.GetString(nameof(VehicleActNav));
         public static string WesternUnionNoticeViewModel_Title => AppSession.AppResources.GetString(nameof(WesternUnionNoticeViewModel_Title));
+        public static string Yes => AppSession.AppResources.GetString(nameof(Yes));
+        public static string No => AppSession.AppResources.GetString(nameof(No));
+
+        /// <summary>
+        /// Texts of the notifications the app posts itself.
+        /// </summary>
+        public static class Resources
+        {
+            public static string LocalPushMessage => AppSession.AppResources.GetString(nameof(LocalPushMessage));
+            public static string ShortAppName => AppSession.AppResources.GetString(nameof(ShortAppName));
+        }
     }
 }

@@ -35,6 +35,18 @@ namespace PrisaLix.Mobile.Core.Services
         /// <summary>
         /// Virtual with an empty body, so platforms without assurance sessions do nothing.
         /// </summary>
+        /// <summary>
+        /// The opened notification's delivery id and time, as an event.
+        /// </summary>
+        public void TrackPushNotification(Models.FCMMessageAdobeNotificationDeliveryMessageId message)
+        {
+            TrackEvent(nameof(TrackPushNotification), new Dictionary<string, string>
+            {
+                [nameof(message.Id)] = message.Id,
+                [nameof(message.TimeStamp)] = message.TimeStamp.ToString(),
+            });
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void StartAEPAssuranceSession(string uri)
         {

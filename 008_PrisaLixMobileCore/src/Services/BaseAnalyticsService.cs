@@ -190,6 +190,29 @@ namespace PrisaLix.Mobile.Core.Services
 
         #region AppCenter
 
+        /// <summary>
+        /// Values sent with every diagnostics event, by key.
+        /// </summary>
+        readonly Dictionary<string, string> _squadKeyDataMap = new Dictionary<string, string>();
+
+        public void SetSquadKeyDataMapValue(string key, string value)
+        {
+            _squadKeyDataMap[key] = value;
+        }
+
+        /// <summary>
+        /// The event to App Center with the diagnostics values, then its own data.
+        /// </summary>
+        public void DiagnosticsEvent(string eventName, Dictionary<string, string> data)
+        {
+            var properties = new Dictionary<string, string>(_squadKeyDataMap);
+            foreach (var pair in data ?? new Dictionary<string, string>())
+            {
+                properties[pair.Key] = pair.Value;
+            }
+            TrackAppCenterEvent(eventName, properties);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void TrackAppCenterEvent(string action, Dictionary<string, string> data = null)
         {

@@ -47,5 +47,12 @@ namespace PrisaLix.Mobile.Core.Services
         void LogEvent(string eventName);
 
         void LogEvent(Api.Models.Response.AnalyticsEvent analyticsEvent, AnalyticType analyticType);
+
+        /// <summary>
+        /// Sets one value of the data sent with every diagnostics event.
+        /// </summary>
+        void SetSquadKeyDataMapValue(string key, string value);
+
+        void DiagnosticsEvent(string eventName, Dictionary<string, string> data);
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Core.Models;
+using MvvmCross.IoC;
 using MvvmCross.ViewModels;
 
 namespace PrisaLix.Mobile.Core.Utils
@@ -23,5 +24,15 @@ namespace PrisaLix.Mobile.Core.Utils
         void OpenMakePaymentScreen(long accountNumber);
         void OpenLiveChat();
         Task SendAppInactivityMessageAsync();
+
+        /// <summary>
+        /// The container the app's services are registered in.
+        /// </summary>
+        IMvxIoCProvider Container { get; }
+
+        /// <summary>
+        /// The name of the environment the app talks to.
+        /// </summary>
+        string CurrentEnvironment();
     }
 }

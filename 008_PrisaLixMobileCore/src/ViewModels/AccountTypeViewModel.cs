@@ -36,28 +36,34 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public PaymentMethodType? SelectedType
         {
+            get => _selectedType;
             set => SetProperty(ref _selectedType, value);
         }
 
         public bool ShowDebitChoice
         {
+            get => _showDebitChoice;
             set => SetProperty(ref _showDebitChoice, value);
         }
 
         public ChoiceItemViewData CheckingChoiceData
         {
+            get => _checkingChoiceData;
             set => SetProperty(ref _checkingChoiceData, value);
         }
         public ChoiceItemViewData SavingsChoiceData
         {
+            get => _savingsChoiceData;
             set => SetProperty(ref _savingsChoiceData, value);
         }
         public ChoiceItemViewData MoneyMarketChoiceData
         {
+            get => _moneyMarketChoiceData;
             set => SetProperty(ref _moneyMarketChoiceData, value);
         }
         public ChoiceItemViewData DebitCardChoiceData
         {
+            get => _debitCardChoiceData;
             set => SetProperty(ref _debitCardChoiceData, value);
         }
 
@@ -71,6 +77,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             Account = parameter.Account;
             EmailAddress = parameter.EmailAddress;
+            CheckingChoiceData = new ChoiceItemViewData(Constants.TextConstants.Text_AccountType_Checking, PaymentMethodType.CHECKING_ACCOUNT, false);
+            SavingsChoiceData = new ChoiceItemViewData(Constants.TextConstants.Text_AccountType_Savings, PaymentMethodType.SAVINGS_ACCOUNT, false);
+            MoneyMarketChoiceData = new ChoiceItemViewData(Constants.TextConstants.Text_AccountType_MoneyMarket, PaymentMethodType.MONEY_MARKET_ACCOUNT, false);
+            DebitCardChoiceData = new ChoiceItemViewData(Constants.TextConstants.Text_AccountType_Card, PaymentMethodType.DEBIT_CARD, false);
         }
 
         protected override string TitleLocalizationResource => Core.Resources.AppResources.linkAccount_title;

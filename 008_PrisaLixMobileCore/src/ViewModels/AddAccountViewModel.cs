@@ -38,6 +38,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public StringInputValidatableObject AccountNumber
         {
+            get => _accountNumber;
             set => SetProperty(ref _accountNumber, value);
         }
 
@@ -60,6 +61,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public StringInputValidatableObject SSN
         {
+            get => _ssn;
             set => SetProperty(ref _ssn, value);
         }
 

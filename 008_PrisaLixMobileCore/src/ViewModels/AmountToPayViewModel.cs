@@ -369,6 +369,33 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         #region <IPaymentAmountSelection Implementaion>
 
+        public MvvmCross.Commands.IMvxCommand MonthlyDueOptionSelectedCommand => new MvvmCross.Commands.MvxCommand(() => SelectAmount(AmountToPaySelection.NextDueAmount));
+
+        public MvvmCross.Commands.IMvxCommand PastDueOptionSelectedCommand => new MvvmCross.Commands.MvxCommand(() => SelectAmount(AmountToPaySelection.PastDueAmount));
+
+        public MvvmCross.Commands.IMvxCommand TotalDueOptionSelectedCommand => new MvvmCross.Commands.MvxCommand(() => SelectAmount(AmountToPaySelection.TotalDueAmount));
+
+        public MvvmCross.Commands.IMvxCommand OtherOptionSelectedCommand => new MvvmCross.Commands.MvxCommand(() => SelectAmount(AmountToPaySelection.OtherAmount));
+
+        /// <summary>
+        /// The principal-only option pays the principal-only amount.
+        /// </summary>
+        public MvvmCross.Commands.IMvxCommand PrincipalOptionSelectedCommand => new MvvmCross.Commands.MvxCommand(() =>
+        {
+            PaymentAmountSelection = AmountToPaySelection.PrincipalOnlyAmount;
+            PrincipalAmountSelection = AmountToPaySelection.Minimum;
+            PaymentAmountSelectionChangedForPrincipalAmount();
+        });
+
+        /// <summary>
+        /// Records the option picked on the screen and runs its handler.
+        /// </summary>
+        private void SelectAmount(AmountToPaySelection selection)
+        {
+            PaymentAmountSelection = selection;
+            PaymentAmountSelectionChanged();
+        }
+
         protected void CurrentAmountDueSelected()
         {
             // The null check here and in TotalAmountDueSelected allows a missing field;

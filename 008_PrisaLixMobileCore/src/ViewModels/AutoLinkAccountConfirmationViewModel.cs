@@ -45,6 +45,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         
         public bool ShowCancelButton
         {
+            get => _showCancelButton;
             set
             {
                 _showCancelButton = value;

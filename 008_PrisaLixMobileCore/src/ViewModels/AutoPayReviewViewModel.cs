@@ -79,6 +79,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         
         public StringInputValidatableObject Email
         {
+            get => _email;
             set => _email = value;
         }
         

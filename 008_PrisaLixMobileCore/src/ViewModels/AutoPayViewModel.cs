@@ -140,6 +140,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public long AccountNumber { get; private set; }
         public string PlanId { get; set; }
         public bool IsNewAutoPay { get; private set; }
+        public bool IsEditing => !IsNewAutoPay;
+        public bool IsNotEditing => IsNewAutoPay;
         public bool IsPastDue { get; private set; }
         public bool IsChargeOff { get; private set; }
         public string MakeAndYear { get; private set; }

@@ -20,5 +20,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _futureFactorValue = parameter;
         }
+
+        public string VerificationRemovedHeaderText => Resources.CommonResources.VerificationRemovedHeaderText;
+
+        public string CloseButtonLabel => Resources.CommonResources.ConfirmRemoveSms_CloseButtonLabel;
     }
 }

@@ -36,5 +36,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             PhoneNumber = phoneNumber;
         }
+
+        public string SmsEnrollSuccessHeaderTitle => Resources.CommonResources.SmsEnrollSuccessHeaderTitle;
+
+        public string SmsEnrollSuccessContent => Resources.CommonResources.SmsEnrollSuccessContent;
+
+        public string ContinueFinalButtonText => Resources.CommonResources.ContinueFinalButtonText;
     }
 }

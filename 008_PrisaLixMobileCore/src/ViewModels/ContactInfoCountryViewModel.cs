@@ -25,6 +25,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public string SelectedCountryCode
         {
+            get => _selectedCountryCode;
             set => _selectedCountryCode = value;
         }
 

@@ -25,6 +25,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public string SelectedGeoRegion
         {
+            get => _selectedGeoRegion;
             set => _selectedGeoRegion = value;
         }
 

@@ -34,6 +34,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public bool ConsentCheckSelected
         {
+            get => _consentCheckSelected;
             set => SetProperty(ref _consentCheckSelected, value);
         }
 

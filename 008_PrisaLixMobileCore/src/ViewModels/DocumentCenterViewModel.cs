@@ -32,6 +32,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public List<LinkCellItem> Forms
         {
+            get => _forms;
             set => SetValue(ref _forms, value, true);
         }
 

@@ -77,6 +77,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public DateTimeOffset MaxDatePickerDate => GetMaxDateBasedOnPriority();
         public bool PaymentDatePickerVisible
         {
+            get => _paymentDatePickerVisible;
             set => SetProperty(ref _paymentDatePickerVisible, value);
         }
         public bool PaymentDateAllowed => Parameter.AllowAlternativePaymentMethods;

@@ -156,5 +156,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
             
         #endregion
+
+        public string EnterPhonePageTitle => Resources.CommonResources.EnterPhonePageTitle;
+
+        public string EnterPhoneText => Resources.CommonResources.EnterPhoneText;
     }
 }

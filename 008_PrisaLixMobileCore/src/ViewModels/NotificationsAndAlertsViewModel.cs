@@ -49,6 +49,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public string EmailAddress
         {
+            get => _emailAddress;
             set => _emailAddress = value;
         }
 

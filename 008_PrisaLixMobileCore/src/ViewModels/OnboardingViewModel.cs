@@ -38,6 +38,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public MvvmCross.ViewModels.MvxObservableCollection<object> Cards
         {
+            get => _cards;
             set => _cards = value;
         }
 
@@ -73,6 +74,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         }
         
+        public string NextText => CommonResources.OnboardingNextText;
+
+        public string SkipToLoginText => CommonResources.OnboardingSkipToLoginText;
+
+        public string RegisterAccountText => CommonResources.RegisterMyAccountButtonText;
+
         #endregion
 
 #region Commands

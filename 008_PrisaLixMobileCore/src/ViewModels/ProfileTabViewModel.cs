@@ -217,6 +217,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool CanShowFeedbackButton
         {
+            get => _canShowFeedbackButton;
             set
             {
                 if (_canShowFeedbackButton == value)

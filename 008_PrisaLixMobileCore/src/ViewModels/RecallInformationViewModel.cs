@@ -87,5 +87,16 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #endregion
 
         #endregion
+
+        public string ExitButtonText => Resources.CommonResources.RecallInformation_ExitButtonText;
+
+        /// <summary>
+        /// The two choices of the screen, kept in each button's tag.
+        /// </summary>
+        public enum RecallInformationOption
+        {
+            RecallSite,
+            Exit
+        }
     }
 }

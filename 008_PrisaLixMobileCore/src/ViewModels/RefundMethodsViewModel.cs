@@ -105,5 +105,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         #endregion
+
+        public string ViewHeaderText => Resources.CommonResources.RefundMethods_ViewHeaderText;
+
+        public string CopyLabelText => Resources.CommonResources.RefundMethods_CopyLabelText;
+
+        public string AddRefundMethodButtonText => Resources.CommonResources.AddRefundMethodButtonText;
+
+        public string SendCheckButtonText => Resources.CommonResources.SendCheckButtonText;
     }
 }

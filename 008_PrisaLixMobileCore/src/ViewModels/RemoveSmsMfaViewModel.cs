@@ -69,5 +69,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
             AnalyticsService.TrackPageViewed(Resources.AnalyticsConstants.Pages.PAGE_VIEW_REMOVE_SMS_AUTHENTICATION);
         }
         #endregion
+
+        public string RemoveSmsLabelText => Resources.CommonResources.RemoveSmsLabelText;
+
+        public string RemoveSmsText => Resources.CommonResources.RemoveSmsText;
+
+        public string RemoveTextVerificationButtonTitle => Resources.CommonResources.RemoveTextVerificationButtonTitle;
+
+        public string CancelLabelText => Resources.CommonResources.RemoveSmsMfa_CancelLabelText;
     }
 }

@@ -56,8 +56,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public AccountPaymentDetails AccountPaymentDetails { private get => _accountPaymentDetails; set => _accountPaymentDetails = value; }
         public IPaymentBreakdown PaymentBreakdown { private get => _paymentBreakdown; set => _paymentBreakdown = value; }
         public Account PaymentAccount { private get => _paymentAccount; set => _paymentAccount = value; }
-        public StringInputValidatableObject EmailField { private get => _emailField; set => _emailField = value; }
-        public InputValidatableObject<bool> TermsAndConditionsField { private get => _termsAndConditionsField; set => _termsAndConditionsField = value; }
+        public StringInputValidatableObject EmailField { get => _emailField; set => _emailField = value; }
+        public InputValidatableObject<bool> TermsAndConditionsField { get => _termsAndConditionsField; set => _termsAndConditionsField = value; }
         public string TermsAndConditionsText => CommonResources.Review_Payment_Policy_Lbl;
         public string KeyboardType { private get => _keyboardType; set => _keyboardType = value; }
         /// <summary>

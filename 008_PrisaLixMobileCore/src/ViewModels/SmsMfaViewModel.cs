@@ -26,5 +26,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
 			UseEmailMfaCommand = new MvxAsyncCommand(() => NavigationService.Navigate<EmailMfaViewModel, MfaParameter>(_mfaParameter));
 			GoToPhoneEntryAsyncCommand = new MvxAsyncCommand(() => NavigationService.Navigate<MfaPhoneEntryViewModel>());
 		}
+
+		public string UseDifferentPhone => Resources.CommonResources.SmsMfa_UseDifferentPhone;
+
+		public string UseEmail => Resources.CommonResources.SmsMfa_UseEmail;
 	}
 }

@@ -59,6 +59,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public List<DropdownItem<Account>> AccountDropdownItems
         {
+            get => _accountDropdownItems;
             set => SetProperty(ref _accountDropdownItems, value);
         }
 
@@ -213,5 +214,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             IsBusy = false;
         }
         #endregion
+
+        public string PaymentHistoryHeaderText => Resources.CommonResources.PaymentHistoryHeaderText;
+
+        public string PrintPdfOfPayoffQuoteHistoryText => Resources.CommonResources.PrintPdfOfPayoffQuoteHistoryText;
     }
 }

@@ -220,6 +220,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public string AddressLineTwo
         {
+            get => _addressLineTwo;
             set => SetProperty(ref _addressLineTwo, value);
         }
 
@@ -230,6 +231,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool ApplyToAllAccounts
         {
+            get => _applyToAllAccounts;
             set { SetProperty(ref _applyToAllAccounts, value); }
         }
 
@@ -245,51 +247,61 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public List<string> GeoRegionList
         {
+            get => _geoRegionList;
             set { SetProperty(ref _geoRegionList, value); }
         }
 
         public List<string> CountryList
         {
+            get => _countryList;
             set { SetProperty(ref _countryList, value); }
         }
 
         public StringInputValidatableObject AddressLineOneField
         {
+            get => _addressLineOneField;
             set { SetProperty(ref _addressLineOneField, value); }
         }
 
         public StringInputValidatableObject CityField
         {
+            get => _cityField;
             set { SetProperty(ref _cityField, value); }
         }
 
         public StringInputValidatableObject GeoRegionField
         {
+            get => _geoRegionField;
             set { SetProperty(ref _geoRegionField, value); }
         }
 
         public StringInputValidatableObject CountryField
         {
+            get => _countryField;
             set { SetProperty(ref _countryField, value); }
         }
 
         public StringInputValidatableObject ZipField
         {
+            get => _zipField;
             set { SetProperty(ref _zipField, value); }
         }
 
         public PhoneNumberValidatableObject HomePhoneField
         {
+            get => _homePhoneField;
             set { SetProperty(ref _homePhoneField, value); }
         }
 
         public PhoneNumberValidatableObject WorkPhoneField
         {
+            get => _workPhoneField;
             set { SetProperty(ref _workPhoneField, value); }
         }
 
         public PhoneNumberValidatableObject CellPhoneField
         {
+            get => _cellPhoneField;
             set { SetProperty(ref _cellPhoneField, value); }
         }
 

@@ -32,6 +32,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool LPSDKIsInitialized => WelraRaService.LPSDKIsInitialized;
 
+        public System.Resources.ResourceManager ResourceProvider => AppSession.AppResources;
+
         public IMvxInteraction<CancelConfirmAlertQuestion> ConfirmClearHistoryInteraction => _confirmClearHistoryInteraction;
         public IMvxInteraction<CancelConfirmAlertQuestion> ConfirmResolvedInteraction => _confirmResolvedInteraction;
         public IMvxInteraction<CancelConfirmAlertQuestion> ConfirmMarkUrgentInteraction => _confirmMarkUrgentInteraction;

@@ -38,8 +38,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private bool _isForManageDebitCards;
         private InputValidatableObject<bool> _hideNoticeNextTime;
 
-        public bool IsDebitFeeVisible { set => _isDebitFeeVisible = value; }
-        public bool IsForManageDebitCards { set => _isForManageDebitCards = value; }
+        public bool IsDebitFeeVisible { get => _isDebitFeeVisible; set => _isDebitFeeVisible = value; }
+        public bool IsForManageDebitCards { get => _isForManageDebitCards; set => _isForManageDebitCards = value; }
         /// <summary>
         /// Anything not opened for managing debit cards is treated as the debit-payment flow.
         /// </summary>
@@ -47,6 +47,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public InputValidatableObject<bool> HideNoticeNextTime
         {
+            get { return _hideNoticeNextTime; }
             set { _hideNoticeNextTime = value; }
         }
 

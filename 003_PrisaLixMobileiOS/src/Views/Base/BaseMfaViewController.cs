@@ -132,7 +132,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             set.Bind(_mfaPassCodeTextField)
                .To(vm => vm.PassCodeValue);
 
-            set.Bind(_rememberDeviceSwitch.ToggleSwitch)
+            set.Bind(_rememberDeviceSwitch.Switch)
                .To(vm => vm.DeviceRememberedValue);
         }
 
@@ -179,7 +179,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
             _sendAnotherCodeLabel = new LabelWithLeftIcon(_sendAnotherCodeStack)
             {
-                TextLabelText = Strings.Mfa_SendAnotherCode
+                Label = { Text = Strings.Mfa_SendAnotherCode }
             };
 
             // The divider is attached to the resend label, not to the stack.
@@ -194,7 +194,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             _sendAnotherCodeButton = new PaddedButton(0, 0, _sendAnotherCodeStack)
             {
                 Text = Strings.SelectMfa_SendCodeButton,
-                ButtonColor = UIColor.Clear,
+                BackgroundColor = UIColor.Clear,
                 ShouldFillWidth = true,
                 TitleLabel =
                 {
@@ -212,7 +212,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             _continueToDashboardButton = new PaddedButton(0, 0, _mfaStack)
             {
                 Text = Strings.Mfa_ContinueToMyDashboardCallToAction,
-                ButtonTextColor = Dimensions.WhiteButtonTextColor,
+                TitleColor = Dimensions.WhiteButtonTextColor,
                 ShouldFillWidth = true
             };
         }

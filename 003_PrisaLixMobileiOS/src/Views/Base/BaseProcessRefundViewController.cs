@@ -26,6 +26,11 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
         protected sealed override bool ScreenDisplaysLiveChatIcon => true;
 
+        /// <summary>
+        /// The stack of refund methods inside the bordered box, filled by subclasses.
+        /// </summary>
+        protected UIStackView MainStackView { get; private set; }
+
         protected sealed override void CreateView()
         {
             // Added to the scroll view so the layout moves with the keyboard.
@@ -48,6 +53,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
             // Runs after the method label exists and before the divider, so subclasses can fill
             // MainStackView inside the bordered box; the base does nothing.
+            MainStackView = new UIStackView { Axis = UILayoutConstraintAxis.Vertical };
+            BorderedView.AddSubview(MainStackView);
             CreateRefundMethodStack();
 
             // A thin divider sits at the bottom of the bordered box, below the method stack.
@@ -66,7 +73,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             _cancelButton = new PaddedButton
             {
                 Text = Strings.Social_CancelButton,
-                ButtonColor = UIColor.Clear,
+                BackgroundColor = UIColor.Clear,
                 TitleLabel =
                     {
                         Font = Light.BodyBoldLargeFont

@@ -10,13 +10,13 @@ namespace PrisaLix.Mobile.iOS.Views.Base
     /// A selectable tile: the selected state adds or removes the check icon, and a tap always
     /// selects. It never deselects itself.
     /// </summary>
-    public abstract class BaseRadioButtonView : UIView
+    public abstract partial class BaseRadioButtonView : UIView
     {
         private UIView _outerContainer;
         private UIImageView _selectedIcon;
         private bool _isSelected;
 
-        public abstract string FieldValue { get; set; }
+        public abstract string FieldValue { set; }
         protected UITapGestureRecognizer _selectedGesture;
 
         public UIView OuterContainer
@@ -33,6 +33,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
         public bool IsSelected
         {
+            get => _isSelected;
             set
             {
                 _isSelected = value;

@@ -61,7 +61,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             _cancelButton = new PaddedButton(0, 0, _mainStackView)
             {
                 Text = Strings.SelectMfa_CancelButton,
-                ButtonColor = UIKit.UIColor.Clear,
+                BackgroundColor = UIKit.UIColor.Clear,
                 ShouldFillWidth = true,
                 TitleLabel =
                 {

@@ -11,7 +11,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
     /// Base stack view that runs the creation steps once, in a fixed order: views, element ids,
     /// constraints, bindings.
     /// </summary>
-    public abstract class BaseStackView : BindableStackView
+    public abstract partial class BaseStackView : BindableStackView
     {
         public BaseStackView()
         {
@@ -83,7 +83,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
     /// Typed variant; assigning ViewModel only sets the DataContext that bindings read, and it has
     /// no getter.
     /// </summary>
-    public abstract class BaseStackView<TModel> : BaseStackView, IBindableStackView<TModel> where TModel : class
+    public abstract partial class BaseStackView<TModel> : BaseStackView, IBindableStackView<TModel> where TModel : class
     {
         public TModel ViewModel { set => DataContext = value; }
 

@@ -65,8 +65,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base
     public abstract class BaseView<TViewModel> : BaseView, IBindableView<TViewModel> where TViewModel : class
     {
         /// <summary>
-        /// Write-only: setting ViewModel only sets the binding DataContext.
+        /// The view model is the binding DataContext.
         /// </summary>
-        public TViewModel ViewModel { set { DataContext = value; } }
+        public TViewModel ViewModel { get => DataContext as TViewModel; set { DataContext = value; } }
     }
 }

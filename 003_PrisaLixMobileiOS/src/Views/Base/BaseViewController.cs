@@ -103,7 +103,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
         protected abstract bool ScreenDisplaysLiveChatIcon { get; }
 
-        protected UIScrollView MainScrollView { private get; set; }
+        protected UIScrollView MainScrollView { get; set; }
         protected StackView MainContainerView { private get; set; }
         protected StackView HeaderContainer { private get; set; }
         protected UIView StaticNotificationView { private get; set; }

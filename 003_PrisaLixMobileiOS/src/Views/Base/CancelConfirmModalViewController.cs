@@ -4,7 +4,6 @@ using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
-using PrisaLix.Mobile.iOS.Commands;
 using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Utilities;
 using PrisaLix.Mobile.iOS.Views.Custom;
@@ -67,6 +66,21 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             bindingSet.Bind(this).For(nameof(ConfirmInteraction)).To(vm => vm.ConfirmInteraction);
 
             bindingSet.Apply();
+        }
+
+        /// <summary>
+        /// A link in the body names the view model of the screen it opens; an empty link is left
+        /// to the default handling.
+        /// </summary>
+        public bool HandleTextAppLinkNavigationRequest(string navigationparam)
+        {
+            if (string.IsNullOrEmpty(navigationparam))
+            {
+                return false;
+            }
+
+            _ = MvvmCross.Mvx.IoCProvider.Resolve<MvvmCross.Navigation.IMvxNavigationService>().Navigate(navigationparam);
+            return true;
         }
     }
 }

@@ -1,8 +1,6 @@
-using PrisaLix.Mobile.Core.Analytics;
 using PrisaLix.Mobile.Core.Attributes;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.ViewModels.Base;
-using PrisaLix.Mobile.iOS.Analytics;
 using PrisaLix.Mobile.iOS.Utilities;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Presenters;

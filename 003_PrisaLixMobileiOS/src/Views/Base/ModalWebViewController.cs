@@ -1,6 +1,5 @@
 using CoreGraphics;
 using PrisaLix.Mobile.Core.Constants;
-using PrisaLix.Mobile.Core.Events.Args;
 using PrisaLix.Mobile.Core.Localization;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Services;
@@ -16,6 +15,19 @@ namespace PrisaLix.Mobile.iOS.Views.Base
     /// </summary>
     public sealed class ModalWebViewController : BaseWebViewController<ModalWebViewModel>, IMvxOverridePresentationAttribute
     {
+        /// <summary>
+        /// Shown full screen as a modal inside its own navigation controller, which gives it the
+        /// bar for the Back button.
+        /// </summary>
+        public MvvmCross.Presenters.Attributes.MvxBasePresentationAttribute PresentationAttribute(MvvmCross.ViewModels.MvxViewModelRequest request)
+        {
+            return new MvxModalPresentationAttribute
+            {
+                WrapInNavigationController = true,
+                ModalPresentationStyle = UIModalPresentationStyle.FullScreen,
+            };
+        }
+
         /// <summary>
         /// The back button is built after base.CreateView so NavigationItem and Title already
         /// exist; it closes the modal instead of popping, since there is no stack to pop.

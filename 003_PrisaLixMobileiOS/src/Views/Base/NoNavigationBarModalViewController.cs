@@ -1,6 +1,5 @@
 using Cirrious.FluentLayouts.Touch;
 using CoreGraphics;
-using FFImageLoading.Platform;
 using Foundation;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.ViewModels.Base;

@@ -1,6 +1,5 @@
 using CoreGraphics;
 using PrisaLix.Mobile.Core.Constants;
-using PrisaLix.Mobile.Core.Events.Args;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Services;
 using MvvmCross.Platforms.Ios.Presenters.Attributes;

@@ -118,34 +118,34 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
             // selected.
             bindingSet.Bind(_accountNumberLabel)
                 .For(v => v.BackgroundColor)
-                .To(vm => vm.Selected)
+                .To(vm => vm.ToggleState)
                 .WithConversion<GoPaperlessToggleViewModelToBackgroundColor>();
 
             bindingSet.Bind(_accountNumberLabel)
                 .For(v => v.Text)
-                .To(vm => vm.AccountNumber);
+                .To(vm => vm.AccountNumberStringDisplay);
 
             bindingSet.Bind(_yearLabel)
                 .For(v => v.Text)
-                .To(vm => vm.Year);
+                .To(vm => vm.Vehicle.VehicleYear);
 
             bindingSet.Bind(_accountTitleLabel)
                 .For(v => v.Text)
-                .To(vm => vm.AccountTitle);
+                .To(vm => vm.AccountTitleShort);
 
             bindingSet.Bind(_accountTitleLabel)
                 .For(v => v.BackgroundColor)
-                .To(vm => vm.Selected)
+                .To(vm => vm.ToggleState)
                 .WithConversion<GoPaperlessToggleViewModelToBackgroundColor>();
 
             bindingSet.Bind(_yearLabel)
                 .For(v => v.BackgroundColor)
-                .To(vm => vm.Selected)
+                .To(vm => vm.ToggleState)
                 .WithConversion<GoPaperlessToggleViewModelToBackgroundColor>();
 
             bindingSet.Bind(_unavailableLabel)
                 .For(v => v.BackgroundColor)
-                .To(vm => vm.Selected)
+                .To(vm => vm.ToggleState)
                 .WithConversion<GoPaperlessToggleViewModelToBackgroundColor>();
 
             bindingSet.Apply();

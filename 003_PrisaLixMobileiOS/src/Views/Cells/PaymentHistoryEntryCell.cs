@@ -5,7 +5,6 @@ using PrisaLix.Mobile.iOS.Views.Custom;
 using PrisaLix.Mobile.iOS.Extensions;
 using Foundation;
 using PrisaLix.Mobile.iOS.Utilities.DateTimeExtensions;
-using PrisaLix.Mobile.iOS.Utilities.FontAwesome;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding;
 using MvvmCross.Platforms.Ios.Binding.Views;
@@ -47,7 +46,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
 
         private void CreateBindings()
         {
-            var bindingSet = this.CreateBindingSet<PaymentHistoryEntryCell, PaymentHistoryEntry>();
+            var bindingSet = this.CreateBindingSet<PaymentHistoryEntryCell, PaymentHistory>();
 
             // The UTC date is shown in the date-only format; the converter receives that format as
             // its parameter.

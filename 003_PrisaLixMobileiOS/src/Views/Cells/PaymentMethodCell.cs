@@ -9,9 +9,7 @@ using MvvmCross.Platforms.Ios.Binding.Views;
 using UIKit;
 using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.iOS.Sources;
-using PrisaLix.Mobile.iOS.Utilities.FontAwesome;
 using PrisaLix.Mobile.iOS.Views.Custom;
-using PrisaLix.Mobile.Api.Models.Enums;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells
 {

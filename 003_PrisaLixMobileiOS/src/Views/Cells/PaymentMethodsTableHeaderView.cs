@@ -13,7 +13,6 @@ using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.iOS.Utilities.DownloadableTextResources;
 using PrisaLix.Mobile.iOS.Utilities.FontAwesome;
 using PrisaLix.Mobile.Core.Constants;
-using PrisaLix.Mobile.iOS.Utilities.ImageProcessing;
 using PrisaLix.Mobile.iOS.Sources;
 using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.Api.Models.Response;
@@ -26,7 +25,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
     /// Header for a group of payment methods. The bank-accounts title and the add-new row are shown
     /// only for the debit group.
     /// </summary>
-    public sealed class PaymentMethodsTableHeaderView : MvxTableViewHeaderFooterView, ICellWithActions<PaymentMethodListGroup>
+    public sealed partial class PaymentMethodsTableHeaderView : MvxTableViewHeaderFooterView, ICellWithActions<PaymentMethodListGroup>
     {
         public static readonly NSString Key = new NSString("PaymentMethodsTableHeaderView");
         public static readonly Type ClassType = typeof(PaymentMethodsTableHeaderView);

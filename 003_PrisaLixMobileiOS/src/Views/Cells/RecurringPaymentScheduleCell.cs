@@ -81,15 +81,15 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
 
         private void CreateBindings()
         {
-            var bindingSet = this.CreateBindingSet<RecurringPaymentScheduleCell, PaymentSchedule>();
+            var bindingSet = this.CreateBindingSet<RecurringPaymentScheduleCell, PrisaLix.Mobile.Core.Models.RecurringPaymentScheduleCellItem>();
 
             bindingSet.Bind(PaymentDateLabel)
                 .For(v => v.Text)
-                .To(vm => vm.PaymentEffectiveDate)
+                .To(vm => vm.PaymentScheduleDate)
                 .WithConversion(new UtcDateToTextConverter(), DateConstants.DateOnlyFormat);
 
             bindingSet.Bind(PaymentAmountLabel)
-                .To(vm => vm.PaymentAmount);
+                .To(vm => vm.FormattedAmount);
 
             bindingSet.Apply();
         }

@@ -5,7 +5,7 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using UIKit;
 using Cirrious.FluentLayouts.Touch;
-using PrisaLix.Mobile.iOS.Models.Wrappers;
+using PrisaLix.Mobile.Models.Wrappers;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells
 {
@@ -32,9 +32,9 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
             // SecurityQuestion is added to the cell itself, not to ContentView, and is not created
             // here, so it must already exist when init runs.
             AddSubview(SecurityQuestion);
-            NSLayoutConstraint.ActivateConstraints(new[]
+            this.AddConstraints(SecurityQuestion.FullWidthOf(ContentView, -16));
+            this.AddConstraints(new[]
             {
-                SecurityQuestion.FullWidthOf(ContentView, -16),
                 SecurityQuestion.AtTopOf(this, 16),
                 SecurityQuestion.AtLeftOf(this, 16),
                 SecurityQuestion.AtRightOf(this, 16),

@@ -1,7 +1,6 @@
 using System;
 using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.iOS.Constants;
-using PrisaLix.Mobile.iOS.Utilities.FontAwesome;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using UIKit;
 

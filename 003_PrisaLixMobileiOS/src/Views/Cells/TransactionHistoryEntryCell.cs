@@ -50,7 +50,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
             // The description label is pinned both below the date label and to the top of
             // ContentView, and the amount label is pinned both right of the description label and
             // to the left edge. Auto Layout must reconcile these pairs at layout time.
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 PaymentDateLabel.AtTopOf(ContentView, 16),
                 PaymentDateLabel.AtRightOf(ContentView),

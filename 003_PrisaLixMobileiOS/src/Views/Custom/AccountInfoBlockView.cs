@@ -1,3 +1,6 @@
+using System;
+using System.Linq.Expressions;
+using MvvmCross.Binding.BindingContext;
 using PrisaLix.Mobile.Core;
 using PrisaLix.Mobile.Core.Models;
 using MvvmCross.Platforms.Ios.Binding.Views;
@@ -10,7 +13,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// Cash-payment summary: header rows for account number and send amount, then pay-to and
     /// barcode rows.
     /// </summary>
-    public sealed class AccountInfoBlockView : BorderedMvxView
+    public sealed partial class AccountInfoBlockView : BorderedMvxView
     {
         public readonly UIStackView AccountInfoContainerStack = new UIStackView();
 
@@ -86,20 +89,38 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         private void CreateBindings()
         {
-            // Captions go to AverageFontLabel and values to HeaderFontLabel, so the value shows in
-            // the header font.
-            CreateBinding(_accountNumberView.AverageFontLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.AccountNumberLabel));
-            CreateBinding(_sendAmountView.AverageFontLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.SendAmountLabel));
-            CreateBinding(_codeCityView.AverageFontLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.BarCodeLabel));
-            CreateBinding(_payToView.AverageFontLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.PayToLabel));
+            // Captions go to HeaderLabel and values to ValueLabel, so the value shows in the value
+            // font.
+            CreateBinding(_accountNumberView.HeaderLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.AccountNumberLabel));
+            CreateBinding(_sendAmountView.HeaderLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.SendAmountLabel));
+            CreateBinding(_codeCityView.HeaderLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.BarCodeLabel));
+            CreateBinding(_payToView.HeaderLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.PayToLabel));
 
-            CreateBinding(_accountNumberView.HeaderFontLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.AccountNumberValue));
-            CreateBinding(_sendAmountView.HeaderFontLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.SendAmountValue));
-            CreateBinding(_codeCityView.HeaderFontLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.BarCodeValue));
-            CreateBinding(_payToView.HeaderFontLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.PayToValue));
+            CreateBinding(_accountNumberView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.AccountNumberValue));
+            CreateBinding(_sendAmountView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.SendAmountValue));
+            CreateBinding(_codeCityView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.BarCodeValue));
+            CreateBinding(_payToView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.PayToValue));
 
             // Only the send-amount row is tied to a toggleable listener.
             CreateToggleableListener(p => p.SendAmountLabel, _sendAmountView);
+        }
+
+        /// <summary>
+        /// Binds one property of a view of this block to the bound ProcessCashPaymentDetails.
+        /// </summary>
+        private void CreateBinding<TTarget>(TTarget target, Action<MvxFluentBindingDescription<TTarget, ProcessCashPaymentDetails>> bind) where TTarget : class
+        {
+            var set = this.CreateBindingSet<AccountInfoBlockView, ProcessCashPaymentDetails>();
+            bind(set.Bind(target));
+            set.Apply();
+        }
+
+        /// <summary>
+        /// The row shows only while its caption has text.
+        /// </summary>
+        private void CreateToggleableListener(Expression<Func<ProcessCashPaymentDetails, string>> caption, UIView row)
+        {
+            CreateBinding(row, set => set.For(v => v.Hidden).To(caption).WithConversion(new Controls.ValueLabelVisibilityConverter()));
         }
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using System.Linq.Expressions;
+using MvvmCross.Binding.BindingContext;
 using PrisaLix.Mobile.Core;
 using PrisaLix.Mobile.Core.Models;
 using MvvmCross.Platforms.Ios.Binding.Views;
@@ -10,7 +13,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// Vertical list of caption/value rows used for both payment details and receipts. Some rows
     /// show or hide according to the bound caption.
     /// </summary>
-    public sealed class AccountInfoDetailsView : BorderedMvxView
+    public sealed partial class AccountInfoDetailsView : BorderedMvxView
     {
         public readonly UIStackView PaymentInfoContainerStack = new UIStackView();
 
@@ -161,6 +164,24 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             CreateToggleableListener(p => p.ConfirmationEmailLabel, _confirmationEmailValueView);
             CreateToggleableListener(p => p.PointsRedeemedLabel, _pointsRedeemedFieldValueView);
             CreateToggleableListener(p => p.AmountRedeemedLabel, _amountRedeemedFieldValueView);
+        }
+
+        /// <summary>
+        /// Binds one property of a view of this block to the bound AccountPaymentDetails.
+        /// </summary>
+        private void CreateBinding<TTarget>(TTarget target, Action<MvxFluentBindingDescription<TTarget, AccountPaymentDetails>> bind) where TTarget : class
+        {
+            var set = this.CreateBindingSet<AccountInfoDetailsView, AccountPaymentDetails>();
+            bind(set.Bind(target));
+            set.Apply();
+        }
+
+        /// <summary>
+        /// The row shows only while its caption has text.
+        /// </summary>
+        private void CreateToggleableListener(Expression<Func<AccountPaymentDetails, string>> caption, UIView row)
+        {
+            CreateBinding(row, set => set.For(v => v.Hidden).To(caption).WithConversion(new Controls.ValueLabelVisibilityConverter()));
         }
     }
 }

@@ -7,6 +7,7 @@ using PrisaLix.Mobile.iOS.Views.Base.TableViews;
 using PrisaLix.Mobile.iOS.Views.Custom.TableViewCells;
 using MvvmCross.Binding.BindingContext;
 using UIKit;
+using MvvmCross.Platforms.Ios.Binding;
 
 namespace PrisaLix.Mobile.iOS.Views.Custom
 {
@@ -75,8 +76,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             _tableView.Width().EqualTo(View.Width());
             // One-point spacers above and below the table, as wide as this view.
-            AddConstraints(_tableTopSpacerView.WithSameWidth(this), _tableTopSpacerView.Height().EqualTo(1));
-            AddConstraints(_tableBottomSpacerView.WithSameWidth(this), _tableBottomSpacerView.Height().EqualTo(1));
+            this.AddConstraints(_tableTopSpacerView.WithSameWidth(this), _tableTopSpacerView.Height().EqualTo(1));
+            this.AddConstraints(_tableBottomSpacerView.WithSameWidth(this), _tableBottomSpacerView.Height().EqualTo(1));
         }
 
         protected sealed override void CreateElementIds()

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using CoreGraphics;
 using Foundation;
-using PrisaLix.Mobile.Constants;
 using PrisaLix.Mobile.iOS.CollectionViewSources;
 using ObjCRuntime;
 using UIKit;

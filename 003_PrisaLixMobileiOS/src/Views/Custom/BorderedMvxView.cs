@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using CoreAnimation;
 using CoreGraphics;
-using PrisaLix.Mobile.iOS.Extensions.Platform;
 using PrisaLix.Mobile.iOS.Views.Base;
 using UIKit;
 
@@ -16,6 +15,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     public class BorderedMvxView : BaseView, IBorderedView
     {
         private UIColor _orderColor;
+
+        private nfloat _borderHeight = 1;
 
         private bool _useBottomBorder;
 
@@ -32,6 +33,13 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BorderedMvxView()
         {
+            _orderColor = UIColor.LightGray;
+        }
+
+        public BorderedMvxView(string accessibilityID)
+            : this()
+        {
+            AccessibilityIdentifier = accessibilityID;
         }
 
         /// <summary>
@@ -41,40 +49,82 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public bool UseTopBorder
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _useTopBorder = value; SetBorders(); SetBorderColors(); UpdateBorderSizes(); }
         }
 
         public bool UseBottomBorder
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _useBottomBorder = value; SetBorders(); SetBorderColors(); UpdateBorderSizes(); }
         }
 
         public UIColor BorderColor
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _orderColor = value; SetBorderColors(); }
         }
 
         public nfloat BorderHeight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _borderHeight = value; UpdateBorderSizes(); }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetBorders()
         {
+            // Each border layer is made when its side is switched on and dropped when it is switched off.
+            if (_useTopBorder && TopBorderLayer == null)
+            {
+                TopBorderLayer = new CALayer();
+                Layer.AddSublayer(TopBorderLayer);
+            }
+            else if (!_useTopBorder && TopBorderLayer != null)
+            {
+                TopBorderLayer.RemoveFromSuperLayer();
+                TopBorderLayer = null;
+            }
+            if (_useBottomBorder && BottomBorderLayer == null)
+            {
+                BottomBorderLayer = new CALayer();
+                Layer.AddSublayer(BottomBorderLayer);
+            }
+            else if (!_useBottomBorder && BottomBorderLayer != null)
+            {
+                BottomBorderLayer.RemoveFromSuperLayer();
+                BottomBorderLayer = null;
+            }
+        }
+
+        public void SetBorders(BorderType borderType, UIColor color = null)
+        {
+            ViewBorders.SetBorders(this, borderType, color);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetBorderColors()
         {
+            if (TopBorderLayer != null)
+            {
+                TopBorderLayer.BackgroundColor = _orderColor?.CGColor;
+            }
+            if (BottomBorderLayer != null)
+            {
+                BottomBorderLayer.BackgroundColor = _orderColor?.CGColor;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateBorderSizes()
         {
+            if (TopBorderLayer != null)
+            {
+                TopBorderLayer.Frame = new CGRect(0, 0, Frame.Width, _borderHeight);
+            }
+            if (BottomBorderLayer != null)
+            {
+                BottomBorderLayer.Frame = new CGRect(0, Frame.Height - _borderHeight, Frame.Width, _borderHeight);
+            }
         }
 
         /// <summary>
@@ -84,6 +134,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void LayoutSubviews()
         {
+            base.LayoutSubviews();
+            UpdateBorderSizes();
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using CoreAnimation;
 using CoreGraphics;
-using PrisaLix.Mobile.iOS.Extensions.Platform;
 using PrisaLix.Mobile.iOS.Views.Base;
 using UIKit;
 
@@ -12,7 +11,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// General bordered container that supports all four sides. ButtonWithImage, LabelWithRightIcon
     /// and TwoLineButtonWithImage build on it.
     /// </summary>
-    public class BorderedView : BaseView, IBorderedView
+    public partial class BorderedView : BaseView, IBorderedView
     {
         public CALayer TopBorderLayer;
 
@@ -37,28 +36,30 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         private UIColor _borderColor;
 
+        private nfloat _borderHeight = 1;
+
         public bool UseTopBorder
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _useTopBorder = value; UpdateLayout(); }
         }
 
         public bool UseBottomBorder
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _useBottomBorder = value; UpdateLayout(); }
         }
 
         public bool UseLeftBorder
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _useLeftBorder = value; UpdateLayout(); }
         }
 
         public bool UseRightBorder
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _useRightBorder = value; UpdateLayout(); }
         }
 
         /// <summary>
@@ -68,29 +69,48 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public bool UseAllBorders
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _useAllBorders = value; UpdateLayout(); }
         }
 
         public UIColor BorderColor
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _borderColor = value; SetBorderColors(); }
         }
 
         public nfloat BorderHeight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _borderHeight = value; UpdateBorderSizes(); }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void UpdateLayout()
         {
+            SetBorders();
+            SetBorderColors();
+            UpdateBorderSizes();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public BorderedView()
         {
+            _borderColor = UIColor.LightGray;
+        }
+
+        public BorderedView(string accessibilityID)
+            : this()
+        {
+            AccessibilityIdentifier = accessibilityID;
+        }
+
+        /// <summary>
+        /// Made inside the parent, with the given top and side margins.
+        /// </summary>
+        public BorderedView(nfloat topMargin, nfloat? sideMargins, UIView parent)
+            : this()
+        {
+            ParentedViews.AddTo(this, topMargin, sideMargins, parent);
         }
 
         /// <summary>
@@ -99,21 +119,57 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void LayoutSubviews()
         {
+            base.LayoutSubviews();
+            UpdateBorderSizes();
+        }
+
+        /// <summary>
+        /// Takes the background of the neighbouring view above or below, so this view blends into
+        /// it; without a neighbour the view turns clear.
+        /// </summary>
+        public void SetBackgroundsForRect(RectLocation location, UIView relativeView)
+        {
+            BackgroundColor = relativeView?.BackgroundColor ?? UIColor.Clear;
+        }
+
+        /// <summary>
+        /// Switches every border off.
+        /// </summary>
+        public void RemoveBorders()
+        {
+            _useTopBorder = false;
+            _useBottomBorder = false;
+            _useLeftBorder = false;
+            _useRightBorder = false;
+            _useAllBorders = false;
+            UpdateLayout();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetBorders()
         {
+            SetBorder(ref TopBorderLayer, _useTopBorder || _useAllBorders);
+            SetBorder(ref BottomBorderLayer, _useBottomBorder || _useAllBorders);
+            SetBorder(ref LeftBorderLayer, _useLeftBorder || _useAllBorders);
+            SetBorder(ref RightBorderLayer, _useRightBorder || _useAllBorders);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetBorderColors()
         {
+            SetBorderColor(ref TopBorderLayer);
+            SetBorderColor(ref BottomBorderLayer);
+            SetBorderColor(ref LeftBorderLayer);
+            SetBorderColor(ref RightBorderLayer);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateBorderSizes()
         {
+            UpdateTopBorderSize();
+            UpdateBottomBorderSize();
+            UpdateLeftBorderSize();
+            UpdateRightBorderSize();
         }
 
         /// <summary>
@@ -123,6 +179,16 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetBorder(ref CALayer border, bool use)
         {
+            if (use && border == null)
+            {
+                border = new CALayer();
+                Layer.AddSublayer(border);
+            }
+            else if (!use && border != null)
+            {
+                border.RemoveFromSuperLayer();
+                border = null;
+            }
         }
 
         /// <summary>
@@ -132,26 +198,46 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetBorderColor(ref CALayer border)
         {
+            if (border != null)
+            {
+                border.BackgroundColor = _borderColor?.CGColor;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateTopBorderSize()
         {
+            if (TopBorderLayer != null)
+            {
+                TopBorderLayer.Frame = new CGRect(0, 0, Frame.Width, _borderHeight);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateBottomBorderSize()
         {
+            if (BottomBorderLayer != null)
+            {
+                BottomBorderLayer.Frame = new CGRect(0, Frame.Height - _borderHeight, Frame.Width, _borderHeight);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateLeftBorderSize()
         {
+            if (LeftBorderLayer != null)
+            {
+                LeftBorderLayer.Frame = new CGRect(0, 0, _borderHeight, Frame.Height);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateRightBorderSize()
         {
+            if (RightBorderLayer != null)
+            {
+                RightBorderLayer.Frame = new CGRect(Frame.Width - _borderHeight, 0, _borderHeight, Frame.Height);
+            }
         }
     }
 }

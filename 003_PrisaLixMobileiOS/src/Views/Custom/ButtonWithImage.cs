@@ -3,7 +3,6 @@ using System.Windows.Input;
 using CoreGraphics;
 using Cirrious.FluentLayouts.Touch;
 using Foundation;
-using PrisaLix.Mobile.iOS.Extensions.Platform;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Custom
@@ -12,7 +11,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// Tappable panel with an image and a padded title. It inherits its border handling from
     /// BorderedView.
     /// </summary>
-    public sealed class ButtonWithImage : BorderedView
+    public sealed partial class ButtonWithImage : BorderedView
     {
         /// <summary>
         /// Readonly, so these subviews can be assigned only in a constructor and stay the same
@@ -33,12 +32,16 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public ICommand ClickCommand
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { clickCommand = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ButtonWithImage()
         {
+            TitleLabel = new PaddedLabel();
+            ImageView = new UIImageView { ContentMode = UIViewContentMode.ScaleAspectFit };
+            ButtonGesture = new UITapGestureRecognizer(OnTap);
+            Initialize();
         }
 
         /// <summary>
@@ -46,23 +49,32 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ButtonWithImage(string accessibilityID)
+            : this()
         {
+            AccessibilityIdentifier = accessibilityID;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void WillMoveToSuperview(UIView newsuper)
         {
+            base.WillMoveToSuperview(newsuper);
+            if (newsuper != null)
+            {
+                AddGestureRecognizer(ButtonGesture);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void RemoveFromSuperview()
         {
+            RemoveGestureRecognizer(ButtonGesture);
+            base.RemoveFromSuperview();
         }
 
         public string ImageFileName
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _imageFileName = value; ImageView.Image = string.IsNullOrEmpty(value) ? null : UIImage.FromBundle(value); }
         }
 
         /// <summary>
@@ -71,22 +83,37 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public UIImage Image
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { ImageView.Image = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateView()
         {
+            UserInteractionEnabled = true;
+            AddSubviews(ImageView, TitleLabel);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateConstraints()
         {
+            this.AddConstraints(
+                ImageView.AtLeftOf(this, 16),
+                ImageView.WithSameCenterY(this),
+                ImageView.Width().EqualTo(24),
+                ImageView.Height().EqualTo(24),
+                TitleLabel.ToRightOf(ImageView, 8),
+                TitleLabel.AtTopOf(this),
+                TitleLabel.AtBottomOf(this),
+                TitleLabel.AtRightOf(this, 16));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnTap()
         {
+            if (clickCommand != null && clickCommand.CanExecute(null))
+            {
+                clickCommand.Execute(null);
+            }
         }
     }
 }

@@ -5,7 +5,6 @@ using PrisaLix.Mobile.Core;
 using PrisaLix.Mobile.iOS.Constants;
 using PrisaLix.Mobile.iOS.Constraints;
 using PrisaLix.Mobile.iOS.Ids;
-using PrisaLix.Mobile.iOS.StaticMethods;
 using PrisaLix.Mobile.iOS.Views.Base.Bindable;
 using MvvmCross.Binding.BindingContext;
 using UIKit;

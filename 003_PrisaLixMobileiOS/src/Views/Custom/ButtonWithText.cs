@@ -1,4 +1,5 @@
 using System.Windows.Input;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 using static PrisaLix.Mobile.iOS.Views.Custom.PaddedButton;
 

@@ -10,7 +10,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// Tappable checkbox image with a text view beside it. Taps report the new state through
     /// SelectionChangedCommand.
     /// </summary>
-    public sealed class CheckboxView : BorderedView
+    public sealed partial class CheckboxView : BorderedView
     {
         private readonly UIImage CHECKED_IMAGE = UIImage.FromBundle("GpsIntro_Checkbox_Complete");
         private readonly UIImage UNCHECKED_IMAGE = UIImage.FromBundle("GpsIntro_Checkbox");
@@ -112,6 +112,24 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             {
                 ScaleViewUp(CheckboxImageView);
             });
+        }
+
+        private static void ScaleViewDown(UIView view)
+        {
+            view.Transform = CoreGraphics.CGAffineTransform.MakeScale(0.8f, 0.8f);
+        }
+
+        private static void ScaleViewUp(UIView view)
+        {
+            view.Transform = CoreGraphics.CGAffineTransform.MakeIdentity();
+        }
+
+        /// <summary>
+        /// Runs the action on the main loop once the delay has passed.
+        /// </summary>
+        private static void TimeSpanActionTask(TimeSpan delay, Action action)
+        {
+            NSTimer.CreateScheduledTimer(delay, timer => action());
         }
 
         /// <summary>

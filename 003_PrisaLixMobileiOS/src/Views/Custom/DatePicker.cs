@@ -6,7 +6,6 @@ using UIKit;
 using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.Models;
 using PrisaLix.Mobile.iOS.Style;
-using PrisaLix.Mobile.Core.Assets;
 using PrisaLix.Mobile.Models.Constants;
 using AccessibilityHelpers = PrisaLix.Mobile.iOS.Helpers.AccessibilityHelpers;
 
@@ -16,7 +15,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// Date-only picker with a tappable submit label that raises DonePressed; subviews are created
     /// lazily when the view is attached.
     /// </summary>
-    public sealed class DatePicker : BorderedUIView
+    public sealed partial class DatePicker : BorderedUIView
     {
         private UIDatePicker _datePicker;
         private UILabel _submitButton;
@@ -72,7 +71,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
                 AddSubview(_datePicker);
                 // Add constraints to the wrapper to prevent the date picker from stretching in size.
-                AddConstraints(
+                this.AddConstraints(
                     _datePicker.AtTopOf(this, -PaddingConstants.Small),
                     _datePicker.AtLeftOf(this).Plus(PaddingConstants.Default),
                     _datePicker.AtRightOf(this).Minus(PaddingConstants.Default),
@@ -93,7 +92,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                 AddSubview(_submitButton);
                 // The label's top is a fixed 195 points below the top of this view, so it sits
                 // over the lower part of the picker.
-                AddConstraints(
+                this.AddConstraints(
                               _submitButton.AtTopOf(this, 195),
                               _submitButton.AtRightOf(this).Minus(PaddingConstants.Default),
                               _submitButton.AtLeftOf(this).Plus(PaddingConstants.Default));

@@ -20,6 +20,10 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DropdownTableView()
         {
+            EstimatedRowHeight = ESTIMATED_CELL_HEIGHT;
+            RowHeight = UITableView.AutomaticDimension;
+            SeparatorStyle = UITableViewCellSeparatorStyle.None;
+            Bounces = false;
         }
     }
 }

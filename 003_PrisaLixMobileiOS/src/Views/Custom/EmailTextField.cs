@@ -6,6 +6,21 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 {
     public sealed class EmailTextField : PaddedTextField
     {
+        private UIColor _borderline;
+
+        /// <summary>
+        /// The colour of the field's border.
+        /// </summary>
+        private UIColor Borderline
+        {
+            get => _borderline;
+            set
+            {
+                _borderline = value;
+                Layer.BorderColor = value?.CGColor;
+            }
+        }
+
         /// <summary>
         /// Not called in the shown code, so these handlers are only attached if something else
         /// invokes it.

@@ -2,7 +2,6 @@ using System.Drawing;
 using Foundation;
 using PrisaLix.Mobile.Core;
 using PrisaLix.Mobile.iOS.Constants;
-using PrisaLix.Mobile.iOS.Constraints;
 using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Views.Base.Bindable;
 using MvvmCross.Base;
@@ -52,6 +51,16 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             VerticallStack.AddArrangedSubview(ValueLabel);
 
             CreateContraints();
+        }
+
+        /// <summary>
+        /// Takes the accessibility identifiers of the header and the value.
+        /// </summary>
+        public HeaderLabelWIthValue(string headerAccessibilityId, string valueAccessibilityId)
+            : this()
+        {
+            HeaderLabel.AccessibilityIdentifier = headerAccessibilityId;
+            ValueLabel.AccessibilityIdentifier = valueAccessibilityId;
         }
 
         /// <summary>

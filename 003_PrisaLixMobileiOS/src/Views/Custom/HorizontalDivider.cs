@@ -19,10 +19,18 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             Setup();
         }
 
+        /// <summary>
+        /// Made inside the given view.
+        /// </summary>
+        public HorizontalDivider(UIView parent) : this()
+        {
+            ParentedViews.AddTo(this, null, null, parent);
+        }
+
         private void Setup()
         {
-            MarginTop = GeneralStyle.WhitespaceDefaultMargin;
-            MarginBottom = GeneralStyle.WhitespaceDefaultMargin;
+            TopPadding = GeneralStyle.WhitespaceDefaultMargin;
+            BottomPadding = GeneralStyle.WhitespaceDefaultMargin;
             BackgroundColor = UIColor.GALROTECLightGrayColor();
         }
 

@@ -12,9 +12,9 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         bool SendsBottomBorder { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        bool SendsTop { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        bool SendsTop { [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
-        bool SendsBottom { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        bool SendsBottom { [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AfterSendTopReceived();

@@ -19,6 +19,16 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             CreateBindings();
         }
 
+        /// <summary>
+        /// A block in the given background colour, with its border lines in the given colour.
+        /// </summary>
+        public InfoBlock(UIColor backgroundColor, UIColor lineColor) : this()
+        {
+            BackgroundColor = backgroundColor;
+            _verticleLine.BackgroundColor = lineColor;
+            BorderColor = lineColor;
+        }
+
         private void CreateView()
         {
             BackgroundColor = _OFF_WHITE_COLOR;

@@ -11,7 +11,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// <summary>
     /// Heading label with a fixed-size haptic switch on the right.
     /// </summary>
-    public sealed class LabelAndSwitchView : BorderedView
+    public sealed partial class LabelAndSwitchView : BorderedView
     {
         public UILabel Label;
         public HapticUISwitch Switch;
@@ -20,6 +20,16 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             CreateView();
             CreateConstraints();
+        }
+
+        /// <summary>
+        /// Made inside the parent with the given label text and top margin.
+        /// </summary>
+        public LabelAndSwitchView(string labelText, nfloat topMargin, UIView parent)
+            : this()
+        {
+            Label.Text = labelText;
+            ParentedViews.AddTo(this, topMargin, null, parent);
         }
 
         /// <summary>
@@ -52,7 +62,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             // The width constraints conflict: 61 fixed, equal to itself, and equal to the label,
             // so Auto Layout breaks one at runtime.
-            AddConstraints(
+            this.AddConstraints(
                 Label.Below(this).Plus(PaddingConstants.Default),
                 Switch.WithSameCenterY(Label).Plus(PaddingConstants.Small),
                 Label.Height().GreaterThanOrEqualTo((nfloat)(44.0)),

@@ -1,7 +1,5 @@
 using PrisaLix.Mobile.Core;
 using PrisaLix.Mobile.iOS.Constants;
-using PrisaLix.Mobile.iOS.Constraints;
-using PrisaLix.Mobile.iOS.StaticMethods;
 using PrisaLix.Mobile.iOS.Views.Base.Bindable;
 using MvvmCross.Binding.BindingContext;
 using UIKit;

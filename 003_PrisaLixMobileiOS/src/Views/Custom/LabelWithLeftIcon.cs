@@ -4,7 +4,6 @@ using PrisaLix.Mobile.iOS.Style;
 using UIKit;
 using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.iOS.Helpers;
-using PrisaLix.Mobile.Models.Constants;
 using CoreGraphics;
 
 namespace PrisaLix.Mobile.iOS.Views.Custom
@@ -12,7 +11,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     // This class takes a string (and image name)/image (and label/iconImageView accesssibility ids) and
     // hardcodes a label-image combo side-by-side.  Icon can be centered vertically and horizontally
     // or just have a label fill to the right of the icon.
-    public sealed class LabelWithLeftIcon : UIView
+    public sealed partial class LabelWithLeftIcon : UIView
     {
         #region Properties
 
@@ -44,7 +43,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public nfloat ImageLabelSpacing
         {
             // Each set adds another constraint; setting it twice leaves both in place.
-            set { AddConstraint(IconImageView.ToLeftOf(Label, value)); }
+            set { this.AddConstraints(IconImageView.ToLeftOf(Label, value)); }
         }
 
         public string ImageFileName
@@ -73,6 +72,15 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// <param name="image">defines icon</param>
         /// <param name="isIconCentered">defines whether or not the icon is centered (when the ImageView and Label containers are taller than the ImageView is tall)</param>
         /// <param name="isClickable">is clickable</param>
+        /// <summary>
+        /// Made inside the parent, without an icon.
+        /// </summary>
+        public LabelWithLeftIcon(UIView parent)
+            : this((UIImage)null, false, false)
+        {
+            ParentedViews.AddTo(this, null, null, parent);
+        }
+
         public LabelWithLeftIcon(UIImage image, bool isIconCentered, bool isClickable)
         {
             IconImageView = new UIImageView(image);
@@ -326,7 +334,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             {
                 // Centred: the icon keeps at least its bounds size and the label sets the row
                 // height between small insets.
-                AddConstraints
+                this.AddConstraints
                 (
                 IconImageView.Height().GreaterThanOrEqualTo(IconImageView.Bounds.Height),
                 IconImageView.Width().GreaterThanOrEqualTo(IconImageView.Bounds.Width),
@@ -342,7 +350,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             {
                 // Not centred: the icon has exactly its bounds size and nothing pins the label's
                 // bottom, so the row height comes from elsewhere.
-                AddConstraints
+                this.AddConstraints
                 (
                 IconImageView.Height().EqualTo(IconImageView.Bounds.Height),
                 IconImageView.Width().EqualTo(IconImageView.Bounds.Width),

@@ -21,21 +21,39 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LabelWithRightIcon(string labelText, string imageTitle)
         {
+            _labelText = labelText;
+            _imageTitle = imageTitle;
+            init();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void init()
         {
+            CreateView();
+            CreateConstraints();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateView()
         {
+            Label = new WhiteBackgroundLabel { Text = _labelText };
+            IconImageView = new UIImageView(UIImage.FromBundle(_imageTitle)) { ContentMode = UIViewContentMode.ScaleAspectFit };
+            AddSubviews(Label, IconImageView);
+            this.SubviewsDoNotTranslateAutoresizingMaskIntoConstraints();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateConstraints()
         {
+            this.AddConstraints(
+                Label.AtLeftOf(this, 16),
+                Label.AtTopOf(this),
+                Label.AtBottomOf(this),
+                Label.ToLeftOf(IconImageView, 8),
+                IconImageView.AtRightOf(this, 16),
+                IconImageView.WithSameCenterY(this),
+                IconImageView.Width().EqualTo(24),
+                IconImageView.Height().EqualTo(24));
         }
     }
 }

@@ -2,7 +2,6 @@ using System.Linq;
 using UIKit;
 using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.Api.Enums;
-using PrisaLix.Mobile.Core.Assets;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Models.Constants;
 using PrisaLix.Mobile.iOS.Style;
@@ -15,7 +14,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// Notification banner whose text, icon, link and dismiss colours follow the NotificationType:
     /// a fail group, a completion group, and information for all others.
     /// </summary>
-    public sealed class NotificationView : BorderedMvxView, IViewSendsOverlay
+    public sealed partial class NotificationView : BorderedMvxView, IViewSendsOverlay
     {
         private bool _sendsTop;
         private bool _sendsBottom;
@@ -134,7 +133,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             // The stack spans the full width at the top with the shared notification height.
             ContentStackView.AddConstrainedSubviews(ContentStackView.FullWidthAtTopOf(this, SharedConstants.Default.NotificationHeight));
-            AddConstraints(DismissButton.AtTopOf(this, PaddingConstants.Default),
+            this.AddConstraints(DismissButton.AtTopOf(this, PaddingConstants.Default),
                 DismissButton.Width().EqualTo(DismissButton.Height()),
                 DismissButton.AtRightOf(this, -PaddingConstants.Default));
 

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using CoreGraphics;
 using Foundation;
-using PrisaLix.Mobile.iOS.Extensions.Platform;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Custom
@@ -10,42 +9,58 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// <summary>
     /// UILabel with padding on each side, plus named text themes.
     /// </summary>
-    public class PaddedLabel : UILabel
+    public partial class PaddedLabel : UILabel
     {
         private readonly NSMutableDictionary _attributes;
+        private UIEdgeInsets _padding;
+        private NSParagraphStyle _paragraphStyle;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PaddedLabel()
         {
+            _attributes = new NSMutableDictionary();
+            Lines = 0;
+            LineBreakMode = UILineBreakMode.WordWrap;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PaddedLabel(string accessibilityID)
+            : this()
         {
+            AccessibilityIdentifier = accessibilityID;
+        }
+
+        /// <summary>
+        /// Made inside the parent, with the given top and side margins.
+        /// </summary>
+        public PaddedLabel(nfloat topMargin, nfloat? sideMargins, UIView parent)
+            : this()
+        {
+            ParentedViews.AddTo(this, topMargin, sideMargins, parent);
         }
 
         public nfloat LeftPadding
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _padding.Left = value; SetNeedsDisplay(); }
         }
 
         public nfloat RightPadding
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _padding.Right = value; SetNeedsDisplay(); }
         }
 
         public nfloat TopPadding
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _padding.Top = value; SetNeedsDisplay(); }
         }
 
         public nfloat BottomPadding
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _padding.Bottom = value; SetNeedsDisplay(); }
         }
 
         /// <summary>
@@ -55,25 +70,30 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public nfloat SidesPadding
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { LeftPadding = value; RightPadding = value; }
         }
 
         public nfloat TopBottomPadding
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { TopPadding = value; BottomPadding = value; }
         }
 
         public nfloat AllPadding
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { SidesPadding = value; TopBottomPadding = value; }
+        }
+
+        public UIEdgeInsets ContentEdgeInsets
+        {
+            set { _padding = value; SetNeedsDisplay(); }
         }
 
         public NSParagraphStyle ParagraphStyle
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _paragraphStyle = value; Text = base.Text; }
         }
 
         /// <summary>
@@ -82,7 +102,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public nfloat? LineHeight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { ParagraphStyle = value.HasValue ? new NSMutableParagraphStyle { MinimumLineHeight = value.Value, MaximumLineHeight = value.Value, Alignment = TextAlignment } : null; }
         }
 
         /// <summary>
@@ -92,19 +112,37 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public sealed override string Text
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set
+            {
+                // The text carries the label's attributes, so a set line height or paragraph style
+                // applies to it.
+                if (value == null)
+                {
+                    base.Text = null;
+                    return;
+                }
+                base.AttributedText = new NSAttributedString(value, new UIStringAttributes(_attributes) { Font = Font, ForegroundColor = TextColor, ParagraphStyle = _paragraphStyle });
+            }
         }
 
         public NSDictionary Attributes
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set
+            {
+                _attributes.Clear();
+                foreach (var attribute in value)
+                {
+                    _attributes[attribute.Key] = attribute.Value;
+                }
+                Text = base.Text;
+            }
         }
 
         public sealed override NSAttributedString AttributedText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { base.AttributedText = value; }
         }
 
         /// <summary>
@@ -114,26 +152,60 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void DrawText(CGRect rect)
         {
+            base.DrawText(new CGRect(rect.X + _padding.Left, rect.Y + _padding.Top, rect.Width - _padding.Left - _padding.Right, rect.Height - _padding.Top - _padding.Bottom));
+        }
+
+        /// <summary>
+        /// Shows text written with simple markup: line breaks, paragraphs and the common entities
+        /// become plain text, and other tags are dropped.
+        /// </summary>
+        public void SetTextFromMarkup(string markup)
+        {
+            var text = (markup ?? string.Empty).Replace("<br />", "\n").Replace("<br/>", "\n").Replace("<br>", "\n").Replace("</p>", "\n");
+            text = System.Text.RegularExpressions.Regex.Replace(text, "<[^>]+>", string.Empty);
+            Text = System.Net.WebUtility.HtmlDecode(text).Trim();
+        }
+
+        /// <summary>
+        /// Moves the label into the stack at the given position.
+        /// </summary>
+        public void MoveTo(StackView stack, int index)
+        {
+            stack.AddArrangedSubview(this, index);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UseSectionHeaderTheme()
         {
+            Font = UIFont.FromName(Themes.FontFileNames.MarkProBold, 16);
+            TextColor = UIColor.Black;
+            BackgroundColor = UIColor.Clear;
+            SidesPadding = 16;
+            TopBottomPadding = 8;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UseGreyLabelMuchTopPaddingTheme()
         {
+            Font = UIFont.FromName(Themes.FontFileNames.MarkPro, 14);
+            TextColor = UIColor.Gray;
+            SidesPadding = 16;
+            TopPadding = 24;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UsePaymentsRemainingTextStyle()
         {
+            Font = UIFont.FromName(Themes.FontFileNames.MarkProMedium, 14);
+            TextColor = UIColor.DarkGray;
+            TextAlignment = UITextAlignment.Center;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UseGenericItalicsTextStyle()
         {
+            Font = UIFont.FromName(Themes.FontFileNames.MarkProItalic, 12);
+            TextColor = UIColor.Gray;
         }
     }
 }

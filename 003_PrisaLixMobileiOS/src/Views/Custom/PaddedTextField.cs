@@ -2,9 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using CoreGraphics;
 using Foundation;
-using PrisaLix.Mobile.iOS.BindingVariables;
-using PrisaLix.Mobile.iOS.Enums;
-using PrisaLix.Mobile.iOS.Extensions.Platform;
 using PrisaLix.Mobile.iOS.Helpers;
 using UIKit;
 
@@ -30,37 +27,45 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public UIEdgeInsets ContentEdgeInsets
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { LeftPadding = value.Left; RightPadding = value.Right; }
         }
 
         public bool AllowCopy
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _allowCopy = value; }
         }
 
         public bool AllowPaste
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _allowPaste = value; }
         }
 
         public nfloat LeftPadding
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { LeftView = new UIView(new CGRect(0, 0, value, 1)); LeftViewMode = UITextFieldViewMode.Always; }
         }
 
         public nfloat RightPadding
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { RightView = new UIView(new CGRect(0, 0, value, 1)); RightViewMode = UITextFieldViewMode.Always; }
+        }
+
+        /// <summary>
+        /// The horizontal padding given as a point; only its X is used, on both sides.
+        /// </summary>
+        public CGPoint Padding
+        {
+            set { SidesPadding = value.X; }
         }
 
         public nfloat SidesPadding
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { LeftPadding = value; RightPadding = value; }
         }
 
         /// <summary>
@@ -70,6 +75,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PaddedTextField(bool useDoneCancelKeyboard = false, int? maxLength = null)
         {
+            init(useDoneCancelKeyboard, maxLength);
         }
 
         /// <summary>
@@ -78,27 +84,60 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PaddedTextField(CGRect frame)
+            : base(frame)
         {
+            init();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void init(bool useDoneCancelKeyboard = false, int? maxLength = null)
         {
+            _allowCopy = true;
+            _allowPaste = true;
+            MaxLength = maxLength;
+
+            if (useDoneCancelKeyboard)
+            {
+                AddDoneCancelAccessoryView();
+            }
+
+            // A change that would make the text longer than MaxLength is refused.
+            ShouldChangeCharacters = (textField, range, replacement) => !MaxLength.HasValue || (Text?.Length ?? 0) - (int)range.Length + (replacement?.Length ?? 0) <= MaxLength.Value;
+
+            base.EditingDidBegin += EditingDidBegin;
+            base.EditingDidEnd += EditingDidEnd;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddDoneCancelAccessoryView()
         {
+            var toolbar = new UIToolbar(new CGRect(0, 0, 320, 44));
+            toolbar.Items = new[]
+            {
+                new UIBarButtonItem("Cancel", UIBarButtonItemStyle.Plain, (sender, e) =>
+                {
+                    Text = _lastValueBeforeCancel;
+                    ResignFirstResponder();
+                }),
+                new UIBarButtonItem(UIBarButtonSystemItem.FlexibleSpace),
+                new UIBarButtonItem(UIBarButtonSystemItem.Done, (sender, e) => ResignFirstResponder()),
+            };
+            InputAccessoryView = toolbar;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void EditingDidBegin(object sender, EventArgs e)
         {
+            _lastValueBeforeCancel = Text;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void EditingDidEnd(object sender, EventArgs e)
         {
+            if (MaxLength.HasValue && Text != null && Text.Length > MaxLength.Value)
+            {
+                Text = Text.Substring(0, MaxLength.Value);
+            }
         }
     }
 }

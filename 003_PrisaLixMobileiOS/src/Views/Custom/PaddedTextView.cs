@@ -8,7 +8,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// <summary>
     /// Provides a `UITextView` with some default styles.
     /// </summary>
-    public class PaddedTextView : UITextView
+    public partial class PaddedTextView : UITextView
     {
         /// <summary>
         /// Each padding setter replaces only its own sides of TextContainerInset and keeps the
@@ -80,6 +80,40 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             AccessibilityIdentifier = accessibilityID;
             UserInteractionEnabled = true;
             SetPadding();
+        }
+
+        /// <summary>
+        /// Made inside the parent, with the given top and side margins.
+        /// </summary>
+        public PaddedTextView(nfloat topMargin, nfloat? sideMargins, UIView parent)
+            : this()
+        {
+            ParentedViews.AddTo(this, topMargin, sideMargins, parent);
+        }
+
+        /// <summary>
+        /// Text insets given side by side, e.g. (0, 14, 0, 14); a side left out keeps the 10 pt
+        /// default.
+        /// </summary>
+        public PaddedTextView(nfloat? top = null, nfloat? left = null, nfloat? bottom = null, nfloat? right = null)
+            : this()
+        {
+            TextContainerInset = new UIEdgeInsets(top ?? 10, left ?? 10, bottom ?? 10, right ?? 10);
+        }
+
+        /// <summary>
+        /// The most lines the text takes; 0 for no limit.
+        /// </summary>
+        public nint Lines
+        {
+            get => TextContainer.MaximumNumberOfLines;
+            set => TextContainer.MaximumNumberOfLines = value;
+        }
+
+        public UILineBreakMode LineBreakMode
+        {
+            get => TextContainer.LineBreakMode;
+            set => TextContainer.LineBreakMode = value;
         }
 
         /// <summary>

@@ -156,7 +156,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         protected override void CreateConstraints()
         {
             // Pins View to fill this view before the base class adds its own constraints.
-            View.AddConstrainedSubviews(View.FullSize());
+            this.AddConstraints(View.FullSizeOf(this));
 
             base.CreateConstraints();
         }

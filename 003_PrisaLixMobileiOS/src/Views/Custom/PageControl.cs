@@ -149,7 +149,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         public void UpdateCount(nint count)
         {
-            NumberOfPages = count;
+            Pages = count;
         }
 
         protected void CollectionChangedOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs args)

@@ -1,3 +1,5 @@
+using Cirrious.FluentLayouts.Touch;
+using MvvmCross.Binding.BindingContext;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Custom
@@ -36,7 +38,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// Stack of notification views fed from an observable collection of items; raises
         /// NotificationTapped for a tapped item and NotificationsChanged with a count.
         /// </summary>
-        public sealed class NotificationsContainerView : PrisaLix.Mobile.iOS.Views.Base.Bindable.BindableStackView, MvvmCross.Platforms.Ios.Binding.Views.IMvxBindable, MvvmCross.Binding.BindingContext.IMvxBindingContextOwner, MvvmCross.Base.IMvxDataConsumer
+        public sealed class NotificationsContainerView : PrisaLix.Mobile.iOS.Views.Base.Bindable.BindableStackView, MvvmCross.Binding.BindingContext.IMvxBindable, MvvmCross.Binding.BindingContext.IMvxBindingContextOwner, MvvmCross.Base.IMvxDataConsumer
         {
             private MvvmCross.ViewModels.MvxObservableCollection<PrisaLix.Mobile.Core.Models.NotificationItem> _noticationItems;
 
@@ -63,17 +65,34 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// <summary>
         /// Paperless-billing promo with a heading, a short message and a get-started button.
         /// </summary>
-        public sealed class PaperlessView : MvvmCross.Platforms.Ios.Binding.Views.MvxView
+        public sealed partial class PaperlessView : MvvmCross.Platforms.Ios.Binding.Views.MvxView
         {
             private readonly UIKit.UIStackView _paperlessStackView;
             public readonly PrisaLix.Mobile.iOS.Views.Custom.PaddedButton GetStartedButton;
             public readonly PrisaLix.Mobile.iOS.Views.Custom.LabelWithLeftIcon GoPaperlessLabel;
             public readonly UIKit.UILabel ReduceClutterLabel;
 
-            public PaperlessView() { }
-            public PrisaLix.Mobile.Core.Models.PaperlessPromo ViewModel { set { } }
-            private void CreateConstraints() { }
-            private void CreateBindings() { }
+            public PaperlessView()
+            {
+                GoPaperlessLabel = new LabelWithLeftIcon((UIImage)null, false, false);
+                ReduceClutterLabel = new UILabel { Lines = 0 };
+                GetStartedButton = new PaddedButton(PaddedButton.PaddedButtonType.Primary);
+                _paperlessStackView = new UIStackView(new UIView[] { GoPaperlessLabel, ReduceClutterLabel, EmailAnchor, EmailText, LoginAnchor, LoginText, PasswordAnchor, PasswordText, GetStartedButton }) { Axis = UILayoutConstraintAxis.Vertical, Spacing = 8 };
+                AddSubview(_paperlessStackView);
+                CreateConstraints();
+            }
+            public PrisaLix.Mobile.Core.Models.PaperlessPromo ViewModel { set { DataContext = value; CreateBindings(); } }
+            private void CreateConstraints() { this.AddConstraints(_paperlessStackView.FullSizeOf(this)); }
+            private void CreateBindings()
+            {
+                var set = this.CreateBindingSet<PaperlessView, PrisaLix.Mobile.Core.Models.PaperlessPromo>();
+                set.Bind(GoPaperlessLabel.Label).For(v => v.Text).To(vm => vm.GoPaperlessText);
+                set.Bind(ReduceClutterLabel).For(v => v.Text).To(vm => vm.ReduceClutterText);
+                set.Bind(GetStartedButton).For("Title").To(vm => vm.GetStartedText);
+                set.Bind(GetStartedButton).For(v => v.ButtonClickCommand).To(vm => vm.GoPaperlessCommand);
+                set.Bind(this).For(v => v.Hidden).To(vm => vm.Visible).WithConversion(new MvvmCross.Binding.BindingContext.MvxInvertedBooleanConversion());
+                set.Apply();
+            }
         }
         /// <summary>
         /// Wallet controls holding up to two saved payment methods, each with its own inline

@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.iOS.Helpers;
-using PrisaLix.Mobile.iOS.UserInterface;
-using MvvmCross.Platforms.Ios.Binding.BindingContext;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Custom
@@ -28,6 +26,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                                        string labelAccessibilityID,
                                        string answerAccessibilityID)
         {
+            Initialize(titleAccessibilityID, labelAccessibilityID, answerAccessibilityID);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -35,6 +34,10 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                                 string labelAccessibilityID,
                                 string answerAccessibilityID)
         {
+            Axis = UILayoutConstraintAxis.Vertical;
+            CreateView(titleAccessibilityID, labelAccessibilityID, answerAccessibilityID);
+            CreateConstraints();
+            CreateBinding();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -42,11 +45,25 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                                 string labelAccessibilityID,
                                 string answerAccessibilityID)
         {
+            QuestionTitleLabel = new PaddedLabel(titleAccessibilityID);
+            QuestionLabel = new TwoLineButtonWithImage(labelAccessibilityID, labelAccessibilityID + "_Title", labelAccessibilityID + "_Value");
+            QuestionValidationView = new InlineValidationView();
+            AnswerTextField = new BorderedTextField { AccessibilityIdentifier = answerAccessibilityID };
+            AnswerValidationView = new InlineValidationView();
+
+            AddArrangedSubview(QuestionTitleLabel);
+            AddArrangedSubview(QuestionLabel);
+            AddArrangedSubview(QuestionValidationView);
+            AddArrangedSubview(AnswerTextField);
+            AddArrangedSubview(AnswerValidationView);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateConstraints()
         {
+            this.AddConstraints(
+                QuestionLabel.Height().GreaterThanOrEqualTo(44),
+                AnswerTextField.Height().EqualTo(44));
         }
 
         /// <summary>
@@ -55,6 +72,11 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateBinding()
         {
+            // The question and answer are bound by the screen that holds this view.
+            AnswerTextField.UseTopBorder = true;
+            AnswerTextField.UseBottomBorder = true;
+            QuestionLabel.UseTopBorder = true;
+            QuestionLabel.UseBottomBorder = true;
         }
     }
 }

@@ -1,4 +1,3 @@
-using PrisaLix.Mobile.iOS.Extensions.Platform;
 using System.Runtime.CompilerServices;
 using UIKit;
 
@@ -24,6 +23,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                                   string questionLabelId,
                                   string answerTextField)
         {
+            Initialize(questionTitleLabelId, questionLabelId, answerTextField);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -31,6 +31,9 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                                 string questionLabelId,
                                 string answerTextField)
         {
+            Axis = UILayoutConstraintAxis.Vertical;
+            CreateView(questionTitleLabelId, questionLabelId, answerTextField);
+            CreateConstraints();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -38,11 +41,22 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                                 string questionLabelId,
                                 string answerTextField)
         {
+            QuestionTitleLabel = new PaddedLabel(questionTitleLabelId);
+            QuestionLabel = new WhiteBackgroundLabel(questionLabelId);
+            AnswerTextField = new BorderedTextField { AccessibilityIdentifier = answerTextField };
+            AnswerValidationView = new InlineValidationView();
+
+            AddArrangedSubview(QuestionTitleLabel);
+            AddArrangedSubview(QuestionLabel);
+            AddArrangedSubview(AnswerTextField);
+            AddArrangedSubview(AnswerValidationView);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateConstraints()
         {
+            AnswerTextField.TranslatesAutoresizingMaskIntoConstraints = false;
+            AddConstraint(NSLayoutConstraint.Create(AnswerTextField, NSLayoutAttribute.Height, NSLayoutRelation.Equal, 44));
         }
     }
 }

@@ -7,7 +7,6 @@ using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.Models;
 using UIKit;
 using Cirrious.FluentLayouts.Touch;
-using PrisaLix.Mobile.Core.Assets;
 using PrisaLix.Mobile.iOS.Adapters;
 
 namespace PrisaLix.Mobile.iOS.Views.Custom
@@ -16,7 +15,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// Single-select radio row with a header and value label; a tap only ever selects it and never
     /// deselects it.
     /// </summary>
-    public sealed class RadioButtonView : BaseRadioButtonView
+    public sealed partial class RadioButtonView : BaseRadioButtonView
     {
         private IHapticEngine _hapticEngine;
 
@@ -61,7 +60,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
                 // Stack View
                 HorizontalStackView.Axis = UILayoutConstraintAxis.Vertical;
-                HorizontalStackView.Distribution = UIStackViewDistribution.Equal;
+                HorizontalStackView.Distribution = UIStackViewDistribution.FillEqually;
                 HorizontalStackView.Alignment = UIStackViewAlignment.Leading;
                 HorizontalStackView.Spacing = PaddingConstants.Small;
                 HorizontalStackView.AddArrangedSubviews(TopHeader, BottomValue);
@@ -85,7 +84,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
             AddSubviews(HorizontalStackView, radioView);
 
-            AddConstraints(
+            this.AddConstraints(
                 radioView.AtTopOf(this, PaddingConstants.Large),
                 radioView.AtBottomOf(this, PaddingConstants.Large),
                 radioView.AtLeftOf(this),

@@ -2,7 +2,6 @@ using System;
 using PrisaLix.Mobile.Core;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.iOS.Constants;
-using PrisaLix.Mobile.iOS.Constraints;
 using PrisaLix.Mobile.iOS.Views.Base;
 using UIKit;
 
@@ -12,7 +11,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// Radio button whose row is a two-line label-and-entry; tapping its button flips IsSelected
     /// with a haptic pulse.
     /// </summary>
-    public sealed class RadioButtonWithEditorView : BaseRadioButtonView
+    public sealed partial class RadioButtonWithEditorView : BaseRadioButtonView
     {
         private readonly IHapticEngine _hapticEngine;
         private readonly TwoRowLabelAndEntry MainTextView;
@@ -22,15 +21,15 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         public sealed override string FieldValue
         {
-            set { MainTextView.ValueViewLabel.Text = value; }
+            set { MainTextView.BottomRowEntry.Text = value; }
         }
 
         public void SetAccessibilityIdentifiers(string thisControlID, string topLabelAccesssibilityID, string bottomRowEntryID, string bottomRightRowEntryID = null)
         {
             AccessibilityIdentifier = thisControlID;
-            MainTextView.TopLabel.AccessibilityIdentifier = topLabelAccesssibilityID;
-            MainTextView.ValueViewLabel.AccessibilityIdentifier = bottomRowEntryID;
-            MainTextView.BottomRightLabel.AccessibilityIdentifier = bottomRightRowEntryID;
+            MainTextView.TopRowLabel.AccessibilityIdentifier = topLabelAccesssibilityID;
+            MainTextView.BottomRowEntry.AccessibilityIdentifier = bottomRowEntryID;
+            MainTextView.BottomRowRightColumnEntry.AccessibilityIdentifier = bottomRightRowEntryID;
         }
 
         /// <summary>

@@ -9,14 +9,38 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// Bordered wrapper around a UIStackView whose padding is applied through the stack's layout
     /// margins.
     /// </summary>
-    public class StackView : BorderedView
+    public partial class StackView : BorderedView
     {
         public readonly UIStackView Stack;
-        public UIView[] ArrangedSubviews => Stack.ArrangedSubviews;
+        public UIView[] ArrangedSubviews { get => Stack.ArrangedSubviews; set => Views = value; }
 
         /// <summary>
         /// Each padding setter replaces only its own margins and keeps the rest.
         /// </summary>
+        public UILayoutConstraintAxis Axis
+        {
+            get => Stack.Axis;
+            set => Stack.Axis = value;
+        }
+
+        public UIStackViewDistribution Distribution
+        {
+            get => Stack.Distribution;
+            set => Stack.Distribution = value;
+        }
+
+        public UIStackViewAlignment Alignment
+        {
+            get => Stack.Alignment;
+            set => Stack.Alignment = value;
+        }
+
+        public nfloat Spacing
+        {
+            get => Stack.Spacing;
+            set => Stack.Spacing = value;
+        }
+
         public nfloat TopPadding
         {
             set
@@ -87,6 +111,15 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             Stack.LayoutMarginsRelativeArrangement = true;
 
             AddSubview(Stack);
+        }
+
+        /// <summary>
+        /// Made inside the parent, with the given top and side margins.
+        /// </summary>
+        public StackView(nfloat topMargin, nfloat? sideMargins, UIView parent)
+            : this()
+        {
+            ParentedViews.AddTo(this, topMargin, sideMargins, parent);
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using PrisaLix.Mobile.Core.Commands;
 using UIKit;
 using PureLayout.Net;
 
@@ -14,6 +13,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         private readonly UIStackView HorizontalStack = new UIStackView();
         public readonly WhiteBackgroundLabel LeftLabel = new WhiteBackgroundLabel();
         public readonly PaddedTextField RightTextField = new PaddedTextField();
+        public PaddedTextField RightValue => RightTextField;
         public readonly UIImageView ImageView = new UIImageView();
         public UIImage RightImage;
         private readonly UIGestureRecognizer ButtonGesture;

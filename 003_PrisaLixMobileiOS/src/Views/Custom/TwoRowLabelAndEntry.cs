@@ -10,7 +10,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// A heading label on the top row, with a text field and a right-aligned label on the bottom
     /// row.
     /// </summary>
-    public sealed class TwoRowLabelAndEntry : UIView
+    public sealed partial class TwoRowLabelAndEntry : UIView
     {
         /// <summary>
         /// Always this view; a handle that callers can use as a container.
@@ -56,7 +56,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
             // The top row is pinned to the top and the bottom row to the bottom; nothing spaces
             // the rows apart, so this view's height sets the gap.
-            AddConstraints(
+            this.AddConstraints(
                 TopRowLabel.AtLeftOf(this).Plus(PaddingConstants.Default),
                 TopRowLabel.AtTopOf(this).Plus(PaddingConstants.Default),
                 BottomRowEntry.AtBottomOf(this).Minus(PaddingConstants.Default),

@@ -15,7 +15,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// Selectable payment-method card. A check icon marks selection, and selecting plays a success
     /// haptic.
     /// </summary>
-    public sealed class WalletCardView : MvxView
+    public sealed partial class WalletCardView : MvxView
     {
         private IHapticEngine _hapticEngine;
         private StackView _mainStackView;

@@ -3,7 +3,6 @@ using System.Drawing;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core;
 using PrisaLix.Mobile.iOS.Constants;
-using PrisaLix.Mobile.iOS.Constraints;
 using PrisaLix.Mobile.iOS.Ids;
 using PrisaLix.Mobile.iOS.Views.Base.Bindable;
 using MvvmCross.Binding.BindingContext;
@@ -25,8 +24,10 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         private readonly UIGestureRecognizer ButtonGesture;
 
         private System.Windows.Input.ICommand _clickCommand;
+        private PrisaLix.Mobile.Api.Models.Response.Wallet _viewModel;
         public System.Windows.Input.ICommand ClickCommand
         {
+            get => _clickCommand;
             set
             {
                 _clickCommand = value;
@@ -39,8 +40,10 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// </summary>
         public PrisaLix.Mobile.Api.Models.Response.Wallet ViewModel
         {
+            get => _viewModel;
             set
             {
+                _viewModel = value;
                 Nickname.Text = value.Nickname;
                 // Only the "{lastFourDigits}" placeholder is replaced, so any other text in the
                 // template is shown as written.

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using CoreAnimation;
 using CoreGraphics;
 using Foundation;
-using PrisaLix.Mobile.iOS.Extensions.Platform;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Custom
@@ -23,39 +22,45 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// The field is named _orderColor and backs BorderColor.
         /// </summary>
         private UIColor _orderColor;
+        private nfloat _borderHeight = 1;
 
         public bool UseTopBorder
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _useTopBorder = value; SetBorders(); SetBorderColors(); UpdateBorderSizes(); }
         }
 
         public bool UseBottomBorder
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _useBottomBorder = value; SetBorders(); SetBorderColors(); UpdateBorderSizes(); }
         }
 
         public UIColor BorderColor
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _orderColor = value; SetBorderColors(); }
         }
 
         public nfloat BorderHeight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _borderHeight = value; UpdateBorderSizes(); }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public WhiteBackgroundLabel()
         {
+            _orderColor = UIColor.LightGray;
+            BackgroundColor = UIColor.White;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public WhiteBackgroundLabel(string accessibilityID)
         {
+            _orderColor = UIColor.LightGray;
+            BackgroundColor = UIColor.White;
+            AccessibilityIdentifier = accessibilityID;
         }
 
         /// <summary>
@@ -64,21 +69,60 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void LayoutSubviews()
         {
+            base.LayoutSubviews();
+            UpdateBorderSizes();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetBorders()
         {
+            // Each border layer is made when its side is switched on and dropped when it is switched off.
+            if (_useTopBorder && TopBorderLayer == null)
+            {
+                TopBorderLayer = new CALayer();
+                Layer.AddSublayer(TopBorderLayer);
+            }
+            else if (!_useTopBorder && TopBorderLayer != null)
+            {
+                TopBorderLayer.RemoveFromSuperLayer();
+                TopBorderLayer = null;
+            }
+            if (_useBottomBorder && BottomBorderLayer == null)
+            {
+                BottomBorderLayer = new CALayer();
+                Layer.AddSublayer(BottomBorderLayer);
+            }
+            else if (!_useBottomBorder && BottomBorderLayer != null)
+            {
+                BottomBorderLayer.RemoveFromSuperLayer();
+                BottomBorderLayer = null;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetBorderColors()
         {
+            if (TopBorderLayer != null)
+            {
+                TopBorderLayer.BackgroundColor = _orderColor?.CGColor;
+            }
+            if (BottomBorderLayer != null)
+            {
+                BottomBorderLayer.BackgroundColor = _orderColor?.CGColor;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateBorderSizes()
         {
+            if (TopBorderLayer != null)
+            {
+                TopBorderLayer.Frame = new CGRect(0, 0, Frame.Width, _borderHeight);
+            }
+            if (BottomBorderLayer != null)
+            {
+                BottomBorderLayer.Frame = new CGRect(0, Frame.Height - _borderHeight, Frame.Width, _borderHeight);
+            }
         }
     }
 }

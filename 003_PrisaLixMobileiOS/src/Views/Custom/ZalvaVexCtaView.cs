@@ -2,7 +2,6 @@ using Cirrious.FluentLayouts.Touch;
 using CoreGraphics;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.Core.ViewModels.Decisions;
 using UIKit;
 using static PrisaLix.Mobile.iOS.Views.Custom.PaddedButton;
 
@@ -39,7 +38,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         private void LayoutButtonCta()
         {
             _redeemButton = new PaddedButton(PaddedButtonType.Primary);
-            _redeemButton.AccessibilityIdentifier = ZalvaVexAccessibilityId.Cta;
+            _redeemButton.AccessibilityIdentifier = ZalvaVexCtaModel.CtaConstants.ButtonElementID;
             _redeemButton.RoundedCornerType = ButtonRoundedCornerType.None;
             _redeemButton.TitleEdgeInsets = new UIEdgeInsets(12, Padding, 12, Padding);
             _redeemButton.TitleLabel.TextAlignment = UITextAlignment.Center;
@@ -50,7 +49,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         private void LayoutButtonWithBalanceCta()
         {
             _pointsBalanceButton = new TwoLineButtonWithImage();
-            _pointsBalanceButton.AccessibilityIdentifier = ZalvaVexAccessibilityId.CtaWithPointBalance;
+            _pointsBalanceButton.AccessibilityIdentifier = ZalvaVexCtaModel.CtaConstants.ButtonWithBalanceElementID;
             _pointsBalanceButton.RoundedCornerType = ButtonRoundedCornerType.None;
             AddSubview(_pointsBalanceButton);
 

@@ -23,6 +23,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public string FactorValue
         {
+            get => _factorValue;
             set => SetProperty(ref _factorValue, value);
         }
 

@@ -40,6 +40,9 @@ namespace MvvmCross.Binding.BindingContext
         IMvxFluentBindingDescription<TTarget, TSource> OneTime();
 
         IMvxFluentBindingDescription<TTarget, TSource> OneWayToSource();
+
+        /// <summary>A bound command runs with this parameter.</summary>
+        IMvxFluentBindingDescription<TTarget, TSource> CommandParameter(object parameter);
     }
 
     /// <summary>One binding of a set, before it is applied.</summary>
@@ -168,6 +171,9 @@ namespace MvvmCross.Binding.BindingContext
         public IMvxFluentBindingDescription<TTarget, TSource> OneTime() => Mode(MvxBindingMode.OneTime);
 
         public IMvxFluentBindingDescription<TTarget, TSource> OneWayToSource() => Mode(MvxBindingMode.OneWayToSource);
+
+        public IMvxFluentBindingDescription<TTarget, TSource> CommandParameter(object parameter)
+            => WithConversion(new MvxCommandParameterValueConverter(), parameter);
     }
 
     public class MvxFluentBindingDescriptionSet<TOwner, TSource>

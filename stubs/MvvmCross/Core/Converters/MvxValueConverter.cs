@@ -112,3 +112,35 @@ namespace MvvmCross.Converters
         }
     }
 }
+
+namespace MvvmCross.Converters
+{
+    /// <summary>Wraps the bound command so that it runs with the binding's converter parameter.</summary>
+    public class MvxCommandParameterValueConverter : MvxValueConverter<System.Windows.Input.ICommand, System.Windows.Input.ICommand>
+    {
+        protected override System.Windows.Input.ICommand Convert(System.Windows.Input.ICommand value, Type targetType, object parameter, CultureInfo culture)
+            => new MvxWrappingCommand(value, parameter);
+
+        sealed class MvxWrappingCommand : System.Windows.Input.ICommand
+        {
+            readonly System.Windows.Input.ICommand _command;
+            readonly object _parameter;
+
+            public MvxWrappingCommand(System.Windows.Input.ICommand command, object parameter)
+            {
+                _command = command;
+                _parameter = parameter;
+            }
+
+            public event EventHandler CanExecuteChanged
+            {
+                add => _command.CanExecuteChanged += value;
+                remove => _command.CanExecuteChanged -= value;
+            }
+
+            public bool CanExecute(object parameter) => _command.CanExecute(_parameter);
+
+            public void Execute(object parameter) => _command.Execute(_parameter);
+        }
+    }
+}

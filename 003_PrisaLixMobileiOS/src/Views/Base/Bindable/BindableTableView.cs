@@ -13,7 +13,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Bindable
     /// Table view that takes part in MvvmCross binding; its DataContext reads and writes go through
     /// BindingContext, so a context must be assigned before they are used.
     /// </summary>
-    public abstract class BindableTableView : UITableView, IMvxBindable
+    public partial class BindableTableView : UITableView, IMvxBindable
     {
         IMvxBindingContext _bindingContext;
 
@@ -26,6 +26,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Bindable
         {
             // Casts DataSource, so Source must be set to an MvxTableViewSource first; otherwise
             // the cast throws, or a null DataSource gives a NullReferenceException.
+            get => (DataSource as MvxTableViewSource)?.ItemsSource;
             set => ((MvxTableViewSource) DataSource).ItemsSource = value;
         }
 

@@ -2,13 +2,14 @@ using CoreGraphics;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Enums.Components;
 using PrisaLix.Mobile.Core.Models.Base.Components;
-using PrisaLix.Mobile.Core.Models.Components;
 using PrisaLix.Mobile.iOS.Controls;
 using PrisaLix.Mobile.iOS.Style;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross;
 using MvvmCross.Binding.BindingContext;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
+using MvvmCross.Platforms.Ios.Binding;
 
 namespace PrisaLix.Mobile.iOS.Views.Base.Components
 {
@@ -332,7 +333,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Components
             {
                 set.Bind(_imageView)
                     .For(v => v.BindImage())
-                    .To(vm => vm.ImageName);
+                    .To(vm => vm.ImageFileName);
             }
 
             if (!_eyebrowLabel.IsNullOrInvalidLabel())
@@ -393,7 +394,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Components
 
                 set.Bind(_primaryButton)
                     .For(v => v.BindTap())
-                    .To(vm => vm.PrimaryButtonTapCommand);
+                    .To(vm => vm.PrimaryButtonCommand);
 
                 set.Bind(_primaryButton)
                     .For(v => v.Hidden)
@@ -409,7 +410,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Components
 
                 set.Bind(_secondaryButton)
                     .For(v => v.BindTap())
-                    .To(vm => vm.SecondaryButtonTapCommand);
+                    .To(vm => vm.SecondaryButtonCommand);
 
                 set.Bind(_secondaryButton)
                     .For(v => v.Hidden)
@@ -425,7 +426,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Components
 
                 set.Bind(_tertiaryButton)
                     .For(v => v.BindTap())
-                    .To(vm => vm.TertiaryButtonTapCommand);
+                    .To(vm => vm.TertiaryButtonCommand);
 
                 set.Bind(_tertiaryButton)
                     .For(v => v.Hidden)
@@ -437,7 +438,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Components
             // own visibility.
             set.Bind(_buttonStack)
                 .For(v => v.Hidden)
-                .To(vm => vm.ShowButtonStackView)
+                .To(vm => vm.ButtonStackVisible)
                 .WithConversion(new MvxInvertedBooleanConversion());
 
             set.Apply();

@@ -37,7 +37,9 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         protected PaperlessView _paperlessView;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected abstract void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Platforms.Ios.Views.IMvxIosView<TConfirmPaymentViewModel>, TConfirmPaymentViewModel> set);
+        protected virtual void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Platforms.Ios.Views.IMvxIosView<TConfirmPaymentViewModel>, TConfirmPaymentViewModel> set)
+        {
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateView()

@@ -32,7 +32,9 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         private StickToBottomWrapperView _speedPayLogoContainer;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected abstract void CreateBindings(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentAmountViewModel>, TPaymentAmountViewModel> set);
+        protected virtual void CreateBindings(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentAmountViewModel>, TPaymentAmountViewModel> set)
+        {
+        }
 
         /// <summary>
         /// Fields and buttons are drawn before the constraints and bindings that read them.

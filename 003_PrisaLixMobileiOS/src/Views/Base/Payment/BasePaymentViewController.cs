@@ -9,7 +9,9 @@ using PrisaLix.Mobile.iOS.Style;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Views;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
+using MvvmCross.Platforms.Ios.Binding;
 
 namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 {

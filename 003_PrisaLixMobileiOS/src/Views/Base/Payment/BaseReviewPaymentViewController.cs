@@ -8,7 +8,9 @@ using PrisaLix.Mobile.iOS.Style;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Views;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
+using MvvmCross.Platforms.Ios.Binding;
 
 namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 {
@@ -60,7 +62,9 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 
         #region Abstract Methods
 
-        protected abstract void CreateBindings(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentViewModel>, TPaymentViewModel> set);
+        protected virtual void CreateBindings(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentViewModel>, TPaymentViewModel> set)
+        {
+        }
 
         #endregion
 

@@ -13,8 +13,10 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.Base
     /// Abstract base for list cells with a label and switch; the switch view and command are
     /// injected through write-only setters rather than created here.
     /// </summary>
-    public abstract class BaseToggleCell<TModel> : BaseCell<TModel>, IToggleCell where TModel : BaseNotifyPropertyChanged
+    public abstract partial class BaseToggleCell<TModel> : BaseCell<TModel>, IToggleCell where TModel : BaseNotifyPropertyChanged
     {
+        private static readonly UIColor ColorLightGray = UIColor.FromRGB(0xE6, 0xE6, 0xE6);
+
         private LabelAndSwitchView _toggleSwitch;
         private ICommand _toggleCommand;
 

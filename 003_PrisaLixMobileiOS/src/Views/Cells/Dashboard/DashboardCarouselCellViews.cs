@@ -76,12 +76,12 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.Dashboard
             StackView = new ForceTouchUIStackView { Axis = UILayoutConstraintAxis.Vertical, Spacing = 15f, Distribution = UIStackViewDistribution.EqualSpacing };
             var TitleView = new UIView();
             var pastDateView = new UIView();
-            Name = new MvxLabel { TextAlignment = UITextAlignment.Left, TextColor = Colors.White, AccessibilityLabel = "MustContrast" }.Font(Application.Font.RobotoMedium, 17);
-            Identifier = new MvxLabel { TextAlignment = UITextAlignment.Left, TextColor = Colors.White, AccessibilityLabel = "MustContrast" }.Font(Application.Font.RobotoLight, 15f);
-            LastPaymentStatus = new MvxLabel { TextAlignment = UITextAlignment.Left, Lines = 0, TextColor = Colors.White, AccessibilityLabel = "MustContrast" }.Font(Application.Font.RobotoLight, 15);
-            PastDueAmount = new MvxLabel { TextAlignment = UITextAlignment.Left, TextColor = Colors.Gold, AccessibilityLabel = "MustContrast" }.Font(Application.Font.RobotoLight, 15);
-            TextPaymentsPendingDescription = new MvxLabel { TextAlignment = UITextAlignment.Left, TextColor = Colors.White, AccessibilityLabel = "MustContrast" }.Font(Application.Font.RobotoMedium, 15);
-            TextPaymentsPending = new MvxLabel { TextAlignment = UITextAlignment.Left, Lines = 0, TextColor = Colors.White, AccessibilityLabel = "MustContrast" }.Font(Application.Font.RobotoMedium, 15);
+            Name = new MvxLabel { TextAlignment = UITextAlignment.Left, TextColor = Colors.White, AccessibilityLabel = "MustContrast" }.WithFont(Application.Font.RobotoMedium, 17);
+            Identifier = new MvxLabel { TextAlignment = UITextAlignment.Left, TextColor = Colors.White, AccessibilityLabel = "MustContrast" }.WithFont(Application.Font.RobotoLight, 15f);
+            LastPaymentStatus = new MvxLabel { TextAlignment = UITextAlignment.Left, Lines = 0, TextColor = Colors.White, AccessibilityLabel = "MustContrast" }.WithFont(Application.Font.RobotoLight, 15);
+            PastDueAmount = new MvxLabel { TextAlignment = UITextAlignment.Left, TextColor = Colors.Gold, AccessibilityLabel = "MustContrast" }.WithFont(Application.Font.RobotoLight, 15);
+            TextPaymentsPendingDescription = new MvxLabel { TextAlignment = UITextAlignment.Left, TextColor = Colors.White, AccessibilityLabel = "MustContrast" }.WithFont(Application.Font.RobotoMedium, 15);
+            TextPaymentsPending = new MvxLabel { TextAlignment = UITextAlignment.Left, Lines = 0, TextColor = Colors.White, AccessibilityLabel = "MustContrast" }.WithFont(Application.Font.RobotoMedium, 15);
             // 20% white gives the pending block a translucent panel over the background image.
             PaymentsPendingView = new UIView(); PaymentsPendingView.BackgroundColor = Colors.White.ColorWithAlpha(0.2f);
             // These labels are created with autoresizing translation off because they live in

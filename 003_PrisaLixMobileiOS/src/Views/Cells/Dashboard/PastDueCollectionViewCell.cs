@@ -33,21 +33,21 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.Dashboard
                 TextAlignment = UITextAlignment.Left,
                 TextColor = Colors.Input.PlaceholderText,
                 AccessibilityLabel = "MustContrast"
-            }.Font(Application.Font.RobotoMedium, 15);
+            }.WithFont(Application.Font.RobotoMedium, 15);
             TextPaymentsMadeNumber = new MvxLabel
             {
                 Lines = 0,
                 TextAlignment = UITextAlignment.Left,
                 TextColor = Colors.Gold,
                 AccessibilityLabel = "MustContrast"
-            }.Font(Application.Font.RobotoLight, 15);
+            }.WithFont(Application.Font.RobotoLight, 15);
             TextPaymentsPendingDescription = new MvxLabel
             {
                 Lines = 0,
                 TextAlignment = UITextAlignment.Left,
                 TextColor = Colors.Black,
                 AccessibilityLabel = "MustContrast"
-            }.Font(Application.Font.RobotoMedium, 15);
+            }.WithFont(Application.Font.RobotoMedium, 15);
             var textPaymentMethodPendingHeader = new MvxLabel
             {
                 Lines = 0,
@@ -55,14 +55,14 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.Dashboard
                 TextAlignment = UITextAlignment.Left,
                 TextColor = Colors.Gold,
                 AccessibilityLabel = "MustContrast"
-            }.Font(Application.Font.RobotoLight, 15);
+            }.WithFont(Application.Font.RobotoLight, 15);
             TextPaymentsPending = new MvxLabel
             {
                 Lines = 0,
                 TextAlignment = UITextAlignment.Left,
                 TextColor = Colors.Input.PlaceholderText,
                 AccessibilityLabel = "MustContrast"
-            }.Font(Application.Font.RobotoMedium, 15);
+            }.WithFont(Application.Font.RobotoMedium, 15);
 
             ContentView.AddSubviews(BackgroundImage, StackView);
             StackView.AddArrangedSubview(paymentsMadeView);

@@ -58,7 +58,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.Onboarding
                 Lines = 0,
                 TextAlignment = UITextAlignment.Center,
                 AccessibilityLabel = "MustContrast"
-            }.Font(Application.Font.RobotoMedium, 20);
+            }.WithFont(Application.Font.RobotoMedium, 20);
             Image = new MvxImageView();
             ContentView.AddSubviews(BackgroundImage, Image, Label);
             ContentView.SubviewsDoNotTranslateAutoresizingMaskIntoConstraints();

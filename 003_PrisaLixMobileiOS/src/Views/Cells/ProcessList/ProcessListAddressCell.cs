@@ -4,6 +4,7 @@ using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
@@ -22,7 +23,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
             {
                 AccessibilityIdentifier = GetType().Name + "-AddressText",
                 TranslatesAutoresizingMaskIntoConstraints = false,
-                Font = AnnotatedStyles.BodyFontRegular
+                Font = AnnotatedStyles.BodyFontRegular()
             };
 
             ContentView.AddSubview(AddressText);
@@ -31,7 +32,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
         protected sealed override void CreateConstraints()
         {
             // All four edges are pinned, so the text view's content sets the height of the cell.
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 AddressText.AtTopOf(ContentView),
                 AddressText.AtLeftOf(ContentView, 4),

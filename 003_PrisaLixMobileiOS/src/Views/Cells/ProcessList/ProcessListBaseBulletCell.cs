@@ -3,6 +3,7 @@ using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.Models.Wrappers;
@@ -36,7 +37,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
         /// </summary>
         protected sealed override void CreateConstraints()
         {
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 InfoText.AtTopOf(ContentView),
                 InfoText.AtLeftOf(ContentView),

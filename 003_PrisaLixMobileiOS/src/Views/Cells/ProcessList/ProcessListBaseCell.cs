@@ -6,7 +6,6 @@ using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using System;
 using UIKit;
-using PrisaLix.Mobile.iOS.Views.Base.Core;
 using MvvmCross.Platforms.Ios.Binding.Views;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList

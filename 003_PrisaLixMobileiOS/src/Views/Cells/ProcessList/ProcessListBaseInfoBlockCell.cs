@@ -4,6 +4,7 @@ using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using System;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
@@ -49,7 +50,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
         /// ContentView.
         /// </summary>
         protected void CreateConstraints() {
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 Block.AtTopOf(ContentView),
                 Block.AtBottomOf(ContentView),

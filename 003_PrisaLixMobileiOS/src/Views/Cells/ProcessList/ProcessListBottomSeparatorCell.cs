@@ -2,8 +2,8 @@ using System;
 using Foundation;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Themes.Resources;
-using PrisaLix.Mobile.iOS.Views.Base.Core;
 using MvvmCross.Platforms.Ios.Binding.Views;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
@@ -34,7 +34,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
         private void CreateConstraints()
         {
             // The line is at most 3 points tall, with a bottom constant of -2 on the bottom pin.
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 _bottomSeparator.WithMaximumHeight(3.0f),
                 _bottomSeparator.AtLeftOf(ContentView),

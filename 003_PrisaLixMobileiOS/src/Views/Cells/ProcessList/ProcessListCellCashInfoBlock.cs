@@ -1,14 +1,12 @@
 using System;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Custom;
-using PrisaLixApi.Models.Generalized;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using UIKit;
 using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.Models.Wrappers;
-using PrisaLix.Mobile.iOS.Views.Base.Core;
 using Cirrious.FluentLayouts.Touch;
 using Foundation;
 
@@ -42,7 +40,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
 
         private void CreateConstraints()
         {
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 Block.AtTopOf(ContentView),
                 Block.AtBottomOf(ContentView),

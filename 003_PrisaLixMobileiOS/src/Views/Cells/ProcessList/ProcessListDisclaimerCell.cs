@@ -4,6 +4,7 @@ using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
@@ -28,7 +29,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
 
         protected sealed override void CreateConstraints()
         {
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 _DCLADisclaimerLabel.AtTopOf(ContentView),
                 _DCLADisclaimerLabel.AtLeftOf(ContentView),

@@ -3,6 +3,7 @@ using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using PrisaLix.Mobile.iOS.Themes.Resources;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
@@ -29,7 +30,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
 
         protected sealed override void CreateConstraints()
         {
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 Info.AtTopOf(ContentView),
                 Info.AtLeftOf(ContentView, 5),

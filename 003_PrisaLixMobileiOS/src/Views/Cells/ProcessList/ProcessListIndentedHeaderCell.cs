@@ -4,6 +4,7 @@ using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
@@ -31,7 +32,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
 
         protected sealed override void CreateConstraints()
         {
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 Info.AtTopOf(ContentView),
                 Info.AtLeftOf(ContentView, 1),

@@ -5,8 +5,6 @@ using UIKit;
 using PrisaLix.Mobile.iOS.Themes.Resources;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
-using PrisaLix.Mobile.iOS.Views.Base.Core;
-using PrisaLix.Mobile.iOS.Views.Base.Autolayout;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
 {
@@ -65,7 +63,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
 
             // The first block is a vertical stack of two rows, each a header followed by a bold
             // value, aligned on the first baseline.
-            Block.StackView.AddArrangedSubview(new UIStackView(new UIView[]
+            Block.MainContentStackView.AddArrangedSubview(new UIStackView(new UIView[]
             {
                 new UIStackView(new UIView[]
                 {
@@ -179,7 +177,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
                 }
             };
 
-            Block.StackView.AddArrangedSubview(new CenteredStackView
+            Block.MainContentStackView.AddArrangedSubview(new CenteredStackView
             {
                 AccessibilityIdentifier = GetType().Name + "PaymentUpper",
                 Axis = UILayoutConstraintAxis.Vertical,
@@ -246,7 +244,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
             };
 
             // This container reuses the identifier PaymentUpper from the first container.
-            Block.StackView.AddArrangedSubview(new CenteredStackView
+            Block.MainContentStackView.AddArrangedSubview(new CenteredStackView
             {
                 AccessibilityIdentifier = GetType().Name + "PaymentUpper",
                 Axis = UILayoutConstraintAxis.Vertical,

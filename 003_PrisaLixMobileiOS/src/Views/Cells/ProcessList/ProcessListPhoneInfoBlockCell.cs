@@ -5,8 +5,6 @@ using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using UIKit;
 using PrisaLix.Mobile.iOS.Themes.Resources;
-using PrisaLix.Mobile.iOS.Views.Base.Core;
-using PrisaLix.Mobile.iOS.Views.Base.Autolayout;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
 {
@@ -37,7 +35,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
 
             // The outer stack places two vertical columns side by side, each holding a one-line
             // header above a bold value.
-            Block.StackView.AddArrangedSubview(new CenteredStackView
+            Block.MainContentStackView.AddArrangedSubview(new CenteredStackView
             {
                 Orientation = UILayoutConstraintAxis.Horizontal,
                 Alignment = UIStackViewAlignment.Fill,

@@ -3,6 +3,7 @@ using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using Foundation;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 using PrisaLix.Mobile.iOS.Themes.Resources;
 
@@ -14,7 +15,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
     public sealed class ProcessListSectionHeaderCell : ProcessListBaseCell
     {
         private PaddedTextView _headerText;
-        private BorderedView _borderedView;
+        private WhiteBackgroundLabel _borderedView;
 
         protected sealed override void CreateView()
         {
@@ -26,11 +27,11 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
                 Font = AnnotatedStyles.BoldBodyFontRegular,
             };
 
-            _borderedView = new BorderedView()
+            _borderedView = new WhiteBackgroundLabel()
             {
                 AccessibilityIdentifier = GetType().Name + "-Border",
                 TranslatesAutoresizingMaskIntoConstraints = false,
-                Font = AnnotatedStyles.BodyFontRegular,
+                Font = AnnotatedStyles.BodyFontRegular(),
             };
 
             ContentView.Add(_headerText);
@@ -41,7 +42,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
         {
             // The bottom pins use different priorities, 900 for the header and 999 for the border,
             // so the border's bottom pin wins when both cannot hold.
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 _headerText.AtTopOf(ContentView),
                 _headerText.AtLeftOf(ContentView),

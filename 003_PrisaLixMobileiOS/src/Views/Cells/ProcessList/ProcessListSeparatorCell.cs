@@ -2,8 +2,8 @@ using System;
 using Foundation;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Themes.Resources;
-using PrisaLix.Mobile.iOS.Views.Base.Core;
 using MvvmCross.Platforms.Ios.Binding.Views;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
@@ -34,7 +34,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
         {
             // The line is at most 3 points tall and is pinned to the top and bottom of
             // ContentView, with a constant of -2 on the bottom pin.
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 _tableSeparator.WithMaximumHeight(3.0f),
                 _tableSeparator.AtTopOf(ContentView),

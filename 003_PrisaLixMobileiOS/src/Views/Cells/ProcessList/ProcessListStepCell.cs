@@ -4,6 +4,7 @@ using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Custom;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
@@ -28,7 +29,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
                 AccessibilityIdentifier = GetType().Name + "-StepNum",
                 TranslatesAutoresizingMaskIntoConstraints = false,
                 TextColor = GMTheme.GMDarkBlue,
-                Font = AnnotatedStyles.BodyFontRegular
+                Font = AnnotatedStyles.BodyFontRegular()
             };
 
             InfoText = new PaddedTextView(0, 18, 0, 18)
@@ -47,7 +48,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
         {
             // The top pin at priority 999 can give way to the bottom pin at 1000 when the cell is
             // shorter than its content. The bottom edge then stays fixed.
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 StepNum.AtBottomOf(ContentView, 13),
                 StepNum.AtLeftOf(ContentView, 4),

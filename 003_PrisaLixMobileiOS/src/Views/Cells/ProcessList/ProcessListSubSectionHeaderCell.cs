@@ -4,6 +4,7 @@ using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
@@ -33,7 +34,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
         {
             // The top pin at 999 can give way to the bottom pin at 1000 when the height is
             // constrained.
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 _headerText.AtLeftOf(ContentView, 8),
                 _headerText.AtRightOf(ContentView),

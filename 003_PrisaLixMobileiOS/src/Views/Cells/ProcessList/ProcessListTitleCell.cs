@@ -1,5 +1,6 @@
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Themes.Resources;
@@ -37,7 +38,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
         protected sealed override void CreateConstraints()
         {
             // The title is pinned to all four edges, so the title alone sets the cell height.
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 _border.ToRightOf(_title),
                 _border.AtLeftOf(ContentView),

@@ -3,6 +3,7 @@ using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
+using Cirrious.FluentLayouts.Touch;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
@@ -20,7 +21,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
             {
                 AccessibilityIdentifier = GetType().Name + "-Message",
                 TranslatesAutoresizingMaskIntoConstraints = false,
-                Font = AnnotatedStyles.BodyFontRegular,
+                Font = AnnotatedStyles.BodyFontRegular(),
             };
 
             ContentView.Add(_message);
@@ -28,7 +29,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
 
         protected sealed override void CreateConstraints()
         {
-            NSLayoutConstraint.ActivateConstraints(new[]
+            ContentView.AddConstraints(new[]
             {
                 _message.AtTopOf(ContentView),
                 _message.AtLeftOf(ContentView),

@@ -52,7 +52,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom.PaymentBreakdown
                 _stackView.AtTopOf(this)
             };
 
-            AddConstraints(constraints);
+            this.AddConstraints(constraints);
         }
 
         protected sealed override void CreateBindings()

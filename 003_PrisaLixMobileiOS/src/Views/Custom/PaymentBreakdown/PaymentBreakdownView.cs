@@ -81,14 +81,14 @@ namespace PrisaLix.Mobile.iOS.Views.Custom.PaymentBreakdown
             {
                 _amountSelected.AtBottomOf(this)
             };
-            AddConstraints(selectAmountConstraint);
+            this.AddConstraints(selectAmountConstraint);
 
             // Total Amount
             var totalAmountConstraint = new [] 
             {
                 _amountTotal.Above(_dividerView)
             };
-            AddConstraints(totalAmountConstraint);
+            this.AddConstraints(totalAmountConstraint);
 
             // Disclaimer
             var disclaimerConstraints = new [] 
@@ -96,7 +96,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom.PaymentBreakdown
                 _disclaimerLabel.AtLeftOf(this),
                 _disclaimerLabel.AtRightOf(this)
             };
-            AddConstraints(disclaimerConstraints);
+            this.AddConstraints(disclaimerConstraints);
         }
 
         private void ArrangeViews()

@@ -1,0 +1,6 @@
+namespace PrisaLix.Mobile.iOS.Services
+{
+    public sealed class AppLogging : ILogging
+    {
+    }
+}

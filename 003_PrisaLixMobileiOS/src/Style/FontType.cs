@@ -1,0 +1,8 @@
+namespace PrisaLix.Mobile.iOS.Style
+{
+    public enum FontType
+    {
+        Regular,
+        Bold
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using Foundation;
+using MvvmCross.Platforms.Ios.Binding.Views;
+using UIKit;
+
+namespace PrisaLix.Mobile.iOS.Views.Cells
+{
+    /// <summary>
+    /// A row of the contact-info country picker: the row shows the item's name.
+    /// </summary>
+    public sealed class ContactInfoCountryTableViewCell : MvxTableViewCell
+    {
+        public static readonly NSString Key = new NSString("ContactInfoCountryTableViewCell");
+
+        public ContactInfoCountryTableViewCell() : base("Text Name")
+        {
+        }
+
+        public ContactInfoCountryTableViewCell(IntPtr handle) : base(handle)
+        {
+        }
+
+        public string Text
+        {
+            get => TextLabel.Text;
+            set => TextLabel.Text = value;
+        }
+    }
+}
