@@ -15,5 +15,20 @@ namespace PrisaLix.Mobile.iOS.Helpers
         {
             LastResponse = response;
         }
+
+        public void Generate()
+        {
+            LastResponse = HapticResponse.ButtonTap;
+        }
+
+        public void Selection()
+        {
+            LastResponse = HapticResponse.Toggle;
+        }
+
+        public void SetNotification(HapticNotificationType type)
+        {
+            LastResponse = HapticResponse.SuccessNotification;
+        }
     }
 }

@@ -10,6 +10,7 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.ViewModels;
 using System;
 using CoreAnimation;
+using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -60,14 +61,14 @@ namespace PrisaLix.Mobile.iOS.Views
             //Add top value
             _topHeader = new PaddedLabel();
             _topHeader.AccessibilityIdentifier = ProcessABankOrDebitRefund.TopHeader;
-            _topHeader.MakeCustomText(CustomFont.BoldWithSize(26), Theme.GALROTECCharcoalColor);
+            _topHeader.MakeCustomText(CustomFont.BoldWithSize(26), UIColor.GALROTECCharcoalColor());
             _topHeader.SizeToFit();
             MainStackView.AddArrangedSubview(_topHeader);
 
             //Add bottom value
             _bottomValue = new PaddedLabel();
             _bottomValue.AccessibilityIdentifier = ProcessABankOrDebitRefund.ButtomValue;
-            _bottomValue.MakeCustomText(CustomFont.MediumWithSize(20), Theme.GALROTECCharcoalColor);
+            _bottomValue.MakeCustomText(CustomFont.MediumWithSize(20), UIColor.GALROTECCharcoalColor());
             _bottomValue.SizeToFit();
             MainStackView.AddArrangedSubview(_bottomValue);
         }

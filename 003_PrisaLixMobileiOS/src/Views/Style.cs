@@ -15,6 +15,7 @@ namespace PrisaLix.Mobile.iOS.Views
         Secondary,
         Header,
         Header1,
+        Header3,
         Header3Gray,
         Heading,
         BodyText,
@@ -34,18 +35,18 @@ namespace PrisaLix.Mobile.iOS.Views
     /// <summary>
     /// The font, text colour and background colour of one Style.
     /// </summary>
-    public sealed class TextStyle
+    public sealed class StyleAttributes
     {
-        public TextStyle(Style style)
+        public StyleAttributes(Style style)
         {
             var bold = style == Style.BaseBold || style == Style.Header || style == Style.Header1 || style == Style.Heading
                 || style == Style.SheetTitle || style == Style.ProfileHeaders || style == Style.Button || style == Style.ButtonLight;
-            Font = new TextStyleFont(UIFont.FromName(bold ? FontFileNames.MarkProMedium : FontFileNames.MarkPro, style == Style.Header1 ? 20 : 16));
+            Font = new StyleFont(UIFont.FromName(bold ? FontFileNames.MarkProMedium : FontFileNames.MarkPro, style == Style.Header1 ? 20 : 16));
             TextColor = style == Style.HyperLinkWhite ? UIColor.White : style == Style.HyperLinkGraySmall || style == Style.BodyTextGray || style == Style.Header3Gray ? UIColor.Gray : MobileStyle.TextColor;
             BackgroundColor = style == Style.Secondary ? MobileStyle.BackgroundColor : UIColor.White;
         }
 
-        public TextStyleFont Font { get; }
+        public StyleFont Font { get; }
 
         public UIColor TextColor { get; }
 
@@ -53,11 +54,11 @@ namespace PrisaLix.Mobile.iOS.Views
     }
 
     /// <summary>
-    /// The fonts of a TextStyle.
+    /// The fonts of a StyleAttributes.
     /// </summary>
-    public sealed class TextStyleFont
+    public sealed class StyleFont
     {
-        public TextStyleFont(UIFont regularFont)
+        public StyleFont(UIFont regularFont)
         {
             RegularFont = regularFont;
         }

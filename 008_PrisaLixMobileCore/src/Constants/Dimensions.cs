@@ -96,5 +96,9 @@ namespace PrisaLix.Mobile.Core.Constants
 
             public const int LargeWidth = Constraints.Size32;
         }
+
+        public const int BorderedViewBorderWidth = 1;
+
+        public const int ButtonWidthOffset = Constraints.Size15;
     }
 }

@@ -17,5 +17,18 @@ namespace PrisaLix.Mobile.Core.Constants
 
             public const string CurrencyWithDecimals = "C2";
         }
+
+        public static class Conversion
+        {
+            public const string AddColonSeperator = nameof(AddColonSeperator);
+
+            public const string CapitalizeString = nameof(CapitalizeString);
+
+            public const string LocalizedString = nameof(LocalizedString);
+
+            public const string NumberAsTwoDecimalString = nameof(NumberAsTwoDecimalString);
+
+            public const string StringValueToLocalizedString = nameof(StringValueToLocalizedString);
+        }
     }
 }

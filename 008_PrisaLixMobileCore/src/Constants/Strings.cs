@@ -65,5 +65,83 @@ namespace PrisaLix.Mobile.Core.Constants
         public static string txtSelectFrequency => AppSession.AppResources.GetString("txtSelectFrequency");
         public static string weeklySubtitle => AppSession.AppResources.GetString("weeklySubtitle");
         public static string weeklyTitle => AppSession.AppResources.GetString("weeklyTitle");
+
+        // Texts of the MFA, refund and confirmation screens (003 Views/Base).
+        public static string BTN_RETURN_TO_DASH => AppSession.AppResources.GetString("ReturnToDashboard");
+        public static string ManageMfa_MfaSetupYOurDeviceDescription => AppSession.AppResources.GetString("Text-Mfa-Your-Setup-Text");
+        public static string ManageMfa_YourSetup => AppSession.AppResources.GetString("Text-Mfa-Your-Setup");
+        public static string Mfa_CodeField_AccessibilityLabel => AppSession.AppResources.GetString("Text-Mfa-Placeholder");
+        public static string Mfa_ContinueToMyDashboardCallToAction => AppSession.AppResources.GetString("Text-Continue-To-Dashboard");
+        public static string Mfa_NoMfaDeviceDescriptionRememberDeviceExistingUsers => AppSession.AppResources.GetString("Text-Mfa-Notice");
+        public static string Mfa_NoMfaDeviceTitle => AppSession.AppResources.GetString("Text-Mfa-Notice-Label");
+        public static string Mfa_RememberDeviceLabel => AppSession.AppResources.GetString("Text_Remember_This_Device");
+        public static string Mfa_RequestMax_Message => AppSession.AppResources.GetString("Notification-Text-Mfa-Too-Many-Attempts");
+        public static string Mfa_SendAnotherCode => AppSession.AppResources.GetString("Text-Mfa-Send-Another-Code");
+        public static string Mfa_SendConfirmation_PassCodeSent => AppSession.AppResources.GetString("Notification_Text_ResendMfaSuccess");
+        public static string Mfa_VerificationCodeSentMessage => AppSession.AppResources.GetString(nameof(Mfa_VerificationCodeSentMessage));
+        public static string ProcessRefund_ProcessRefundButton => AppSession.AppResources.GetString("SubmitRefund");
+        public static string ProcessRefund_RefundDescription => AppSession.AppResources.GetString("Text_SelectRefundMethodCopy");
+        public static string ProcessRefund_RefundMethod => AppSession.AppResources.GetString("Text-RefundMethodLabel");
+        public static string SelectMfa_CancelButton => AppSession.AppResources.GetString("Cancel");
+        public static string SelectMfa_ReceiveMfaCodeDescription => AppSession.AppResources.GetString("Text-Receive-Mfa-Description");
+        public static string[] SelectMfa_ReceiveMfaCodeDescriptionArguments => new[] { AppSession.AppResources.GetString(nameof(SelectMfa_ReceiveMfaCodeDescriptionArguments) + "_0"), AppSession.AppResources.GetString(nameof(SelectMfa_ReceiveMfaCodeDescriptionArguments) + "_1") };
+        public static string SelectMfa_ReceiveMfaCodeTitle => AppSession.AppResources.GetString("Text-Receive-Mfa-Title");
+        public static string SelectMfa_SendCodeButton => AppSession.AppResources.GetString("Text-Mfa-Text-Me-The-Code");
+        public static string Social_CancelButton => AppSession.AppResources.GetString("Cancel");
+
+        // Accessibility identifiers of the payment summary rows (003 Views/Custom).
+        public const string CASH_PAYMENT_CONFIRM_ACCOUNT_NUMBER_HEADER_ACCESBILITY_ID = nameof(CASH_PAYMENT_CONFIRM_ACCOUNT_NUMBER_HEADER_ACCESBILITY_ID);
+        public const string CASH_PAYMENT_CONFIRM_ACCOUNT_NUMBER_VALUE_ACCESSIBILITY_ID = nameof(CASH_PAYMENT_CONFIRM_ACCOUNT_NUMBER_VALUE_ACCESSIBILITY_ID);
+        public const string CASH_PAYMENT_CONFIRM_BARCODE_HEADER_TXT_ACCESBILITY_ID = nameof(CASH_PAYMENT_CONFIRM_BARCODE_HEADER_TXT_ACCESBILITY_ID);
+        public const string CASH_PAYMENT_CONFIRM_BARCODE_VALUE_TXT_ACCESBILITY_ID = nameof(CASH_PAYMENT_CONFIRM_BARCODE_VALUE_TXT_ACCESBILITY_ID);
+        public const string CASH_PAYMENT_CONFIRM_PAY_TO_HEADER_ACCESBILITY_ID = nameof(CASH_PAYMENT_CONFIRM_PAY_TO_HEADER_ACCESBILITY_ID);
+        public const string CASH_PAYMENT_CONFIRM_PAY_TO_VALUE_ACCESBILITY_ID = nameof(CASH_PAYMENT_CONFIRM_PAY_TO_VALUE_ACCESBILITY_ID);
+        public const string CASH_PAYMENT_CONFIRM_SEND_AMOUNT_HEADER_ACCESBILITY_ID = nameof(CASH_PAYMENT_CONFIRM_SEND_AMOUNT_HEADER_ACCESBILITY_ID);
+        public const string CASH_PAYMENT_CONFIRM_SEND_AMOUNT_VALUE_ACCESBILITY_ID = nameof(CASH_PAYMENT_CONFIRM_SEND_AMOUNT_VALUE_ACCESBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_ACCOUNT_NUMBER_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_ACCOUNT_NUMBER_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_ACCOUNT_NUMBER_LABEL_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_ACCOUNT_NUMBER_LABEL_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_AMOUNT_TO_PAY_LABEL_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_AMOUNT_TO_PAY_LABEL_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_AMOUNT_TO_PAY_VALUE_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_AMOUNT_TO_PAY_VALUE_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_AVAILABLE_POINTS_LABEL_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_AVAILABLE_POINTS_LABEL_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_AVAILABLE_POINTS_VALUE_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_AVAILABLE_POINTS_VALUE_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_LAST_PAYMENT_DATE_LABEL_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_LAST_PAYMENT_DATE_LABEL_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_LAST_PAYMENT_DATE_VALUE_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_LAST_PAYMENT_DATE_VALUE_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_DATE_LABEL_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_DATE_LABEL_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_DATE_VALUE_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_DATE_VALUE_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_DUE_DATE_LABEL_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_DUE_DATE_LABEL_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_DUE_DATE_VALUE_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_DUE_DATE_VALUE_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_DUE_FREQUENCY_LABEL_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_DUE_FREQUENCY_LABEL_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_DUE_FREQUENCY_VALUE_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_DUE_FREQUENCY_VALUE_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_FREQUENCY_LABEL_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_FREQUENCY_LABEL_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_FREQUENCY_VALUE_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_FREQUENCY_VALUE_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_METHOD_LABEL_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_METHOD_LABEL_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_METHOD_VALUE_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_PAYMENT_METHOD_VALUE_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_PLAN_ID_LABEL_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_PLAN_ID_LABEL_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_PLAN_ID_VALUE_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_PLAN_ID_VALUE_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_POINTS_TO_REDEEM_LABEL_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_POINTS_TO_REDEEM_LABEL_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_POINTS_TO_REDEEM_VALUE_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_POINTS_TO_REDEEM_VALUE_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_REDEEM_UP_TO_LABEL_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_REDEEM_UP_TO_LABEL_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENTS_MAKE_PAYMENT_DETAILS_REDEEM_UP_TO_VALUE_TEXT_ACCESSIBILITY_ID = nameof(PAYMENTS_MAKE_PAYMENT_DETAILS_REDEEM_UP_TO_VALUE_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENT_RECEIPT_SUMMARY_AMOUNT_REDEMEED_TEXT_ACCESSIBILITY_ID = nameof(PAYMENT_RECEIPT_SUMMARY_AMOUNT_REDEMEED_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENT_RECEIPT_SUMMARY_AMOUNT_REDEMEED_VALUE_ACCESSIBILITY_ID = nameof(PAYMENT_RECEIPT_SUMMARY_AMOUNT_REDEMEED_VALUE_ACCESSIBILITY_ID);
+        public const string PAYMENT_RECEIPT_SUMMARY_CONFIRMATION_NUMBER_TEXT_ACCESSIBILITY_ID = nameof(PAYMENT_RECEIPT_SUMMARY_CONFIRMATION_NUMBER_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENT_RECEIPT_SUMMARY_CONFIRMATION_NUMBER_VALUE_TEXT_ACCESSIBILITY_ID = nameof(PAYMENT_RECEIPT_SUMMARY_CONFIRMATION_NUMBER_VALUE_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENT_RECEIPT_SUMMARY_EMAIL_LABEL_ACCESSIBITLITY_ID = nameof(PAYMENT_RECEIPT_SUMMARY_EMAIL_LABEL_ACCESSIBITLITY_ID);
+        public const string PAYMENT_RECEIPT_SUMMARY_EMAIL_VALUE_ACCESSIBILITY_ID = nameof(PAYMENT_RECEIPT_SUMMARY_EMAIL_VALUE_ACCESSIBILITY_ID);
+        public const string PAYMENT_RECEIPT_SUMMARY_POINTS_REDEEMED_TEXT_ACCESSIBILITY_ID = nameof(PAYMENT_RECEIPT_SUMMARY_POINTS_REDEEMED_TEXT_ACCESSIBILITY_ID);
+        public const string PAYMENT_RECEIPT_SUMMARY_POINTS_REDEEMED_VALUE_ACCESSIBILITY_ID = nameof(PAYMENT_RECEIPT_SUMMARY_POINTS_REDEEMED_VALUE_ACCESSIBILITY_ID);
+
+        // Texts of the dashboard's past-due card (003 Views/Cells).
+        public static string DueSinceTitle => AppSession.AppResources.GetString(nameof(DueSinceTitle));
+        public static string DashboardPastDueSubHeader => AppSession.AppResources.GetString(nameof(DashboardPastDueSubHeader));
+
+        /// <summary>
+        /// Texts of the payment amount screens (003 Views/Base/Payment).
+        /// </summary>
+        public static class PaymentAmount
+        {
+            public static string SelectAmountLabel => AppSession.AppResources.GetString(nameof(SelectAmountLabel));
+            public static string OtherAmountTitle => AppSession.AppResources.GetString(nameof(OtherAmountTitle));
+        }
     }
 }

@@ -6,6 +6,11 @@ namespace PrisaLix.Mobile.Core.Enums
     public enum ShadowType
     {
         Button,
-        CarouselCard
+        CarouselCard,
+        Cell,
+        Edition,
+        Onfocus,
+        Overlay,
+        OverlayWithBottomOffset
     }
 }

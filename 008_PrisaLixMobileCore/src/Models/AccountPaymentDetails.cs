@@ -16,7 +16,7 @@ namespace PrisaLix.Mobile.Core.Models
     /// built it in DetailsSource, and the Show* flags below derive from that value alone, so every
     /// constructor must set it.
     /// </summary>
-    public sealed class AccountPaymentDetails : BaseNotifyPropertyChanged
+    public sealed partial class AccountPaymentDetails : BaseNotifyPropertyChanged
     {
         private long _accountNumber;
 

@@ -57,5 +57,10 @@ namespace PrisaLix.Mobile.Core.Models
         /// </summary>
         private InteractionDialogAnswer _cancelOption;
         #endregion
+
+        /// <summary>
+        /// What the user answered: true when the cancel was confirmed.
+        /// </summary>
+        public bool Answer { get; set; }
     }
 }

@@ -81,5 +81,10 @@ namespace PrisaLix.Mobile.Core.Models
         private InteractionDialogAnswer _confirmOption;
 
         #endregion
+
+        /// <summary>
+        /// What the user answered: true when the cancel was confirmed.
+        /// </summary>
+        public bool Answer { get; set; }
     }
 }

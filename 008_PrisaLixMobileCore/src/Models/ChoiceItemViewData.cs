@@ -47,5 +47,15 @@ namespace PrisaLix.Mobile.Core.Models
         private object _value;
 
         #endregion
+
+        /// <summary>
+        /// The last digits of the phone number the choice stands for.
+        /// </summary>
+        public string Description { get; set; }
+
+        /// <summary>
+        /// Whether the phone number of the choice is new, kept or to be deleted.
+        /// </summary>
+        public ExtendedPhoneType PinSelectionType { get; set; }
     }
 }

@@ -81,5 +81,10 @@ namespace PrisaLix.Mobile.Core.Models
         /// The rows the group shows: its wallets, or the add entry itself.
         /// </summary>
         public int TotalWallets => (Wallets?.Count ?? 0) + (_isAddEntry ? 1 : 0);
+
+        /// <summary>
+        /// Whether the group is opened to show its wallets.
+        /// </summary>
+        public bool GroupSelected { get; set; }
     }
 }

@@ -7,6 +7,9 @@ namespace PrisaLix.Mobile.Core.Validation
     {
         None,
         Warning,
-        Error
+        Error,
+        Picker,
+        RadioButton,
+        Single
     }
 }

@@ -67,6 +67,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public InputValidatableObject<bool> TermsAndConditions
         {
+            get => _termsAndConditions;
             set => SetProperty(ref _termsAndConditions, value);
         }
 

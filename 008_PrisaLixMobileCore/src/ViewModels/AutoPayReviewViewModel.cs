@@ -85,6 +85,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         
         public InputValidatableObject<bool> TermsAndConditionsField
         {
+            get => _termsAndConditionsField;
             set => _termsAndConditionsField = value;
         }
 

@@ -78,6 +78,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         #endregion
 
+        private string _title;
+
+        /// <summary>
+        /// The title of the selected tab; the tab bar sets it.
+        /// </summary>
+        public new string Title
+        {
+            get => _title;
+            set => SetProperty(ref _title, value);
+        }
+
 
         #endregion
     }

@@ -1,7 +1,7 @@
 using System;
 using Foundation;
 using PrisaLix.Mobile.Core;
-using PrisaLix.Mobile.Core.Managers;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.iOS.Utilities;

@@ -1,5 +1,5 @@
 using PrisaLix.Mobile.Core.Extensions;
-using PrisaLix.Mobile.Core.Resources.Strings;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Views.Custom;

@@ -1,5 +1,5 @@
 using PrisaLix.Mobile.Core.Extensions;
-using PrisaLix.Mobile.Core.Resources.Strings;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Views.Custom;
@@ -86,7 +86,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
             // Once resend attempts are maxed the limit message replaces the view model's countdown
             // text.
-            _sendAnotherCodeText.Text = ViewModel.MaxResendAttempts ? Strings.Mfa_RequestMax_Message : ViewModel.SendAnotherPassCodeTextValue;
+            _sendAnotherCodeText.Text = ViewModel.MaxResendAttempts ? Strings.Mfa_RequestMax_Message : ViewModel.SendAnotherCodeText;
 
             // The view model decides enabled state for the resend button, label and text.
             ViewModel.EnableSendPasscodeLabels(_sendAnotherCodeButton, _sendAnotherCodeLabel, _sendAnotherCodeText);
@@ -120,20 +120,20 @@ namespace PrisaLix.Mobile.iOS.Views.Base
                .To(vm => vm.Title);
 
             set.Bind(_continueToDashboardButton)
-               .To(vm => vm.ContinueCommand);
+               .To(vm => vm.VerifyMfaAsyncCommand);
 
             // The resend label and button share one command, so either triggers the same resend.
             set.Bind(_sendAnotherCodeLabel)
-               .To(vm => vm.SendPassCodeCommand);
+               .To(vm => vm.SendAnotherMfaCodeAsyncCommand);
 
             set.Bind(_sendAnotherCodeButton)
-               .To(vm => vm.SendPassCodeCommand);
+               .To(vm => vm.SendAnotherMfaCodeAsyncCommand);
 
             set.Bind(_mfaPassCodeTextField)
-               .To(vm => vm.PassCodeValue);
+               .To(vm => vm.MfaPassCode);
 
             set.Bind(_rememberDeviceSwitch.Switch)
-               .To(vm => vm.DeviceRememberedValue);
+               .To(vm => vm.RememberDevice);
         }
 
         /// <summary>

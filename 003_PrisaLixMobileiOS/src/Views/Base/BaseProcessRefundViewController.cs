@@ -1,5 +1,5 @@
 using PrisaLix.Mobile.Core.Extensions;
-using PrisaLix.Mobile.Core.Resources.Strings;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Views.Custom;
@@ -151,10 +151,10 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             var set = this.CreateBindingSet<BaseProcessRefundViewController, BaseProcessRefundViewModel>();
 
             set.Bind(_cancelButton)
-               .To(vm => vm.CancelRefundCommand);
+               .To(vm => vm.CancelCommand);
 
             set.Bind(_processRefundButton)
-               .To(vm => vm.ProcessRefundViaDesiredMethodCommand);
+               .To(vm => vm.ProcessRefundCommand);
 
             set.Apply();
         }

@@ -1,5 +1,5 @@
 using PrisaLix.Mobile.Core.Extensions;
-using PrisaLix.Mobile.Core.Resources.Strings;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Views.Custom;
@@ -77,7 +77,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         protected void DrawContent()
         {
             _receiveMfaDescription.Text = Strings.SelectMfa_ReceiveMfaCodeDescription
-                .FormatWith(Strings.SelectMfa_ReceiveMfaCodeDescriptionArguments[0],
+                .FormatInvariant(Strings.SelectMfa_ReceiveMfaCodeDescriptionArguments[0],
                             Strings.SelectMfa_ReceiveMfaCodeDescriptionArguments[1]);
         }
 
@@ -114,13 +114,13 @@ namespace PrisaLix.Mobile.iOS.Views.Base
                .To(vm => vm.Title);
 
             set.Bind(_sendCodeButton)
-               .To(vm => vm.SendCodeViaDesiredMethodCommand);
+               .To(vm => vm.GoToCodeEntryAsyncCommand);
 
             // Cancel is bound through a tap gesture binding rather than the button's default
             // command binding.
             set.Bind(_cancelButton)
                .For(v => v.BindTap())
-               .To(vm => vm.CancelCommand);
+               .To(vm => vm.OnGoBackCommand);
         }
     }
 }

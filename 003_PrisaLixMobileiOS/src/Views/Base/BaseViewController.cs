@@ -323,7 +323,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         public async void OnConfirmAlertInteractionRequested(object sender, MvxValueEventArgs<CancelConfirmAlertQuestion> eventArgs)
         {
             var cancelConfirmAlertQuestion = eventArgs.Value;
-            cancelConfirmAlertQuestion.Answer = await DisplayConfirmCancelAlert(cancelConfirmAlertQuestion.Title, cancelConfirmAlertQuestion.Message);
+            cancelConfirmAlertQuestion.Answer = await DisplayConfirmCancelAlert(cancelConfirmAlertQuestion.Question, cancelConfirmAlertQuestion.Message);
         }
 
         public void SetBackgroundColor(UIColor color) => View.BackgroundColor = color;
@@ -668,9 +668,9 @@ namespace PrisaLix.Mobile.iOS.Views.Base
                 return;
 
             var bindingSet = this.CreateBindingSet<BaseViewController<TViewModel>, TViewModel>();
-            bindingSet.Bind(StaticNotificationLabel).For("Text").To(vm => vm.StaticNotificationText);
+            bindingSet.Bind(StaticNotificationLabel).For("Text").To(vm => vm.StaticNotification.Message);
             // The view is hidden whenever the text is empty, according to IsEmptyConverter.
-            bindingSet.Bind(StaticNotificationView).For(x => x.Hidden).To(vm => vm.StaticNotificationText).WithConversion("IsEmptyConverter");
+            bindingSet.Bind(StaticNotificationView).For(x => x.Hidden).To(vm => vm.StaticNotification.Message).WithConversion("IsEmptyConverter");
             bindingSet.Apply();
         }
 

@@ -1,5 +1,4 @@
 using PrisaLix.Mobile.Core;
-using PrisaLix.Mobile.Core.Commands;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Models;
@@ -54,11 +53,11 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
             // The body text goes through AppLinkedUrlConverter, with this controller as the
             // parameter that handles links.
-            bindingSet.Bind(BodyLabel).For(x => x.Text).To(vm => vm.HandledViewControllerQuestions.Message)
+            bindingSet.Bind(BodyLabel).For(x => x.Text).To(vm => vm.BodyText)
                 .WithConversion("AppLinkedUrlConverter", this);
-            bindingSet.Bind(ConfirmButton).For("Title").To(vm => vm.ConfirmText);
+            bindingSet.Bind(ConfirmButton).For("Title").To(vm => vm.ConfirmButtonText);
             bindingSet.Bind(ConfirmButton).For(x => x.ButtonClickCommand).To(vm => vm.ConfirmCommand);
-            bindingSet.Bind(CancelButton).For("Title").To(vm => vm.CancelText);
+            bindingSet.Bind(CancelButton).For("Title").To(vm => vm.CancelButtonText);
             bindingSet.Bind(CancelButton).For(x => x.ButtonClickCommand).To(vm => vm.CancelCommand);
             // Binding these write-only setters hooks the view model's interactions to the alert
             // handlers in the base class.

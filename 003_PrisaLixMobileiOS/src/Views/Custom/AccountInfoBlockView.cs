@@ -2,6 +2,7 @@ using System;
 using System.Linq.Expressions;
 using MvvmCross.Binding.BindingContext;
 using PrisaLix.Mobile.Core;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Models;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using PureLayout.Net;
@@ -91,18 +92,18 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             // Captions go to HeaderLabel and values to ValueLabel, so the value shows in the value
             // font.
-            CreateBinding(_accountNumberView.HeaderLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.AccountNumberLabel));
-            CreateBinding(_sendAmountView.HeaderLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.SendAmountLabel));
-            CreateBinding(_codeCityView.HeaderLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.BarCodeLabel));
-            CreateBinding(_payToView.HeaderLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.PayToLabel));
+            CreateBinding(_accountNumberView.HeaderLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.AccountHeader));
+            CreateBinding(_sendAmountView.HeaderLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.SendAmountHeader));
+            CreateBinding(_codeCityView.HeaderLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.CodeCityHeader));
+            CreateBinding(_payToView.HeaderLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.PayToHeader));
 
-            CreateBinding(_accountNumberView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.AccountNumberValue));
-            CreateBinding(_sendAmountView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.SendAmountValue));
-            CreateBinding(_codeCityView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.BarCodeValue));
-            CreateBinding(_payToView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.PayToValue));
+            CreateBinding(_accountNumberView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.AccountNumber));
+            CreateBinding(_sendAmountView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.SendAmount));
+            CreateBinding(_codeCityView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.CodeCity));
+            CreateBinding(_payToView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.PayTo));
 
             // Only the send-amount row is tied to a toggleable listener.
-            CreateToggleableListener(p => p.SendAmountLabel, _sendAmountView);
+            CreateToggleableListener(p => p.SendAmountHeader, _sendAmountView);
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Linq.Expressions;
 using MvvmCross.Binding.BindingContext;
 using PrisaLix.Mobile.Core;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Models;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using PureLayout.Net;

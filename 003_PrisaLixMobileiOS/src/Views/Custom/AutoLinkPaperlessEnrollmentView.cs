@@ -88,14 +88,14 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         protected sealed override void CreateBindings()
         {
             var set = this.CreateBindingSet<AutoLinkPaperlessEnrollmentView, AutoLinkPaperlessEnrollmentData>();
-            set.Bind(_enrollInPaperlessLabelWithIcon.Label).To(vm => vm.EnrollInPaperlessHeader);
-            set.Bind(_linkedAccountText).To(vm => vm.LinkedAccountText);            
-            set.Bind(_selectVehiclesLabel).To(vm => vm.SelectVehiclesLabel);
-            set.Bind(_selectAllSwitch.Switch).For(c => c.BindOn()).To(vm => vm.SelectAllCheckboxes);
-            set.Bind(_selectAllSwitch.Label).To(vm => vm.SelectAllLabel);
-            // Rows come from AvailableVehicles; the select-all switch is bound separately to
-            // SelectAllCheckboxes.
-            set.Bind(_tableView).For(v => v.ItemsSource).To(vm => vm.AvailableVehicles);
+            set.Bind(_enrollInPaperlessLabelWithIcon.Label).To(vm => vm.PaperlessTitle);
+            set.Bind(_linkedAccountText).To(vm => vm.PaperlessBlurb);            
+            set.Bind(_selectVehiclesLabel).To(vm => vm.PaperlessSelectionHeading);
+            set.Bind(_selectAllSwitch.Switch).For(c => c.BindOn()).To(vm => vm.SelectAllToggle);
+            set.Bind(_selectAllSwitch.Label).To(vm => vm.SelectAllText);
+            // Rows come from LinkedAccounts; the select-all switch is bound separately to
+            // SelectAllToggle.
+            set.Bind(_tableView).For(v => v.ItemsSource).To(vm => vm.LinkedAccounts);
             set.Apply();
         }
     }

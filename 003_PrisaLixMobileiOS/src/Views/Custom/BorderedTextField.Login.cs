@@ -9,7 +9,14 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// </summary>
         public bool TextFieldValidation
         {
-            set => BorderColor = value ? UIColor.Red : UIColor.Gray;
+            get => _textFieldValidation;
+            set
+            {
+                _textFieldValidation = value;
+                BorderColor = value ? UIColor.Red : UIColor.Gray;
+            }
         }
+
+        private bool _textFieldValidation;
     }
 }

@@ -1,7 +1,7 @@
 namespace PrisaLix.Mobile.iOS.Views.Custom
 {
     /// <summary>
-    /// The message the Login screen sets on its validation rows.
+    /// The message of a validation row: the text of its error label.
     /// </summary>
     public static class InlineValidationViewLogin
     {
@@ -9,6 +9,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             public string InvalidMessage
             {
+                get => view.ErrorLabel.Text;
                 set => view.ErrorLabel.Text = value;
             }
         }

@@ -152,11 +152,11 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             NotificationLabelSubtext.BackgroundColor = UIColor.Clear;
 
             LinkButton.BackgroundColor = UIColor.FromRGB(252,227,131);
-            // Runs the bound item's ClickCommand; nothing happens when the DataContext is not a
+            // Runs the bound item's ActionCommand; nothing happens when the DataContext is not a
             // NotificationItem.
             LinkButton.TouchUpInside += (sender, e) =>
             {
-                (DataContext as NotificationItem)?.ClickCommand.Execute();
+                (DataContext as NotificationItem)?.ActionCommand.Execute();
             };
             ContentStackView.AddArrangedSubviews(NotificationLabel, LinkButton);
         }

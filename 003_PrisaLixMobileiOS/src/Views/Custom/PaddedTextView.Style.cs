@@ -22,7 +22,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             set
             {
-                var textStyle = new TextStyle(value);
+                var textStyle = new StyleAttributes(value);
                 Font = textStyle.Font.RegularFont;
                 TextColor = textStyle.TextColor;
             }

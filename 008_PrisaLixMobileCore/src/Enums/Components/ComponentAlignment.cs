@@ -6,6 +6,8 @@ namespace PrisaLix.Mobile.Core.Enums.Components
     public enum ComponentAlignment
     {
         Left,
-        Center
+        Center,
+        top,
+        center
     }
 }

@@ -6,6 +6,8 @@ namespace PrisaLix.Mobile.Core.Enums.Components
     public enum ComponentFill
     {
         Full,
-        Constrained
+        Constrained,
+        content,
+        full
     }
 }

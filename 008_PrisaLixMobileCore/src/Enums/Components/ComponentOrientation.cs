@@ -6,6 +6,10 @@ namespace PrisaLix.Mobile.Core.Enums.Components
     public enum ComponentOrientation
     {
         ImageFirst,
-        ContentFirst
+        ContentFirst,
+        up,
+        down,
+        left,
+        right
     }
 }

@@ -12,6 +12,11 @@ namespace PrisaLix.Mobile.Core.Models.PaymentBreakdown
         private string AmountToPayTitle => PaymentScheduleDto?.CanUpdatePaymentAmount ?? false ?PaymentBreakdownConstants.AmountToPayTitle : PaymentBreakdownConstants.AmountDueTitle;
         public string PaymentBreakdownTitle => PaymentBreakdownConstants.PaymentBreakdownTitle;
         public string PaymentBreakdownDisclaimer => PaymentBreakdownConstants.PaymentBreakdownDisclaimer;
+
+        /// <summary>
+        /// The breakdown is shown when it has a part that goes to the principal.
+        /// </summary>
+        public bool IsVisible => _amountToPrincipal != null;
         public PaymentScheduleDto PaymentScheduleDto { get; set; }
 
         private IPaymentAmount _amountToPrincipal;

@@ -199,6 +199,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public bool RememberDevice
         {
+            get => _rememberDevice;
             set => _rememberDevice = value;
         }
 

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using MvvmCross.Commands;
+using MvvmCross.ViewModels;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
@@ -31,6 +32,16 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         {
             get => _confirmButtonText;
         }
+
+        /// <summary>
+        /// Asks the view for a cancel alert; the view writes the answer into the question.
+        /// </summary>
+        public MvxInteraction<CancelAlertQuestion> CancelInteraction { get; } = new MvxInteraction<CancelAlertQuestion>();
+
+        /// <summary>
+        /// Asks the view for a cancel/confirm alert; the view writes the answer into the question.
+        /// </summary>
+        public MvxInteraction<CancelConfirmAlertQuestion> ConfirmInteraction { get; } = new MvxInteraction<CancelConfirmAlertQuestion>();
 
         #endregion Properties
 

@@ -86,7 +86,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
         private bool HasAutoPayDate { set; get; }
         private bool CanShowAmount => _ShowAmountStates.Contains(_systemOfRecordState);
         private bool CanShowPaymentDates => CanShowAmount;
-        private bool CanMakePayment => _AllowPayment.Contains(_systemOfRecordState);
+        public bool CanMakePayment => _AllowPayment.Contains(_systemOfRecordState);
         private bool CanMakeDebitPayment =>
              CanMakePayment && (AccountState == AccountState.OpenAccount || AccountState == AccountState.DMF);
         /// <summary>
@@ -205,6 +205,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
         }
         public string LastPaymentDateText
         {
+            get => _lastPaymentDateText;
             set => SetProperty(ref _lastPaymentDateText, value);
         }
 

@@ -31,6 +31,8 @@ namespace MvvmCross.Platforms.Ios.Presenters.Attributes
     public class MvxModalPresentationAttribute : MvxBasePresentationAttribute
     {
         public bool WrapInNavigationController { get; set; }
+
+        public UIModalPresentationStyle ModalPresentationStyle { get; set; }
     }
 
     public class MvxTabPresentationAttribute : MvxBasePresentationAttribute

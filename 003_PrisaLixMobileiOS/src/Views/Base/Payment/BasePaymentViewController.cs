@@ -32,6 +32,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 
         protected sealed override bool HideKeyboardOnViewTap => true;
 
+        private UaAndSessionTrackingTypes _uaAndSessionTrackingTypes;
+
         protected StackView _mainContentStack;
 
         protected StackView _topDetailsStack;

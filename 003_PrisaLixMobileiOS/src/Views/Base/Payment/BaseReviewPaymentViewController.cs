@@ -36,6 +36,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 
         protected sealed override bool ScreenDisplaysLiveChatIcon => true;
 
+        private UaAndSessionTrackingTypes _uaAndSessionTrackingTypes;
+
         protected StackView _mainContentStack;
 
         protected StackView _topDetailsStack;

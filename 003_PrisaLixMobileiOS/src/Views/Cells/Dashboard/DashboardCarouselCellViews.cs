@@ -1,6 +1,7 @@
 using FFImageLoading.Cross;
 using Cirrious.FluentLayouts.Touch;
 using Foundation;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.ViewModels.Cards;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding;
@@ -179,11 +180,11 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.Dashboard
             {
                 var bindingSet = this.CreateBindingSet<DashboardAccountStateCollectionViewCell, DashboardCarouselCardViewModel>();
                 // ReSharper disable once PossibleNullReferenceException
-                bindingSet.Bind(BackgroundImage).For(image => image.ImagePath).To(itemModel => itemModel.BackgroundImage);
+                bindingSet.Bind(BackgroundImage).For(image => image.ImagePath).To(itemModel => itemModel.VehicleInformation.Picture);
                 bindingSet.Bind(BackgroundImage).For(image => image.ErrorPath).To(itemModel => itemModel.BackgroundImageFallback);
-                bindingSet.Bind(Name).To(itemModel => itemModel.VehicleDescription);
-                bindingSet.Bind(Identifier).To(itemModel => itemModel.VehicleIdentificationNumber);
-                bindingSet.Bind(LastPaymentStatus).To(vm => vm.LastPaymentLabel);
+                bindingSet.Bind(Name).To(itemModel => itemModel.VehicleInformation.DisplayTitle);
+                bindingSet.Bind(Identifier).To(itemModel => itemModel.VehicleInformation.Vin);
+                bindingSet.Bind(LastPaymentStatus).To(vm => vm.LastPaymentDateText);
                 bindingSet.Bind(PastDueAmount).To(vm => vm.PastDueAmount);
                 bindingSet.Bind(TextPaymentsPendingDescription).To(vm => vm.RemainingBalanceLabel);
                 bindingSet.Bind(TextPaymentsPending).To(vm => vm.RemainingBalance);

@@ -1,6 +1,7 @@
 using FFImageLoading.Cross;
 using Cirrious.FluentLayouts.Touch;
 using Foundation;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.ViewModels.Cards;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding;
@@ -124,7 +125,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.Dashboard
             {
                 var bindingSet = this.CreateBindingSet<PastDueCollectionViewCell, DashboardCarouselCardViewModel>();
                 // ReSharper disable once PossibleNullReferenceException
-                bindingSet.Bind(BackgroundImage).For(image => image.ImagePath).To(itemModel => itemModel.BackgroundImage);
+                bindingSet.Bind(BackgroundImage).For(image => image.ImagePath).To(itemModel => itemModel.VehicleInformation.Picture);
                 // ErrorPath gives FFImageLoading a fallback image to show when the main path fails
                 // to load.
                 bindingSet.Bind(BackgroundImage).For(image => image.ErrorPath).To(itemModel => itemModel.BackgroundImageFallback);

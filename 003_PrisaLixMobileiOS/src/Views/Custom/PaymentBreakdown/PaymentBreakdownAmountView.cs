@@ -60,10 +60,10 @@ namespace PrisaLix.Mobile.iOS.Views.Custom.PaymentBreakdown
             var bindingSet = this.CreateBindingSet<PaymentBreakdownAmountView, IPaymentAmount>();
 
             bindingSet.Bind(_keyLabel)
-                .To(vm => vm.Description);
+                .To(vm => vm.Title);
 
             bindingSet.Bind(_valueLabel)
-                .To(vm => vm.Value);
+                .To(vm => vm.Amount);
 
             bindingSet.Apply();
         }

@@ -40,16 +40,16 @@ namespace PrisaLix.Mobile.iOS.Views.Custom.PaymentBreakdown
 
         protected sealed override void CreateBindings()
         {
-            var bindingSet = this.CreateBindingSet<PaymentBreakdownView, IPaymentBreakdown>();
+            var bindingSet = this.CreateBindingSet<PaymentBreakdownView, PrisaLix.Mobile.Core.Models.PaymentBreakdown.PaymentBreakdown>();
 
             bindingSet.Bind(_titleLabel)
-                .To(paymentBreakdown => paymentBreakdown.Title);
+                .To(paymentBreakdown => paymentBreakdown.PaymentBreakdownTitle);
 
             // Each amount view receives its own IPaymentAmount as its DataContext, so its bindings
             // resolve against that object.
             bindingSet.Bind(_amountSelected)
                 .For(v => v.DataContext)
-                .To(paymentBreakdown => paymentBreakdown.AmountSelected);
+                .To(paymentBreakdown => paymentBreakdown.AmountDue);
 
             bindingSet.Bind(_amountToPrincipal)
                 .For(v => v.DataContext)
@@ -57,10 +57,10 @@ namespace PrisaLix.Mobile.iOS.Views.Custom.PaymentBreakdown
 
             bindingSet.Bind(_amountTotal)
                 .For(v => v.DataContext)
-                .To(paymentBreakdown => paymentBreakdown.TotalAmount);
+                .To(paymentBreakdown => paymentBreakdown.AmountToPayTotal);
 
             bindingSet.Bind(_disclaimerLabel)
-                .To(paymentBreakdown => paymentBreakdown.Disclaimer);
+                .To(paymentBreakdown => paymentBreakdown.PaymentBreakdownDisclaimer);
 
             bindingSet.Bind(this)
                 .For(v => v.Hidden)
