@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Stores;
 

@@ -117,7 +117,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         {
             set.Bind(_confirmButton.TitleLabel).For(a => a.Text).To(vm => vm.PaymentAmountConfirmLabelText).WithConversion(LocalizationConstants.Conversion.LocalizedString, localizationId);
             set.Bind(_selectAmountLabel).For("AccessibilityValue").To(vm => vm.UserHasMultiplePayments).WithConversion("BoolToLocalizedString", AccessibilityIdentifiers.PaymentAmount.SelectAmount);
-            set.Bind(_confirmButton).For(c => c.Enabled).To(vm => vm.IsConfirmAmountEnabled);
+            set.Bind(_confirmButton).For(c => c.Enabled).To(vm => vm.IsConfirmAmountButtonEnabled);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
