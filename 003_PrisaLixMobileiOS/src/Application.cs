@@ -8,7 +8,7 @@ namespace PrisaLix.Mobile.iOS
     /// <summary>
     /// Process entry point.
     /// </summary>
-    public sealed class Application
+    public sealed partial class Application
     {
         static void Main(string[] args)
         {

@@ -66,6 +66,10 @@ namespace PrisaLix.Mobile.iOS
                 Mvx.IoCProvider.RegisterSingleton(inactivityService);
             }
             Mvx.IoCProvider.RegisterSingleton<IScreenPresenter>(new ScreenPresenter());
+            // The managers the screens resolve: live-chat switch, chat state, test-run state.
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<Core.Managers.IConfigManager, Core.Managers.ConfigManager>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<Core.Utilities.IStorageUtility, Core.Utilities.StorageUtility>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<Core.Managers.DataPresistence.IDataPresistenceManager, Core.Managers.DataPresistence.DataPresistenceManager>();
 
             // Serilog is configured at Debug level with no sinks, so events are created but not
             // written anywhere.

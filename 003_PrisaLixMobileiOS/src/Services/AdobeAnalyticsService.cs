@@ -3,6 +3,7 @@ using System.Linq;
 using Adobe.ACPAnalytics.iOS;
 using Adobe.ACPCore.iOS;
 using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.Services;
 using Foundation;
 

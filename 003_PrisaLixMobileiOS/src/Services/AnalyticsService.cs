@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Adobe.ACPAnalytics.iOS;
 using Adobe.ACPCore.iOS;
+using static Adobe.ACPCore.iOS.AConsentHub;
 using FBSDKCoreKit;
 using Firebase.Analytics;
 using Foundation;
@@ -84,6 +85,14 @@ namespace PrisaLix.Mobile.iOS.Services
             {
                 ConfigManager.SetOptedOut();
             }
+        }
+
+        /// <summary>
+        /// An updated consent becomes the privacy status.
+        /// </summary>
+        private void AdobeDorrizoConsentCallback(bool optIn)
+        {
+            ConfigManager.SetOptedIn(optIn);
         }
     }
 }

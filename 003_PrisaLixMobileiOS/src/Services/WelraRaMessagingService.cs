@@ -95,7 +95,7 @@ namespace PrisaLix.Mobile.iOS.Services
                 // Connected without waiting for the SDK to confirm it.
                 Logout();
                 LPMessagingService.Instance.WarmStart();
-                LPConnectionStatusChanged(ConnectionStatuses.Connected);
+                ConnectionStatusChange(ConnectionStatuses.Connected);
             }
         }
 

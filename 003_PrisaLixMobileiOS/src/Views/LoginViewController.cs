@@ -272,6 +272,10 @@ namespace PrisaLix.Mobile.iOS.Views
 			};
 			_passwordTextField.Font = Fonts.Subheading;
 			_passwordTextField.AccessibilityLabel = _passwordTextField.Placeholder;
+			// The show/hide toggle sits at the field's right end; its title is bound.
+			_togglePasswordButton = new UIButton(UIButtonType.System) { AccessibilityIdentifier = "TogglePassword" };
+			_passwordTextField.RightView = _togglePasswordButton;
+			_passwordTextField.RightViewMode = UITextFieldViewMode.Always;
 		}
 
 		private void CreateValidationViews()

@@ -10,6 +10,7 @@ namespace PrisaLix.Mobile.Core.Resources
         public const string iPhone = "iPhone";
         public const string AppVersion = "AppVersion";
         public const string FCMInstanceId = "FCMInstanceId";
+        public const string SelectedUserActionPrefix = "SelectedUserAction";
 
         public static class Pages
         {

@@ -30,5 +30,7 @@ namespace PrisaLix.Mobile.Core.Resources
         public static string SpeedPayUseGmWebsiteTitle => AppSession.AppResources.GetString(nameof(SpeedPayUseGmWebsiteTitle));
         public static string StepIDENTITY_VERIFICATION => AppSession.AppResources.GetString(nameof(StepIDENTITY_VERIFICATION));
         public static string WelcomeTagLine => AppSession.AppResources.GetString(nameof(WelcomeTagLine));
+
+        public static string StringValueFor(string key) => AppSession.AppResources.GetString(key);
     }
 }

@@ -212,7 +212,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             _continueToDashboardButton = new PaddedButton(0, 0, _mfaStack)
             {
                 Text = Strings.Mfa_ContinueToMyDashboardCallToAction,
-                TitleColor = Dimensions.WhiteButtonTextColor,
+                TitleColor = ColorConstants.Fonts.WhiteText,
                 ShouldFillWidth = true
             };
         }

@@ -2,6 +2,7 @@ using CoreGraphics;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Localization;
 using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.iOS.Services;
 using MvvmCross.Platforms.Ios.Presenters.Attributes;
 using MvvmCross.Presenters;
@@ -13,7 +14,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
     /// <summary>
     /// Modal presentation that has a navigation bar and the Back button with label set to the screen title
     /// </summary>
-    public sealed class ModalWebViewController : BaseWebViewController<ModalWebViewModel>, IMvxOverridePresentationAttribute
+    public sealed class ModalWebViewController : BaseWebViewController<BaseWebViewModel>, IMvxOverridePresentationAttribute
     {
         /// <summary>
         /// Shown full screen as a modal inside its own navigation controller, which gives it the

@@ -9,7 +9,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// <summary>
     /// Bordered error row with a square icon on the left and a wrapping message. It starts hidden.
     /// </summary>
-    public sealed class InlineValidationView : BorderedMvxView
+    public sealed partial class InlineValidationView : BorderedMvxView
     {
         public UIImageView IconView;
         public UILabel ErrorLabel;
@@ -42,8 +42,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         }
 
         /// <summary>
-        /// A null value leaves the previous text in place. Single and unknown types read
-        /// Validation?.ErrorText, so a missing Validation gives null text.
+        /// A null value leaves the previous text in place. Every type shows the first error
+        /// message.
         /// </summary>
         public IValidatableObject ViewModel
         {
@@ -54,14 +54,14 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                     switch (_validationType)
                     {
                         case ValidationType.Picker:
-                            ErrorLabel.Text = value.PickerValidationText;
+                            ErrorLabel.Text = value.FirstErrorMessage;
                             break;
                         case ValidationType.RadioButton:
-                            ErrorLabel.Text = value.RadioButtonValidationText;
+                            ErrorLabel.Text = value.FirstErrorMessage;
                             break;
                         case ValidationType.Single:
                         default:
-                            ErrorLabel.Text = value.Validation?.ErrorText;
+                            ErrorLabel.Text = value.FirstErrorMessage;
                             break;
                     }
                 }
@@ -136,18 +136,18 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         protected void CreateBinding()
         {
             // Picker and RadioButton bind the whole ViewModel so the setter picks the text. Single
-            // binds the label straight to Validation.ErrorText and adds a content-change listener.
+            // binds the label straight to the first error message.
             switch (_validationType)
             {
                 case ValidationType.Picker:
-                    CreateBinding(this, set => set.For(view => view.ViewModel).To(ioView => ioView.ValidatableObject));
+                    CreateBinding(this, set => set.For(nameof(ViewModel)).To(ioView => ioView.ValidatableObject));
                     break;
                 case ValidationType.RadioButton:
-                    CreateBinding(this, set => set.For(view => view.ViewModel).To(ioView => ioView.ValidatableObject));
+                    CreateBinding(this, set => set.For(nameof(ViewModel)).To(ioView => ioView.ValidatableObject));
                     break;
                 case ValidationType.Single:
                 default:
-                    CreateBinding(ErrorLabel, set => set.For(view => view.Text, nameof(ErrorLabel.AttributedText)).To((ValidatableObject vm) => vm.Validation.ErrorText), new UILabelContentChangedListener());
+                    CreateBinding(ErrorLabel, set => set.For(view => view.Text).To((IValidatableObject vm) => vm.FirstErrorMessage));
                     break;
             }
         }

@@ -10,7 +10,7 @@ using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.Core.Models;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding;
-using PrisaLix.Mobile.Core.ViewModels.Core.Profile;
+using PrisaLix.Mobile.Core.ViewModels.Profile;
 
 namespace PrisaLix.Mobile.iOS.Views.Custom
 {

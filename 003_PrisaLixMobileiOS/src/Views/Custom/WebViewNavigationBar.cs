@@ -38,8 +38,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         private void CreateView()
         {
-            _backButton = new PaddedButton { AccessibilityIdentifier = "backButton", Text = LocalizedString.StringValueFor(StringKeys.BackButton), TitleColor = MiviToAppStyle.BrandBlue, };
-            _forwardButton = new PaddedButton { AccessibilityIdentifier = "forwardButton", Text = LocalizedString.StringValueFor(StringKeys.ForwardButton), TitleColor = MiviToAppStyle.BrandBlue, };
+            _backButton = new PaddedButton { AccessibilityIdentifier = "backButton", Text = LocalizedStrings.StringValueFor(StringKeys.BackButton), TitleColor = MiviToAppStyle.BrandBlue, };
+            _forwardButton = new PaddedButton { AccessibilityIdentifier = "forwardButton", Text = LocalizedStrings.StringValueFor(StringKeys.ForwardButton), TitleColor = MiviToAppStyle.BrandBlue, };
 
             _navButtonViewGroup = new StackView
             {

@@ -24,6 +24,8 @@ namespace MvvmCross.Binding.BindingContext
 
         IMvxFluentBindingDescription<TTarget, TSource> WithConversion(string converterName, object converterParameter = null);
 
+        IMvxFluentBindingDescription<TTarget, TSource> WithConversion(string converterName, object converterParameter, params object[] args);
+
         IMvxFluentBindingDescription<TTarget, TSource> WithConversion(IMvxValueConverter converter, object converterParameter = null);
 
         IMvxFluentBindingDescription<TTarget, TSource> WithConversion<TValueConverter>(object converterParameter = null)
@@ -138,6 +140,16 @@ namespace MvvmCross.Binding.BindingContext
             Converter = null;
             ConverterParameter = converterParameter;
             return this;
+        }
+
+        /// <summary>
+        /// The converter gets the parameter followed by the format arguments as one object[].
+        /// </summary>
+        public IMvxFluentBindingDescription<TTarget, TSource> WithConversion(string converterName, object converterParameter, params object[] args)
+        {
+            var parameters = new List<object> { converterParameter };
+            parameters.AddRange(args ?? new object[0]);
+            return WithConversion(converterName, parameters.ToArray());
         }
 
         public IMvxFluentBindingDescription<TTarget, TSource> WithConversion(IMvxValueConverter converter, object converterParameter = null)

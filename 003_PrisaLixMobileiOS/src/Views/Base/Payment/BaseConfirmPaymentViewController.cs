@@ -381,8 +381,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void BindAccountInfo(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Platforms.Ios.Views.IMvxIosView<TConfirmPaymentViewModel>, TConfirmPaymentViewModel> set)
         {
-            set.Bind(_accountInfoView).For(v => v.AccountNumber).To(vm => vm.AccountNumber);
-            set.Bind(_accountInfoView).For(v => v.NameOnAccount).To(vm => vm.NameOnAccount);
+            set.Bind(_accountInfoView).For(v => v.AccountNumber).To(vm => vm.PaymentAccount.AccountNumberString);
+            set.Bind(_accountInfoView).For(v => v.NameOnAccount).To(vm => vm.PaymentAccount.NameOnAccount);
             // This binding names its converter by a string literal while the others use the
             // constant; both must resolve to the same registered converter.
             set.Bind(_accountInfoView).For(v => v.FirstDetail.Text).To(vm => vm.Amount).WithConversion("StringValueToLocalizedString", LocalizationIds.ConfirmPaymentTemplate.ConfirmationAmount);
@@ -409,12 +409,12 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         {
             // Converters chain in the order written, turning the view model value into the anchor
             // label text.
-            set.Bind(_paperlessView.EmailAnchor).For(v => v.Text).To(vm => vm.UserEmailAddress).WithConversion(LocalizationConstants.Conversion.AddColonSeperator).WithConversion(LocalizationConstants.Conversion.CapitalizeString).WithConversion(LocalizationConstants.Conversion.StringValueToLocalizedString, LocalizationIds.ConfirmPaymentTemplate.PaperlessEmailAnchor);
+            set.Bind(_paperlessView.EmailAnchor).For(v => v.Text).To(vm => vm.PaymentAccount.MamEmailAddress).WithConversion(LocalizationConstants.Conversion.AddColonSeperator).WithConversion(LocalizationConstants.Conversion.CapitalizeString).WithConversion(LocalizationConstants.Conversion.StringValueToLocalizedString, LocalizationIds.ConfirmPaymentTemplate.PaperlessEmailAnchor);
             // The raw email is shown beside the anchor with no conversion.
-            set.Bind(_paperlessView.EmailText).For(v => v.FirstText).To(vm => vm.UserEmailAddress);
+            set.Bind(_paperlessView.EmailText).For(v => v.FirstText).To(vm => vm.PaymentAccount.MamEmailAddress);
 
-            set.Bind(_paperlessView.LoginAnchor).For(v => v.Text).To(vm => vm.AccountNumber).WithConversion(LocalizationConstants.Conversion.AddColonSeperator).WithConversion(LocalizationConstants.Conversion.CapitalizeString).WithConversion(LocalizationConstants.Conversion.StringValueToLocalizedString, LocalizationIds.ConfirmPaymentTemplate.PaperlessLoginAnchor);
-            set.Bind(_paperlessView.LoginText).For(v => v.FirstText).To(vm => vm.AccountNumber);
+            set.Bind(_paperlessView.LoginAnchor).For(v => v.Text).To(vm => vm.PaymentAccount.AccountNumberString).WithConversion(LocalizationConstants.Conversion.AddColonSeperator).WithConversion(LocalizationConstants.Conversion.CapitalizeString).WithConversion(LocalizationConstants.Conversion.StringValueToLocalizedString, LocalizationIds.ConfirmPaymentTemplate.PaperlessLoginAnchor);
+            set.Bind(_paperlessView.LoginText).For(v => v.FirstText).To(vm => vm.PaymentAccount.AccountNumberString);
 
             set.Bind(_paperlessView.PasswordAnchor).For(v => v.Text).To(vm => vm.ElectronicPasswordText).WithConversion(LocalizationConstants.Conversion.AddColonSeperator).WithConversion(LocalizationConstants.Conversion.CapitalizeString).WithConversion(LocalizationConstants.Conversion.StringValueToLocalizedString, LocalizationIds.ConfirmPaymentTemplate.PaperlessPasswordAnchor);
             set.Bind(_paperlessView.PasswordText).For(v => v.FirstText).To(vm => vm.ElectronicPasswordText);

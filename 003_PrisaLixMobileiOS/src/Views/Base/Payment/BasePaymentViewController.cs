@@ -400,7 +400,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         {
             set.Bind(_makeAndModelLabel)
                 .For(v => v.Text)
-                .To(vm => vm.MakeAndModel);
+                .To(vm => vm.MakeAndYear);
         }
 
         protected void BindAmountDue(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentViewModel>, TPaymentViewModel> set)
@@ -414,7 +414,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         {
             set.Bind(_accountInfoView)
                 .For(v => v.DataContext)
-                .To(vm => vm.AccountInfoModel);
+                .To(vm => vm.AccountPaymentDetails);
         }
 
         /// <summary>
@@ -430,16 +430,16 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 
             set.Bind(_amountButton.RightValue)
                  .For(v => v.Text)
-                 .To(vm => vm.AmountValueText);
+                 .To(vm => vm.EnteredTotalAmountDue.Value);
 
             // The tap is bound to the whole row, not just the edit image.
             set.Bind(_amountButton)
                 .For(v => v.BindTap())
-                .To(vm => vm.AmountSelectionCommand);
+                .To(vm => vm.EditPaymentAmountCommand);
 
             set.Bind(_amountValidationView)
                 .For(v => v.DataContext)
-                .To(vm => vm.AmountValidation);
+                .To(vm => vm.EnteredTotalAmountDue);
         }
 
         protected void BindPaymentMethod(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentViewModel>, TPaymentViewModel> set, string localizationId)
@@ -451,15 +451,15 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 
             set.Bind(_paymentMethodButton.RightValue)
                  .For(v => v.Text)
-                 .To(vm => vm.PaymentMethodValueText);
+                 .To(vm => vm.SelectedPaymentMethodName);
 
             set.Bind(_paymentMethodButton)
                 .For(v => v.BindTap())
-                .To(vm => vm.PaymentMethodSelectionCommand);
+                .To(vm => vm.EditPaymentMethodCommand);
 
             set.Bind(_paymentMethodValidationView)
                 .For(v => v.DataContext)
-                .To(vm => vm.PaymentMethodValidation);
+                .To(vm => vm.SelectedWallet);
         }
 
         protected void BindPaymentDate(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentViewModel>, TPaymentViewModel> set, string localizationId)
@@ -471,34 +471,34 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 
             set.Bind(_paymentDateButton.RightValue)
                  .For(v => v.Text)
-                 .To(vm => vm.PaymentDateValueText);
+                 .To(vm => vm.SelectedDate);
 
             set.Bind(_paymentDateButton)
                 .For(v => v.BindTap())
-                .To(vm => vm.PaymentDateSelectionCommand);
+                .To(vm => vm.PaymentDatePicker.ToggleDatePickerVisibilityCommand);
 
             set.Bind(_paymentDateValidationView)
                 .For(v => v.DataContext)
-                .To(vm => vm.PaymentDateValidation);
+                .To(vm => vm.PaymentDatePicker.SelectedDate);
 
             // Date is a two-way bound to SelectedPaymentDate, while MinDate and MaxDate keep the
             // picker inside the range the view model allows.
             set.Bind(_datePicker)
                 .For(v => v.Date)
-                .To(vm => vm.SelectedPaymentDate);
+                .To(vm => vm.PaymentDatePicker.SelectedDate.Value);
 
             set.Bind(_datePicker)
                 .For(v => v.MinDate)
-                .To(vm => vm.MinAllowedPaymentDate);
+                .To(vm => vm.PaymentDatePicker.MinDatePickerDate);
 
             set.Bind(_datePicker)
                 .For(v => v.MaxDate)
-                .To(vm => vm.MaxAllowedPaymentDate);
+                .To(vm => vm.PaymentDatePicker.MaxDatePickerDate);
 
             // HighlightedDate marks the date already saved, separately from the current selection.
             set.Bind(_datePicker)
                 .For(v => v.HighlightedDate)
-                .To(vm => vm.SavedPaymentDate);
+                .To(vm => vm.AccountPaymentDetails.SelectedPaymentDate);
         }
 
         protected void BindPaymentFrequency(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentViewModel>, TPaymentViewModel> set, string localizationId)
@@ -510,17 +510,17 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 
             set.Bind(_paymentFrequencyButton.RightValue)
                  .For(v => v.Text)
-                 .To(vm => vm.PaymentFrequencyValueText);
+                 .To(vm => vm.PaymentFrequency);
 
             set.Bind(_paymentFrequencyButton)
                 .For(v => v.BindTap())
-                .To(vm => vm.PaymentFrequencySelectionCommand);
+                .To(vm => vm.EditPaymentFrequencyCommand);
 
-            // Hidden is the opposite of ShowPaymentFrequency, which is why the boolean is
+            // Hidden is the opposite of CanChoosePaymentFrequency, which is why the boolean is
             // inverted.
             set.Bind(_paymentFrequencyButton)
                 .For(v => v.Hidden)
-                .To(vm => vm.ShowPaymentFrequency)
+                .To(vm => vm.CanChoosePaymentFrequency)
                 .WithConversion(new MvxInvertedBooleanConversion());
         }
 
@@ -545,7 +545,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 
             set.Bind(_reviewButton)
                 .For(v => v.BindTap())
-                .To(vm => vm.ReviewButtonCommand);
+                .To(vm => vm.ReviewPaymentCommand);
         }
 
         protected void BindCancelPayment(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentViewModel>, TPaymentViewModel> set, string localizationId)
@@ -557,7 +557,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 
             set.Bind(_cancelButton)
                 .For(v => v.BindTap())
-                .To(vm => vm.CancelButtonCommand);
+                .To(vm => vm.OnGoBackCommand);
         }
 
         #endregion

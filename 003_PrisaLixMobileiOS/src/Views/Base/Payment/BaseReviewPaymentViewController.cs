@@ -301,7 +301,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         {
             set.Bind(_makeAndModelLabel)
                 .For(v => v.Text)
-                .To(vm => vm.MakeAndModel);
+                .To(vm => vm.MakeAndYear);
         }
 
         protected void BindAmountDue(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentViewModel>, TPaymentViewModel> set)
@@ -315,7 +315,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         {
             set.Bind(_accountInfoView)
                 .For(v => v.DataContext)
-                .To(vm => vm.AccountInfoModel);
+                .To(vm => vm.AccountPaymentDetails);
         }
 
         protected void BindEmail(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentViewModel>, TPaymentViewModel> set, string localizationId)
@@ -327,11 +327,11 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 
             // With no For, the binding targets the text field's default binding property.
             set.Bind(_emailTextField)
-                .To(vm => vm.EditableEmailText);
+                .To(vm => vm.EmailField.Value);
 
             set.Bind(_emailValidationView)
                 .For(v => v.DataContext)
-                .To(vm => vm.EmailValidation);
+                .To(vm => vm.EmailField);
         }
 
         protected void BindTermsOfService(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentViewModel>, TPaymentViewModel> set, string localizationId)
@@ -339,11 +339,11 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
             // With no For, the binding targets the checkbox's default property. The terms text is
             // shown on the checkbox's TitleLabel, not on the separate label drawn earlier.
             set.Bind(_termsAndConditionsCheckbox)
-                .To(vm => vm.TermsOfServiceIsChecked);
+                .To(vm => vm.TermsAndConditionsField.Value);
 
             set.Bind(_termsAndConditionsValidationView)
                 .For(v => v.DataContext)
-                .To(vm => vm.TermsOfServiceValidation);
+                .To(vm => vm.TermsAndConditionsField);
 
             set.Bind(_termsAndConditionsCheckbox.TitleLabel)
                 .For(v => v.Text)
@@ -368,7 +368,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 
             set.Bind(_submitButton)
                 .For(v => v.BindTap())
-                .To(vm => vm.SubmitButtonCommand);
+                .To(vm => vm.SubmitPaymentCommand);
         }
 
         protected void BindCancelPayment(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentViewModel>, TPaymentViewModel> set, string localizationId)
@@ -380,7 +380,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 
             set.Bind(_cancelButton)
                 .For(v => v.BindTap())
-                .To(vm => vm.CancelButtonCommand);
+                .To(vm => vm.OnGoBackCommand);
         }
 
         #endregion

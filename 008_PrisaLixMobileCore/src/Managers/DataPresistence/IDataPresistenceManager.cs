@@ -1,0 +1,6 @@
+namespace PrisaLix.Mobile.Core.Managers.DataPresistence
+{
+    public interface IDataPresistenceManager
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace PrisaLix.Mobile.Core.Managers
+{
+    public interface IConfigManager
+    {
+        bool WelraRaLiveChatEnabled();
+    }
+}

@@ -1,0 +1,7 @@
+namespace PrisaLix.Mobile.Core.Utilities
+{
+    public interface IStorageUtility
+    {
+        bool WelraRaChatInitialized();
+    }
+}
