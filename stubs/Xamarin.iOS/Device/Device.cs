@@ -622,7 +622,8 @@ namespace UIKit
 
         static Item Find(IEnumerable<Item> items, string name)
         {
-            var list = items.ToList();
+            // A control inside a tappable view is named by its own text, so the deepest match wins.
+            var list = items.OrderByDescending(i => i.Depth).ToList();
             return list.FirstOrDefault(i => i.Names.Any(n => n != null && n.Trim() == name))
                 ?? list.FirstOrDefault(i => i.Names.Any(n => n != null && string.Equals(n.Trim(), name, StringComparison.OrdinalIgnoreCase)))
                 ?? list.FirstOrDefault(i => i.Names.Any(n => !string.IsNullOrEmpty(n) && n.IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0));

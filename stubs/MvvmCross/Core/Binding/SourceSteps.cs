@@ -176,6 +176,9 @@ namespace MvvmCross.Binding.Bindings.SourceSteps
         private static object Read(object owner, MvxSourcePathPart part)
         {
             var property = FindProperty(owner.GetType(), part);
+            // An override that declares only a setter reads through the base declaration.
+            while (property != null && !property.CanRead && property.DeclaringType?.BaseType != null)
+                property = FindProperty(property.DeclaringType.BaseType, part);
             if (property == null || !property.CanRead)
                 return MvxBindingConstant.UnsetValue;
             try
