@@ -91,8 +91,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         protected UIView CurrentView => View;
 
         /// <summary>
-        /// The scroll view the screen's content goes in; made on first use, it becomes the screen's
-        /// main scroll view, so it moves out of the keyboard's way.
+        /// The scroll view the screen's content goes in; made and added to the screen's view on first
+        /// use, it becomes the screen's main scroll view, so it moves out of the keyboard's way.
         /// </summary>
         protected UIScrollView KeyboardFriendlyScrollView
         {
@@ -102,6 +102,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
                 {
                     _keyboardFriendlyScrollView = new UIScrollView();
                     MainScrollView = _keyboardFriendlyScrollView;
+                    View.AddSubview(_keyboardFriendlyScrollView);
                 }
                 return _keyboardFriendlyScrollView;
             }

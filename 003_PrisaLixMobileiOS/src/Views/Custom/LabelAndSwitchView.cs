@@ -51,7 +51,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
             Switch = new HapticUISwitch()
             {
-                TranslatesAutoresizingMaskIntoConstraints = false
+                TranslatesAutoresizingMaskIntoConstraints = false,
+                _hapticEngine = MvvmCross.Mvx.IoCProvider.Resolve<PrisaLix.Mobile.Core.Interfaces.IHapticEngine>()
             };
 
             AddSubviews(Label, Switch);

@@ -287,9 +287,13 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         public sealed override void RemoveFromSuperview()
         {
-            IconImageView = null;
-            Label = null;
-            _imageFileName = null;
+            // A view not yet attached keeps its parts (a stack detaches each view before adding it).
+            if (Superview != null)
+            {
+                IconImageView = null;
+                Label = null;
+                _imageFileName = null;
+            }
             base.RemoveFromSuperview();
         }
 

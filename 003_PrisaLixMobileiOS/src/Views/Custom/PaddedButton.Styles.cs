@@ -11,7 +11,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// </summary>
         public enum PaddedButtonType
         {
-            Primary
+            Primary,
+            Tertiary
         }
 
         private ButtonRoundedCornerType _roundedCornerType;

@@ -10,18 +10,19 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     public class PaddedView : BorderedView
     {
         /// <summary>
-        /// Never assigned in the shown code, so every padding setter and Subviews dereference it
-        /// and depend on it being set before use.
+        /// The inner view the paddings apply to; made and added with this view.
         /// </summary>
-        public readonly UIView View;
+        public readonly UIView View = new UIView();
 
         public PaddedView()
         {
+            AddSubview(View);
         }
 
         public PaddedView(string accessibilityID)
         {
             AccessibilityIdentifier = accessibilityID;
+            AddSubview(View);
         }
 
         /// <summary>

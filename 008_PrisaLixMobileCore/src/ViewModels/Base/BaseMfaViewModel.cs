@@ -160,6 +160,27 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public string SendAnotherCodeText { get; private set; }
 
+        /// <summary>
+        /// Dark status bar, like the other code screens.
+        /// </summary>
+        public bool FetchDarkStatusBar() => true;
+
+        /// <summary>
+        /// A sign-in that asks for enrollment has no factor yet.
+        /// </summary>
+        public bool IsEnrolled => _profileStatus != ProfileLoginStatus.MfaEnroll;
+
+        /// <summary>
+        /// A code was sent on opening, except when opened from the main screen without an
+        /// automatic send.
+        /// </summary>
+        public bool MfaRequestSent => !_isAuthOnly;
+
+        /// <summary>
+        /// Resend is closed for good once the state token expired.
+        /// </summary>
+        public bool MaxResendAttempts => _stateTokenExpired;
+
         public string MfaPassCode
         {
             get
@@ -169,10 +190,6 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
             set
             {
-                // The change is raised before the comparison, so bindings are notified even when
-                // the value is the same.
-                RaisePropertyChanged(() => MfaPassCode);
-
                 if (MfaPassCode != value)
                 {
                     _mfaPassCode = value;
@@ -181,6 +198,10 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
                     // its own async work.
                     OnPassCodeUpdatedAsync();
                 }
+
+                // The change is raised after the comparison, with the value stored, so bindings
+                // are notified even when the value is the same.
+                RaisePropertyChanged(() => MfaPassCode);
             }
         }
 
