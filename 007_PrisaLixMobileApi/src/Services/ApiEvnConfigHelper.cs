@@ -29,11 +29,14 @@ namespace PrisaLix.Mobile.Api.Services
 
         public static string QualtricsAPIURI(string endpoint, string token, string id) => $"{BaseURL}{endpoint}/{id}?token={token}";
 
-        internal static string ReadSetting(string name)
+        // The settings file ships with the app and doesn't change while it runs: read it once.
+        private static readonly Lazy<JObject> Settings = new Lazy<JObject>(() =>
         {
             var path = Path.Combine(AppContext.BaseDirectory, "appsettings.json");
-            return File.Exists(path) ? (string)JObject.Parse(File.ReadAllText(path))[name] : null;
-        }
+            return File.Exists(path) ? JObject.Parse(File.ReadAllText(path)) : null;
+        });
+
+        internal static string ReadSetting(string name) => (string)Settings.Value?[name];
 
         public static class BackendEndpoints
         {
