@@ -10,10 +10,19 @@ namespace PrisaLix.Mobile.iOS
     {
         public static Theme Shared { get; } = new Theme();
 
+        public static Theme Current => Shared;
+
         public nfloat PaddingMedium { get; } = 16;
 
         public nfloat CornerRadius { get; } = 8;
 
         public UIColor Background { get; } = UIColor.FromRGB(0xF2, 0xF2, 0xF2);
+
+        public UIColor MainBackgroundColor => Background;
+
+        /// <summary>
+        /// The font and colours of a named text style.
+        /// </summary>
+        public Views.StyleAttributes Style(Views.Style style) => new Views.StyleAttributes(style);
     }
 }

@@ -14,6 +14,7 @@ namespace Acr.UserDialogs
         Task AlertAsync(AlertConfig config, CancellationToken? cancelToken = null);
         Task<bool> ConfirmAsync(string message, string title = null, string okText = null, string cancelText = null, CancellationToken? cancelToken = null);
         Task<bool> ConfirmAsync(ConfirmConfig config, CancellationToken? cancelToken = null);
+        Task<string> ActionSheetAsync(string title, string cancel, string destructive, CancellationToken? cancelToken = null, params string[] buttons);
         void Toast(string title, TimeSpan? dismissTimer = null);
         void Toast(ToastConfig config);
         void ShowLoading(string title = null, MaskType? maskType = null);
@@ -64,6 +65,7 @@ namespace Acr.UserDialogs
         public AlertConfig LastAlert { get; private set; }
         public ConfirmConfig LastConfirm { get; private set; }
         public ToastConfig LastToast { get; private set; }
+        public string[] LastActionSheetButtons { get; private set; }
         public string LoadingTitle { get; private set; }
         public bool IsLoading { get; private set; }
 
@@ -87,6 +89,15 @@ namespace Acr.UserDialogs
         {
             LastConfirm = config;
             return Display(config.Title, config.Message, config.CancelText, config.OkText);
+        }
+
+        /// <summary>
+        /// Offers the buttons; answers the text of the one chosen, or the cancel text.
+        /// </summary>
+        public Task<string> ActionSheetAsync(string title, string cancel, string destructive, CancellationToken? cancelToken = null, params string[] buttons)
+        {
+            LastActionSheetButtons = buttons;
+            return DisplayActionSheet(title, cancel, destructive, buttons);
         }
 
         public void Toast(string title, TimeSpan? dismissTimer = null)
@@ -123,6 +134,15 @@ namespace Acr.UserDialogs
         protected virtual Task<bool> Display(string title, string message, string cancelText, string okText)
         {
             return Task.FromResult(cancelText == null);
+        }
+
+        /// <summary>
+        /// Shows a list of choices; with no device to show it on, nothing is chosen and the answer
+        /// is the cancel text.
+        /// </summary>
+        protected virtual Task<string> DisplayActionSheet(string title, string cancel, string destructive, string[] buttons)
+        {
+            return Task.FromResult(cancel);
         }
     }
 }

@@ -146,11 +146,17 @@ namespace Cirrious.FluentLayouts.Touch
 
         public NSLayoutAttribute Attribute { get; }
 
+        /// <summary>The offset added to the attribute (view.Bottom() + 1).</summary>
+        public nfloat Constant { get; private set; }
+
+        public static UIViewAndLayoutAttribute operator +(UIViewAndLayoutAttribute attribute, nfloat constant)
+            => new UIViewAndLayoutAttribute(attribute.View, attribute.Attribute) { Constant = attribute.Constant + constant };
+
         public FluentLayout EqualTo(nfloat constant = default)
             => new FluentLayout(View, Attribute, NSLayoutRelation.Equal, constant);
 
         public FluentLayout EqualTo(UIViewAndLayoutAttribute other)
-            => new FluentLayout(View, Attribute, NSLayoutRelation.Equal, other.View, other.Attribute);
+            => new FluentLayout(View, Attribute, NSLayoutRelation.Equal, other.View, other.Attribute).Plus(other.Constant);
 
         public FluentLayout GreaterThanOrEqualTo(nfloat constant = default)
             => new FluentLayout(View, Attribute, NSLayoutRelation.GreaterThanOrEqual, constant);

@@ -144,6 +144,16 @@ namespace Cirrious.FluentLayouts.Touch
 
         public static UIView AtRightOfSuperview(this UIView view, nfloat margin = default) => Pin(view, view.AtRightOf(view.Superview, margin));
 
+        /// <summary>Pins all four edges to the superview's (the constraints are added there) and gives back the view.</summary>
+        public static UIView EdgesToSuperview(this UIView view, nfloat margin = default)
+        {
+            view.Superview.AddConstraints(view.FullSizeOf(view.Superview, margin));
+            return view;
+        }
+
+        /// <summary>Puts the view's top below the other view's bottom (the constraint is added to the superview).</summary>
+        public static UIView SetBelow(this UIView view, UIView previous, nfloat margin = default) => Pin(view, view.Below(previous, margin));
+
         /// <summary>Pins all four edges to the other view's and adds the constraints to it.</summary>
         public static void AlignAllEdgesTo(this UIView view, UIView other)
             => other.AddConstraints(view.FullSizeOf(other));

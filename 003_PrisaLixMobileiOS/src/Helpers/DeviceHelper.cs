@@ -137,6 +137,18 @@ namespace PrisaLix.Mobile.iOS.Helpers
 
         public bool IsBiometricsAvailable => new LAContext().CanEvaluatePolicy(LAPolicy.DeviceOwnerAuthenticationWithBiometrics, out _);
 
+        public bool SupportsFaceID(object biometricAuthenticationError) => SupportedBiometry(biometricAuthenticationError) == LABiometryType.FaceId;
+
+        public bool SupportsTouchID(object biometricAuthenticationError) => SupportedBiometry(biometricAuthenticationError) == LABiometryType.TouchId;
+
+        /// <summary>
+        /// The device's biometry, or none when the check said the device has no biometry.
+        /// </summary>
+        private static LABiometryType SupportedBiometry(object biometricAuthenticationError) =>
+            biometricAuthenticationError is NSError error && error.Code == (nint)(long)LAStatus.BiometryNotAvailable
+                ? LABiometryType.None
+                : new LAContext().BiometryType;
+
         public bool DoesDeviceHaveBiometrics() => new LAContext().BiometryType != LABiometryType.None;
 
         public bool AreBiometricsAvailableAndSetup(object viewModel) => IsBiometricsAvailable;

@@ -5,6 +5,8 @@ using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
 using UIKit;
+using PrisaLix.Mobile.iOS.Extensions;
+using Cirrious.FluentLayouts.Touch;
 
 namespace PrisaLix.Mobile.iOS.Views
 {

@@ -5,6 +5,8 @@ using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross;
 using MvvmCross.Binding.BindingContext;
 using UIKit;
+using PrisaLix.Mobile.iOS.Extensions;
+using Cirrious.FluentLayouts.Touch;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -27,6 +29,11 @@ namespace PrisaLix.Mobile.iOS.Views
         private PaddedButton _addAccountButton;
 
         protected override sealed bool ScreenDisplaysLiveChatIcon => true;
+
+        /// <summary>
+        /// The terms checkbox's hyperlink text.
+        /// </summary>
+        private PaddedTextView ShowHyperLinkTextView => _termsOfServiceCheckbox.TextView;
         protected override sealed bool DetectViewTap => true;
         protected override sealed bool HideKeyboardOnViewTap => true;
         protected override sealed bool DetectKeyboardAppearance => true;

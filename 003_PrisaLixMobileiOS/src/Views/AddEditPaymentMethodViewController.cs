@@ -12,6 +12,7 @@ using PrisaLix.Mobile.Core.ViewModels;
 using UIKit;
 using MvvmCross.Platforms.Ios.Binding;
 using MvvmCross.Binding.BindingContext;
+using PrisaLix.Mobile.iOS.Themes;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -78,7 +79,7 @@ namespace PrisaLix.Mobile.iOS.Views
             CancelConfirmAlertQuestion question = eventArgs.Value;
 
             // Wait until the user interacts with the question box.
-            var answerResult = await AlertHelpers.ShowQuestion(this, question, ViewModel.LoggingService);
+            var answerResult = await AlertHelpers.ShowQuestion(this, question, ViewModel.Log);
 
             // Report the user response change back to the view model.
             question.SetAnswer(answerResult);
@@ -355,15 +356,15 @@ namespace PrisaLix.Mobile.iOS.Views
             bindingSet.Bind(_accountTypePicker).For(v => v.TapCommand).To(vm => vm.GoToAccountTypeCommand);
             // The current AccountType is passed as the converter parameter, and it is read once,
             // when the binding is created.
-            bindingSet.Bind(_accountTypePicker.Label).For(v => v.Text).To(vm => vm.AccountType).WithConversion<AccountTypeFormatConverter, AccountType>(ViewModel.AccountType);
+            bindingSet.Bind(_accountTypePicker.Label).For(v => v.Text).To(vm => vm.AccountType.Value).WithConversion<Core.Converters.PaymentMethodTypeValueConverter>(ViewModel.AccountType);
 
             bindingSet.Bind(_routingNumberField.TextField).For(v => v.Text).To(vm => vm.DebitRouting.Value);
             bindingSet.Bind(_routingNumberField.TextField).For(v => v.TextFieldValidation).To(vm => vm.DebitRouting.IsValid).OneWay();
-            bindingSet.Bind(_routingNumberField).For(v => v.SecureTextField).To(vm => vm.RoutingIsHidden);
+            bindingSet.Bind(_routingNumberField).For(v => v.SecureTextField).To(vm => vm.IsMasked);
 
             bindingSet.Bind(_accountNumberField.TextField).For(v => v.Text).To(vm => vm.DebitAccount.Value);
             bindingSet.Bind(_accountNumberField.TextField).For(v => v.TextFieldValidation).To(vm => vm.DebitAccount.IsValid).OneWay();
-            bindingSet.Bind(_accountNumberField).For(v => v.SecureTextField).To(vm => vm.AccountNumberIsHidden);
+            bindingSet.Bind(_accountNumberField).For(v => v.SecureTextField).To(vm => vm.IsMasked);
 
             // Each validation view is hidden while its field is valid, so a true validity flag
             // means the error is not shown.

@@ -133,11 +133,11 @@ namespace PrisaLix.Mobile.iOS.Views
                 // Hide the keyboard
                 View.EndEditing(true);
 
-                // The view model flips IsDisclaimerTextViewVisible before the event is logged, so
+                // The view model flips IsAdditionalDisclaimerVisible before the event is logged, so
                 // "Show" logs the inverse of the new value.
-                await ViewModel.InvertIsDisclaimerTextViewVisible();
+                ViewModel.ShowHideCommand.Execute();
 
-                Analytics.TrackEvent($"Secure Mode OTP Information View : {ViewModel.AnimateToVisible}", new Dictionary<string, string>
+                Analytics.TrackEvent($"Secure Mode OTP Information View : {ViewModel.IsAdditionalDisclaimerVisible}", new Dictionary<string, string>
                 {
                     { "Username", ViewModel.UserSessionService.Username },
                     { "User's Business Entity", ViewModel.UserSessionService.BusinessEntity },
@@ -146,7 +146,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
                 // Animation timing and target visibility come from the view model, so the view
                 // itself keeps no visibility state.
-                _additionalDisclaimerLabel.Animate(ViewModel.FadeDuration, () => ViewModel.AnimateToVisible, ViewModel.AnimationDelay, ViewModel.AnimationDamping, ViewModel.AnimationVelocity, ViewModel.AnimationOptions);
+                _additionalDisclaimerLabel.Animate(ViewModel.FadeDuration, () => ViewModel.IsAdditionalDisclaimerVisible, ViewModel.AnimationDelay, ViewModel.AnimationDamping, ViewModel.AnimationVelocity, ViewModel.AnimationOptions);
             };
         }
 
@@ -194,17 +194,17 @@ namespace PrisaLix.Mobile.iOS.Views
             _mainStackView.AddArrangedSubview(_cancelButton);
 
             // Cancel goes straight to the view model, while Verify runs through a bound command.
-            _cancelButton.TouchUpInside += (sender, ea) => ViewModel.CancelButtonClicked();
+            _cancelButton.TouchUpInside += (sender, ea) => ViewModel.CancelCommand.Execute();
         }
 
         protected sealed override void CreateConstraints()
         {
             base.CreateConstraints();
-            _mainStackView.Center().EqualTo(View.Center());
+            _mainStackView.CenterX().EqualTo(View.CenterX());
             // Four fifths of the view width, centred; PinTo also ties the stack to the scroll
             // container.
-            _mainStackView.Width().EqualTo(View.Width() * 4/5);
-            _mainStackView.PinTo(ContainerView, this);
+            _mainStackView.Width().EqualTo(View.Width()).Times(4f / 5);
+            _mainStackView.PinTo(MainScrollView, this);
 
             // The four separators are one point high; without a height they would collapse to zero
             // in the stack.
@@ -226,7 +226,7 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_phoneNumberLabel).For(c => c.BindTextInAccessibility()).To(vm => vm.UserSessionService.StripedPhoneNumber);
             set.Bind(_cellTextField).To(vm => vm.CellPhoneField);
             set.Bind(_cellTextField.Label).To(vm => vm.LocalizedStrings["TextFieldPlaceholder"]);
-            set.Bind(_showHideButton.TitleLabel).For(c => c.BindTextOnlyWithSetString()).To(vm => vm.DisclaimerCaption);
+            set.Bind(_showHideButton.TitleLabel).For(c => c.BindTextOnlyWithSetString()).To(vm => vm.ShowHideButtonText);
             // The button text comes from the command binding, and the tap is bound to the same
             // command further down.
             set.Bind(_verifyPhoneButton).For(c => c.BindButtonText()).To(vm => vm.VerifyPhoneCommand);

@@ -7,6 +7,7 @@ using PrisaLix.Mobile.iOS.Views.Custom;
 using PrisaLix.Mobile.iOS.Views.Custom.PaymentBreakdown;
 using MvvmCross;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding;
 using MvvmCross.Platforms.Ios.Presenters.Attributes;
 using System;
 using UIKit;
@@ -312,11 +313,11 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_principalOnlyAmountRadio)
                 .For(v => v.ViewModel)
-                .To(vm => vm.PrincipalOnlyAmountRadioModel);
+                .To(vm => vm.PrincipalOnlyAmount);
 
             set.Bind(_otherAmountRadio)
                 .For(v => v.ViewModel)
-                .To(vm => vm.OtherAmountRadioModel);
+                .To(vm => vm.OtherAmount);
 
             set.Bind(_paymentBreakdown)
                 .For(v => v.ViewModel)
@@ -344,16 +345,16 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_principalComboPaymentView)
                 .For(v => v.Visible())
-                .To(vm => vm.ComboPaymentAvailable);
+                .To(vm => vm.ShowPrincipalAdditionalPayments);
 
-            set.Bind(_principalComboPaymentView)
-                .For(v => v.ShowView(_principalAdditionalErrorLabel))
+            set.Bind(_principalAdditionalErrorLabel)
+                .For(v => v.Visible())
                 .To(vm => vm.AdditionalPrincipalAmountErrorMessage)
                 .WithConversion(new StringEmptyConverter());
 
             set.Bind(_additionalPrincipalPaymentField)
                 .For(v => v.ViewModel)
-                .To(vm => vm.AdditionalPrincipalAmountRadioModel);
+                .To(vm => vm.PrincipalAdditionalAmount);
 
             set.Bind(_selectAmountLabel)
                 .For(v => v.Text)
@@ -365,7 +366,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_confirmAmountButton)
                 .For(tv => tv.Title)
-                .To(vm => vm.ConfirmButtonText);
+                .To(vm => vm.PaymentAmountConfirmLabelText);
 
             set.Bind(_confirmAmountButton)
                 .For(c => c.BindClick())
@@ -378,7 +379,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_dividerContainerView)
                 .For(v => v.Visible())
-                .To(vm => vm.DividerVisible);
+                .To(vm => vm.ShowPrincipalPayments);
 
             // Bound by property name, so the target's ContainerMargins property must keep exactly
             // that name.

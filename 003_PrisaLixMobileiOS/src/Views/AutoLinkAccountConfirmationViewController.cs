@@ -10,6 +10,7 @@ using PrisaLix.Mobile.iOS.Views.Custom;
 using MessageUI;
 using MvvmCross;
 using MvvmCross.Binding.BindingContext;
+using PureLayout.Net;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views
@@ -41,6 +42,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
         protected override void CreateBindings()
         {
+            base.CreateBindings();
             var set = this.CreateBindingSet<AutoLinkAccountConfirmationViewController, AutoLinkAccountConfirmationViewModel>();
 
             set.Bind(this).For(b => b.ShowCancel).To(vm => vm.ShowCancelButton);
@@ -52,5 +54,50 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Apply();
         }
 
+        /// <summary>
+        /// Cancel shows only when the view model offers it.
+        /// </summary>
+        public bool ShowCancel
+        {
+            get => !CancelButton.Hidden;
+            set => CancelButton.Hidden = !value;
+        }
+
+        /// <summary>
+        /// Starts the screen's stack in the view with the confirmation line at its top.
+        /// </summary>
+        private void AddConfirmationLabel(UIView view, string text)
+        {
+            MainStackView = new StackView();
+            view.AddSubview(MainStackView);
+            MainStackView.AutoPinEdgesToSuperviewEdges();
+            MainStackView.AddArrangedSubview(new UILabel { Text = text, Lines = 0 });
+        }
+
+        /// <summary>
+        /// The body the base binds to the view model's BodyText.
+        /// </summary>
+        private void AddSsnLabel(UIView view)
+        {
+            BodyLabel = new UITextView { Editable = false, ScrollEnabled = false };
+            MainStackView.AddArrangedSubview(BodyLabel);
+        }
+
+        private void AddAutoLinkPaperlessEnrollmentView(UIView view)
+        {
+            _autoLinkPaperlessEnrollmentView = new AutoLinkPaperlessEnrollmentView();
+            MainStackView.AddArrangedSubview(_autoLinkPaperlessEnrollmentView);
+        }
+
+        /// <summary>
+        /// Confirm, then Cancel, below the content; the base binds their titles and commands.
+        /// </summary>
+        private void AddButtons(UIView view)
+        {
+            ConfirmButton = new PaddedButton();
+            MainStackView.AddArrangedSubview(ConfirmButton);
+            CancelButton = new PaddedButton();
+            MainStackView.AddArrangedSubview(CancelButton);
+        }
     }
 }

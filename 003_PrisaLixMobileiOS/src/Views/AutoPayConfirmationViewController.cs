@@ -13,16 +13,25 @@ namespace PrisaLix.Mobile.iOS.Views
     /// </summary>
     public sealed class AutoPayConfirmationViewController : BaseConfirmationViewController<Core.ViewModels.AutoPayConfirmationViewModel>
 	{
+		/// <summary>
+		/// The navigation bar's buttons.
+		/// </summary>
+		private readonly UIBarButtonItem RightButton = new UIBarButtonItem();
+		private readonly UIBarButtonItem LeftButton = new UIBarButtonItem();
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void CreateBindings()
 		{
 			base.CreateBindings();
+			NavigationItem.RightBarButtonItem = RightButton;
+			NavigationItem.LeftBarButtonItem = LeftButton;
 			
 			var set = this.CreateBindingSet<AutoPayConfirmationViewController, Core.ViewModels.AutoPayConfirmationViewModel>();
 			set.Bind(RightButton).For(v => v.Title)
-			   .To(vm => vm.DoneButtonTitle);
+			   .To(vm => vm.PaymentReturnText);
+			set.Bind(RightButton).To(vm => vm.GoToDashboardCommand);
 			set.Bind(LeftButton).For(v => v.Title)
-			   .To(vm => vm.DownloadDateButtonTitle);
+			   .To(vm => vm.NextPayment).WithConversion("StandardDateTimeOffset");
 			
 			set.Apply();
 		}

@@ -62,19 +62,19 @@ namespace PrisaLix.Mobile.iOS.Views
 	        switch (value)
 	        {
 		        case PaymentFrequencyType.Weekly :
-			        _weeklyCard.Selected = true;
-			        _biWeeklyCard.Selected = false;
-			        _monthlyCard.Selected = false;
+			        _weeklyCard.IsSelected = true;
+			        _biWeeklyCard.IsSelected = false;
+			        _monthlyCard.IsSelected = false;
 			        break;
 		        case PaymentFrequencyType.BiWeekly :
-			        _weeklyCard.Selected = false;
-			        _biWeeklyCard.Selected = true;
-			        _monthlyCard.Selected = false;
+			        _weeklyCard.IsSelected = false;
+			        _biWeeklyCard.IsSelected = true;
+			        _monthlyCard.IsSelected = false;
 			        break;
 		        case PaymentFrequencyType.Monthly :
-			        _weeklyCard.Selected = false;
-			        _biWeeklyCard.Selected = false;
-			        _monthlyCard.Selected = true;
+			        _weeklyCard.IsSelected = false;
+			        _biWeeklyCard.IsSelected = false;
+			        _monthlyCard.IsSelected = true;
 			        break;
 		        default :
 			        break;
@@ -170,13 +170,13 @@ namespace PrisaLix.Mobile.iOS.Views
             
 			// All three cards share SelectCommand. The frequency is passed as the command
 			// parameter.
-			set.Bind(_monthlyCard.ChoiceButton)
+			set.Bind(_monthlyCard).For(v => v.ClickCommand)
                .To(vm => vm.FrequencySelectedCommand)
                .CommandParameter(PaymentFrequencyType.Monthly);
-			set.Bind(_biWeeklyCard.ChoiceButton)
+			set.Bind(_biWeeklyCard).For(v => v.ClickCommand)
                .To(vm => vm.FrequencySelectedCommand)
                .CommandParameter(PaymentFrequencyType.BiWeekly);
-			set.Bind(_weeklyCard.ChoiceButton)
+			set.Bind(_weeklyCard).For(v => v.ClickCommand)
                .To(vm => vm.FrequencySelectedCommand)
                .CommandParameter(PaymentFrequencyType.Weekly);
 

@@ -9,8 +9,10 @@ using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.iOS.Converters;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
+using PrisaLix.Mobile.Models.AppSettings;
 using MvvmCross.Binding.BindingContext;
 using UIKit;
+using Fonts = PrisaLix.Mobile.iOS.Themes.Fonts;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -139,9 +141,8 @@ namespace PrisaLix.Mobile.iOS.Views
 			// The amount-due row and the amount-to-pay row are both bound to AmountDue, so they
 			// show the same value.
 			_paymentDueView = new FieldLabelWithValueView(Strings.lblSpeedPayAmount);
-			_accountNumberFieldValueView = new FieldLabelWithValueView(
-				$"{UiTest.LblAccountNoViewList}_{CdmSdkConstants.ClientId}{AppSettings.Instance.ClientId}_{CdmSdkConstants.ClientName}Kona",
-				Strings.lblAccountNumber);
+			_accountNumberFieldValueView = new FieldLabelWithValueView(Strings.lblAccountNumber) { FieldLabel = { AccessibilityIdentifier =
+				$"{UiTest.LblAccountNoViewList}_{CdmSdkConstants.ClientId}{AppSettings.Instance.ClientId}_{CdmSdkConstants.ClientName}Kona" } };
 
 			_amountToPayView = new FieldLabelWithValueView(Strings.lblAmount);
 			_paymentMethodView = new FieldLabelWithValueView(Strings.lblPaymentMethod);
@@ -294,21 +295,21 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_amountDueLabel).For(v => v.Text)
 				.To(vm => vm.MonthlyPaymentText);
 			
-			set.Bind(_paymentDueView).For(v => v.FieldLabelValue)
+			set.Bind(_paymentDueView).For(v => v.Value)
 			   .To(vm => vm.MonthlyPaymentText);
-			set.Bind(_accountNumberFieldValueView).For(v => v.FieldLabelValue)
+			set.Bind(_accountNumberFieldValueView).For(v => v.Value)
 			   .To(vm => vm.AccountNumber);
 			
-			set.Bind(_amountToPayView).For(v => v.FieldLabelValue)
+			set.Bind(_amountToPayView).For(v => v.Value)
 			   .To(vm => vm.PaymentAmount);
-			set.Bind(_paymentMethodView).For(v => v.FieldLabelValue)
+			set.Bind(_paymentMethodView).For(v => v.Value)
 			   .To(vm => vm.PaymentMethod);
-			set.Bind(_paymentFrequencyView).For(v => v.FieldLabelValue)
+			set.Bind(_paymentFrequencyView).For(v => v.Value)
 			   .To(vm => vm.Frequency);
 			
-			set.Bind(_startDateView).For(v => v.FieldLabelValue)
+			set.Bind(_startDateView).For(v => v.Value)
 			   .To(vm => vm.StartDate);
-			set.Bind(_endDateView).For(v => v.FieldLabelValue)
+			set.Bind(_endDateView).For(v => v.Value)
 			   .To(vm => vm.EndDate);
 			
 			set.Bind(_emailTextField).For(v => v.Text)

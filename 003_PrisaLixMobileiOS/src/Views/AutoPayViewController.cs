@@ -12,11 +12,13 @@ using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Converters;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
+using PrisaLix.Mobile.Models.AppSettings;
 using MvvmCross.Base;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding;
 using MvvmCross.ViewModels;
 using UIKit;
+using Fonts = PrisaLix.Mobile.iOS.Themes.Fonts;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -180,11 +182,10 @@ namespace PrisaLix.Mobile.iOS.Views
 		{
 			_scheduledPaymentView = new FieldLabelWithValueView(Strings.lblSpeedPayAmount);
 			
-			// The first argument is an accessibility identifier built from the client id and name
+			// The caption gets an accessibility identifier built from the client id and name
 			// settings, so UI tests can find the account number for a given client.
-			_accountNumberFieldValueView = new FieldLabelWithValueView(
-				$"{UiTest.LblAccountNoViewList}_{CdmSdkConstants.ClientId}{AppSettings.Instance.ClientId}_{CdmSdkConstants.ClientName}Kona",
-				Strings.lblAccountNumber);
+			_accountNumberFieldValueView = new FieldLabelWithValueView(Strings.lblAccountNumber) { FieldLabel = { AccessibilityIdentifier =
+				$"{UiTest.LblAccountNoViewList}_{CdmSdkConstants.ClientId}{AppSettings.Instance.ClientId}_{CdmSdkConstants.ClientName}Kona" } };
 			_planIdFieldValueView = new FieldLabelWithValueView(Strings.lblPlanId);
 
 			_accountInfoStack = new StackView();
@@ -394,18 +395,19 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_amountDueLabel).For(v => v.Text)
 				.To(vm => vm.MonthlyPaymentText);
 			
-			// The title visibility is the inverse of IsScheduledPayment: the label title is hidden
-			// when the payment is already scheduled.
-			set.Bind(_scheduledPaymentView).For(v => v.FieldLabelTitle)
-			   .To(vm => vm.IsScheduledPayment)
+			// The title visibility is the inverse of IsEditing: the label title is hidden
+			// when the payment is already scheduled. A binding keeps only its last converter, so
+			// that one inverts.
+			set.Bind(_scheduledPaymentView.FieldLabel).For(v => v.BindVisible())
+			   .To(vm => vm.IsEditing)
 			   .WithConversion(new BooleanInversionValueConverter())
-			   .WithConversion(new BooleanToVisibilityValueConverter());
-			set.Bind(_scheduledPaymentView).For(v => v.FieldLabelValue)
+			   .WithConversion(new BooleanToVisibilityValueConverter(), "inverse");
+			set.Bind(_scheduledPaymentView).For(v => v.Value)
 			   .To(vm => vm.MonthlyPaymentText);
 			 
-			set.Bind(_accountNumberFieldValueView).For(v => v.FieldLabelValue)
+			set.Bind(_accountNumberFieldValueView).For(v => v.Value)
 			   .To(vm => vm.AccountNumber);
-			set.Bind(_planIdFieldValueView).For(v => v.FieldLabelValue)
+			set.Bind(_planIdFieldValueView).For(v => v.Value)
 			   .To(vm => vm.PlanId);
 			// The plan id row, the date section and the email and terms section show only while
 			// editing. The start-date button shows only when not editing.
@@ -419,21 +421,21 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_paymentFrequencyButton.Button).For(v => v.Title)
 			   .To(vm => vm.ScheduledPaymentFrequencyText);
 			set.Bind(_planStartDateButton.Button).For(v => v.Title)
-			   .To(vm => vm.StartDateButtonTitle);
+			   .To(vm => vm.PlanStartDate.Value).WithConversion("StandardDateTimeOffset");
 			set.Bind(_planStartDateButton).For(v => v.BindVisible())
 			   .To(vm => vm.IsNotEditing);
 			
 			// Two-way, so a date picked here updates StartDate in the view model. The view model
 			// checks the choice only when Done is pressed.
 			set.Bind(_startDatePicker)
-			   .For(v => v.DateValue)
-			   .To(vm => vm.PlanStartDate)
+			   .For(v => v.Date)
+			   .To(vm => vm.PlanStartDate.Value)
 			   .TwoWay();
 			set.Bind(_startDatePicker)
-			   .For(v => v.MinimumDate)
+			   .For(v => v.MinDate)
 			   .To(vm => vm.PlanStartMinDatePickerDate);
 			set.Bind(_startDatePicker)
-			   .For(v => v.MaximumDate)
+			   .For(v => v.MaxDate)
 			   .To(vm => vm.PlanStartMaxDatePickerDate);
 			set.Bind(_startDatePicker).For(v => v.BindVisible())
 			   .To(vm => vm.ShowDatePicker);
@@ -449,14 +451,14 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_paymentMethodValidationView).For(v => v.Visible)
 			   .To(vm => vm.SelectedWallet.ShowMessage);
 			
-			// The create-date row and the start-date row are both bound to StartDateValue, so they
+			// The create-date row and the start-date row are both bound to DueDate, so they
 			// always show the same text.
-			set.Bind(_planCreateDateLabel).For(v => v.FieldLabelValue)
-			   .To(vm => vm.StartDateValue);
-			set.Bind(_planStartDateLabel).For(v => v.FieldLabelValue)
-			   .To(vm => vm.StartDateValue);
-			set.Bind(_planEndDateLabel).For(v => v.FieldLabelValue)
-			   .To(vm => vm.EndDateValue);
+			set.Bind(_planCreateDateLabel).For(v => v.Value)
+			   .To(vm => vm.DueDate).WithConversion("StandardDateTimeOffset");
+			set.Bind(_planStartDateLabel).For(v => v.Value)
+			   .To(vm => vm.DueDate).WithConversion("StandardDateTimeOffset");
+			set.Bind(_planEndDateLabel).For(v => v.Value)
+			   .To(vm => vm.PlanEndDate).WithConversion("StandardDateTimeOffset");
 			
 			set.Bind(_emailTextField).For(v => v.Text)
 			   .To(vm => vm.EmailField.Value)

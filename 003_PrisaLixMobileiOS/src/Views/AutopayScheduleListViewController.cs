@@ -12,6 +12,7 @@ using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using UIKit;
+using Fonts = PrisaLix.Mobile.iOS.Themes.Fonts;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -38,6 +39,11 @@ namespace PrisaLix.Mobile.iOS.Views
 
 		private UITapGestureRecognizer _accountInfoTapGestureRecognizer;
 		private UITapGestureRecognizer _screenTapGestureRecognizer;
+
+		/// <summary>
+		/// The command the account widget's payment history link runs (bound).
+		/// </summary>
+		public System.Windows.Input.ICommand WidgetTappedCommand { get; set; }
 		
 		protected override bool ScreenDisplaysLiveChatIcon
 		{
@@ -136,18 +142,18 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_progressLabel).For(v => v.Text)
 				.To(vm => vm.PaymentMessagingLabel);
 			set.Bind(this).For(v => v.AccessibilityLabel)
-				.To(vm => vm.AccountPaymentProgressAccessibility);
+				.To(vm => vm.PaymentMessagingLabel);
 			set.Bind(CustomNavigationHeader).For(v => v.VehicleImageURL)
-				.To(vm => vm.ImageUrl);
+				.To(vm => vm.SelectedAccount.Vehicle.ImageInformation.SmallSizeUrl);
 			
 			set.Bind(_accountInfoView.InterestRate.Value).For(v => v.Text)
-				.To(vm => vm.InterestRateText);
+				.To(vm => vm.SelectedAccount.Apr);
 			set.Bind(_accountInfoView.MonthlyPayment.Value).For(v => v.Text)
-				.To(vm => vm.PaymentAmountAsString);
+				.To(vm => vm.SelectedAccount.NextPaymentAmount).WithConversion("DecimalAmountDisplay");
 			set.Bind(_accountInfoView.CurrentBalance.Value).For(v => v.Text)
-				.To(vm => vm.BalanceAmountAsString);
+				.To(vm => vm.SelectedAccount.CurrentBalance).WithConversion("DecimalAmountDisplay");
 			set.Bind(_accountInfoView.FormattedNextPaymentDueDate.Value).For(v => v.Text)
-				.To(vm => vm.NextPaymentDate);
+				.To(vm => vm.SelectedAccount.NextPaymentDate).WithConversion("StandardDateTimeOffset");
 			set.Bind(this).For(v => v.WidgetTappedCommand)
 				.To(vm => vm.PaymentHistoryCommand);
 
@@ -156,14 +162,14 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_paymentAmountColumnLabel).For(v => v.Text)
 				.To(vm => vm.PaymentAmountLabel);
 			set.Bind(_paymentScheduleHeaderLabel).For(v => v.Text)
-				.To(vm => vm.HeaderLabel);
+				.To(vm => vm.Title);
 			
 			set.Bind(_tableView).To(vm => vm.RecurringPaymentsScheduleCellItems);
 			set.Bind(_tableView).For("VisibilityAndAnimatedVisibility").To(vm => vm.ShouldDisplayStatementsTable)
 				.WithConversion(new BooleanToVisibilityValueConverter());
 			
-			set.Bind(_dropdownView).For(v => v.Data)
-				.To(vm => vm.ViewMenuOptions);
+			set.Bind(_dropdownView).For(v => v.ItemsSource)
+				.To(vm => vm.AccountDropdownItems);
 			// The screen tap recognizer is enabled only while the dropdown is expanded, so a tap
 			// outside closes it by calling OnViewTap.
 			set.Bind(_screenTapGestureRecognizer).For(v => v.Enabled)

@@ -21,9 +21,9 @@ namespace PrisaLix.Mobile.iOS.Views
         private readonly bool _enableWkWebsiteDataStoreIsSupported = false;
         private readonly bool _enableWkWebsiteDataClearing = false;
 
-        protected bool LoadWebViewContentOnCreateView { get; }
-        protected bool LoadWebViewContentOnViewWillAppear { get; }
-        protected bool LoadWebViewContentOnViewDidAppear { get; }
+        protected bool LoadWebViewContentOnCreateView { get; init; }
+        protected bool LoadWebViewContentOnViewWillAppear { get; init; }
+        protected bool LoadWebViewContentOnViewDidAppear { get; init; }
 
         protected WebView WebView;
         private WebViewNavigationBar _webViewNavigationBar;
@@ -108,7 +108,7 @@ namespace PrisaLix.Mobile.iOS.Views
             {
                 // A bundled page takes precedence over WebsiteUrl. The bundled file is looked up
                 // by name with no extension filter, inside BundledContentSubdirectory.
-                var request = ViewModel.HasBundledWebPageToLoad
+                var request = ViewModel.IsLocalAsset
                             ? new NSUrlRequest(NSBundle.MainBundle.GetUrlForResource(ViewModel.BundledContentFilename, null, ViewModel.BundledContentSubdirectory))
                             :  new NSUrlRequest(new NSUrl(CommonFunctions.UrlEx(ViewModel.WebViewUrl)));
 

@@ -54,7 +54,7 @@ namespace PrisaLix.Mobile.iOS.Views
             try
             {
                 var uri = new Uri(redirectUrl.AbsoluteString);
-                ViewModel.WebViewRedirectionHandler(uri);
+                ViewModel.HandleRedirectCommand?.Execute(uri.ToString());
             }
             catch (Exception ex)
             {

@@ -254,7 +254,7 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_accountNotificationView).For(v => v.Message).To(vm => vm.AccountNotificationItem.Message);
             set.Bind(_accountNotificationView).For(v => v.MessageType).To(vm => vm.AccountNotificationItem.MessageType);
             set.Bind(_paymentsRemainingLabel).For(v => v.Text).To(vm => vm.PaymentsRemainingText);
-            set.Bind(_paymentsRemainingLabel).For(v => v.Visible).To(vm => vm.SelectedItem.IsPaymentRemainingVisible);
+            set.Bind(_paymentsRemainingLabel).For(v => v.Visible()).To(vm => vm.SelectedItem.IsPaymentRemainingVisible);
 
             set.Bind(_accountLinks).For(v => v.BackgroundImage).To(vm => vm.SelectedItem.VehicleInformation.ImageInformation.LargeSizeUrl);
             set.Bind(_accountLinks).For(v => v.HasBackgroundImage).To(vm => vm.SelectedItem.HasVehicleImage);
@@ -267,17 +267,17 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_provideFeedbackButton).For(v => v.ClickCommand).To(vm => vm.AlwaysOnFeedbackSurveyCommand);
             set.Bind(_provideFeedbackButton).For(v => v.Visible).To(vm => vm.CanShowFeedbackButton);
 
-            set.Bind(_zalvaVexCtaView.RewardsCtaButton).For(v => v.ClickCommand).To(vm => vm.RewardsCtaCommand);
+            set.Bind(_zalvaVexCtaView.RewardsCtaButton).For(v => v.ClickCommand).To(vm => vm.ZalvaVexCta.GoToRewardsCommand);
             set.Bind(_zalvaVexCtaView.RewardsCtaDescription).For(v => v.Text).To(vm => vm.ZalvaVexCta.TitleText);
-            set.Bind(_zalvaVexCtaView.RewardsCtaImage).For(v => v.Image).To(vm => vm.ZalvaVexCtaLogo);
+            set.Bind(_zalvaVexCtaView.RewardsCtaImage).For(v => v.Image).To(vm => vm.SelectedItem.Icon);
 
-            set.Bind(_accountLinks).For(v => v.DateText).To(vm => vm.DateText);
+            set.Bind(_accountLinks).For(v => v.DateText).To(vm => vm.SelectedItem.DueOrScheduledDateText);
             set.Bind(_zalvaVexCtaView).For(v => v.Visible).To(vm => vm.ZalvaVexCta.Visible);
 
-            set.Bind(_groundedRemainingPayment).For(v => v.Text).To(vm => vm.RemainingPaymentSubtitleText);
+            set.Bind(_groundedRemainingPayment).For(v => v.Text).To(vm => vm.SelectedItem.RemainingBalance);
             set.Bind(_belowCarouselBgView).For(v => v.Hidden).To(vm => vm.IsTodayAnonSchedule);
             set.Bind(_DCLADisclaimerLabel).For(v => v.Text).To(vm => vm.DCLADisclaimer);
-            set.Bind(_DCLADisclaimerLabel).For(v => v.Visible).To(vm => vm.IsFineDisclaimerVisible);
+            set.Bind(_DCLADisclaimerLabel).For(v => v.Visible()).To(vm => vm.IsFineDisclaimerVisible);
 
             set.Bind(_paymentButtonContainer.MakePaymentButton)
                 .For(v => v.ClickCommand)
@@ -287,18 +287,18 @@ namespace PrisaLix.Mobile.iOS.Views
                 .To(vm => vm.RequestPayoffCommand);
             set.Bind(_paymentButtonContainer.RequestPayoffButton)
                 .For(v => v.Visible)
-                .To(vm => vm.ShowPayoffButton);
+                .To(vm => vm.SelectedItem.Account.ShowPayoff);
             set.Bind(_groundedRemainingPayment)
                 .For(v => v.NSAttributedText)
-                .To(vm => vm.RemainingPaymentSubtitleText)
+                .To(vm => vm.SelectedItem.RemainingBalance)
                 .WithConversion("AnnotatedTextValueToStringConverter");
             set.Bind(_accountNotificationView)
                 .For(v => v.LinkClickedCommand)
-                .To(vm => vm.NotifcationLinkClickedCommand);
+                .To(vm => vm.AccountNotificationItem.ActionCommand);
 
             // The progress bar stack is filled from the view model's bar list through the named
             // converter.
-            set.Bind(_progressBarContainer).To(vm => vm.ProgressBars).WithConversion("ProgressBarXamarGff");
+            set.Bind(_progressBarContainer).To(vm => vm.SelectedItem.Account.RemainingPaymentsPercentage).WithConversion("ProgressBarXamarGff");
 
             set.Apply();
             // Assigned after Apply so the collection view uses the source the bindings set up.
@@ -331,7 +331,7 @@ namespace PrisaLix.Mobile.iOS.Views
             // not during the scroll between cards.
             if ((int)_accountLinks.ContentOffset.X % (int)accountLinkItemWidth == 0)
             {
-                ViewModel.SelectedIndex = _pageControl.CurrentPage;
+                ViewModel.SelectedIndex = (int)_pageControl.CurrentPage;
             }
         }
     }

@@ -5,6 +5,7 @@ using Microsoft.AppCenter.Analytics;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding;
 using UIKit;
+using Cirrious.FluentLayouts.Touch;
 
 
 namespace PrisaLix.Mobile.iOS.Views

@@ -8,6 +8,7 @@ using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
 using UIKit;
+using Cirrious.FluentLayouts.Touch;
 
 namespace PrisaLix.Mobile.iOS.Views
 {

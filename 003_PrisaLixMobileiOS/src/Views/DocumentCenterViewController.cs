@@ -24,7 +24,7 @@ namespace PrisaLix.Mobile.iOS.Views
         private UITapGestureRecognizer _screenTapGestureRecognizer;
         #pragma warning restore RCS1169 // Make field readonly
 
-        protected sealed override bool ScreenDisplaysLiveChatIcon => ViewModel.ScreenDisplaysLiveChatIcon;
+        protected sealed override bool ScreenDisplaysLiveChatIcon => ViewModel.IsLiveChatAllowed;
 
         public sealed override void ViewWillAppear(bool animated)
         {

@@ -10,5 +10,10 @@ namespace PrisaLix.Mobile.iOS.Views
         /// navigation bar while chatting.
         /// </summary>
         public static bool UseMessagingMessageBubbles => false;
+
+        /// <summary>
+        /// True gives labels the accessibility types of the newer design system.
+        /// </summary>
+        public static bool UseDs23Accessibility => false;
     }
 }

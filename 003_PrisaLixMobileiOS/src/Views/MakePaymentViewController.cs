@@ -8,6 +8,7 @@ using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
+using PrisaLix.Mobile.iOS.Converters;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views
@@ -40,6 +41,7 @@ namespace PrisaLix.Mobile.iOS.Views
         private UIStackView _topDetailsContainerStack;
         private UILabel _totalDueLabel;
         private UIView _viewToButtonSpacerView;
+        private readonly UIView _whiteAreaViewAboveToolbar = new UIView();
 
 
         protected override sealed bool ScreenDisplaysLiveChatIcon => true;
@@ -96,7 +98,7 @@ namespace PrisaLix.Mobile.iOS.Views
             // Starts fully hidden; its visibility is bound to IsPaymentCalendarOpen.
             _datePicker = new DatePicker
             {
-                IsFullyHidden = true
+                Hidden = true
             };
 
             _reviewPaymentButton = new PaddedButton();
@@ -172,19 +174,19 @@ namespace PrisaLix.Mobile.iOS.Views
             // Two bindings target the amount field's default and Text properties, both from the
             // entered amount.
             set.Bind(_amountToPayButton.ValueTextField).To(vm => vm.EnteredTotalAmountDue.Value);
-            set.Bind(_amountToPayButton.ValueTextField).For(v => v.Placeholder).To(vm => vm.AmountToPayPlaceholdeString);
+            set.Bind(_amountToPayButton.ValueTextField).For(v => v.Placeholder).To(vm => vm.DataContext.AmountToPay.Placeholder);
             set.Bind(_paymentMethodButton.Button).For(v => v.ClickCommand).To(vm => vm.GoToPaymentMethodCommand);
             set.Bind(_reviewPaymentButton).For(v => v.ClickCommand).To(vm => vm.ReviewPaymentCommand);
             set.Bind(_reviewPaymentButton).For(v => v.Title).To(vm => vm.ContinueButtonText);
-            set.Bind(_spinner).For(v => v.Visible).To(vm => vm.IsBusy);
-            set.Bind(_amountToPayValidationView).For(v => v.ValidationResult).To(vm => vm.DataContext.AmountToPay.ValidationResult);
+            set.Bind(_spinner).For(v => v.Visible()).To(vm => vm.IsBusy);
+            set.Bind(_amountToPayValidationView).For(v => v.DataContext).To(vm => vm.EnteredTotalAmountDue);
             set.Bind(_amountToPayButton.ValueTextField).For(v => v.Text).To(vm => vm.EnteredTotalAmountDue.Value);
             set.Bind(_makeLogo).For(v => v.Hidden).To(vm => vm.IsMakeLogoNotFetched);
             // Unlike the make logo, this binds to a "fetched" flag, so the logo is hidden once it
             // is fetched.
             set.Bind(_speedPayLogo).For(v => v.Hidden).To(vm => vm.IsSpeedPayLogoFetched);
             set.Bind(_paymentInfoView).For(v => v.CustomerName).To(vm => vm.CustomerFirstName);
-            set.Bind(_paymentInfoView).For(v => v.ContractId).To(vm => vm.ContractNumber);
+            set.Bind(_paymentInfoView).For(v => v.ContractId).To(vm => vm.AccountPaymentDetails.AccountNumberValue);
             set.Bind(_makeAndModelLabel).For(v => v.Text).To(vm => vm.MakeAndYear);
             set.Bind(_totalDueLabel).For(v => v.Text).To(vm => vm.AmountDue);
 
@@ -192,11 +194,11 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_paymentInfoView).For(v => v.SuccessfulPaymentAmount).To(vm => vm.EnteredTotalAmountDue.Value);
             set.Bind(_paymentInfoView).For(v => v.SuccessfulPaymentAmountDisplayText).To(vm => vm.PaymentResultDisplayText);
             set.Bind(_paymentInfoView).For(v => v.SuccessfulPaymentPaymentMethod).To(vm => vm.SelectedWalletAccountName);
-            set.Bind(_paymentInfoView).For(v => v.SuccessfulPaymentDate).To(vm => vm.SelectedPaymentDate);
-            set.Bind(_paymentInfoView).For(v => v.ConfirmationId).To(vm => vm.DataContext.ConfirmationId);
+            set.Bind(_paymentInfoView).For(v => v.SuccessfulPaymentDate).To(vm => vm.SelectedPaymentDate.Value);
+            set.Bind(_paymentInfoView).For(v => v.ConfirmationId).To(vm => vm.AccountPaymentDetails.ConfirmationNumber);
 
             set.Bind(_paymentDateButton.ValueTextField).For(v => v.Text).To(vm => vm.SelectedPaymentDate.Value);
-            set.Bind(_datePicker).For(v => v.Visible).To(vm => vm.PaymentDatePickerVisible);
+            set.Bind(_datePicker).For(v => v.Visible()).To(vm => vm.PaymentDatePickerVisible);
             // After a successful payment the review button, disclaimer, top details and bottom
             // stack are all hidden, leaving the confirmation card.
             set.Bind(_reviewPaymentButton).For(v => v.Hidden).To(vm => vm.HasSuccessfulPayment);
@@ -234,13 +236,13 @@ namespace PrisaLix.Mobile.iOS.Views
                 .WithConversion(ViewBackgroundColorValueConverter.BoolToColorConverterName);
 
             set.Bind(_paymentDateDisclaimer).For(v => v.Text).To(vm => vm.PaymentDateDisclaimer);
-            set.Bind(_paymentDateButton).For(v => v.VisibilityToggle).To(vm => vm.DataContext.PaymentDate.VisibilityToggle);
+            set.Bind(_paymentDateButton).For(v => v.VisibilityToggle).To(vm => vm.PaymentDateAllowed);
             set.Bind(_paymentInfoView).For(v => v.UpdateCardSize).To(vm => vm.DataContext.HasRefinanceContractNumber);
-            set.Bind(_paymentDateDisclaimer).For(v => v.Visible).To(vm => vm.DataContext.PaymentDate.Visible);
+            set.Bind(_paymentDateDisclaimer).For(v => v.Visible()).To(vm => vm.PaymentDateAllowed);
 
             set.Bind(_datePicker).For(v => v.MinDate).To(vm => vm.MinDatePickerDate);
             set.Bind(_datePicker).For(v => v.MaxDate).To(vm => vm.MaxDatePickerDate);
-            set.Bind(_datePicker).For(v => v.Value).To(vm => vm.SelectedPaymentDate);
+            set.Bind(_datePicker).For(v => v.Date).To(vm => vm.SelectedPaymentDate.Value);
             set.Apply();
             // Subscribed after Apply and removed in ViewWillDisappear, so each appearance must not
             // add it twice.

@@ -7,6 +7,7 @@ using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
 using UIKit;
+using Cirrious.FluentLayouts.Touch;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -134,7 +135,7 @@ namespace PrisaLix.Mobile.iOS.Views
             bindings.Bind(_currentPasswordInlineValidationView).For(v => v.VisibleWithFade).To(vm => vm.CurrentPassword.HasError);
             // Emptiness flags drive whether each eye button is hidden; the buttons start hidden in
             // their Create*View methods.
-            bindings.Bind(this).For(nameof(CurrentPasswordIsEmpty)).To(s => s.CurrentPasswordIsEmpty);
+            bindings.Bind(this).For(nameof(CurrentPasswordIsEmpty)).To(s => s.CurrentPassword.IsValueEmpty);
             bindings.Bind(_toggleCurrentPasswordButton).To(vm => vm.ToggleCurrentPasswordCommand);
 
             bindings.Bind(this).For(nameof(ShowNewPasswordText)).To(s => s.NewPassword.Value);
@@ -143,7 +144,7 @@ namespace PrisaLix.Mobile.iOS.Views
             bindings.Bind(_newPasswordInlineValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.NewPassword.HasError);
             bindings.Bind(_newPasswordInlineValidationView).For(v => v.Text).To(vm => vm.NewPassword.FirstErrorMessage);
             bindings.Bind(_newPasswordInlineValidationView).For(v => v.VisibleWithFade).To(vm => vm.NewPassword.HasError);
-            bindings.Bind(this).For(nameof(NewPasswordIsEmpty)).To(s => s.NewPasswordIsEmpty);
+            bindings.Bind(this).For(nameof(NewPasswordIsEmpty)).To(s => s.NewPassword.IsValueEmpty);
             bindings.Bind(_toggleNewPasswordButton).To(vm => vm.ToggleNewPasswordCommand);
 
             bindings.Bind(this).For(nameof(ShowConfirmPasswordText)).To(s => s.ConfirmPassword.Value);
@@ -152,7 +153,7 @@ namespace PrisaLix.Mobile.iOS.Views
             bindings.Bind(_confirmPasswordInlineValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.ConfirmPassword.HasError);
             bindings.Bind(_confirmPasswordInlineValidationView).For(v => v.Text).To(vm => vm.ConfirmPassword.FirstErrorMessage);
             bindings.Bind(_confirmPasswordInlineValidationView).For(v => v.VisibleWithFade).To(vm => vm.ConfirmPassword.HasError);
-            bindings.Bind(this).For(nameof(ConfirmPasswordIsEmpty)).To(s => s.ConfirmPasswordIsEmpty);
+            bindings.Bind(this).For(nameof(ConfirmPasswordIsEmpty)).To(s => s.ConfirmPassword.IsValueEmpty);
             bindings.Bind(_toggleConfirmPasswordButton).To(vm => vm.ToggleConfirmPasswordCommand);
 
             bindings.Bind(_passwordRequirements).For(v => v.SelectableAnnotated).To(s => s.PasswordRequirementsText).WithConversion("AnnotatedTextStyles", AnnotatedStyles);

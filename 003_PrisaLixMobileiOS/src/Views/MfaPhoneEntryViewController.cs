@@ -97,9 +97,8 @@ namespace PrisaLix.Mobile.iOS.Views
             
             _textMfaCodeButton = CreatePaddedButton();
             _skipButton = CreatePaddedButton();
-            // Validation view takes the root view; it must be created before it is added to the
-            // stack and bound.
-            _mfaPhoneValidationView = new InlineValidationView(View);
+            // Validation view must be created before it is added to the stack and bound.
+            _mfaPhoneValidationView = new InlineValidationView();
         }
 
         private void AddViewsToContentStack()

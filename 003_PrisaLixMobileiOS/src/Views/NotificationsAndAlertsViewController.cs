@@ -1,6 +1,7 @@
 using CoreGraphics;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
@@ -75,8 +76,8 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             _optInPendingImageView = new LabelWithLeftIcon
             {
-                Text = ViewStrings.OptInPendingText,
-                Icon = ImageProvider.GetImage(ImageResource.OptInPendingIcon)
+                Text = Core.Constants.TextConstants.Text_Sms_Opt_In_Pending,
+                Image = ImageProvider.GetImage(ImageResource.OptInPendingIcon)
             };
 
             // Zero right margin; only the left and bottom are inset for the icon label.
@@ -115,14 +116,14 @@ namespace PrisaLix.Mobile.iOS.Views
 
             // Selecting a row fires the value-changed command with that row's subscription.
             bindings.Bind(_source).For(v => v.ItemsSource).To(vm => vm.Subscriptions);
-            bindings.Bind(_source).For(v => v.SelectionChangedCommand).To(vm => vm.NotificationSubscriptionValueChangedCommand);
+            bindings.Bind(_source).For(v => v.SelectionChangedCommand).To("NotificationSubscriptionValueChangedCommand");
 
             bindings.Bind(_emailView).For(v => v.Value).To(vm => vm.EmailAddress);
             bindings.Bind(_phoneNumberView).For(v => v.Value).To(vm => vm.PhoneNumber);
 
             // The pending opt-in block is shown only while the view model reports the opt-in as
             // pending.
-            bindings.Bind(_optInPendingContainer).For(v => v.Visible).To(vm => vm.IsOptInPending);
+            bindings.Bind(_optInPendingContainer).For(v => v.Visible()).To(vm => vm.IsOptInPending);
             bindings.Apply();
         }
 

@@ -62,7 +62,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 StackLayoutMargins = new UIEdgeInsets(24, 24, 40, 24),
                 Views = new UIView[]
                 {
-                    _pageControl = new PageControl{ TranslatesAutoresizingMaskIntoConstraints = false},
+                    _pageControl = new PageControl("OnboardingPageControl"){ TranslatesAutoresizingMaskIntoConstraints = false},
                     _loginButton = new PaddedButton
                     {
                         Style = Style.Button,

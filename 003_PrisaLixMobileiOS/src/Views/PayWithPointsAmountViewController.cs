@@ -1,6 +1,7 @@
 using System.Linq;
 using CoreGraphics;
 using Foundation;
+using PrisaLix.Mobile.Core.Converters;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Converters;
 using PrisaLix.Mobile.iOS.Views.Base.Payment;
@@ -15,6 +16,13 @@ namespace PrisaLix.Mobile.iOS.Views
     /// </summary>
     public sealed class PayWithPointsAmountViewController : BasePaymentAmountViewController<PayWithPointsAmountViewModel>
     {
+        /// <summary>
+        /// The text keys of this screen's labels.
+        /// </summary>
+        private const string MaxAvailableAmountLocalizationKey = "Text-RedeemUpToHeader";
+        private const string OtherAmountLocalizationKey = "Text_OtherAmountHeading";
+        private const string OtherAmountOverflowLocalizationKey = "ValidationText-PointsAmountMoreThanMax";
+
         protected sealed override void DrawFields()
         {
             // The base fields must be drawn first so that _paymentFieldsBindingSet and the shared
@@ -57,7 +65,7 @@ namespace PrisaLix.Mobile.iOS.Views
             c.Label(_maxAvailableAmountLabel)
              .WithLocalizedText(localizationId);
             c.Bounds(_maxAvailableAmountLabel)
-             .To(vm => vm.MaxAvailableAmount).WithConversion(Mvx.IoCProvider.Resolve<StringFormatValueConverter>(), "-${0:F2}")
+             .To(vm => vm.MaxAvailableAmount).WithConversion(Mvx.IoCProvider.Resolve<StringFormatConverter>(), "-${0:F2}")
              .WithFallback("$--[caret]--")
              .For(x => x.LoadingIndicator)
              .WithConversion(Mvx.IoCProvider.Resolve<NullToHiddenConverter>())

@@ -13,6 +13,18 @@ namespace PrisaLix.Mobile.iOS.Views
     /// </summary>
     public sealed class PayWithPointsViewController : BasePaymentViewController<PayWithPointsViewModel>
     {
+        /// <summary>
+        /// Side padding of the points list, and the app file its text is read from.
+        /// </summary>
+        private static readonly nfloat Padding = 10;
+        private const string PointsAndRewardsPath = "AppResources/PointsAndRewards.txt";
+
+        /// <summary>
+        /// The amount texts on top, then the rewards header, list and footer, then the buttons.
+        /// </summary>
+        private readonly HeaderContentView headerContent = new HeaderContentView();
+        private readonly HeaderContentFooterView buttonView = new HeaderContentFooterView();
+
         protected sealed override void DrawFields()
         {
             // Do not draw anything
@@ -44,6 +56,9 @@ namespace PrisaLix.Mobile.iOS.Views
             // Calls the base last so its buttons come after the header, content and footer added
             // here.
             base.DrawButtons();
+            _mainContentStack.AddArrangedSubview(headerContent);
+            _mainContentStack.AddArrangedSubview(buttonView);
+            _mainContentStack.AddArrangedSubview(_buttonsStack);
         }
 
         protected sealed override void CreateBindings(MvxFluentBindingDescriptionSet<IMvxIosView<PayWithPointsViewModel>, PayWithPointsViewModel> set)

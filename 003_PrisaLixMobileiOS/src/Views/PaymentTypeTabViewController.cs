@@ -101,7 +101,7 @@ namespace PrisaLix.Mobile.iOS.Views
             _debitPaymentButton.BindAccessibilityHint(Localizer.GetString(SchedulePaymentDCHFieldsAccessibilityHintKey));
 
             _walletControls.AddPaymentButton.BindAccessibilityHint(AddPaymentMethodControlsAccessibilityHintKey);
-            _walletControls.PaymentWalletTabBarView.ViewPaymentWalletButton.BindAccessibilityHint(ViewPaymentWalletControlsAccessibilityHintKey);
+            _walletControls.ViewPaymentWalletButton.BindAccessibilityHint(ViewPaymentWalletControlsAccessibilityHintKey);
             _otherPaymentOptionsButton.BindAccessibilityHint(ViewPaymentOptionsAccessibilityHintKey);
         }
 
@@ -117,7 +117,7 @@ namespace PrisaLix.Mobile.iOS.Views
             _debitPaymentButton.ResetAccessibilityAttributes();
 
             _walletControls.AddPaymentButton.ResetAccessibilityAttributes();
-            _walletControls.PaymentWalletTabBarView.ViewPaymentWalletButton.ResetAccessibilityAttributes();
+            _walletControls.ViewPaymentWalletButton.ResetAccessibilityAttributes();
             _otherPaymentOptionsButton.ResetAccessibilityAttributes();
         }
 
@@ -215,7 +215,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 {
                     ContentTextOverrideStyle =
                     {
-                        ContentDirection = Mvx.IoCProvider.Resolve<ILocalizer>().ReadingOrder,
+                        ContentDirection = Localizer.ReadingOrder,
 
                         IsAccessibilityElement = true,
                     },
@@ -490,7 +490,8 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_accountInfoView)
                 .For(v => v.CardImageTintColor)
-                .To(vm => vm.CardImageTintColor);
+                .To(vm => vm.CardImageTintColor)
+                .WithConversion("NativeColor");
 
             set.Bind(_bankPaymentButton)
                 .For(b => b.Title)
@@ -534,15 +535,15 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_appDividerView)
                 .For(b => b.AccessibilityIgnoresInvertColors)
-                .To(vm => vm.InvertAccessibilityColors);
+                .To(vm => vm.IsNightMode);
 
             set.Bind(_appHeaderLabel)
                .For(l => l.Text)
-               .To(vm => vm.AutoCenterHeader);
+               .To(vm => vm.APPHeader);
 
             set.Bind(_appTextLabel)
                 .For(tf => tf.Text)
-                .To(vm => vm.AutoCenterBody);
+                .To(vm => vm.APPMessage);
 
             set.Bind(_appTextLabel)
                 .For(c => c.LinkTextAttributes)
@@ -551,7 +552,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_otherPaymentOptionsView.HorizontalDivider)
                 .For(d => d.AccessibilityIgnoresInvertColors)
-                .To(vm => vm.InvertAccessibilityColors);
+                .To(vm => vm.IsNightMode);
 
             set.Bind(_zalvaVexCtaView)
                 .For(v => v.ViewModel)
@@ -571,49 +572,49 @@ namespace PrisaLix.Mobile.iOS.Views
                 .To(vm => vm.IsDisplayReady);
 
             set.Bind(_accountInfoView)
-               .For(v => v.ViewModel)
-               .To(vm => vm.AccountInfoViewModel);
+               .For(nameof(AccountInfoView.ViewModel))
+               .To(vm => vm.SelectedDropdownItem.Data);
 
             set.Bind(_dropdownView)
-               .For(v => v.ViewModel)
-               .To(vm => vm.DropdownViewModel);
+               .For(nameof(DropdownView.ItemsSource))
+               .To(vm => vm.DropdownItems);
 
-            // The divider is hidden whenever ViewPaymentOptions is true.
+            // The divider is hidden whenever IsOnlyOtherPaymentOptionsState is true.
             set.Bind(_otherPaymentOptionsView.HorizontalDivider)
                 .For(v => v.Hidden)
-                .To(vm => vm.ViewPaymentOptions);
+                .To(vm => vm.IsOnlyOtherPaymentOptionsState);
 
             set.Bind(_otherPaymentOptionsView)
                 .For(v => v.Visible())
-                .To(vm => vm.OtherPaymentOptionsVisible);
+                .To(vm => vm.IsOnlyOtherPaymentOptionsState);
 
             // StringEmptyConverter hides each item when its text is empty. The divider depends on
             // both the header and the body.
             set.Bind(_appStack)
                 .For(v => v.ShowView(_appHeaderLabel))
-                .To(vm => vm.AutoCenterHeader)
+                .To(vm => vm.APPHeader)
                 .WithConversion(new StringEmptyConverter());
 
             set.Bind(_appStack)
                 .For(v => v.ShowView(_appTextLabel))
-                .To(vm => vm.AutoCenterBody)
+                .To(vm => vm.APPMessage)
                 .WithConversion(new StringEmptyConverter());
 
             set.Bind(_appStack)
                 .For(v => v.ShowView(_appDividerView))
-                .To(vm => vm.AutoCenterHeader)
+                .To(vm => vm.APPHeader)
                 .WithConversion(new StringEmptyConverter());
 
             set.Bind(_appStack)
                 .For(v => v.ShowView(_appDividerView))
-                .To(vm => vm.AutoCenterBody)
+                .To(vm => vm.APPMessage)
                 .WithConversion(new StringEmptyConverter());
 
             // _appStack's visibility has two bindings, one for the body text and one for
             // IsDisplayReady. Whichever updates last wins.
             set.Bind(_appStack)
                 .For(v => v.Visible())
-                .To(vm => vm.AutoCenterBody)
+                .To(vm => vm.APPMessage)
                 .WithConversion(new StringEmptyConverter());
 
             set.Bind(_appStack)
@@ -673,5 +674,46 @@ namespace PrisaLix.Mobile.iOS.Views
             // when it closes.
             _zalvaVexCtaView.Alpha = isOpen ? ZalvaVexCtaView.NoAlpha : ZalvaVexCtaView.YesAlpha;
         }        
+
+        private const string MakeAPaymentLabelTextKey = "Text_MakeAPayment";
+        private const string AutoPayLabelTextKey = "AutoPay_Header";
+        private const string SaveTimeLabelTextKey = "PaymentTab_SaveTime";
+        private const string PaymentMethodsLabelTextKey = "PageTitles_PaymentMethods";
+        private const string PaymentOptionsLabelTextKey = "Text_PaymentOptions";
+
+        private const string ViewAccountInfoAccessibilityHintKey = "PaymentTab_ViewAccountInfoHint";
+        private const string ViewAutoPayControlsAccessibilityHintKey = "PaymentTab_ViewAutoPayControlsHint";
+        private const string ViewPaymentScheduleAccessibilityHintKey = "PaymentTab_ViewPaymentScheduleHint";
+        private const string SchedulePaymentFieldsAccessibilityHintKey = "PaymentTab_SchedulePaymentFieldsHint";
+        private const string SchedulePaymentDCHFieldsAccessibilityHintKey = "PaymentTab_SchedulePaymentDCHFieldsHint";
+        private const string AddPaymentMethodControlsAccessibilityHintKey = "PaymentTab_AddPaymentMethodControlsHint";
+        private const string ViewPaymentWalletControlsAccessibilityHintKey = "PaymentTab_ViewPaymentWalletControlsHint";
+        private const string ViewPaymentOptionsAccessibilityHintKey = "PaymentTab_ViewPaymentOptionsHint";
+
+        private static string HaveQuestionText => Localizer.GetString("Text_HaveAQuestion");
+
+        /// <summary>
+        /// Each button runs the view model's command for it.
+        /// </summary>
+        private void SetCommands()
+        {
+            _bankPaymentButton.ClickCommand = ViewModel.MakeBankPaymentCommand;
+            _debitPaymentButton.ClickCommand = ViewModel.MakeDebitPaymentCommand;
+            _setUpAutoPayButton.ClickCommand = ViewModel.SetupAutoPayCommand;
+            _manageAutoPayButton.ClickCommand = ViewModel.SetupAutoPayCommand;
+            _paymentScheduleButton.ClickCommand = ViewModel.GoToAutoPayScheduleCommand;
+            _otherPaymentOptionsButton.ClickCommand = ViewModel.ViewPaymentOptionsCommand;
+        }
+
+        /// <summary>
+        /// A tap on the dimmed call to action closes the open dropdown over it.
+        /// </summary>
+        private void OnZalvaVexCtaTapped()
+        {
+            if (_zalvaVexCtaView.Alpha == ZalvaVexCtaView.NoAlpha)
+            {
+                ViewModel.OpenCloseDropDown();
+            }
+        }
     }
 }

@@ -4,6 +4,7 @@ using PrisaLix.Mobile.iOS.Views.Custom;
 using PrisaLix.Mobile.Core.ViewModels;
 using UIKit;
 using MvvmCross.Binding.BindingContext;
+using PrisaLix.Mobile.iOS.Themes;
 
 namespace PrisaLix.Mobile.iOS.Views
 {

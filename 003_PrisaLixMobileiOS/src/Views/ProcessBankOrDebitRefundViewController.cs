@@ -87,12 +87,12 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(this).For(nameof(Interaction)).To(vm => vm.Interaction);
             // Colour, font and text are all bound, so the styling set in CreateRefundMethodStack
             // only lasts until the first binding update.
-            set.Bind(_topHeader).For(v => v.TextColor).To(vm => vm.TopHeaderTextColorState);
+            set.Bind(_topHeader).For(v => v.TextColor).To(vm => vm.TopHeaderTextColorState).WithConversion("NativeColor");
             set.Bind(_topHeader).For(v => v.BindFont()).To(vm => vm.TopHeaderTextSize);
-            set.Bind(_topHeader).For(v => v.BindTextOnlyWithSetString()).To(vm => vm.TopValue);
-            set.Bind(_bottomValue).For(v => v.TextColor).To(vm => vm.BottomValueTextColorState);
+            set.Bind(_topHeader).For(v => v.BindTextOnlyWithSetString()).To(vm => vm.DisplayFundingAccount);
+            set.Bind(_bottomValue).For(v => v.TextColor).To(vm => vm.BottomValueTextColorState).WithConversion("NativeColor");
             set.Bind(_bottomValue).For(v => v.BindFont()).To(vm => vm.BottomValueTextSize);
-            set.Bind(_bottomValue).For(v => v.BindTextOnlyWithSetString()).To(vm => vm.BottomValue);
+            set.Bind(_bottomValue).For(v => v.BindTextOnlyWithSetString()).To(vm => vm.DisplayFundingAccountSubType);
 
             set.Apply();
         }

@@ -3,6 +3,7 @@ using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
+using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -17,6 +18,12 @@ namespace PrisaLix.Mobile.iOS.Views
         FieldLabelWithValueView _mailingAddressStreet1;
         FieldLabelWithValueView _mailingAddressStreet2;
         FieldLabelWithValueView _mailingAddressCityState;
+
+        /// <summary>
+        /// Each row's inner padding and its margins in the stack.
+        /// </summary>
+        private static readonly UIEdgeInsets Padding = new UIEdgeInsets(4, 0, 4, 0);
+        private static readonly UIEdgeInsets Margin = UIEdgeInsets.Zero;
 
         protected sealed override void CreateRefundMethodStack()
         {

@@ -4,6 +4,8 @@ using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Constants;
+using PrisaLix.Mobile.iOS.Converters;
+using PrisaLix.Mobile.iOS.Services;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using LocalAuthentication;
@@ -112,7 +114,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 if (value == true)
                 {
                     _dropdownView.LoadCarDisplayElements();
-                    _accountInfoView.Car = ViewModel.VehicleItem;
+                    _accountInfoView.ViewModel = ViewModel.SelectedAccount;
                 }
             }
         }
@@ -307,13 +309,13 @@ namespace PrisaLix.Mobile.iOS.Views
         protected override sealed void CreateBindings()
         {
             var set = this.CreateBindingSet<ProfileTabViewController, ProfileTabViewModel>();
-            set.Bind(_headerView).For(v => v.BackgroundColor).To(vm => vm.AvatarBackgroundColor);
+            set.Bind(_headerView).For(v => v.BackgroundColor).To(vm => vm.AvatarBackgroundColor).WithConversion("NativeColor");
 
-            set.Bind(_profileNameLabel).To(vm => vm.CustomerDetails);
+            set.Bind(_profileNameLabel).To(vm => vm.ProfileUserFullName);
             set.Bind(_profileNameLabel).For(v => v.Text).To(vm => vm.ProfileUserFullName);
             set.Bind(_profileNameLabel).For(v => v.Lines).To(vm => vm.NameLines);
-            set.Bind(_profileInitialsLabel).For(v => v.BackgroundColor).To(vm => vm.CustomerDetails.BackgroundColor);
-            set.Bind(_profileInitialsLabel).For(v => v.Layer.CornerRadius).To(vm => vm.CustomerDetails.CornerRadius);
+            set.Bind(_profileInitialsLabel).For(v => v.BackgroundColor).To(vm => vm.AvatarBackgroundColor).WithConversion("NativeColor");
+            set.Bind(_profileInitialsLabel).For(v => v.Layer.CornerRadius).To(vm => vm.AvatarCornerRadius);
             set.Bind(_profileInitialsLabel).For(v => v.Text).To(vm => vm.ProfileInitials);
 
             set.Bind(_nameSSNTextView).To(vm => vm.NameSSNNoteText);
@@ -335,17 +337,17 @@ namespace PrisaLix.Mobile.iOS.Views
 
 
 
-            set.Bind(_dropdownView.AccountsNameLabel).To(vm => vm.VehicleItem.CollectionName);
+            set.Bind(_dropdownView.AccountsNameLabel).To(vm => vm.SelectedAccount.AccountSelectText);
             set.Bind(_addNewAccountButton).For(v => v.Title).To(vm => vm.AddNewAccountText);
             set.Bind(_addNewAccountButton).For(nameof(Custom.ButtonWithImage.ClickCommand)).To(vm => vm.AddAcountCommand);
-            set.Bind(_accountSettingsLabel).For(v => v.Text).To(vm => vm.VehicleItem.AccountName);
-            set.Bind(_dropdownView).For(v => v.AccountName).To(vm => vm.VehicleItem.AccountName);
+            set.Bind(_accountSettingsLabel).For(v => v.Text).To(vm => vm.SelectedDropdownItem.Title);
+            set.Bind(_dropdownView).For(v => v.AccountName).To(vm => vm.SelectedDropdownItem.Title);
             set.Bind(_dropdownView).For(v => v.InvokeOnCommand).To(vm => vm.ShowUnlinkAlertCommand);
 
             set.Bind(_dropdownView).For(v => v.IsOpenChanged).To(vm => vm.DropdownIsOpenChanged);
             set.Bind(this).For(nameof(UpdateAccountDropdown)).To(vm => vm.VisibleDropdownToggle);
             set.Bind(this).For(nameof(Interaction)).To(vm => vm.Interaction);
-            set.Bind(_accountInfoView).For(v => v.Car).To(vm => vm.VehicleItem);
+            set.Bind(_accountInfoView).For(v => v.ViewModel).To(vm => vm.SelectedAccount);
 
             set.Bind(_contactInformationButton.Label).For(v => v.Text).To(vm => vm.ContactInformationText);
             set.Bind(_notificationsAndAlertsButton.Label).For(v => v.Text).To(vm => vm.NotificationsDisclosureText);
@@ -392,11 +394,11 @@ namespace PrisaLix.Mobile.iOS.Views
 
         private void OnAccountInfoTap()
         {
-            _dropdownView.IsOpen = !_dropdownView.IsOpen;
+            _dropdownView.IsVisible = !_dropdownView.IsVisible;
             // The scroll uses the dropdown's frame from before the toggle has been laid out,
             // offset by 75 points.
             KeyboardFriendlyScrollView.ScrollRectToVisible(_dropdownView.Frame, yOffset: 75, animated: true);
-            ViewModel.DropdownIsOpenChanged();
+            ViewModel.DropdownIsOpenChanged.Execute(_dropdownView.IsVisible);
 
             // Keyboard is inferred when this view is shorter than the tab bar controller's view
             // minus one biometrics row.
@@ -416,7 +418,7 @@ namespace PrisaLix.Mobile.iOS.Views
             var delayInMilliseconds = 700.0;
             ViewModel.OnHandleDelayedViewTap(delayInMilliseconds);
 
-            _dropdownView.IsOpen = false;
+            _dropdownView.IsVisible = false;
             View.SetNeedsLayout();
         }
 
@@ -432,7 +434,7 @@ namespace PrisaLix.Mobile.iOS.Views
         private async void OnInteractionRequested(object sender, MvxValueEventArgs<CancelConfirmAlertQuestion> eventArgs)
         {
             var settingsNavController = TabBarController.ViewControllers[TabBarController.SelectedIndex] as MvxBaseNavigationController;
-            var cancelConfirmAlerServce = new CancelConfirmAlertService(settingsNavController, eventArgs.Value);
+            var cancelConfirmAlerServce = new CancelConfirmAlertService((UIViewController)settingsNavController ?? this, eventArgs.Value);
             _ = await cancelConfirmAlerServce.CreateCancelConfirmAlert();
             var dialogResult = await cancelConfirmAlerServce.WaitForResult();
 

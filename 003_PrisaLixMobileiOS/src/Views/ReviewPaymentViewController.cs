@@ -13,6 +13,7 @@ using PrisaLix.Mobile.Core.ViewModels;
 using UIKit;
 using MvvmCross.Platforms.Ios.Binding;
 using MvvmCross.Binding.BindingContext;
+using PrisaLix.Mobile.iOS.Themes;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -88,7 +89,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             // The whole PaymentInfo object goes through the transformation into the account number
             // value.
-            bindingSet.Bind(_paymentInfoView.AccountNumberValue).To(vm => vm.PaymentInfo).WithConversion(infoTransformation);
+            bindingSet.Bind(_paymentInfoView.AccountNumberValue).To(vm => vm.PaymentAccount).WithConversion(infoTransformation);
 
             bindingSet.Bind(_termsOfServiceCheckbox).For(v => v.Checked).To(vm => vm.TermsAndConditionsField.Value);
             bindingSet.Bind(_submitPaymentButton.InnerButton).To(vm => vm.CompletePaymentCommand);
@@ -159,7 +160,7 @@ namespace PrisaLix.Mobile.iOS.Views
             _topDetailsContainerStack.AddArrangedSubviews(_speedPayLogo, _totalDueLabel, _makeAndModelLabel, _makeLogo);
 
             _mainStackView.AddArrangedSubviews(_topDetailsContainerStack);
-            _contentView.Add(_mainStackView);
+            AddSubview(_mainStackView);
         }
         
         private void DrawAccountInfo()
@@ -284,14 +285,14 @@ namespace PrisaLix.Mobile.iOS.Views
                 };
             }
 
-            _contentView.Add(_bottomButtonStack);
+            AddSubview(_bottomButtonStack);
 
             // The stack is pinned to both _mainStackView and the bottom of the content view, which
             // closes the vertical chain of the scroll content.
             _bottomButtonStack.TopAnchor.ConstraintEqualTo(_mainStackView.BottomAnchor).Active = true;
-            _bottomButtonStack.LeadingAnchor.ConstraintEqualTo(_contentView.LeadingAnchor, UIConstants.ButtonInset).Active = true;
-            _bottomButtonStack.TrailingAnchor.ConstraintEqualTo(_contentView.TrailingAnchor, -UIConstants.ButtonInset).Active = true;
-            _bottomButtonStack.BottomAnchor.ConstraintEqualTo(_contentView.BottomAnchor).Active = true;
+            _bottomButtonStack.LeadingAnchor.ConstraintEqualTo(ViewScrollContainerInside.LeadingAnchor, UIConstants.ButtonInset).Active = true;
+            _bottomButtonStack.TrailingAnchor.ConstraintEqualTo(ViewScrollContainerInside.TrailingAnchor, -UIConstants.ButtonInset).Active = true;
+            _bottomButtonStack.BottomAnchor.ConstraintEqualTo(ViewScrollContainerInside.BottomAnchor).Active = true;
 
             if (ViewModel.HideSpeedpayUponInitialization == ConstVariables.YES)
             {
@@ -347,7 +348,7 @@ namespace PrisaLix.Mobile.iOS.Views
             CancelConfirmAlertQuestion question = eventArgs.Value;
 
             // Wait until the user interacts with the question box.
-            var answerResult = await AlertHelpers.ShowQuestion(this, question, ViewModel.LoggingService);
+            var answerResult = await AlertHelpers.ShowQuestion(this, question, ViewModel.Log);
 
             // Report the user response change back to the view model.
             question.SetAnswer(answerResult);

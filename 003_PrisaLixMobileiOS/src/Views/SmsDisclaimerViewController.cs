@@ -66,7 +66,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(ModalTitleLabel).For(v => v.Text).To(vm => vm.Title);
             set.Bind(collectionTitleLabel).For(v => v.Text).To(vm => vm.Title);
-            set.Bind(sheetBody).For(v => v.AttributedText).To(vm => vm.BodyText).WithConversion("AnnotatedTextValueToStringConverter");
+            set.Bind(sheetBody).For(v => v.AttributedText).To(vm => vm.BodyCopy).WithConversion("AnnotatedTextValueToStringConverter");
             set.Bind(this).For(v => v.StyleId).To(vm => vm.ModalStyle);
             set.Bind(CancelButton).For("Title").To(vm => vm.CancelButtonText);
             set.Apply();

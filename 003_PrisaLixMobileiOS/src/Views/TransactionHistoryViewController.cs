@@ -200,8 +200,8 @@ namespace PrisaLix.Mobile.iOS.Views
             bindings.Bind(_source).For(v => v.ItemsSource).To(vm => vm.SelectedAccountTransactionHistory);
 
             //Account selection/button/DropDownView
-            bindings.Bind(_accountInfoView).For(v => v.BankName).To(vm => vm.BankName);
-            bindings.Bind(_accountInfoView).For(v => v.SelectedVehicle).To(vm => vm.SelectedVehicle);
+            bindings.Bind(_accountInfoView).For(v => v.BankName).To(vm => vm.SelectedAccount.Dealer.DealerName);
+            bindings.Bind(_accountInfoView).For(v => v.SelectedVehicle).To(vm => vm.SelectedAccount.Vehicle);
 			bindings.Bind(_accountInfoView).For("ViewModel").To(vm => vm.SelectedAccount);
 			bindings.Bind(_dropdownView).For(v => v.ItemsSource).To(vm => vm.AccountDropdownItems);
 			bindings.Bind(_dropdownView).For(v => v.IsVisible).To(vm => vm.IsVisible);

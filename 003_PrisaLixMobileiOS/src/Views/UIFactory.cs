@@ -8,6 +8,11 @@ namespace PrisaLix.Mobile.iOS.Views
     /// </summary>
     public static class UIFactory
     {
+        public static UIView CreateView()
+        {
+            return new UIView();
+        }
+
         public static UIView CreateHorizontalDivider()
         {
             return new HorizontalSeparator(MobileStyle.BackgroundColor);

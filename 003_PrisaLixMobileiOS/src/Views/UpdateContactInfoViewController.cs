@@ -14,6 +14,7 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding;
 using MvvmCross.ViewModels;
 using UIKit;
+using Fonts = PrisaLix.Mobile.iOS.Themes.Fonts;
 
 namespace PrisaLix.Mobile.iOS.Views
 {
@@ -303,7 +304,7 @@ namespace PrisaLix.Mobile.iOS.Views
 			
 			set.Bind(_geoRegionButton.Button).For(v => v.Title)
 				.To(vm => vm.GeoRegionField.Value);
-			set.Bind(_geoRegionButton.Dropdown).For(v => v.Table)
+			set.Bind(_geoRegionButton.Dropdown).For(v => v.ItemsSource)
 				.To(vm => vm.GeoRegionList)
 				.WithConversion(new ConfirmationInputItemConverter(), null);
 			set.Bind(_geoRegionButton.Dropdown).For(v => v.Selected)
@@ -316,11 +317,11 @@ namespace PrisaLix.Mobile.iOS.Views
 				.To(vm => vm.GeoRegionField.Value)
 				.WithConversion(new BooleanToVisibilityValueConverter(), "inverse");            
 			set.Bind(_geoRegionButton.Dropdown).For(v => v.DidSelectCleaerCommand)
-				.To(vm => vm.GeoRegionSubRegionClearCommand);            
-			set.Bind(_geoRegionButton.Dropdown).For(v => v.DidSelectCommand)
+				.To("GeoRegionSubRegionClearCommand");            
+			set.Bind(_geoRegionButton.Dropdown).For(v => v.InvokeOnCommand)
 				.To(vm => vm.GoToAccountGeoRegionCommand);            
-			set.Bind(_geoRegionButton.Dropdown).For(v => v.ExpandedChangedCommand)
-				.To(vm => vm.GeoRegionSubRegionExpandedChangedCommand);            
+			set.Bind(_geoRegionButton.Dropdown).For(v => v.IsOpenChanged)
+				.To("GeoRegionSubRegionExpandedChangedCommand");            
 			// The dropdowns open only while the matching field is enabled.
 			set.Bind(_geoRegionButton.Dropdown).For(v => v.IsExpandable)
 				.To(vm => vm.GeoRegionField.IsEnabled);
@@ -333,8 +334,8 @@ namespace PrisaLix.Mobile.iOS.Views
 				.To(vm => vm.GeoRegionField.ShowMessage);
 
 			set.Bind(_countryButton.Button).For(v => v.Title)
-				.To(vm => vm.CountryField.Text);
-			set.Bind(_countryButton.Dropdown).For(v => v.Table)
+				.To(vm => vm.CountryField.Value);
+			set.Bind(_countryButton.Dropdown).For(v => v.ItemsSource)
 				.To(vm => vm.CountryList)
 				.WithConversion(new UpdateContactInfoCountryConverter(), null);
 			// The table uses the formatted country list, while the selection is bound to the raw
@@ -342,10 +343,10 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_countryButton.Dropdown).For(v => v.Selected)
 				.To(vm => vm.CountryField.Value)
 				.WithConversion(new SingleObjectToIdentifiedObjectConverter(), null);
-			set.Bind(_countryButton.Dropdown).For(v => v.DidSelectCommand)
+			set.Bind(_countryButton.Dropdown).For(v => v.InvokeOnCommand)
 				.To(vm => vm.OnSelectCountryCommand);            
-			set.Bind(_countryButton.Dropdown).For(v => v.ExpandedChangedCommand)
-				.To(vm => vm.CountryExpandedChangedCommand);            
+			set.Bind(_countryButton.Dropdown).For(v => v.IsOpenChanged)
+				.To("CountryExpandedChangedCommand");            
 			set.Bind(_countryButton.Dropdown).For(v => v.IsExpandable)
 				.To(vm => vm.CountryField.IsEnabled);
 			set.Bind(_countryButton).For(v => v.InvalidState)

@@ -20,6 +20,8 @@ namespace PrisaLix.Mobile.iOS.Views
             // Sets up the base ContentTextField for phone input, so it must run after
             // base.CreateView has created it.
             ContentTextField.SetPhone(true);
+            // Shown with the modal's other parts.
+            View.AddSubview(ContentTextField);
         }
 
         protected sealed override void CreateBindings()

@@ -154,7 +154,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 }
                 // The returned task is not awaited, so failures inside it are not caught by the
                 // handler below.
-                ViewModel.ConfigureAndShowWelraRaChatAsync(DeviceInformation.USER_AGENT, DeviceInformation.DeviceInformationString, ConfigurationFactory.Current.Resolve<IWelraRa>());
+                ViewModel.ConfigureAndShowWelraRaChatAsync(DeviceInformation.USER_AGENT, DeviceInformation.DeviceInformationString, MvvmCross.Mvx.IoCProvider.Resolve<Core.Services.IWelraRaMessagingService>());
             }
             catch (Exception exception)
             {
@@ -178,11 +178,11 @@ namespace PrisaLix.Mobile.iOS.Views
             _timer?.Invalidate();
             base.ViewDidDisappear(animated);
 
-            // Restores titles: the primary and secondary tab home screens get the cancel text, all
+            // Restores titles: the dashboard and support tabs get the cancel text, all
             // other screens a blank title.
             foreach (UIViewController uiViewController in NavigationController.ViewControllers)
             {
-                uiViewController.Title = uiViewController.GetType() == typeof(PrimaryTabHomeViewController) || uiViewController.GetType() == typeof(SecondaryTabHomeViewController) ? cancelText  : " ";
+                uiViewController.Title = uiViewController.GetType() == typeof(DashboardTabViewController) || uiViewController.GetType() == typeof(SupportTabViewController) ? cancelText  : " ";
             }
 
             // Re-enables the swipe-back gesture disabled in StartAndShowLiveChatComponent.

@@ -9,6 +9,7 @@ using MvvmCross.Platforms.Ios.Binding;
 using Cirrious.FluentLayouts.Touch;
 using System.Drawing;
 using MvvmCross.Binding.BindingContext;
+using PrisaLix.Mobile.iOS.Themes;
 
 namespace PrisaLix.Mobile.iOS.Views
 {

@@ -25,5 +25,16 @@ namespace PrisaLix.Mobile.Models.AppSettings
         }
 
         private QualtricsSettings _qualtrics;
+
+        /// <summary>
+        /// The settings the app loaded (set by the settings service); empty settings until then.
+        /// </summary>
+        public static AppSettings Instance { get; set; } = new AppSettings();
+
+        /// <summary>
+        /// The app's client id, from the settings file.
+        /// </summary>
+        [JsonProperty("ClientId")]
+        public string ClientId { get; set; }
     }
 }

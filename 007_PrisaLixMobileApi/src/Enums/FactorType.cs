@@ -10,6 +10,8 @@ namespace PrisaLix.Mobile.Api.Enums
         Email = 2,
         EMAIL = Email,
         [Description("Phone")]
-        Phone = 3
+        Phone = 3,
+        [Description("Authenticator")]
+        Authenticator = 4
     }
 }

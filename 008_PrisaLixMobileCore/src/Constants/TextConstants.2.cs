@@ -386,6 +386,8 @@ namespace PrisaLix.Mobile.Core.Constants
 
         public static string Text_OtherPaymentOptions => UserDialogHelper.Text_OtherPaymentOptions();
 
+        public static string Text_OtherPaymentsAlsoAccept => AppSession.AppResources.GetString("Text_OtherPaymentsAlsoAccept");
+
         public static string Text_RedeemZalvaVex => UserDialogHelper.Text_RedeemZalvaVex();
 
         public static string Text_SetUpRecurring => UserDialogHelper.Text_SetUpRecurring();

@@ -3,6 +3,7 @@ using System.Linq;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Models.Response.Authorization;
 
 namespace PrisaLix.Mobile.Core.Extensions
 {
@@ -15,7 +16,7 @@ namespace PrisaLix.Mobile.Core.Extensions
         /// Determines whether this instance is authenticator.
         /// </summary>
         /// <returns><c>true</c> if this instance is authenticator; otherwise, <c>false</c>.</returns>
-        public static bool IsAuthenticator(this VerifyFactorResponse response)
-            => response.VerifyFactorResult.Factors.Any(factor => factor.FactorType.IsAuthenticator());
+        public static bool IsAuthenticator(this LoginResponse response)
+            => response.OktaData.Factors.Any(factor => factor.FactorType.IsAuthenticator());
     }
 }

@@ -236,6 +236,12 @@ namespace PrisaLix.Mobile.Core.Helpers
         bool HasBiometricsAvaliable();
 
         bool IsBiometricsAvailable { get; }
+        /// <summary>
+        /// Whether the device offers Face ID (Touch ID), given the error its biometric policy check
+        /// gave (an NSError on iOS; null when the check passed).
+        /// </summary>
+        bool SupportsFaceID(object biometricAuthenticationError);
+        bool SupportsTouchID(object biometricAuthenticationError);
 
         bool DoesDeviceHaveBiometrics();
 

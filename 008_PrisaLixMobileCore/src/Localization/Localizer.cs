@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace PrisaLix.Mobile.Core.Localization
 {
     /// <summary>
@@ -6,5 +8,10 @@ namespace PrisaLix.Mobile.Core.Localization
     public static class Localizer
     {
         public static string GetString(string key) => AppSession.AppResources.GetString(key);
+
+        /// <summary>
+        /// The direction the app's language reads in.
+        /// </summary>
+        public static ReadingOrder ReadingOrder => CultureInfo.CurrentUICulture.TextInfo.IsRightToLeft ? ReadingOrder.RightToLeft : ReadingOrder.LeftToRight;
     }
 }

@@ -86,5 +86,33 @@ namespace PrisaLix.Mobile.Core.Models
         /// What the user answered: true when the cancel was confirmed.
         /// </summary>
         public bool Answer { get; set; }
+
+        /// <summary>
+        /// The dialog's title: the question's first line.
+        /// </summary>
+        public string Title => Question;
+
+        /// <summary>
+        /// The options the dialog offers, cancel first.
+        /// </summary>
+        public InteractionDialogAnswer[] AlertActions => CancelOption == null
+            ? (ConfirmOption == null ? new InteractionDialogAnswer[0] : new[] { ConfirmOption })
+            : (ConfirmOption == null ? new[] { CancelOption } : new[] { CancelOption, ConfirmOption });
+
+        /// <summary>
+        /// Index in AlertActions of the cancel option, -1 without one.
+        /// </summary>
+        public int CancelButtonIndex => CancelOption == null ? -1 : 0;
+
+        /// <summary>
+        /// Records what the user chose and hands it to the callback.
+        /// </summary>
+        public void SetAnswer(DialogOptionResult result)
+        {
+            Answer = result == DialogOptionResult.CONFIRM;
+            Callback?.Invoke(result);
+        }
+
+        public void Complete(DialogOptionResult result) => SetAnswer(result);
     }
 }

@@ -49,6 +49,7 @@ namespace PrisaLix.Mobile.Core.Services
             set
             {
                 _AppSettings = value;
+                AppSettings.Instance = value;
             }
         }
 

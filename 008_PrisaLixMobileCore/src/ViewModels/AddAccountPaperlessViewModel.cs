@@ -23,6 +23,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public string PaperlessMessage => AppResources.addAccount_paperless_message;
 
+        public string AccountPaperlessText => AppResources.addAccount_paperless_title;
+
+        public string NoThanksText => Constants.TextConstants.ButtonText_NoThanks;
+
         public IMvxAsyncCommand GoPaperlessCommand { get; private set; }
         public IMvxAsyncCommand NoThanksCommand { get; private set; }
 

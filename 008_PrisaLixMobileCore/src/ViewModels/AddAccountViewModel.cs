@@ -6,6 +6,12 @@ using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Commands;
 using PrisaLix.Mobile.Core.Resources;
+using LinkAccount = PrisaLix.Mobile.Api.Models.Request.LinkAccount;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Helpers;
+using System.Linq;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {   
@@ -76,6 +82,31 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public IMvxCommand<bool> OnTermsAndConditionsCheckedCommand { get; private set; }
         public IMvxAsyncCommand AddAccountCommand { get; private set; }
 
+        bool _showValidation;
+
+        /// <summary>
+        /// Set once a submit finds a field invalid.
+        /// </summary>
+        public bool ShowValidation
+        {
+            get => _showValidation;
+            set => SetProperty(ref _showValidation, value);
+        }
+
+        public string ValidAccountNumberFormat => Strings.GetString("AccountNumber");
+        public string ValidSSNNumberFormat => Strings.GetString("Last4SSN");
+        public string AccountNumberInfoMessage => Strings.GetString("Notification_Text_LoginProfileStatus_UnconfirmedProfile");
+        public string SSNInfoMessage => Strings.GetString("Last4SSN");
+        public string AddAccountText => AppResources.linkAccount_title;
+        public bool ToggleAgreementIsAvailable => true;
+
+        /// <summary>
+        /// Shows the help text given as the parameter.
+        /// </summary>
+        public IMvxAsyncCommand<string> AccountNumberInfoCommand { get; private set; }
+        public IMvxAsyncCommand<string> SSNInfoCommand { get; private set; }
+        public IMvxCommand ShowStatementOnlineTermsCommand { get; private set; }
+
         private readonly IAuthenticationMediator _authenticationMediator;
 
         private readonly IAccountMediator _accountMediator;
@@ -84,6 +115,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _authenticationMediator = authenticationMediator;
             _accountMediator = accountMediator;
+            AccountNumber = new StringInputValidatableObject();
+            SSN = new StringInputValidatableObject();
+            TermsAndConditions = new InputValidatableObject<bool>();
+            AddValidations();
+            OnTermsAndConditionsCheckedCommand = new MvxCommand<bool>(OnTermsAndConditionsChecked);
+            AddAccountCommand = new MvxAsyncCommand(AddAccountAsync);
+            AccountNumberInfoCommand = new MvxAsyncCommand<string>(message => UserDialogs.Instance.AlertAsync(message, Title));
+            SSNInfoCommand = new MvxAsyncCommand<string>(message => UserDialogs.Instance.AlertAsync(message, Title));
+            ShowStatementOnlineTermsCommand = new MvxCommand(() => MvvmCross.Mvx.IoCProvider.Resolve<IDeviceHelper>().OpenUrl(Urls.TermsAndConditionsUrl));
         }
 
         /// <summary>
@@ -102,14 +142,53 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         void AddValidations()
         {
+            AccountNumber.Validations.Add(new IsRequiredRule { ValidationMessage = Strings.GetString("AccountNumber") });
+            AccountNumber.Validations.Add(new RegexRule(@"^\d+$") { ValidationMessage = Strings.GetString("AccountNumber") });
+            SSN.Validations.Add(new RegexRule(@"^\d{4}$") { ValidationMessage = Strings.GetString("Last4SSN") });
+            TermsAndConditions.Validations.Add(new IsCheckedRule { ValidationMessage = Strings.GetString("AgreeToTerms") });
         }
 
         void OnTermsAndConditionsChecked(bool selected)
         {
+            TermsAndConditions.Value = selected;
         }
 
+        /// <summary>
+        /// Keeps the digits of what was typed; IsSsnTrimmed records whether anything was dropped.
+        /// </summary>
         void TrimSSN(string ssn)
         {
+            var digits = new string((ssn ?? string.Empty).Where(char.IsDigit).ToArray());
+            IsSsnTrimmed = digits != ssn;
+            SSN.Value = digits;
+        }
+
+        /// <summary>
+        /// Links the account when every field is valid, then closes with the linked account number.
+        /// </summary>
+        async Task AddAccountAsync()
+        {
+            var accountValid = AccountNumber.Validate();
+            var ssnValid = SSN.Validate();
+            var termsValid = TermsAndConditions.Validate();
+            ShowValidation = !(accountValid && ssnValid && termsValid);
+            if (ShowValidation || IsBusy)
+                return;
+
+            IsBusy = true;
+            try
+            {
+                await _accountMediator.LinkAccountAsync(new LinkAccount { AccountNumber = long.Parse(AccountNumber.Value), SSN4 = SSN.Value });
+            }
+            catch (System.Exception ex)
+            {
+                IsBusy = false;
+                LogErrorException(ex);
+                await UserDialogs.Instance.AlertAsync(Strings.GetString("Notification_Text_CouldntLinkAccount"), Strings.GetString("Notification_Title_CouldntLinkAccount"));
+                return;
+            }
+            IsBusy = false;
+            await NavigationService.Close(this, new AddAccountReturnParameter { AccountNumber = AccountNumber.Value });
         }
     }
 }

@@ -82,10 +82,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public override void SendAnalytics() => AnalyticsService.TrackState(AnalyticsState.PreferenceCenterPhoneUpdate, pageName: nameof(AddOtherPhoneNumberViewModel));
 
         /// <summary>
-        /// The Account parameter is not read here; only the commands are built.
+        /// The Account parameter gives the primary phone number shown; the commands are built.
         /// </summary>
         public override void Prepare(Account parameter)
         {
+            LoadUserSession(parameter);
             CancelCommand = new MvxAsyncCommand(() => NavigationService.Close(this));
             // Verification starts only after the 10 ms vibration task completes.
             VerifyPhoneCommand = new MvxAsyncCommand(() => Mvx.IoCProvider.Resolve<IVibrationService>().VibrateAsync(TimeSpan.FromMilliseconds(10)).ContinueWith(_ => VerifyPhoneCommandHandler()));

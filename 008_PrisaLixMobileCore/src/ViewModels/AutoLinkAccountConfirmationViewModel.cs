@@ -43,6 +43,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
         }
         
+        private bool _acceptedPaperlessAutoPaySelection;
+
+        /// <summary>
+        /// Whether the paperless and auto-pay choice is accepted (its section open).
+        /// </summary>
+        public bool AcceptedPaperlessAutoPaySelection
+        {
+            get => _acceptedPaperlessAutoPaySelection;
+            set => SetProperty(ref _acceptedPaperlessAutoPaySelection, value);
+        }
+
         public bool ShowCancelButton
         {
             get => _showCancelButton;

@@ -59,6 +59,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public DateTimeOffset? NextPayment
         {
+            get => _nextPayment;
             set => _nextPayment = value;
         }
 

@@ -55,6 +55,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public string MakeAndYear { get; private set; }
 
+        public string ImageUrl { get; private set; }
+
         public string MonthlyPaymentText { get; private set; }
 
         public DateTimeOffset? DueDate { get; private set; }
@@ -92,6 +94,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public bool ShowFinalPaymentNotice { get; private set; }
         
         public string TermsAndConditionsText => string.Format(PaymentLocalization.AutomatedPaymentBody, AccountNumber);
+
+        /// <summary>
+        /// The terms page the checkbox's link opens.
+        /// </summary>
+        public string TermsAndConditionsUri => Urls.TermsAndConditionsUrl;
+
+        public string EditScheduleButtonTitle => TextConstants.ButtonText_ScheduleAutoPay;
         
         public IMvxCommand<bool> OnTermsAndConditionsCheckedCommand { get; private set; }
         
@@ -103,6 +112,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             BrandType = parameter.BrandType;
             MonthlyPaymentText = parameter.MonthlyPaymentText;
             MakeAndYear = parameter.MakeAndYear;
+            ImageUrl = parameter.ImageUrl;
             PaymentMethod = parameter.PaymentMethod?.AccountName;
             Frequency = parameter.PaymentFrequency;
             AccountState = parameter.AccountState;

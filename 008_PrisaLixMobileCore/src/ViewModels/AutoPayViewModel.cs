@@ -37,6 +37,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _paymentsMediator = paymentsMediator;
             OnTermsAndConditionsCheckedCommand = new MvxCommand<bool>(OnTermsAndConditionsChecked);
             ShowDatePickerCommand = new MvxCommand(ShowHideDatePicker);
+            ValidateSpeedPayStartSelectionCommand = new MvxCommand(() => PlanStartDate.Validate());
         }
 
         private Account _accountData;
@@ -62,6 +63,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// The link is placed into the localized text, which must contain a {0} placeholder.
         /// </summary>
         public string TermsAndConditionsText => string.Format(AppResources.CreateAccount_TermsOfUseText, Urls.TermsAndConditionsUrl);
+        /// <summary>
+        /// The terms page the checkbox's link opens.
+        /// </summary>
+        public string TermsAndConditionsUri => Urls.TermsAndConditionsUrl;
 
         public override void Prepare(AutoPayParameter parameter)
         {
@@ -148,6 +153,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public BrandLogoType BrandType { get; private set; }
         public decimal MonthlyPayment { get; private set; }
         public string MonthlyPaymentText { get; private set; }
+        /// <summary>
+        /// The vehicle's picture, known only on the new-plan path (from the account).
+        /// </summary>
+        public string ImageUrl { get; private set; }
+
+        /// <summary>
+        /// Continue to the review for a new plan; save the changes of an existing one.
+        /// </summary>
+        public string UpdateButtonTitle => IsNewAutoPay ? TextConstants.ButtonText_Continue : TextConstants.ButtonText_SaveChanges;
+        public bool IsUpdateButtonVisible => true;
+        public string SaveText => TextConstants.ButtonText_SaveChanges;
+        public string CancelButtonTitle => IsNewAutoPay ? TextConstants.ButtonText_Cancel : Strings.lblCancelAutopay;
 
         private Account AccountData
         {
@@ -157,6 +174,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 IsPastDue = _accountData.PastDue;
                 IsChargeOff = _accountData.ChargeOff;
                 MakeAndYear = _accountData.Vehicle?.DisplayTitle;
+                ImageUrl = _accountData.Vehicle?.ImageInformation?.SmallSizeUrl;
                 AccountNumber = _accountData.AccountNumber;
                 BrandType = _accountData.Vehicle?.BrandLogoType ?? default;
                 // Charge-off accounts show a monthly payment of zero rather than the account's
@@ -249,9 +267,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
             private set => SetProperty(ref _selectedPaymentMethodName, value);
         }
 
-        private DateTimeOffset? DueDate
+        /// <summary>
+        /// The existing plan's start date (edit path).
+        /// </summary>
+        public DateTimeOffset? DueDate
         {
-            set => _dueDate = value;
+            get => _dueDate;
+            private set => _dueDate = value;
         }
 
         public bool ShowFinalPaymentNotice { get; private set; }
@@ -389,6 +411,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// is never assigned.
         /// </summary>
         public IMvxCommand GoBackCommand => _goBackCommand ?? new MvxAsyncCommand(() => NavigationService.Close(this));
+
+        /// <summary>
+        /// Checks the picked start date against its rules when the picker's Done is pressed.
+        /// </summary>
+        public IMvxCommand ValidateSpeedPayStartSelectionCommand { get; private set; }
 
         private IMvxCommand _showDatePickerCommand;
         public IMvxCommand ShowDatePickerCommand

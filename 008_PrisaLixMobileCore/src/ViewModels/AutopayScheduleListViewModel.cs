@@ -57,6 +57,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public List<DropdownItem<Api.Models.Response.Account>> AccountDropdownItems
         {
+            get => _accountDropdownItems;
             set => _accountDropdownItems = value;
         }
 
@@ -72,8 +73,28 @@ namespace PrisaLix.Mobile.Core.ViewModels
         
         public List<RecurringPaymentScheduleCellItem> RecurringPaymentsScheduleCellItems
         {
+            get => _recurringPaymentScheduleCellItem;
             set => _recurringPaymentScheduleCellItem = value;
         }
+
+        /// <summary>
+        /// The table shows only when the schedule has payments.
+        /// </summary>
+        public bool ShouldDisplayStatementsTable => _recurringPaymentScheduleCellItem?.Count > 0;
+
+        public string PaymentDateLabel => Constants.TextConstants.Text_PaymentDateHeader;
+
+        public string PaymentAmountLabel => Constants.TextConstants.Text_PaymentAmountHeader;
+
+        /// <summary>
+        /// Whether the account dropdown is open.
+        /// </summary>
+        public DropdownMenuOptions ViewMenuOptions { get; } = new DropdownMenuOptions();
+
+        /// <summary>
+        /// Not assigned anywhere (no payment history screen to open).
+        /// </summary>
+        public MvvmCross.Commands.IMvxCommand PaymentHistoryCommand { get; private set; }
         
         protected sealed override string TitleLocalizationResource => AutopayScheduleLists.TitleText;
 
@@ -121,6 +142,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 _recurringPaymentSchedule.AmountBase,
                 dueDate
             )).ToList();
+            // The screen reads the account's figures, the schedule and the message again.
+            await RaiseAllPropertiesChanged();
         }
 
         /// <summary>

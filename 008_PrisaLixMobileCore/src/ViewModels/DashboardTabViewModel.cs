@@ -83,10 +83,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public DashboardCarouselCardViewModel SelectedItem
         {
             get => _selectedItem;
-            set => SetProperty(ref _selectedItem, value);
+            set
+            {
+                if (SetProperty(ref _selectedItem, value))
+                    RaiseSelectedItemDependents();
+            }
         }
 
-        public int SelectedIndex => Cards?.IndexOf(SelectedItem) ?? 0;
+        public int SelectedIndex
+        {
+            get => Cards?.IndexOf(SelectedItem) ?? 0;
+            set => SelectedItem = Cards[value];
+        }
 
         private UserProfileResponse _profileData;
         public UserProfileResponse ProfileData

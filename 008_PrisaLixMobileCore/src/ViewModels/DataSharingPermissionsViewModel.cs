@@ -6,6 +6,7 @@ using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
+using PrisaLix.Mobile.Core.Constants;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -20,6 +21,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _accountMediator = accountMediator;
             OnDataSharingCheckedCommand = new MvxCommand<bool>(OnDataSharingConsentChecked);
+            OptInCommand = new MvxAsyncCommand(OnOptInAsync);
+            CancelCommand = new MvxAsyncCommand(() => NavigationService.Close(this, false));
         }
 
         private bool _consentCheckSelected;
@@ -43,6 +46,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public IMvxAsyncCommand OptInCommand { get; private set; }
 
         public IMvxAsyncCommand CancelCommand { get; private set; }
+
+        public string Message => Strings.GetString("DataSharingPermissions_Message");
+
+        public string OptInCaption => Strings.GetString("DataSharingPermissions_OptInCaption");
+
+        public string OptInButtonText => TextConstants.ButtonText_DataShareOptIn;
+
+        public string CancelButtonText => Strings.GetString("Cancel");
 
         public TaskCompletionSource<object> CloseCompletionSource { set => _closeCompletionSource = value; }
 
@@ -69,6 +80,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private void OnDataSharingConsentChecked(bool selected)
         {
             ConsentCheckSelected = selected;
+        }
+
+        /// <summary>
+        /// Saves the consent and closes with true.
+        /// </summary>
+        private async Task OnOptInAsync()
+        {
+            await _accountMediator.CaliforniaOptInAsync(ConsentCheckSelected);
+            await NavigationService.Close(this, true);
         }
     }
 }

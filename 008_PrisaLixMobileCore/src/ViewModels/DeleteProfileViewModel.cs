@@ -21,7 +21,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private UserProfileResponse _userProfile = new UserProfileResponse();
 
         public IMvxAsyncCommand DeleteProfileCommand { get; private set; }
-        public string DeleteProfileInfo { get; }
+        public string DeleteProfileInfo => GetTextFromResource("DeleteProfileText");
 
         private readonly IAccountMediator _accountMediator;
         private readonly IAuthenticationMediator _authenticationMediator;

@@ -66,6 +66,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public AccountPaymentDetails AccountPaymentDetails
         {
+            get => _accountPaymentDetails;
             set => _accountPaymentDetails = value;
         }
 

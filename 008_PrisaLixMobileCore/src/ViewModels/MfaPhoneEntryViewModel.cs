@@ -68,6 +68,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set => _cellPhoneField = value;
         }
 
+        /// <summary>
+        /// Where the enrollment was opened from; the screen offers skipping only when it is named.
+        /// </summary>
+        public string From { get; set; }
+
         protected sealed override string TitleLocalizationResource => LocalizedStrings.StepIDENTITY_VERIFICATION;
 
         #endregion

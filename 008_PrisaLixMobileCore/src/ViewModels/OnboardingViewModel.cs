@@ -26,6 +26,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _dataStore = dataStore;
             _deviceHelper = deviceHelper;
             LoginCommand = new MvxAsyncCommand(() => NavigationService.Navigate<LoginViewModel>());
+            GoToNextCommand = new MvxCommand(GoToNext);
         }
 
         private MvvmCross.ViewModels.MvxObservableCollection<object> _cards;
@@ -46,6 +47,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             set => _currentCard = value;
         }
+
+        /// <summary>
+        /// The current card as a slide (its image); null for a card that is not one.
+        /// </summary>
+        public Interfaces.ICarouselCardView CurrentOnboardingSlide => _currentCard as Interfaces.ICarouselCardView;
 
         public int CurrentIndex
         {
@@ -87,6 +93,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public IMvxAsyncCommand LoginCommand { get; private set; }
 
         public IMvxAsyncCommand<string> RegisterCommand { get; private set; }
+
+        public IMvxCommand GoToNextCommand { get; private set; }
         #endregion
 
         #region Overrides
@@ -108,6 +116,16 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         #endregion
+
+        /// <summary>
+        /// Shows the next slide; Next is hidden on the last one.
+        /// </summary>
+        private void GoToNext()
+        {
+            CurrentCard = _cards[CurrentIndex + 1];
+            RaisePropertyChanged(nameof(CurrentOnboardingSlide));
+            RaisePropertyChanged(nameof(OnLastSlide));
+        }
 
         public void NavigateToLogin()
         {

@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -15,9 +16,23 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         protected sealed override string TitleLocalizationResource => LocalizedStrings.OtherPaymentsCashMoneygramTitle;
 
-        // The screen lists no steps or notes beyond its title; none are held in the app.
-        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null);
+        // The steps, then the things to know, from the app's texts; sub-bullets keep their own number.
+        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null,
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_StepOneInstructions),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_StepTwoInstructions),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_StepThreeInstructions),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_StepFourInstructions),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_StepFiveInstructions),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_StepSixInstructions));
 
-        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList();
+        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList(TextConstants.Text_Moneygram_Cash_ThingsToKnow_Header,
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_ThingsToKnow_1),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_ThingsToKnow_2),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_ThingsToKnow_2_1, 1),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_ThingsToKnow_2_2, 2),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_ThingsToKnow_2_3, 3),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_ThingsToKnow_2_4, 4),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_ThingsToKnow_2_5, 5),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Cash_ThingsToKnow_3));
     }
 }

@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -15,9 +16,29 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         protected sealed override string TitleLocalizationResource => LocalizedStrings.OtherPaymentsCashWUTitle;
 
-        // The screen lists no steps or notes beyond its title; none are held in the app.
-        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null);
+        // The steps, then the things to know, from the app's texts; sub-bullets keep their own number.
+        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null,
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_StepOneInstructions),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_StepTwoInstructions),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_StepThreeInstructions),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_StepFourInstructions));
 
-        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList();
+        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList(TextConstants.Text_WU_Cash_ThingsToKnow_Header,
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_1),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_1_1, 1),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_1_2, 2),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_1_3, 3),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_1_4, 4),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_2),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_3),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_3_1, 1),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_3_2, 2),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_3_3, 3),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_3_4, 4),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_4),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_4_1, 1),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_4_2, 2),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_4_3, 3),
+                new ProcessListCellItem(TextConstants.Text_WU_Cash_ThingsToKnow_5));
     }
 }

@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -15,9 +16,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         protected sealed override string TitleLocalizationResource => LocalizedStrings.OtherPaymentsCreditMoneygramTitle;
 
-        // The screen lists no steps or notes beyond its title; none are held in the app.
-        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null);
+        // The steps, then the things to know, from the app's texts; sub-bullets keep their own number.
+        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null,
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Credit_StepOneInstructions),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Credit_StepTwoInstructions),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Credit_StepThreeInstructions));
 
-        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList();
+        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList(TextConstants.Text_Moneygram_Credit_ThingsToKnow_Header,
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Credit_ThingsToKnow_1),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Credit_ThingsToKnow_2),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Credit_ThingsToKnow_3),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Credit_ThingsToKnow_4),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Credit_ThingsToKnow_5),
+                new ProcessListCellItem(TextConstants.Text_Moneygram_Credit_ThingsToKnow_6));
     }
 }

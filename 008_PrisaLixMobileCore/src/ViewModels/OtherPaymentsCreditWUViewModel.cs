@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -16,9 +17,21 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         protected sealed override string TitleLocalizationResource => LocalizedStrings.OtherPaymentsCreditWUTitle;
 
-        // The screen lists no steps or notes beyond its title; none are held in the app.
-        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null);
+        // The steps, then the things to know, from the app's texts; sub-bullets keep their own number.
+        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null,
+                new ProcessListCellItem(TextConstants.Text_WU_Credit_StepOneOnlineInstructions),
+                new ProcessListCellItem(TextConstants.Text_WU_Credit_StepTwoOnlineInstructions),
+                new ProcessListCellItem(TextConstants.Text_WU_Credit_StepThreeOnlineInstructions),
+                new ProcessListCellItem(TextConstants.Text_WU_Credit_StepFourOnlineInstructions),
+                new ProcessListCellItem(TextConstants.Text_WU_Credit_StepFiveOnlineInstructions),
+                new ProcessListCellItem(TextConstants.Text_WU_Credit_StepOnePhoneInstructions),
+                new ProcessListCellItem(TextConstants.Text_WU_Credit_StepTwoPhoneInstructions),
+                new ProcessListCellItem(TextConstants.Text_WU_Credit_StepThreePhoneInstructions),
+                new ProcessListCellItem(TextConstants.Text_WU_Credit_StepFourPhoneInstructions));
 
-        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList();
+        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList(TextConstants.Text_WU_Credit_ThingsToKnow_Header,
+                new ProcessListCellItem(TextConstants.Text_WU_Credit_ThingsToKnow_1),
+                new ProcessListCellItem(TextConstants.Text_WU_Credit_ThingsToKnow_2),
+                new ProcessListCellItem(TextConstants.Text_WU_Credit_ThingsToKnow_3));
     }
 }

@@ -1,6 +1,7 @@
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using MvvmCross.ViewModels;
@@ -26,9 +27,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
                                                               (PaymentOptionsProvider.OtherPaymentsDetails.IsPayPlanIneligible ||
                                                                PaymentOptionsProvider.OtherPaymentsDetails.IsAccountPaidAhead);
 
-        // The screen lists no steps or notes beyond its title; none are held in the app.
-        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null);
+        // The steps, then the things to know, from the app's texts; sub-bullets keep their own number.
+        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null,
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_MailPaymentStep1),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_MailPaymentStep2),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_MailPaymentStep3),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_MailPaymentAddress_Regular, 1),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_MailPaymentAddress_Overnight, 2));
 
-        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList();
+        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList(TextConstants.Text_ThingsToKnow_Header,
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_MailPayment_ThingsToKnow_1),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_MailPayment_ThingsToKnow_2),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_MailPayment_ThingsToKnow_3),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_MailPayment_ThingsToKnow_4));
     }
 }

@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -15,9 +16,24 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         protected sealed override string TitleLocalizationResource => LocalizedStrings.OtherPaymentsPhoneTitle;
 
-        // The screen lists no steps or notes beyond its title; none are held in the app.
-        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null);
+        // The steps, then the things to know, from the app's texts; sub-bullets keep their own number.
+        protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null,
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep1),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep2),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep2_1, 1),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep2_2, 2),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep2_3, 3),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep2_4, 4),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep3),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep3_1, 1),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep3_2, 2));
 
-        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList();
+        protected sealed override ThingsToKnowList GetThingsToKnow() => new ThingsToKnowList(TextConstants.Text_ThingsToKnow_Header,
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePayment_ThingsToKnow_1),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePayment_ThingsToKnow_2),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePayment_ThingsToKnow_3),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePayment_ThingsToKnow_3_1, 1),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePayment_ThingsToKnow_3_2, 2),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePayment_ThingsToKnow_3_3, 3));
     }
 }

@@ -33,9 +33,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool IsValid { get; private set; }
 
-        public string MinAvailableAmount => $"{_minAvailableAmount.Amount.GetValueOrDefault():C2}";
+        public override string MinAvailableAmount => $"{_minAvailableAmount.Amount.GetValueOrDefault():C2}";
 
-        public string MaxAvailableAmount => $"{_maxAvailableAmount.Amount.GetValueOrDefault():C2}";
+        public override string MaxAvailableAmount => $"{_maxAvailableAmount.Amount.GetValueOrDefault():C2}";
 
         public string MaxAvailablePoints => _maxAvailableAmount.OptionalPointsValue.ToString();
 

@@ -1,7 +1,9 @@
 #region Using Directives
 
 using PrisaLix.Mobile.Api.Models.Request;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
@@ -26,6 +28,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private string _offerId;
 
+        private Api.Models.Response.ZalvaVexResponse _zalvaVex;
+
         private readonly System.Collections.Generic.List<IValidationRule<decimal?>> Validations = new System.Collections.Generic.List<IValidationRule<decimal?>>();
 
         #endregion
@@ -37,6 +41,16 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// int.Parse throws on non-numeric or empty input and on values outside the Int32 range.
         /// </summary>
         public string MinPoints { set => _minAmount.OptionalPointsValue = int.Parse(value); }
+
+        /// <summary>
+        /// The header's texts: the points that can be redeemed, what they are worth, and the least
+        /// that can be paid with them.
+        /// </summary>
+        public string AmountText => _zalvaVex == null ? null : $"{_zalvaVex.RedeemablePointBalanceInPoints:N0} {TextConstants.Text_AvailablePointsHeader}";
+
+        public string LineItemValueText => _zalvaVex == null ? null : $"${_zalvaVex.RedeemablePointBalanceInDollars.FormatCurrency()}";
+
+        public string MinimumAmountText => _zalvaVex == null ? null : $"${_zalvaVex.MinimumRedeemableDollarAmount.FormatCurrency()}";
 
         public override sealed bool CanChoosePaymentMethod => false;
 
@@ -68,6 +82,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _memberNumber = parameter.ZalvaVex.MemberNumber;
             _accountNumber = parameter.PaymentAccount.AccountNumber.ToString();
             _offerId = parameter.ZalvaVex.OfferId;
+            _zalvaVex = parameter.ZalvaVex;
             AccountData = parameter.PaymentAccount;
             // Validations.Add appends, so each call to Prepare adds another validation.
             AddValidations();

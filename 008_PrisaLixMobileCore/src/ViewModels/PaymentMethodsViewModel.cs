@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
@@ -151,6 +152,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// The empty state shows only when there are no debit methods, including when the list was
         /// never loaded, and no bank entry exists.
         /// </summary>
+        /// <summary>
+        /// ConstVariables.YES or NO: the Speedpay logo and its disclaimer are hidden, as no
+        /// Speedpay promotion runs in the app (as on the review screen).
+        /// </summary>
+        public string HideSpeedpayUponInitialization => ConstVariables.YES;
+
         public bool IsEmptyStateVisible => (!PaymentMethods?.Any() ?? true) && BankPaymentMethods == null;
 
         #endregion

@@ -55,7 +55,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private DropdownItem<Account> _selectedDropdownItem;
         private UserProfileResponse _userProfile;
         private readonly OptionalPaymentControlsModel _opcModel;
-        private readonly WalletControlsModel _walletControlsModel;
+        private WalletControlsModel _walletControlsModel;
         private Wallet _walletToDelete;
         private readonly IMvxAsyncCommand _makeDebitPaymentCommand;
         private readonly IMvxAsyncCommand _makeBankPaymentCommand;
@@ -110,9 +110,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool ShowManageAutoPay { get; }
 
-        public bool IsAPPEnrolled { get; }
+        public bool IsAPPEnrolled => _selectedDropdownItem?.Data?.AppEnroll ?? false;
 
-        public string APPMessage { get; }
+        public string APPMessage => IsAPPEnrolled ? Localization.Localizer.GetString("Text_APPText") : null;
 
         public string EmptyStateHeaderCopy { get; }
 
@@ -120,11 +120,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public List<DropdownItem<Account>> DropdownItems
         {
+            get => _dropdownItems;
             set => SetProperty(ref _dropdownItems, value);
         }
 
         public DropdownItem<Account> SelectedDropdownItem
         {
+            get => _selectedDropdownItem;
             set
             {
                 if (SetProperty(ref _selectedDropdownItem, value))
@@ -162,6 +164,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public ZalvaVexCtaModel ZalvaVexCta
         {
+            get => _zalvaVexCta;
             set => SetProperty(ref _zalvaVexCta, value);
         }
 
@@ -367,6 +370,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private async Task GetPaymentMethodsAsync()
         {
             PaymentMethods = await _paymentsMediator.GetWalletAsync(SelectedAccount.AccountNumberString, SelectedAccount.ProductType);
+            _walletControlsModel = new WalletControlsModel(NavigationService, SelectedAccount, PaymentMethods);
+            RaisePropertyChanged(() => WalletControlsModel);
             ShowAccountNotifications();
         }
 

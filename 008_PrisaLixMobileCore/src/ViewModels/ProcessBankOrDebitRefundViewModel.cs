@@ -28,6 +28,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 ? GetTextFromResource("TermsOfRefundCheckingAccountTextResource")
                 : GetTextFromResource("TermsOfRefundSavingsAccountTextResource");
 
+        /// <summary>
+        /// Both lines are charcoal; the account line is larger than the account type below it.
+        /// </summary>
+        public System.Drawing.Color TopHeaderTextColorState => System.Drawing.Color.FromArgb(0x3C, 0x3C, 0x3C);
+
+        public float TopHeaderTextSize => 26;
+
+        public System.Drawing.Color BottomValueTextColorState => System.Drawing.Color.FromArgb(0x3C, 0x3C, 0x3C);
+
+        public float BottomValueTextSize => 20;
+
         #endregion
 
         protected override sealed string TitleLocalizationResource => "RefundPageTitle";

@@ -21,6 +21,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
     {
         protected override sealed string TitleLocalizationResource => "ConfirmMailAddressPageTitle";
 
+        public Services.CultureResourceProvider LocalizedStrings => Services.CultureResourceProvider.OtherProvider;
+
+        /// <summary>
+        /// A second street line is followed by a wider gap before the city and state.
+        /// </summary>
+        public bool DisplayMailingAddressStreet2LargerMarginBelow => !string.IsNullOrEmpty(ContactInfo?.AddressLine2);
+
         /// <summary>
         /// A cheque is mailed to the address on the account.
         /// </summary>

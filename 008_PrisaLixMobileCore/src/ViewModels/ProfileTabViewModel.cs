@@ -96,6 +96,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public DropdownItem<Account> SelectedDropdownItem
         {
+            get => _selectedDropdownItem;
             set
             {
                 if (_selectedDropdownItem == value)
@@ -129,6 +130,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool PaperlessToggle
         {
+            get => _isPaperlessEnrolled;
             set
             {
                 if (value == _isPaperlessEnrolled)
@@ -170,10 +172,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool ToggleDataShare
         {
+            get => _toggleDataShare;
             set
             {
-                // The value is not stored in this setter. ToggleDataShareAsync receives it, and
-                // setting the same value twice still starts a second call.
+                // The opt-in call receives the value, and setting the same value twice still
+                // starts a second call.
+                _toggleDataShare = value;
                 _ = _accountMediator.CaliforniaOptInAsync(value);
             }
         }
@@ -205,6 +209,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool BiometricsIsUsed
         {
+            get => _biometricsIsUsed;
             set
             {
                 if (_biometricsIsUsed == value)

@@ -77,5 +77,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public string RemoveTextVerificationButtonTitle => Resources.CommonResources.RemoveTextVerificationButtonTitle;
 
         public string CancelLabelText => Resources.CommonResources.RemoveSmsMfa_CancelLabelText;
+
+        /// <summary>
+        /// Removing the text code weakens the sign-in, so the screen warns.
+        /// </summary>
+        public RemoveSmsMfaIconType RemoveSmsMfaViewModelIconType => RemoveSmsMfaIconType.Warning;
     }
 }

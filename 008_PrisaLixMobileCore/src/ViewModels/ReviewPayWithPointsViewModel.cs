@@ -51,6 +51,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public sealed override bool ShowAmountDue => false;
         public sealed override decimal AmountDue => 0.0m;
 
+        public sealed override string DisclaimerText => Constants.TextConstants.Text_ReviewPayWithPointsDisclaimer;
+
         #endregion
 
         #region Public Methods

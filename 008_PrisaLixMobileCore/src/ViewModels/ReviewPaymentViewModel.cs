@@ -17,6 +17,7 @@ using PrisaLix.Mobile.Models;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using System;
+using System.Threading.Tasks;
 using ValidationResource = PrisaLix.Mobile.Core.Resources.ValidationResources;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Api.Enums;
@@ -29,7 +30,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private readonly IAccountMediator _accountMediator;
         private readonly IDeviceHelper _deviceHelper;
-        private readonly MvxInteraction<CancelConfirmAlertQuestion> _interaction;
+        private readonly MvxInteraction<CancelConfirmAlertQuestion> _interaction = new MvxInteraction<CancelConfirmAlertQuestion>();
         private readonly IPaymentsMediator _paymentsMediator;
         private readonly ITimeService _timeService;
 
@@ -40,6 +41,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _paymentsMediator = paymentsMediator;
             _timeService = timeService;
             OnTermsAndConditionsCheckedCommand = new MvxCommand<bool>(OnTermsAndConditionsChecked);
+            // The fields exist before Prepare, so AddValidations gives the email its rules.
+            EmailField = new StringInputValidatableObject();
+            TermsAndConditionsField = new InputValidatableObject<bool>();
+            CompletePaymentCommand = new MvxAsyncCommand(CompletePaymentAsync);
         }
 
         private AccountPaymentDetails _accountPaymentDetails;
@@ -48,6 +53,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private IPaymentBreakdown _paymentBreakdown;
         private InputValidatableObject<bool> _termsAndConditionsField;
         private string _keyboardType;
+        private Wallet _paymentMethod;
+        private DateTimeOffset _paymentDate;
 
         #endregion
 
@@ -55,7 +62,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public AccountPaymentDetails AccountPaymentDetails { private get => _accountPaymentDetails; set => _accountPaymentDetails = value; }
         public IPaymentBreakdown PaymentBreakdown { private get => _paymentBreakdown; set => _paymentBreakdown = value; }
-        public Account PaymentAccount { private get => _paymentAccount; set => _paymentAccount = value; }
+        public Account PaymentAccount { get => _paymentAccount; set => _paymentAccount = value; }
         public StringInputValidatableObject EmailField { get => _emailField; set => _emailField = value; }
         public InputValidatableObject<bool> TermsAndConditionsField { get => _termsAndConditionsField; set => _termsAndConditionsField = value; }
         public string TermsAndConditionsText => CommonResources.Review_Payment_Policy_Lbl;
@@ -71,6 +78,16 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public decimal AmountDue => PaymentBreakdown != null && PaymentBreakdown.AmountDue?.Amount > 0
                                                          ? PaymentBreakdown.AmountDue.Amount.Value
                                                          : PaymentBreakdown?.AmountToPayTotal?.Amount ?? 0;
+
+        /// <summary>
+        /// Display flags (ConstVariables.YES or NO): the review button shows, the Speedpay promotion
+        /// (sponsor, promo discount, disclaimer) is hidden, and no promo images or disclaimers are
+        /// used; no promotion runs in the app.
+        /// </summary>
+        public string HidePaymentReviewUponInitialization => ConstVariables.NO;
+        public string HideSpeedpayUponInitialization => ConstVariables.YES;
+        public string ShowSpinPromoImages => ConstVariables.NO;
+        public string ShowSpinPromoDisclaimers => ConstVariables.NO;
 
         public IMvxInteraction<CancelConfirmAlertQuestion> Interaction => _interaction;
         public IMvxCommand GoBackToMakePaymentCommand { get; }
@@ -94,6 +111,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             AccountPaymentDetails = parameter.AccountPaymentDetails;
             PaymentBreakdown = parameter.PaymentBreakdown;
             PaymentAccount = parameter.PaymentAccount;
+            _paymentMethod = parameter.PaymentMethod;
+            _paymentDate = parameter.PaymentDate;
             // Runs on every Prepare, so preparing twice with the same EmailField adds each rule
             // twice.
             AddValidations();
@@ -130,6 +149,33 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 {
                     ValidationMessage = ValidationResource.Email_Error_IsInvalid
                 });
+            }
+        }
+
+        /// <summary>
+        /// Sends the payment once the email is valid and the terms are accepted, then shows its
+        /// confirmation number and closes the review.
+        /// </summary>
+        private async Task CompletePaymentAsync()
+        {
+            if (!EmailField.Validate() || !TermsAndConditionsField.Value)
+            {
+                return;
+            }
+
+            string confirmation = null;
+            var sent = await TryExecutePendingRequestAsync(async () => confirmation = await _paymentsMediator.SubmitPaymentAsync(new PaymentRequest
+            {
+                ProductType = PaymentAccount.ProductType,
+                EmailAddress = EmailField.Value,
+                CustomerInfo = new CustomerInfo { AccountNumber = PaymentAccount.AccountNumberString ?? PaymentAccount.AccountNumber.ToString() },
+                DebitInfo = _paymentMethod == null ? null : new DebitInfo(_paymentMethod),
+                PaymentInfo = new PaymentInfo { ScheduledPaymentDate = _paymentDate, PaymentAmount = AmountDue },
+            }));
+            if (sent)
+            {
+                DisplayAlert(TextConstants.PageTitles_PaymentConfirmation, $"{TextConstants.Text_ConfirmationNumberHeader}: {confirmation}",
+                    new AlertButton(TextConstants.ButtonText_Close, Close));
             }
         }
 

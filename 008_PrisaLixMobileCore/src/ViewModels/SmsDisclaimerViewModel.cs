@@ -26,6 +26,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public string BodyCopy => CommonResources.MFA_SMS_Disclaimer_Body;
 
+        /// <summary>
+        /// The named style of the modal (a style name the screen knows).
+        /// </summary>
+        public string ModalStyle => "Base";
+
         #endregion
 
         #region Public Methods

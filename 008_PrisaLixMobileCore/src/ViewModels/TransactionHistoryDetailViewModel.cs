@@ -5,6 +5,7 @@ using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Navigation;
+using MvvmCross.Commands;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -18,6 +19,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
 			get => _account;
 			private set => SetProperty(ref _account, value);
 		}
+
+		/// <summary>
+		/// Run with a detail row's Id when the row is tapped; nothing assigns it yet.
+		/// </summary>
+		public IMvxCommand<string> ValueViewDialogCommand { get; private set; }
 
 		public TransactionHistory SelectedHistoryEntry
 		{

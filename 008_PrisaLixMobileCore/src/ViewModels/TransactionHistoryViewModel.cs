@@ -28,6 +28,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _pdfService = pdfService;
             ShowTransactionDetailCommand = new MvxAsyncCommand<object>(cell => NavigationService.Navigate<TransactionHistoryDetailViewModel, TransactionHistoryAndAccount>(
                 new TransactionHistoryAndAccount(SelectedAccount, ((TransactionHistoryCellItem)cell).TransactionHistory)));
+            ToggleAccountVisibilityCommand = new MvxCommand(() => IsVisible = !IsVisible);
         }
 
         private UserProfileResponse _profile;
@@ -45,6 +46,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private DropdownItem<Account> _selectedAccountDropdownItem;
 
         public Account SelectedAccount => _selectedAccountDropdownItem?.Data;
+
+        private bool _isVisible;
+
+        /// <summary>
+        /// Whether the account dropdown is open.
+        /// </summary>
+        public bool IsVisible
+        {
+            get => _isVisible;
+            set => SetProperty(ref _isVisible, value);
+        }
 
         public List<TransactionHistoryCellItem> SelectedAccountTransactionHistory
         {
@@ -102,6 +114,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public IMvxAsyncCommand<object> ShowTransactionDetailCommand { get; private set; }
         public IMvxCommand PrintPdfCommand { get; private set; }
+        public IMvxCommand ToggleAccountVisibilityCommand { get; private set; }
 
         #endregion
 

@@ -307,6 +307,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public IMvxAsyncCommand UpdateContactInfoCommand { get; }
 
+        public string UpdateAccountText => Constants.TextConstants.ButtonText_UpdateAccount;
+
         public IMvxAsyncCommand GoToAccountCountryCommand { get; }
 
         public IMvxAsyncCommand GoToAccountGeoRegionCommand { get; }

@@ -23,6 +23,20 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private string _otherPhoneNumber;
 
+        /// <summary>
+        /// The other phone number shown in the modal's text field.
+        /// </summary>
+        public string Cell
+        {
+            get => _otherPhoneNumber;
+            set => _otherPhoneNumber = value;
+        }
+
+        /// <summary>
+        /// The app's texts by key, for the modal's field label.
+        /// </summary>
+        public Services.CultureResourceProvider LocalizedStrings => Services.CultureResourceProvider.OtherProvider;
+
         public sealed override string CancelButtonText => Strings.Update_Other_Phone_Do_Not_Add_Button_Label;
 
         protected sealed override string TitleLocalizationResource => Strings.Update_Other_Phone_Title_Label;

@@ -9,6 +9,10 @@ using Microsoft.AppCenter.Analytics;
 using MvvmCross.ViewModels;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
+using PrisaLix.Mobile.Core.Services;
 
 
 namespace PrisaLix.Mobile.Core.ViewModels
@@ -99,6 +103,34 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 CancelOption = new InteractionDialogAnswer { Text = LocalizationResources.Cancel, OptionResult = DialogOptionResult.CANCEL },
                 Callback = ConfirmMarkUrgent_OnUserResponse
             });
+        }
+
+        /// <summary>
+        /// Sets up the chat SDK when needed and opens the conversation.
+        /// </summary>
+        public Task ConfigureAndShowWelraRaChatAsync(string userAgent, string deviceInformation, IWelraRaMessagingService welraRa) => welraRa.RequestMessagingClient();
+
+        /// <summary>
+        /// Offers the conversation's options; each one asks for confirmation before it acts.
+        /// </summary>
+        public async Task RequestOptionsMenuAsync(CancellationToken cancellationToken)
+        {
+            var clearHistory = GetTextFromResource("Alert_Button_Clear");
+            var resolve = GetTextFromResource(nameof(LocalizationResources.Resolve));
+            var markUrgent = GetTextFromResource(nameof(LocalizationResources.Mark_Urgent));
+            var choice = await UserDialogs.Instance.ActionSheetAsync(null, GetTextFromResource(nameof(LocalizationResources.Cancel)), null, cancellationToken, clearHistory, resolve, markUrgent);
+            if (choice == clearHistory)
+            {
+                ShowClearHistoryConfirmation();
+            }
+            else if (choice == resolve)
+            {
+                ShowMarkResolvedConfirmation();
+            }
+            else if (choice == markUrgent)
+            {
+                ShowMarkUrgentConfirmation();
+            }
         }
 
         #region Private Methods

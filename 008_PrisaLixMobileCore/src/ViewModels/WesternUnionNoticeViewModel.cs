@@ -4,6 +4,7 @@ using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -45,6 +46,23 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public bool IsForDebitPayment => !_isForManageDebitCards;
 
+        /// <summary>
+        /// The notice's texts, set in Prepare for the flow it was opened for.
+        /// </summary>
+        public WesternUnionNoticeCompletion Completion { get; private set; }
+
+        /// <summary>
+        /// A message this long does not fit one line, so the labels wrap instead of truncating.
+        /// </summary>
+        private const int SinglelineCharacterCount = 40;
+
+        public bool ExceedsSinglelineCharacterCount => Completion != null
+            && ((Completion.HeaderMessage?.Length ?? 0) > SinglelineCharacterCount
+                || (Completion.PaymentMessage?.Length ?? 0) > SinglelineCharacterCount
+                || (Completion.ContinueMessage?.Length ?? 0) > SinglelineCharacterCount);
+
+        public string DontShowMessage => TextConstants.Text_DoNotShowAgainMessage;
+
         public InputValidatableObject<bool> HideNoticeNextTime
         {
             get { return _hideNoticeNextTime; }
@@ -67,6 +85,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
             IsDebitFeeVisible = parameter.ShowDebitFee;
             HideNoticeNextTime = parameter.HideNoticeNextTime;
             IsForManageDebitCards = parameter.IsForManageDebitCards;
+            Completion = new WesternUnionNoticeCompletion
+            {
+                Header = TextConstants.Text_DebitProcessingHeader,
+                HeaderMessage = TextConstants.Text_DebitTransferFee,
+                ShowPayment = IsForDebitPayment,
+                PaymentMessage = TextConstants.Text_PaymentDraftedMessage,
+                ContinueMessage = IsForDebitPayment ? TextConstants.Text_DebitContinueMessage : TextConstants.Text_DebitContinueManageDebitCardsMessage,
+            };
 
             OnHideNoticeNextTimeCheckedCommand = new MvxCommand<bool>(OnHideNoticeChecked);
             // The command is built in Prepare because it reads state set there; it is async void

@@ -503,6 +503,11 @@ namespace Foundation
             return path == null ? null : NSUrl.FromFilename(path);
         }
 
+        public NSUrl GetUrlForResource(string name, string fileExtension, string subdirectory)
+        {
+            return GetUrlForResource(string.IsNullOrEmpty(subdirectory) ? name : Path.Combine(subdirectory, name), fileExtension);
+        }
+
         public NSObject ObjectForInfoDictionary(string key)
         {
             return InfoDictionary[key];

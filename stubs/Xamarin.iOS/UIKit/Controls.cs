@@ -917,6 +917,12 @@ namespace UIKit
 
         public virtual UIImage HighlightedImage { get; set; }
 
+        /// <summary>
+        /// The address of an image the view shows once downloaded (the screens bind it); nothing is
+        /// drawn here, so the address is kept and the current image stays.
+        /// </summary>
+        public virtual string DownloadsImageFromUri { get; set; }
+
         public virtual bool Highlighted { get; set; }
 
         public virtual UIImage[] AnimationImages { get; set; }

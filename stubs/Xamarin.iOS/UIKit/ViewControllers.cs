@@ -184,6 +184,8 @@ namespace UIKit
 
         public virtual UIModalPresentationStyle ModalPresentationStyle { get; set; } = UIModalPresentationStyle.FullScreen;
 
+        public virtual bool ModalPresentationCapturesStatusBarAppearance { get; set; }
+
         public virtual UIModalTransitionStyle ModalTransitionStyle { get; set; }
 
         public virtual bool ModalInPresentation { get; set; }

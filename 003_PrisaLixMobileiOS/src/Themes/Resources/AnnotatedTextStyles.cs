@@ -11,6 +11,26 @@ namespace PrisaLix.Mobile.iOS.Themes.Resources
         const int _bodySize = 16;
         const int _largeSize = 20;
 
+        public AnnotatedTextStyles()
+        {
+        }
+
+        /// <summary>
+        /// Body text of the given size, colour and alignment.
+        /// </summary>
+        public AnnotatedTextStyles(nfloat fontSize, UIColor color, NSTextAlignment alignment)
+        {
+            FontSize = fontSize;
+            Color = color;
+            Alignment = alignment;
+        }
+
+        public nfloat FontSize { get; } = _bodySize;
+
+        public UIColor Color { get; }
+
+        public NSTextAlignment Alignment { get; }
+
         public UIFont BodyFontMedium => UIFont.FromName(FontFileNames.MarkProMedium, _bodySize);
 
         public UIFont BoldBodyFontLarge => UIFont.FromName(FontFileNames.MarkProBold, _largeSize);

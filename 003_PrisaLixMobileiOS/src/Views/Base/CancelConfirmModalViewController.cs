@@ -31,6 +31,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         public UITextView BodyLabel;
         public PaddedButton ConfirmButton;
         public PaddedButton CancelButton;
+        public BorderedTextField ContentTextField;
         
         protected override bool ScreenDisplaysLiveChatIcon => false;
         protected sealed override bool UseScrollViewForEntireView => true;
@@ -40,6 +41,14 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             base.CreateView();
             // Hides the system back button; the close button set by the modal base is the way out.
             NavigationItem.SetHidesBackButton(true, false);
+            // The modal's parts, top to bottom: the content stack, the body text and the buttons.
+            MainStackView = new StackView();
+            BodyLabel = new UITextView { Editable = false };
+            ConfirmButton = new PaddedButton();
+            CancelButton = new PaddedButton();
+            View.AddSubviews(MainStackView, BodyLabel, ConfirmButton, CancelButton);
+            // The text field a modal that asks for a value (a phone number) sets up and binds.
+            ContentTextField = new BorderedTextField();
         }
 
         protected override void CreateConstraints()

@@ -17,6 +17,14 @@ namespace PrisaLix.Mobile.iOS.Views.Base
     public sealed class ModalWebViewController : BaseWebViewController<BaseWebViewModel>, IMvxOverridePresentationAttribute
     {
         /// <summary>
+        /// The page loads once, when the view is made.
+        /// </summary>
+        public ModalWebViewController()
+        {
+            LoadWebViewContentOnCreateView = true;
+        }
+
+        /// <summary>
         /// Shown full screen as a modal inside its own navigation controller, which gives it the
         /// bar for the Back button.
         /// </summary>

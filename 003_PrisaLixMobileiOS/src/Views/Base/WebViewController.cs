@@ -16,6 +16,14 @@ namespace PrisaLix.Mobile.iOS.Views.Base
     public sealed class WebViewController : BaseWebViewController<WebViewModel>
     {
         /// <summary>
+        /// The page loads once, when the view is made.
+        /// </summary>
+        public WebViewController()
+        {
+            LoadWebViewContentOnCreateView = true;
+        }
+
+        /// <summary>
         /// Sealed off so this web page never shows the live chat icon.
         /// </summary>
         protected sealed override bool ScreenDisplaysLiveChatIcon => false;

@@ -97,10 +97,11 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         }
 
         /// <summary>
-        /// Write-only. It takes the API Account model directly, not an MvvmCross view model.
+        /// It takes the API Account model directly, not an MvvmCross view model.
         /// </summary>
         public Account ViewModel
         {
+            get => _account;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _account = value; UpdateView(); }
         }

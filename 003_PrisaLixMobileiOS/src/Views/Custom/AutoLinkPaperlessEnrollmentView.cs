@@ -15,7 +15,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// <summary>
     /// Paperless enrollment section with a select-all switch and a table of linked vehicles.
     /// </summary>
-    public sealed class AutoLinkPaperlessEnrollmentView : BaseStackView<AutoLinkPaperlessEnrollmentData>
+    public sealed partial class AutoLinkPaperlessEnrollmentView : BaseStackView<AutoLinkPaperlessEnrollmentData>
     #pragma warning restore RCS1046 // Async suffix on async methods
     {
         #pragma warning disable RCS1169

@@ -25,12 +25,9 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         private ICommand clickCommand;
         private string _imageFileName;
 
-        /// <summary>
-        /// Write-only; the command can be set, for example by a binding, but not read back through
-        /// this property.
-        /// </summary>
         public ICommand ClickCommand
         {
+            get => clickCommand;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { clickCommand = value; }
         }

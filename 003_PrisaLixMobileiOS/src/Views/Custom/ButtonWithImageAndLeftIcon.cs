@@ -47,6 +47,11 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             Lines = 0,
         };
 
+        /// <summary>
+        /// The title label, by the name the screens bind.
+        /// </summary>
+        public UILabel Label => TitleLabel;
+
         private readonly UIGestureRecognizer ButtonGesture;
 
         private System.Windows.Input.ICommand _clickCommand;

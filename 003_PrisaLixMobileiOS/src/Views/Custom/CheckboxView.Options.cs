@@ -17,5 +17,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// The checkbox's text.
         /// </summary>
         public PaddedTextView TitleLabel => TextView;
+
+        public PaddedTextView Label => TextView;
     }
 }

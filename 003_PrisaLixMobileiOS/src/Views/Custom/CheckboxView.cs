@@ -29,6 +29,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// </summary>
         public bool Checked
         {
+            get => _checked;
             set
             {
                 if (value != _checked)
@@ -44,7 +45,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             set { _selectionChangedCommand = value; }
         }
 
-        public CheckboxView() : base() { }
+        public CheckboxView() : this(null, null) { }
         public CheckboxView(string switchAccessibility, string textAccessibilityID) : base()
         {
             CheckboxImageView.AccessibilityIdentifier = switchAccessibility;
@@ -88,7 +89,14 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             SetStateImage();
 
             _selectionChangedCommand?.Execute(_checked);
+            OnToggledByUser();
+            CheckedChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// Raised when a tap flips the state, so a binding can carry the new value back.
+        /// </summary>
+        public event EventHandler CheckedChanged;
         /// <summary>
         /// The image shrinks, swaps, then scales back up after 400 ms.
         /// </summary>

@@ -35,6 +35,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         public ICommand ClickCommand
         {
+            get => _clickCommand;
             set { _clickCommand = value; }
         }
 
@@ -69,6 +70,35 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             AccessibilityIdentifier = accessibilityId;
         }
 
+        /// <summary>
+        /// A tile showing a title with a subtitle under it.
+        /// </summary>
+        public ChoiceItemView(string title, string subtitle) : this(new ChoiceItemViewData(title, null, false) { Description = subtitle })
+        {
+            NameLabel.Text = title;
+            SubtitleLabel.Text = subtitle;
+        }
+
+        public UILabel SubtitleLabel = new UILabel
+        {
+            TextAlignment = UITextAlignment.Center,
+            Lines = 0
+        };
+
+        public UIImageView IconImageView = new UIImageView
+        {
+            ContentMode = UIViewContentMode.ScaleAspectFit
+        };
+
+        /// <summary>
+        /// The icon shown at the tile's leading edge.
+        /// </summary>
+        public UIImage IconImage
+        {
+            get => IconImageView.Image;
+            set => IconImageView.Image = value;
+        }
+
         // This function is overridden to add a touch gesture to the view when it is added to the screen
         public sealed override void WillMoveToSuperview(UIView newsuper)
         {
@@ -89,7 +119,9 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         protected sealed override void CreateView()
         {
             AddSubview(SelectedIcon);
+            AddSubview(IconImageView);
             AddSubview(NameLabel);
+            AddSubview(SubtitleLabel);
 
             // Tiles are at least 100 pt tall.
             this.SetMinimumHeightConstraint(100);
@@ -109,6 +141,12 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             NameLabel.AutoPinEdge(ALEdge.Left, ALEdge.Left, this);
             NameLabel.AutoPinEdge(ALEdge.Right, ALEdge.Right, this);
             NameLabel.AutoPinEdge(ALEdge.Top, ALEdge.Top, this);
+
+            IconImageView.AutoPinEdge(ALEdge.Left, ALEdge.Left, this, 16);
+            IconImageView.AutoPinEdge(ALEdge.Top, ALEdge.Top, this, 16);
+            SubtitleLabel.AutoPinEdge(ALEdge.Top, ALEdge.Bottom, NameLabel);
+            SubtitleLabel.AutoPinEdge(ALEdge.Left, ALEdge.Left, this);
+            SubtitleLabel.AutoPinEdge(ALEdge.Right, ALEdge.Right, this);
         }
 
         /// <summary>

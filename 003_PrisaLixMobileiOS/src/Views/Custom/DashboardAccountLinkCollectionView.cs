@@ -7,7 +7,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     public sealed partial class DashboardAccountLinkCollectionView : UICollectionView, IViewSendsOverlay
     {
         /// <summary>
-        /// Never assigned in the shown code.
+        /// The cards' source, made in the constructor.
         /// </summary>
         public readonly MvxCollectionViewSource CollectionViewSource;
         private bool _sendsTop;

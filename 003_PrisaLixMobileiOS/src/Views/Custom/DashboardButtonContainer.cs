@@ -10,7 +10,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// Button centred over two half-height background views. Each half can be repainted to match a
     /// neighbouring view, so the button appears to straddle the edge between two areas.
     /// </summary>
-    public sealed class DashboardButtonContainer : UIView, IViewReceivesOverlay
+    public sealed partial class DashboardButtonContainer : UIView, IViewReceivesOverlay
     {
         public readonly PaddedButton Button = new PaddedButton();
         protected BorderedView TopHalfBackgroundView;

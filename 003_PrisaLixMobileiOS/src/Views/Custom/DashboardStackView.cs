@@ -10,6 +10,16 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// </summary>
     public sealed class DashboardStackView : UIStackView
     {
+        public DashboardStackView()
+        {
+            Axis = UILayoutConstraintAxis.Vertical;
+        }
+
+        /// <summary>
+        /// Adds the view below the ones added before it.
+        /// </summary>
+        public void AddToLayout(UIView view) => AddArrangedSubview(view);
+
         public sealed override void LayoutSubviews()
         {
             base.LayoutSubviews();

@@ -9,6 +9,11 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         private DateTimeOffset? _maxDate;
 
         /// <summary>
+        /// Raised when the user turns the wheel to another day, so a Date binding is two-way.
+        /// </summary>
+        public event EventHandler DateChanged;
+
+        /// <summary>
         /// The picked date; setting it moves the picker to that day.
         /// </summary>
         public DateTimeOffset Date
@@ -55,6 +60,14 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// Closes the picker.
         /// </summary>
         public void HandleDissmissTapped()
+        {
+            Hidden = true;
+        }
+
+        /// <summary>
+        /// The AutoPay start-date form: the picker starts closed and its screen opens it.
+        /// </summary>
+        public void UpdatePickerForAutoPay()
         {
             Hidden = true;
         }

@@ -48,6 +48,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             // not checked here.
             var dtv = new DateTimeOffset((DateTime)((UIDatePicker)sender).Date);
             _selectedDate = dtv;
+            DateChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public sealed override void MovedToSuperview()

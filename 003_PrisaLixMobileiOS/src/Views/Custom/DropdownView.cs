@@ -1,11 +1,14 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Input;
 using System.Runtime.CompilerServices;
 using System;
 using System.Timers;
 using CoreAnimation;
 using CoreGraphics;
 using Foundation;
+using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.iOS.Sources;
 using UIKit;
 
@@ -30,6 +33,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         public IEnumerable ItemsSource
         {
+            get => _itemsSource;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _itemsSource = value; ((DropdownViewSource)DropdownTableView.Source).ItemsSource = value; UpdateDropdownHeight(); }
         }
@@ -39,6 +43,105 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// hide.
         /// </summary>
         public event EventHandler<bool> VisibilityChanged;
+
+        /// <summary>
+        /// The heading above the list's rows.
+        /// </summary>
+        public UILabel AccountsNameLabel;
+
+        /// <summary>
+        /// The account the list's row stands for; LoadCarDisplayElements shows it.
+        /// </summary>
+        public string AccountName { get; set; }
+
+        /// <summary>
+        /// Run with the picked item when a row is picked (a dropdown item gives its value).
+        /// </summary>
+        public ICommand InvokeOnCommand { get; set; }
+
+        /// <summary>
+        /// The picked item.
+        /// </summary>
+        public object Selected { get; set; }
+
+        /// <summary>
+        /// Under the rows; runs DidSelectCleaerCommand, which clears the choice.
+        /// </summary>
+        public UIButton ClearButton;
+
+        public ICommand DidSelectCleaerCommand { get; set; }
+
+        /// <summary>
+        /// While false the list does not open.
+        /// </summary>
+        public bool IsExpandable { get; set; } = true;
+
+        /// <summary>
+        /// Run with the new visibility each time the list shows or hides.
+        /// </summary>
+        public ICommand IsOpenChanged { get; set; }
+
+        private NSLayoutConstraint _heightConstraint;
+        private UIColor _borderColor;
+        private bool _isVisible;
+
+        /// <summary>
+        /// Whether the list is open or opening (it stays on screen while it fades out).
+        /// </summary>
+        public bool IsVisible
+        {
+            get => _isVisible;
+            set => ShowHide(value);
+        }
+
+        /// <summary>
+        /// The height that shows every row.
+        /// </summary>
+        public nfloat PreferredHeight => (_itemsSource?.Cast<object>().Count() ?? 0) * DropdownTableView.EstimatedRowHeight;
+
+        public UIColor BackgroundColors
+        {
+            get => BackgroundColor;
+            set
+            {
+                BackgroundColor = value;
+                DropdownTableView.BackgroundColor = value;
+            }
+        }
+
+        public UIColor BorderColors
+        {
+            get => _borderColor;
+            set
+            {
+                _borderColor = value;
+                Layer.BorderColor = value?.CGColor;
+                Layer.BorderWidth = 1;
+            }
+        }
+
+        /// <summary>
+        /// Fixes the list's height (0 folds it away).
+        /// </summary>
+        public void Height(nfloat height)
+        {
+            if (_heightConstraint == null)
+            {
+                TranslatesAutoresizingMaskIntoConstraints = false;
+                _heightConstraint = HeightAnchor.ConstraintEqualTo(height);
+                _heightConstraint.Active = true;
+            }
+
+            _heightConstraint.Constant = height;
+        }
+
+        /// <summary>
+        /// Shows the account's row.
+        /// </summary>
+        public void LoadCarDisplayElements()
+        {
+            ItemsSource = new[] { AccountName };
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DropdownView()
@@ -50,6 +153,11 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         private void init()
         {
             DropdownTableView = new DropdownTableView();
+            AccountsNameLabel = new UILabel();
+            DropdownTableView.TableHeaderView = AccountsNameLabel;
+            ClearButton = new UIButton();
+            ClearButton.TouchUpInside += (sender, e) => DidSelectCleaerCommand?.Execute(null);
+            DropdownTableView.TableFooterView = ClearButton;
             var source = new DropdownViewSource(DropdownTableView);
             source.SelectedItemChanged += DropdownViewSource_SelectedItemChanged;
             DropdownTableView.Source = source;
@@ -136,6 +244,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DropdownViewSource_SelectedItemChanged(object sender, EventArgs e)
         {
+            Selected = ((DropdownViewSource)sender).SelectedItem;
+            InvokeOnCommand?.Execute(Selected is DropdownItem item ? item.Value : Selected);
             // The list closes a moment after a pick, so the selection shows first.
             ShowHide(false, true);
         }
@@ -181,15 +291,21 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Show(bool withDelay)
         {
+            if (!IsExpandable)
+            {
+                return;
+            }
             if (withDelay)
             {
                 DoActionOnDelay(s => ShowHide(s), true);
                 return;
             }
+            _isVisible = true;
             Hidden = false;
             Superview?.BringSubviewToFront(this);
             UIView.Animate(ANIMATION_DURATION_MSSECS, () => Alpha = 1);
             VisibilityChanged?.Invoke(this, true);
+            IsOpenChanged?.Execute(true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -200,8 +316,10 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                 DoActionOnDelay(s => ShowHide(s), false);
                 return;
             }
+            _isVisible = false;
             UIView.Animate(ANIMATION_DURATION_MSSECS, () => Alpha = 0, () => Hidden = true);
             VisibilityChanged?.Invoke(this, false);
+            IsOpenChanged?.Execute(false);
         }
     }
 }

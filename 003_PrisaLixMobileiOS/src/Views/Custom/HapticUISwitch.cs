@@ -11,6 +11,22 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     {
         public IHapticEngine _hapticEngine;
 
+        /// <summary>
+        /// Run with the new On state each time the user changes the switch.
+        /// </summary>
+        public System.Windows.Input.ICommand Command { get; set; }
+
+        public HapticUISwitch()
+        {
+            ValueChanged += (sender, e) =>
+            {
+                if (Command?.CanExecute(On) == true)
+                {
+                    Command.Execute(On);
+                }
+            };
+        }
+
         public override void WillMoveToSuperview(UIView newsuper)
         {
             base.WillMoveToSuperview(newsuper);

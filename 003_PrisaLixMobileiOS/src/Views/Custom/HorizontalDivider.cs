@@ -27,6 +27,15 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             ParentedViews.AddTo(this, null, null, parent);
         }
 
+        /// <summary>
+        /// The space kept around the line.
+        /// </summary>
+        public UIEdgeInsets ContainerMargins
+        {
+            get => View.LayoutMargins;
+            set => View.LayoutMargins = value;
+        }
+
         private void Setup()
         {
             TopPadding = GeneralStyle.WhitespaceDefaultMargin;

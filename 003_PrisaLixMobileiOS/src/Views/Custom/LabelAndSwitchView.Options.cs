@@ -12,6 +12,14 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         }
 
         /// <summary>
+        /// The height of the switch in points; the switch is scaled from its standard 31 points.
+        /// </summary>
+        public nfloat IconSize
+        {
+            set => Switch.Transform = CoreGraphics.CGAffineTransform.MakeScale(value / 31, value / 31);
+        }
+
+        /// <summary>
         /// How opaque the row is: 1 shows it fully, less greys it out.
         /// </summary>
         public float Opacity

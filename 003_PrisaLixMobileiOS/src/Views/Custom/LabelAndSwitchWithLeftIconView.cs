@@ -1,3 +1,4 @@
+using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.Core;
 using PrisaLix.Mobile.iOS.Constants;
 using PrisaLix.Mobile.iOS.Views.Base.Bindable;
@@ -31,6 +32,57 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             Switch.AccessibilityIdentifier = rightToggleAccessibilityID;
             CreateView();
         }
+
+        /// <summary>
+        /// Identified by the accessibility id only; the label's text is bound.
+        /// </summary>
+        public LabelAndSwitchWithLeftIconView(string accessibilityID) : base(accessibilityID)
+        {
+            CreateView();
+        }
+
+        public bool Visible
+        {
+            get => !Hidden;
+            set => Hidden = !value;
+        }
+
+        /// <summary>
+        /// A row that is not enabled keeps its look but its switch cannot be changed.
+        /// </summary>
+        public bool Enabled
+        {
+            get => Switch.Enabled;
+            set => Switch.Enabled = value;
+        }
+
+        /// <summary>
+        /// The opacity of the parts the user reads and touches (the label and the switch).
+        /// </summary>
+        public nfloat IntractableLabelOpacity
+        {
+            get => Label.Alpha;
+            set
+            {
+                Label.Alpha = value;
+                Switch.Alpha = value;
+            }
+        }
+
+        /// <summary>
+        /// The row's height as the reference view's width divided by the scale.
+        /// </summary>
+        public FluentLayout WithScaledHeight(UIView reference, float scale) => this.Height().EqualTo(reference.Width()).Times(1f / scale);
+
+        /// <summary>
+        /// Keeps the row at least as tall as the smallest comfortable touch target.
+        /// </summary>
+        public void SetTouchableHeight()
+        {
+            HeightAnchor.ConstraintGreaterThanOrEqualTo(TouchableHeight).Active = true;
+        }
+
+        private const float TouchableHeight = 44;
 
         private void CreateView()
         {

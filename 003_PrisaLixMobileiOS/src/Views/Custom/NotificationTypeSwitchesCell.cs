@@ -169,13 +169,13 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// </summary>
         private void CreateConstraints()
         {
-            var topSeparator = new HorizontalDivider();
+            var topSeparator = new HorizontalDivider("TopSeparator");
             AddSubview(topSeparator);
 
-            var middleSeparator = new HorizontalDivider();
+            var middleSeparator = new HorizontalDivider("MiddleSeparator");
             AddSubview(middleSeparator);
 
-            var lowerSeparator = new HorizontalDivider();
+            var lowerSeparator = new HorizontalDivider("LowerSeparator");
             AddSubview(lowerSeparator);
 
             // Full and zero heights for each switch row, kept in fields so a row can collapse.

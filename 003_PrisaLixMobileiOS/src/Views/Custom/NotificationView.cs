@@ -111,6 +111,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             // Spacing between the label and the link button.
             ContentStackView.Spacing = 5;
 
+            NotificationLabel = new LabelWithLeftIcon((UIImage)null, false, false);
             NotificationLabelSubtext = new PaddedTextView(AssetHelper.GetLabel(LabelAssetIds.NotifierTutorial));
 
             DismissButton = new PaddedButton(AccessibilityIdConstants.NotificationViewDismissButton);

@@ -24,15 +24,123 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             private ButtonWithImage _westernUnionCashButton;
             private ButtonWithImage _westernUnionCreditCardButton;
 
-            public OptionalPaymentControlsView() { }
-            private void Initialize() { }
-            private void CreateMailView() { }
-            private void CreatePhoneView() { }
-            private void CreateCashView() { }
-            private void CreateCreditCardView() { }
-            private void AddViewsToContentStack() { }
-            protected void CreateConstraints() { }
-            protected void CreateBindings() { }
+            private UIEdgeInsets _horizontalDividerTopMargins;
+            private UIEdgeInsets _horizontalDividerBottomMargins;
+
+            /// <summary>
+            /// The line above the options.
+            /// </summary>
+            public readonly HorizontalDivider HorizontalDivider = new HorizontalDivider();
+
+            public UIEdgeInsets HorizontalDividerContainerMargins
+            {
+                get => HorizontalDivider.ContainerMargins;
+                set => HorizontalDivider.ContainerMargins = value;
+            }
+
+            /// <summary>
+            /// Space above the line (its Top).
+            /// </summary>
+            public UIEdgeInsets HorizontalDividerTopMargins
+            {
+                get => _horizontalDividerTopMargins;
+                set { _horizontalDividerTopMargins = value; HorizontalDivider.TopPadding = value.Top; }
+            }
+
+            /// <summary>
+            /// Space below the line (its Bottom).
+            /// </summary>
+            public UIEdgeInsets HorizontalDividerBottomMargins
+            {
+                get => _horizontalDividerBottomMargins;
+                set { _horizontalDividerBottomMargins = value; HorizontalDivider.BottomPadding = value.Bottom; }
+            }
+
+            /// <summary>
+            /// Margins of the stack the options sit in.
+            /// </summary>
+            public UIEdgeInsets WorkoutSpaceStackViewHorizontalMargins
+            {
+                get => LayoutMargins;
+                set { LayoutMargins = value; LayoutMarginsRelativeArrangement = true; }
+            }
+
+            /// <summary>
+            /// The options run the commands of the OptionalPaymentControlsModel set as DataContext.
+            /// </summary>
+            public OptionalPaymentControlsView()
+            {
+                Initialize();
+                CreateMailView();
+                CreatePhoneView();
+                CreateCashView();
+                CreateCreditCardView();
+                AddViewsToContentStack();
+                CreateConstraints();
+                CreateBindings();
+            }
+
+            private void Initialize()
+            {
+                Axis = UILayoutConstraintAxis.Vertical;
+                _spacerView = new UIView();
+            }
+
+            private void CreateMailView()
+            {
+                _mailLabel = new PaddedLabel { Text = Core.Localization.Localizer.GetString("PageTitles_MailPayment"), Lines = 0 };
+                _regularPaymentButton = new ButtonWithImage { Title = Core.Localization.Localizer.GetString("SendCheckByMail") };
+                _paymentBalanceButton = new ButtonWithImage { Title = Core.Localization.Localizer.GetString("Text-MailingAddressHeader") };
+            }
+
+            private void CreatePhoneView()
+            {
+                _phoneFeeLabel = new PaddedLabel { Text = Core.Constants.TextConstants.Text_PhoneFee, Lines = 0 };
+                _automatedPhoneSystemButton = new ButtonWithImage { Title = Core.Localization.Localizer.GetString("AutomatedPhone") };
+                _agentAssistedButton = new ButtonWithImage { Title = Core.Localization.Localizer.GetString("PageTitles_PhonePayment") };
+            }
+
+            private void CreateCashView()
+            {
+                _cashFeeLabel = new PaddedLabel { Text = Core.Constants.TextConstants.Text_CashFee, Lines = 0 };
+                _westernUnionCashButton = new ButtonWithImage { Title = Core.Localization.Localizer.GetString("WesternUnion") };
+                _moneyGramCashButton = new ButtonWithImage { Title = Core.Localization.Localizer.GetString("MoneyGram") };
+            }
+
+            private void CreateCreditCardView()
+            {
+                _creditCardFeeLabel = new PaddedLabel { Text = Core.Constants.TextConstants.Text_CreditCardFee, Lines = 0 };
+                _westernUnionCreditCardButton = new ButtonWithImage { Title = Core.Localization.Localizer.GetString("WesternUnion") };
+                _moneyGramCreditCardButton = new ButtonWithImage { Title = Core.Localization.Localizer.GetString("MoneyGram") };
+            }
+
+            private void AddViewsToContentStack()
+            {
+                foreach (var view in new UIView[] { HorizontalDivider, _mailLabel, _regularPaymentButton, _paymentBalanceButton, _phoneFeeLabel, _automatedPhoneSystemButton, _agentAssistedButton,
+                    _cashFeeLabel, _westernUnionCashButton, _moneyGramCashButton, _creditCardFeeLabel, _westernUnionCreditCardButton, _moneyGramCreditCardButton, _spacerView })
+                {
+                    AddArrangedSubview(view);
+                }
+            }
+
+            protected void CreateConstraints()
+            {
+                this.AddConstraints(_spacerView.Height().EqualTo(16));
+            }
+
+            protected void CreateBindings()
+            {
+                var set = this.CreateBindingSet<OptionalPaymentControlsView, Core.Models.OptionalPaymentControlsModel>();
+                set.Bind(_regularPaymentButton).For(v => v.ClickCommand).To(m => m.GoToMailRegularPaymentCommand);
+                set.Bind(_paymentBalanceButton).For(v => v.ClickCommand).To(m => m.GoToMailPaymentBalanceCommand);
+                set.Bind(_automatedPhoneSystemButton).For(v => v.ClickCommand).To(m => m.GoToPhoneAutomatedCommand);
+                set.Bind(_agentAssistedButton).For(v => v.ClickCommand).To(m => m.GoToPhoneAgentAssistedCommand);
+                set.Bind(_westernUnionCashButton).For(v => v.ClickCommand).To(m => m.GoToCashWesternUnionCommand);
+                set.Bind(_moneyGramCashButton).For(v => v.ClickCommand).To(m => m.GoToCashMoneyGramCommand);
+                set.Bind(_westernUnionCreditCardButton).For(v => v.ClickCommand).To(m => m.GoToCreditCardWesternUnionCommand);
+                set.Bind(_moneyGramCreditCardButton).For(v => v.ClickCommand).To(m => m.GoToCreditCardMoneyGramCommand);
+                set.Apply();
+            }
         }
         /// <summary>
         /// Stack of notification views fed from an observable collection of items; raises
@@ -108,9 +216,67 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             private WalletFullWidthView _secondPaymentMethod;
             private UIView _spacerView;
 
-            public WalletControlsView() { }
-            private void CreateView() { }
-            protected void CreateConstraints() { }
-            protected void CreateBindings() { }
+            /// <summary>
+            /// The button that adds a payment method.
+            /// </summary>
+            public ButtonWithImage AddPaymentButton => _addPaymentMethod;
+
+            /// <summary>
+            /// The button that opens the saved payment methods.
+            /// </summary>
+            public ButtonWithImage ViewPaymentWalletButton => _savedPaymentMethods;
+
+            /// <summary>
+            /// The wallet section's state; the controls bind to it.
+            /// </summary>
+            public Core.Models.WalletControlsModel ViewModel
+            {
+                get => DataContext as Core.Models.WalletControlsModel;
+                set => DataContext = value;
+            }
+
+            public WalletControlsView()
+            {
+                CreateView();
+                CreateConstraints();
+                CreateBindings();
+            }
+
+            private void CreateView()
+            {
+                Axis = UILayoutConstraintAxis.Vertical;
+                _firstPaymentMethod = new WalletFullWidthView();
+                _firstPaymentInlineValidationView = new InlineValidationView();
+                _secondPaymentMethod = new WalletFullWidthView();
+                _secondPaymentInlineValidationView = new InlineValidationView();
+                _addPaymentMethod = new ButtonWithImage { Title = Core.Localization.Localizer.GetString("AddBankOrDebitInfo") };
+                _savedPaymentMethods = new ButtonWithImage { Title = Core.Localization.Localizer.GetString("PageTitles_PaymentMethods") };
+                _spacerView = new UIView();
+                foreach (var view in new UIView[] { _firstPaymentMethod, _firstPaymentInlineValidationView, _secondPaymentMethod, _secondPaymentInlineValidationView, _addPaymentMethod, _savedPaymentMethods, _spacerView })
+                {
+                    AddArrangedSubview(view);
+                }
+            }
+
+            protected void CreateConstraints()
+            {
+                this.AddConstraints(_spacerView.Height().EqualTo(8));
+            }
+
+            protected void CreateBindings()
+            {
+                var set = this.CreateBindingSet<WalletControlsView, Core.Models.WalletControlsModel>();
+                set.Bind(_firstPaymentMethod).For(v => v.Visible()).To(m => m.FirstWalletVisible);
+                set.Bind(_firstPaymentMethod).For(v => v.ClickCommand).To(m => m.EditPaymentMethodCommand);
+                set.Bind(_firstPaymentInlineValidationView).For("ViewModel").To(m => m.FirstWallet);
+                set.Bind(_secondPaymentMethod).For(v => v.Visible()).To(m => m.SecondWalletVisible);
+                set.Bind(_secondPaymentMethod).For(v => v.ClickCommand).To(m => m.EditPaymentMethodCommand);
+                set.Bind(_secondPaymentInlineValidationView).For("ViewModel").To(m => m.SecondWallet);
+                set.Bind(_addPaymentMethod).For(v => v.Visible()).To(m => m.ShowAddPaymentMethod);
+                set.Bind(_addPaymentMethod).For(v => v.ClickCommand).To(m => m.GoToAddPaymentCommand);
+                set.Bind(_savedPaymentMethods).For(v => v.Visible()).To(m => m.ShowSavedPaymentMethods);
+                set.Bind(_savedPaymentMethods).For(v => v.ClickCommand).To(m => m.GoToPaymentMethodsCommand);
+                set.Apply();
+            }
         }
 }

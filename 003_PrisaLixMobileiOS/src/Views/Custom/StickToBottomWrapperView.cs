@@ -20,6 +20,14 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// </summary>
         public readonly UIView InnerView;
 
+        /// <summary>
+        /// A wrapper whose inner view is an empty view, for a screen that fills it later.
+        /// </summary>
+        public StickToBottomWrapperView()
+            : this(new UIView())
+        {
+        }
+
         public StickToBottomWrapperView(UIView innerView)
         {
             InnerView = innerView;

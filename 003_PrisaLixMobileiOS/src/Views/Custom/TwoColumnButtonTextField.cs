@@ -8,7 +8,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// Two-column row: a wrapping label on the left and a text field on the right, at least 70 pt
     /// tall.
     /// </summary>
-    public sealed class TwoColumnButtonTextField : BorderedView
+    public sealed partial class TwoColumnButtonTextField : BorderedView
     {
         private readonly UIStackView HorizontalStack = new UIStackView();
         public WhiteBackgroundLabel LeftLabel { get; private set; }
@@ -25,7 +25,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// ShowRightTextField needs the three-argument constructor, which creates RightTextField
         /// and builds the layout.
         /// </summary>
-        public TwoColumnButtonTextField() : base() { }
+        public TwoColumnButtonTextField() : base() { CreateButtonView(); }
         public TwoColumnButtonTextField(string accessibilityID, string leftLabelAccessibilityID, string rightValueAccessibilityID) : base()
         {
             AccessibilityIdentifier = accessibilityID;

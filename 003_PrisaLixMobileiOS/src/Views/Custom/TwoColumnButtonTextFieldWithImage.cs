@@ -8,7 +8,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// Tappable two-column row. A tap focuses the right text field when it is visible and runs
     /// ClickCommand.
     /// </summary>
-    public sealed class TwoColumnButtonTextFieldWithImage : BorderedView
+    public sealed partial class TwoColumnButtonTextFieldWithImage : BorderedView
     {
         private readonly UIStackView HorizontalStack = new UIStackView();
         public readonly WhiteBackgroundLabel LeftLabel = new WhiteBackgroundLabel();
@@ -104,6 +104,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             var rightStackView = new StackView(UILayoutConstraintAxis.Horizontal);
             rightStackView.AddArrangedSubview(RightTextField);
             rightStackView.AddArrangedSubview(ImageView);
+            rightStackView.AddArrangedSubview(Button);
+            rightStackView.AddArrangedSubview(HintLabel);
 
             HorizontalStack.AddArrangedSubview(rightStackView);
 

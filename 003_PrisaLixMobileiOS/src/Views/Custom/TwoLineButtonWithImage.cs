@@ -42,6 +42,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         public ICommand ClickCommand
         {
+            get => clickCommand;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { clickCommand = value; }
         }

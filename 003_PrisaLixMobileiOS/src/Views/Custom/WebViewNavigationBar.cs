@@ -20,6 +20,10 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         private PaddedButton _forwardButton;
         private Action _webViewLoadAction;
 
+        public UIView NavigationBar => _bottomNavStack;
+
+        public UIActivityIndicatorView LoadingSpinner { get; } = new UIActivityIndicatorView();
+
         public Action WebViewLoadAction
         {
             set => _webViewLoadAction = value;
@@ -67,6 +71,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             _navButtonViewGroup.SetContentHuggingPriority((float)UILayoutPriority.DefaultLow, UILayoutConstraintAxis.Horizontal);
 
             AddSubview(_bottomNavStack);
+            AddSubview(LoadingSpinner);
 
             _bottomNavStack.LeadingAnchor.ConstraintEqualTo(LeadingAnchor, MiviToAppStyle.SizeMedium).Active = true;
             _bottomNavStack.TrailingAnchor.ConstraintEqualTo(TrailingAnchor).Active = true;

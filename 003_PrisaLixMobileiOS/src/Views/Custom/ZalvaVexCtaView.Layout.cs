@@ -12,6 +12,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// </summary>
         private void Layout(ZalvaVexCtaModel model)
         {
+            _model = model;
             _redeemButton?.RemoveFromSuperview();
             _pointsBalanceButton?.RemoveFromSuperview();
 

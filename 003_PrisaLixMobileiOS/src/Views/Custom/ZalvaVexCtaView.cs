@@ -13,10 +13,11 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         private TwoLineButtonWithImage _pointsBalanceButton;
 
         /// <summary>
-        /// Setting the model calls Layout; there is no getter.
+        /// Setting the model calls Layout.
         /// </summary>
         public ZalvaVexCtaModel ViewModel
         {
+            get => _model;
             set => Layout(value);
         }
 

@@ -20,6 +20,15 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         bool ShowBottomNavigation { get; set; }
 
         /// <summary>
+        /// A local asset is a page bundled with the app, found by its asset type's name.
+        /// </summary>
+        string BundledContentFilename => LocalAssetType.ToString();
+
+        string BundledContentSubdirectory => null;
+
+        bool ClearExistingCookie => false;
+
+        /// <summary>
         /// Supplies the bearer token for authenticated web requests.
         /// </summary>
         string GetBearerToken();

@@ -191,6 +191,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
 
         public string DueOrScheduledDateText
         {
+            get => _dueOrScheduledDateText;
             set => SetProperty(ref _dueOrScheduledDateText, value);
         }
 

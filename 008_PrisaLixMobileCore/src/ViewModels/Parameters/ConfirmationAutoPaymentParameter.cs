@@ -60,6 +60,11 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
 
         public string MakeAndYear { get; set; }
 
+        /// <summary>
+        /// The vehicle's picture.
+        /// </summary>
+        public string ImageUrl { get; set; }
+
         public AccountState AccountState { get; set; }
 
         public bool IsPastDue { get; set; }

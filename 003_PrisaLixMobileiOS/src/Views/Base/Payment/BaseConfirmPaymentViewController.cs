@@ -354,10 +354,10 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         protected void BindMake(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Platforms.Ios.Views.IMvxIosView<TConfirmPaymentViewModel>, TConfirmPaymentViewModel> set)
         {
             // Hidden is the inverse of ShouldShowLogo, so a true flag shows the logo.
-            set.Bind(_makeLogo).For(i => i.Hidden).To(vm => vm.SelectedMake.ShouldShowLogo).InvertBoolean();
+            set.Bind(_makeLogo).For(i => i.Hidden).To(vm => vm.ShouldShowMakeLogo).InvertBoolean();
 
             // The value 1f goes to the converter as its parameter with the image path.
-            set.Bind(_makeLogo).For(p => p.Image).To(vm => vm.SelectedMake.ImagePath).WithConversion("ImageFilePathToBundle", 1f);
+            set.Bind(_makeLogo).For(p => p.Image).To(vm => vm.SelectedMake.BrandLogo).WithConversion("ImageFilePathToBundle", 1f);
 
             set.Bind(this).For(v => v.NavigationItem.Title).To(vm => vm.Title);
         }
@@ -375,7 +375,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void BindStatement(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Platforms.Ios.Views.IMvxIosView<TConfirmPaymentViewModel>, TConfirmPaymentViewModel> set, string localizationId)
         {
-            set.Bind(_statement).For(a => a.FirstText).To(vm => vm.SelectedMake.ShortName).WithConversion(LocalizationConstants.Conversion.LocalizedString, localizationId);
+            set.Bind(_statement).For(a => a.FirstText).To(vm => vm.SelectedMake.VehicleMake).WithConversion(LocalizationConstants.Conversion.LocalizedString, localizationId);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

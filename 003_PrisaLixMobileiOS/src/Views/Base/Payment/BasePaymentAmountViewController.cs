@@ -30,6 +30,14 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         protected PaddedButton _confirmButton;
         protected PaddedButton _submitButton;
         private StickToBottomWrapperView _speedPayLogoContainer;
+        protected PaddedLabel _maxAvailableAmountLabel;
+        protected readonly PaddedTextField _termsTextField = new PaddedTextField();
+
+        /// <summary>
+        /// The bindings of the fields, made when the fields are drawn and applied with the screen's
+        /// other bindings.
+        /// </summary>
+        protected MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentAmountViewModel>, TPaymentAmountViewModel> _paymentFieldsBindingSet;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void CreateBindings(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentAmountViewModel>, TPaymentAmountViewModel> set)
@@ -66,6 +74,9 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
             BindSelectAmount(set, LocalizationIds.PaymentAmount.SelectAmountLabel);
             BindOtherAmount(set, LocalizationIds.PaymentAmount.OtherAmountCoreInformationLabel);
             BindConfirm(set, LocalizationIds.PaymentAmount.ConfirmAmountLabel);
+
+            set.Apply();
+            _paymentFieldsBindingSet.Apply();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -107,8 +118,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
             set.Bind(_otherAmountRadio).For(a => a.Editor.Text).To(vm => vm.OtherAmount).WithConversion(LocalizationConstants.Conversion.NumberAsTwoDecimalString);
             set.Bind(_otherAmountRadio).For("IsEditorEnabled").To(vm => vm.IsOtherAmountSelected);
             set.Bind(_otherAmountRadio).For(a => a.CoreInformationLabel)
-                .To(vm => vm.ContractDetails.MinimumPaymentAmount)
-                .WithConversion(LocalizationConstants.Conversion.StringValueToLocalizedString, localizationId, $"{ViewModel.ContractDetails.PayoffAmount:F2}");
+                .To(vm => vm.MinAvailableAmount)
+                .WithConversion(LocalizationConstants.Conversion.StringValueToLocalizedString, localizationId, ViewModel.MaxAvailableAmount);
             set.Bind(_otherAmountRadio).For(a => a.RadioSelected).To(vm => vm.IsOtherAmountSelected);
         }
 
@@ -185,6 +196,9 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
             // Subclasses are expected to fill _fieldsStack before calling this; a null entry goes
             // straight into the stack.
             _mainContentStack?.RemoveFromSuperview();
+
+            _paymentFieldsBindingSet = this.CreateBindingSet<IMvxIosView<TPaymentAmountViewModel>, TPaymentAmountViewModel>();
+            _maxAvailableAmountLabel = new PaddedLabel();
 
             _mainContentStack = new StackView()
             {

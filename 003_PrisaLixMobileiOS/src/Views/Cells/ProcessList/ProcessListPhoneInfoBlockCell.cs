@@ -101,7 +101,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
                 // VehIdntDescr from BorrowerInformation.
                 set.Bind(CarText).For(ct => ct.Text)
                     .To(phc => phc.CarInformation.CurrentVehicle)
-                    .WithConversion(new VisibilityValueConverter(true), PrisaLixApi.Models.Responses.BorrowerInformation.VehIdntDescr);
+                    .WithConversion(new VisibilityValueConverter(true), Api.Models.Response.BorrowerInformation.VehIdntDescr);
 
                 // The account value uses the same converter, but with an empty-string parameter.
                 set.Bind(AccountText).For(at => at.Text)

@@ -23,9 +23,19 @@ namespace PrisaLix.Mobile.iOS.Views.Custom.PaymentBreakdown
 
         public IPaymentBreakdown ViewModel
         {
+            get => DataContext as IPaymentBreakdown;
             // Setting the view model replaces the DataContext, which rebinds every nested amount
             // view.
             set => DataContext = value;
+        }
+
+        /// <summary>
+        /// The space kept around the breakdown's rows.
+        /// </summary>
+        public UIKit.UIEdgeInsets ContainerMargins
+        {
+            get => StackLayoutMargins;
+            set => StackLayoutMargins = value;
         }
 
         protected sealed override void CreateView()

@@ -68,6 +68,29 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
 
         public BrandLogoType BrandLogoType { get; }
 
+        /// <summary>
+        /// The vehicle paid for; its brand logo and make head the confirmation.
+        /// </summary>
+        public Vehicle SelectedMake => PaymentAccount?.Vehicle;
+
+        public bool ShouldShowMakeLogo => !string.IsNullOrEmpty(SelectedMake?.BrandLogo);
+
+        /// <summary>
+        /// The amount option that was paid (the key the confirmation texts are chosen by).
+        /// </summary>
+        public string SelectedPaymentOption { get; protected set; }
+
+        public string PaymentAccessibilityID => Constants.ElementIDs.TotalAmountPaidValue;
+
+        public string PaymentDateAccessibilityID => Constants.ElementIDs.PaymentDateValue;
+
+        public string PaymentReturnText => Constants.TextConstants.ButtonText_ReturnToDashboard;
+
+        /// <summary>
+        /// The text shown beside the paperless promo's password anchor.
+        /// </summary>
+        public string ElectronicPasswordText { get; protected set; }
+
         protected BaseConfirmPaymentViewModel()
         {
             _goToDashboardCommand = new MvxCommand(() => PopToNativeRoot());

@@ -46,6 +46,20 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         protected virtual Task<bool> TryExitEarlyAsync() => Task.FromResult(true);
 
         public bool IsOtherAmountSelected => PaymentAmountSelection == AmountToPaySelection.OtherAmount;
+
+        /// <summary>
+        /// More than one amount is offered; it picks the select-amount label.
+        /// </summary>
+        public bool UserHasMultiplePayments { get; protected set; }
+
+        /// <summary>
+        /// The least and the most that may be paid, as shown beside the other-amount option.
+        /// </summary>
+        public virtual string MinAvailableAmount => null;
+
+        public virtual string MaxAvailableAmount => null;
+
+        public string PaymentAmountConfirmLabelText => PageResources.Alert_Button_Confirm;
         /// <summary>
         /// Throws if OtherAmount is null. Casting to int drops the fraction, so 0.50 counts as zero
         /// and keeps the button disabled.

@@ -27,6 +27,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         protected BasePaymentViewModel()
         {
             _paymentsMediator = Mvx.IoCProvider.Resolve<IPaymentsMediator>();
+            UpdatePaymentDateCommand = new MvxCommand<DateTimeOffset>(OnUpdatePaymentDate);
         }
 
         private Account _accountData;
@@ -58,6 +59,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         #region Properties
         public AccountPaymentDetails AccountPaymentDetails
         {
+            get => _accountPaymentDetails;
             set
             {
                 if (_accountPaymentDetails != value)
@@ -77,6 +79,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
 
         public ValidatableObject<decimal?> EnteredTotalAmountDue
         {
+            get => _enteredTotalAmountDue;
             set
             {
                 if (_enteredTotalAmountDue != value)
@@ -112,6 +115,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
 
         public ValidatableObject<Wallet> SelectedWallet
         {
+            get => _selectedWallet;
             set
             {
                 if (_selectedWallet != value)
@@ -139,6 +143,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
 
         public PaymentFrequencyType PaymentFrequency
         {
+            get => _paymentFrequency;
             set
             {
                 if (_paymentFrequency != value)
@@ -150,6 +155,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         }
         public DatePickerViewModel PaymentDatePicker
         {
+            get => _paymentDatePicker;
             set
             {
                 if (_paymentDatePicker != value)
@@ -205,6 +211,29 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         public bool IsPastDue => AccountState.Equals(AccountState.PastDue);
 
         /// <summary>
+        /// The kind of payment the screen makes; it picks the screen's tracking types.
+        /// </summary>
+        public bool IsTryNowPayment { get; protected set; }
+
+        public bool IsMakePayment { get; protected set; }
+
+        public bool IsFuturePayment { get; protected set; }
+
+        public string AmountTitleText => TextConstants.Text_PaymentAmountHeader;
+
+        public string PaymentMethodTitleText => TextConstants.Text_PaymentMethodHeader;
+
+        public string PaymentDateTitleText => TextConstants.Text_PaymentDateHeader;
+
+        public string PaymentFrequencyTitleText => GetTextFromResource("PaymentFrequencyLabel");
+
+        public virtual string DisclaimerText => TextConstants.Text_PaymentTypesDisclaimer;
+
+        public string ReviewButtonText => TextConstants.ButtonText_ReviewPayment;
+
+        public string CancelButtonText => TextConstants.ButtonText_Cancel;
+
+        /// <summary>
         /// Unlike AccountState, this reads the account data with no null check.
         /// </summary>
         public bool IsChargeOff => _accountData.IsChargeOff;
@@ -233,6 +262,8 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         public IMvxCommand EditPaymentFrequencyCommand { get; }
 
         public IMvxCommand ReviewPaymentCommand { get; }
+
+        public IMvxCommand<DateTimeOffset> UpdatePaymentDateCommand { get; }
 
         #endregion
 
@@ -279,6 +310,14 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         protected virtual void OnSelectDate()
         {
             RaisePropertyChanged(nameof(SelectedDate));
+        }
+
+        /// <summary>
+        /// The date picked on the screen's picker becomes the selected payment date.
+        /// </summary>
+        protected void OnUpdatePaymentDate(DateTimeOffset date)
+        {
+            _paymentDatePicker.SelectedDate.Value = date;
         }
         #endregion
     }

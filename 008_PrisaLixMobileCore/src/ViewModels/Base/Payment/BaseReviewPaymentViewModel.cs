@@ -29,6 +29,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         {
             _accountMediator = Mvx.IoCProvider.Resolve<IAccountMediator>();
             SelectTermsAndConditionsCommand = new MvxCommand<bool>(OnSelectTermsAndConditions);
+            SubmitPaymentCommand = new MvxAsyncCommand(OnSubmitPayment);
         }
 
         private Account _accountData;
@@ -58,6 +59,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
 
         public AccountPaymentDetails AccountPaymentDetails
         {
+            get => _accountPaymentDetails;
             set
             {
                 if (_accountPaymentDetails != value)
@@ -138,6 +140,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
 
         public StringInputValidatableObject EmailField
         {
+            get => _emailField;
             set
             {
                 if (_emailField != value)
@@ -150,6 +153,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
 
         public InputValidatableObject<bool> TermsAndConditionsField
         {
+            get => _termsAndConditionsField;
             set
             {
                 if (_termsAndConditionsField != value)
@@ -183,6 +187,25 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         public bool IsBankrupt => _accountData.IsBankrupt;
 
         public bool IsBankruptOrChargeOff => IsBankrupt || IsChargeOff;
+
+        /// <summary>
+        /// The kind of payment under review; it picks the screen's tracking types.
+        /// </summary>
+        public bool IsTryNowPayment { get; protected set; }
+
+        public bool IsMakePayment { get; protected set; }
+
+        public bool IsFuturePayment { get; protected set; }
+
+        public string EmailTitleText => Constants.TextConstants.Text_EmailHeader;
+
+        public string TermsOfServiceText => Constants.TextConstants.Text_CheckboxTerms;
+
+        public virtual string DisclaimerText => Constants.TextConstants.Text_PaymentTypesDisclaimer;
+
+        public string SubmitButtonText => Constants.TextConstants.ButtonText_SubmitPayment;
+
+        public string CancelButtonText => Constants.TextConstants.ButtonText_Cancel;
 
         #endregion
 
