@@ -3,6 +3,7 @@ using PrisaLix.Mobile.iOS.Themes.Resources;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.Core.ViewModels;
 using MvvmCross.Binding.BindingContext;
+using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views
 {

@@ -28,7 +28,7 @@ namespace PrisaLix.Mobile.iOS.Views
     {
         private const float _heightOfPageControl = 24.0f;
         private DashboardAccountLinkCollectionView _accountLinks;
-        private UIStackView _accountLinksContainer;
+        private StackView _accountLinksContainer;
         private NotificationView _accountNotificationView;
         private UIView _belowCarouselBgView;
         private DashboardStackView _dashboardLayout;

@@ -1,7 +1,6 @@
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
-using Microsoft.AppCenter.Analytics;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding;
 using UIKit;

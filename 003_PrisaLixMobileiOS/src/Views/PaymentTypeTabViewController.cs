@@ -276,6 +276,8 @@ namespace PrisaLix.Mobile.iOS.Views
                 HorizontalDividerBottomMargins = new UIEdgeInsets(0, 0, 0, 0),
                 WorkoutSpaceStackViewHorizontalMargins = new UIEdgeInsets(30, 0, 30, 0),
             };
+
+            CreateEmptyStateView();
         }
 
         #region Empty state view methods
@@ -621,8 +623,8 @@ namespace PrisaLix.Mobile.iOS.Views
                 .For(v => v.Visible())
                 .To(vm => vm.IsDisplayReady);
 
-            // The empty-state views are bound here, but CreateEmptyStateView must run before this
-            // method, or these fields are still null.
+            // The empty-state views are made by CreateEmptyStateView, which CreateView runs before
+            // this method.
             set.Bind(_emptyStateStackView)
                .For(sv => sv.Visible())
                .To(vm => vm.IsEmptyState);
@@ -673,6 +675,7 @@ namespace PrisaLix.Mobile.iOS.Views
             // The CTA is dimmed to NoAlpha while the dropdown is open and restored to YesAlpha
             // when it closes.
             _zalvaVexCtaView.Alpha = isOpen ? ZalvaVexCtaView.NoAlpha : ZalvaVexCtaView.YesAlpha;
+            _dropdownView.ShowHide(isOpen);
         }        
 
         private const string MakeAPaymentLabelTextKey = "Text_MakeAPayment";

@@ -1,12 +1,13 @@
-// Left out of the build until part 003 builds: the test project then needs a ProjectReference
-// to 003_PrisaLixMobileiOS/PrisaLix.Mobile.iOS.csproj and <DefineConstants>$(DefineConstants);PRISALIX_IOS</DefineConstants>.
-#if PRISALIX_IOS
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Foundation;
+using MvvmCross;
+using MvvmCross.IoC;
 using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.iOS.Helpers;
 using PrisaLix.Mobile.iOS.Converters;
 using PrisaLix.Mobile.iOS.Sources;
 using PrisaLix.Mobile.iOS.Themes.Resources;
@@ -16,9 +17,11 @@ using PrisaLix.Mobile.iOS.Views.Cells.ProcessList;
 using PrisaLix.Mobile.iOS.Views.Cells.ProcessList.BulletCells;
 using UIKit;
 using Xunit;
+using nfloat = System.Runtime.InteropServices.NFloat;
 
 namespace PrisaLix.Mobile.Tests.iOS
 {
+    [Collection("ApiBaseAddress")]
     public sealed class TableSourcesAndConvertersTests
     {
         private static NSIndexPath Row(int row, int section = 0) => NSIndexPath.FromRowSection(row, section);
@@ -64,6 +67,9 @@ namespace PrisaLix.Mobile.Tests.iOS
         [Fact]
         public void PaymentMethodsSourceShowsTheWalletsOfExpandedGroupsOnly()
         {
+            // The wallet card resolves the haptic engine as Setup registers it.
+            Mvx.IoCProvider = new MvxIoCContainer();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IHapticEngine, HapticEngine>();
             var tableView = new UITableView();
             var debit = new PaymentMethodListGroup { IsDebitGroup = true, Items = new List<Wallet> { new Wallet { AccountName = "Checking" }, new Wallet { AccountName = "Savings" } } };
             var cards = new PaymentMethodListGroup { Items = new List<Wallet> { new Wallet { AccountName = "Card" } } };
@@ -97,4 +103,3 @@ namespace PrisaLix.Mobile.Tests.iOS
         }
     }
 }
-#endif

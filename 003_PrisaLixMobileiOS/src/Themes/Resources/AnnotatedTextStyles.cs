@@ -18,12 +18,17 @@ namespace PrisaLix.Mobile.iOS.Themes.Resources
         /// <summary>
         /// Body text of the given size, colour and alignment.
         /// </summary>
-        public AnnotatedTextStyles(nfloat fontSize, UIColor color, NSTextAlignment alignment)
+        public AnnotatedTextStyles(nfloat fontSize, UIColor color = null, NSTextAlignment alignment = NSTextAlignment.Natural)
         {
             FontSize = fontSize;
             Color = color;
             Alignment = alignment;
         }
+
+        /// <summary>
+        /// The body text styles shared by the screens.
+        /// </summary>
+        public static AnnotatedTextStyles Instance { get; } = new AnnotatedTextStyles();
 
         public nfloat FontSize { get; } = _bodySize;
 
@@ -40,6 +45,11 @@ namespace PrisaLix.Mobile.iOS.Themes.Resources
         public UIFont BulletFontMedium => UIFont.FromName(FontFileNames.MarkProMedium, _bodySize);
 
         public UIFont ItalicBody => UIFont.FromName(FontFileNames.MarkProItalic, _bodySize);
+
+        /// <summary>
+        /// The same styles at the small heading size (14 points).
+        /// </summary>
+        public AnnotatedTextStyles AsH7() => new AnnotatedTextStyles(14, Color, Alignment);
 
         public UIFont BodyFontRegular(nfloat? size = null)
         {

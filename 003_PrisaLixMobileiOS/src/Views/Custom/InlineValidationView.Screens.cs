@@ -1,5 +1,3 @@
-using UIKit;
-
 namespace PrisaLix.Mobile.iOS.Views.Custom
 {
     public sealed partial class InlineValidationView
@@ -25,24 +23,12 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public bool VisibleWithFade
         {
             get => !Hidden;
-            set
-            {
-                if (value)
-                {
-                    Alpha = 0;
-                    Hidden = false;
-                    Animate(0.3, () => Alpha = 1);
-                }
-                else
-                {
-                    Animate(0.3, () => Alpha = 0, () => Hidden = true);
-                }
-            }
+            set => ViewFade.SetVisibleWithFade(this, value);
         }
 
         /// <summary>
-        /// The view that shows the message, for a binding of its visibility (VisibleWithFade).
+        /// The label that shows the message, for a binding of its visibility (VisibleWithFade).
         /// </summary>
-        public InlineValidationView ShowValidationMessage() => this;
+        public PaddedLabel ShowValidationMessage() => (PaddedLabel)ErrorLabel;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using Cirrious.FluentLayouts.Touch;
+using PrisaLix.Mobile.Core.Localization;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Custom
@@ -8,6 +9,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     {
         private UILabel _innerLabel;
         private PaddedLabelStyle _labelStyle;
+        private UIStringAttributes _linkTextAttributes;
 
         /// <summary>
         /// A label with the given padding above and below and on both sides.
@@ -62,6 +64,15 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             set => ContentEdgeInsets = value;
         }
 
+        /// <summary>
+        /// Shows or hides the label, fading it in or out.
+        /// </summary>
+        public bool VisibleWithFade
+        {
+            get => !Hidden;
+            set => ViewFade.SetVisibleWithFade(this, value);
+        }
+
         public bool CanWrapLines
         {
             set => Lines = value ? 0 : 1;
@@ -71,6 +82,15 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             get => TextAlignment;
             set => TextAlignment = value;
+        }
+
+        /// <summary>
+        /// The direction the text reads in.
+        /// </summary>
+        public ReadingOrder ContentDirection
+        {
+            get => SemanticContentAttribute == UISemanticContentAttribute.ForceRightToLeft ? ReadingOrder.RightToLeft : ReadingOrder.LeftToRight;
+            set => SemanticContentAttribute = value == ReadingOrder.RightToLeft ? UISemanticContentAttribute.ForceRightToLeft : UISemanticContentAttribute.ForceLeftToRight;
         }
 
         public nfloat FontSize
@@ -103,7 +123,34 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// </summary>
         public UIStringAttributes LinkTextAttributes
         {
-            set => Attributes = value?.Dictionary ?? new Foundation.NSDictionary();
+            get => _linkTextAttributes;
+            set
+            {
+                _linkTextAttributes = value;
+                Attributes = value?.Dictionary ?? new Foundation.NSDictionary();
+            }
+        }
+
+        /// <summary>
+        /// The styled text (as bindings name it).
+        /// </summary>
+        public Foundation.NSAttributedString Annotated
+        {
+            get => AttributedText;
+            set => AttributedText = value;
+        }
+
+        /// <summary>
+        /// The styled text; the user may select it.
+        /// </summary>
+        public Foundation.NSAttributedString SelectableAnnotated
+        {
+            get => AttributedText;
+            set
+            {
+                UserInteractionEnabled = true;
+                AttributedText = value;
+            }
         }
 
         /// <summary>
@@ -173,6 +220,12 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             get => _label.TextAlignment;
             set => _label.TextAlignment = value;
         }
+
+        public ReadingOrder ContentDirection
+        {
+            get => _label.ContentDirection;
+            set => _label.ContentDirection = value;
+        }
     }
 
     public sealed class PaddedLabelContentStyle
@@ -203,6 +256,12 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             get => _label.TextColor;
             set => _label.TextColor = value;
+        }
+
+        public ReadingOrder ContentDirection
+        {
+            get => _label.ContentDirection;
+            set => _label.ContentDirection = value;
         }
     }
 }
