@@ -31,7 +31,7 @@ namespace PrisaLix.Mobile.iOS.Views
     public sealed class ProfileTabViewController
         : BaseTabViewController<ProfileTabViewModel>
     {
-        private UIStackView _contentStackView;
+        private StackView _contentStackView;
         private UIView _headerView;
         private PaddedLabel _profileInitialsLabel;
         private PaddedLabel _profileNameLabel;

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using Cirrious.FluentLayouts.Touch;
 using MvvmCross;
 using MvvmCross.Binding.Bindings.Target;
 using MvvmCross.Binding.Bindings.Target.Construction;
@@ -47,6 +48,15 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public SpacingType SpacingType
         {
             set => Spacing = (int)value;
+        }
+
+        /// <summary>
+        /// Makes the stack fill its superview.
+        /// </summary>
+        public void UseFullSize()
+        {
+            TranslatesAutoresizingMaskIntoConstraints = false;
+            Superview?.AddConstraints(this.FullSizeOf(Superview));
         }
 
         public void AddArrangedSubviews(params UIView[] views)
