@@ -95,6 +95,21 @@ namespace Cirrious.FluentLayouts.Touch
         /// <summary>Chained on a description: pins the same view's top and left edges to the parent's (added there).</summary>
         public UIView AtLeftTopOf(UIView parent, nfloat margin = default) => View.AtLeftTopOf(parent, margin);
 
+        /// <summary>Chained on a description: pins the same view's top and right edges to the parent's (added there).</summary>
+        public UIView AtRightTopOf(UIView parent, nfloat margin = default) => View.AtRightTopOf(parent, margin);
+
+        /// <summary>Chained on a description: the same view's width.</summary>
+        public UIViewAndLayoutAttribute Width() => View.Width();
+
+        /// <summary>Chained on a description: the same view against an edge of the parent.</summary>
+        public FluentLayout AtTopOf(UIView parent, nfloat margin = default) => View.AtTopOf(parent, margin);
+
+        public FluentLayout AtBottomOf(UIView parent, nfloat margin = default) => View.AtBottomOf(parent, margin);
+
+        public FluentLayout AtLeftOf(UIView parent, nfloat margin = default) => View.AtLeftOf(parent, margin);
+
+        public FluentLayout AtRightOf(UIView parent, nfloat margin = default) => View.AtRightOf(parent, margin);
+
         private FluentLayout To(NSObject item, NSLayoutAttribute attribute)
         {
             SecondItem = item;

@@ -16,6 +16,8 @@ namespace PrisaLix.Mobile.iOS
 
             public static UIFont H => UIFont.FromName(Themes.FontFileNames.MarkProBold, 40);
 
+            public static UIFont H4 => UIFont.FromName(Themes.FontFileNames.MarkProBold, 20);
+
             public static string MetropolisRegular => "Metropolis-Regular";
 
             public static string MetropolisMedium => "Metropolis-Medium";

@@ -73,7 +73,7 @@ namespace PrisaLix.Mobile.iOS.Views
             _spacer1 = new UIView();
             _spacer1.SetHeight(24);
 
-            _termsOfServiceCheckbox = new CheckboxView
+            _termsOfServiceCheckbox = new CheckboxView("AddAccount_TermsCheckbox", "AddAccount_TermsText")
             {
                 HyperLinkIsAvailable = true
             };
@@ -151,6 +151,7 @@ namespace PrisaLix.Mobile.iOS.Views
             bindings.Bind(_ssnValidationView).For(v => v.Text).To(vm => vm.SSN.FirstErrorMessage);
             bindings.Bind(_ssnValidationView).For(v => v.VisibleWithFade).To(vm => vm.SSN.ShowMessage);
 
+            bindings.Bind(_termsOfServiceCheckbox.TextView).For(v => v.Text).To(vm => vm.TermsAndConditionsText);
             bindings.Bind(_termsOfServiceCheckbox.OnToggled()).For(v => v.Command).To(vm => vm.OnTermsAndConditionsCheckedCommand);
 
             bindings.Bind(_termsOfServiceCheckbox.HyperLinkTapGesture()).For(v => v.Command).To(vm => vm.ShowStatementOnlineTermsCommand);

@@ -282,6 +282,7 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_paymentButtonContainer.MakePaymentButton)
                 .For(v => v.ClickCommand)
                 .To(vm => vm.SelectedItem.MakePaymentCommand);
+            set.Bind(_paymentButtonContainer.MakePaymentButton).For(v => v.Title).To(vm => vm.SelectedItem.PaymentButtonText);
             set.Bind(_paymentButtonContainer.RequestPayoffButton)
                 .For(v => v.ClickCommand)
                 .To(vm => vm.RequestPayoffCommand);
@@ -291,7 +292,7 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_groundedRemainingPayment)
                 .For(v => v.NSAttributedText)
                 .To(vm => vm.SelectedItem.RemainingBalance)
-                .WithConversion("AnnotatedTextValueToStringConverter");
+                .WithConversion("AnnotatedTextValueToString");
             set.Bind(_accountNotificationView)
                 .For(v => v.LinkClickedCommand)
                 .To(vm => vm.AccountNotificationItem.ActionCommand);

@@ -22,12 +22,12 @@ namespace PrisaLix.Mobile.iOS.Views
     {
         private TwoColumnButtonTextFieldWithImage _amountToPayButton;
         private InlineValidationView _amountToPayValidationView;
-        private UIStackView _bottomButtonStack;
+        private StackView _bottomButtonStack;
         private UIView _buttonToSponsorSpacerView;
         private DatePicker _datePicker;
         private PaddedLabel _DCLADisclaimerLabel;
-        private UIStackView _fieldsStack;
-        private UIStackView _mainStackView;
+        private StackView _fieldsStack;
+        private StackView _mainStackView;
         private PaddedLabel _makeAndModelLabel;
         private UIImageView _makeLogo;
         private TwoColumnButtonTextFieldWithImage _paymentDateButton;
@@ -401,7 +401,7 @@ namespace PrisaLix.Mobile.iOS.Views
             // Index 7 relies on the eight subviews listed for the fields stack, placing the
             // disclaimer after the date validation view and before the bottom button stack;
             // reordering that list moves it.
-            _fieldsStack.InsertArrangedSubview(_paymentDateDisclaimer, 7);
+            _fieldsStack.AddArrangedSubview(_paymentDateDisclaimer, 7);
         }
 
         private void DrawContinueButton()

@@ -322,7 +322,7 @@ namespace PrisaLix.Mobile.iOS.Views
             {
                 Style = Style.HyperLinkGraySmall,
                 StackLayoutMargins = new UIEdgeInsets(40, 0, 0, 0),
-                HorizontalAlignment = HorizontalAlignment.Center,
+                HorizontalAlignment = UIControlContentHorizontalAlignment.Center,
                 PreferredHeight = 34,
                 PreferredWidth = 154,
                 TitleLabel =

@@ -45,6 +45,9 @@ namespace PrisaLix.Mobile.iOS.Views
             CreateOptInPendingView();
 
             CreateNotificationSubscriptionsView();
+
+            // The parts, top to bottom, in the screen's content stack.
+            Container.Subviews = new UIView[] { _accountInfoContainer, _optInPendingContainer, _tableView };
         }
 
         private void CreateAccountInfoView()

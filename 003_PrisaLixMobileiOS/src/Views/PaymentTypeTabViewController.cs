@@ -82,7 +82,6 @@ namespace PrisaLix.Mobile.iOS.Views
             ViewModel.DropdownVisibilityChanged += DropdownVisibilityChanged;
 
             _accountInfoTapGestureRecognizer = new UITapGestureRecognizer(OnAccountInfoTap);
-            _accountInfoView.AddGestureRecognizer(_accountInfoTapGestureRecognizer);
         }
 
         public sealed override void ViewWillAppear(bool animated)
@@ -126,6 +125,7 @@ namespace PrisaLix.Mobile.iOS.Views
             base.CreateView();
 
             _accountInfoView = new AccountInfoView();
+            _accountInfoView.AddGestureRecognizer(_accountInfoTapGestureRecognizer);
 
             _dropdownView = new DropdownView()
             {

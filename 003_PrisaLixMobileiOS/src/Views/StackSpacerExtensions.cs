@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.iOS.Views.Custom;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views
@@ -17,5 +18,10 @@ namespace PrisaLix.Mobile.iOS.Views
             spacer.HeightAnchor.ConstraintEqualTo(height).Active = true;
             return spacer;
         }
+
+        /// <summary>
+        /// The same, in the stack a StackView holds.
+        /// </summary>
+        public static UIView AddSpacer(this StackView stack, nfloat height) => stack.Stack.AddSpacer(height);
     }
 }

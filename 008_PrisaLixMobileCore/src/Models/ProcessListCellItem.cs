@@ -97,6 +97,11 @@ namespace PrisaLix.Mobile.Core.Models
             }
         }
 
+        /// <summary>
+        /// The text under the name the process-list cells bind (a row's ProcessListWrapper text).
+        /// </summary>
+        public string DCLAInfoText => Info;
+
         public ProcessListPhoneCellItem PhoneCellItem
         {
             get => _phoneCellItem;

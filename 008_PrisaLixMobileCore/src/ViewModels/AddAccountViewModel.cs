@@ -118,6 +118,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             AccountNumber = new StringInputValidatableObject();
             SSN = new StringInputValidatableObject();
             TermsAndConditions = new InputValidatableObject<bool>();
+            TermsAndConditionsText = Strings.GetString("AgreeToTerms");
             AddValidations();
             OnTermsAndConditionsCheckedCommand = new MvxCommand<bool>(OnTermsAndConditionsChecked);
             AddAccountCommand = new MvxAsyncCommand(AddAccountAsync);

@@ -235,10 +235,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
             var updatedSelectedDropdownItem = updatedDropDownItems.FirstOrDefault(item => item.Data.AccountNumber == _selectedDropdownItem.Data.AccountNumber) ?? updatedDropDownItems.First();
 
             DropdownItems = updatedDropDownItems;
-            // Setting this re-enters the SelectedDropdownItem setter. The setter calls this method
-            // again only when SetProperty sees a different reference, so the nested refresh ends
-            // once the same rebuilt item is assigned.
-            SelectedDropdownItem = updatedSelectedDropdownItem;
+            // Set through the field: the SelectedDropdownItem setter would call this method again,
+            // which builds new items every time, so it would never end. The raises below tell
+            // the bindings.
+            _selectedDropdownItem = updatedSelectedDropdownItem;
             RaisePropertyChanged(() => SelectedAccount);
             RaisePropertyChanged(() => IsDebitEligible);
             RaisePropertyChanged(() => IsDebitOnly);

@@ -311,6 +311,8 @@ namespace UIKit
             return values.TryGetValue(State, out var value) ? value : values.TryGetValue(UIControlState.Normal, out value) ? value : null;
         }
 
+        public virtual string Title(UIControlState state) => TitleForState(state);
+
         public virtual string TitleForState(UIControlState state)
         {
             return _titles.TryGetValue(state, out var title) ? title : _titles.TryGetValue(UIControlState.Normal, out title) ? title : null;

@@ -33,4 +33,21 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
         public UIViewAndLayoutAttribute Bottom => _view.Bottom();
     }
+
+    public static class ScreenGuideExtensions
+    {
+        /// <summary>
+        /// The constraints that put the view's four edges on the guide's.
+        /// </summary>
+        public static FluentLayout[] WithAllSidesEqualToGuide(this UIView view, ScreenGuide guide)
+        {
+            return new[]
+            {
+                view.Top().EqualTo(guide.Top),
+                view.Left().EqualTo(guide.Left),
+                view.Right().EqualTo(guide.Right),
+                view.Bottom().EqualTo(guide.Bottom),
+            };
+        }
+    }
 }

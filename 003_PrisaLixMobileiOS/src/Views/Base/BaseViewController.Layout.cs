@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cirrious.FluentLayouts.Touch;
@@ -22,7 +21,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         protected UIScrollView ScrollView => KeyboardFriendlyScrollView;
 
         /// <summary>
-        /// The busy spinner over the top of the screen; made and added on first use.
+        /// The busy spinner over the top of the screen, hidden until a binding shows it; made and
+        /// added on first use.
         /// </summary>
         protected UIActivityIndicatorView _spinner
         {
@@ -30,7 +30,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             {
                 if (_spinnerView == null)
                 {
-                    _spinnerView = new UIActivityIndicatorView(UIActivityIndicatorViewStyle.Gray) { HidesWhenStopped = false, TranslatesAutoresizingMaskIntoConstraints = false };
+                    _spinnerView = new UIActivityIndicatorView(UIActivityIndicatorViewStyle.Gray) { HidesWhenStopped = false, Hidden = true, TranslatesAutoresizingMaskIntoConstraints = false };
                     View.AddSubview(_spinnerView);
                     _spinnerView.StartAnimating();
                 }
@@ -129,10 +129,10 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         }
 
         /// <summary>
-        /// The layout builder of the screen's content, in its scroll view when the whole screen
-        /// scrolls.
+        /// The layout builder of the screen's content (in its scroll view when the whole screen
+        /// scrolls), which also binds labels to the view model.
         /// </summary>
-        protected LayoutCenter GetCurrentCenter() => new LayoutCenter(UseScrollViewForEntireView ? KeyboardFriendlyScrollView : View);
+        protected LayoutCenter<TViewModel> GetCurrentCenter() => new LayoutCenter<TViewModel>(UseScrollViewForEntireView ? KeyboardFriendlyScrollView : View, this);
 
         /// <summary>
         /// A dimension of the 375-point-wide design, scaled to the screen's width.

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq.Expressions;
 using Cirrious.FluentLayouts.Touch;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Converters;
+using PrisaLix.Mobile.Core.Localization;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Base
@@ -10,7 +14,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
     /// container (the scroll view when the whole screen scrolls), StackView and StackSubview make
     /// stacks, Subview(view) describes a view's constraints, and Apply adds those constraints.
     /// </summary>
-    public sealed class LayoutCenter
+    public class LayoutCenter
     {
         private readonly List<Action> _constraints = new List<Action>();
 
@@ -70,7 +74,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         /// <summary>
         /// Adds the described constraints; layoutNow lays the container out at once.
         /// </summary>
-        public void Apply(bool layoutNow = false)
+        public virtual void Apply(bool layoutNow = false)
         {
             foreach (var constraint in _constraints)
                 constraint();
@@ -86,6 +90,157 @@ namespace PrisaLix.Mobile.iOS.Views.Base
                 var holder = view.Superview ?? Container;
                 holder.AddConstraints(constraint(holder));
             });
+        }
+    }
+
+    /// <summary>
+    /// A LayoutCenter that also sets labels' texts and binds them to the screen's view model; Apply
+    /// applies the bindings too.
+    /// </summary>
+    public sealed class LayoutCenter<TViewModel> : LayoutCenter
+        where TViewModel : class
+    {
+        private readonly MvxFluentBindingDescriptionSet<IMvxBindingContextOwner, TViewModel> _bindings;
+
+        public LayoutCenter(UIView container, IMvxBindingContextOwner owner)
+            : base(container)
+        {
+            _bindings = owner.CreateBindingSet<IMvxBindingContextOwner, TViewModel>();
+        }
+
+        public LayoutCenterLabel Label(UILabel label) => new LayoutCenterLabel(label);
+
+        /// <summary>
+        /// Binds the label's text (and its loading state) to the view model.
+        /// </summary>
+        public LayoutCenterBinding<TViewModel> Bounds(UILabel label) => new LayoutCenterBinding<TViewModel>(_bindings, label);
+
+        public override void Apply(bool layoutNow = false)
+        {
+            base.Apply(layoutNow);
+            _bindings.Apply();
+        }
+    }
+
+    /// <summary>
+    /// Sets a label's text.
+    /// </summary>
+    public sealed class LayoutCenterLabel
+    {
+        private readonly UILabel _label;
+
+        public LayoutCenterLabel(UILabel label)
+        {
+            _label = label;
+        }
+
+        /// <summary>
+        /// The text of the string resource with that id, in the user's language.
+        /// </summary>
+        public LayoutCenterLabel WithLocalizedText(string localizationId)
+        {
+            _label.Text = Localizer.GetString(localizationId);
+            return this;
+        }
+    }
+
+    /// <summary>
+    /// Bindings of a label to one view model value: its text (To), and with For its other
+    /// properties (LoadingIndicator) to the same value.
+    /// </summary>
+    public sealed class LayoutCenterBinding<TViewModel>
+        where TViewModel : class
+    {
+        private readonly MvxFluentBindingDescriptionSet<IMvxBindingContextOwner, TViewModel> _bindings;
+        private readonly LayoutCenterBoundLabel _target;
+        private Action<IMvxFluentBindingDescription<LayoutCenterBoundLabel, TViewModel>> _source;
+        private IMvxFluentBindingDescription<LayoutCenterBoundLabel, TViewModel> _current;
+
+        public LayoutCenterBinding(MvxFluentBindingDescriptionSet<IMvxBindingContextOwner, TViewModel> bindings, UILabel label)
+        {
+            _bindings = bindings;
+            _target = new LayoutCenterBoundLabel(label);
+        }
+
+        public LayoutCenterBinding<TViewModel> To<TProperty>(Expression<Func<TViewModel, TProperty>> source)
+        {
+            _source = description => description.To(source);
+            return For(label => label.Text);
+        }
+
+        public LayoutCenterBinding<TViewModel> For(Expression<Func<LayoutCenterBoundLabel, object>> target)
+        {
+            _current = _bindings.Bind(_target).For(target);
+            _source?.Invoke(_current);
+            return this;
+        }
+
+        public LayoutCenterBinding<TViewModel> WithConversion(IMvxValueConverter converter, object parameter = null)
+        {
+            _current.WithConversion(converter, parameter);
+            return this;
+        }
+
+        public LayoutCenterBinding<TViewModel> WithFallback(object fallback)
+        {
+            _current.WithFallback(fallback);
+            return this;
+        }
+
+        /// <summary>
+        /// Lets the user select the label's text, as in a text view.
+        /// </summary>
+        public LayoutCenterBinding<TViewModel> ShimLabelToUITextView()
+        {
+            _target.Label.UserInteractionEnabled = true;
+            return this;
+        }
+    }
+
+    /// <summary>
+    /// What a LayoutCenterBinding binds on a label: its text, and a spinner shown instead of the
+    /// text while the value loads.
+    /// </summary>
+    public sealed class LayoutCenterBoundLabel
+    {
+        private UIActivityIndicatorView _spinner;
+
+        public LayoutCenterBoundLabel(UILabel label)
+        {
+            Label = label;
+        }
+
+        public UILabel Label { get; }
+
+        public string Text
+        {
+            get => Label.Text;
+            set => Label.Text = value;
+        }
+
+        /// <summary>
+        /// True while the value loads: the spinner shows and the text hides.
+        /// </summary>
+        public bool LoadingIndicator
+        {
+            get => _spinner != null && !_spinner.Hidden;
+            set
+            {
+                if (_spinner == null && value)
+                {
+                    _spinner = new UIActivityIndicatorView(UIActivityIndicatorViewStyle.Gray);
+                    Label.Superview?.AddSubview(_spinner);
+                }
+                if (_spinner != null)
+                {
+                    _spinner.Hidden = !value;
+                    if (value)
+                        _spinner.StartAnimating();
+                    else
+                        _spinner.StopAnimating();
+                }
+                Label.Hidden = value;
+            }
         }
     }
 
@@ -278,6 +433,11 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         /// Left to the view's own content size.
         /// </summary>
         public LayoutCenterItem<TView> ToSelf() => _item;
+
+        /// <summary>
+        /// Left unconstrained.
+        /// </summary>
+        public LayoutCenterItem<TView> None() => _item;
 
         public LayoutCenterItem<TView> ToContainer() => Add(holder => new FluentLayout(View, _attribute, NSLayoutRelation.Equal, holder, _attribute));
 

@@ -14,9 +14,18 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public static PaddedButton SecondaryButton(string text) => new PaddedButton(SecondaryButtonStyle.Instance, text);
 
         /// <summary>
+        /// A button with the given space between its edges and its title.
+        /// </summary>
+        public PaddedButton(Padding padding)
+            : this()
+        {
+            ContentEdgeInsets = new UIEdgeInsets(padding.Top, padding.Left, padding.Bottom, padding.Right);
+        }
+
+        /// <summary>
         /// The title, as bindings name it.
         /// </summary>
-        public string Title
+        public new string Title
         {
             get => CurrentTitle;
             set => Text = value;

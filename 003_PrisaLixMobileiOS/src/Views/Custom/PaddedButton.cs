@@ -76,6 +76,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         public UIColor TitleColor
         {
+            get => _titleColor;
             set
             {
                 if (Layer == null) return;

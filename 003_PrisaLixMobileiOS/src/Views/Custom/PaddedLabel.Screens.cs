@@ -1,4 +1,3 @@
-using System;
 using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.Core.Localization;
 using UIKit;
@@ -19,6 +18,17 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             TopBottomPadding = verticalPadding;
             SidesPadding = horizontalPadding;
+        }
+
+        /// <summary>
+        /// A label with the given padding above, on both sides and below.
+        /// </summary>
+        public PaddedLabel(nfloat topPadding, nfloat sidesPadding, nfloat bottomPadding)
+            : this()
+        {
+            TopPadding = topPadding;
+            SidesPadding = sidesPadding;
+            BottomPadding = bottomPadding;
         }
 
         /// <summary>
@@ -71,6 +81,14 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             get => !Hidden;
             set => ViewFade.SetVisibleWithFade(this, value);
+        }
+
+        /// <summary>
+        /// Gives the label the font, colour, alignment and accessibility trait of the style.
+        /// </summary>
+        public Themes.TextStyle TextStyles
+        {
+            set => value?.ApplyTo(this);
         }
 
         public bool CanWrapLines
