@@ -90,6 +90,13 @@ namespace PrisaLix.Mobile.iOS.Views
         public sealed override void ViewWillAppear(bool animated)
         {
             base.ViewWillAppear(animated);
+
+            // The tabs are opened once, the first time the root screen shows.
+            if (!_isPresentedFirstTime && ViewModel != null)
+            {
+                _isPresentedFirstTime = true;
+                ViewModel.ShowInitialViewModelsCommand.Execute(null);
+            }
         }
 
         public sealed override UIViewController SelectedViewController
