@@ -579,7 +579,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_dropdownView)
                .For(nameof(DropdownView.ItemsSource))
-               .To(vm => vm.DropdownItems);
+               .To(vm => vm.UserProfile.Accounts);
 
             // The divider is hidden whenever IsOnlyOtherPaymentOptionsState is true.
             set.Bind(_otherPaymentOptionsView.HorizontalDivider)

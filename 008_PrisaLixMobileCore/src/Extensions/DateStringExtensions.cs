@@ -34,5 +34,10 @@ namespace PrisaLix.Mobile.Core.Extensions
         /// The date as month/day/year digits, e.g. 03/15/2024; no date gives an empty text.
         /// </summary>
         public static string GetNumericalDateFmtWithSlashes(this DateTimeOffset? date) => date?.ToString("MM'/'dd'/'yyyy", DateTimeFormatInfo) ?? string.Empty;
+
+        /// <summary>
+        /// The short English date the screens show: "Mar 3, 2017".
+        /// </summary>
+        public static string ToStringMonthDayYear(this DateTime date) => date.ToString(Constants.Formats.ShortMonthDayYearFormat, DateTimeFormatInfo);
     }
 }

@@ -26,7 +26,21 @@ namespace PrisaLix.Mobile.Core.Models
         }
 
         public Account Account;
-        public List<TransactionHistory> Transactions;
+        public ListGroupItem<PaymentHistoryTransactionRow> Transactions;
+        public ListGroupItem<PaymentHistoryMonthRow> History;
+        public ListGroupItem<PaymentDue> PaymentDues;
+        public AmountDueData AmountDueData;
+        public bool IncludeLegend;
+        public string TotalCredits;
+        public string TotalDebits;
+        public DateTime? IsDelinquentDate;
+        public DateTime IsDelinquentUpToDate;
+
+        /// <summary>
+        /// The day the report is made, and the account it is for as the account menus name it.
+        /// </summary>
+        public string GeneratedFormattedDateString = DateTime.Today.ToStringMonthDayYear();
+        public string AccountTitle => Account?.AccountSelectText;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PaymentHistoryPdfPrintModel()

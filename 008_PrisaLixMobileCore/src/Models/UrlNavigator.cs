@@ -4,6 +4,7 @@ using System.Linq;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.WebNavigations;
 
 namespace PrisaLix.Mobile.Core.Models
 {
@@ -67,6 +68,11 @@ namespace PrisaLix.Mobile.Core.Models
             get => _isValid;
             protected set => _isValid = value;
         }
+
+        /// <summary>
+        /// The request to follow this link: the link as given, and whether it could be read.
+        /// </summary>
+        public UrlNavigationRequest NavigateTo() => new UrlNavigationRequest(Url, Url, IsValid);
 
         /// <summary>
         /// Sets the name value collection from URL.

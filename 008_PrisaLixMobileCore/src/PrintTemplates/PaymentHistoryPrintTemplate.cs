@@ -1,4 +1,5 @@
 using System.Linq;
+using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
 

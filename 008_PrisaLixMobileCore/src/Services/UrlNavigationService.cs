@@ -4,22 +4,17 @@ using System.Linq;
 using System.Web;
 using Acr.UserDialogs;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Utilities;
-using PrisaLix.Mobile.Core.Adapters;
 using PrisaLix.Mobile.Core.Attributes;
-using PrisaLix.Mobile.Core.Exceptions;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Models;
-using PrisaLix.Mobile.Core.Models.MessagingService;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.WebNavigations;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Xamarin.Essentials;
-using PaymentInformation = PrisaLix.Mobile.Core.Models.PaymentInformation;
 
 namespace PrisaLix.Mobile.Core.Services
 {

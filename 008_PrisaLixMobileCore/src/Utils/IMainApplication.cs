@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Models;
 using MvvmCross.IoC;
 using MvvmCross.ViewModels;
@@ -34,5 +35,10 @@ namespace PrisaLix.Mobile.Core.Utils
         /// The name of the environment the app talks to.
         /// </summary>
         string CurrentEnvironment();
+
+        /// <summary>
+        /// The signed-in user's profile, or null when no one is signed in.
+        /// </summary>
+        UserProfileResponse AuthenticatedUser { get; }
     }
 }

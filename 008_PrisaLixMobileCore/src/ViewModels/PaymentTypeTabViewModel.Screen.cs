@@ -31,11 +31,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public string BankPaymentButtonTitle => Localizer.GetString("PaymentTab_BankPaymentTitle");
 
-        public string BankPaymentButtonSubtitle => ShowNoFeeForBankPayment ? Localizer.GetString("PaymentTab_NoFee") : null;
+        /// <summary>
+        /// No fee for a bank payment from an account that pays no fees (ShowNoFeeForBankPayment);
+        /// read before an account is chosen, so it asks the selection itself.
+        /// </summary>
+        public string BankPaymentButtonSubtitle => _selectedDropdownItem?.Data?.PaysFees == false ? Localizer.GetString("PaymentTab_NoFee") : null;
 
         public string DebitPaymentButtonTitle => Localizer.GetString("PageTitles_DebitPayment");
 
-        public string DebitPaymentButtonSubtitle => SelectedAccountPaysFees ? Localizer.GetString("Text_DebitTransferFee") : null;
+        public string DebitPaymentButtonSubtitle => _selectedDropdownItem?.Data?.PaysFees == true ? Localizer.GetString("Text_DebitTransferFee") : null;
 
         public string SetUpAutoPayButtonTitle => Localizer.GetString("PageTitles_AutoPaySetUp");
 

@@ -143,6 +143,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public UserProfileResponse UserProfile
         {
+            get => _userProfile;
             set
             {
                 if (SetProperty(ref _userProfile, value))

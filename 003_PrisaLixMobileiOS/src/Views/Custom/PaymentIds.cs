@@ -267,9 +267,11 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             {
                 var set = this.CreateBindingSet<WalletControlsView, Core.Models.WalletControlsModel>();
                 set.Bind(_firstPaymentMethod).For(v => v.Visible()).To(m => m.FirstWalletVisible);
+                set.Bind(_firstPaymentMethod).For(v => v.DataContext).To(m => m.FirstWallet.Value);
                 set.Bind(_firstPaymentMethod).For(v => v.ClickCommand).To(m => m.EditPaymentMethodCommand);
                 set.Bind(_firstPaymentInlineValidationView).For("ViewModel").To(m => m.FirstWallet);
                 set.Bind(_secondPaymentMethod).For(v => v.Visible()).To(m => m.SecondWalletVisible);
+                set.Bind(_secondPaymentMethod).For(v => v.DataContext).To(m => m.SecondWallet.Value);
                 set.Bind(_secondPaymentMethod).For(v => v.ClickCommand).To(m => m.EditPaymentMethodCommand);
                 set.Bind(_secondPaymentInlineValidationView).For("ViewModel").To(m => m.SecondWallet);
                 set.Bind(_addPaymentMethod).For(v => v.Visible()).To(m => m.ShowAddPaymentMethod);

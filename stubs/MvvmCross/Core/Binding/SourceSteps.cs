@@ -289,6 +289,11 @@ namespace MvvmCross.Binding.Bindings.SourceSteps
             {
                 if (type.IsEnum)
                     return value is string text ? Enum.Parse(type, text, true) : Enum.ToObject(type, value);
+                // The iOS SDK's native-sized numbers (nint, nfloat) take any plain number.
+                if (value is IConvertible && type == typeof(IntPtr))
+                    return (IntPtr)Convert.ToInt64(value, CultureInfo.CurrentCulture);
+                if (value is IConvertible && type == typeof(System.Runtime.InteropServices.NFloat))
+                    return new System.Runtime.InteropServices.NFloat(Convert.ToDouble(value, CultureInfo.CurrentCulture));
                 if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(type))
                     return Convert.ChangeType(value, type, CultureInfo.CurrentCulture);
                 var converter = TypeDescriptor.GetConverter(type);

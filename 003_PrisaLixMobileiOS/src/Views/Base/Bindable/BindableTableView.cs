@@ -62,6 +62,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Bindable
 
         void Initialize()
         {
+            this.CreateBindingContext();
             // Reloading is deferred until the binding context is set up, so rows are drawn after
             // the bindings apply rather than at construction.
             this.DelayBind(() =>
