@@ -66,6 +66,7 @@ namespace PrisaLix.Mobile.iOS
                 Mvx.IoCProvider.RegisterSingleton(inactivityService);
             }
             Mvx.IoCProvider.RegisterSingleton<IScreenPresenter>(new ScreenPresenter());
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IMainApplication, MainApplication>();
             // The managers the screens resolve: live-chat switch, chat state, test-run state.
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<Core.Managers.IConfigManager, Core.Managers.ConfigManager>();
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<Core.Utilities.IStorageUtility, Core.Utilities.StorageUtility>();

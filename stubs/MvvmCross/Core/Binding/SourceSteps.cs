@@ -185,8 +185,11 @@ namespace MvvmCross.Binding.Bindings.SourceSteps
             {
                 return property.GetValue(owner, part.Index);
             }
-            catch (TargetInvocationException e) when (e.InnerException is ArgumentOutOfRangeException || e.InnerException is KeyNotFoundException)
+            catch (TargetInvocationException e)
             {
+                // A getter that throws leaves the target unset; the binding goes on.
+                if (!(e.InnerException is ArgumentOutOfRangeException || e.InnerException is KeyNotFoundException))
+                    MvvmCross.Logging.MvxLogExtensions.Warn(MvvmCross.Logging.MvxLog.Instance, $"Binding: reading {part.PropertyName} on {owner.GetType().Name} failed: {e.InnerException?.Message}");
                 return MvxBindingConstant.UnsetValue;
             }
         }
