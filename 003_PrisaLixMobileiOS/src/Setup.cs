@@ -56,6 +56,7 @@ namespace PrisaLix.Mobile.iOS
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IDataStore, DataStore>();
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IDeviceHelper, Helpers.DeviceHelper>();
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IHapticEngine, Helpers.HapticEngine>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IPdfService<PaymentHistoryPdfPrintModel>, PdfService<PaymentHistoryPdfPrintModel>>();
             // The stores the data store and the chat service are built on, and App Center analytics;
             // the app registers only services, mediators and converters by name.
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<Api.Stores.IDeviceStore, Api.Stores.DeviceStore>();

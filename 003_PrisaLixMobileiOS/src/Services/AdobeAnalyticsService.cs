@@ -74,7 +74,7 @@ namespace PrisaLix.Mobile.iOS.Services
 
         public override void TrackState(string state, Dictionary<string, string> data)
         {
-            // Unlike TrackEvent, a null data argument throws here.
+            data = data ?? new Dictionary<string, string>();
             var data2 = NSDictionary<NSString, NSString>.FromObjectsAndKeys(data.Values.Select(v => new NSString(v ?? string.Empty)).ToArray(), data.Keys.Select(k => new NSString(k)).ToArray());
             _lastScreenName = state;
             ACPCore.TrackState(state, data2);

@@ -1,4 +1,3 @@
-using Foundation;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Themes

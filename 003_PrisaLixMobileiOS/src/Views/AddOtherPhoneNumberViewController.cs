@@ -227,9 +227,10 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_cellTextField).To(vm => vm.CellPhoneField);
             set.Bind(_cellTextField.Label).To(vm => vm.LocalizedStrings["TextFieldPlaceholder"]);
             set.Bind(_showHideButton.TitleLabel).For(c => c.BindTextOnlyWithSetString()).To(vm => vm.ShowHideButtonText);
-            // The button text comes from the command binding, and the tap is bound to the same
+            // The button texts are the view model's captions; the verify tap is bound to its
             // command further down.
-            set.Bind(_verifyPhoneButton).For(c => c.BindButtonText()).To(vm => vm.VerifyPhoneCommand);
+            set.Bind(_verifyPhoneButton).For(c => c.BindButtonText()).To(vm => vm.VerifyPhoneButtonText);
+            set.Bind(_cancelButton).For(c => c.BindButtonText()).To(vm => vm.CancelButtonText);
             set.Bind(_disclaimerLabel).To(vm => vm.DisclaimerText);
             set.Bind(_additionalDisclaimerLabel).To(vm => vm.AdditionalDisclaimerText);
 

@@ -93,6 +93,8 @@ namespace PrisaLix.Mobile.iOS.Views
 			CreateTableHeaderView();
 
 			_tableView = new UITableView();
+			_source = new MvxSimpleTableViewSource(_tableView, typeof(Cells.RecurringPaymentScheduleCell));
+			_tableView.Source = _source;
 			_mainContentStackView.AddArrangedSubview(_tableView);
 
 			Add(_mainContentStackView);
@@ -164,7 +166,7 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_paymentScheduleHeaderLabel).For(v => v.Text)
 				.To(vm => vm.Title);
 			
-			set.Bind(_tableView).To(vm => vm.RecurringPaymentsScheduleCellItems);
+			set.Bind(_source).To(vm => vm.RecurringPaymentsScheduleCellItems);
 			set.Bind(_tableView).For("VisibilityAndAnimatedVisibility").To(vm => vm.ShouldDisplayStatementsTable)
 				.WithConversion(new BooleanToVisibilityValueConverter());
 			

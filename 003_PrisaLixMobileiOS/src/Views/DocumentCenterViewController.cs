@@ -78,6 +78,7 @@ namespace PrisaLix.Mobile.iOS.Views
             // The source needs the table view, so CreateView must have run before the bindings are
             // created.
             _source = new DocumentCenterTableSource(_tableView, UITableViewStyle.Plain, true, ViewModel);
+            _tableView.Source = _source;
             set.Bind(_source).To(vm => vm.Forms);
             set.Apply();
             // Reloads once after Apply so rows from the bound Forms are shown

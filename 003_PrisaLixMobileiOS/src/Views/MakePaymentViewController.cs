@@ -244,6 +244,8 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_datePicker).For(v => v.MaxDate).To(vm => vm.MaxDatePickerDate);
             set.Bind(_datePicker).For(v => v.Date).To(vm => vm.SelectedPaymentDate.Value);
             set.Apply();
+            // A tap on the date row opens or closes the picker (the view model calls this back).
+            ViewModel.PaymentDatePickerVisibilityChanged = () => ViewModel.PaymentDatePickerVisible = !ViewModel.PaymentDatePickerVisible;
             // Subscribed after Apply and removed in ViewWillDisappear, so each appearance must not
             // add it twice.
             _datePicker.DonePressed += DatePicker_DonePressed;

@@ -41,6 +41,7 @@ namespace PrisaLix.Mobile.iOS.Views
             _manageMfaStack.Add(_phoneNumberLabel);
 
             _removeMfaButton = CreateButtonWithText();
+            _removeMfaButton.Text = Core.Resources.CommonResources.RemoveTextVerificationButtonTitle;
 
             // Remove sits in the lower area, set apart from the number shown above.
             _manageMfaStack.Add(_removeMfaButton);

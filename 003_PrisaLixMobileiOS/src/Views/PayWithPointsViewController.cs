@@ -66,6 +66,8 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(headerContent.PrimaryText).To(vm => vm.AmountText);
             set.Bind(headerContent.SecondaryText).To(vm => vm.LineItemValueText);
             set.Bind(headerContent.TertiaryText).To(vm => vm.MinimumAmountText);
+            BindReviewPayment(set, Core.Constants.LocalizationConstants.Conversion.LocalizedString);
+            BindCancelPayment(set, Core.Constants.LocalizationConstants.Conversion.LocalizedString);
         }
     }
 }

@@ -572,6 +572,8 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_masterStackView)
                 .For(sv => sv.Visible())
                 .To(vm => vm.IsDisplayReady);
+            // The payment and AutoPay buttons' section (the master stack's first) shows with it.
+            set.Bind(_masterStackView.ArrangedSubviews[0]).For(sv => sv.Visible()).To(vm => vm.IsDisplayReady);
 
             set.Bind(_accountInfoView)
                .For(nameof(AccountInfoView.ViewModel))

@@ -321,7 +321,7 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_nameSSNTextView).To(vm => vm.NameSSNNoteText);
             set.Bind(_nameSSNTextView).For(v => v.NSAttributedText)
                 .To(vm => vm.NameSSNNoteText)
-                .WithConversion("AnnotatedTextValueToStringConverter");
+                .WithConversion("AnnotatedTextValueToString");
 
 
             set.Bind(_manageMyAccountButton).For(v => v.Title).To(vm => vm.ManageMyAccountText);
@@ -361,6 +361,14 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_viewTermsAndConditionsButton).For(v => v.Title).To(vm => vm.ViewTermsAndConditionsText);
             set.Bind(_documentsAndFormsButton).For(v => v.Title).To(vm => vm.DocumentsAndFormsText);
             set.Bind(_logoutButton).For(v => v.Title).To(vm => vm.LogoutButtonText);
+            // The rows that open the profile's other screens, and the logout.
+            set.Bind(_contactInformationButton).For(nameof(ButtonWithImageAndLeftIcon.ClickCommand)).To(vm => vm.UpdateContactInfoCommand);
+            set.Bind(_notificationsAndAlertsButton).For(nameof(ButtonWithImageAndLeftIcon.ClickCommand)).To(vm => vm.NotificationSubscriptionsCommand);
+            set.Bind(_mfaAuthenticationButton).For(nameof(ButtonWithImageAndLeftIcon.ClickCommand)).To(vm => vm.ManageMfaCommand);
+            set.Bind(_viewPrivacySecurityInfoButton).For(v => v.ClickCommand).To(vm => vm.PrivacyAndSecurityCommand);
+            set.Bind(_documentsAndFormsButton).For(v => v.ClickCommand).To(vm => vm.DocumentsAndFormsCommand);
+            set.Bind(_viewTermsAndConditionsButton).For(v => v.ClickCommand).To(vm => vm.OpenUrlInBrowserCommand).CommandParameter(Core.Constants.Urls.TermsAndConditionsUrl);
+            set.Bind(_logoutButton).For(v => v.ClickCommand).To(vm => vm.LogoutCommand);
             set.Bind(_paperlessBillingButton.Label).For(v => v.Text).To(vm => vm.PaperlessBillingSwitchText);
             set.Bind(_paperlessBillingButton.Switch)
                 .For(v => v.On)

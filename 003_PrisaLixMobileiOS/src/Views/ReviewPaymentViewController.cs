@@ -80,7 +80,7 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             var bindingSet = this.CreateBindingSet<ReviewPaymentViewController, ReviewPaymentViewModel>();
 
-            bindingSet.Bind(_emailTextField).To(vm => vm.EmailField);
+            bindingSet.Bind(_emailTextField).To(vm => vm.EmailField.Value);
             bindingSet.Bind(_totalDueLabel).To(vm => vm.AmountDue);
             bindingSet.Bind(_termsAndConditionsValidationView).For(v => v.Hidden).To(vm => vm.TermsAndConditionsField.IsValid);
             bindingSet.Bind(_emailValidationView).For(v => v.Hidden).To(vm => vm.EmailField.IsValid);
@@ -92,6 +92,7 @@ namespace PrisaLix.Mobile.iOS.Views
             bindingSet.Bind(_paymentInfoView.AccountNumberValue).To(vm => vm.PaymentAccount).WithConversion(infoTransformation);
 
             bindingSet.Bind(_termsOfServiceCheckbox).For(v => v.Checked).To(vm => vm.TermsAndConditionsField.Value);
+            bindingSet.Bind(_termsOfServiceCheckbox.TextView).For(v => v.Text).To(vm => vm.TermsAndConditionsText);
             bindingSet.Bind(_submitPaymentButton.InnerButton).To(vm => vm.CompletePaymentCommand);
 
             bindingSet.Bind(this).For(nameof(Interaction)).To(vm => vm.Interaction);

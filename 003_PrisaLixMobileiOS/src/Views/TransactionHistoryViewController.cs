@@ -50,9 +50,6 @@ namespace PrisaLix.Mobile.iOS.Views
 		public override sealed void ViewDidLoad()
 		{
 			base.ViewDidLoad();
-			// Subscribed once the view has loaded; every open or close of the dropdown animates
-			// the layout.
-			_dropdownView.VisibilityChanged += DropdownVisibilityChanged;
 		}
 
 	    public override sealed void ViewWillAppear(bool animated)
@@ -77,6 +74,9 @@ namespace PrisaLix.Mobile.iOS.Views
 	        _accountInfoTapGestureRecognizer = new UITapGestureRecognizer(OnAccountInfoTap);
             
 			_dropdownView = new DropdownView();
+			// Subscribed once, where the dropdown is made; every open or close of the dropdown
+			// animates the layout.
+			_dropdownView.VisibilityChanged += DropdownVisibilityChanged;
 
 	        CreateTransactionInformationView();
 

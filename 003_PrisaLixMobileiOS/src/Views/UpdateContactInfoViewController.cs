@@ -50,8 +50,7 @@ namespace PrisaLix.Mobile.iOS.Views
 		private InlineValidationView _cellValidationView;
 		
 		/// <summary>
-		/// This field is never assigned in the code shown. It is arranged in the phone stack and
-		/// bound while still null.
+		/// Made with the phone fields, arranged in the phone stack and bound to ApplyToAllAccounts.
 		/// </summary>
 		private CheckboxView _applyToAllAccountsCheckbox;
 		
@@ -191,6 +190,8 @@ namespace PrisaLix.Mobile.iOS.Views
 			);
 			
 			_cellValidationView = new InlineValidationView();
+
+			_applyToAllAccountsCheckbox = new CheckboxView(ElementIDs.ApplyToAllAccountsToggle, ElementIDs.ApplyToAllAccountsToggleText);
 
 			_phoneInputStack = new StackView();
 			_phoneInputStack.Axis = UILayoutConstraintAxis.Vertical;

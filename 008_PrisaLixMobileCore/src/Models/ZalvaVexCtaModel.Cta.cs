@@ -24,8 +24,8 @@ namespace PrisaLix.Mobile.Core.Models
         private IAdobeAnalyticsService AdobeAnalyticsService => GalrotecServiceLocator.Locator.Resolve<IAdobeAnalyticsService>();
 
         /// <summary>
-        /// Opens the rewards page.
+        /// Opens the rewards page for this account and these rewards.
         /// </summary>
-        private Task OpenZalvaVex() => NavigationService.Navigate(ZalvaVexNavigationPath);
+        private Task OpenZalvaVex() => NavigationService.Navigate(ZalvaVexNavigationPath, new ViewModels.Parameters.PayWithPointsParameter(_account, _zalvaVexInfo));
     }
 }

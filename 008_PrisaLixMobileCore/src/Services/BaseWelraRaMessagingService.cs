@@ -132,13 +132,26 @@ namespace PrisaLix.Mobile.Core.Services
         public virtual Task RequestWelraRaConfig() => InitializeAsync();
 
         /// <summary>
-        /// Opens the conversation, setting up the SDK first when needed.
+        /// Opens the conversation, setting up the SDK and getting the session's chat token first
+        /// when needed; without a token the conversation stays closed.
         /// </summary>
         public virtual async Task RequestMessagingClient()
         {
             if (!LPSDKIsInitialized)
             {
                 await InitializeAsync();
+            }
+
+            if (!HasLeAccessToken)
+            {
+                OnLETokenRetrievalStarted(false);
+                var (isSuccess, _, error) = await AccountMediator.FetchLiveChatData();
+                OnLETokenRetrievalCompleted(isSuccess);
+                if (!isSuccess)
+                {
+                    Log.Error("Unable to Fetch Live Chat Data:", error);
+                    return;
+                }
             }
 
             OpenConversation();
@@ -154,12 +167,15 @@ namespace PrisaLix.Mobile.Core.Services
         }
 
         /// <summary>
-        /// Leaves the conversation screen.
+        /// Leaves the conversation screen, and closes the screen on top, going back.
         /// </summary>
         public virtual Task GoBack()
         {
             HideConversationScreen();
-            return Task.CompletedTask;
+            var presenter = MvvmCross.Mvx.IoCProvider.Resolve<Utils.ICurrentViewModelPresenter>();
+            return presenter.IsViewPresenterValid()
+                ? MvvmCross.Mvx.IoCProvider.Resolve<MvvmCross.Navigation.IMvxNavigationService>().Close(presenter.GetCurrentViewModel())
+                : Task.CompletedTask;
         }
 
         /// <summary>

@@ -1,20 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web;
-using Acr.UserDialogs;
-using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Core.Attributes;
-using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Interfaces;
-using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.WebNavigations;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
-using Xamarin.Essentials;
 
 namespace PrisaLix.Mobile.Core.Services
 {

@@ -314,11 +314,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Reads _accountData, which only the new-plan path sets. Each access recalculates the
-        /// range.
+        /// Reads _accountData, which only the new-plan path sets (editing has no due date, so only
+        /// tomorrow). Each access recalculates the range.
         /// </summary>
-        public DateTimeOffset PlanStartMinDatePickerDate => this.CalculatePaymentStartRange(_accountData.NextPaymentDate).Item1;
-        public DateTimeOffset PlanStartMaxDatePickerDate => this.CalculatePaymentStartRange(_accountData.NextPaymentDate).Item2;
+        public DateTimeOffset PlanStartMinDatePickerDate => this.CalculatePaymentStartRange(_accountData?.NextPaymentDate).Item1;
+        public DateTimeOffset PlanStartMaxDatePickerDate => this.CalculatePaymentStartRange(_accountData?.NextPaymentDate).Item2;
 
         public DateTime Today
         {

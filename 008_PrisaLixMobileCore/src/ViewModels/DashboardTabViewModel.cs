@@ -262,6 +262,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
 
             SetSelectedAccountFromGlobalAccount();
+            ZalvaVexCta = await GetZalvaVexCta();
 
             _ = _autoLinkService.CheckForAutoLinkNotification();
         }

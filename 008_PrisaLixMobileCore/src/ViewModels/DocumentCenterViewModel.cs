@@ -36,6 +36,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set => SetValue(ref _forms, value, true);
         }
 
+        /// <summary>
+        /// Loads the forms the screen lists.
+        /// </summary>
+        public override async System.Threading.Tasks.Task Initialize()
+        {
+            var forms = await _contentMediator.GetDocumentCenterFormsAsync();
+            Forms = forms?.ConvertAll(form => new LinkCellItem { Title = form.FormTitle, Url = form.FormUrl });
+        }
+
         protected override string TitleLocalizationResource => nameof(LocalizationResources.DocumentCenter_PageTitle);
 
         public override void SendAnalytics()

@@ -368,14 +368,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 };
             }
 
-            // The breakdown is rebuilt on every amount change, so the date-based warnings read the
-            // breakdown from the previous change.
+            // The breakdown is made from the starting amount and rebuilt on every amount change, so
+            // the date-based warnings read the breakdown from the previous change.
             EnteredTotalAmountDue.PropertyChanged += (sender, args) =>
             {
                 RaisePropertyChanged(nameof(EnteredTotalAmountDue));
                 SetPaymentAmountRulesBasedOnDate();
                 PaymentBreakdown = new PaymentBreakdown(_accountPaymentDetails.AmountDue, _accountPaymentDetails.PriorityAmount, EnteredTotalAmountDue.Value);
             };
+            PaymentBreakdown = new PaymentBreakdown(_accountPaymentDetails.AmountDue, _accountPaymentDetails.PriorityAmount, EnteredTotalAmountDue.Value);
 
             // A missing amount is only checked when the amount can be edited; otherwise it falls
             // through to the amount check below.
@@ -572,6 +573,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             PaymentMethods = await _paymentsMediator.GetWalletAsync(_accountData.AccountNumberString ?? _accountData.AccountNumber.ToString(), _accountData.ProductType);
             _selectedWallet.Value = Settings.PreferredWallet ?? _paymentMethods?.FirstOrDefault();
+            RaiseAllPropertiesChanged();
         }
 
         /// <summary>

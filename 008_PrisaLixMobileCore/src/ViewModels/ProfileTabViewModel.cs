@@ -60,7 +60,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             PrivacyAndSecurityCommand = new MvxAsyncCommand(() => NavigationService.Navigate<PrivacySecurityViewModel>());
             ShowUnlinkAlertCommand = new MvxCommand(ShowUnlinkAlert);
             NotificationSubscriptionsCommand = new MvxAsyncCommand(() => NavigationService.Navigate<NotificationsAndAlertsViewModel>());
-            ManageMfaCommand = new MvxAsyncCommand(() => NavigationService.Navigate<ManageSmsMfaViewModel>());
+            ManageMfaCommand = new MvxAsyncCommand(async () => await NavigationService.Navigate<ManageSmsMfaViewModel, IReadOnlyList<Factor>>(await _factorMediator.GetFactorsAsync()));
             DocumentsAndFormsCommand = new MvxAsyncCommand(() => NavigationService.Navigate<DocumentCenterViewModel>());
             AlwaysOnFeedbackSurveyCommand = new MvxCommand(AlwaysOnFeedbackSurvey);
         }
@@ -72,10 +72,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             set
             {
-                // Setting the profile rebuilds the dropdown right away. No change notification is
-                // raised for the profile-derived text properties.
+                // Setting the profile rebuilds the dropdown right away, and the profile-derived
+                // texts are read again.
                 _userProfile = value;
                 UpdateDropDownItemsFromUserProfile();
+                RaisePropertyChanged(nameof(ProfileInitials));
+                RaisePropertyChanged(nameof(ProfileUserFullName));
+                RaisePropertyChanged(nameof(NameSSNNoteText));
             }
         }
 

@@ -113,5 +113,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public string AddRefundMethodButtonText => Resources.CommonResources.AddRefundMethodButtonText;
 
         public string SendCheckButtonText => Resources.CommonResources.SendCheckButtonText;
+
+        public sealed override string CancelButtonText => Localization.Localizer.GetString("Cancel");
     }
 }

@@ -170,10 +170,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 EmailAddress = EmailField.Value,
                 CustomerInfo = new CustomerInfo { AccountNumber = PaymentAccount.AccountNumberString ?? PaymentAccount.AccountNumber.ToString() },
                 DebitInfo = _paymentMethod == null ? null : new DebitInfo(_paymentMethod),
-                PaymentInfo = new PaymentInfo { ScheduledPaymentDate = _paymentDate, PaymentAmount = AmountDue },
+                PaymentInfo = new PaymentInfo { ScheduledPaymentDate = _paymentDate, PaymentAmount = PaymentBreakdown?.AmountBeingPaid ?? AmountDue },
             }));
             if (sent)
             {
+                // The payment screen shares these details and shows the receipt once they carry it.
+                AccountPaymentDetails.ConfirmationNumber = confirmation;
                 DisplayAlert(TextConstants.PageTitles_PaymentConfirmation, $"{TextConstants.Text_ConfirmationNumberHeader}: {confirmation}",
                     new AlertButton(TextConstants.ButtonText_Close, Close));
             }

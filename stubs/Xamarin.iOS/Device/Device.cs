@@ -7,7 +7,7 @@
 //   type <field> <text>  enters <text> into the text field or text view whose placeholder,
 //                        accessibility label or identifier, or label beside it, is <field>
 //                        (the field is touched, the text replaces its text key by key, then
-//                        editing ends)
+//                        editing ends); a date picker takes a date, yyyy-MM-dd, and turns to it
 //   return <field>       presses the keyboard's return key in that field
 //   back                 pops the top navigation controller, or dismisses the top modal
 // Exact matches win over case-insensitive ones, which win over a match on part of the text.
@@ -22,7 +22,10 @@
 //   field <name>: <text>                     secure text shown as dots
 //   text <name>: <text>                      a text view
 //   switch <name>: on|off
-//   tappable: <texts inside, joined by " | ">   a view with a tap recognizer
+//   date <name>: <yyyy-MM-dd>                a date picker
+//   tappable: <texts inside, joined by " | ">   a view with a tap recognizer (with no text
+//                                            inside: its accessibility label; an image: the
+//                                            text beside it, as a checkbox is named)
 //   header: <text>                           a table section header
 //   row: <texts inside, joined by " | ">     a table row (controls inside follow, indented)
 //   item: <texts inside, joined by " | ">    a collection view item
@@ -358,6 +361,14 @@ namespace UIKit
                         item.Touch = () => toggle.Touched();
                         return;
                     }
+                case UIDatePicker picker:
+                    {
+                        var name = picker.AccessibilityLabel ?? picker.AccessibilityIdentifier ?? string.Empty;
+                        var item = Add(items, view, depth, $"date {name}: " + ((DateTime)picker.Date).ToLocalTime().ToString("yyyy-MM-dd") + (picker.Enabled ? string.Empty : " (disabled)"), name);
+                        item.Field = picker;
+                        item.Touch = () => { };
+                        return;
+                    }
                 case UIControl control when !(control is UIDatePicker) && control.Subviews.Length == 0 && (control.AccessibilityLabel ?? control.AccessibilityIdentifier) != null:
                     {
                         var item = Add(items, view, depth, $"control {control.AccessibilityLabel ?? control.AccessibilityIdentifier}", control.AccessibilityLabel);
@@ -391,7 +402,7 @@ namespace UIKit
                     Add(items, view, depth, "web: " + (web.Url?.AbsoluteString ?? "(blank)"));
                     return;
             }
-            if (depth >= 0 && view.GestureRecognizers != null && TapTarget(view) is Action touch && Texts(view).Any())
+            if (depth >= 0 && view.GestureRecognizers != null && TapTarget(view) is Action touch && (Texts(view).Any() || TapName(view) != null))
             {
                 AddContainer(items, view, depth, "tappable", touch);
                 return;
@@ -453,7 +464,7 @@ namespace UIKit
         /// </summary>
         static void AddContainer(List<Item> items, UIView view, int depth, string kind, Action touch)
         {
-            var texts = Texts(view).ToList();
+            var texts = Texts(view).DefaultIfEmpty(TapName(view)).ToList();
             var item = Add(items, view, depth, $"{kind}: " + string.Join(" | ", texts.Select(OneLine)));
             item.Names.AddRange(texts);
             item.Touch = touch;
@@ -505,6 +516,17 @@ namespace UIKit
         static IEnumerable<string> SiblingLabels(UIView view)
         {
             return (view.Superview?.Subviews ?? new UIView[0]).OfType<UILabel>().Where(Shown).Select(l => l.Text).Where(t => !string.IsNullOrWhiteSpace(t));
+        }
+
+        /// <summary>
+        /// The name of a tappable view with no text inside: its accessibility label, or for an
+        /// image (a checkbox's box) the text of the label or text view beside it.
+        /// </summary>
+        static string TapName(UIView view)
+        {
+            return view.AccessibilityLabel ?? (view is UIImageView
+                ? (view.Superview?.Subviews ?? new UIView[0]).Where(v => v is UILabel || v is UITextView).SelectMany(Texts).FirstOrDefault()
+                : null);
         }
 
         /// <summary>
@@ -624,9 +646,10 @@ namespace UIKit
         {
             // A control inside a tappable view is named by its own text, so the deepest match wins.
             var list = items.OrderByDescending(i => i.Depth).ToList();
-            return list.FirstOrDefault(i => i.Names.Any(n => n != null && n.Trim() == name))
-                ?? list.FirstOrDefault(i => i.Names.Any(n => n != null && string.Equals(n.Trim(), name, StringComparison.OrdinalIgnoreCase)))
-                ?? list.FirstOrDefault(i => i.Names.Any(n => !string.IsNullOrEmpty(n) && n.IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0));
+            // A name of several lines is matched as printed, its lines joined by " / ".
+            return list.FirstOrDefault(i => i.Names.Any(n => n != null && OneLine(n) == name))
+                ?? list.FirstOrDefault(i => i.Names.Any(n => n != null && string.Equals(OneLine(n), name, StringComparison.OrdinalIgnoreCase)))
+                ?? list.FirstOrDefault(i => i.Names.Any(n => !string.IsNullOrEmpty(n) && OneLine(n).IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0));
         }
 
         /// <summary>
@@ -698,6 +721,17 @@ namespace UIKit
                 case UITextView textView:
                     textView.Type(text);
                     textView.ResignFirstResponder();
+                    break;
+                case UIDatePicker picker:
+                    if (picker.Enabled && DateTime.TryParseExact(text, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var date))
+                    {
+                        picker.Date = (NSDate)date;
+                        picker.SendActionForControlEvents(UIControlEvent.ValueChanged);
+                    }
+                    else
+                    {
+                        Announce("? the date picker takes a date as yyyy-MM-dd");
+                    }
                     break;
             }
         }

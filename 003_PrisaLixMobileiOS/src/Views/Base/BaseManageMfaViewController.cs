@@ -34,6 +34,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             };
 
             DrawManageMfa();
+            DrawContent();
         }
 
         protected virtual void DrawContent()

@@ -109,6 +109,17 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         }
 
         /// <summary>
+        /// The container the outer constraints pin when the whole screen does not scroll; made on
+        /// first use, behind the screen's own views.
+        /// </summary>
+        private StackView CreateMainContainerView()
+        {
+            var container = new StackView();
+            View.InsertSubview(container, 0);
+            return container;
+        }
+
+        /// <summary>
         /// The chat buttons open the live chat.
         /// </summary>
         private static void ChatButtonTapped(object sender, EventArgs e)

@@ -77,6 +77,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
                 Frame = new CGRect(0, Frame.Height - 1, Frame.Width, 1)
             };
             AddSubview(CellSeparator);
+            CreateBindings();
         }
 
         private void CreateBindings()

@@ -6,8 +6,7 @@ using static PrisaLix.Mobile.iOS.Views.Custom.PaddedButton;
 namespace PrisaLix.Mobile.iOS.Views.Custom
 {
     /// <summary>
-    /// Bordered tappable view with a title and up to four lines of text. The tap handler does
-    /// nothing, and ClickCommand is stored but never run.
+    /// Bordered tappable view with a title and up to four lines of text; a tap runs ClickCommand.
     /// </summary>
     public sealed class ButtonWithText : BorderedView
     #pragma warning disable RCS1046 // Async suffix on async methods
@@ -55,6 +54,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             ButtonGesture = new UITapGestureRecognizer();
             ButtonGesture.CancelsTouchesInView = false;
             ButtonGesture.AddTarget(OnTap);
+            Initialize();
         }
 
         public sealed override void WillMoveToSuperview(UIView newsuper)
@@ -91,7 +91,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         private void OnTap()
         {   
-            // Do nothing
+            if (_clickCommand?.CanExecute(null) == true)
+                _clickCommand.Execute(null);
         }
     }
 }

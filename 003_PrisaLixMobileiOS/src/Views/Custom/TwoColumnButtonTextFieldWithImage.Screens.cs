@@ -42,6 +42,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public TwoColumnButtonTextFieldWithImage(string label, string placeholder, InlineValidationView validationView, UIKeyboardType keyboardType = UIKeyboardType.Default) : this()
         {
             LeftLabel.Text = label;
+            // The row's button is named by the caption (it carries no title of its own).
+            Button.AccessibilityLabel = label;
             RightTextField.Placeholder = placeholder;
             RightTextField.KeyboardType = keyboardType;
         }

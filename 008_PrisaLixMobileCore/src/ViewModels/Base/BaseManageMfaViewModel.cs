@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Services;
@@ -40,6 +41,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         public override void Prepare(IReadOnlyList<Factor> parameter)
         {
             Factors = parameter;
+            FactorValue = parameter?.FirstOrDefault(factor => factor.FactorType == FactorType)?.FactorValue;
         }
     }
 }

@@ -146,9 +146,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         public virtual string Title
         {
-#pragma warning disable RECS0208 // Property can be made static
-            get { return string.Empty; }
-#pragma warning restore RECS0208 // Property can be made static
+            get { return GetTextFromResource(TitleLocalizationResource ?? string.Empty); }
         }
 
         /// <summary>
