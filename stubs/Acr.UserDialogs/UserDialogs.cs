@@ -1,10 +1,14 @@
 // Stand-in for Acr.UserDialogs (not served here): the members the app calls on
-// IUserDialogs / UserDialogs.Instance. Every dialog goes through Display(), the one place that
-// shows it; until the device's alerts are wired in there, a dialog is only kept (Last*) and a
-// confirm with no one to answer it answers false.
+// IUserDialogs / UserDialogs.Instance. A dialog is a UIAlertController of the iOS stand-in,
+// presented on the top view controller, one action a button; its task ends with the action the
+// device touches. A toast is a label on the key window for its duration, loading a spinner with
+// its title. With no running app to show them on, an alert or toast completes at once and a
+// confirm answers false. The last of each is kept (Last*).
 using System;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using UIKit;
 
 namespace Acr.UserDialogs
 {
@@ -113,36 +117,115 @@ namespace Acr.UserDialogs
         public void Toast(ToastConfig config)
         {
             LastToast = config;
-            Display(null, config.Message, null, null);
+            OnScreen(window =>
+            {
+                var label = new UILabel { Text = config.Message };
+                window.AddSubview(label);
+                Foundation.NSTimer.CreateScheduledTimer(config.Duration, timer => label.RemoveFromSuperview());
+            });
         }
+
+        UIView _loading;
 
         public void ShowLoading(string title = null, MaskType? maskType = null)
         {
             LoadingTitle = title;
             IsLoading = true;
+            OnScreen(window =>
+            {
+                _loading?.RemoveFromSuperview();
+                _loading = new UIView();
+                var spinner = new UIActivityIndicatorView();
+                spinner.StartAnimating();
+                _loading.AddSubview(spinner);
+                _loading.AddSubview(new UILabel { Text = title });
+                window.AddSubview(_loading);
+            });
         }
 
         public void HideLoading()
         {
             IsLoading = false;
+            OnScreen(window =>
+            {
+                _loading?.RemoveFromSuperview();
+                _loading = null;
+            });
         }
 
         /// <summary>
         /// Shows a dialog; answers true when its OK action is chosen. With no device to show it on,
-        /// nothing is chosen: an alert or toast completes, a confirm answers false.
+        /// nothing is chosen: an alert completes, a confirm answers false.
         /// </summary>
-        protected virtual Task<bool> Display(string title, string message, string cancelText, string okText)
+        protected virtual async Task<bool> Display(string title, string message, string cancelText, string okText)
         {
-            return Task.FromResult(cancelText == null);
+            var actions = cancelText == null
+                ? new[] { (okText, UIAlertActionStyle.Default) }
+                : new[] { (cancelText, UIAlertActionStyle.Cancel), (okText, UIAlertActionStyle.Default) };
+            var chosen = await Present(title, message, UIAlertControllerStyle.Alert, actions);
+            return chosen == null ? cancelText == null : chosen.Style != UIAlertActionStyle.Cancel;
         }
 
         /// <summary>
-        /// Shows a list of choices; with no device to show it on, nothing is chosen and the answer
-        /// is the cancel text.
+        /// Shows a list of choices; answers the text of the one chosen. With no device to show it
+        /// on, nothing is chosen and the answer is the cancel text.
         /// </summary>
-        protected virtual Task<string> DisplayActionSheet(string title, string cancel, string destructive, string[] buttons)
+        protected virtual async Task<string> DisplayActionSheet(string title, string cancel, string destructive, string[] buttons)
         {
-            return Task.FromResult(cancel);
+            var actions = (buttons ?? new string[0]).Select(b => (b, UIAlertActionStyle.Default)).ToList();
+            if (destructive != null)
+            {
+                actions.Add((destructive, UIAlertActionStyle.Destructive));
+            }
+            if (cancel != null)
+            {
+                actions.Add((cancel, UIAlertActionStyle.Cancel));
+            }
+            var chosen = await Present(title, null, UIAlertControllerStyle.ActionSheet, actions.ToArray());
+            return chosen == null ? cancel : chosen.Title;
+        }
+
+        /// <summary>
+        /// Presents an alert on the top view controller; answers the action touched, or null at
+        /// once when no app is running to show it.
+        /// </summary>
+        static Task<UIAlertAction> Present(string title, string message, UIAlertControllerStyle style, (string Title, UIAlertActionStyle Style)[] actions)
+        {
+            var chosen = new TaskCompletionSource<UIAlertAction>(TaskCreationOptions.RunContinuationsAsynchronously);
+            if (!OnScreen(window =>
+            {
+                var alert = UIAlertController.Create(title, message, style);
+                foreach (var action in actions)
+                {
+                    alert.AddAction(UIAlertAction.Create(action.Title, action.Style, a => chosen.TrySetResult(a)));
+                }
+                var top = window.RootViewController;
+                while (top.PresentedViewController != null)
+                {
+                    top = top.PresentedViewController;
+                }
+                top.PresentViewController(alert, true, null);
+            }))
+            {
+                chosen.TrySetResult(null);
+            }
+            return chosen.Task;
+        }
+
+        /// <summary>
+        /// Runs the work on the main thread with the key window of the running app; false when no
+        /// app is running (none started, or it has gone to the background).
+        /// </summary>
+        static bool OnScreen(Action<UIWindow> work)
+        {
+            var app = UIApplication.SharedApplication;
+            var window = app?.KeyWindow;
+            if (window?.RootViewController == null || app.ApplicationState == UIApplicationState.Background)
+            {
+                return false;
+            }
+            app.BeginInvokeOnMainThread(() => work(window));
+            return true;
         }
     }
 }

@@ -424,6 +424,10 @@ namespace PrisaLix.Mobile.iOS.Views
 			   .To(vm => vm.PlanStartDate.Value).WithConversion("StandardDateTimeOffset");
 			set.Bind(_planStartDateButton).For(v => v.BindVisible())
 			   .To(vm => vm.IsNotEditing);
+			set.Bind(_paymentFrequencyButton).For(v => v.TapCommand)
+			   .To(vm => vm.GoToPaymentFrequencyCommand);
+			set.Bind(_planStartDateButton).For(v => v.TapCommand)
+			   .To(vm => vm.ShowDatePickerCommand);
 			
 			// Two-way, so a date picked here updates StartDate in the view model. The view model
 			// checks the choice only when Done is pressed.

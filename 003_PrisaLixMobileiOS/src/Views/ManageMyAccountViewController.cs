@@ -129,7 +129,7 @@ namespace PrisaLix.Mobile.iOS.Views
             bindings.Bind(ShowValidation).For(v => v.VisibleWithFade).To(s => s.ShowValidation);
 
             bindings.Bind(_currentPasswordTextField).For(v => v.PlaceholderText).To(s => s.ValidCurrentPasswordFormat);
-            bindings.Bind(_currentPasswordTextField).For(v => v.Text).To(vm => vm.CurrentPassword);
+            bindings.Bind(_currentPasswordTextField).For(v => v.Text).To(vm => vm.CurrentPassword.Value);
             bindings.Bind(_currentPasswordInlineValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.CurrentPassword.HasError);
             bindings.Bind(_currentPasswordInlineValidationView).For(v => v.Text).To(vm => vm.CurrentPassword.FirstErrorMessage);
             bindings.Bind(_currentPasswordInlineValidationView).For(v => v.VisibleWithFade).To(vm => vm.CurrentPassword.HasError);
@@ -140,7 +140,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             bindings.Bind(this).For(nameof(ShowNewPasswordText)).To(s => s.NewPassword.Value);
             bindings.Bind(_newPasswordTextField).For(v => v.PlaceholderText).To(s => s.ValidNewPasswordFormat);
-            bindings.Bind(_newPasswordTextField).For(v => v.Text).To(vm => vm.NewPassword);
+            bindings.Bind(_newPasswordTextField).For(v => v.Text).To(vm => vm.NewPassword.Value);
             bindings.Bind(_newPasswordInlineValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.NewPassword.HasError);
             bindings.Bind(_newPasswordInlineValidationView).For(v => v.Text).To(vm => vm.NewPassword.FirstErrorMessage);
             bindings.Bind(_newPasswordInlineValidationView).For(v => v.VisibleWithFade).To(vm => vm.NewPassword.HasError);
@@ -149,7 +149,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             bindings.Bind(this).For(nameof(ShowConfirmPasswordText)).To(s => s.ConfirmPassword.Value);
             bindings.Bind(_confirmPasswordTextField).For(v => v.PlaceholderText).To(s => s.ValidConfirmPasswordFormat);
-            bindings.Bind(_confirmPasswordTextField).For(v => v.Text).To(vm => vm.ConfirmPassword);
+            bindings.Bind(_confirmPasswordTextField).For(v => v.Text).To(vm => vm.ConfirmPassword.Value);
             bindings.Bind(_confirmPasswordInlineValidationView.ShowValidationMessage()).For(v => v.VisibleWithFade).To(vm => vm.ConfirmPassword.HasError);
             bindings.Bind(_confirmPasswordInlineValidationView).For(v => v.Text).To(vm => vm.ConfirmPassword.FirstErrorMessage);
             bindings.Bind(_confirmPasswordInlineValidationView).For(v => v.VisibleWithFade).To(vm => vm.ConfirmPassword.HasError);

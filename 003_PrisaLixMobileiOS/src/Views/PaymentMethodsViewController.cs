@@ -158,6 +158,7 @@ namespace PrisaLix.Mobile.iOS.Views
             var dataSource = new PaymentMethodsTableViewSource(_tableView)
             {
                 AddNewPaymentMethodCommand = ViewModel.AddPaymentMethodCommand,
+                MainActionSelectedCommand = ViewModel.EditPaymentMethodCommand,
             };
             _tableView.Source = dataSource;
 

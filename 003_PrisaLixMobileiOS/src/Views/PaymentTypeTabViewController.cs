@@ -1,3 +1,4 @@
+using System.Linq;
 using CoreGraphics;
 using PrisaLix.Mobile.Core.Localization;
 using PrisaLix.Mobile.Core.ViewModels;
@@ -8,6 +9,7 @@ using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Commands;
 using MvvmCross.Platforms.Ios.Presenters.Attributes;
 using UIKit;
 
@@ -572,8 +574,10 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_masterStackView)
                 .For(sv => sv.Visible())
                 .To(vm => vm.IsDisplayReady);
-            // The payment and AutoPay buttons' section (the master stack's first) shows with it.
-            set.Bind(_masterStackView.ArrangedSubviews[0]).For(sv => sv.Visible()).To(vm => vm.IsDisplayReady);
+            // The payment and AutoPay, the automatic payment program and the wallet sections (the
+            // master stack's first three, hidden in CreateConstraints) show with it.
+            foreach (var section in _masterStackView.ArrangedSubviews.Take(3))
+                set.Bind(section).For(sv => sv.Visible()).To(vm => vm.IsDisplayReady);
 
             set.Bind(_accountInfoView)
                .For(nameof(AccountInfoView.ViewModel))
@@ -582,6 +586,8 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_dropdownView)
                .For(nameof(DropdownView.ItemsSource))
                .To(vm => vm.UserProfile.Accounts);
+            // A picked account row becomes the selected dropdown item.
+            _dropdownView.InvokeOnCommand = new MvxCommand<PrisaLix.Mobile.Api.Models.Response.Account>(account => ViewModel.SelectedDropdownItem = ViewModel.DropdownItems.FirstOrDefault(item => item.Data.AccountNumber == account.AccountNumber));
 
             // The divider is hidden whenever IsOnlyOtherPaymentOptionsState is true.
             set.Bind(_otherPaymentOptionsView.HorizontalDivider)

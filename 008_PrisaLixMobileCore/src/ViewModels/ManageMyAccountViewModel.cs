@@ -36,6 +36,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             ToggleNewPasswordCommand = new MvxCommand(ToggleNewPassword);
             ToggleConfirmPasswordCommand = new MvxCommand(ToggleConfirmPassword);
             DeleteOnlineProfileCommand = new MvxAsyncCommand(() => NavigationService.Navigate<DeleteProfileViewModel>());
+            UpdatePasswordCommand = new MvxAsyncCommand(UpdatePassword);
         }
 
         #endregion
@@ -265,7 +266,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _passwordPolicies = await _securityMediator.GetPasswordPolicies();
             AddValidations(_emailAddress?.Split('@')[0]);
-            RaisePropertyChanged(nameof(PasswordRequirementsText));
+            RaiseAllPropertiesChanged();
         }
 
         /// <summary>
@@ -387,6 +388,25 @@ namespace PrisaLix.Mobile.Core.ViewModels
             };
 
             Validations.Add(ConfirmPassword);
+        }
+
+        /// <summary>
+        /// Once every field passes its rules, sends the change for the signed-in e-mail address,
+        /// then empties the new and confirm fields.
+        /// </summary>
+        private async Task UpdatePassword()
+        {
+            if (!(CurrentPassword.Validate() & NewPassword.Validate() & ConfirmPassword.Validate()))
+                return;
+
+            await _accountMediator.ChangePasswordAsync(new PasswordChangeRequest
+            {
+                Username = _emailAddress,
+                OldPassword = CurrentPassword.Value,
+                NewPassword = NewPassword.Value,
+                ConfirmationPassword = ConfirmPassword.Value
+            });
+            ClearNewAndConfirmPasswords();
         }
 
         private void ToggleCurrentPassword()

@@ -34,6 +34,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _paymentsMediator = paymentsMediator;
             _timeService = timeService;
+            // The add entry (and the empty state's button) opens the form once the bank checks pass.
+            addPaymentMethodCommand = new MvxAsyncCommand<PaymentMethodListGroup>(async group =>
+            {
+                if (await OnAddPaymentMethodButtonPress(group))
+                    await GoToAddWallet(group);
+            });
+            // A wallet's edit button renames it in the form.
+            editPaymentMethodCommand = new MvxAsyncCommand<Wallet>(OnWalletNicknameEdition);
         }
 
         private Wallet _unauthorizedPaymentToDelete;
@@ -182,6 +190,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             EmailAddress = parameter.EmailAddress;
             ProductType = parameter.ProductType;
             ShowDebitPaymentMethods = parameter.ShowDebitPaymentMethods;
+            PaymentMethods = parameter.PaymentMethods;
             ReturnUponSelection = parameter.ReturnUponSelection;
             MustSaveForLater = parameter.MustSaveForLater;
             _analyticsFlow = parameter.AnalyticsFlow;

@@ -54,12 +54,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 await _authenticationMediator.LogoutAsync();
                 await NavigationService.Navigate<LoginViewModel>();
             });
-            UpdateContactInfoCommand = new MvxAsyncCommand(() => NavigationService.Navigate<UpdateContactInfoViewModel>());
+            UpdateContactInfoCommand = new MvxAsyncCommand(() => NavigationService.Navigate<UpdateContactInfoViewModel, Account, bool>(SelectedAccount));
             AddAcountCommand = new MvxAsyncCommand(() => NavigationService.Navigate<AddAccountViewModel>());
-            ManageMyAccountCommand = new MvxAsyncCommand(() => NavigationService.Navigate<ManageMyAccountViewModel>());
+            ManageMyAccountCommand = new MvxAsyncCommand(() => NavigationService.Navigate<ManageMyAccountViewModel, ManageMyAccountParameter, bool>(new ManageMyAccountParameter(EmailAddress)));
             PrivacyAndSecurityCommand = new MvxAsyncCommand(() => NavigationService.Navigate<PrivacySecurityViewModel>());
             ShowUnlinkAlertCommand = new MvxCommand(ShowUnlinkAlert);
-            NotificationSubscriptionsCommand = new MvxAsyncCommand(() => NavigationService.Navigate<NotificationsAndAlertsViewModel>());
+            NotificationSubscriptionsCommand = new MvxAsyncCommand(() => NavigationService.Navigate<NotificationsAndAlertsViewModel, ContactInformationParameter>(new ContactInformationParameter(EmailAddress, SelectedAccount)));
             ManageMfaCommand = new MvxAsyncCommand(async () => await NavigationService.Navigate<ManageSmsMfaViewModel, IReadOnlyList<Factor>>(await _factorMediator.GetFactorsAsync()));
             DocumentsAndFormsCommand = new MvxAsyncCommand(() => NavigationService.Navigate<DocumentCenterViewModel>());
             AlwaysOnFeedbackSurveyCommand = new MvxCommand(AlwaysOnFeedbackSurvey);
@@ -320,6 +320,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             DropdownItems = activeAccounts
                 ?.Select(account => new DropdownItem<Account>(account) { Title = $"{account.AccountSelectText} •••• {account.AccountNumberString?.Substring(Math.Max(0, account.AccountNumberString.Length - 4))}" })
                 .ToList();
+            SelectedDropdownItem = _dropdownItems?.FirstOrDefault();
         }
 
 

@@ -27,6 +27,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _accountMediator = accountMediator;
             OnApplyToAllAccountsCommand = new MvxCommand<bool>(OnApplyToAllAccounts);
             OnSelectCountryCommand = new MvxCommand<string>(SelectRegionsFromCountry);
+            UpdateContactInfoCommand = new MvxAsyncCommand(UpdateContactInfoAsync);
         }
 
         private NotificationItem _notification;
@@ -72,6 +73,16 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _selectedWalletAccountName = $"{_selectedAccountData.AccountType.ToTitleCase()} {_selectedAccountData.AccountVersion} {_selectedAccountData.AccountNumber}";
             _countryList = Constants.RegionConstants.USCountries;
         }
+
+        /// <summary>
+        /// Loads the profile, then fills the fields from the account and gives them their rules.
+        /// </summary>
+        public sealed override async System.Threading.Tasks.Task Initialize()
+        {
+            _userProfile = await _accountMediator.GetProfileAsync();
+            PopulateFields();
+            AddValidations();
+        }
         #endregion
 
         #region Private Methods
@@ -97,7 +108,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             AddressLineTwo = _selectedAccountContactInfo.AddressLine2;
             SelectedCountryCode = _selectedAccountContactInfo.Country;
             GeoRegionText = _selectedAccountData.ContactInfo.State;
-            SelectedWalletAccountName = $"{_selectedAccountData.AccountType.ToTitleCase()}{" "}{_userProfile.SelectedAccount.AccountNumber}";
+            SelectedWalletAccountName = $"{_selectedAccountData.AccountType.ToTitleCase()}{" "}{_selectedAccountData.AccountNumber}";
 
             AddressLineOneField = new StringInputValidatableObject();
             _addressLineOneField.OnFocusedChanged += HandleFocusChanged;
@@ -164,6 +175,32 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _cellPhoneField.OnChange += HandleValueChanged;
 
             IsBusy = false;
+        }
+
+        /// <summary>
+        /// Once the required fields pass, sends the edited address and phones for the account,
+        /// tells the user and goes back.
+        /// </summary>
+        private async System.Threading.Tasks.Task UpdateContactInfoAsync()
+        {
+            IsShowingErrorHighlights = true;
+            if (!(_addressLineOneField.Validate() & _cityField.Validate() & _zipField.Validate()))
+                return;
+
+            _selectedAccountContactInfo.AccountNumber = _selectedAccountData.AccountNumberString;
+            _selectedAccountContactInfo.ProductType = _selectedAccountData.ProductType;
+            _selectedAccountContactInfo.Address = _addressLineOneField.Value;
+            _selectedAccountContactInfo.AddressLine2 = AddressLineTwo;
+            _selectedAccountContactInfo.City = _cityField.Value;
+            _selectedAccountContactInfo.State = _geoRegionField.Value;
+            _selectedAccountContactInfo.Zip = _zipField.Value;
+            _selectedAccountContactInfo.HomePhone = _homePhoneField.Value;
+            _selectedAccountContactInfo.WorkPhone = _workPhoneField.Value;
+            _selectedAccountContactInfo.OtherPhone = _cellPhoneField.Value;
+
+            await _accountMediator.UpdateAccountContactInfoAsync(_selectedAccountContactInfo);
+            ShowAccountUpdatesMessage();
+            await NavigationService.Close(this, true);
         }
 
         private void ShowAccountUpdatesMessage()

@@ -3,7 +3,8 @@
 // Input (standard input is the touch screen), one action a line:
 //   tap <text>           touches the visible control whose title, text, accessibility identifier
 //                        or label is <text>: a button, table row, collection item, switch, tab,
-//                        bar button item, alert action, or a view (label) with a tap recognizer
+//                        bar button item, alert action, or a view (label, image) with a tap
+//                        recognizer
 //   type <field> <text>  enters <text> into the text field or text view whose placeholder,
 //                        accessibility label or identifier, or label beside it, is <field>
 //                        (the field is touched, the text replaces its text key by key, then
@@ -25,7 +26,8 @@
 //   date <name>: <yyyy-MM-dd>                a date picker
 //   tappable: <texts inside, joined by " | ">   a view with a tap recognizer (with no text
 //                                            inside: its accessibility label; an image: the
-//                                            text beside it, as a checkbox is named)
+//                                            text beside it, as a checkbox is named; else its
+//                                            accessibility identifier)
 //   header: <text>                           a table section header
 //   row: <texts inside, joined by " | ">     a table row (controls inside follow, indented)
 //   item: <texts inside, joined by " | ">    a collection view item
@@ -324,7 +326,8 @@ namespace UIKit
                     {
                         var title = ButtonTitle(button);
                         var item = Add(items, view, depth, "button: " + title + (button.Enabled ? string.Empty : " (disabled)"), title, button.TitleLabel?.Text, button.CurrentImage?.Name);
-                        item.Touch = () => button.Touched();
+                        // A tap recognizer on the button takes the touch, as it cancels the button's own.
+                        item.Touch = button.Enabled && (button.GestureRecognizers ?? new UIGestureRecognizer[0]).Any(r => r.Enabled && r.RecognizesTap) ? TapTarget(view) : () => button.Touched();
                         return;
                     }
                 case UITextField field:
@@ -520,13 +523,14 @@ namespace UIKit
 
         /// <summary>
         /// The name of a tappable view with no text inside: its accessibility label, or for an
-        /// image (a checkbox's box) the text of the label or text view beside it.
+        /// image (a checkbox's box) the text of the label or text view beside it, or else its
+        /// accessibility identifier.
         /// </summary>
         static string TapName(UIView view)
         {
             return view.AccessibilityLabel ?? (view is UIImageView
                 ? (view.Superview?.Subviews ?? new UIView[0]).Where(v => v is UILabel || v is UITextView).SelectMany(Texts).FirstOrDefault()
-                : null);
+                : null) ?? view.AccessibilityIdentifier;
         }
 
         /// <summary>

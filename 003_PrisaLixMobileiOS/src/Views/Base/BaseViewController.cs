@@ -401,7 +401,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         protected virtual void CreateConstraints()
         {
             View.SubviewsDoNotTranslateAutoresizingMaskIntoConstraints();
-            var containerViewToUse = UseScrollViewForEntireView ? (UIView)MainScrollView : MainContainerView ??= CreateMainContainerView();
+            var containerViewToUse = UseScrollViewForEntireView ? (UIView)KeyboardFriendlyScrollView : MainContainerView ??= CreateMainContainerView();
 
             View.AddConstraints(containerViewToUse.AtLeftOf(View), containerViewToUse.WithSameWidth(View));
             _outermostContainerTopConstraint = containerViewToUse.AtTopOf(View);

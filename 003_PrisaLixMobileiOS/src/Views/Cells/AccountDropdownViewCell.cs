@@ -62,6 +62,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
                 AccountInfoView.AtLeftOf(ContentView, padding),
                 AccountInfoView.AtRightOf(ContentView, padding)
                 );
+            CreateBindings();
         }
 
         private void CreateBindings()

@@ -44,7 +44,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
             set
             {
                 (_myBankAccountsLabel.NextResponder as UIView).Hidden = value.IsDebitGroup is false;
-                (_addNewButton.NextResponder as StackView).Hidden = value.IsDebitGroup is false;
+                (_addNewButton.NextResponder as UIView).Hidden = value.IsDebitGroup is false;
             }
         }
 

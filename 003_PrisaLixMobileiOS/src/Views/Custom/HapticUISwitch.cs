@@ -1,3 +1,4 @@
+using MvvmCross;
 using UIKit;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.iOS.Constants;
@@ -18,6 +19,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         public HapticUISwitch()
         {
+            _hapticEngine = Mvx.IoCProvider.Resolve<IHapticEngine>();
             ValueChanged += (sender, e) =>
             {
                 if (Command?.CanExecute(On) == true)
@@ -44,7 +46,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         private void ToggleHaptic(object sender, System.EventArgs e)
         {
-            // _hapticEngine is public and must be set before the first toggle, or this throws.
+            // _hapticEngine is public; the switch takes the registered engine when it is made.
             _hapticEngine.Generate();
         }
     }

@@ -94,7 +94,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         public string TouchUpInsideCommand() => "TouchUpInside";
 
-        public string BindName() => nameof(Title);
+        public string BindName() => nameof(AccessibilityIdentifier);
 
         /// <summary>
         /// Shows the payment provider's logo under the title.

@@ -23,6 +23,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public TwoColumnButtonTextFieldWithImage(string title, int tag) : this()
         {
             LeftLabel.Text = title;
+            Button.AccessibilityLabel = title;
             Tag = tag;
         }
 
