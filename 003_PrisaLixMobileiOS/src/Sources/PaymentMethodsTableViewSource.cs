@@ -72,6 +72,11 @@ namespace PrisaLix.Mobile.iOS.Sources
         /// <summary>
         /// A collapsed group shows only its header.
         /// </summary>
+        public override nint RowsInSection(UITableView tableview, nint section)
+        {
+            return GetGroup(section)?.GroupSelected == true ? base.RowsInSection(tableview, section) : 0;
+        }
+
         public override UIView GetViewForHeader(UITableView tableView, nint section)
         {
             var header = tableView.DequeueReusableHeaderFooterView(PaymentMethodsTableHeaderView.Key) as PaymentMethodsTableHeaderView ?? new PaymentMethodsTableHeaderView();
@@ -163,6 +168,14 @@ namespace PrisaLix.Mobile.iOS.Sources
         public NotificationSubscriptionsViewSource(UITableView tableView)
             : base(tableView)
         {
+        }
+
+        /// <summary>
+        /// One row of e-mail and text switches per subscription.
+        /// </summary>
+        protected override UITableViewCell GetOrCreateCellFor(UITableView tableView, NSIndexPath indexPath, object item)
+        {
+            return tableView.DequeueReusableCell(nameof(Views.Custom.NotificationTypeSwitchesCell)) ?? new Views.Custom.NotificationTypeSwitchesCell();
         }
     }
 }

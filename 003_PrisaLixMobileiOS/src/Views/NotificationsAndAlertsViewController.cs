@@ -103,6 +103,8 @@ namespace PrisaLix.Mobile.iOS.Views
                 RowHeight = UITableView.AutomaticDimension,
                 EstimatedRowHeight = 140
             };
+            _source = new Sources.NotificationSubscriptionsViewSource(_tableView);
+            _tableView.Source = _source;
         }
 
         protected override sealed void CreateConstraints()

@@ -62,6 +62,8 @@ namespace PrisaLix.Mobile.Core.Models
             Wallets = wallets;
             Command = command;
             _isAddEntry = command != null;
+            // The add entry is the bank (debit) group: its header offers to add one.
+            IsDebitGroup = _isAddEntry;
         }
 
         private readonly bool _isAddEntry;

@@ -40,8 +40,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 if (await OnAddPaymentMethodButtonPress(group))
                     await GoToAddWallet(group);
             });
-            // A wallet's edit button renames it in the form.
-            editPaymentMethodCommand = new MvxAsyncCommand<Wallet>(OnWalletNicknameEdition);
+            // A wallet's edit button renames it in the form; a group's add button (no wallet) falls
+            // back to the add command in the list's source.
+            editPaymentMethodCommand = new MvxAsyncCommand<Wallet>(OnWalletNicknameEdition, wallet => wallet != null);
         }
 
         private Wallet _unauthorizedPaymentToDelete;

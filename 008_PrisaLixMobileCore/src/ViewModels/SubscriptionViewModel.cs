@@ -50,6 +50,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public string CategoryLabel
         {
+            get => _categoryLabel;
             set => SetProperty(ref _categoryLabel, value);
         }
 
@@ -60,6 +61,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public string CategoryDescription
         {
+            get => _categoryDescription;
             set => SetProperty(ref _categoryDescription, value);
         }
 
@@ -70,6 +72,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool EmailSubscribedToggle
         {
+            get => _emailSubscribed;
             set
             {
                 // The switch echoing the stored state is ignored, so setting EmailSubscribed does
@@ -89,6 +92,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool SmsSubscribedToggle
         {
+            get => _smsSubscribed;
             set
             {
                 // Same guard as the e-mail toggle, so only a real user change reaches the handler.
@@ -97,6 +101,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 _ = SubscriptionChanging(Category, value, NotificationSubscriptionType.Sms);
             }
         }
+
+        /// <summary>
+        /// The e-mail and text switch rows are drawn fully; a lower value would grey them out.
+        /// </summary>
+        public float SwitchOpacity => 1f;
 
         /// <summary>
         /// Shows the info button only when the category carries a disclaimer.

@@ -43,6 +43,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
             // container removes the whole row from the stack.
             set
             {
+                DataContext = value;
                 (_myBankAccountsLabel.NextResponder as UIView).Hidden = value.IsDebitGroup is false;
                 (_addNewButton.NextResponder as UIView).Hidden = value.IsDebitGroup is false;
             }

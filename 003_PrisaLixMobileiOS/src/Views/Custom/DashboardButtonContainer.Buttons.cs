@@ -17,7 +17,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             {
                 if (_requestPayoffButton == null)
                 {
-                    _requestPayoffButton = new PaddedButton();
+                    _requestPayoffButton = new PaddedButton { Title = PrisaLix.Mobile.Core.Constants.TextConstants.ButtonText_RequestPayoffAmount };
                     AddSubview(_requestPayoffButton);
                     _requestPayoffButton.AutoPinEdgeToSuperviewEdge(ALEdge.Left, 20);
                     _requestPayoffButton.AutoPinEdgeToSuperviewEdge(ALEdge.Right, 20);

@@ -58,7 +58,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             init();
         }
 
-        protected NotificationTypeSwitchesCell()
+        public NotificationTypeSwitchesCell()
         {
             init();
         }
@@ -83,6 +83,10 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                 view.AtBottomOf(this),
                 view.Height().EqualTo(1.0f)
             );
+
+            CreateView();
+            CreateConstraints();
+            CreateBindings();
         }
 
         /// <summary>
@@ -238,51 +242,51 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             // The cell binds to a PreferenceViewModel. Email and Text are nested objects, so their
             // members are bound with dotted path strings.
-            var bindingSet = this.CreateBindingSet<NotificationTypeSwitchesCell, PreferenceViewModel>();
+            var bindingSet = this.CreateBindingSet<NotificationTypeSwitchesCell, Core.ViewModels.SubscriptionViewModel>();
 
             bindingSet.Bind(_typeLabel).For(v => v.Hidden)
-                .To(vm => vm.ShowFallbackLabel)
+                .To(nameof(PreferenceViewModel.ShowFallbackLabel))
                 .WithConversion<BooleanToHiddenConverter>();
 
             bindingSet.Bind(_typeLabel).For(v => v.Title)
-                .To(vm => vm.Title);
+                .To(vm => vm.CategoryLabel);
 
             // A missing or empty Label hides the description view, subject to how
             // StringToHiddenConverter treats empty values.
             bindingSet.Bind(_typeDescription).For(v => v.Hidden)
-                .To(vm => vm.Label)
+                .To(vm => vm.CategoryDescription)
                 .WithConversion<StringToHiddenConverter>();
 
             bindingSet.Bind(_typeDescription).For(v => v.Text)
-                .To(vm => vm.Label);
+                .To(vm => vm.CategoryDescription);
 
             bindingSet.Bind(_emailSwitch).For(v => v.Hidden)
-                .To(vm => vm.ShowEmailSwitch)
+                .To(vm => vm.IsEmailSubscriptionAvailable)
                 .WithConversion<BooleanToHiddenConverter>();
 
             bindingSet.Bind(_emailSwitch.Label).For(nameof(_emailSwitch.Label.Text))
-                .To($"{nameof(PreferenceViewModel.Email)}.{nameof(PreferenceViewModel.Email.SwitchLabel)}");
+                .To(vm => vm.EmailHeader);
 
             bindingSet.Bind(_emailSwitch.Switch).For(v => v.On)
-                .To($"{nameof(PreferenceViewModel.Email)}.{nameof(PreferenceViewModel.Email.ToggleValue)}");
+                .To(vm => vm.EmailSubscribedToggle);
 
             bindingSet.Bind(_emailSwitch).For(v => v.Opacity)
-                .To($"{nameof(PreferenceViewModel.Email)}.{nameof(PreferenceViewModel.Email.Opacity)}");
+                .To(vm => vm.SwitchOpacity);
 
             bindingSet.Bind(_textSwitch).For(v => v.Hidden)
-                .To(vm => vm.ShowTextSwitch)
+                .To(vm => vm.IsSmsSubscriptionAvailable)
                 .WithConversion<BooleanToHiddenConverter>();
 
             // This line reads the property name from the email label, which works because both
             // labels are the same type and share the Text property name.
             bindingSet.Bind(_textSwitch.Label).For(nameof(_emailSwitch.Label.Text))
-                .To($"{nameof(PreferenceViewModel.Text)}.{nameof(PreferenceViewModel.Text.SwitchLabel)}");
+                .To(vm => vm.SmsHeader);
 
             bindingSet.Bind(_textSwitch.Switch).For(v => v.On)
-                .To($"{nameof(PreferenceViewModel.Text)}.{nameof(PreferenceViewModel.Text.ToggleValue)}");
+                .To(vm => vm.SmsSubscribedToggle);
 
             bindingSet.Bind(_textSwitch).For(v => v.Opacity)
-                .To($"{nameof(PreferenceViewModel.Text)}.{nameof(PreferenceViewModel.Text.Opacity)}");
+                .To(vm => vm.SwitchOpacity);
 
             bindingSet.Apply();
         }

@@ -40,12 +40,12 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         }
 
         /// <summary>
-        /// The assigned value is ignored. Each assignment calls CreateBindings, whose source is the
-        /// view's binding context.
+        /// The assigned wallet becomes the view's binding context; each assignment calls
+        /// CreateBindings.
         /// </summary>
         public Wallet ViewModel
         {
-            set { CreateBindings(); }
+            set { DataContext = value; CreateBindings(); }
         }
 
         public WalletCardView()

@@ -1,0 +1,162 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
+using MvvmCross;
+using MvvmCross.Commands;
+using MvvmCross.IoC;
+using MvvmCross.Logging;
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Api.Stores;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Resources;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Stores;
+using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Tests.Api;
+using Xunit;
+using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
+
+namespace PrisaLix.Mobile.Tests.Jobs
+{
+    /// <summary>
+    /// AutoPay set-up (job 16) and the payment schedule screen (job 17) through their mediators and
+    /// the API part, against a local server.
+    /// </summary>
+    [Collection("ApiBaseAddress")]
+    public sealed class AutoPayJobsTests
+    {
+        private const string ProfileReply = @"{""firstName"":""Jane"",""accounts"":[
+            {""accountNumber"":1002,""accountNumberString"":""1002"",""accountStatusCode"":""Closed"",""productType"":""NextGen""},
+            {""accountNumber"":1001,""accountNumberString"":""1001"",""accountStatusCode"":""Open"",""productType"":""NextGen"",""nextPaymentAmount"":512.34,""nextPaymentDate"":""2030-01-15"",""remainingPayments"":30,""origTermMnthlyQty"":60}]}";
+
+        private sealed class TestDataStore : BaseDataStore
+        {
+            public TestDataStore() : base(PlatformFake.Of<IDeviceHelper>(), PlatformFake.Of<IDeviceStore>())
+            {
+            }
+        }
+
+        /// <summary>
+        /// Navigation as far as the AutoPay screen uses it: the screen pushed answers Answer.
+        /// </summary>
+        public class NavigationFake : DispatchProxy
+        {
+            internal static object Answer;
+
+            protected override object Invoke(MethodInfo method, object[] args) =>
+                method.ReturnType.IsGenericType && method.ReturnType.GetGenericTypeDefinition() == typeof(Task<>)
+                    ? typeof(Task).GetMethod(nameof(Task.FromResult)).MakeGenericMethod(method.ReturnType.GetGenericArguments()[0]).Invoke(null, new[] { Answer })
+                    : Task.CompletedTask;
+        }
+
+        private static IMvxIoCProvider RegisterApp()
+        {
+            var ioc = Mvx.IoCProvider = new MvxIoCContainer();
+            ioc.RegisterSingleton<IMvxLogProvider>(new MvxLogProvider());
+            ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
+            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
+            typeof(ConnectionService).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
+            ioc.LazyConstructAndRegisterSingleton<IHttpClient, ApiHttpClient>();
+            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Mediator").AsInterfaces().RegisterAsLazySingleton();
+            ioc.RegisterSingleton(PlatformFake.Of<IDeviceHelper>());
+            ioc.RegisterSingleton(PlatformFake.Of<IWelraRaMessagingService>());
+            ioc.RegisterSingleton((IMvxNavigationService)typeof(DispatchProxy).GetMethod(nameof(DispatchProxy.Create), 2, Type.EmptyTypes)
+                .MakeGenericMethod(typeof(IMvxNavigationService), typeof(NavigationFake)).Invoke(null, null));
+            ioc.RegisterSingleton(PlatformFake.Of<ITimeService>());
+            ioc.RegisterSingleton(PlatformFake.Of<IAnalyticsService>());
+            ioc.RegisterSingleton(PlatformFake.Of<IHapticEngine>());
+            ioc.RegisterSingleton(PlatformFake.Of<IUserFeedbackService>());
+            ioc.RegisterSingleton<IDataStore>(new TestDataStore());
+            return ioc;
+        }
+
+        private static async Task<AutopayScheduleListViewModel> OpenSchedule(LocalApiServer server)
+        {
+            var viewModel = RegisterApp().IoCConstruct<AutopayScheduleListViewModel>();
+            viewModel.ViewAppearing();
+            for (var i = 0; i < 100 && server.Requests.All(r => !r.Path.StartsWith("/RecurringPaymentsApi")); i++)
+            {
+                await Task.Delay(50);
+            }
+            await Task.Delay(200);
+            return viewModel;
+        }
+
+        [Fact]
+        public async Task ANewPlanOpensForTheSignedInAccountAndTakesTheChosenFrequency()
+        {
+            using (var server = new LocalApiServer(request => (200, ProfileReply)))
+            {
+                var ioc = RegisterApp();
+                await Mvx.IoCProvider.Resolve<IAccountMediator>().GetProfileAsync(true);
+                var autoPay = ioc.IoCConstruct<AutoPayViewModel>();
+                autoPay.Prepare(new AutoPayParameter(Mvx.IoCProvider.Resolve<IAccountMediator>().GetAccount(1001)));
+
+                Assert.True(autoPay.IsNewAutoPay);
+                Assert.Equal((1001L, "512.34", TextConstants.ButtonText_Continue), (autoPay.AccountNumber, autoPay.MonthlyPaymentText, autoPay.UpdateButtonTitle));
+
+                NavigationFake.Answer = PaymentFrequencyType.Weekly;
+                await ((IMvxAsyncCommand)autoPay.GoToPaymentFrequencyCommand).ExecuteAsync();
+
+                Assert.Equal("Weekly", autoPay.ScheduledPaymentFrequencyText);
+            }
+        }
+
+        [Fact]
+        public void AnExistingPlanOpensForEditingWithItsOwnAmountAndMethodAndOnlyTomorrowToStart()
+        {
+            RegisterApp();
+            var plan = new RecurringPayment { AmountBase = 389.90m, Frequency = "MONTHLY", DebitAccount = "987650001" };
+            var autoPay = Mvx.IoCProvider.IoCConstruct<AutoPayViewModel>();
+            autoPay.Prepare(new AutoPayParameter(new Account { AccountNumber = 1007, RecurringPaymentInfo = plan }));
+
+            Assert.True(autoPay.IsEditing);
+            Assert.Equal(("389.90", "Monthly"), (autoPay.MonthlyPaymentText, autoPay.ScheduledPaymentFrequencyText));
+            Assert.Equal(autoPay.Today.AddDays(1), autoPay.PlanStartMinDatePickerDate.Date);
+            Assert.Equal(autoPay.PlanStartMinDatePickerDate, autoPay.PlanStartMaxDatePickerDate);
+        }
+
+        [Fact]
+        public async Task TheScheduleOfTheFirstOpenAccountIsListedWithItsNextDate()
+        {
+            var next = DateTime.Today.AddDays(9);
+            using (var server = new LocalApiServer(request =>
+                request.Path.EndsWith("/GetUserProfile") ? (200, ProfileReply)
+                : request.Path.StartsWith("/RecurringPaymentsApi") ? (200, $@"{{""scheduleId"":""RS1"",""amountBase"":512.34,""paymentDates"":[""{next:yyyy-MM-dd}"",""{next.AddMonths(1):yyyy-MM-dd}""]}}")
+                : (200, "{}")))
+            {
+                var schedule = await OpenSchedule(server);
+
+                Assert.Equal("/RecurringPaymentsApi?accountNumber=1001&productType=NextGen", server.Requests.Single(r => r.Path.StartsWith("/RecurringPaymentsApi")).Path);
+                Assert.Equal(new DateTimeOffset?[] { next, next.AddMonths(1) }, schedule.RecurringPaymentsScheduleCellItems.Select(i => i.PaymentScheduleDate?.Date).Select(d => (DateTimeOffset?)d));
+                Assert.True(schedule.ShouldDisplayStatementsTable);
+                Assert.Equal(0.5f, schedule.PaymentPercentage);
+                Assert.Equal(string.Format(AutopayScheduleLists.AheadOfTime, next.ToString("MM/dd/yyyy")), schedule.PaymentMessagingLabel);
+            }
+        }
+
+        [Fact]
+        public async Task AnAccountWithoutAPlanGetsTheUnknownErrorAndNoRows()
+        {
+            using (var server = new LocalApiServer(request =>
+                request.Path.EndsWith("/GetUserProfile") ? (200, ProfileReply) : (200, "null")))
+            {
+                var schedule = await OpenSchedule(server);
+
+                Assert.Null(schedule.RecurringPaymentsScheduleCellItems);
+                Assert.Equal(GlobalExceptionLocalization.ErrorUnknownMessage, ((UserDialogsImpl)UserDialogs.Instance).LastAlert?.Message);
+                Assert.False(string.IsNullOrEmpty(GlobalExceptionLocalization.ErrorUnknownMessage));
+            }
+        }
+    }
+}

@@ -1,0 +1,124 @@
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using MvvmCross;
+using MvvmCross.IoC;
+using MvvmCross.Logging;
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Api.Stores;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Stores;
+using PrisaLix.Mobile.Core.Utils;
+using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Tests.Api;
+using Xunit;
+using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.OtherWaysAndPointsTests.NavigationRecorder;
+using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
+
+namespace PrisaLix.Mobile.Tests.Jobs
+{
+    /// <summary>
+    /// The dashboard the sign-in lands on (jobs 1, 10) and linking another account (29), through the
+    /// view models, mediators and the API part.
+    /// </summary>
+    [Collection("ApiBaseAddress")]
+    public sealed class DashboardAndAccountJobsTests
+    {
+        private sealed class TestDataStore : BaseDataStore
+        {
+            public TestDataStore() : base(PlatformFake.Of<IDeviceHelper>(), PlatformFake.Of<IDeviceStore>())
+            {
+            }
+        }
+
+        private const string ProfileReply =
+            "{\"firstName\":\"Jane\",\"accounts\":[" +
+            "{\"accountNumber\":1001,\"accountNumberString\":\"1001\",\"remainingPayments\":37,\"originalTermMonthlyQuantity\":60,\"vehicle\":{\"vin\":\"VIN1\"}}," +
+            "{\"accountNumber\":1002,\"accountNumberString\":\"1002\",\"remainingPayments\":12,\"originalTermMonthlyQuantity\":36,\"vehicle\":{\"vin\":\"VIN2\"}}]}";
+
+        private static void RegisterApp()
+        {
+            var ioc = Mvx.IoCProvider = new MvxIoCContainer();
+            ioc.RegisterSingleton<IMvxLogProvider>(new MvxLogProvider());
+            ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
+            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
+            typeof(ConnectionService).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
+            ioc.LazyConstructAndRegisterSingleton<IHttpClient, ApiHttpClient>();
+            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Mediator").AsInterfaces().RegisterAsLazySingleton();
+            ioc.RegisterSingleton(PlatformFake.Of<IDeviceHelper>());
+            ioc.RegisterSingleton(PlatformFake.Of<IWelraRaMessagingService>());
+            ioc.RegisterSingleton(DispatchProxy.Create<IMvxNavigationService, NavigationRecorder>());
+            ioc.RegisterSingleton(PlatformFake.Of<IAnalyticsService>());
+            ioc.RegisterSingleton(PlatformFake.Of<IHapticEngine>());
+            ioc.RegisterSingleton(PlatformFake.Of<IUserFeedbackService>());
+            ioc.RegisterSingleton(PlatformFake.Of<ICurrentViewModelPresenter>());
+            ioc.RegisterSingleton(PlatformFake.Of<IDeviceStore>());
+            ioc.RegisterSingleton<IAccountLinksProvider>(new AccountLinksProvider(PlatformFake.Of<ICultureResourceProvider>()));
+            ioc.RegisterSingleton<IDataStore>(new TestDataStore());
+            NavigationRecorder.Calls.Clear();
+        }
+
+        [Fact]
+        public async Task TheDashboardShowsACardPerLoanOfTheSignedInProfileAndTheFirstLoansRemainingPayments()
+        {
+            using (var server = new LocalApiServer(request => request.Path.EndsWith("/GetUserProfile") ? (200, ProfileReply) : (404, "{}")))
+            {
+                RegisterApp();
+                await Mvx.IoCProvider.Resolve<IAccountMediator>().GetProfileAsync(true);
+                var dashboard = Mvx.IoCProvider.IoCConstruct<DashboardTabViewModel>();
+
+                dashboard.Prepare(null);
+
+                Assert.Equal(new long[] { 1001, 1002 }, dashboard.Cards.Select(card => card.Account.AccountNumber));
+                Assert.Equal(1001, dashboard.SelectedItem.Account.AccountNumber);
+                Assert.StartsWith("37 ", dashboard.PaymentsRemainingText);
+            }
+        }
+
+        [Fact]
+        public async Task LinkingAnAccountPostsItsNumberAndSsnDigitsAndClosesWithTheLinkedNumber()
+        {
+            using (var server = new LocalApiServer(request => (200, "{\"claimsToken\":\"claims-2\"}")))
+            {
+                RegisterApp();
+                var addAccount = Mvx.IoCProvider.IoCConstruct<AddAccountViewModel>();
+                addAccount.AccountNumber.Value = "1009876543";
+                addAccount.EnteredSSN = "43-21";
+                addAccount.OnTermsAndConditionsCheckedCommand.Execute(true);
+
+                await addAccount.AddAccountCommand.ExecuteAsync();
+
+                var request = Assert.Single(server.Requests);
+                Assert.Equal(("POST", "/AuthenticationAPIBaseURL/Register"), (request.Method, request.Path));
+                Assert.Contains("\"accountNum\":1009876543", request.Body);
+                Assert.Contains("\"ssN4\":\"4321\"", request.Body);
+                var closed = Assert.Single(NavigationRecorder.Calls, call => call.Method.Name == nameof(IMvxNavigationService.Close));
+                Assert.Equal("1009876543", Assert.IsType<AddAccountReturnParameter>(closed.Args[1]).AccountNumber);
+            }
+        }
+
+        [Fact]
+        public async Task LinkingWithoutAcceptingTheTermsShowsTheValidationAndCallsNothing()
+        {
+            using (var server = new LocalApiServer(request => (200, "{\"claimsToken\":\"claims-2\"}")))
+            {
+                RegisterApp();
+                var addAccount = Mvx.IoCProvider.IoCConstruct<AddAccountViewModel>();
+                addAccount.AccountNumber.Value = "1009876543";
+                addAccount.EnteredSSN = "4321";
+
+                await addAccount.AddAccountCommand.ExecuteAsync();
+
+                Assert.True(addAccount.ShowValidation);
+                Assert.True(addAccount.TermsAndConditions.ShowMessage);
+                Assert.Empty(server.Requests);
+            }
+        }
+    }
+}

@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using MvvmCross;
+using MvvmCross.Commands;
+using MvvmCross.IoC;
+using MvvmCross.Logging;
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Api.Stores;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Stores;
+using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Tests.Api;
+using Xunit;
+using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
+
+namespace PrisaLix.Mobile.Tests.Jobs
+{
+    /// <summary>
+    /// The one-time payment (job 14): the form, its review and the submit, through the view models,
+    /// the mediators and the API part against a local server.
+    /// </summary>
+    [Collection("ApiBaseAddress")]
+    public sealed class OneTimePaymentJobsTests
+    {
+        private const string AccountJson = @"{""accountNumber"":1001,""accountNumberString"":""1001"",""accountStatusCode"":""Due"",""productType"":""NextGen"",
+            ""nextDueAmount"":250,""pastDueAmount"":40,""futureDateEligibleFlag"":true}";
+
+        private const string WalletsReply = @"[{""walletId"":""W1"",""accountName"":""Everyday checking"",""accountType"":""BA"",""debitAccount"":""000123456789"",""debitRouting"":""111000025""}]";
+
+        /// <summary>
+        /// Records where the screens navigate to, with their parameters; a navigation gives no result.
+        /// </summary>
+        public class NavigationRecorder : DispatchProxy
+        {
+            public readonly List<(Type ViewModel, object Parameter)> Navigations = new List<(Type, object)>();
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                if (method.Name == nameof(IMvxNavigationService.Navigate) && method.IsGenericMethod)
+                {
+                    Navigations.Add((method.GetGenericArguments()[0], args.FirstOrDefault()));
+                }
+                var type = method.ReturnType;
+                return type == typeof(Task) ? Task.CompletedTask
+                    : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>)
+                        ? typeof(Task).GetMethod(nameof(Task.FromResult)).MakeGenericMethod(type.GetGenericArguments()[0]).Invoke(null, new object[] { null })
+                    : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+            }
+        }
+
+        private sealed class TestDataStore : BaseDataStore
+        {
+            public TestDataStore() : base(PlatformFake.Of<IDeviceHelper>(), PlatformFake.Of<IDeviceStore>())
+            {
+            }
+        }
+
+        /// <summary>
+        /// Opens the form on the account as the dashboard does and waits for its wallets.
+        /// </summary>
+        private static async Task<(MakePaymentViewModel Form, NavigationRecorder Navigation)> OpenForm(LocalApiServer server)
+        {
+            var ioc = Mvx.IoCProvider = new MvxIoCContainer();
+            ioc.RegisterSingleton<IMvxLogProvider>(new MvxLogProvider());
+            ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
+            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
+            typeof(ConnectionService).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
+            ioc.LazyConstructAndRegisterSingleton<IHttpClient, ApiHttpClient>();
+            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Mediator").AsInterfaces().RegisterAsLazySingleton();
+            var navigation = DispatchProxy.Create<IMvxNavigationService, NavigationRecorder>();
+            ioc.RegisterSingleton(navigation);
+            ioc.RegisterSingleton(PlatformFake.Of<IDeviceHelper>());
+            ioc.RegisterSingleton(PlatformFake.Of<IWelraRaMessagingService>());
+            ioc.RegisterSingleton(PlatformFake.Of<IAnalyticsService>());
+            ioc.RegisterSingleton(PlatformFake.Of<IHapticEngine>());
+            ioc.RegisterSingleton(PlatformFake.Of<IUserFeedbackService>());
+            ioc.RegisterSingleton<IDataStore>(new TestDataStore());
+            ioc.LazyConstructAndRegisterSingleton<INotificationProvider, NotificationProvider>();
+            UserStore.UserProfile = new UserProfileResponse { PaymentLimits = new() { new PaymentLimit { PayoffQuoteMaxAllowedAmount = 9000 } } };
+
+            var form = ioc.IoCConstruct<MakePaymentViewModel>();
+            form.Prepare(new MakePaymentParameter(JsonConvert.DeserializeObject<Account>(AccountJson)));
+            form.SendAnalytics();
+            for (var i = 0; i < 100 && form.ShowPaymentMethodHint; i++)
+            {
+                await Task.Delay(50);
+            }
+            return (form, (NavigationRecorder)(object)navigation);
+        }
+
+        [Fact]
+        public async Task TheEnteredAmountIsPostedWithTheWalletAndDateAndItsConfirmationReachesTheForm()
+        {
+            using (var server = new LocalApiServer(request =>
+                request.Path.StartsWith("/APIDetailURL/1001") ? (200, AccountJson)
+                : request.Path.StartsWith("/AccountsWalletsURL/getwallets") ? (200, WalletsReply)
+                : request.Method == "POST" && request.Path == "/PaymentsApi" ? (200, @"""P-77""")
+                : (200, "{}")))
+            {
+                var (form, navigation) = await OpenForm(server);
+                var date = DateTimeOffset.Now.Date.AddDays(3);
+                form.EnteredTotalAmountDue.Value = 100m;
+                form.SelectedPaymentDate.Value = date;
+
+                await form.ReviewPaymentCommand.ExecuteAsync();
+                var review = Mvx.IoCProvider.IoCConstruct<ReviewPaymentViewModel>();
+                review.Prepare((ReviewPaymentParameter)navigation.Navigations.Single(n => n.ViewModel == typeof(ReviewPaymentViewModel)).Parameter);
+                review.EmailField.Value = "jane@example.com";
+                review.OnTermsAndConditionsCheckedCommand.Execute(true);
+                await ((IMvxAsyncCommand)review.CompletePaymentCommand).ExecuteAsync();
+
+                var payment = JObject.Parse(server.Requests.Single(r => r.Method == "POST" && r.Path == "/PaymentsApi").Body);
+                Assert.Equal(100m, (decimal)payment["paymentInfo"]["paymentAmount"]);
+                Assert.Equal(date, ((DateTimeOffset)payment["paymentInfo"]["scheduledPaymentDate"]).Date);
+                Assert.Equal("000123456789", (string)payment["debitInfo"]["debitAccount"]);
+                Assert.Equal(("1001", "jane@example.com"), ((string)payment["customerInfo"]["accountNumber"], (string)payment["emailAddress"]));
+                Assert.True(form.HasSuccessfulPayment);
+                Assert.Equal("P-77", form.AccountPaymentDetails.ConfirmationNumber);
+            }
+        }
+
+        [Fact]
+        public async Task AFullPaymentWithAnAutoPayOnFileOpensTheOverrideInsteadOfTheReview()
+        {
+            using (var server = new LocalApiServer(request =>
+                request.Path.StartsWith("/APIDetailURL/1001") ? (200, AccountJson)
+                : request.Path.StartsWith("/AccountsWalletsURL/getwallets") ? (200, WalletsReply)
+                : request.Path.StartsWith("/RecurringPaymentsApi") ? (200, @"{""scheduleId"":""RS1"",""amountBase"":250,""debitAccount"":""000123456789""}")
+                : (200, "{}")))
+            {
+                var (form, navigation) = await OpenForm(server);
+
+                await form.ReviewPaymentCommand.ExecuteAsync();
+
+                var (viewModel, parameter) = navigation.Navigations.Single();
+                Assert.Equal(typeof(AutoPayRecurringPaymentOverrideViewModel), viewModel);
+                var overrideParameter = (RecurringPaymentOverrideParameter)parameter;
+                Assert.Equal("RS1", overrideParameter.RecurringPayment.ScheduleId);
+                Assert.Equal(250m, overrideParameter.NewPayment.AmountBase);
+                Assert.DoesNotContain(server.Requests, r => r.Path == "/PaymentsApi");
+            }
+        }
+    }
+}

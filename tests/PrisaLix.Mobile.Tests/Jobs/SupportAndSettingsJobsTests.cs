@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using MvvmCross;
+using MvvmCross.IoC;
+using MvvmCross.Logging;
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using PrisaLix.Mobile.Api.Constants;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Api.Stores;
+using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.Interfaces.Mediators;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Stores;
+using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.Tests.Api;
+using Xamarin.Essentials;
+using Xunit;
+using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.OtherWaysAndPointsTests.NavigationRecorder;
+using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
+
+namespace PrisaLix.Mobile.Tests.Jobs
+{
+    /// <summary>
+    /// Support (jobs 35, 36), the document center (24), sign-in verification (31) and sign out (9),
+    /// through the view models, mediators and the API part.
+    /// </summary>
+    [Collection("ApiBaseAddress")]
+    public sealed class SupportAndSettingsJobsTests
+    {
+        private sealed class TestDataStore : BaseDataStore
+        {
+            public TestDataStore() : base(PlatformFake.Of<IDeviceHelper>(), PlatformFake.Of<IDeviceStore>())
+            {
+            }
+        }
+
+        /// <summary>
+        /// The chat SDK's side of the messaging service: counts the conversations it is asked to show.
+        /// </summary>
+        private sealed class ChatSdkSide : BaseWelraRaMessagingService
+        {
+            public int ConversationsShown;
+
+            public ChatSdkSide()
+                : base(new MvxLogProvider(), new WelraRaMessagingStore(), Mvx.IoCProvider.Resolve<IAccountMediator>(), null)
+            {
+            }
+
+            public override Task InitializeAsync()
+            {
+                LPSDKIsInitialized = true;
+                return Task.CompletedTask;
+            }
+
+            public override void HideConversationScreen()
+            {
+            }
+
+            public override void Logout()
+            {
+            }
+
+            public override void Shutdown()
+            {
+            }
+
+            protected override void Reconnect()
+            {
+            }
+
+            protected override void RetrieveUnreadMessagesCount()
+            {
+            }
+
+            protected override void ShowConversationScreen() => ConversationsShown++;
+        }
+
+        private const string FactorsReply =
+            "[{\"factorType\":\"Sms\",\"factorId\":\"sms100\",\"factorStatus\":\"Active\",\"factorValue\":\"512-555-0147\"}," +
+            "{\"factorType\":\"Email\",\"factorId\":\"eml100\",\"factorStatus\":\"Active\",\"factorValue\":\"jane@example.com\"}]";
+
+        private static void RegisterApp()
+        {
+            var ioc = Mvx.IoCProvider = new MvxIoCContainer();
+            ioc.RegisterSingleton<IMvxLogProvider>(new MvxLogProvider());
+            ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
+            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
+            typeof(ConnectionService).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
+            ioc.LazyConstructAndRegisterSingleton<IHttpClient, ApiHttpClient>();
+            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Mediator").AsInterfaces().RegisterAsLazySingleton();
+            ioc.RegisterSingleton(PlatformFake.Of<IDeviceHelper>());
+            ioc.RegisterSingleton(PlatformFake.Of<IWelraRaMessagingService>());
+            ioc.RegisterSingleton(DispatchProxy.Create<IMvxNavigationService, NavigationRecorder>());
+            ioc.RegisterSingleton(PlatformFake.Of<IAnalyticsService>());
+            ioc.RegisterSingleton(PlatformFake.Of<IHapticEngine>());
+            ioc.RegisterSingleton(PlatformFake.Of<IUserFeedbackService>());
+            ioc.RegisterSingleton<IDataStore>(new TestDataStore());
+            NavigationRecorder.Calls.Clear();
+        }
+
+        /// <summary>
+        /// What the app opens outside its screens (browser, dialer) while the action runs.
+        /// </summary>
+        private static string Opened(Action action)
+        {
+            var output = Console.Out;
+            var opened = new StringWriter();
+            Console.SetOut(opened);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(output);
+            }
+            return opened.ToString();
+        }
+
+        [Fact]
+        public void TheSupportTabShowsItsTextsCallsCustomerCareAndOpensTheFaq()
+        {
+            RegisterApp();
+            var support = new SupportTabViewModel(PlatformFake.Of<IDeviceHelper>());
+
+            var opened = Opened(() =>
+            {
+                support.GoToPhoneCommand.Execute(null);
+                support.OpenUrlInBrowserCommand.Execute(Urls.FaqUrl);
+            });
+
+            Assert.Contains("[open] tel:", opened);
+            Assert.Contains("[open] " + Urls.FaqUrl, opened);
+            Assert.All(new[] { support.FAQButtonText, support.ContactUsButtonText, support.CustomerCareButtonText, support.WeekdayHoursText },
+                text => Assert.False(string.IsNullOrEmpty(text)));
+        }
+
+        [Fact]
+        public async Task TheDocumentCenterListsTheServersFormsAndATappedFormOpensInTheBrowser()
+        {
+            using (var server = new LocalApiServer(request => request.Path.EndsWith("/LegalDocuments")
+                ? (200, "[{\"formTitle\":\"Privacy Notice\",\"formUrl\":\"http://127.0.0.1/forms/privacy-notice.pdf\"}]")
+                : (404, "{}")))
+            {
+                RegisterApp();
+                var documents = new DocumentCenterViewModel(PlatformFake.Of<IDeviceHelper>(), Mvx.IoCProvider.Resolve<IContentMediator>());
+
+                await documents.Initialize();
+                var form = Assert.Single(documents.Forms);
+                var opened = Opened(() => documents.ShowFormCommand.Execute(form));
+
+                Assert.Equal("Privacy Notice", form.Title);
+                Assert.Contains("[open] http://127.0.0.1/forms/privacy-notice.pdf", opened);
+            }
+        }
+
+        [Fact]
+        public async Task ManagingTextVerificationShowsTheNumberAndRemovingItDeletesTheSmsFactor()
+        {
+            using (var server = new LocalApiServer(request => request.Method == "GET" ? (200, FactorsReply) : (204, "")))
+            {
+                RegisterApp();
+                var factorMediator = Mvx.IoCProvider.Resolve<IFactorMediator>();
+                var manage = new ManageSmsMfaViewModel();
+                manage.Prepare(await factorMediator.GetFactorsAsync());
+
+                await manage.RemoveSmsMfaCommand.ExecuteAsync();
+                var remove = new RemoveSmsMfaViewModel(factorMediator);
+                remove.Prepare((IReadOnlyList<Factor>)NavigationRecorder.Calls.Single().Args[0]);
+                await remove.RemoveSmsMfaCommand.ExecuteAsync();
+
+                Assert.Equal("512-555-0147", manage.FactorValue);
+                Assert.Equal(typeof(RemoveSmsMfaViewModel), NavigationRecorder.Calls[0].Method.GetGenericArguments()[0]);
+                Assert.Equal(("DELETE", "/mobile/otp/factors/1"), (server.Requests.Last().Method, server.Requests.Last().Path));
+                Assert.Equal(typeof(ConfirmRemoveSmsViewModel), NavigationRecorder.Calls.Last().Method.GetGenericArguments()[0]);
+            }
+        }
+
+        [Fact]
+        public async Task LiveChatGetsTheSessionsChatTokenBeforeItOpensTheConversation()
+        {
+            using (var server = new LocalApiServer(request => request.Path == "/LEToken"
+                ? (200, "{\"accessToken\":\"chat-1\",\"status\":\"OK\"}")
+                : (200, "{\"firstName\":\"Jane\",\"accounts\":[]}")))
+            {
+                RegisterApp();
+                SessionStore.Current.LPAccessToken = null;
+                var chat = new ChatSdkSide();
+
+                await chat.RequestMessagingClient();
+                await chat.RequestMessagingClient();
+
+                Assert.Equal(1, server.Requests.Count(request => request.Path == "/LEToken"));
+                Assert.Equal("chat-1", SessionStore.Current.LPAccessToken);
+                Assert.Equal(2, chat.ConversationsShown);
+            }
+        }
+
+        [Fact]
+        public async Task WithoutAChatTokenTheConversationStaysClosed()
+        {
+            using (var server = new LocalApiServer(request => request.Path == "/LEToken" ? (500, "{}") : (200, "{\"accounts\":[]}")))
+            {
+                RegisterApp();
+                SessionStore.Current.LPAccessToken = null;
+                var chat = new ChatSdkSide();
+
+                await chat.RequestMessagingClient();
+
+                Assert.Equal(0, chat.ConversationsShown);
+                Assert.False(chat.IsMessagingInProgress);
+            }
+        }
+
+        [Fact]
+        public async Task SigningOutDropsTheTokensAndReturnsToSignIn()
+        {
+            using (var server = new LocalApiServer(request => (200, "{}")))
+            {
+                RegisterApp();
+                Preferences.Set(PreferenceKeys.AccessToken, "access-1");
+                var profile = new ProfileTabViewModel(Mvx.IoCProvider.Resolve<IDataStore>(), Mvx.IoCProvider.Resolve<IAuthenticationMediator>(),
+                    Mvx.IoCProvider.Resolve<IAccountMediator>(), Mvx.IoCProvider.Resolve<IFactorMediator>(), Mvx.IoCProvider.Resolve<IStatementMediator>(),
+                    PlatformFake.Of<IDeviceHelper>(), PlatformFake.Of<IUserFeedbackService>());
+
+                await profile.LogoutCommand.ExecuteAsync();
+
+                Assert.Null(Preferences.Get(PreferenceKeys.AccessToken, null));
+                Assert.Equal(typeof(LoginViewModel), NavigationRecorder.Calls.Single().Method.GetGenericArguments()[0]);
+            }
+        }
+    }
+}
