@@ -69,14 +69,6 @@ namespace PrisaLix.Mobile.iOS.Sources
             tableView.RegisterClassForHeaderFooterViewReuse(typeof(PaymentMethodsTableHeaderView), PaymentMethodsTableHeaderView.Key);
         }
 
-        /// <summary>
-        /// A collapsed group shows only its header.
-        /// </summary>
-        public override nint RowsInSection(UITableView tableview, nint section)
-        {
-            return GetGroup(section)?.GroupSelected == true ? base.RowsInSection(tableview, section) : 0;
-        }
-
         public override UIView GetViewForHeader(UITableView tableView, nint section)
         {
             var header = tableView.DequeueReusableHeaderFooterView(PaymentMethodsTableHeaderView.Key) as PaymentMethodsTableHeaderView ?? new PaymentMethodsTableHeaderView();

@@ -298,6 +298,10 @@ namespace PrisaLix.Mobile.iOS.Views
 
             _DCLADisclaimerLabel.InnerLabel.Font = Fonts.Small.WithSize(13f);
             _DCLADisclaimerLabel.InnerLabel.TextColor = UIColor.GMCharcoalGray;
+
+            // The form's rows in the fields stack, in order; the delete button sits at the bottom.
+            _fieldsStackView.Views = new UIView[] { _accountInformationLabel, _nicknameHeaderLabel, _accountNicknameField, _accountNicknameValidationView, _accountTypePicker, _accountTypeValidationView, _routingNumberField, _routingNumberValidationView, _accountNumberField, _accountNumberValidationView, _exampleImage, _checkHelpText, _belowCheckImageSpacer, _saveFuturePaymentSwitch, _buttonSpacer, _addAccountButton };
+            View.Add(_deleteAccountButton);
         }
 
         #endregion Creation

@@ -1,4 +1,3 @@
-using System;
 using System.Threading;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Models.Request;
@@ -60,10 +59,11 @@ namespace PrisaLix.Mobile.Core.Mediators
             return await ConnectionService.MfaVerifyAsync(mfaVerifyRequest, CancellationToken.None);
         }
 
-        public Task MfaResendAsync(MfaRequest request)
+        public async Task MfaResendAsync(MfaRequest request)
         {
-            // No endpoint sends the sign-in code again.
-            throw new NotSupportedException(nameof(MfaResendAsync));
+            // The enrol call without a pass code has the server send a new code for the factor in
+            // the same sign-in conversation.
+            await ConnectionService.MfaEnrollAsync(new MfaEnrollRequest { EmailAddress = request.EmailAddress, StateToken = request.StateToken, FactorId = request.FactorId }, CancellationToken.None);
         }
 
         public async Task UpdateDeviceAsync(bool rememberDevice)

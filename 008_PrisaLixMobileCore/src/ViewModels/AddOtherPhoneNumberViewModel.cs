@@ -87,6 +87,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public override void Prepare(Account parameter)
         {
             LoadUserSession(parameter);
+            CellPhoneField = new PhoneNumberValidatableObject();
             CancelCommand = new MvxAsyncCommand(() => NavigationService.Close(this));
             // Verification starts only after the 10 ms vibration task completes.
             VerifyPhoneCommand = new MvxAsyncCommand(() => Mvx.IoCProvider.Resolve<IVibrationService>().VibrateAsync(TimeSpan.FromMilliseconds(10)).ContinueWith(_ => VerifyPhoneCommandHandler()));

@@ -65,7 +65,7 @@ namespace PrisaLix.Mobile.Tests.iOS
         }
 
         [Fact]
-        public void PaymentMethodsSourceShowsTheWalletsOfExpandedGroupsOnly()
+        public void PaymentMethodsSourceGivesARowPerWalletOfEachGroupAndARowTogglesItsGroup()
         {
             // The wallet card resolves the haptic engine as Setup registers it.
             Mvx.IoCProvider = new MvxIoCContainer();
@@ -76,12 +76,13 @@ namespace PrisaLix.Mobile.Tests.iOS
             var source = new PaymentMethodsTableViewSource(tableView) { ItemsSource = new[] { debit, cards } };
 
             Assert.Equal(2, (int)source.NumberOfSections(tableView));
-            Assert.Equal(0, (int)source.RowsInSection(tableView, 0));
+            Assert.Equal(2, (int)source.RowsInSection(tableView, 0));
+            Assert.Equal(1, (int)source.RowsInSection(tableView, 1));
 
             source.RowSelected(tableView, Row(0, 0));
 
-            Assert.Equal(2, (int)source.RowsInSection(tableView, 0));
-            Assert.Equal(0, (int)source.RowsInSection(tableView, 1));
+            Assert.True(debit.GroupSelected);
+            Assert.False(cards.GroupSelected);
             Assert.IsType<PaymentMethodCell>(source.GetCell(tableView, Row(1, 0)));
         }
 

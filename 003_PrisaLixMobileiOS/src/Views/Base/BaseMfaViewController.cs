@@ -50,6 +50,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             };
 
             DrawMfa();
+            DrawSendAnotherCode();
+            DrawContent();
         }
 
         /// <summary>

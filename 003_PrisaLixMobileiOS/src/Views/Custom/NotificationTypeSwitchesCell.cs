@@ -240,8 +240,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         private void CreateBindings()
         {
-            // The cell binds to a PreferenceViewModel. Email and Text are nested objects, so their
-            // members are bound with dotted path strings.
+            // The cell binds to its row's SubscriptionViewModel; the fallback label has no source
+            // there and stays shown.
             var bindingSet = this.CreateBindingSet<NotificationTypeSwitchesCell, Core.ViewModels.SubscriptionViewModel>();
 
             bindingSet.Bind(_typeLabel).For(v => v.Hidden)

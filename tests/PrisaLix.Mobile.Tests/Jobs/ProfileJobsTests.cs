@@ -1,0 +1,202 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using MvvmCross;
+using MvvmCross.Commands;
+using MvvmCross.IoC;
+using MvvmCross.Logging;
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using PrisaLix.Mobile.Api.Services;
+using PrisaLix.Mobile.Api.Stores;
+using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Stores;
+using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Tests.Api;
+using Xunit;
+using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
+
+namespace PrisaLix.Mobile.Tests.Jobs
+{
+    /// <summary>
+    /// The Profile tab's jobs (contact information, notification preferences, change password,
+    /// and the account the tab works on) through their view models, mediators and the API part,
+    /// against a local server.
+    /// </summary>
+    [Collection("ApiBaseAddress")]
+    public sealed class ProfileJobsTests
+    {
+        private const string ProfileReply = @"{""firstName"":""Jane"",""emailAddress"":""jane.doe@example.com"",""accounts"":[
+            {""accountNumber"":1002,""accountNumberString"":""1002"",""accountStatusCode"":""Closed"",""productType"":""NextGen""},
+            {""accountNumber"":1001,""accountNumberString"":""1001"",""accountStatusCode"":""Open"",""productType"":""NextGen"",
+             ""contactInfo"":{""address"":""1200 Example Avenue"",""city"":""Austin"",""state"":""TX"",""zip"":""78701"",""homePhone"":""5125550110""}}]}";
+
+        private const string SubscriptionsReply = @"[{""category"":""AccountStatus"",""subscriptionType"":""Account"",""emailSubscription"":true,""smsSubscription"":false}]";
+
+        private const string PoliciesReply = @"[{""regex"":""^.{8,32}$"",""passwordRuleTypeCode"":""MinimumLength"",""integerValue"":8,""maximumValue"":32},{""regex"":""[0-9]""}]";
+
+        private sealed class TestDataStore : BaseDataStore
+        {
+            public TestDataStore() : base(PlatformFake.Of<IDeviceHelper>(), PlatformFake.Of<IDeviceStore>())
+            {
+            }
+        }
+
+        /// <summary>
+        /// Navigation that opens nothing: a screen pushed or closed answers true.
+        /// </summary>
+        public class NavigationFake : DispatchProxy
+        {
+            protected override object Invoke(MethodInfo method, object[] args) =>
+                method.ReturnType == typeof(Task<bool>) ? Task.FromResult(true) : Task.CompletedTask;
+        }
+
+        private static (int, string) Answer(LocalApiServer.Request request) =>
+            request.Path.Contains("GetUserProfile") ? (200, ProfileReply)
+            : request.Path.Contains("Account_GetPolicies") ? (200, PoliciesReply)
+            : request.Method == "GET" && request.Path.StartsWith("/SubscriptionAPIURL") ? (200, SubscriptionsReply)
+            : request.Path.Contains("factors") ? (200, "[]")
+            : (200, "{}");
+
+        private static IMvxIoCProvider RegisterApp()
+        {
+            var ioc = Mvx.IoCProvider = new MvxIoCContainer();
+            ioc.RegisterSingleton<IMvxLogProvider>(new MvxLogProvider());
+            ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
+            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
+            typeof(ConnectionService).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
+            ioc.LazyConstructAndRegisterSingleton<IHttpClient, ApiHttpClient>();
+            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Mediator").AsInterfaces().RegisterAsLazySingleton();
+            ioc.RegisterSingleton(PlatformFake.Of<IDeviceHelper>());
+            ioc.RegisterSingleton(PlatformFake.Of<IWelraRaMessagingService>());
+            ioc.RegisterSingleton((IMvxNavigationService)typeof(DispatchProxy).GetMethod(nameof(DispatchProxy.Create), 2, Type.EmptyTypes)
+                .MakeGenericMethod(typeof(IMvxNavigationService), typeof(NavigationFake)).Invoke(null, null));
+            ioc.RegisterSingleton(PlatformFake.Of<ITimeService>());
+            ioc.RegisterSingleton(PlatformFake.Of<IAnalyticsService>());
+            ioc.RegisterSingleton(PlatformFake.Of<IHapticEngine>());
+            ioc.RegisterSingleton(PlatformFake.Of<IUserFeedbackService>());
+            ioc.RegisterSingleton<IDataStore>(new TestDataStore());
+            return ioc;
+        }
+
+        private static async Task Until(Func<bool> done)
+        {
+            for (var i = 0; i < 100 && !done(); i++)
+            {
+                await Task.Delay(50);
+            }
+        }
+
+        private static async Task<UpdateContactInfoViewModel> OpenContactInfo()
+        {
+            var ioc = RegisterApp();
+            await ioc.Resolve<IAccountMediator>().GetProfileAsync(true);
+            var contactInfo = ioc.IoCConstruct<UpdateContactInfoViewModel>();
+            contactInfo.Prepare(ioc.Resolve<IAccountMediator>().GetAccount(1001));
+            await contactInfo.Initialize();
+            return contactInfo;
+        }
+
+        [Fact]
+        public async Task TheProfileTabWorksOnTheFirstOpenAccount()
+        {
+            using (var server = new LocalApiServer(Answer))
+            {
+                var profile = RegisterApp().IoCConstruct<ProfileTabViewModel>();
+                profile.ViewAppearing();
+                await Until(() => profile.SelectedAccount != null);
+
+                Assert.Equal(1001L, profile.SelectedAccount?.AccountNumber);
+                Assert.True(profile.IsUnlinkAccountButtonEnabled);
+            }
+        }
+
+        [Fact]
+        public async Task ContactInfoSavesTheEditedAddressForTheAccount()
+        {
+            using (var server = new LocalApiServer(Answer))
+            {
+                var contactInfo = await OpenContactInfo();
+                Assert.Equal(("1200 Example Avenue", "TX"), (contactInfo.AddressLineOneField.Value, contactInfo.GeoRegionField.Value));
+
+                contactInfo.CityField.Value = "Dallas";
+                await contactInfo.UpdateContactInfoCommand.ExecuteAsync();
+
+                var sent = server.Requests.Single(r => r.Path == "/UserProfileApiBaseUrl/UpdateContactInfo");
+                Assert.Contains("\"Dallas\"", sent.Body);
+                Assert.Contains("\"1001\"", sent.Body);
+            }
+        }
+
+        [Fact]
+        public async Task ContactInfoWithoutAStreetAddressIsNotSent()
+        {
+            using (var server = new LocalApiServer(Answer))
+            {
+                var contactInfo = await OpenContactInfo();
+
+                contactInfo.AddressLineOneField.Value = "";
+                await contactInfo.UpdateContactInfoCommand.ExecuteAsync();
+
+                Assert.True(contactInfo.AddressLineOneField.HasError);
+                Assert.DoesNotContain(server.Requests, r => r.Path.EndsWith("/UpdateContactInfo"));
+            }
+        }
+
+        [Fact]
+        public async Task ChangePasswordSendsTheHashedPasswordsOnceThePolicyIsMet()
+        {
+            using (var server = new LocalApiServer(Answer))
+            {
+                var ioc = RegisterApp();
+                await ioc.Resolve<IAccountMediator>().GetProfileAsync(true);
+                var manage = ioc.IoCConstruct<ManageMyAccountViewModel>();
+                manage.Prepare(new ManageMyAccountParameter("jane.doe@example.com"));
+                manage.SendAnalytics();
+                await Until(() => manage.ConfirmPassword != null);
+
+                manage.CurrentPassword.Value = "Passw0rd!";
+                manage.NewPassword.Value = "short1";
+                manage.ConfirmPassword.Value = "short1";
+                await manage.UpdatePasswordCommand.ExecuteAsync();
+                Assert.DoesNotContain(server.Requests, r => r.Path == "/ChangePassword");
+
+                manage.NewPassword.Value = "Newpassw0rd!";
+                manage.ConfirmPassword.Value = "Newpassw0rd!";
+                await manage.UpdatePasswordCommand.ExecuteAsync();
+
+                var sent = server.Requests.Single(r => r.Path == "/ChangePassword");
+                Assert.Contains("newPassword", sent.Body, StringComparison.OrdinalIgnoreCase);
+                Assert.DoesNotContain("Passw0rd!", sent.Body);
+                Assert.DoesNotContain("Newpassw0rd!", sent.Body);
+                Assert.Equal(string.Empty, manage.NewPassword.Value);
+            }
+        }
+
+        [Fact]
+        public async Task SwitchingOffAnEmailAlertSendsTheCategoryWithItsNewState()
+        {
+            using (var server = new LocalApiServer(Answer))
+            {
+                var ioc = RegisterApp();
+                await ioc.Resolve<IAccountMediator>().GetProfileAsync(true);
+                var notifications = ioc.IoCConstruct<NotificationsAndAlertsViewModel>();
+                notifications.Prepare(new ContactInformationParameter("jane.doe@example.com", ioc.Resolve<IAccountMediator>().GetAccount(1001)));
+                notifications.ViewAppearing();
+                await Until(() => notifications.Subscriptions != null);
+
+                notifications.Subscriptions.Single().EmailSubscribedToggle = false;
+                await Until(() => server.Requests.Any(r => r.Method == "PATCH"));
+
+                var sent = server.Requests.Single(r => r.Method == "PATCH");
+                Assert.Equal("/SubscriptionAPIURL/notificationPreferences", sent.Path);
+                Assert.Matches("\"category\":\"AccountStatus\".*\"emailSubscription\":false|\"emailSubscription\":false.*\"category\":\"AccountStatus\"", sent.Body);
+            }
+        }
+    }
+}
