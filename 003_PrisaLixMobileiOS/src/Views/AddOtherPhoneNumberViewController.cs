@@ -224,7 +224,7 @@ namespace PrisaLix.Mobile.iOS.Views
             var set = this.CreateBindingSet<AddOtherPhoneNumberViewController, AddOtherPhoneNumberViewModel>();
 
             set.Bind(_phoneNumberLabel).For(c => c.BindTextInAccessibility()).To(vm => vm.UserSessionService.StripedPhoneNumber);
-            set.Bind(_cellTextField).To(vm => vm.CellPhoneField.Value);
+            set.Bind(_cellTextField).For(v => v.Text).To(vm => vm.CellPhoneField.Value);
             set.Bind(_cellTextField.Label).To(vm => vm.LocalizedStrings["TextFieldPlaceholder"]);
             set.Bind(_showHideButton.TitleLabel).For(c => c.BindTextOnlyWithSetString()).To(vm => vm.ShowHideButtonText);
             // The button texts are the view model's captions; the verify tap is bound to its

@@ -35,6 +35,9 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_useDifferentPhoneButton).For(c => c.BindButtonText()).To(vm => vm.UseDifferentPhone);
             set.Bind(_useEmailMfaButton).For(c => c.BindTap()).To(vm => vm.UseEmailMfaCommand);
             set.Bind(_useEmailMfaButton).For(c => c.BindButtonText()).To(vm => vm.UseEmail);
+            // The base's code field and switch bindings are not inherited, as the base is not called.
+            set.Bind(_mfaPassCodeTextField).To(vm => vm.MfaPassCode);
+            set.Bind(_rememberDeviceSwitch.Switch).To(vm => vm.RememberDevice);
         }
 
         protected sealed override void DrawSendAnotherCode()

@@ -42,6 +42,7 @@
 // "mail composer to <recipients>: <subject>", "notification: <title>: <body>".
 // Exceptions escaping the app's work on the main thread are printed to standard error and the
 // device goes on. End of input resigns, backgrounds and terminates the app: Main returns.
+// The phone's region is en-US unless the process already runs under a named culture.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,6 +67,12 @@ namespace UIKit
 
         public static void Run(string[] args, Type principalClass, Type delegateClass)
         {
+            if (string.IsNullOrEmpty(System.Globalization.CultureInfo.CurrentCulture.Name))
+            {
+                var region = System.Globalization.CultureInfo.GetCultureInfo("en-US");
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.CurrentCulture = region;
+                System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = System.Globalization.CultureInfo.CurrentUICulture = region;
+            }
             MainLoop.Start();
             try
             {
