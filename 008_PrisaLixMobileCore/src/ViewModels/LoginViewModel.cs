@@ -212,6 +212,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private void CreateCommands()
         {
             LoginCommand = new MvxAsyncCommand(Login);
+            LoginWithBiometricCommand = new MvxAsyncCommand(() => _biometricsHandler.PromptBiometricsForUserLogin(_dataStore.KvpObjects[DataStoreConstants.LastAuthenticationChallenge], _securityMediator, ApplyBiometricsLogin, this));
             NavigateToPrivacySecurityPageCommand = new MvxAsyncCommand(() => NavigationService.Navigate<PrivacySecurityViewModel>());
             OpenUrlInModalWebViewCommand = new MvxAsyncCommand<WebViewParameter>(parameter => NavigationService.Navigate<WebViewModel, WebViewParameter>(parameter));
             RegisterCommand = new MvxAsyncCommand(() => Browser.OpenAsync(Urls.RegisterUrl, BrowserLaunchMode.External));

@@ -1,25 +1,16 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.IoC;
-using MvvmCross.Logging;
-using MvvmCross.Navigation;
-using MvvmCross.Plugin.Messenger;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Services;
-using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Core.Constants;
-using PrisaLix.Mobile.Core.Helpers;
-using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Resources;
-using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Stores;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
@@ -39,44 +30,10 @@ namespace PrisaLix.Mobile.Tests.Jobs
             {""accountNumber"":1002,""accountNumberString"":""1002"",""accountStatusCode"":""Closed"",""productType"":""NextGen""},
             {""accountNumber"":1001,""accountNumberString"":""1001"",""accountStatusCode"":""Open"",""productType"":""NextGen"",""nextPaymentAmount"":512.34,""nextPaymentDate"":""2030-01-15"",""remainingPayments"":30,""origTermMnthlyQty"":60}]}";
 
-        private sealed class TestDataStore : BaseDataStore
-        {
-            public TestDataStore() : base(PlatformFake.Of<IDeviceHelper>(), PlatformFake.Of<IDeviceStore>())
-            {
-            }
-        }
-
-        /// <summary>
-        /// Navigation as far as the AutoPay screen uses it: the screen pushed answers Answer.
-        /// </summary>
-        public class NavigationFake : DispatchProxy
-        {
-            internal static object Answer;
-
-            protected override object Invoke(MethodInfo method, object[] args) =>
-                method.ReturnType.IsGenericType && method.ReturnType.GetGenericTypeDefinition() == typeof(Task<>)
-                    ? typeof(Task).GetMethod(nameof(Task.FromResult)).MakeGenericMethod(method.ReturnType.GetGenericArguments()[0]).Invoke(null, new[] { Answer })
-                    : Task.CompletedTask;
-        }
-
         private static IMvxIoCProvider RegisterApp()
         {
-            var ioc = Mvx.IoCProvider = new MvxIoCContainer();
-            ioc.RegisterSingleton<IMvxLogProvider>(new MvxLogProvider());
-            ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
-            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
-            typeof(ConnectionService).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
-            ioc.LazyConstructAndRegisterSingleton<IHttpClient, ApiHttpClient>();
-            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Mediator").AsInterfaces().RegisterAsLazySingleton();
-            ioc.RegisterSingleton(PlatformFake.Of<IDeviceHelper>());
-            ioc.RegisterSingleton(PlatformFake.Of<IWelraRaMessagingService>());
-            ioc.RegisterSingleton((IMvxNavigationService)typeof(DispatchProxy).GetMethod(nameof(DispatchProxy.Create), 2, Type.EmptyTypes)
-                .MakeGenericMethod(typeof(IMvxNavigationService), typeof(NavigationFake)).Invoke(null, null));
+            var ioc = JobHost.RegisterApp();
             ioc.RegisterSingleton(PlatformFake.Of<ITimeService>());
-            ioc.RegisterSingleton(PlatformFake.Of<IAnalyticsService>());
-            ioc.RegisterSingleton(PlatformFake.Of<IHapticEngine>());
-            ioc.RegisterSingleton(PlatformFake.Of<IUserFeedbackService>());
-            ioc.RegisterSingleton<IDataStore>(new TestDataStore());
             return ioc;
         }
 
@@ -105,7 +62,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.True(autoPay.IsNewAutoPay);
                 Assert.Equal((1001L, "512.34", TextConstants.ButtonText_Continue), (autoPay.AccountNumber, autoPay.MonthlyPaymentText, autoPay.UpdateButtonTitle));
 
-                NavigationFake.Answer = PaymentFrequencyType.Weekly;
+                JobHost.NavigationRecorder.Answer = PaymentFrequencyType.Weekly;
                 await ((IMvxAsyncCommand)autoPay.GoToPaymentFrequencyCommand).ExecuteAsync();
 
                 Assert.Equal("Weekly", autoPay.ScheduledPaymentFrequencyText);

@@ -1,24 +1,18 @@
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using MvvmCross;
 using MvvmCross.IoC;
-using MvvmCross.Logging;
 using MvvmCross.Navigation;
-using MvvmCross.Plugin.Messenger;
-using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Api.Stores;
-using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Stores;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
 using Xunit;
-using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.OtherWaysAndPointsTests.NavigationRecorder;
+using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.JobHost.NavigationRecorder;
 using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
 
 namespace PrisaLix.Mobile.Tests.Jobs
@@ -30,13 +24,6 @@ namespace PrisaLix.Mobile.Tests.Jobs
     [Collection("ApiBaseAddress")]
     public sealed class DashboardAndAccountJobsTests
     {
-        private sealed class TestDataStore : BaseDataStore
-        {
-            public TestDataStore() : base(PlatformFake.Of<IDeviceHelper>(), PlatformFake.Of<IDeviceStore>())
-            {
-            }
-        }
-
         private const string ProfileReply =
             "{\"firstName\":\"Jane\",\"accounts\":[" +
             "{\"accountNumber\":1001,\"accountNumberString\":\"1001\",\"remainingPayments\":37,\"originalTermMonthlyQuantity\":60,\"vehicle\":{\"vin\":\"VIN1\"}}," +
@@ -44,24 +31,10 @@ namespace PrisaLix.Mobile.Tests.Jobs
 
         private static void RegisterApp()
         {
-            var ioc = Mvx.IoCProvider = new MvxIoCContainer();
-            ioc.RegisterSingleton<IMvxLogProvider>(new MvxLogProvider());
-            ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
-            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
-            typeof(ConnectionService).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
-            ioc.LazyConstructAndRegisterSingleton<IHttpClient, ApiHttpClient>();
-            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Mediator").AsInterfaces().RegisterAsLazySingleton();
-            ioc.RegisterSingleton(PlatformFake.Of<IDeviceHelper>());
-            ioc.RegisterSingleton(PlatformFake.Of<IWelraRaMessagingService>());
-            ioc.RegisterSingleton(DispatchProxy.Create<IMvxNavigationService, NavigationRecorder>());
-            ioc.RegisterSingleton(PlatformFake.Of<IAnalyticsService>());
-            ioc.RegisterSingleton(PlatformFake.Of<IHapticEngine>());
-            ioc.RegisterSingleton(PlatformFake.Of<IUserFeedbackService>());
+            var ioc = JobHost.RegisterApp();
             ioc.RegisterSingleton(PlatformFake.Of<ICurrentViewModelPresenter>());
             ioc.RegisterSingleton(PlatformFake.Of<IDeviceStore>());
             ioc.RegisterSingleton<IAccountLinksProvider>(new AccountLinksProvider(PlatformFake.Of<ICultureResourceProvider>()));
-            ioc.RegisterSingleton<IDataStore>(new TestDataStore());
-            NavigationRecorder.Calls.Clear();
         }
 
         [Fact]

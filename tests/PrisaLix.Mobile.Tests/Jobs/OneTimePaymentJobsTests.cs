@@ -1,29 +1,21 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.IoC;
-using MvvmCross.Logging;
 using MvvmCross.Navigation;
-using MvvmCross.Plugin.Messenger;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Api.Stores;
-using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Interfaces;
-using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Stores;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
 using Xunit;
-using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
+using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.JobHost.NavigationRecorder;
 
 namespace PrisaLix.Mobile.Tests.Jobs
 {
@@ -40,53 +32,11 @@ namespace PrisaLix.Mobile.Tests.Jobs
         private const string WalletsReply = @"[{""walletId"":""W1"",""accountName"":""Everyday checking"",""accountType"":""BA"",""debitAccount"":""000123456789"",""debitRouting"":""111000025""}]";
 
         /// <summary>
-        /// Records where the screens navigate to, with their parameters; a navigation gives no result.
-        /// </summary>
-        public class NavigationRecorder : DispatchProxy
-        {
-            public readonly List<(Type ViewModel, object Parameter)> Navigations = new List<(Type, object)>();
-
-            protected override object Invoke(MethodInfo method, object[] args)
-            {
-                if (method.Name == nameof(IMvxNavigationService.Navigate) && method.IsGenericMethod)
-                {
-                    Navigations.Add((method.GetGenericArguments()[0], args.FirstOrDefault()));
-                }
-                var type = method.ReturnType;
-                return type == typeof(Task) ? Task.CompletedTask
-                    : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>)
-                        ? typeof(Task).GetMethod(nameof(Task.FromResult)).MakeGenericMethod(type.GetGenericArguments()[0]).Invoke(null, new object[] { null })
-                    : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-            }
-        }
-
-        private sealed class TestDataStore : BaseDataStore
-        {
-            public TestDataStore() : base(PlatformFake.Of<IDeviceHelper>(), PlatformFake.Of<IDeviceStore>())
-            {
-            }
-        }
-
-        /// <summary>
         /// Opens the form on the account as the dashboard does and waits for its wallets.
         /// </summary>
         private static async Task<(MakePaymentViewModel Form, NavigationRecorder Navigation)> OpenForm(LocalApiServer server)
         {
-            var ioc = Mvx.IoCProvider = new MvxIoCContainer();
-            ioc.RegisterSingleton<IMvxLogProvider>(new MvxLogProvider());
-            ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
-            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
-            typeof(ConnectionService).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
-            ioc.LazyConstructAndRegisterSingleton<IHttpClient, ApiHttpClient>();
-            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Mediator").AsInterfaces().RegisterAsLazySingleton();
-            var navigation = DispatchProxy.Create<IMvxNavigationService, NavigationRecorder>();
-            ioc.RegisterSingleton(navigation);
-            ioc.RegisterSingleton(PlatformFake.Of<IDeviceHelper>());
-            ioc.RegisterSingleton(PlatformFake.Of<IWelraRaMessagingService>());
-            ioc.RegisterSingleton(PlatformFake.Of<IAnalyticsService>());
-            ioc.RegisterSingleton(PlatformFake.Of<IHapticEngine>());
-            ioc.RegisterSingleton(PlatformFake.Of<IUserFeedbackService>());
-            ioc.RegisterSingleton<IDataStore>(new TestDataStore());
+            var ioc = JobHost.RegisterApp();
             ioc.LazyConstructAndRegisterSingleton<INotificationProvider, NotificationProvider>();
             UserStore.UserProfile = new UserProfileResponse { PaymentLimits = new() { new PaymentLimit { PayoffQuoteMaxAllowedAmount = 9000 } } };
 
@@ -97,7 +47,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
             {
                 await Task.Delay(50);
             }
-            return (form, (NavigationRecorder)(object)navigation);
+            return (form, (NavigationRecorder)(object)ioc.Resolve<IMvxNavigationService>());
         }
 
         [Fact]

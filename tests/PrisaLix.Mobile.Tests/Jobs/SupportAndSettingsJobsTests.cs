@@ -2,30 +2,23 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using MvvmCross;
-using MvvmCross.IoC;
 using MvvmCross.Logging;
-using MvvmCross.Navigation;
-using MvvmCross.Plugin.Messenger;
 using PrisaLix.Mobile.Api.Constants;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Helpers;
-using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Stores;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Tests.Api;
 using Xamarin.Essentials;
 using Xunit;
-using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.OtherWaysAndPointsTests.NavigationRecorder;
+using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.JobHost.NavigationRecorder;
 using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
 
 namespace PrisaLix.Mobile.Tests.Jobs
@@ -37,13 +30,6 @@ namespace PrisaLix.Mobile.Tests.Jobs
     [Collection("ApiBaseAddress")]
     public sealed class SupportAndSettingsJobsTests
     {
-        private sealed class TestDataStore : BaseDataStore
-        {
-            public TestDataStore() : base(PlatformFake.Of<IDeviceHelper>(), PlatformFake.Of<IDeviceStore>())
-            {
-            }
-        }
-
         /// <summary>
         /// The chat SDK's side of the messaging service: counts the conversations it is asked to show.
         /// </summary>
@@ -89,25 +75,6 @@ namespace PrisaLix.Mobile.Tests.Jobs
             "[{\"factorType\":\"Sms\",\"factorId\":\"sms100\",\"factorStatus\":\"Active\",\"factorValue\":\"512-555-0147\"}," +
             "{\"factorType\":\"Email\",\"factorId\":\"eml100\",\"factorStatus\":\"Active\",\"factorValue\":\"jane@example.com\"}]";
 
-        private static void RegisterApp()
-        {
-            var ioc = Mvx.IoCProvider = new MvxIoCContainer();
-            ioc.RegisterSingleton<IMvxLogProvider>(new MvxLogProvider());
-            ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
-            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
-            typeof(ConnectionService).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
-            ioc.LazyConstructAndRegisterSingleton<IHttpClient, ApiHttpClient>();
-            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Mediator").AsInterfaces().RegisterAsLazySingleton();
-            ioc.RegisterSingleton(PlatformFake.Of<IDeviceHelper>());
-            ioc.RegisterSingleton(PlatformFake.Of<IWelraRaMessagingService>());
-            ioc.RegisterSingleton(DispatchProxy.Create<IMvxNavigationService, NavigationRecorder>());
-            ioc.RegisterSingleton(PlatformFake.Of<IAnalyticsService>());
-            ioc.RegisterSingleton(PlatformFake.Of<IHapticEngine>());
-            ioc.RegisterSingleton(PlatformFake.Of<IUserFeedbackService>());
-            ioc.RegisterSingleton<IDataStore>(new TestDataStore());
-            NavigationRecorder.Calls.Clear();
-        }
-
         /// <summary>
         /// What the app opens outside its screens (browser, dialer) while the action runs.
         /// </summary>
@@ -130,7 +97,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
         [Fact]
         public void TheSupportTabShowsItsTextsCallsCustomerCareAndOpensTheFaq()
         {
-            RegisterApp();
+            JobHost.RegisterApp();
             var support = new SupportTabViewModel(PlatformFake.Of<IDeviceHelper>());
 
             var opened = Opened(() =>
@@ -152,7 +119,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 ? (200, "[{\"formTitle\":\"Privacy Notice\",\"formUrl\":\"http://127.0.0.1/forms/privacy-notice.pdf\"}]")
                 : (404, "{}")))
             {
-                RegisterApp();
+                JobHost.RegisterApp();
                 var documents = new DocumentCenterViewModel(PlatformFake.Of<IDeviceHelper>(), Mvx.IoCProvider.Resolve<IContentMediator>());
 
                 await documents.Initialize();
@@ -169,7 +136,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
         {
             using (var server = new LocalApiServer(request => request.Method == "GET" ? (200, FactorsReply) : (204, "")))
             {
-                RegisterApp();
+                JobHost.RegisterApp();
                 var factorMediator = Mvx.IoCProvider.Resolve<IFactorMediator>();
                 var manage = new ManageSmsMfaViewModel();
                 manage.Prepare(await factorMediator.GetFactorsAsync());
@@ -193,7 +160,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 ? (200, "{\"accessToken\":\"chat-1\",\"status\":\"OK\"}")
                 : (200, "{\"firstName\":\"Jane\",\"accounts\":[]}")))
             {
-                RegisterApp();
+                JobHost.RegisterApp();
                 SessionStore.Current.LPAccessToken = null;
                 var chat = new ChatSdkSide();
 
@@ -211,7 +178,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
         {
             using (var server = new LocalApiServer(request => request.Path == "/LEToken" ? (500, "{}") : (200, "{\"accounts\":[]}")))
             {
-                RegisterApp();
+                JobHost.RegisterApp();
                 SessionStore.Current.LPAccessToken = null;
                 var chat = new ChatSdkSide();
 
@@ -227,7 +194,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
         {
             using (var server = new LocalApiServer(request => (200, "{}")))
             {
-                RegisterApp();
+                JobHost.RegisterApp();
                 Preferences.Set(PreferenceKeys.AccessToken, "access-1");
                 var profile = new ProfileTabViewModel(Mvx.IoCProvider.Resolve<IDataStore>(), Mvx.IoCProvider.Resolve<IAuthenticationMediator>(),
                     Mvx.IoCProvider.Resolve<IAccountMediator>(), Mvx.IoCProvider.Resolve<IFactorMediator>(), Mvx.IoCProvider.Resolve<IStatementMediator>(),

@@ -1,25 +1,17 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using MvvmCross;
 using MvvmCross.IoC;
-using MvvmCross.Logging;
-using MvvmCross.Navigation;
-using MvvmCross.Plugin.Messenger;
 using Newtonsoft.Json;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Api.Stores;
-using PrisaLix.Mobile.Core.Helpers;
-using PrisaLix.Mobile.Core.Interfaces;
-using PrisaLix.Mobile.Core.Mediators;
-using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Stores;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
 using Xunit;
+using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.JobHost.NavigationRecorder;
 using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
 
 namespace PrisaLix.Mobile.Tests.Jobs
@@ -33,30 +25,6 @@ namespace PrisaLix.Mobile.Tests.Jobs
     [Collection("ApiBaseAddress")]
     public sealed class WalletStatementsRefundsTests
     {
-        /// <summary>
-        /// The navigation service: records where the app navigates; a navigation for a result
-        /// answers none.
-        /// </summary>
-        public class NavigationRecorder : DispatchProxy
-        {
-            public static readonly List<(MethodInfo Method, object[] Args)> Calls = new List<(MethodInfo, object[])>();
-
-            protected override object Invoke(MethodInfo method, object[] args)
-            {
-                Calls.Add((method, args));
-                var type = method.ReturnType.IsGenericType ? method.ReturnType.GetGenericArguments()[0] : typeof(bool);
-                return typeof(Task).GetMethod(nameof(Task.FromResult)).MakeGenericMethod(type)
-                    .Invoke(null, new[] { type.IsValueType ? System.Activator.CreateInstance(type) : null });
-            }
-        }
-
-        private sealed class TestDataStore : BaseDataStore
-        {
-            public TestDataStore() : base(PlatformFake.Of<IDeviceHelper>(), PlatformFake.Of<IDeviceStore>())
-            {
-            }
-        }
-
         private static readonly Account Loan = JsonConvert.DeserializeObject<Account>(
             "{\"accountNumber\":1001,\"accountNumberString\":\"1001\",\"accountStatusCode\":\"Open\",\"nextDueAmount\":250}");
 
@@ -65,22 +33,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
 
         private static void RegisterApp()
         {
-            var ioc = Mvx.IoCProvider = new MvxIoCContainer();
-            ioc.RegisterSingleton<IMvxLogProvider>(new MvxLogProvider());
-            ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
-            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
-            typeof(ConnectionService).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
-            ioc.LazyConstructAndRegisterSingleton<IHttpClient, ApiHttpClient>();
-            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Mediator").AsInterfaces().RegisterAsLazySingleton();
-            ioc.RegisterSingleton(PlatformFake.Of<IDeviceHelper>());
-            ioc.RegisterSingleton(PlatformFake.Of<IWelraRaMessagingService>());
-            ioc.RegisterSingleton(DispatchProxy.Create<IMvxNavigationService, NavigationRecorder>());
-            ioc.RegisterSingleton(PlatformFake.Of<IAnalyticsService>());
-            ioc.RegisterSingleton(PlatformFake.Of<IHapticEngine>());
-            ioc.RegisterSingleton(PlatformFake.Of<IUserFeedbackService>());
-            ioc.RegisterSingleton(PlatformFake.Of<ITimeService>());
-            ioc.RegisterSingleton<IDataStore>(new TestDataStore());
-            NavigationRecorder.Calls.Clear();
+            JobHost.RegisterApp().RegisterSingleton(PlatformFake.Of<ITimeService>());
         }
 
         [Fact]
