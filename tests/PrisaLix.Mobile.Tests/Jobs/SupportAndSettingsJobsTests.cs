@@ -7,7 +7,6 @@ using MvvmCross;
 using MvvmCross.Logging;
 using PrisaLix.Mobile.Api.Constants;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Interfaces.Mediators;

@@ -1,0 +1,101 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using MvvmCross.Navigation;
+using MvvmCross.Presenters;
+using MvvmCross.ViewModels;
+using Newtonsoft.Json.Linq;
+using PrisaLix.Mobile.Core;
+using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.Tests.Api;
+using Xunit;
+
+namespace PrisaLix.Mobile.Tests.Jobs
+{
+    /// <summary>
+    /// The one-time code at sign-in (job 8) from the sign-in screen on, with the app's classes as
+    /// App.Initialize joins them and the HTTP calls answered on 127.0.0.1.
+    /// </summary>
+    [Collection("ApiBaseAddress")]
+    public sealed class SignInJobsTests
+    {
+        private const string MfaRequiredReply = @"{""oktaData"":{""status"":""MfaRequired"",""stateToken"":""state-1"",
+            ""factors"":[{""id"":""xsms-7"",""factorType"":""Sms""},{""id"":""xmail-8"",""factorType"":""Email""}]},""sessionTokenExpiresAt"":300000}";
+
+        private const string SuccessReply = @"{""oktaData"":{""status"":""Success"",
+            ""authorizeToken"":{""accessToken"":""access-2"",""refreshToken"":""refresh-2"",""expiresIn"":3600,""tokenType"":""Bearer""}},
+            ""myAccountData"":{""claimsToken"":""claims-2""}}";
+
+        private sealed class RecordingPresenter : IMvxViewPresenter
+        {
+            public List<IMvxViewModel> Shown { get; } = new List<IMvxViewModel>();
+
+            public Task<bool> Show(MvxViewModelRequest request)
+            {
+                Shown.Add(((MvxViewModelInstanceRequest)request).ViewModelInstance);
+                return Task.FromResult(true);
+            }
+
+            public Task<bool> Close(IMvxViewModel viewModel) => Task.FromResult(true);
+        }
+
+        /// <summary>
+        /// Signs in with the password and returns the code screen the sign-in opened.
+        /// </summary>
+        private static async Task<(EmailMfaViewModel, RecordingPresenter)> SignInToTheEmailCode()
+        {
+            var ioc = JobHost.RegisterApp();
+            new App().Initialize();
+            var presenter = new RecordingPresenter();
+            ioc.RegisterSingleton<IMvxNavigationService>(new MvxNavigationService(new MvxViewModelLoader()) { ViewPresenter = presenter });
+
+            var login = ioc.IoCConstruct<LoginViewModel>();
+            login.ViewAppearing();
+            login.EmailId.Value = "jane@example.com";
+            login.Password.Value = "Passw0rd!";
+            await login.LoginCommand.ExecuteAsync();
+            return ((EmailMfaViewModel)presenter.Shown.Single(), presenter);
+        }
+
+        [Fact]
+        public async Task TheCodeSentByTextMessageCompletesTheSignIn()
+        {
+            using (var server = new LocalApiServer(request =>
+                request.Path == "/Login" ? (200, MfaRequiredReply)
+                : request.Path == "/MfaVerify" ? (200, SuccessReply)
+                : (200, "{}")))
+            {
+                var (email, presenter) = await SignInToTheEmailCode();
+
+                await email.UseSmsMfaCommand.ExecuteAsync();
+                var sms = Assert.IsType<SmsMfaViewModel>(presenter.Shown.Last());
+                sms.MfaPassCode = "123456";
+                await sms.VerifyMfaAsyncCommand.ExecuteAsync();
+
+                Assert.Equal(new[] { "/Login", "/MfaVerify", "/UpdateDevice", "/UserProfileApiBaseUrl/GetUserProfile" }, server.Requests.Select(r => r.Path));
+                var verify = JObject.Parse(server.Requests[1].Body);
+                Assert.Equal(("state-1", "sms-7", "123456"), ((string)verify["stateToken"], (string)verify["factorId"], (string)verify["passCode"]));
+                Assert.IsType<RootViewModel>(presenter.Shown.Last());
+            }
+        }
+
+        [Fact]
+        public async Task AnotherCodeIsAskedForInTheSameSignIn()
+        {
+            using (var server = new LocalApiServer(request => request.Path == "/Login" ? (200, MfaRequiredReply) : (200, MfaRequiredReply.Replace("MfaRequired", "MfaEnroll"))))
+            {
+                var (email, _) = await SignInToTheEmailCode();
+                Assert.False(email.SendAnotherMfaCodeAsyncCommand.CanExecute());
+
+                // The 30 s wait is over.
+                email.SendAnotherCodeDuration = 0;
+                await email.SendAnotherMfaCodeAsyncCommand.ExecuteAsync();
+
+                Assert.Equal(new[] { "/Login", "/MfaEnroll" }, server.Requests.Select(r => r.Path));
+                var resend = JObject.Parse(server.Requests[1].Body);
+                Assert.Equal(("state-1", "mail-8", null), ((string)resend["stateToken"], (string)resend["factorId"], (string)resend["passCode"]));
+                Assert.False(email.SendAnotherMfaCodeAsyncCommand.CanExecute());
+            }
+        }
+    }
+}
