@@ -1,20 +1,10 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
-using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.IoC;
-using MvvmCross.Logging;
-using MvvmCross.Navigation;
-using MvvmCross.Plugin.Messenger;
 using PrisaLix.Mobile.Api.Services;
-using PrisaLix.Mobile.Api.Stores;
-using PrisaLix.Mobile.Core.Helpers;
-using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Mediators;
-using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.Core.Stores;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
@@ -40,22 +30,6 @@ namespace PrisaLix.Mobile.Tests.Jobs
 
         private const string PoliciesReply = @"[{""regex"":""^.{8,32}$"",""passwordRuleTypeCode"":""MinimumLength"",""integerValue"":8,""maximumValue"":32},{""regex"":""[0-9]""}]";
 
-        private sealed class TestDataStore : BaseDataStore
-        {
-            public TestDataStore() : base(PlatformFake.Of<IDeviceHelper>(), PlatformFake.Of<IDeviceStore>())
-            {
-            }
-        }
-
-        /// <summary>
-        /// Navigation that opens nothing: a screen pushed or closed answers true.
-        /// </summary>
-        public class NavigationFake : DispatchProxy
-        {
-            protected override object Invoke(MethodInfo method, object[] args) =>
-                method.ReturnType == typeof(Task<bool>) ? Task.FromResult(true) : Task.CompletedTask;
-        }
-
         private static (int, string) Answer(LocalApiServer.Request request) =>
             request.Path.Contains("GetUserProfile") ? (200, ProfileReply)
             : request.Path.Contains("Account_GetPolicies") ? (200, PoliciesReply)
@@ -65,22 +39,8 @@ namespace PrisaLix.Mobile.Tests.Jobs
 
         private static IMvxIoCProvider RegisterApp()
         {
-            var ioc = Mvx.IoCProvider = new MvxIoCContainer();
-            ioc.RegisterSingleton<IMvxLogProvider>(new MvxLogProvider());
-            ioc.LazyConstructAndRegisterSingleton<IMvxMessenger, MvxMessengerHub>();
-            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
-            typeof(ConnectionService).Assembly.CreatableTypes().EndingWith("Service").AsInterfaces().RegisterAsLazySingleton();
-            ioc.LazyConstructAndRegisterSingleton<IHttpClient, ApiHttpClient>();
-            typeof(BaseMediator).Assembly.CreatableTypes().EndingWith("Mediator").AsInterfaces().RegisterAsLazySingleton();
-            ioc.RegisterSingleton(PlatformFake.Of<IDeviceHelper>());
-            ioc.RegisterSingleton(PlatformFake.Of<IWelraRaMessagingService>());
-            ioc.RegisterSingleton((IMvxNavigationService)typeof(DispatchProxy).GetMethod(nameof(DispatchProxy.Create), 2, Type.EmptyTypes)
-                .MakeGenericMethod(typeof(IMvxNavigationService), typeof(NavigationFake)).Invoke(null, null));
+            var ioc = JobHost.RegisterApp();
             ioc.RegisterSingleton(PlatformFake.Of<ITimeService>());
-            ioc.RegisterSingleton(PlatformFake.Of<IAnalyticsService>());
-            ioc.RegisterSingleton(PlatformFake.Of<IHapticEngine>());
-            ioc.RegisterSingleton(PlatformFake.Of<IUserFeedbackService>());
-            ioc.RegisterSingleton<IDataStore>(new TestDataStore());
             return ioc;
         }
 
