@@ -272,6 +272,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
                 CreateView();
                 CreateConstraints();
                 CreateBindings();
+                CreateNotificationsContainer();
                 WireUpEvents();
                 _viewLoaded = true;
             }
@@ -645,6 +646,22 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
                 View.LayoutIfNeeded();
             });
+        }
+
+        /// <summary>
+        /// The stack of the view model's notifications, over the top of the screen's content;
+        /// closed to no height while it is empty.
+        /// </summary>
+        private void CreateNotificationsContainer()
+        {
+            NotificationsContainerView = new NotificationsContainerView { TranslatesAutoresizingMaskIntoConstraints = false };
+            View.AddSubview(NotificationsContainerView);
+            View.AddConstraints(NotificationsContainerView.AtTopOf(View, View.SafeAreaInsets.Top), NotificationsContainerView.AtLeftOf(View), NotificationsContainerView.WithSameWidth(View));
+            _closedNotificationContainerConstraints = new List<FluentLayout> { NotificationsContainerView.Height().EqualTo(0) };
+            _openedNotificationConstraints = new List<FluentLayout>();
+            View.AddConstraints(_closedNotificationContainerConstraints.ToArray());
+            this.SetViewElementId(NotificationsContainerView, ElementIdentifiers.BaseViewControllerNotificationsContainerView);
+            NotificationsContainerView.ViewModel = ViewModel;
         }
 
         private void CreateStaticNotificationConstraints()

@@ -149,26 +149,103 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public sealed class NotificationsContainerView : PrisaLix.Mobile.iOS.Views.Base.Bindable.BindableStackView, MvvmCross.Binding.BindingContext.IMvxBindable, MvvmCross.Binding.BindingContext.IMvxBindingContextOwner, MvvmCross.Base.IMvxDataConsumer
         {
             private MvvmCross.ViewModels.MvxObservableCollection<PrisaLix.Mobile.Core.Models.NotificationItem> _noticationItems;
+            private PrisaLix.Mobile.Core.Interfaces.INotificationsHandler _viewModel;
 
-            public NotificationsContainerView() { }
-            public PrisaLix.Mobile.Core.Interfaces.INotificationsHandler ViewModel { set { } }
-            public bool HasNotificationItems { get; }
-            public MvvmCross.ViewModels.MvxObservableCollection<PrisaLix.Mobile.Core.Models.NotificationItem> NotificationItems { set { } }
-            public PrisaLix.Mobile.iOS.Views.Custom.NotificationView[] NotificationViews { get; }
+            public NotificationsContainerView()
+            {
+                Axis = UILayoutConstraintAxis.Vertical;
+                CreateBinding();
+            }
+            public PrisaLix.Mobile.Core.Interfaces.INotificationsHandler ViewModel { set { _viewModel = value; DataContext = value; } }
+            public bool HasNotificationItems => NotificationViews.Length > 0;
+            public MvvmCross.ViewModels.MvxObservableCollection<PrisaLix.Mobile.Core.Models.NotificationItem> NotificationItems { set { UnsetNotificationItems(); _noticationItems = value; SetNotificationItems(); } }
+            public PrisaLix.Mobile.iOS.Views.Custom.NotificationView[] NotificationViews => System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OfType<NotificationView>(ArrangedSubviews));
 
             public event System.EventHandler<PrisaLix.Mobile.Core.Models.NotificationItem> NotificationTapped;
             public event System.EventHandler<int> NotificationsChanged;
 
-            public void ShowNotification(PrisaLix.Mobile.Core.Models.NotificationItem notification) { }
-            public void RemoveNotification(PrisaLix.Mobile.Core.Models.NotificationItem notification) { }
-            public void RemoveAllNotifications() { }
-            protected void CreateBinding() { }
-            public void UnsetNotificationItems() { }
-            public void SetNotificationItems() { }
-            private void NotificationItems_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e) { }
-            private void OnNotificationItemTapped(PrisaLix.Mobile.Core.Models.NotificationItem notification) { }
-            public void NotifyNotificationsChanged() { }
-            protected void OnNotificationViewTap(UIKit.UITapGestureRecognizer reg) { }
+            /// <summary>
+            /// Adds a notification view for the item, at the item's place in the collection.
+            /// </summary>
+            public void ShowNotification(PrisaLix.Mobile.Core.Models.NotificationItem notification)
+            {
+                var notificationView = new NotificationView { DataContext = notification };
+                notificationView.DismissButton.TouchUpInside += (sender, e) => _viewModel?.HideNotificationCommand.Execute(notification);
+                notificationView.AddGestureRecognizer(new UITapGestureRecognizer(OnNotificationViewTap));
+                var index = System.Math.Min(System.Math.Max(_noticationItems?.IndexOf(notification) ?? 0, 0), ArrangedSubviews.Length);
+                InsertArrangedSubview(notificationView, (nuint)index);
+            }
+            public void RemoveNotification(PrisaLix.Mobile.Core.Models.NotificationItem notification)
+            {
+                foreach (var notificationView in NotificationViews)
+                {
+                    if (notificationView.DataContext == notification)
+                        notificationView.RemoveFromSuperview();
+                }
+            }
+            public void RemoveAllNotifications()
+            {
+                foreach (var notificationView in NotificationViews)
+                    notificationView.RemoveFromSuperview();
+            }
+            protected void CreateBinding()
+            {
+                var set = this.CreateBindingSet<NotificationsContainerView, PrisaLix.Mobile.Core.Interfaces.INotificationsHandler>();
+                set.Bind(this).For(nameof(NotificationItems)).To(vm => vm.NotificationItems);
+                set.Apply();
+            }
+            public void UnsetNotificationItems()
+            {
+                if (_noticationItems != null)
+                    _noticationItems.CollectionChanged -= NotificationItems_CollectionChanged;
+            }
+            /// <summary>
+            /// Shows one notification view per item of the collection and follows its changes.
+            /// </summary>
+            public void SetNotificationItems()
+            {
+                RemoveAllNotifications();
+                if (_noticationItems != null)
+                {
+                    foreach (var notification in _noticationItems)
+                        ShowNotification(notification);
+                    _noticationItems.CollectionChanged += NotificationItems_CollectionChanged;
+                }
+                NotifyNotificationsChanged();
+            }
+            private void NotificationItems_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+            {
+                switch (e.Action)
+                {
+                    case System.Collections.Specialized.NotifyCollectionChangedAction.Add:
+                        foreach (PrisaLix.Mobile.Core.Models.NotificationItem notification in e.NewItems)
+                            ShowNotification(notification);
+                        break;
+                    case System.Collections.Specialized.NotifyCollectionChangedAction.Remove:
+                        foreach (PrisaLix.Mobile.Core.Models.NotificationItem notification in e.OldItems)
+                            RemoveNotification(notification);
+                        break;
+                    default:
+                        RemoveAllNotifications();
+                        foreach (var notification in _noticationItems)
+                            ShowNotification(notification);
+                        break;
+                }
+                NotifyNotificationsChanged();
+            }
+            private void OnNotificationItemTapped(PrisaLix.Mobile.Core.Models.NotificationItem notification)
+            {
+                NotificationTapped?.Invoke(this, notification);
+            }
+            public void NotifyNotificationsChanged()
+            {
+                NotificationsChanged?.Invoke(this, NotificationViews.Length);
+            }
+            protected void OnNotificationViewTap(UIKit.UITapGestureRecognizer reg)
+            {
+                if ((reg.View as NotificationView)?.DataContext is PrisaLix.Mobile.Core.Models.NotificationItem notification)
+                    OnNotificationItemTapped(notification);
+            }
         }
         /// <summary>
         /// Paperless-billing promo with a heading, a short message and a get-started button.

@@ -1,0 +1,41 @@
+using System.Threading.Tasks;
+using PrisaLix.Mobile.Core;
+using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.iOS.Views.Custom;
+using PrisaLix.Mobile.Tests.Api;
+using Xunit;
+
+namespace PrisaLix.Mobile.Tests.Jobs
+{
+    /// <summary>
+    /// The screens' notification stack, fed from the sign-in screen's notifications.
+    /// </summary>
+    [Collection("ApiBaseAddress")]
+    public sealed class NotificationsTests
+    {
+        [Fact]
+        public async Task AWrongPasswordShowsAndClosesANotificationOnTheScreen()
+        {
+            using (new LocalApiServer(request => (401, @"{""appErrorCode"":401,""appErrorMessage"":""The email address or password is incorrect.""}")))
+            {
+                var ioc = JobHost.RegisterApp();
+                new App().Initialize();
+                var login = ioc.IoCConstruct<LoginViewModel>();
+                login.ViewAppearing();
+                var container = new NotificationsContainerView { ViewModel = login };
+                var counts = new System.Collections.Generic.List<int>();
+                container.NotificationsChanged += (sender, count) => counts.Add(count);
+                login.EmailId.Value = "jane@example.com";
+                login.Password.Value = "wrong";
+
+                await login.LoginCommand.ExecuteAsync();
+                var shown = Assert.Single(container.NotificationViews);
+                Assert.Same(Assert.Single(login.NotificationItems), shown.DataContext);
+                shown.DismissButton.SendActionForControlEvents(UIKit.UIControlEvent.TouchUpInside);
+
+                Assert.Empty(container.NotificationViews);
+                Assert.Equal(new[] { 1, 0 }, counts);
+            }
+        }
+    }
+}
