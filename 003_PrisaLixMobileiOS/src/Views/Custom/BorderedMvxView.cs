@@ -73,27 +73,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetBorders()
         {
-            // Each border layer is made when its side is switched on and dropped when it is switched off.
-            if (_useTopBorder && TopBorderLayer == null)
-            {
-                TopBorderLayer = new CALayer();
-                Layer.AddSublayer(TopBorderLayer);
-            }
-            else if (!_useTopBorder && TopBorderLayer != null)
-            {
-                TopBorderLayer.RemoveFromSuperLayer();
-                TopBorderLayer = null;
-            }
-            if (_useBottomBorder && BottomBorderLayer == null)
-            {
-                BottomBorderLayer = new CALayer();
-                Layer.AddSublayer(BottomBorderLayer);
-            }
-            else if (!_useBottomBorder && BottomBorderLayer != null)
-            {
-                BottomBorderLayer.RemoveFromSuperLayer();
-                BottomBorderLayer = null;
-            }
+            TopBorderLayer = BorderLayers.Toggle(TopBorderLayer, _useTopBorder, Layer);
+            BottomBorderLayer = BorderLayers.Toggle(BottomBorderLayer, _useBottomBorder, Layer);
         }
 
         public void SetBorders(BorderType borderType, UIColor color = null)

@@ -10,7 +10,6 @@ using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.Core.Models;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding;
-using PrisaLix.Mobile.Core.ViewModels.Profile;
 
 namespace PrisaLix.Mobile.iOS.Views.Custom
 {
@@ -245,7 +244,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             var bindingSet = this.CreateBindingSet<NotificationTypeSwitchesCell, Core.ViewModels.SubscriptionViewModel>();
 
             bindingSet.Bind(_typeLabel).For(v => v.Hidden)
-                .To(nameof(PreferenceViewModel.ShowFallbackLabel))
+                .To("ShowFallbackLabel")
                 .WithConversion<BooleanToHiddenConverter>();
 
             bindingSet.Bind(_typeLabel).For(v => v.Title)
