@@ -2,6 +2,7 @@ using PrisaLix.Mobile.Api.Constants;
 using PrisaLix.Mobile.Api.Exceptions;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Models.Response.Authorization;
+using PrisaLix.Mobile.Api.Stores;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Polly;
@@ -74,6 +75,7 @@ namespace PrisaLix.Mobile.Api.Services
             Preferences.Set(PreferenceKeys.TokenExpiresDate, GetAccessTokenExpirationTime(authToken));
             Preferences.Set(PreferenceKeys.AccessToken, authToken.AccessToken);
             SaveClaimsToken(claimsToken);
+            UserStore.SaveTokens(authToken, DateTimeOffset.FromUnixTimeSeconds(authToken.TokenTime + authToken.ExpiresIn).UtcDateTime, Preferences.Get(PreferenceKeys.ClaimsToken, null));
 
             if (authToken.RefreshToken != null)
             {
