@@ -36,6 +36,9 @@ namespace MvvmCross.Navigation
         Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null)
             where TViewModel : IMvxViewModel<TParameter, TResult>;
 
+        Task<TResult> Navigate<TViewModel, TResult>(IMvxBundle presentationBundle = null)
+            where TViewModel : IMvxViewModelResult<TResult>;
+
         Task<bool> Close(IMvxViewModel viewModel);
 
         Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result);
@@ -87,10 +90,17 @@ namespace MvvmCross.Navigation
             where TViewModel : IMvxViewModel<TParameter>
             => Navigate(typeof(TViewModel), param, presentationBundle);
 
-        public async Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null)
+        public Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null)
             where TViewModel : IMvxViewModel<TParameter, TResult>
+            => ShowForResult<TResult>((IMvxViewModelResult<TResult>)_viewModelLoader.LoadViewModel(new MvxViewModelRequest(typeof(TViewModel)), param), presentationBundle);
+
+        public Task<TResult> Navigate<TViewModel, TResult>(IMvxBundle presentationBundle = null)
+            where TViewModel : IMvxViewModelResult<TResult>
+            => ShowForResult<TResult>((IMvxViewModelResult<TResult>)_viewModelLoader.LoadViewModel(new MvxViewModelRequest(typeof(TViewModel))), presentationBundle);
+
+        /// <summary>Shows the view model and waits until it closes with its result.</summary>
+        private async Task<TResult> ShowForResult<TResult>(IMvxViewModelResult<TResult> viewModel, IMvxBundle presentationBundle)
         {
-            var viewModel = (IMvxViewModelResult<TResult>)_viewModelLoader.LoadViewModel(new MvxViewModelRequest(typeof(TViewModel)), param);
             var closeCompletionSource = new TaskCompletionSource<object>();
             viewModel.CloseCompletionSource = closeCompletionSource;
             await Show(viewModel, presentationBundle);
