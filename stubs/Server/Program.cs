@@ -493,6 +493,18 @@ On("PATCH", "/AuthenticationAPIBaseURL/UpdateLinkedAccount", c =>
     return Reply.Json(new JObject { ["claimsToken"] = c.Session.ClaimsToken = store.IssueClaims(c.Customer) });
 });
 
+// Unlinks an account linked to the profile.
+On("POST", "/AuthenticationAPIBaseURL/UnlinkAccount", c =>
+{
+    var number = c.Str("accountNum");
+    if (!Store.IsLinked(c.Customer, number))
+    {
+        return Reply.Invalid("accountNum", "This account is not linked to your profile.");
+    }
+    c.Customer["linkedAccounts"].Where(linked => (string)linked == number).ToList().ForEach(linked => linked.Remove());
+    return Results.NoContent();
+});
+
 On("GET", "/SurveyApiEligibilityUrl/GSCC_Mobile_Notification_Flow", c => Reply.Json(new JObject
 {
     ["surveyInviteDelayTime"] = c.Customer["surveyInviteDelayTime"],

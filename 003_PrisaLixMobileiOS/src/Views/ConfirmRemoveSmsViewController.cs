@@ -111,8 +111,8 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_TextVerificationRemovedLabel).To(vm => vm.VerificationRemovedHeaderText);
             set.Bind(_FutureMfaFactorLabel).To(vm => vm.FutureMfaFactorMessage);
             set.Bind(_CloseButton.TitleLabel).For(x => x.Text).To(vm => vm.CloseButtonLabel);
-            // Close runs on touch-down and takes the user back.
-            set.Bind(_CloseButton).For(x => x.ButtonClickCommand).To(vm => vm.OnGoBackCommand);
+            // Close runs on touch-down and takes the user back past the removal question.
+            set.Bind(_CloseButton).For(x => x.ButtonClickCommand).To(vm => vm.CloseAndGoBackCommand);
             set.Apply();
         }
 

@@ -23,6 +23,7 @@ namespace PrisaLix.Mobile.iOS.Views
     {
         private PaddedLabel _emailMfaYourSetupLabel;
         private PaddedButton _emailAddressLabel;
+        private ButtonWithText _setupSmsMfaButton;
         protected override void DrawContent() => DrawManageEmailMfa();
         protected override void CreateConstraints() => base.CreateConstraints();
         protected override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Platforms.Ios.Views.IMvxIosView<ManageEmailMfaViewModel>, ManageEmailMfaViewModel> set)
@@ -30,7 +31,8 @@ namespace PrisaLix.Mobile.iOS.Views
             base.CreateBindings(set);
             // The address appears as the button's title. The setup label is not bound here, so
             // whatever text it shows comes from its creation or the base class.
-            set.Bind(_emailAddressLabel).To(vm => vm.FactorValue);
+            set.Bind(_emailAddressLabel).For("Title").To(vm => vm.FactorValue);
+            set.Bind(_setupSmsMfaButton).For("ClickCommand").To(vm => vm.SetupSmsMfaCommand);
         }
 
         private void DrawManageEmailMfa()
@@ -43,6 +45,12 @@ namespace PrisaLix.Mobile.iOS.Views
             _emailAddressLabel = CreatePaddedButton(buttonStyle: UIButtonType.RoundedRect);
 
             _manageMfaStack.Add(_emailAddressLabel);
+
+            // Setting up text-message codes is offered below the address, as removing them is on
+            // the text-message screen.
+            _setupSmsMfaButton = CreateButtonWithText();
+            _setupSmsMfaButton.Text = Core.Resources.CommonResources.SetupTextVerificationButtonTitle;
+            _manageMfaStack.Add(_setupSmsMfaButton);
         }
     }
 }

@@ -69,7 +69,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_mfaEnterPhoneHeader).To(vm => vm.EnterPhonePageTitle);
             set.Bind(_mfaEnterPhoneText).To(vm => vm.EnterPhoneText);
-            set.Bind(_mfaEnterPhoneTextField).To(vm => vm.CellPhoneField);
+            set.Bind(_mfaEnterPhoneTextField).To(vm => vm.CellPhoneField.Value);
             set.Bind(_textMfaCodeButton).To(vm => vm.GetMfaCodeCommand);
             // Skip is hidden or shown depending on where the user came from, through the
             // "MfaSkipButtonHide" converter; the button's command is bound just below.
@@ -92,10 +92,11 @@ namespace PrisaLix.Mobile.iOS.Views
             _mfaEnterPhoneHeader = CreatePaddedLabel();
             _mfaEnterPhoneText = CreatePaddedLabel();
             _mfaEnterPhoneTextField = CreateTextField();
+            _mfaEnterPhoneTextField.AccessibilityIdentifier = Core.Constants.ElementIDs.MfaPhoneTextField;
             // Marking the field as a telephone number lets iOS offer phone-number autofill.
             _mfaEnterPhoneTextField.TextContentType = UITextContentType.TelephoneNumber;
             
-            _textMfaCodeButton = CreatePaddedButton();
+            _textMfaCodeButton = CreatePaddedButton(Core.Constants.Strings.SelectMfa_SendCodeButton);
             _skipButton = CreatePaddedButton();
             // Validation view must be created before it is added to the stack and bound.
             _mfaPhoneValidationView = new InlineValidationView();

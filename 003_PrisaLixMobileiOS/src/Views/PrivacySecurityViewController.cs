@@ -3,7 +3,9 @@ using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using PrisaLix.Mobile.Core.ViewModels;
 using UIKit;
+using Foundation;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding.Views;
 using PrisaLix.Mobile.iOS.Themes;
 
 namespace PrisaLix.Mobile.iOS.Views
@@ -55,6 +57,12 @@ namespace PrisaLix.Mobile.iOS.Views
         protected sealed override void CreateBindings()
         {
             var bindingSet = this.CreateBindingSet<PrivacySecurityViewController, PrivacySecurityViewModel>();
+
+            // The rows show the links' titles; a tapped row opens its address.
+            var source = new MvxStandardTableViewSource(_tableView, UITableViewCellStyle.Default, new NSString(nameof(PrivacySecurityViewController)), "TitleText Title", UITableViewCellAccessory.DisclosureIndicator);
+            _tableView.Source = source;
+            bindingSet.Bind(source).To(vm => vm.Items);
+            bindingSet.Bind(source).For(v => v.SelectionChangedCommand).To(vm => vm.OpenBrowserCommand);
 
             bindingSet.Apply();
         }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Runtime.CompilerServices;
 using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.Core.Helpers;
@@ -113,7 +114,7 @@ namespace PrisaLix.Mobile.iOS.Views
             {
                 if (value == true)
                 {
-                    _dropdownView.LoadCarDisplayElements();
+                    _dropdownView.LoadCarDisplayElements(ViewModel.DropdownItems?.Select(item => item.Data).ToList());
                     _accountInfoView.ViewModel = ViewModel.SelectedAccount;
                 }
             }
@@ -341,8 +342,8 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_addNewAccountButton).For(v => v.Title).To(vm => vm.AddNewAccountText);
             set.Bind(_addNewAccountButton).For(nameof(Custom.ButtonWithImage.ClickCommand)).To(vm => vm.AddAcountCommand);
             set.Bind(_accountSettingsLabel).For(v => v.Text).To(vm => vm.SelectedDropdownItem.Title);
-            set.Bind(_dropdownView).For(v => v.AccountName).To(vm => vm.SelectedDropdownItem.Title);
-            set.Bind(_dropdownView).For(v => v.InvokeOnCommand).To(vm => vm.ShowUnlinkAlertCommand);
+            // A picked account row becomes the selected dropdown item.
+            _dropdownView.InvokeOnCommand = new MvvmCross.Commands.MvxCommand<PrisaLix.Mobile.Api.Models.Response.Account>(account => ViewModel.SelectedDropdownItem = ViewModel.DropdownItems.FirstOrDefault(item => item.Data == account));
 
             set.Bind(_dropdownView).For(v => v.IsOpenChanged).To(vm => vm.DropdownIsOpenChanged);
             set.Bind(this).For(nameof(UpdateAccountDropdown)).To(vm => vm.VisibleDropdownToggle);

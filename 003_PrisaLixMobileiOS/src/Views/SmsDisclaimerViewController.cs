@@ -26,6 +26,9 @@ namespace PrisaLix.Mobile.iOS.Views
         /// </summary>
         protected override sealed void CreateBindings()
         {
+            // The base binds the confirm and cancel buttons.
+            base.CreateBindings();
+
             var collectionTitleLabel = new PaddedLabel(Style.SheetTitle, new Padding.Builder()
                 .SetTop((float)SpacingType.Standard)
                 .Build())
@@ -66,7 +69,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(ModalTitleLabel).For(v => v.Text).To(vm => vm.Title);
             set.Bind(collectionTitleLabel).For(v => v.Text).To(vm => vm.Title);
-            set.Bind(sheetBody).For(v => v.AttributedText).To(vm => vm.BodyCopy).WithConversion("AnnotatedTextValueToStringConverter");
+            set.Bind(sheetBody).For(v => v.AttributedText).To(vm => vm.BodyCopy).WithConversion("AnnotatedTextValueToString");
             set.Bind(this).For(v => v.StyleId).To(vm => vm.ModalStyle);
             set.Bind(CancelButton).For("Title").To(vm => vm.CancelButtonText);
             set.Apply();

@@ -37,6 +37,7 @@ namespace PrisaLix.Mobile.Api.Services
         Task UpdateRecurringPaymentAsync(string productType, string recurringScheduleId, string accountNumber, CancellationToken cancelationToken);
         Task RegisterAsync(LinkAccount linkAccount, CancellationToken cancellationToken);
         Task UpdateLinkedAccountAsync(string accountNumber, CancellationToken cancelationToken);
+        Task UnlinkAccountAsync(AccountUnlinkRequest request, CancellationToken cancellationToken);
         Task<List<Subscription>> GetSubscriptionsAsync(CancellationToken cancelationToken);
         Task UpdateSubscriptionAsync(SubscriptionsRequest request, CancellationToken cancellationToken);
         Task<SurveyEligibilityResponse> GetSurveyEligibilityAsync(CancellationToken cancellationToken);

@@ -527,6 +527,21 @@ namespace PrisaLix.Mobile.Api.Services
             ConfigurationDataService.DeleteAccountDisplayCache();
         }
 
+        public async Task UnlinkAccountAsync(AccountUnlinkRequest request, CancellationToken cancellationToken)
+        {
+            var requestContent = JsonContentHelper.GetContent(request);
+            var requestUrl = $"{await ConfigurationDataService.GetAuthenticationAPIBaseURLAsync()}/UnlinkAccount";
+            var response = await RetryPollyPolicy.HandleAsync(async () =>
+            {
+                return await HttpClient.PostAsync(requestUrl, requestContent, cancellationToken);
+            });
+
+            if (!response.IsSuccessStatusCode)
+            {
+                throw await HandleErrorResponse(response);
+            }
+        }
+
         public async Task<List<Subscription>> GetSubscriptionsAsync(CancellationToken cancelationToken)
         {
             // The subscription base URL is used as is for reading. Updates append the

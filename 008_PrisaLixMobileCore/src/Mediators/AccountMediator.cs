@@ -362,10 +362,10 @@ namespace PrisaLix.Mobile.Core.Mediators
             throw new NotSupportedException(nameof(DeleteProfileAsync));
         }
 
-        public Task UnlinkAccountAsync(string accountNumber)
+        public async Task UnlinkAccountAsync(string accountNumber)
         {
-            // No endpoint unlinks an account.
-            throw new NotSupportedException(nameof(UnlinkAccountAsync));
+            // Called directly, not through RequestHandler, so a failed unlink reaches the caller.
+            await _profileService.UnlinkAccountAsync(new AccountUnlinkRequest(accountNumber), CancellationToken.None);
         }
 
         public Task<OneTimeTokenResponse> GetRenewalTokenAsync(OneTimeTokenRequest request)

@@ -41,9 +41,12 @@ namespace PrisaLix.Mobile.Core.Resources
         public static string ContinueFinalButtonText => AppSession.AppResources.GetString(nameof(ContinueFinalButtonText));
         public static string VerificationRemovedHeaderText => AppSession.AppResources.GetString(nameof(VerificationRemovedHeaderText));
         public static string ConfirmRemoveSms_CloseButtonLabel => AppSession.AppResources.GetString(nameof(ConfirmRemoveSms_CloseButtonLabel));
+        public static string ConfirmRemoveSms_FutureMfaFactorMessage => AppSession.AppResources.GetString(nameof(ConfirmRemoveSms_FutureMfaFactorMessage));
+        public static string ConfirmRemoveSms_FutureMfaByEmail => AppSession.AppResources.GetString(nameof(ConfirmRemoveSms_FutureMfaByEmail));
         public static string RemoveSmsLabelText => AppSession.AppResources.GetString(nameof(RemoveSmsLabelText));
         public static string RemoveSmsText => AppSession.AppResources.GetString(nameof(RemoveSmsText));
         public static string RemoveTextVerificationButtonTitle => AppSession.AppResources.GetString(nameof(RemoveTextVerificationButtonTitle));
+        public static string SetupTextVerificationButtonTitle => AppSession.AppResources.GetString(nameof(SetupTextVerificationButtonTitle));
         public static string RemoveSmsMfa_CancelLabelText => AppSession.AppResources.GetString(nameof(RemoveSmsMfa_CancelLabelText));
         public static string RefundMethods_ViewHeaderText => AppSession.AppResources.GetString(nameof(RefundMethods_ViewHeaderText));
         public static string RefundMethods_CopyLabelText => AppSession.AppResources.GetString(nameof(RefundMethods_CopyLabelText));

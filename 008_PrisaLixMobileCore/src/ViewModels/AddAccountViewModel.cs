@@ -9,9 +9,13 @@ using PrisaLix.Mobile.Core.Resources;
 using LinkAccount = PrisaLix.Mobile.Api.Models.Request.LinkAccount;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Helpers;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
+using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Exceptions;
+using PrisaLix.Mobile.Core.Enums.Messages;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {   
@@ -165,7 +169,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Links the account when every field is valid, then closes with the linked account number.
+        /// Links the account when every field is valid, offers paperless statements for it, then closes
+        /// with the linked account number and whether it went paperless.
         /// </summary>
         async Task AddAccountAsync()
         {
@@ -177,9 +182,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 return;
 
             IsBusy = true;
+            // A message left by an earlier attempt goes with the new one.
+            HideNotifications();
             try
             {
                 await _accountMediator.LinkAccountAsync(new LinkAccount { AccountNumber = long.Parse(AccountNumber.Value), SSN4 = SSN.Value });
+            }
+            catch (BadRequestException ex) when (ex.ModelValidationResponseError?.ModelState?.ContainsKey("ssN4") == true)
+            {
+                // The server names the SSN digits as the field that did not match.
+                IsBusy = false;
+                ShowNotification(new NotificationItem(NotificationType.Error, TextConstants.Notification_Title_InvalidSSN, TextConstants.Notification_Text_InvalidSSN, null, null, MessageType.Error));
+                return;
             }
             catch (System.Exception ex)
             {
@@ -188,8 +202,20 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 await UserDialogs.Instance.AlertAsync(Strings.GetString("Notification_Text_CouldntLinkAccount"), Strings.GetString("Notification_Title_CouldntLinkAccount"));
                 return;
             }
+
+            // The profile now holds the linked account; paperless statements are offered when it
+            // can go paperless and does not yet.
+            _account = (await _accountMediator.GetProfileAsync(true))?.Accounts?.FirstOrDefault(account => account.AccountNumberString == AccountNumber.Value);
+            IsPaperlessEligible = _account?.IsPaperlessEligible == true;
+            IsPaperlessEnrolled = _account?.EBillEnroll == true;
             IsBusy = false;
-            await NavigationService.Close(this, new AddAccountReturnParameter { AccountNumber = AccountNumber.Value });
+            if (_isPaperlessEligible && !_isPaperlessEnrolled)
+            {
+                await NavigationService.Navigate<AddAccountPaperlessViewModel, List<string>, bool>(new List<string> { AccountNumber.Value });
+                IsPaperlessEnrolled = await _accountMediator.GetPaperlessEnrolled(AccountNumber.Value, false);
+            }
+
+            await NavigationService.Close(this, new AddAccountReturnParameter { AccountNumber = AccountNumber.Value, DidEnrollInPaperless = _isPaperlessEnrolled });
         }
     }
 }

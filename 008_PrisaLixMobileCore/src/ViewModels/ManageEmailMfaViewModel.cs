@@ -41,11 +41,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #region Methods
 
         /// <summary>
-        /// Adds nothing to the base preparation.
+        /// After the base preparation, the setup command opens the phone entry that starts
+        /// text-message enrollment.
         /// </summary>
         public sealed override void Prepare(IReadOnlyList<Factor> parameter)
         {
             base.Prepare(parameter);
+            SetupSmsMfaCommand = new MvxAsyncCommand(() => NavigationService.Navigate<MfaPhoneEntryViewModel>());
         }
 
         #endregion

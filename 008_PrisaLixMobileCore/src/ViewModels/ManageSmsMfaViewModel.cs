@@ -42,12 +42,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #region Methods
 
         /// <summary>
-        /// After the base preparation, the remove command opens the removal screen with the factors.
+        /// After the base preparation, the remove command opens the removal screen with the factors;
+        /// once the removal is confirmed this screen closes too.
         /// </summary>
         public sealed override void Prepare(IReadOnlyList<Factor> parameter)
         {
             base.Prepare(parameter);
-            RemoveSmsMfaCommand = new MvxAsyncCommand(() => NavigationService.Navigate<RemoveSmsMfaViewModel, IReadOnlyList<Factor>>(Factors));
+            RemoveSmsMfaCommand = new MvxAsyncCommand(async () =>
+            {
+                if (await NavigationService.Navigate<RemoveSmsMfaViewModel, IReadOnlyList<Factor>, bool>(Factors))
+                    await NavigationService.Close(this);
+            });
         }
 
         #endregion

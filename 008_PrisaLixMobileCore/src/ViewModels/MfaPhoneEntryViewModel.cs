@@ -11,6 +11,7 @@ using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Validation;
 using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using MvvmCross.Commands;
 
 namespace PrisaLix.Mobile.Core.ViewModels
@@ -39,6 +40,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public MfaPhoneEntryViewModel(IFactorMediator factorMediator)
         {
             _factorMediator = factorMediator;
+            CellPhoneField = new PhoneNumberValidatableObject();
         }
 
         #endregion
@@ -92,6 +94,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 if (shouldValidateCellphone && !_cellPhoneField.Validate())
                     return;
 
+                // The text-message terms are accepted before a code is sent to the phone.
+                if (!await NavigationService.Navigate<SmsDisclaimerViewModel, bool>())
+                    return;
+
                 SetIsBusy(true);
                 var originalNavigationButton = HidesBackButton;
                 // Back navigation is hidden while the requests run; every exit path below puts the
@@ -142,11 +148,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 // Restores previous back navigation button
                 HidesBackButton = originalNavigationButton;
 
-                // An incomplete factor means a code still has to be entered; otherwise the user
-                // goes straight to the dashboard.
+                // An incomplete factor means a code still has to be entered on the text-message code
+                // screen, which activates the new factor; otherwise the user goes straight to the
+                // dashboard.
                 if (factorComplete == false)
                 {
-                    await NavigationService.Navigate<SmsMfaViewModel>();
+                    await NavigationService.Navigate<SmsMfaViewModel, MfaParameter>(new MfaParameter(0, factors.Where(factor => factor.FactorId == factorResponse.FactorId).ToList()) { Source = ViewModelSource.Profile });
                 }
                 else
                 {

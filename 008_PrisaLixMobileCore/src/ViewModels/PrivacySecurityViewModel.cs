@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -17,6 +18,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public List<LinkCellItem> Items
         {
+            get => _items;
             set => _items = value;
         }
 
@@ -28,6 +30,16 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _deviceHelper = deviceHelper;
             OpenBrowserCommand = new MvxCommand<LinkCellItem>(OpenBrowser);
+            // One row for each of the privacy and security pages.
+            Items = new List<LinkCellItem>
+            {
+                new LinkCellItem { Title = TextConstants.PageTitles_TermsAndConditions, Url = Urls.TermsAndConditionsUrl, ElementID = ElementIDs.PrivacySecurityTermsAndConditionsLink },
+                new LinkCellItem { Title = TextConstants.PageTitles_OnlinePrivacyPolicy, Url = Urls.OnlinePrivacyPolicyUrl, ElementID = ElementIDs.PrivacySecurityOnlinePrivacyLink },
+                new LinkCellItem { Title = TextConstants.PageTitles_USPrivacyPolicy, Url = Urls.USPrivacyPolicyUrl, ElementID = ElementIDs.PrivacySecurityUSPrivacyLink },
+                new LinkCellItem { Title = TextConstants.PageTitles_Security, Url = Urls.SecurityUrl, ElementID = ElementIDs.PrivacySecuritySecurityLink },
+                new LinkCellItem { Title = TextConstants.PageTitles_CaliforniaPrivacyRights, Url = Urls.CaliforniaPrivacyRightsUrl, ElementID = ElementIDs.PrivacySecurityCaliforniaPrivacyRightsLink },
+                new LinkCellItem { Title = TextConstants.PageTitles_CaliforniaPrivacyPolicy, Url = Urls.CaliforniaPrivacyPolicyUrl, ElementID = ElementIDs.PrivacySecurityCaliforniaPrivacyPolicyLink }
+            };
         }
 
         public override sealed void SendAnalytics()

@@ -55,12 +55,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 await NavigationService.Navigate<LoginViewModel>();
             });
             UpdateContactInfoCommand = new MvxAsyncCommand(() => NavigationService.Navigate<UpdateContactInfoViewModel, Account, bool>(SelectedAccount));
-            AddAcountCommand = new MvxAsyncCommand(() => NavigationService.Navigate<AddAccountViewModel>());
+            AddAcountCommand = new MvxAsyncCommand(async () =>
+            {
+                // A linked account shows on the dashboard at once: the tabs open again on the
+                // profile that linking reloaded, as after signing in.
+                if ((await NavigationService.Navigate<AddAccountViewModel, bool, AddAccountReturnParameter>(false))?.AccountNumber != null)
+                    await NavigationService.Navigate<RootViewModel, RootViewModelParameter>(new RootViewModelParameter());
+            });
             ManageMyAccountCommand = new MvxAsyncCommand(() => NavigationService.Navigate<ManageMyAccountViewModel, ManageMyAccountParameter, bool>(new ManageMyAccountParameter(EmailAddress)));
             PrivacyAndSecurityCommand = new MvxAsyncCommand(() => NavigationService.Navigate<PrivacySecurityViewModel>());
             ShowUnlinkAlertCommand = new MvxCommand(ShowUnlinkAlert);
             NotificationSubscriptionsCommand = new MvxAsyncCommand(() => NavigationService.Navigate<NotificationsAndAlertsViewModel, ContactInformationParameter>(new ContactInformationParameter(EmailAddress, SelectedAccount)));
-            ManageMfaCommand = new MvxAsyncCommand(async () => await NavigationService.Navigate<ManageSmsMfaViewModel, IReadOnlyList<Factor>>(await _factorMediator.GetFactorsAsync()));
+            ManageMfaCommand = new MvxAsyncCommand(ManageMfaAsync);
             DocumentsAndFormsCommand = new MvxAsyncCommand(() => NavigationService.Navigate<DocumentCenterViewModel>());
             AlwaysOnFeedbackSurveyCommand = new MvxCommand(AlwaysOnFeedbackSurvey);
         }
@@ -86,6 +92,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public List<DropdownItem<Account>> DropdownItems
         {
+            get => _dropdownItems;
             set
             {
                 if (_dropdownItems == value)
@@ -178,10 +185,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             get => _toggleDataShare;
             set
             {
-                // The opt-in call receives the value, and setting the same value twice still
-                // starts a second call.
-                _toggleDataShare = value;
-                _ = _accountMediator.CaliforniaOptInAsync(value);
+                // The value is not stored in this setter. ToggleDataShareAsync receives it, and
+                // setting the same value twice still starts a second call.
+                _ = ToggleDataShareAsync(value);
             }
         }
 
@@ -359,16 +365,19 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 ConfirmOption = new InteractionDialogAnswer { Text = AppResources.Yes, OptionResult = DialogOptionResult.Option2Click }
             });
 
-        private void ConfrimUnlink_OnUserResponse(DialogOptionResult result)
+        private async void ConfrimUnlink_OnUserResponse(DialogOptionResult result)
         {
             // Option2 is the OK/Yes button of the unlink question, and only that button unlinks.
             if (result == DialogOptionResult.Option2Click)
             {
-                // Stored data is cleared before logout and navigation, so the login screen starts
-                // with nothing cached from the unlinked account.
+                // The server unlinks the account first; a failure is shown and keeps the user in.
+                if (!await TryExecutePendingRequestAsync(() => _accountMediator.UnlinkAccountAsync(SelectedAccount.AccountNumberString)))
+                    return;
+
+                // Stored data is cleared before signing out, so the login screen starts with
+                // nothing cached from the unlinked account.
                 _dataStore.ClearData();
-                _ = _authenticationMediator.LogoutAsync();
-                NavigationService.Navigate<LoginViewModel>();
+                await LogoutCommand.ExecuteAsync();
             }
         }
 
@@ -382,6 +391,35 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// The paperless switch opens the paperless screen for the selected account.
         /// </summary>
         private Task TogglePaperless() => NavigationService.Navigate<PaperlessViewModel, Account>(SelectedAccount);
+
+        /// <summary>
+        /// Turning the switch on asks for consent first, and the consent screen stores the answer;
+        /// turning it off opts out. The switch then shows what is stored.
+        /// </summary>
+        private async Task ToggleDataShareAsync(bool value)
+        {
+            var enrolled = await _accountMediator.GetDataShareEnrolled(SelectedAccount?.AccountNumberString, false);
+            if (value && !enrolled)
+                await NavigationService.Navigate<DataSharingPermissionsViewModel, bool>();
+            else if (!value && enrolled)
+                await _accountMediator.CaliforniaOptInAsync(false);
+
+            _toggleDataShare = await _accountMediator.GetDataShareEnrolled(SelectedAccount?.AccountNumberString, false);
+            await RaisePropertyChanged(nameof(ToggleDataShare));
+        }
+
+        /// <summary>
+        /// An active text-message factor is managed on its own screen; without one, the email
+        /// screen offers to set one up.
+        /// </summary>
+        private async Task ManageMfaAsync()
+        {
+            var factors = await _factorMediator.GetFactorsAsync();
+            if (factors?.Any(factor => factor.FactorType == FactorType.Sms && factor.FactorStatus == FactorStatus.Active) == true)
+                await NavigationService.Navigate<ManageSmsMfaViewModel, IReadOnlyList<Factor>>(factors);
+            else
+                await NavigationService.Navigate<ManageEmailMfaViewModel, IReadOnlyList<Factor>>(factors);
+        }
 
         //Feedback Survey
         private void AlwaysOnFeedbackSurvey() =>

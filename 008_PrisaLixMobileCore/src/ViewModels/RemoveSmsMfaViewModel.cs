@@ -14,7 +14,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
     /// <summary>
     /// Screen for removing the text-message sign-in code, opened with the user's current factors.
     /// </summary>
-    public sealed class RemoveSmsMfaViewModel : BaseViewModel<IReadOnlyList<Factor>>
+    public sealed class RemoveSmsMfaViewModel : BaseViewModel<IReadOnlyList<Factor>, bool>
     {
         #region Fields
 
@@ -27,12 +27,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Removes the text-message factor, then confirms the removal.
+        /// Removes the text-message factor, then confirms the removal; closing the confirmation
+        /// closes this answered question too.
         /// </summary>
         private async Task RemoveSmsMfaAsync()
         {
             await _factorMediator.DeleteFactorAsync(FactorType.Sms);
-            await NavigationService.Navigate<ConfirmRemoveSmsViewModel, string>(_futureFactorValue);
+            if (await NavigationService.Navigate<ConfirmRemoveSmsViewModel, string, bool>(_futureFactorValue))
+                await NavigationService.Close(this, true);
         }
 
         private string _futureFactorValue;

@@ -31,6 +31,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public string ModalStyle => "Base";
 
+        /// <summary>
+        /// Agreeing to the terms goes on to sending the code; cancelling leaves the phone unenrolled.
+        /// </summary>
+        public sealed override string ConfirmButtonText => Constants.TextConstants.ButtonText_AgreeToTerms;
+
+        public sealed override string CancelButtonText => Constants.TextConstants.ButtonText_Cancel;
+
         #endregion
 
         #region Public Methods

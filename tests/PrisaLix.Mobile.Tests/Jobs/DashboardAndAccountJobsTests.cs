@@ -4,6 +4,7 @@ using MvvmCross;
 using MvvmCross.IoC;
 using MvvmCross.Navigation;
 using PrisaLix.Mobile.Api.Stores;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Services;
@@ -35,6 +36,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
             ioc.RegisterSingleton(PlatformFake.Of<ICurrentViewModelPresenter>());
             ioc.RegisterSingleton(PlatformFake.Of<IDeviceStore>());
             ioc.RegisterSingleton<IAccountLinksProvider>(new AccountLinksProvider(PlatformFake.Of<ICultureResourceProvider>()));
+            ioc.RegisterSingleton<INotificationProvider>(new NotificationProvider());
         }
 
         [Fact]
@@ -55,24 +57,54 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public async Task LinkingAnAccountPostsItsNumberAndSsnDigitsAndClosesWithTheLinkedNumber()
+        public async Task ALinkedLoanIsOfferedPaperlessAndTheTabsOpenAgainOnIt()
         {
-            using (var server = new LocalApiServer(request => (200, "{\"claimsToken\":\"claims-2\"}")))
+            using (var server = new LocalApiServer(request => request.Path.EndsWith("/GetUserProfile")
+                ? (200, "{\"accounts\":[{\"accountNumber\":1004567890,\"accountNumberString\":\"1004567890\",\"paperlessEligible\":true}]}")
+                : (200, "{\"claimsToken\":\"claims-2\"}")))
             {
                 RegisterApp();
                 var addAccount = Mvx.IoCProvider.IoCConstruct<AddAccountViewModel>();
-                addAccount.AccountNumber.Value = "1009876543";
+                addAccount.AccountNumber.Value = "1004567890";
                 addAccount.EnteredSSN = "43-21";
                 addAccount.OnTermsAndConditionsCheckedCommand.Execute(true);
 
                 await addAccount.AddAccountCommand.ExecuteAsync();
+                NavigationRecorder.Answer = NavigationRecorder.Calls.Last().Args[1];
+                await Mvx.IoCProvider.IoCConstruct<ProfileTabViewModel>().AddAcountCommand.ExecuteAsync();
 
-                var request = Assert.Single(server.Requests);
-                Assert.Equal(("POST", "/AuthenticationAPIBaseURL/Register"), (request.Method, request.Path));
-                Assert.Contains("\"accountNum\":1009876543", request.Body);
-                Assert.Contains("\"ssN4\":\"4321\"", request.Body);
-                var closed = Assert.Single(NavigationRecorder.Calls, call => call.Method.Name == nameof(IMvxNavigationService.Close));
-                Assert.Equal("1009876543", Assert.IsType<AddAccountReturnParameter>(closed.Args[1]).AccountNumber);
+                Assert.Equal(("POST", "/AuthenticationAPIBaseURL/Register"), (server.Requests[0].Method, server.Requests[0].Path));
+                Assert.Contains("\"accountNum\":1004567890", server.Requests[0].Body);
+                Assert.Contains("\"ssN4\":\"4321\"", server.Requests[0].Body);
+                var offer = NavigationRecorder.Calls.First();
+                Assert.Equal(typeof(AddAccountPaperlessViewModel), offer.Method.GetGenericArguments()[0]);
+                Assert.Equal(new[] { "1004567890" }, offer.Args[0]);
+                Assert.Equal("1004567890", Assert.IsType<AddAccountReturnParameter>(NavigationRecorder.Answer).AccountNumber);
+                Assert.Equal(typeof(RootViewModel), NavigationRecorder.Calls.Last().Method.GetGenericArguments()[0]);
+            }
+        }
+
+        [Fact]
+        public async Task AWrongSsnShowsItsMessageUntilTheLinkSucceeds()
+        {
+            var attempts = 0;
+            using (var server = new LocalApiServer(request => request.Path.EndsWith("/Register") && attempts++ == 0
+                ? (400, "{\"message\":\"The request is invalid.\",\"modelState\":{\"ssN4\":[\"No match.\"]}}")
+                : (200, "{\"claimsToken\":\"claims-2\"}")))
+            {
+                RegisterApp();
+                var addAccount = Mvx.IoCProvider.IoCConstruct<AddAccountViewModel>();
+                addAccount.AccountNumber.Value = "1009876543";
+                addAccount.EnteredSSN = "1111";
+                addAccount.OnTermsAndConditionsCheckedCommand.Execute(true);
+
+                await addAccount.AddAccountCommand.ExecuteAsync();
+                var shown = addAccount.NotificationItems.Select(item => item.Title).ToList();
+                addAccount.EnteredSSN = "4321";
+                await addAccount.AddAccountCommand.ExecuteAsync();
+
+                Assert.Equal(new[] { TextConstants.Notification_Title_InvalidSSN }, shown);
+                Assert.Empty(addAccount.NotificationItems);
             }
         }
 

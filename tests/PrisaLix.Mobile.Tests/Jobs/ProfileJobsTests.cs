@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.IoC;
+using MvvmCross.Navigation;
+using MvvmCross.Presenters;
+using MvvmCross.ViewModels;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
@@ -15,8 +20,8 @@ namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
     /// The Profile tab's jobs (contact information, notification preferences, change password,
-    /// and the account the tab works on) through their view models, mediators and the API part,
-    /// against a local server.
+    /// unlinking, data-sharing consent, and the account the tab works on) through their view
+    /// models, mediators and the API part, against a local server.
     /// </summary>
     [Collection("ApiBaseAddress")]
     public sealed class ProfileJobsTests
@@ -36,6 +41,22 @@ namespace PrisaLix.Mobile.Tests.Jobs
             : request.Method == "GET" && request.Path.StartsWith("/SubscriptionAPIURL") ? (200, SubscriptionsReply)
             : request.Path.Contains("factors") ? (200, "[]")
             : (200, "{}");
+
+        /// <summary>
+        /// Keeps the screens shown, which the test then answers.
+        /// </summary>
+        private sealed class ShownPresenter : IMvxViewPresenter
+        {
+            public List<IMvxViewModel> Shown { get; } = new List<IMvxViewModel>();
+
+            public Task<bool> Show(MvxViewModelRequest request)
+            {
+                Shown.Add(((MvxViewModelInstanceRequest)request).ViewModelInstance);
+                return Task.FromResult(true);
+            }
+
+            public Task<bool> Close(IMvxViewModel viewModel) => Task.FromResult(true);
+        }
 
         private static IMvxIoCProvider RegisterApp()
         {
@@ -73,6 +94,50 @@ namespace PrisaLix.Mobile.Tests.Jobs
 
                 Assert.Equal(1001L, profile.SelectedAccount?.AccountNumber);
                 Assert.True(profile.IsUnlinkAccountButtonEnabled);
+            }
+        }
+
+        [Fact]
+        public async Task UnlinkingTheSelectedLoanReachesTheServerThenSignsOut()
+        {
+            using (var server = new LocalApiServer(Answer))
+            {
+                var profile = RegisterApp().IoCConstruct<ProfileTabViewModel>();
+                profile.ViewAppearing();
+                await Until(() => profile.SelectedAccount != null);
+
+                profile.UnlinkDialogDismissedCommand.Execute(DialogOptionResult.Option2Click);
+                await Until(() => JobHost.NavigationRecorder.Calls.Any());
+
+                var sent = server.Requests.Single(r => r.Path == "/AuthenticationAPIBaseURL/UnlinkAccount");
+                Assert.Equal(("POST", "{\"accountNum\":\"1001\"}"), (sent.Method, sent.Body));
+                Assert.Equal(typeof(LoginViewModel), JobHost.NavigationRecorder.Calls.Single().Method.GetGenericArguments()[0]);
+            }
+        }
+
+        [Fact]
+        public async Task TheDataSharingSwitchAsksForConsentAndShowsWhatIsStored()
+        {
+            using (var server = new LocalApiServer(Answer))
+            {
+                var ioc = RegisterApp();
+                var presenter = new ShownPresenter();
+                ioc.RegisterSingleton<IMvxNavigationService>(new MvxNavigationService(new MvxViewModelLoader()) { ViewPresenter = presenter });
+                await ioc.Resolve<IAccountMediator>().CaliforniaOptInAsync(false);
+                var profile = ioc.IoCConstruct<ProfileTabViewModel>();
+
+                profile.ToggleDataShare = true;
+                await Until(() => presenter.Shown.Count == 1);
+                await ((DataSharingPermissionsViewModel)presenter.Shown[0]).CancelCommand.ExecuteAsync();
+                profile.ToggleDataShare = true;
+                await Until(() => presenter.Shown.Count == 2);
+                var consent = (DataSharingPermissionsViewModel)presenter.Shown[1];
+                consent.OnDataSharingCheckedCommand.Execute(true);
+                await consent.OptInCommand.ExecuteAsync();
+                await Until(() => profile.ToggleDataShare);
+
+                Assert.True(profile.ToggleDataShare);
+                Assert.True(await ioc.Resolve<IAccountMediator>().GetDataShareEnrolled("1001", false));
             }
         }
 

@@ -14,6 +14,7 @@ using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
 using Xamarin.Essentials;
 using Xunit;
@@ -23,7 +24,8 @@ using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake
 namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
-    /// Support (jobs 35, 36), the document center (24), sign-in verification (31) and sign out (9),
+    /// Support (jobs 35, 36), the document center (24), sign-in verification (31), privacy and
+    /// security (33) and sign out (9),
     /// through the view models, mediators and the API part.
     /// </summary>
     [Collection("ApiBaseAddress")]
@@ -131,6 +133,19 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
+        public void EachPrivacyAndSecurityRowOpensItsAddress()
+        {
+            JobHost.RegisterApp();
+            var privacy = new PrivacySecurityViewModel(new PrisaLix.Mobile.iOS.Helpers.DeviceHelper());
+
+            var opened = Opened(() => privacy.Items.ForEach(item => privacy.OpenBrowserCommand.Execute(item)));
+
+            Assert.Equal(6, privacy.Items.Count);
+            Assert.Contains(privacy.Items, item => item.Title == "Online Privacy Policy" && item.Url == Urls.OnlinePrivacyPolicyUrl);
+            Assert.All(privacy.Items, item => Assert.Contains("[open] " + item.Url + Environment.NewLine, opened));
+        }
+
+        [Fact]
         public async Task ManagingTextVerificationShowsTheNumberAndRemovingItDeletesTheSmsFactor()
         {
             using (var server = new LocalApiServer(request => request.Method == "GET" ? (200, FactorsReply) : (204, "")))
@@ -142,13 +157,52 @@ namespace PrisaLix.Mobile.Tests.Jobs
 
                 await manage.RemoveSmsMfaCommand.ExecuteAsync();
                 var remove = new RemoveSmsMfaViewModel(factorMediator);
-                remove.Prepare((IReadOnlyList<Factor>)NavigationRecorder.Calls.Single().Args[0]);
+                remove.Prepare((IReadOnlyList<Factor>)NavigationRecorder.Calls[0].Args[0]);
                 await remove.RemoveSmsMfaCommand.ExecuteAsync();
+                var confirm = new ConfirmRemoveSmsViewModel();
+                confirm.Prepare((string)NavigationRecorder.Calls[2].Args[0]);
 
                 Assert.Equal("512-555-0147", manage.FactorValue);
                 Assert.Equal(typeof(RemoveSmsMfaViewModel), NavigationRecorder.Calls[0].Method.GetGenericArguments()[0]);
                 Assert.Equal(("DELETE", "/mobile/otp/factors/1"), (server.Requests.Last().Method, server.Requests.Last().Path));
-                Assert.Equal(typeof(ConfirmRemoveSmsViewModel), NavigationRecorder.Calls.Last().Method.GetGenericArguments()[0]);
+                Assert.Equal(typeof(ConfirmRemoveSmsViewModel), NavigationRecorder.Calls[2].Method.GetGenericArguments()[0]);
+                Assert.Equal("Codes will be sent to your email from now on.", confirm.FutureMfaFactorMessage);
+                // Closing the confirmation closes the answered question and the manage screen beneath it.
+                Assert.Equal(new object[] { manage, remove }, NavigationRecorder.Calls.Where(call => call.Method.Name == "Close").Select(call => call.Args[0]));
+            }
+        }
+
+        [Fact]
+        public async Task TextVerificationIsAddedWithANewPhoneAndTheCodeTheServerSent()
+        {
+            const string pending = "{\"factorType\":\"Sms\",\"factorId\":\"f7\",\"factorStatus\":\"PendingActivation\",\"factorValue\":\"512-555-0188\"}";
+            using (var server = new LocalApiServer(request =>
+                request.Method == "GET" ? (200, "[" + pending + "]")
+                : request.Path.EndsWith("/f7") ? (200, pending.Replace("PendingActivation", "Active"))
+                : (200, pending)))
+            {
+                JobHost.RegisterApp();
+                new PrisaLix.Mobile.Core.App().Initialize();
+                var profile = Mvx.IoCProvider.IoCConstruct<ProfileTabViewModel>();
+                await profile.ManageMfaCommand.ExecuteAsync();
+                var manage = new ManageEmailMfaViewModel();
+                manage.Prepare((IReadOnlyList<Factor>)NavigationRecorder.Calls[0].Args[0]);
+                await manage.SetupSmsMfaCommand.ExecuteAsync();
+                var phone = Mvx.IoCProvider.IoCConstruct<MfaPhoneEntryViewModel>();
+                phone.ViewAppearing();
+                phone.CellPhoneField.Value = "512-555-0188";
+                await phone.GetMfaCodeCommand.ExecuteAsync();
+                var code = new SmsMfaViewModel();
+                code.Prepare((MfaParameter)NavigationRecorder.Calls.Last().Args[0]);
+                code.MfaPassCode = "123456";
+                await code.VerifyMfaAsyncCommand.ExecuteAsync();
+
+                Assert.Equal(new[] { typeof(ManageEmailMfaViewModel), typeof(MfaPhoneEntryViewModel), typeof(SmsDisclaimerViewModel), typeof(SmsMfaViewModel), typeof(ConfirmationSmsEnrolledViewModel) },
+                    NavigationRecorder.Calls.Select(call => call.Method.GetGenericArguments()[0]));
+                Assert.Equal(new[] { "GET /mobile/otp/factors", "POST /mobile/otp/factors", "GET /mobile/otp/factors", "POST /mobile/otp/factors/f7" }, server.Requests.Select(r => r.Method + " " + r.Path));
+                Assert.Contains("\"FactorValue\":\"512-555-0188\"", server.Requests[1].Body);
+                Assert.Contains("\"PassCode\":\"123456\"", server.Requests[3].Body);
+                Assert.Equal("512-555-0188", NavigationRecorder.Calls.Last().Args[0]);
             }
         }
 

@@ -50,11 +50,6 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public UILabel AccountsNameLabel;
 
         /// <summary>
-        /// The account the list's row stands for; LoadCarDisplayElements shows it.
-        /// </summary>
-        public string AccountName { get; set; }
-
-        /// <summary>
         /// Run with the picked item when a row is picked (a dropdown item gives its value).
         /// </summary>
         public ICommand InvokeOnCommand { get; set; }
@@ -136,11 +131,11 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         }
 
         /// <summary>
-        /// Shows the account's row.
+        /// Shows a row for each of the accounts.
         /// </summary>
-        public void LoadCarDisplayElements()
+        public void LoadCarDisplayElements(IEnumerable accounts)
         {
-            ItemsSource = new[] { AccountName };
+            ItemsSource = accounts;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -326,6 +326,19 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
             try
             {
+                // A factor set up from the profile is activated with the code, and the enrolment
+                // is then confirmed.
+                if (_mfaParameter.Source == ViewModelSource.Profile)
+                {
+                    var factor = await _factorMediator.ActivateFactorAsync(new ActivateFactorRequest(Factor?.FactorId, _mfaPassCode));
+                    if (factor?.FactorStatus == FactorStatus.Active)
+                    {
+                        await NavigationService.Navigate<ConfirmationSmsEnrolledViewModel, string>(Factor.FactorValue);
+                    }
+
+                    return;
+                }
+
                 var response = await _authenticationMediator.MfaVerifyAsync(new MfaVerifyRequest
                 {
                     EmailAddress = _mfaParameter.EmailAddress,
@@ -359,7 +372,15 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         {
             try
             {
-                await _authenticationMediator.MfaResendAsync(new MfaRequest { EmailAddress = _mfaParameter.EmailAddress, StateToken = _stateToken, FactorId = Factor?.FactorId });
+                if (_mfaParameter.Source == ViewModelSource.Profile)
+                {
+                    await _factorMediator.ResendFactorAsync(new ResendFactorRequest(Factor?.FactorId, Factor?.FactorValue));
+                }
+                else
+                {
+                    await _authenticationMediator.MfaResendAsync(new MfaRequest { EmailAddress = _mfaParameter.EmailAddress, StateToken = _stateToken, FactorId = Factor?.FactorId });
+                }
+
                 CreateSendAnotherCodeTimer();
             }
             catch (Exception ex)
