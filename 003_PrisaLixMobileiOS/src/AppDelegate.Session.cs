@@ -1,7 +1,10 @@
 using Foundation;
 using MvvmCross;
-using PrisaLix.Mobile.iOS.Navigation;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Utils;
+using PrisaLix.Mobile.Core.ViewModels.Base;
 using UIKit;
+using UserNotifications;
 
 namespace PrisaLix.Mobile.iOS
 {
@@ -27,18 +30,28 @@ namespace PrisaLix.Mobile.iOS
         /// </summary>
         UIEdgeInsets SafeAreaInsets => Window.SafeAreaInsets;
 
+        /// <summary>
+        /// After the setup: the services the delegate's handlers use, the notification centre's
+        /// delegate (so an opened notification reaches DidReceiveNotificationResponse) and the
+        /// observer of the inactivity timeout.
+        /// </summary>
         public override bool FinishedLaunching(UIApplication application, NSDictionary launchOptions)
         {
             LaunchOptions = launchOptions;
-            return base.FinishedLaunching(application, launchOptions);
+            var launched = base.FinishedLaunching(application, launchOptions);
+            MainApplication = Mvx.IoCProvider.Resolve<IMainApplication>();
+            _dataStore = Mvx.IoCProvider.Resolve<IDataStore>();
+            UNUserNotificationCenter.Current.Delegate = this;
+            AppTimeoutNotificationToken = NSNotificationCenter.DefaultCenter.AddObserver(new NSString(TimerApplication.ApplicationDidTimeoutNotification), ApplicationDidTimeout);
+            return launched;
         }
 
         /// <summary>
-        /// A timed-out session goes back to the Login screen when no one is signed in any more.
+        /// A timed-out session ends on the screen on top: it signs out and shows the Login screen.
         /// </summary>
         void Application_TimeOut()
         {
-            Mvx.IoCProvider.Resolve<IScreenPresenter>().CheckAuthAndNavigateToLogin(0);
+            _ = (MainApplication.GetCurrentViewModel() as IBaseViewModel)?.ApplicationTimeoutCallbackAsync();
         }
     }
 }

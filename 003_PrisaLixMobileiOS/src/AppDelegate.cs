@@ -177,7 +177,10 @@ namespace PrisaLix.Mobile.iOS
                         var fcmHandler = new FCMHandler(_dataStore);
                         if (fcmHandler.IsCustomNotificationType(payload))
                         {
-                            fcmHandler.HandleCustomNotification(payload);
+                            // The app's own notice is only shown here: it is handled when the
+                            // user opens it (DidReceiveNotificationResponse).
+                            completionHandler(UNNotificationPresentationOptions.Sound | UNNotificationPresentationOptions.Alert);
+                            return;
                         }
                         else
                         {

@@ -14,7 +14,18 @@ namespace PrisaLix.Mobile.iOS
     /// </summary>
     public sealed partial class TimerApplication
     {
+        /// <summary>
+        /// Posted when the session has timed out; the app delegate observes it.
+        /// </summary>
+        public const string ApplicationDidTimeoutNotification = "ApplicationDidTimeout";
+
         DateTime _lastActivity = DateTime.UtcNow;
+
+        /// <summary>
+        /// Whether the session-inactive notice has been shown since the timer was last started by
+        /// a touch or a tap on the notice.
+        /// </summary>
+        bool _noticeShown;
 
         /// <summary>
         /// Seconds since the timer was last started, that is since the last touch.
@@ -32,11 +43,24 @@ namespace PrisaLix.Mobile.iOS
         }
 
         /// <summary>
+        /// Starts the timer once a screen that needs a signed-in user shows, when none runs (the
+        /// first after sign-in, or after one that found no such screen); ExtendSession restarts it.
+        /// </summary>
+        public void StartTimer()
+        {
+            if (_timer?.IsValid != true && GetDataStore().GetToken() != null)
+            {
+                SetupTimer();
+            }
+        }
+
+        /// <summary>
         /// Replaces the running timer with a new one.
         /// </summary>
         void SetupTimer()
         {
             _timer?.Invalidate();
+            _noticeShown = false;
             _lastActivity = DateTime.UtcNow;
             _timer = NSTimer.CreateScheduledTimer(TimeSpan.FromSeconds(ApiConstants.INACTIVITY_TIMEOUT_IN_SECS), TimeExpired);
         }

@@ -36,7 +36,8 @@ namespace PrisaLix.Mobile.iOS
 
         /// <summary>
         /// Only screens that implement ILoginRequired and want the timer can time out. A screen
-        /// busy with background work sets a flag for later instead of showing the notice.
+        /// busy with background work sets a flag for later instead of showing the notice; a
+        /// notice left without a touch or a tap ends the session at the next expiry.
         /// </summary>
         void TimeExpired(NSTimer timer)
         {
@@ -51,9 +52,14 @@ namespace PrisaLix.Mobile.iOS
                 {
                     appDelegate.ApplicationWillTerminateWhenBackgrounded = true;
                 }
+                else if (_noticeShown)
+                {
+                    NSNotificationCenter.DefaultCenter.PostNotificationName(ApplicationDidTimeoutNotification, null);
+                }
                 else
                 {
                     ShowTimeoutPushNotification();
+                    _noticeShown = true;
                 }
             }
             else

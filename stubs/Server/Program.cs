@@ -22,10 +22,12 @@ var app = builder.Build();
 var store = new Store(Path.Combine(AppContext.BaseDirectory, "seed.json"));
 var inv = Store.Inv;
 
+// One line a request; the tokens it carries, if any, are named after the status.
 app.Use(async (context, next) =>
 {
     await next();
-    Console.WriteLine($"{context.Request.Method} {context.Request.Path} -> {context.Response.StatusCode}");
+    var carried = string.Join(", ", new[] { ("Authorization", "bearer"), ("ClaimsToken", "claims") }.Where(h => context.Request.Headers.ContainsKey(h.Item1)).Select(h => h.Item2));
+    Console.WriteLine($"{context.Request.Method} {context.Request.Path} -> {context.Response.StatusCode}" + (carried.Length > 0 ? $" ({carried})" : string.Empty));
 });
 
 // Registers one route. Every route but the open ones needs a bearer token and a claims token

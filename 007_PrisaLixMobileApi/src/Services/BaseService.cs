@@ -98,8 +98,12 @@ namespace PrisaLix.Mobile.Api.Services
 
         public void ClearTokens()
         {
-            // Clears every stored preference, not only the token keys.
+            // Clears every stored preference, not only the token keys, then the session store;
+            // the client sends neither token from now on.
             Preferences.Clear();
+            UserStore.ClearAll();
+            ApiClient.RemoveAuthorization();
+            ApiClient.SetNewClaimsToken();
             // The timer is disposed but the field keeps the disposed instance.
             _refreshTokenTimer?.Dispose();
         }

@@ -83,9 +83,11 @@ namespace PrisaLix.Mobile.Core.Mediators
 
         public async Task LogoutAsync()
         {
-            // No endpoint ends the session; the tokens and the cached data are dropped here.
+            // No endpoint ends the session; the tokens, the cached data and the chat's user are
+            // dropped here.
             ConnectionService.ClearTokens();
             DataStore.ClearData();
+            WelraRaService.Logout();
             await Task.CompletedTask;
         }
 

@@ -141,9 +141,10 @@ namespace PrisaLix.Mobile.Core.Stores
             // subclass overrides ClearPassword.
             ClearPassword();
             ClearEmailAddress();
-            // Also resets the shared static screen state so nothing left from the previous session
-            // is carried into the next sign-in.
+            // Also resets the shared static screen state and the cached replies so nothing left
+            // from the previous session is carried into the next sign-in.
             ViewModelStore.ClearAll();
+            _cache.Clear();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,7 +1,7 @@
 namespace PrisaLix.Mobile.Core.Utils
 {
     /// <summary>
-    /// A screen that needs a signed-in user, and so may time out.
+    /// A screen that may need a signed-in user (ShouldStartInactivityTimer), and so time out.
     /// </summary>
     public interface ILoginRequired
     {

@@ -11,11 +11,19 @@
 //                        editing ends); a date picker takes a date, yyyy-MM-dd, and turns to it
 //   return <field>       presses the keyboard's return key in that field
 //   back                 pops the top navigation controller, or dismisses the top modal
+//   wait <seconds>       moves the device's clock on as if that time had passed: the timers
+//                        (NSTimer) and delayed work due in the span fire, in order
+//   background           the user leaves the app: the delegate's OnResignActivation, then
+//                        DidEnterBackground (and their notifications)
+//   foreground           the user comes back: WillEnterForeground, then OnActivated
+// A delivered notification is tapped by its title, its body or "<title>: <body>": the app's
+// notification centre delegate gets DidReceiveNotificationResponse (a backgrounded app comes to
+// the foreground first, getting it while still inactive).
 // Exact matches win over case-insensitive ones, which win over a match on part of the text.
 // Touches go through UIApplication.SendEvent, so a subclass's override sees them.
 // After each line the main loop runs queued work until idle (nothing queued and no HTTP request
 // in flight for a moment), then the screen is printed:
-//   == <type of the top view controller> "<title>"
+//   == <type of the top view controller> "<title>"   (background) while in the background
 //   <one line a visible view, in order:>
 //   bar button: <title or image name>        navigation bar items
 //   label: <text>
@@ -34,12 +42,13 @@
 //   busy                                     a spinning activity indicator
 //   web: <url>                               a web view's page
 //   tab: <title> [*]                         tab bar items, * on the selected one
+//   cover                                    a view laid on the window that shows nothing else
 //   alert "<title>": <message>               an alert on top, then
 //     action: <title>                        its actions
 // followed by an empty line. A line the device cannot act on prints "? <reason>". What the app
 // opens outside its screens prints one line when it happens: "opened <url>" (UIApplication
 // OpenUrl: browser, phone call, mail link), "web view shows <url>", "document viewer shows <url>",
-// "mail composer to <recipients>: <subject>", "notification: <title>: <body>".
+// "mail composer to <recipients>: <subject>", "notification: <title>: <body>" (delivered).
 // Exceptions escaping the app's work on the main thread are printed to standard error and the
 // device goes on. End of input resigns, backgrounds and terminates the app: Main returns.
 // The phone's region is en-US unless the process already runs under a named culture.
@@ -120,16 +129,19 @@ namespace UIKit
 
                 MainLoop.Run(() =>
                 {
-                    app.ApplicationState = UIApplicationState.Inactive;
-                    handler?.OnResignActivation(app);
-                    app.ApplicationState = UIApplicationState.Background;
-                    handler?.DidEnterBackground(app);
+                    if (app.ApplicationState != UIApplicationState.Background)
+                    {
+                        Background();
+                    }
                     handler?.WillTerminate(app);
                 });
             }
             finally
             {
+                // The app has ended: its timers, observers and notification delegate go with it.
                 MainLoop.Stop();
+                NSNotificationCenter.DefaultCenter.RemoveAll();
+                UserNotifications.UNUserNotificationCenter.Current.Delegate = null;
             }
         }
 
@@ -164,6 +176,7 @@ namespace UIKit
             public UIView View;
             public Action Touch;
             public UIView Field;
+            public bool Outside;
         }
 
         static UIWindow Window => UIApplication.SharedApplication?.KeyWindow;
@@ -217,6 +230,10 @@ namespace UIKit
             var under = alert?.PresentingViewController ?? presented;
             var top = under == null ? null : Visible(under);
             header = top == null ? "== (no screen)" : $"== {top.GetType().Name}" + (Title(top) is string title ? $" \"{title}\"" : string.Empty);
+            if (UIApplication.SharedApplication?.ApplicationState == UIApplicationState.Background)
+            {
+                header += " (background)";
+            }
             if (top != null)
             {
                 var nav = top.NavigationController;
@@ -248,7 +265,12 @@ namespace UIKit
                 {
                     foreach (var view in window.Subviews)
                     {
+                        var count = items.Count;
                         AddView(items, view, 0);
+                        if (items.Count == count && Shown(view) && view.GetType() == typeof(UIView))
+                        {
+                            Add(items, view, 0, "cover");
+                        }
                     }
                 }
             }
@@ -647,8 +669,38 @@ namespace UIKit
                 case "back":
                     Back();
                     break;
+                case "wait":
+                    if (double.TryParse(rest, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var seconds) && seconds >= 0)
+                    {
+                        MainLoop.Skip(TimeSpan.FromSeconds(seconds));
+                    }
+                    else
+                    {
+                        Announce("? wait takes a number of seconds");
+                    }
+                    break;
+                case "background":
+                    if (UIApplication.SharedApplication.ApplicationState == UIApplicationState.Background)
+                    {
+                        Announce("? the app is in the background already");
+                    }
+                    else
+                    {
+                        Background();
+                    }
+                    break;
+                case "foreground":
+                    if (UIApplication.SharedApplication.ApplicationState != UIApplicationState.Background)
+                    {
+                        Announce("? the app is in the foreground already");
+                    }
+                    else
+                    {
+                        Foreground(null);
+                    }
+                    break;
                 default:
-                    Announce("? unknown action: " + line + " (tap <text>, type <field> <text>, return <field>, back)");
+                    Announce("? unknown action: " + line + " (tap <text>, type <field> <text>, return <field>, back, wait <seconds>, background, foreground)");
                     break;
             }
         }
@@ -676,13 +728,76 @@ namespace UIKit
 
         static void Tap(string name)
         {
-            var item = Find(Screen(out _).Where(i => i.Touch != null), name);
+            var item = Find(Screen(out _).Where(i => i.Touch != null).Concat(Notifications()), name);
             if (item == null)
             {
                 Announce("? nothing to tap named \"" + name + "\"");
                 return;
             }
+            if (item.Outside)
+            {
+                item.Touch();
+                return;
+            }
             Touch(item.View, item.Touch);
+        }
+
+        /// <summary>
+        /// The delivered notifications, opened outside the app's screens (not a touch on them).
+        /// </summary>
+        static IEnumerable<Item> Notifications()
+        {
+            var center = UserNotifications.UNUserNotificationCenter.Current;
+            foreach (var notification in center.Delivered)
+            {
+                var content = notification.Request.Content;
+                var item = new Item { Outside = true };
+                item.Names.AddRange(new[] { content?.Title, content?.Body, $"{content?.Title}: {content?.Body}" });
+                item.Touch = () =>
+                {
+                    if (UIApplication.SharedApplication.ApplicationState == UIApplicationState.Background)
+                    {
+                        Foreground(() => center.Open(notification));
+                    }
+                    else
+                    {
+                        center.Open(notification);
+                    }
+                };
+                yield return item;
+            }
+        }
+
+        /// <summary>
+        /// The user leaves the app, as iOS tells the delegate: resign active, enter the background.
+        /// </summary>
+        static void Background()
+        {
+            var app = UIApplication.SharedApplication;
+            var handler = app.Delegate as UIApplicationDelegate;
+            app.ApplicationState = UIApplicationState.Inactive;
+            handler?.OnResignActivation(app);
+            NSNotificationCenter.DefaultCenter.PostNotificationName(UIApplication.WillResignActiveNotification, null);
+            app.ApplicationState = UIApplicationState.Background;
+            handler?.DidEnterBackground(app);
+            NSNotificationCenter.DefaultCenter.PostNotificationName(UIApplication.DidEnterBackgroundNotification, null);
+        }
+
+        /// <summary>
+        /// The user comes back: enter the foreground, then (after what happens while still
+        /// inactive) become active.
+        /// </summary>
+        static void Foreground(Action whileInactive)
+        {
+            var app = UIApplication.SharedApplication;
+            var handler = app.Delegate as UIApplicationDelegate;
+            app.ApplicationState = UIApplicationState.Inactive;
+            handler?.WillEnterForeground(app);
+            NSNotificationCenter.DefaultCenter.PostNotificationName(UIApplication.WillEnterForegroundNotification, null);
+            whileInactive?.Invoke();
+            app.ApplicationState = UIApplicationState.Active;
+            handler?.OnActivated(app);
+            NSNotificationCenter.DefaultCenter.PostNotificationName(UIApplication.DidBecomeActiveNotification, null);
         }
 
         /// <summary>

@@ -1,10 +1,11 @@
 // Stand-in for the iOS SDK (Xamarin.iOS): the main run loop of the headless device. One thread
 // runs every queued piece of work; a synchronization context brings awaited continuations back
-// to it.
+// to it. Delayed work (timers) falls due on the device's clock, which `wait` moves on.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Diagnostics.Metrics;
+using System.Linq;
 using System.Threading;
 
 namespace UIKit
@@ -36,6 +37,10 @@ namespace UIKit
         static readonly Queue<string> _lines = new Queue<string>();
         static bool _inputEnded;
         static Thread _thread;
+        static readonly Stopwatch _clock = Stopwatch.StartNew();
+        static TimeSpan _skipped;
+        static readonly List<Delayed> _delayed = new List<Delayed>();
+        static Timer _wake;
         static long _httpInFlight;
         static long _asyncVoidPending;
         static MeterListener _http;
@@ -44,6 +49,11 @@ namespace UIKit
 
         public static void Start()
         {
+            lock (_lock)
+            {
+                _lines.Clear();
+                _inputEnded = false;
+            }
             _thread = Thread.CurrentThread;
             SynchronizationContext.SetSynchronizationContext(new MainLoopContext());
             WatchHttp();
@@ -51,6 +61,11 @@ namespace UIKit
 
         public static void Stop()
         {
+            lock (_delayed)
+            {
+                _delayed.Clear();
+                Arm();
+            }
             _http?.Dispose();
             SynchronizationContext.SetSynchronizationContext(null);
             _thread = null;
@@ -74,14 +89,92 @@ namespace UIKit
             }
         }
 
-        public static void PostDelayed(Action work, TimeSpan delay)
+        /// <summary>
+        /// Queues the work for the main thread once the delay has passed on the device's clock;
+        /// the returned entry cancels it (Cancel).
+        /// </summary>
+        public static object PostDelayed(Action work, TimeSpan delay, bool busy = true)
         {
-            Timer timer = null;
-            timer = new Timer(_ =>
+            var entry = new Delayed { Due = Now + delay, Work = work, Busy = busy };
+            lock (_delayed)
             {
-                timer.Dispose();
-                Post(work);
-            }, null, delay, Timeout.InfiniteTimeSpan);
+                _delayed.Add(entry);
+                Arm();
+            }
+            return entry;
+        }
+
+        public static void Cancel(object entry)
+        {
+            lock (_delayed)
+            {
+                _delayed.Remove(entry as Delayed);
+                Arm();
+            }
+        }
+
+        /// <summary>
+        /// The device's clock: the time it has run, plus the time `wait` skipped.
+        /// </summary>
+        public static TimeSpan Now => _clock.Elapsed + _skipped;
+
+        /// <summary>
+        /// Moves the clock on by the span as if it had passed: the delayed work due in it runs in
+        /// the order it falls due, each with what it queues, so a timer started by another one
+        /// also fires when it falls due within the span.
+        /// </summary>
+        public static void Skip(TimeSpan span)
+        {
+            var end = Now + span;
+            while (true)
+            {
+                Delayed next;
+                lock (_delayed)
+                {
+                    next = _delayed.Where(d => d.Due <= end).OrderBy(d => d.Due).FirstOrDefault();
+                    _delayed.Remove(next);
+                    _skipped += (next?.Due ?? end) > Now ? (next?.Due ?? end) - Now : TimeSpan.Zero;
+                    Arm();
+                }
+                if (next == null)
+                {
+                    return;
+                }
+                Run(next.Work);
+                RunUntilIdle();
+            }
+        }
+
+        /// <summary>
+        /// Sets the wake-up for the delayed work due first (under the lock).
+        /// </summary>
+        static void Arm()
+        {
+            _wake ??= new Timer(_ => Wake());
+            var wait = _delayed.Count == 0 ? Timeout.InfiniteTimeSpan : _delayed.Min(d => d.Due) - Now;
+            _wake.Change(wait < TimeSpan.Zero && wait != Timeout.InfiniteTimeSpan ? TimeSpan.Zero : wait, Timeout.InfiniteTimeSpan);
+        }
+
+        static void Wake()
+        {
+            List<Delayed> due;
+            lock (_delayed)
+            {
+                due = _delayed.Where(d => d.Due <= Now).OrderBy(d => d.Due).ToList();
+                _delayed.RemoveAll(due.Contains);
+                Arm();
+            }
+            foreach (var entry in due)
+            {
+                Post(entry.Work, entry.Busy);
+            }
+        }
+
+        sealed class Delayed
+        {
+            public TimeSpan Due;
+            public Action Work;
+            public bool Busy;
         }
 
         /// <summary>

@@ -68,6 +68,14 @@ namespace Foundation
             }
         }
 
+        internal void RemoveAll()
+        {
+            lock (_observers)
+            {
+                _observers.Clear();
+            }
+        }
+
         public void RemoveObservers(IEnumerable<NSObject> keys)
         {
             foreach (var key in keys)
@@ -155,13 +163,14 @@ namespace Foundation
     }
 
     /// <summary>
-    /// A timer whose ticks run on the main loop. A scheduled timer does not keep the device busy:
-    /// the loop is idle while it only waits for a timer.
+    /// A timer whose ticks run on the main loop, due on the device's clock (so `wait` fires it). A
+    /// scheduled timer does not keep the device busy: the loop is idle while it only waits for a
+    /// timer.
     /// </summary>
     public class NSTimer : NSObject
     {
         readonly Action<NSTimer> _action;
-        Timer _timer;
+        object _tick;
 
         NSTimer(TimeSpan interval, bool repeats, Action<NSTimer> action)
         {
@@ -210,12 +219,21 @@ namespace Foundation
 
         internal void Schedule()
         {
-            if (_timer != null || !IsValid)
+            if (_tick != null || !IsValid)
             {
                 return;
             }
-            var period = TimeSpan.FromSeconds(Math.Max(TimeInterval, 0.0001));
-            _timer = new Timer(_ => MainLoop.Post(Fire, false), null, period, Repeats ? period : Timeout.InfiniteTimeSpan);
+            _tick = MainLoop.PostDelayed(Tick, TimeSpan.FromSeconds(Math.Max(TimeInterval, 0.0001)), false);
+        }
+
+        void Tick()
+        {
+            _tick = null;
+            if (Repeats)
+            {
+                Schedule();
+            }
+            Fire();
         }
 
         public void Fire()
@@ -234,8 +252,8 @@ namespace Foundation
         public void Invalidate()
         {
             IsValid = false;
-            _timer?.Dispose();
-            _timer = null;
+            MainLoop.Cancel(_tick);
+            _tick = null;
         }
 
         protected override void Dispose(bool disposing)

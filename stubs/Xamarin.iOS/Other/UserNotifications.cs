@@ -1,6 +1,7 @@
 // Stand-in for the iOS SDK (Xamarin.iOS UserNotifications), headless: the notification centre
-// grants what is asked; a local notification added prints one line and is handed to the
-// centre's delegate as presented while the app is open.
+// grants what is asked; a local notification added is shown (one line printed) when due, while
+// the app is active only if the centre's delegate presents it; one the user opens (the device's
+// `tap <its text>`) goes to the delegate as the response.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -175,8 +176,9 @@ namespace UserNotifications
         }
 
         /// <summary>
-        /// Schedules the notification; when it is due it is delivered: one line printed, then the
-        /// delegate's will-present callback.
+        /// Schedules the notification. When it is due and the app is active, the delegate's
+        /// will-present callback decides whether it shows; otherwise it shows. Shown, it is
+        /// delivered (listed until opened or removed) and prints one line.
         /// </summary>
         public virtual void AddNotificationRequest(UNNotificationRequest request, Action<NSError> completionHandler)
         {
@@ -194,16 +196,59 @@ namespace UserNotifications
                 return;
             }
             var notification = new UNNotification(request);
+            if (UIApplication.SharedApplication.ApplicationState == UIApplicationState.Active)
+            {
+                Action<UNNotificationPresentationOptions> done = options =>
+                {
+                    if (options != UNNotificationPresentationOptions.None)
+                    {
+                        Show(notification);
+                    }
+                };
+                Tell("userNotificationCenter:willPresentNotification:withCompletionHandler:", handler => handler.WillPresentNotification(this, notification, done), notification, done);
+            }
+            else
+            {
+                Show(notification);
+            }
+        }
+
+        void Show(UNNotification notification)
+        {
             _delivered.Add(notification);
-            Device.Announce($"notification: {request.Content?.Title}: {request.Content?.Body}");
-            Action<UNNotificationPresentationOptions> done = options => { };
+            Device.Announce($"notification: {notification.Request.Content?.Title}: {notification.Request.Content?.Body}");
+        }
+
+        /// <summary>
+        /// The notifications delivered and not yet opened or removed.
+        /// </summary>
+        internal UNNotification[] Delivered => _delivered.ToArray();
+
+        /// <summary>
+        /// The user opens a delivered notification: it leaves the list and the delegate gets the
+        /// response.
+        /// </summary>
+        internal void Open(UNNotification notification)
+        {
+            _delivered.Remove(notification);
+            var response = new UNNotificationResponse(notification);
+            Action done = () => { };
+            Tell("userNotificationCenter:didReceiveNotificationResponse:withCompletionHandler:", handler => handler.DidReceiveNotificationResponse(this, response, done), response, done);
+        }
+
+        /// <summary>
+        /// Calls the delegate: a UNUserNotificationCenterDelegate by its method, another object
+        /// by the method it exports for the selector.
+        /// </summary>
+        void Tell(string selector, Action<UNUserNotificationCenterDelegate> call, object argument, object done)
+        {
             if (Delegate is UNUserNotificationCenterDelegate handler)
             {
-                handler.WillPresentNotification(this, notification, done);
+                call(handler);
             }
             else if (Delegate is NSObject target)
             {
-                new Selector("userNotificationCenter:willPresentNotification:withCompletionHandler:").FindMethod(target)?.Invoke(target, new object[] { this, notification, done });
+                new Selector(selector).FindMethod(target)?.Invoke(target, new object[] { this, argument, done });
             }
         }
 

@@ -277,6 +277,10 @@ namespace PrisaLix.Mobile.iOS.Views.Base
                 _viewLoaded = true;
             }
 
+            // A screen that needs a signed-in user starts the inactivity timer when none runs.
+            if (ViewModel is Core.Utils.ILoginRequired screen && screen.ShouldStartInactivityTimer())
+                (UIApplication.SharedApplication as TimerApplication)?.StartTimer();
+
             // A new live-chat session starts on every appearance, tagged with the concrete
             // controller's type name.
             if (_liveChatSdkIsInitialized)

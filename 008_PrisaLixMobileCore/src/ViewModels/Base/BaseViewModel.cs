@@ -31,7 +31,7 @@ using Xamarin.Essentials;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Base
 {
-    public abstract partial class BaseViewModel : MvxViewModel, IBaseViewModel, INotificationsHandler, IMvxLocalizedTextSourceOwner
+    public abstract partial class BaseViewModel : MvxViewModel, IBaseViewModel, INotificationsHandler, IMvxLocalizedTextSourceOwner, Utils.ILoginRequired
     {
 #pragma warning disable 0649
         private INotificationProvider _notificationProvider;
@@ -283,6 +283,17 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
             SubscriptionTokens?.Add(token);
             return token;
         }
+
+        /// <summary>
+        /// Every screen but the welcome and sign-in ones needs a signed-in user, so starts the
+        /// inactivity timer and may time out.
+        /// </summary>
+        public bool ShouldStartInactivityTimer() => !(this is IWelcomeViewModel);
+
+        /// <summary>
+        /// A screen waiting for a request is busy with background work.
+        /// </summary>
+        public bool IsHandlingBackground() => IsBusy;
 
         /// <summary>
         /// The session ended for inactivity: the tokens are dropped and sign-in is shown again.
