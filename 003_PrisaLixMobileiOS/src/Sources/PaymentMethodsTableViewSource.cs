@@ -95,10 +95,12 @@ namespace PrisaLix.Mobile.iOS.Sources
         }
         /// <summary>
         /// Tapping a row toggles its whole group and reloads only that section, so the group
-        /// expands or collapses with animation.
+        /// expands or collapses with animation; the wallet of the row goes to its handler as
+        /// pressed.
         /// </summary>
         public sealed override void RowSelected(UITableView tableView, NSIndexPath indexPath)
         {
+            var wallet = GetItemAt(indexPath) as Wallet;
             // ElementAtOrDefault gives null when the section index has no matching group, and then
             // no toggle is done.
             var group = ItemsSource?.OfType<PaymentMethodListGroup>().ElementAtOrDefault((int)indexPath.Section);
@@ -108,6 +110,7 @@ namespace PrisaLix.Mobile.iOS.Sources
                 tableView.ReloadSections(NSIndexSet.FromIndex(indexPath.Section), UITableViewRowAnimation.Automatic);
             }
             base.RowSelected(tableView, indexPath);
+            wallet?.WalletEditActionHandler?.OnWalletPress(wallet);
         }
 
         /// <summary>

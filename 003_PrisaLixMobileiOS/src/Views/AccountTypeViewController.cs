@@ -70,27 +70,31 @@ namespace PrisaLix.Mobile.iOS.Views
             _contentStackView.AddArrangedSubview(_accountInformationLabel);
 
             // Each choice card's tap hands its own PaymentMethodType to the view model, which
-            // reports the type chosen.
+            // reports the type chosen; each card shows its choice's name.
             _checkingCard = new Custom.ChoiceItemView(ViewModel.CheckingChoiceData)
             {
+                NameLabel = { Text = ViewModel.CheckingChoiceData.Name },
                 ClickCommand = new MvxCommand(() => ViewModel.AccountLinkSelectedCommand.Execute(PaymentMethodType.CHECKING_ACCOUNT)),
             };
             _contentStackView.AddArrangedSubview(_checkingCard);
 
             _savingsCard = new Custom.ChoiceItemView(ViewModel.SavingsChoiceData)
             {
+                NameLabel = { Text = ViewModel.SavingsChoiceData.Name },
                 ClickCommand = new MvxCommand(() => ViewModel.AccountLinkSelectedCommand.Execute(PaymentMethodType.SAVINGS_ACCOUNT)),
             };
             _contentStackView.AddArrangedSubview(_savingsCard);
 
             _moneyMarketCard = new Custom.ChoiceItemView(ViewModel.MoneyMarketChoiceData)
             {
+                NameLabel = { Text = ViewModel.MoneyMarketChoiceData.Name },
                 ClickCommand = new MvxCommand(() => ViewModel.AccountLinkSelectedCommand.Execute(PaymentMethodType.MONEY_MARKET_ACCOUNT)),
             };
             _contentStackView.AddArrangedSubview(_moneyMarketCard);
 
             _debitCard = new Custom.ChoiceItemView(ViewModel.DebitCardChoiceData)
             {
+                NameLabel = { Text = ViewModel.DebitCardChoiceData.Name },
                 ClickCommand = new MvxCommand(() => ViewModel.AccountLinkSelectedCommand.Execute(PaymentMethodType.DEBIT_CARD)),
             };
             _contentStackView.AddArrangedSubview(_debitCard);

@@ -188,6 +188,9 @@ namespace PrisaLix.Mobile.iOS.Views
                 Placeholder = Strings.AccountTypeHelpText,
                 AccessibilityLabel = Strings.AccountTypeAccessibilityLabel,
                 Ratio = 0.95f,
+                // The caption shows the chosen type, so the empty value field stays hidden and
+                // the row's dropdown button alone answers to the row's name.
+                ValueDisplayed = false,
                 ButtonImage = this.LoadThemedImage(Images.DropDownArrow),
                 ButtonImageTint = UIColor.Black,
                 LayoutMargins = new UIEdgeInsets(0, 0, 0, -6),

@@ -180,6 +180,10 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_reviewPaymentButton).For(v => v.Title).To(vm => vm.ContinueButtonText);
             set.Bind(_spinner).For(v => v.Visible()).To(vm => vm.IsBusy);
             set.Bind(_amountToPayValidationView).For(v => v.DataContext).To(vm => vm.EnteredTotalAmountDue);
+            set.Bind(_amountToPayValidationView.ErrorLabel).For(v => v.Text).To(vm => vm.EnteredTotalAmountDue.FirstErrorMessage);
+            set.Bind(_amountToPayValidationView).For(v => v.Visible).To(vm => vm.EnteredTotalAmountDue.ShowMessage);
+            set.Bind(_paymentDateValidationView.ErrorLabel).For(v => v.Text).To(vm => vm.SelectedPaymentDate.FirstErrorMessage);
+            set.Bind(_paymentDateValidationView).For(v => v.Visible).To(vm => vm.SelectedPaymentDate.ShowMessage);
             set.Bind(_amountToPayButton.ValueTextField).For(v => v.Text).To(vm => vm.EnteredTotalAmountDue.Value);
             set.Bind(_makeLogo).For(v => v.Hidden).To(vm => vm.IsMakeLogoNotFetched);
             // Unlike the make logo, this binds to a "fetched" flag, so the logo is hidden once it
@@ -197,7 +201,7 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_paymentInfoView).For(v => v.SuccessfulPaymentDate).To(vm => vm.SelectedPaymentDate.Value);
             set.Bind(_paymentInfoView).For(v => v.ConfirmationId).To(vm => vm.AccountPaymentDetails.ConfirmationNumber);
 
-            set.Bind(_paymentDateButton.ValueTextField).For(v => v.Text).To(vm => vm.SelectedPaymentDate.Value);
+            set.Bind(_paymentDateButton.ValueTextField).For(v => v.Text).To(vm => vm.SelectedPaymentDateFormatted);
             set.Bind(_datePicker).For(v => v.Visible()).To(vm => vm.PaymentDatePickerVisible);
             // After a successful payment the review button, disclaimer, top details and bottom
             // stack are all hidden, leaving the confirmation card.

@@ -84,6 +84,7 @@ namespace PrisaLix.Mobile.iOS.Views
             bindingSet.Bind(_totalDueLabel).To(vm => vm.AmountDue);
             bindingSet.Bind(_termsAndConditionsValidationView).For(v => v.Hidden).To(vm => vm.TermsAndConditionsField.IsValid);
             bindingSet.Bind(_emailValidationView).For(v => v.Hidden).To(vm => vm.EmailField.IsValid);
+            bindingSet.Bind(_emailValidationView.ErrorLabel).For(v => v.Text).To(vm => vm.EmailField.FirstErrorMessage);
 
             var infoTransformation = new PaymentInfoDataTransformation();
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using PrisaLix.Mobile.Api.Exceptions;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Models;
@@ -8,12 +9,14 @@ namespace PrisaLix.Mobile.Core.Extensions
     public static class APIExceptionExtensions
     {
         /// <summary>
-        /// The unexpected-error notification, with the server's message when it sent one.
+        /// The unexpected-error notification, with the server's message when it sent one (a
+        /// refused request's first field message when it names the field at fault).
         /// </summary>
         public static NotificationItem ErrorNotification(this APIException exception)
         {
             var notification = Mvx.IoCProvider.Resolve<INotificationProvider>().UnexpectedErrorNotification();
-            var message = exception.ResponseError?.AppErrorMessage ?? exception.ResponseError?.MaMessage;
+            var message = exception.ResponseError?.AppErrorMessage ?? exception.ResponseError?.MaMessage
+                ?? (exception as BadRequestException)?.ModelValidationResponseError?.ModelState?.Values.SelectMany(messages => messages).FirstOrDefault();
             if (!string.IsNullOrEmpty(message))
             {
                 notification.StaticSubText = message;

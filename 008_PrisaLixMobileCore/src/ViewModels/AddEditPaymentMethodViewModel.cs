@@ -250,9 +250,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 _isMasked = !parameter.DeviceHasTouchOrFaceId;
 
                 // The routing rule is added only on this branch, so new methods carry no
-                // required-routing check.
-                _routingNumberRule = new ActionValidationRule<string>(rn => !string.IsNullOrWhiteSpace(rn)) { ValidationMessage = CachedResources.AmountToPayDebitAccountRoutingRequired };
-                DebitRouting.Validations.Add(_routingNumberRule);
+                // required-routing check; only a debit method shows its routing number, so only
+                // its routing is required.
+                if (parameter.PaymentMethodType.Value == PaymentMethodType.Debit)
+                {
+                    _routingNumberRule = new ActionValidationRule<string>(rn => !string.IsNullOrWhiteSpace(rn)) { ValidationMessage = CachedResources.AmountToPayDebitAccountRoutingRequired };
+                    DebitRouting.Validations.Add(_routingNumberRule);
+                }
             }
         }
 
@@ -280,13 +284,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
             wallet.AccountNumber = _accountNumber.ToString();
             wallet.ProductType = ProductType;
 
-            if (wallet is Api.Models.Request.EditWallet editWallet)
+            // A save the server refuses keeps the form open, and its notification tells why.
+            if (!await TryExecutePendingRequestAsync(() => wallet is Api.Models.Request.EditWallet editWallet
+                ? _paymentsMediator.EditWalletAsync(editWallet)
+                : _paymentsMediator.AddWalletAsync(wallet)))
             {
-                await _paymentsMediator.EditWalletAsync(editWallet);
-            }
-            else
-            {
-                await _paymentsMediator.AddWalletAsync(wallet);
+                return;
             }
 
             WalletAddedOrEditted = true;
@@ -306,6 +309,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 Question = Constants.TextConstants.Alert_Title_DeleteBankAccount,
                 Message = boundWallet.Nickname,
+                CancelOption = new InteractionDialogAnswer { Text = Constants.TextConstants.Alert_Button_Cancel, OptionResult = DialogOptionResult.CANCEL },
+                ConfirmOption = new InteractionDialogAnswer { Text = Constants.TextConstants.Alert_Button_Delete, OptionResult = DialogOptionResult.Yes, IsDestructiveAction = true },
                 Callback = ConfirmDelete_OnUserResponse
             });
 

@@ -48,6 +48,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public string PaymentDateDisclaimer => TextConstants.Text_Payment_Date_Disclaimer;
 
         /// <summary>
+        /// The picked date as the date row shows it (month/day/year); empty until one is picked.
+        /// </summary>
+        public string SelectedPaymentDateFormatted => _selectedPaymentDate?.Value?.ToString("MM/dd/yyyy");
+
+        /// <summary>
         /// The payment details the form is filled from are in.
         /// </summary>
         public bool HasPaymentInfoSet => _accountPaymentDetails != null;

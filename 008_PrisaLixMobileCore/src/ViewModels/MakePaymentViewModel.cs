@@ -354,6 +354,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 // raised during validation, and each change schedules another delayed validation.
                 SelectedPaymentDate.PropertyChanged += (sender, args) =>
                 {
+                    RaisePropertyChanged(nameof(SelectedPaymentDateFormatted));
                     var validatePaymentDate = new Action(() =>
                     {
                         ValidatePaymentDate();
@@ -435,11 +436,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 GenericWarningsToDefault();
 
+                // The amount's own rules (entered, within the limit) show their message on the
+                // form and stop the review.
+                if (!EnteredTotalAmountDue.Validate())
+                {
+                    return;
+                }
+
                 var paymentDate = SelectedPaymentDate.Value == null ? DateTimeOffset.Now : SelectedPaymentDate.Value.Value;
 
-                // The same amount-due-plus-entered sum is checked here, this time with the payment
-                // date as well.
-                var paymentStatus = _paymentsMediator.ValidatePayment((decimal?)_accountPaymentDetails.AmountDue + ConvertToSafeDecimal(EnteredTotalAmountDue.Value), Parameter.RecurringPayment, paymentDate);
+                // The entered amount is checked against the payment limits, with the payment date.
+                var paymentStatus = _paymentsMediator.ValidatePayment(EnteredTotalAmountDue.Value, Parameter.RecurringPayment, paymentDate);
                 switch (paymentStatus)
                 {
                     case PaymentStatus.Success:
@@ -500,12 +507,27 @@ namespace PrisaLix.Mobile.Core.ViewModels
                         }
 
                         break;
+                    case PaymentStatus.InvalidDate:
+                        await UserDialogs.Instance.AlertAsync(StringResources.cf_date_error_message_1, GetTextFromResource("notification_payment_error_title"));
+                        break;
+                    case PaymentStatus.AmountAboveMaximum:
+                        await UserDialogs.Instance.AlertAsync(StringResources.Cf_inline_payment_amount_limit_error_failed, GetTextFromResource("notification_payment_error_title"));
+                        break;
+                    default:
+                        await UserDialogs.Instance.AlertAsync(GetTextFromResource("notification_payment_int_error_txt"), GetTextFromResource("notification_payment_error_title"));
+                        break;
                 }
             });
 
+            // The wallet tapped in the list comes back as the result and pays.
             GoToPaymentMethodCommand = new MvxAsyncCommand(async () =>
             {
-                await NavigationService.Navigate<PaymentMethodsViewModel, PaymentMethodsParameter, PaymentMethodsResultParameter>(new PaymentMethodsParameter(_accountData, _paymentMethods, _selectedWallet.Value, true, false));
+                var result = await NavigationService.Navigate<PaymentMethodsViewModel, PaymentMethodsParameter, PaymentMethodsResultParameter>(new PaymentMethodsParameter(_accountData, _paymentMethods, _selectedWallet.Value, true, false));
+                if (result?.SelectedWallet != null)
+                {
+                    _selectedWallet.Value = result.SelectedWallet;
+                    RaisePropertyChanged(nameof(SelectedWalletAccountName));
+                }
             });
 
             ShowDatePickerCommand = new MvxCommand(ShowHideDatePicker);
@@ -567,12 +589,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Loads the wallets and selects the preferred one, else the first.
+        /// Loads the wallets and keeps the one chosen (else the preferred one) while the account
+        /// still has it; otherwise selects the first.
         /// </summary>
         private async Task GetPaymentMethods()
         {
             PaymentMethods = await _paymentsMediator.GetWalletAsync(_accountData.AccountNumberString ?? _accountData.AccountNumber.ToString(), _accountData.ProductType);
-            _selectedWallet.Value = Settings.PreferredWallet ?? _paymentMethods?.FirstOrDefault();
+            var chosen = _selectedWallet.Value ?? Settings.PreferredWallet;
+            _selectedWallet.Value = _paymentMethods?.FirstOrDefault(wallet => wallet.WalletId == chosen?.WalletId) ?? _paymentMethods?.FirstOrDefault();
             RaiseAllPropertiesChanged();
         }
 

@@ -116,6 +116,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     return;
 
                 _groupedPaymentMethods = value;
+                // The list shows the groups anew after every load.
+                RaisePropertyChanged();
             }
         }
 
@@ -195,6 +197,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             ReturnUponSelection = parameter.ReturnUponSelection;
             MustSaveForLater = parameter.MustSaveForLater;
             _analyticsFlow = parameter.AnalyticsFlow;
+            // The caller's current wallet is the one the list starts on (and that a tap replaces).
+            BindingWallet = InitialWallet = parameter.SelectedWallet;
             await LoadData();
         }
 
@@ -230,7 +234,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             ViewModelState = LoadingState.Loading;
             try
             {
-                if (ShowDebitPaymentMethods)
+                // A list handed over by the caller is shown as it is on the first load; every
+                // reload (after an add, rename or delete) asks the server again.
+                if (ShowDebitPaymentMethods || GroupedPaymentMethods != null)
                 {
                     var payments = await _paymentsMediator.GetWalletAsync(AccountNumber.ToString(), ProductType);
 
@@ -596,12 +602,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             if (addEditWalletResult?.Success == true)
             {
-                await DialogManager.CreateSimpleDialog(
-                      "paymentMethodEditWalletNicknameSuccessTitle",
-                      "paymentMethodEditWalletNicknameSuccessMessage"
-                );
-                // The list is reloaded only after a successful rename, which brings the new
-                // nickname into the groups.
+                if (addEditWalletResult.WalletUpdated)
+                {
+                    await DialogManager.CreateSimpleDialog(
+                          "paymentMethodEditWalletNicknameSuccessTitle",
+                          "paymentMethodEditWalletNicknameSuccessMessage"
+                    );
+                }
+                // The list is reloaded only after a successful rename or delete, which brings the
+                // new nickname into the groups or drops the wallet.
                 await LoadData();
             }
 

@@ -7,6 +7,7 @@ using PrisaLix.Mobile.Api.Models.Response;
 using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Core.Enums;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using MvvmCross.Plugin.Messenger;
@@ -47,6 +48,27 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _makeOptionalPaymentCommand = new MvxAsyncCommand(() => NavigationService.Navigate<MakePaymentViewModel, MakePaymentParameter>(new MakePaymentParameter(SelectedAccount)));
             _setupAutoPayCommand = new MvxAsyncCommand(() => NavigationService.Navigate<AutoPayViewModel, AutoPayParameter>(new AutoPayParameter(SelectedAccount)));
             _goToAutoPayScheduleCommand = new MvxCommand(() => NavigationService.Navigate<AutopayScheduleListViewModel>());
+            _goToPaymentMethodsCommand = new MvxAsyncCommand(() => NavigationService.Navigate<PaymentMethodsViewModel, PaymentMethodsParameter, PaymentMethodsResultParameter>(new PaymentMethodsParameter(SelectedAccount, PaymentMethods, null, false, false, AnalyticsFlow.Manage)));
+            _goToAddBankPaymentMethodCommand = new MvxAsyncCommand(() => GoToAddEditPaymentMethodAsync(null));
+            _editPaymentMethodCommand = new MvxAsyncCommand<Wallet>(GoToAddEditPaymentMethodAsync);
+        }
+
+        /// <summary>
+        /// Opens the form that adds a payment method (no wallet) or edits the wallet, then tells
+        /// what was done; the tab reloads the methods when it shows again.
+        /// </summary>
+        private async Task GoToAddEditPaymentMethodAsync(Wallet wallet)
+        {
+            var result = await NavigationService.Navigate<AddEditPaymentMethodViewModel, AddEditPaymentParameter, AddEditPaymentResultParameter>(
+                new AddEditPaymentParameter(wallet, SelectedAccount.AccountNumber, false, SelectedAccount.ProductType, _userProfile?.EmailAddress, AnalyticsFlow.AddPaymentMethod));
+            if (result?.WalletAdded == true)
+            {
+                ShowWalletAddedNotification();
+            }
+            else if (result?.WalletDeleted == true)
+            {
+                ShowWalletDeletedNotification();
+            }
         }
 
         private List<DropdownItem<Account>> _dropdownItems;
@@ -371,7 +393,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private async Task GetPaymentMethodsAsync()
         {
             PaymentMethods = await _paymentsMediator.GetWalletAsync(SelectedAccount.AccountNumberString, SelectedAccount.ProductType);
-            _walletControlsModel = new WalletControlsModel(NavigationService, SelectedAccount, PaymentMethods);
+            _walletControlsModel = new WalletControlsModel(NavigationService, SelectedAccount, PaymentMethods)
+            {
+                // The two saved methods fill the wallet slots, each edited from its own row.
+                FirstWallet = { Value = PaymentMethods?.ElementAtOrDefault(0) },
+                SecondWallet = { Value = PaymentMethods?.ElementAtOrDefault(1) },
+                GoToPaymentMethodsCommand = GoToPaymentMethodsCommand,
+                GoToAddPaymentCommand = GoToAddBankPaymentMethodCommand,
+                EditPaymentMethodCommand = EditPaymentMethodCommand
+            };
             RaisePropertyChanged(() => WalletControlsModel);
             ShowAccountNotifications();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Acr.UserDialogs;
 using System.Threading.Tasks;
 using MvvmCross;
 using MvvmCross.Commands;
@@ -10,6 +11,7 @@ using Newtonsoft.Json.Linq;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
@@ -50,6 +52,19 @@ namespace PrisaLix.Mobile.Tests.Jobs
             return (form, (NavigationRecorder)(object)ioc.Resolve<IMvxNavigationService>());
         }
 
+        /// <summary>
+        /// Reviews the form, then gives the review an email, accepts the terms and submits.
+        /// </summary>
+        private static async Task ReviewAndSubmit(MakePaymentViewModel form, NavigationRecorder navigation)
+        {
+            await form.ReviewPaymentCommand.ExecuteAsync();
+            var review = Mvx.IoCProvider.IoCConstruct<ReviewPaymentViewModel>();
+            review.Prepare((ReviewPaymentParameter)navigation.Navigations.Last(n => n.ViewModel == typeof(ReviewPaymentViewModel)).Parameter);
+            review.EmailField.Value = "jane@example.com";
+            review.OnTermsAndConditionsCheckedCommand.Execute(true);
+            await ((IMvxAsyncCommand)review.CompletePaymentCommand).ExecuteAsync();
+        }
+
         [Fact]
         public async Task TheEnteredAmountIsPostedWithTheWalletAndDateAndItsConfirmationReachesTheForm()
         {
@@ -64,12 +79,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 form.EnteredTotalAmountDue.Value = 100m;
                 form.SelectedPaymentDate.Value = date;
 
-                await form.ReviewPaymentCommand.ExecuteAsync();
-                var review = Mvx.IoCProvider.IoCConstruct<ReviewPaymentViewModel>();
-                review.Prepare((ReviewPaymentParameter)navigation.Navigations.Single(n => n.ViewModel == typeof(ReviewPaymentViewModel)).Parameter);
-                review.EmailField.Value = "jane@example.com";
-                review.OnTermsAndConditionsCheckedCommand.Execute(true);
-                await ((IMvxAsyncCommand)review.CompletePaymentCommand).ExecuteAsync();
+                await ReviewAndSubmit(form, navigation);
 
                 var payment = JObject.Parse(server.Requests.Single(r => r.Method == "POST" && r.Path == "/PaymentsApi").Body);
                 Assert.Equal(100m, (decimal)payment["paymentInfo"]["paymentAmount"]);
@@ -78,6 +88,63 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Equal(("1001", "jane@example.com"), ((string)payment["customerInfo"]["accountNumber"], (string)payment["emailAddress"]));
                 Assert.True(form.HasSuccessfulPayment);
                 Assert.Equal("P-77", form.AccountPaymentDetails.ConfirmationNumber);
+            }
+        }
+
+        [Fact]
+        public async Task TheWalletTappedInTheListIsTheOnePaidFrom()
+        {
+            var wallets = WalletsReply.TrimEnd(']') + @",{""walletId"":""W2"",""accountName"":""Rainy day savings"",""accountType"":""Debit"",""debitAccount"":""987654321"",""debitRouting"":""011000015""}]";
+            using (var server = new LocalApiServer(request =>
+                request.Path.StartsWith("/APIDetailURL/1001") ? (200, AccountJson)
+                : request.Path.StartsWith("/AccountsWalletsURL/getwallets") ? (200, wallets)
+                : request.Method == "POST" && request.Path == "/PaymentsApi" ? (200, @"""P-78""")
+                : (200, "{}")))
+            {
+                var (form, navigation) = await OpenForm(server);
+                await form.GoToPaymentMethodCommand.ExecuteAsync();
+                var list = Mvx.IoCProvider.IoCConstruct<PaymentMethodsViewModel>();
+                list.Prepare((PaymentMethodsParameter)navigation.Navigations.Single().Parameter);
+                var savings = list.GroupedPaymentMethods.SelectMany(group => group.Wallets ?? new()).Single(wallet => wallet.WalletId == "W2");
+
+                // The row's tap closes the list with the wallet, which the form then pays from.
+                await savings.WalletEditActionHandler.OnWalletPress(savings);
+                NavigationRecorder.Answer = NavigationRecorder.Calls.Last(call => call.Method.Name == "Close").Args[1];
+                await form.GoToPaymentMethodCommand.ExecuteAsync();
+                form.EnteredTotalAmountDue.Value = 125.75m;
+                await ReviewAndSubmit(form, navigation);
+
+                var payment = JObject.Parse(server.Requests.Single(r => r.Method == "POST" && r.Path == "/PaymentsApi").Body);
+                Assert.Equal(("987654321", "011000015"), ((string)payment["debitInfo"]["debitAccount"], (string)payment["debitInfo"]["debitRouting"]));
+                Assert.Equal(125.75m, (decimal)payment["paymentInfo"]["paymentAmount"]);
+            }
+        }
+
+        [Fact]
+        public async Task AnEmptyOrOverTheLimitAmountOrAPastDateShowsTheCodesMessageAndSendsNothing()
+        {
+            using (var server = new LocalApiServer(request =>
+                request.Path.StartsWith("/APIDetailURL/1001") ? (200, AccountJson)
+                : request.Path.StartsWith("/AccountsWalletsURL/getwallets") ? (200, WalletsReply)
+                : (200, "{}")))
+            {
+                var (form, navigation) = await OpenForm(server);
+
+                form.EnteredTotalAmountDue.Value = null;
+                await form.ReviewPaymentCommand.ExecuteAsync();
+                Assert.Equal(StringResources.Cf_inline_payment_amount_field_empty_failed, form.EnteredTotalAmountDue.FirstErrorMessage);
+
+                form.EnteredTotalAmountDue.Value = 99999m;
+                await form.ReviewPaymentCommand.ExecuteAsync();
+                Assert.Equal(StringResources.Cf_inline_payment_amount_limit_error_failed, form.EnteredTotalAmountDue.FirstErrorMessage);
+
+                form.EnteredTotalAmountDue.Value = 100m;
+                form.SelectedPaymentDate.Value = DateTimeOffset.Now.AddDays(-2);
+                await form.ReviewPaymentCommand.ExecuteAsync();
+                Assert.Equal(StringResources.cf_date_error_message_1, ((UserDialogsImpl)UserDialogs.Instance).LastAlert.Message);
+
+                Assert.Empty(navigation.Navigations);
+                Assert.DoesNotContain(server.Requests, r => r.Path == "/PaymentsApi");
             }
         }
 

@@ -1,12 +1,17 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Acr.UserDialogs;
 using MvvmCross;
 using MvvmCross.IoC;
 using Newtonsoft.Json;
 using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Api.Stores;
+using PrisaLix.Mobile.Core;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
@@ -65,6 +70,99 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.True(form.WalletAddedOrEditted);
             }
         }
+
+        /// <summary>
+        /// Runs the list's command that opens the form, lets the form do its part, then runs the
+        /// command again with the form's result as the answer, as the list gets it when the form
+        /// closes.
+        /// </summary>
+        private static async Task ThroughForm(Func<Task> listCommand, Func<AddEditPaymentMethodViewModel, Task> fill)
+        {
+            await listCommand();
+            var form = Mvx.IoCProvider.IoCConstruct<AddEditPaymentMethodViewModel>();
+            form.Prepare((AddEditPaymentParameter)NavigationRecorder.Calls.Last(call => call.Method.Name == "Navigate").Args[0]);
+            await fill(form);
+            for (var i = 0; i < 100 && NavigationRecorder.Calls.Last().Method.Name != "Close"; i++)
+            {
+                await Task.Delay(20);
+            }
+            NavigationRecorder.Answer = NavigationRecorder.Calls.Last().Args[1];
+            await listCommand();
+            NavigationRecorder.Answer = null;
+        }
+
+        [Fact]
+        public async Task AWalletAddedRenamedOrDeletedShowsInTheListAtOnce()
+        {
+            var wallets = new List<string> { @"{""walletId"":""W1"",""accountName"":""Everyday checking"",""accountType"":""BA"",""debitAccount"":""123456789"",""debitRouting"":""021000021""}" };
+            using (var server = new LocalApiServer(request =>
+            {
+                switch (request.Method + " " + request.Path.Split('?')[0])
+                {
+                    case "POST /WalletsAPIURL/create": wallets.Add(@"{""walletId"":""W2"",""accountName"":""Rainy day savings"",""debitAccount"":""987654321""}"); break;
+                    case "POST /WalletsAPIURL/modify": wallets[0] = wallets[0].Replace("Everyday", "Household"); break;
+                    case "DELETE /WalletsAPIURL/delete": wallets.RemoveAll(wallet => wallet.Contains(request.Path.Split("walletId=")[1])); break;
+                }
+                return (200, request.Path.StartsWith("/AccountsWalletsURL/getwallets") ? "[" + string.Join(",", wallets) + "]" : "{}");
+            }))
+            {
+                RegisterApp();
+                var list = Mvx.IoCProvider.IoCConstruct<PaymentMethodsViewModel>();
+                list.Prepare(new PaymentMethodsParameter(Loan, JsonConvert.DeserializeObject<List<Wallet>>("[" + wallets[0] + "]"), null, true, false));
+                string[] Names() => list.GroupedPaymentMethods.SelectMany(group => group.Wallets ?? new List<Wallet>()).Select(wallet => wallet.AccountName).ToArray();
+                Wallet Shown(string id) => list.GroupedPaymentMethods.SelectMany(group => group.Wallets ?? new List<Wallet>()).Single(wallet => wallet.WalletId == id);
+                var addEntry = list.GroupedPaymentMethods.Single(group => group.Command != null);
+
+                await ThroughForm(() => list.AddPaymentMethodCommand.ExecuteAsync(addEntry), form =>
+                {
+                    (form.AccountNickName.Value, form.DebitAccount.Value, form.DebitRouting.Value) = ("Rainy day savings", "987654321", "011000015");
+                    return form.AddOrEditCommand.ExecuteAsync();
+                });
+                Assert.Equal(new[] { "Everyday checking", "Rainy day savings" }, Names());
+
+                // A bank account (no routing shown) is renamed, and the success alert says so.
+                await ThroughForm(() => list.EditPaymentMethodCommand.ExecuteAsync(Shown("W1")), form =>
+                {
+                    form.AccountNickName.Value = "Household checking";
+                    return form.AddOrEditCommand.ExecuteAsync();
+                });
+                Assert.Contains(@"""accountName"":""Household checking""", server.Requests.Single(r => r.Path == "/WalletsAPIURL/modify").Body);
+                Assert.Equal("Nickname Updated", ((UserDialogsImpl)UserDialogs.Instance).LastAlert.Title);
+                Assert.Equal(new[] { "Household checking", "Rainy day savings" }, Names());
+
+                // The delete is confirmed with the alert's Delete option.
+                await ThroughForm(() => list.EditPaymentMethodCommand.ExecuteAsync(Shown("W2")), form =>
+                {
+                    form.ConfirmDeleteInteraction.Requested += (sender, args) => args.Value.SetAnswer(args.Value.AlertActions.Single(action => action.Text == TextConstants.Alert_Button_Delete).OptionResult);
+                    form.DeleteCommand.Execute();
+                    return Task.CompletedTask;
+                });
+                Assert.Single(server.Requests, r => r.Method == "DELETE" && r.Path.Contains("walletId=W2"));
+                Assert.Equal(new[] { "Household checking" }, Names());
+            }
+        }
+
+        [Fact]
+        public async Task AWalletTheServerRefusesKeepsTheFormOpenWithTheServersWordsInItsNotification()
+        {
+            using (var server = new LocalApiServer(request => request.Path == "/WalletsAPIURL/create"
+                ? (400, @"{""message"":""The request is invalid."",""modelState"":{""debitRouting"":[""The routing number is not valid.""]}}")
+                : (200, "{}")))
+            {
+                RegisterApp();
+                new App().Initialize();
+                var form = Mvx.IoCProvider.IoCConstruct<AddEditPaymentMethodViewModel>();
+                form.Prepare(new AddEditPaymentParameter(null, 1001, false, ProductType.NextGen, null));
+                (form.AccountNickName.Value, form.DebitAccount.Value, form.DebitRouting.Value) = ("Rainy day savings", "987654321", "123456789");
+
+                await form.AddOrEditCommand.ExecuteAsync();
+
+                Assert.Equal("The routing number is not valid.", Assert.Single(form.NotificationItems).StaticSubText);
+                Assert.False(form.WalletAddedOrEditted);
+                Assert.Empty(NavigationRecorder.Calls);
+            }
+        }
+
         [Fact]
         public async Task ARefundSentByMailPostsTheRefundAndClosesTheScreen()
         {

@@ -61,6 +61,9 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
             // here rather than on a button the cell creates.
             _editButton = _walletCardView.RightButton;
             _editButton.TouchUpInside += OnActionClicked;
+            // The cell starts slid in (edit hidden), as after a removal, so placing it in the
+            // table slides the edit button out.
+            SlideInOrOut(shouldSlideOut: false);
 
             var cStackView = _mainStackView.Constrain(this);
             AddConstraints(cStackView);

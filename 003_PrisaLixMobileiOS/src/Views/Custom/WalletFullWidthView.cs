@@ -68,6 +68,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             EditButton.ImageEdgeInsets = new UIEdgeInsets(0, -10, 0, 0);
 #pragma warning restore CA1416 // This call site is reachable on all platforms. 'UIButton.ImageEdgeInsets' is unsupported on: 'ios' 15.0 and later
             AddSubviews(Nickname, DebitNumber, EditButton);
+            SetButtonImage();
             EditButton.TouchUpInside += EditButton_TouchUpInside;
             this.AccessibilityIdentifier = WalletIds.WalletFullWidthViewContainter;
         }
