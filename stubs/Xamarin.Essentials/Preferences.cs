@@ -47,13 +47,7 @@ namespace Xamarin.Essentials
             }
         }
 
-        public static void Clear()
-        {
-            lock (_lock)
-            {
-                Save(new Dictionary<string, object>());
-            }
-        }
+        public static void Remove(string key) => Write(key, null);
 
         private static void Write(string key, object value)
         {

@@ -20,7 +20,6 @@ namespace PrisaLix.Mobile.iOS.Helpers
     public sealed class DeviceHelper : IDeviceHelper
     {
         const string _biometricsUsedKey = "BiometricsUsed";
-        const string _biometricsEmailKey = "BiometricsEmailId";
         const string _deviceIdKey = "DeviceId";
 
         /// <summary>
@@ -85,7 +84,18 @@ namespace PrisaLix.Mobile.iOS.Helpers
             }
         }
 
-        public DeviceBiometrics GetBiometricsUsed() => Enum.TryParse<DeviceBiometrics>(Preferences.Get(_biometricsUsedKey, nameof(DeviceBiometrics.None)), out var used) ? used : DeviceBiometrics.None;
+        /// <summary>
+        /// The device's biometry while biometric sign-in is on (the flag the data store keeps).
+        /// </summary>
+        public DeviceBiometrics GetBiometricsUsed()
+        {
+            if (!Preferences.Get(_biometricsUsedKey, false))
+            {
+                return DeviceBiometrics.None;
+            }
+            var biometry = new LAContext().BiometryType;
+            return biometry == LABiometryType.FaceId ? DeviceBiometrics.Face : biometry == LABiometryType.TouchId ? DeviceBiometrics.Fingerprint : DeviceBiometrics.None;
+        }
 
         public Task<BiometricAuthenticationResultStatus> AskForBiometricsAuthentication()
         {
@@ -157,7 +167,7 @@ namespace PrisaLix.Mobile.iOS.Helpers
 
         public bool DidUserSetupTouchId(object viewModel) => GetBiometricsUsed() == DeviceBiometrics.Fingerprint;
 
-        public bool DidUserUseBiometricsToLoginForEmailId(string emailId) => GetBiometricsUsed() != DeviceBiometrics.None && string.Equals(Preferences.Get(_biometricsEmailKey, null), emailId, StringComparison.OrdinalIgnoreCase);
+        public bool DidUserUseBiometricsToLoginForEmailId(string emailId) => GetBiometricsUsed() != DeviceBiometrics.None && string.Equals(Newtonsoft.Json.JsonConvert.DeserializeObject<string>(Preferences.Get(PrisaLix.Mobile.Core.Constants.SharedPreferencesNames.BiometricsEmailId, "null")), emailId, StringComparison.OrdinalIgnoreCase);
 
         public string BiometricPromptTitle => new LAContext().BiometryType == LABiometryType.FaceId ? "Sign in with Face ID" : "Sign in with Touch ID";
 

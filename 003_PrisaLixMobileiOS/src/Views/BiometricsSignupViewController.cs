@@ -22,6 +22,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
         protected sealed override void CreateBindings()
         {
+            base.CreateBindings();
             var bindingSet = this.CreateBindingSet<BiometricsSignupViewController, BiometricsSignupViewModel>();
 
             bindingSet.Apply();

@@ -251,8 +251,8 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_accountLinks).For(v => v.ItemsSource).To(vm => vm.Cards);
             set.Bind(_accountLinks).For(v => v.SelectionIndex).To(vm => vm.SelectedIndex);
-            set.Bind(_accountNotificationView).For(v => v.Message).To(vm => vm.AccountNotificationItem.Message);
-            set.Bind(_accountNotificationView).For(v => v.MessageType).To(vm => vm.AccountNotificationItem.MessageType);
+            // The view shows the notice, and hides while there is none or once it is closed.
+            set.Bind(_accountNotificationView).For(v => v.DataContext).To(vm => vm.AccountNotificationItem);
             set.Bind(_paymentsRemainingLabel).For(v => v.Text).To(vm => vm.PaymentsRemainingText);
             set.Bind(_paymentsRemainingLabel).For(v => v.Visible()).To(vm => vm.SelectedItem.IsPaymentRemainingVisible);
 
@@ -293,9 +293,6 @@ namespace PrisaLix.Mobile.iOS.Views
                 .For(v => v.NSAttributedText)
                 .To(vm => vm.SelectedItem.RemainingBalance)
                 .WithConversion("AnnotatedTextValueToString");
-            set.Bind(_accountNotificationView)
-                .For(v => v.LinkClickedCommand)
-                .To(vm => vm.AccountNotificationItem.ActionCommand);
 
             // The progress bar stack is filled from the view model's bar list through the named
             // converter.

@@ -198,11 +198,14 @@ namespace PrisaLix.Mobile.iOS.Views
             bindingSet.Bind(_emailIdTextField).For(v => v.TextFieldValidation).To(vm => vm.EmailId.HasError).OneWay();
             bindingSet.Bind(_passwordTextField).To(vm => vm.Password.Value);
             bindingSet.Bind(_passwordTextField).For(v => v.TextFieldValidation).To(vm => vm.Password.HasError).OneWay();
+            bindingSet.Bind(this).For(nameof(EmailIdIsEmpty)).To(vm => vm.EmailId.HasError);
+            bindingSet.Bind(this).For(nameof(PasswordIsEmpty)).To(vm => vm.Password.HasError);
             bindingSet.Bind(_rememberEmailIdLabelAndSwitch).For(v => v.Value).To(vm => vm.RememberEmailId);
 			bindingSet.Bind(useBiometricsLabelAndSwitch).For(v => v.Value).To(vm => vm.SetupBiometricsOptionSelected);
 			bindingSet.Bind(_loginButton.Button).To(vm => vm.LoginCommand);
             bindingSet.Bind(_registerButton.Button).To(vm => vm.RegisterCommand);
 			bindingSet.Bind(_loginWithBiometricsButton.Button).To(vm => vm.LoginWithBiometricCommand);
+			bindingSet.Bind(_loginWithBiometricsButton).For(v => v.BindVisible()).To(vm => vm.ShowLoginWithBiometricsButton);
 			bindingSet.Bind(_forgotEmailAddressButton).To(vm => vm.OpenUrlInBrowserCommand).CommandParameter(Urls.ForgotEmailAddressUrl);
             bindingSet.Bind(_forgotPasswordButton).To(vm => vm.OpenUrlInBrowserCommand).CommandParameter(Urls.ResetPasswordUrl);
             bindingSet.Bind(_faqsButton).To(vm => vm.OpenUrlInBrowserCommand).CommandParameter(Urls.FaqUrl);
@@ -294,6 +297,8 @@ namespace PrisaLix.Mobile.iOS.Views
 			{
 				AccessibilityLabel = Strings.LoginUseBiometricsCheckbox
 			};
+			_rememberEmailIdLabelAndSwitch.Label.Text = Strings.LoginRememberEmailIdCheckbox;
+			useBiometricsLabelAndSwitch.Label.Text = Strings.LoginUseBiometricsCheckbox;
 			_rememberEmailIdLabelAndSwitch.Label.Font = _rememberEmailIdLabelAndSwitch.Label.Font.WithSize(21);
 			// Both switch labels take the remember-email label's font at size 21, so they always
 			// match.

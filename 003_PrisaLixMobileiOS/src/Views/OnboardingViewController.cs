@@ -24,6 +24,7 @@ namespace PrisaLix.Mobile.iOS.Views
         private UIStackView _mainStackView;
         private StackView _bottomStackView;
         private UIImageView _backgroundImageView;
+        private Cells.OnboardingViewCell _slideView;
         private PageControl _pageControl;
         private PaddedButton _nextButton;
         private PaddedButton _skipToLoginButton;
@@ -96,6 +97,7 @@ namespace PrisaLix.Mobile.iOS.Views
                     {
                         ContentMode = UIViewContentMode.ScaleAspectFill
                     },
+                    _slideView = new Cells.OnboardingViewCell(),
                     _bottomStackView,
                 })
             {
@@ -135,19 +137,22 @@ namespace PrisaLix.Mobile.iOS.Views
                     .To(vm => vm.CurrentOnboardingSlide.ImagePath)
                     .WithConversion("GetFromFilePath");
 
+            // The page shown is the current one; Next moves it on.
+            bindings.Bind(_slideView).For(v => v.DataContext).To(vm => vm.CurrentOnboardingSlide);
+
             bindings.Bind(_registerButton).For("Title")
                     .To(vm => vm.RegisterAccountText);
 
-            // All four visibility bindings read IsLastPage through the same converter, which sets
-            // Hidden to the opposite value for Login and Register than for Next and Skip, so only
-            // one pair is visible at a time.
+            // All four visibility bindings read OnLastSlide; Login and Register through the
+            // inversion, so they show on the last slide and Next and Skip before it: only one pair
+            // is visible at a time.
             bindings.Bind(_loginButton).For(v => v.Hidden)
                     .To(vm => vm.OnLastSlide)
-                    .WithConversion("AdjustVisibilityBool");
+                    .WithConversion("BooleanInversion");
             
             bindings.Bind(_registerButton).For(v => v.Hidden)
                     .To(vm => vm.OnLastSlide)
-                    .WithConversion("AdjustVisibilityBool");
+                    .WithConversion("BooleanInversion");
             
             // The page dots follow the slide list through a linking converter in condensed mode.
             bindings.Bind(_pageControl).For(v => v.Pages)
@@ -155,12 +160,10 @@ namespace PrisaLix.Mobile.iOS.Views
                     .WithConversion(new MvxLinkingValueConverter { LinkType = LinkingType.Condensed });
 
             bindings.Bind(_nextButton).For(v => v.Hidden)
-                    .To(vm => vm.OnLastSlide)
-                    .WithConversion("AdjustVisibilityBool");
+                    .To(vm => vm.OnLastSlide);
 
             bindings.Bind(_skipToLoginButton).For(v => v.Hidden)
-                    .To(vm => vm.OnLastSlide)
-                    .WithConversion("AdjustVisibilityBool");
+                    .To(vm => vm.OnLastSlide);
 
             bindings.Bind(_nextButton).For("Title")
                     .To(vm => vm.NextText);

@@ -28,16 +28,13 @@ namespace PrisaLix.Mobile.iOS.Views
 
         protected sealed override void CreateBindings(MvxFluentBindingDescriptionSet<IMvxIosView<SmsMfaViewModel>, SmsMfaViewModel> set)
         {
+            // The code, notice, switch, continue and resend bindings are the base's.
+            base.CreateBindings(set);
             // Bind the buttons to the view model
-            set.Bind(_continueToDashboardButton).For(c => c.BindTap()).To(vm => vm.VerifyMfaAsyncCommand);
-            set.Bind(_sendAnotherCodeButton).For(c => c.BindTap()).To(vm => vm.SendAnotherMfaCodeAsyncCommand);
             set.Bind(_useDifferentPhoneButton).For(c => c.BindTap()).To(vm => vm.GoToPhoneEntryAsyncCommand);
             set.Bind(_useDifferentPhoneButton).For(c => c.BindButtonText()).To(vm => vm.UseDifferentPhone);
             set.Bind(_useEmailMfaButton).For(c => c.BindTap()).To(vm => vm.UseEmailMfaCommand);
             set.Bind(_useEmailMfaButton).For(c => c.BindButtonText()).To(vm => vm.UseEmail);
-            // The base's code field and switch bindings are not inherited, as the base is not called.
-            set.Bind(_mfaPassCodeTextField).To(vm => vm.MfaPassCode);
-            set.Bind(_rememberDeviceSwitch.Switch).To(vm => vm.RememberDevice);
         }
 
         protected sealed override void DrawSendAnotherCode()

@@ -98,9 +98,13 @@ namespace PrisaLix.Mobile.Api.Services
 
         public void ClearTokens()
         {
-            // Clears every stored preference, not only the token keys, then the session store;
-            // the client sends neither token from now on.
-            Preferences.Clear();
+            // Only the keys SaveTokens writes: the device's own settings (biometric sign-in, the
+            // device id, onboarding) outlive the session.
+            foreach (var key in new[] { PreferenceKeys.AccessToken, PreferenceKeys.RefreshToken, PreferenceKeys.ClaimsToken, PreferenceKeys.TokenExpiresDate })
+            {
+                Preferences.Remove(key);
+            }
+            // Then the session store; the client sends neither token from now on.
             UserStore.ClearAll();
             ApiClient.RemoveAuthorization();
             ApiClient.SetNewClaimsToken();

@@ -7,5 +7,9 @@ namespace PrisaLix.Mobile.Core.Constants
     {
         public const string AskForBiometrics = "AskForBiometrics";
         public const string HidePasswordChange = "HidePasswordChange";
+        /// <summary>
+        /// The email whose password is kept for biometric sign-in (kept as PersistObject writes).
+        /// </summary>
+        public const string BiometricsEmailId = "BiometricsEmailId";
     }
 }

@@ -42,6 +42,8 @@ namespace PrisaLix.Mobile.Core.Mediators
             if (messages != null)
             {
                 _bannerMessages = messages;
+                // The screens read them from the data store's banner cache, which tells them of the change.
+                _dataStore.DataCache.BannerMessages.MaintenanceMessages = messages;
             }
 
             return messages;

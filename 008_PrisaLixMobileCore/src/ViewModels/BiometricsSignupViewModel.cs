@@ -11,8 +11,11 @@ using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.Core.Constants;
 using MvvmCross.ViewModels;
+using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -52,12 +55,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private string _stateToken;
         private string _userID;
 
-        public override string BodyText { get; }
+        public override string BodyText => TextConstants.Alert_Message_AskForBiometrics;
 
-        public override string ConfirmButtonText { get; }
+        public override string ConfirmButtonText => DeviceSupportsFingerprint ? TextConstants.Text_EnableTouchID : TextConstants.Text_EnableFaceID;
 
-        public DeviceBiometricsSupportStatus DeviceBiometricsSupportStatus { get; }
-        public bool DeviceSupportsFingerprint { get; }
+        public override string CancelButtonText => TextConstants.Alert_Button_Cancel;
+
+        public DeviceBiometricsSupportStatus DeviceBiometricsSupportStatus => _deviceHelper.GetDeviceBiometricsSupport();
+        public bool DeviceSupportsFingerprint => DeviceBiometricsSupportStatus == DeviceBiometricsSupportStatus.FingerprintAvailable;
         public bool DeviceSupportsFace { get; }
         public MvxInteraction GoToSettingsInteraction { get; }
 
@@ -67,7 +72,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         private bool NextScreenIsMfa => _profileStatus == ProfileLoginStatus.MfaRequired;
 
-        protected override string TitleLocalizationResource { get; }
+        protected override string TitleLocalizationResource => DeviceSupportsFingerprint ? TextConstants.PageTitles_TouchID : TextConstants.PageTitles_FaceID;
 
         public AnalyticsState AnalyticsState { get; }
         public DeviceBiometrics BiometricsUsed { get; }
@@ -81,6 +86,21 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _factors = parameter.Factors;
             _deviceToken = parameter.DeviceToken;
             _sessionTokenExpiresAt = parameter.SessionTokenExpiresAt;
+        }
+
+        /// <summary>
+        /// Keeps the password for biometric sign-in with this email (the sign-in form is filled
+        /// from it and a new challenge lets the Login screen ask for biometrics), then closes with
+        /// true.
+        /// </summary>
+        protected override async Task OnConfirm()
+        {
+            await _dataStore.SavePasswordWithBiometricCheckAsync(_password);
+            _dataStore.SaveBiometricsUsed(true);
+            _deviceHelper.PersistObject(SharedPreferencesNames.BiometricsEmailId, _userID);
+            _dataStore.PersistentDataCache.UsernameAndPasswordViewModel = new UsernameAndPasswordViewModel { Username = _userID, Password = _password };
+            _dataStore.KvpObjects[DataStoreConstants.LastAuthenticationChallenge] = Utilities.HashUtility.HashString(Guid.NewGuid().ToString(), out _);
+            await base.OnConfirm();
         }
     }
 }

@@ -416,6 +416,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 };
             })
             {
+                ShowCloseButton = true,
                 CloseCommand = new MvxAsyncCommand(() =>
                 {
                     // The dismissal is persisted in settings, and the raised change lets bound

@@ -26,8 +26,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public EmailMfaViewModel()
         {
-            // The same sign-in continues with the code sent by text message.
-            UseSmsMfaCommand = new MvxAsyncCommand(() => NavigationService.Navigate<SmsMfaViewModel, MfaParameter>(_mfaParameter));
+            // The same sign-in continues with a code sent by text message, once asked for.
+            UseSmsMfaCommand = new MvxAsyncCommand(() => NavigationService.Navigate<SelectSmsMfaViewModel, MfaParameter>(_mfaParameter));
         }
 
         public override void Prepare(MfaParameter parameter)

@@ -1,5 +1,6 @@
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Api.Exceptions;
 using PrisaLix.Mobile.Api.Models;
 using PrisaLix.Mobile.Api.Models.Request;
@@ -242,13 +243,24 @@ namespace PrisaLix.Mobile.Core.ViewModels
             try
             {
                 var deviceToken = _deviceHelper.GetDeviceId();
-                var response = await _authenticationMediator.LoginAsync(EmailId.Value, Password.Value, deviceToken, null);
+                var emailId = EmailId.Value;
+                var response = await _authenticationMediator.LoginAsync(emailId, Password.Value, deviceToken, null);
                 var status = response.OktaData.Status;
 
+                // Biometrics chosen on this screen are set up before the sign-in goes on. This
+                // screen shows again behind the offer and the next screens: quietly.
+                if (SetupBiometricsOptionSelected)
+                {
+                    IsSilent = true;
+                    await NavigationService.Navigate<BiometricsSignupViewModel, BiometricsSignupParameter, bool>(new BiometricsSignupParameter(emailId, Password.Value, response.OktaData.StateToken, status, response.OktaData.Factors, deviceToken, response.SessionTokenExpiresAt));
+                }
+
+                IsSilent = true;
                 if (status == ProfileLoginStatus.MfaRequired)
                 {
-                    var factors = response.OktaData.Factors.Select(f => new Factor(f)).ToList();
-                    var mfaParameter = new MfaParameter(response.OktaData.StateToken, status, factors, deviceToken, response.SessionTokenExpiresAt) { EmailAddress = EmailId.Value, HasSmsMfa = factors.Any(f => f.FactorType == FactorType.Sms) };
+                    // Each factor keeps where its code goes (the address or phone number).
+                    var factors = response.OktaData.Factors.Select(f => new Factor(f) { FactorValue = f.Profile?.Email ?? f.Profile?.PhoneNumber }).ToList();
+                    var mfaParameter = new MfaParameter(response.OktaData.StateToken, status, factors, deviceToken, response.SessionTokenExpiresAt) { EmailAddress = emailId, HasSmsMfa = factors.Any(f => f.FactorType == FactorType.Sms) };
                     // The code screen completes the sign-in itself.
                     if (factors.Any(f => f.FactorType == FactorType.EMAIL))
                         await NavigationService.Navigate<EmailMfaViewModel, MfaParameter>(mfaParameter);
@@ -325,6 +337,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // chose setup earlier. Either one alone is not enough.
             SetupBiometricsOptionSelected = _deviceHelper.DoesDeviceHaveBiometrics() && _dataStore.DataCache.LocalDataCache.HasSelectedSetupBiometrics;
             IsLoginButtonEnabled = true;
+            RaisePropertyChanged(nameof(ShowLoginWithBiometricsButton));
+            // The offer to set up biometrics comes with a full appearance only.
+            if (!IsSilent)
+            {
+                RaisePropertyChanged(nameof(ShowSetupBiometricsOption));
+            }
         }
 
         // banner messages data was received from remote notifications or after loading an old local copy 
@@ -357,6 +375,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             // The list is null when no banner or maintenance data is cached.
             NotificationMessageList = remoteNotifications?.Where(x => x.Id == PageId).ToList();
+            // Each shows once among the screen's notifications.
+            NotificationMessageList?.Where(n => NotificationItems.All(x => x.Id != n.Id)).ToList().ForEach(ShowNotification);
         }
 
         public sealed override void SendAnalytics()
@@ -372,6 +392,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public sealed override void ViewAppeared()
         {
+            // The first start shows the onboarding pages, which lead to a new sign-in screen.
+            if (!Settings.Onboarding.ForceHide && nameof(IDeviceStore.ShowOnboardingScreen).GetPreferenceBool(true))
+            {
+                _ = NavigationService.Navigate<OnboardingViewModel, OnboardingType>(OnboardingType.NewUser);
+                return;
+            }
+
             _systemErrorToken = Messenger.Subscribe<SystemErrorMessage>(OnSystemErrorMessage);
 
             // A silent appearance consumes the flag and returns early, so banner subscription, the
@@ -388,6 +415,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // appearances would add the handler again, and the banner cache would keep this view
             // model alive.
             _dataStore.DataCache.BannerMessages.DataWasChanged += BannerMessageDataDidChange;
+            _ = _contentMediator.GetBannerMessagesAsync();
+            _ = CheckAppVersionAsync();
             _securityMediator.BiometricsEnableCountUncheck();
 
 
@@ -465,6 +494,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
         // check device support for biometric 
         private void CheckBiometricsSupport()
         {
+            DeviceBiometricsSupportStatus = _deviceHelper.GetDeviceBiometricsSupport();
+            DeviceSupportsBiometrics = DeviceSupportsFace || DeviceSupportsFingerprint;
+
             //Face id available. if not check for touch id 
             if (_deviceHelper.DidUserSetupFaceId(this))
             {
@@ -572,6 +604,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     return;
                 }
             });
+        }
+
+        // check app is updated against the versions the server names
+        private async Task CheckAppVersionAsync()
+        {
+            var versions = await _securityMediator.GetLatestAppVersion();
+            if (versions != null)
+            {
+                IsAppUpToDate(new Version(versions.MaxIosVersion), new Version(versions.MinIosVersion));
+                RaisePropertyChanged(nameof(ShowAppUpdateAlert));
+            }
         }
 
         // check app is updated 

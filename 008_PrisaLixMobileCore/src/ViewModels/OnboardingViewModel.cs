@@ -3,7 +3,9 @@ using System;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.ViewModels.Base;
+using PrisaLix.Mobile.Core.ViewModels.Cards;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using Xamarin.Essentials;
@@ -104,9 +106,23 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         }
 
+        /// <summary>
+        /// The pages of the tour, from the first; they are shown once, so later starts go straight
+        /// to sign-in.
+        /// </summary>
         public sealed override void Prepare(OnboardingType type)
         {
-           
+            IsNewUser = type == OnboardingType.NewUser;
+            Cards = new MvvmCross.ViewModels.MvxObservableCollection<object>
+            {
+                new WelcomeCarouselCardViewModel(TextConstants.Onboarding_Title_Welcome, TextConstants.Onboarding_Description_Welcome, OnboardingScreenType.Welcome, TextConstants.Onboarding_Description2_Welcome),
+                new CarouselCardViewModel(TextConstants.Onboarding_Title_Payments, TextConstants.Onboarding_Description_Payments, OnboardingScreenType.MakePayments),
+                new CarouselCardViewModel(TextConstants.Onboarding_Title_AutoPay, TextConstants.Onboarding_Description_AutoPay, OnboardingScreenType.AutoPay),
+                new CarouselCardViewModel(TextConstants.Onboarding_Title_Chat, TextConstants.Onboarding_Description_Chat, OnboardingScreenType.Chat),
+                new CarouselCardViewModel(TextConstants.Onboarding_Title_Paperless, TextConstants.Onboarding_Description_Paperless, OnboardingScreenType.Statements),
+            };
+            CurrentCard = Cards[0];
+            _dataStore.SaveShowOnboardingScreen(false);
         }
         protected sealed override string TitleLocalizationResource => LocalizedStrings.WelcomeTagLine;
 

@@ -24,6 +24,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         protected sealed override FactorType FactorType => FactorType.Email;
 
-        protected sealed override Task NavigateToViewModel() => NavigationService.Navigate<EmailMfaViewModel, MfaParameter>(MfaParameter);
+        protected sealed override async Task NavigateToViewModel()
+        {
+            if (await SendSecurityCodeAsync(Factor, FactorType))
+            {
+                await NavigationService.Navigate<EmailMfaViewModel, MfaParameter>(MfaParameter);
+            }
+        }
     }
 }

@@ -22,8 +22,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
 		public SmsMfaViewModel()
 		{
-			// The same sign-in continues with the code sent by e-mail.
-			UseEmailMfaCommand = new MvxAsyncCommand(() => NavigationService.Navigate<EmailMfaViewModel, MfaParameter>(_mfaParameter));
+			// The same sign-in continues with a code sent by e-mail, once asked for.
+			UseEmailMfaCommand = new MvxAsyncCommand(() => NavigationService.Navigate<SelectEmailMfaViewModel, MfaParameter>(_mfaParameter));
 			GoToPhoneEntryAsyncCommand = new MvxAsyncCommand(() => NavigationService.Navigate<MfaPhoneEntryViewModel>());
 		}
 

@@ -1,7 +1,12 @@
-// Stand-in for the iOS SDK (Xamarin.iOS LocalAuthentication), headless: this device has no
-// biometric sensor and no passcode, so no policy can be evaluated.
+// Stand-in for the iOS SDK (Xamarin.iOS LocalAuthentication), headless: a phone with Face ID
+// enrolled (and so a passcode). The device setting PRISALIX_FACE_ID=off (an environment variable)
+// turns Face ID off: the phone then has Face ID but none enrolled, and no passcode.
+// EvaluatePolicy shows the system prompt as an alert on the device, "Face ID" with the reason,
+// answered by `tap`: "Matching face" passes, the cancel action fails with UserCancel. Nothing
+// passes without that answer; the reply comes on a worker thread, as on the phone.
 using System;
 using Foundation;
+using UIKit;
 
 namespace LocalAuthentication
 {
@@ -37,7 +42,11 @@ namespace LocalAuthentication
     {
         public static readonly NSString ErrorDomain = new NSString("com.apple.LocalAuthentication");
 
-        public LABiometryType BiometryType { get; private set; }
+        public const string MatchAction = "Matching face";
+
+        static bool FaceIdEnrolled => !string.Equals(Environment.GetEnvironmentVariable("PRISALIX_FACE_ID"), "off", StringComparison.OrdinalIgnoreCase);
+
+        public LABiometryType BiometryType { get; private set; } = LABiometryType.FaceId;
 
         public string LocalizedFallbackTitle { get; set; }
 
@@ -45,14 +54,36 @@ namespace LocalAuthentication
 
         public virtual bool CanEvaluatePolicy(LAPolicy policy, out NSError error)
         {
-            error = new NSError(ErrorDomain, policy == LAPolicy.DeviceOwnerAuthentication ? (nint)(long)LAStatus.PasscodeNotSet : (nint)(long)LAStatus.BiometryNotAvailable);
-            return false;
+            error = FaceIdEnrolled ? null : new NSError(ErrorDomain, policy == LAPolicy.DeviceOwnerAuthentication ? (nint)(long)LAStatus.PasscodeNotSet : (nint)(long)LAStatus.BiometryNotEnrolled);
+            return FaceIdEnrolled;
         }
 
         public virtual void EvaluatePolicy(LAPolicy policy, string localizedReason, LAContextReplyHandler reply)
         {
-            CanEvaluatePolicy(policy, out var error);
-            System.Threading.ThreadPool.QueueUserWorkItem(_ => reply?.Invoke(false, error));
+            void Reply(bool success, LAStatus status) => System.Threading.ThreadPool.QueueUserWorkItem(_ => reply?.Invoke(success, success ? null : new NSError(ErrorDomain, (nint)(long)status)));
+            if (!CanEvaluatePolicy(policy, out var error))
+            {
+                System.Threading.ThreadPool.QueueUserWorkItem(_ => reply?.Invoke(false, error));
+                return;
+            }
+            MainLoop.Post(() =>
+            {
+                var app = UIApplication.SharedApplication;
+                var top = app?.ApplicationState == UIApplicationState.Background ? null : app?.KeyWindow?.RootViewController;
+                if (top == null)
+                {
+                    Reply(false, LAStatus.SystemCancel);
+                    return;
+                }
+                while (top.PresentedViewController != null)
+                {
+                    top = top.PresentedViewController;
+                }
+                var prompt = UIAlertController.Create("Face ID", localizedReason, UIAlertControllerStyle.Alert);
+                prompt.AddAction(UIAlertAction.Create(MatchAction, UIAlertActionStyle.Default, _ => Reply(true, LAStatus.Success)));
+                prompt.AddAction(UIAlertAction.Create(LocalizedCancelTitle ?? "Cancel", UIAlertActionStyle.Cancel, _ => Reply(false, LAStatus.UserCancel)));
+                top.PresentViewController(prompt, true, null);
+            });
         }
 
         public virtual void Invalidate()

@@ -1,5 +1,7 @@
 using System.Threading.Tasks;
+using MvvmCross.Commands;
 using PrisaLix.Mobile.Core;
+using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using PrisaLix.Mobile.Tests.Api;
@@ -36,6 +38,23 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Empty(container.NotificationViews);
                 Assert.Equal(new[] { 1, 0 }, counts);
             }
+        }
+
+        [Fact]
+        public void TheBarHidesWithoutANoticeAndItsCloseButtonClosesTheNotice()
+        {
+            JobHost.RegisterApp();
+            var closed = false;
+            var bar = new NotificationView();
+            Assert.True(bar.Hidden);
+
+            bar.DataContext = new NotificationItem { Title = "Payment due", StaticSubText = "Pay by the 5th.", ShowCloseButton = true, CloseCommand = new MvxAsyncCommand(() => Task.FromResult(closed = true)) };
+            Assert.False(bar.Hidden || bar.DismissButton.Hidden);
+            Assert.True(bar.LinkButton.Hidden);
+            Assert.Equal("Pay by the 5th.", bar.NotificationLabelSubtext.Text);
+            bar.DismissButton.SendActionForControlEvents(UIKit.UIControlEvent.TouchUpInside);
+
+            Assert.True(closed && bar.Hidden);
         }
     }
 }

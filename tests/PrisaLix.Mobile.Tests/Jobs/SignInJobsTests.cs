@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -8,6 +9,7 @@ using Newtonsoft.Json.Linq;
 using PrisaLix.Mobile.Core;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Tests.Api;
+using PrisaLix.Mobile.Tests.iOS;
 using Xunit;
 
 namespace PrisaLix.Mobile.Tests.Jobs
@@ -20,7 +22,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
     public sealed class SignInJobsTests
     {
         private const string MfaRequiredReply = @"{""oktaData"":{""status"":""MfaRequired"",""stateToken"":""state-1"",
-            ""factors"":[{""id"":""xsms-7"",""factorType"":""Sms""},{""id"":""xmail-8"",""factorType"":""Email""}]},""sessionTokenExpiresAt"":300000}";
+            ""factors"":[{""id"":""xsms-7"",""factorType"":""Sms"",""profile"":{""phoneNumber"":""512-555-0147""}},{""id"":""xmail-8"",""factorType"":""Email""}]},""sessionTokenExpiresAt"":300000}";
 
         private const string SuccessReply = @"{""oktaData"":{""status"":""Success"",
             ""authorizeToken"":{""accessToken"":""access-2"",""refreshToken"":""refresh-2"",""expiresIn"":3600,""tokenType"":""Bearer""}},
@@ -58,7 +60,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public async Task TheCodeSentByTextMessageCompletesTheSignIn()
+        public async Task TheCodeAskedForByTextMessageCompletesTheSignIn()
         {
             using (var server = new LocalApiServer(request =>
                 request.Path == "/Login" ? (200, MfaRequiredReply)
@@ -68,14 +70,70 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 var (email, presenter) = await SignInToTheEmailCode();
 
                 await email.UseSmsMfaCommand.ExecuteAsync();
+                await Assert.IsType<SelectSmsMfaViewModel>(presenter.Shown.Last()).GoToCodeEntryAsyncCommand.ExecuteAsync();
                 var sms = Assert.IsType<SmsMfaViewModel>(presenter.Shown.Last());
+                Assert.Equal("512-555-0147", sms.MfaNotice);
                 sms.MfaPassCode = "123456";
                 await sms.VerifyMfaAsyncCommand.ExecuteAsync();
 
-                Assert.Equal(new[] { "/Login", "/MfaVerify", "/UpdateDevice", "/UserProfileApiBaseUrl/GetUserProfile" }, server.Requests.Select(r => r.Path));
-                var verify = JObject.Parse(server.Requests[1].Body);
+                Assert.Equal(new[] { "/Login", "/MfaEnroll", "/MfaVerify", "/UpdateDevice", "/UserProfileApiBaseUrl/GetUserProfile" }, server.Requests.Select(r => r.Path));
+                Assert.Equal("sms-7", (string)JObject.Parse(server.Requests[1].Body)["factorId"]);
+                var verify = JObject.Parse(server.Requests[2].Body);
                 Assert.Equal(("state-1", "sms-7", "123456"), ((string)verify["stateToken"], (string)verify["factorId"], (string)verify["passCode"]));
                 Assert.IsType<RootViewModel>(presenter.Shown.Last());
+            }
+        }
+
+        [Fact]
+        public async Task AWrongCodeIsToldOnTheCodeScreenWhichStays()
+        {
+            using (new LocalApiServer(request => request.Path == "/Login" ? (200, MfaRequiredReply)
+                : (401, @"{""appErrorMessage"":""The verification code is incorrect.""}")))
+            {
+                var (email, presenter) = await SignInToTheEmailCode();
+
+                email.MfaPassCode = "00000x";
+                await email.VerifyMfaAsyncCommand.ExecuteAsync();
+
+                Assert.Equal("The verification code is incorrect.", Assert.Single(email.NotificationItems).StaticSubText);
+                Assert.Same(email, Assert.Single(presenter.Shown));
+            }
+        }
+
+        [Fact]
+        public void AnEmptyFormSendsNothingAndTellsWhyAWrongPasswordShowsTheServersWords()
+        {
+            Environment.SetEnvironmentVariable("PRISALIX_FACE_ID", "off");
+            using (var server = new LocalApiServer(request =>
+                request.Path == "/Login" ? (401, @"{""appErrorMessage"":""The email address or password is incorrect.""}")
+                : request.Path.EndsWith("/POBMessage") ? (200, @"{""bannerMessages"":[{""isEnabledMobileBanner"":true,""messageTitle"":""Holiday hours"",""messageType"":""Info"",""pageType"":""login""}]}")
+                : (200, "{}")))
+            {
+                var screen = AppStartTests.RunApp("tap Skip to login", "tap Login", "type Email ID jane@example.com", "type Password wrong", "tap Login");
+
+                Assert.Contains("Please enter your email address.", screen);
+                Assert.Contains("Please enter your password.", screen);
+                Assert.Contains("switch Remember email ID.: off", screen);
+                Assert.Contains("Holiday hours", screen);
+                Assert.Contains("The email address or password is incorrect.", screen);
+                Assert.DoesNotContain("Login with biometrics", screen);
+                Assert.Single(server.Requests, request => request.Path == "/Login");
+            }
+            Environment.SetEnvironmentVariable("PRISALIX_FACE_ID", null);
+        }
+
+        [Fact]
+        public void BiometricsAcceptedAtSignInSignInAgainOnlyOnTheDevicesMatch()
+        {
+            using (var server = new LocalApiServer(request => request.Path == "/Login" ? (200, MfaRequiredReply) : (200, "{}")))
+            {
+                var screen = AppStartTests.RunApp("tap Skip to login", "tap Yes", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login",
+                    "tap Enable face ID.", "back", "tap Login with biometrics", "tap Cancel", "tap Login with biometrics", "tap Matching face");
+
+                Assert.Contains("alert \"Face ID\"", screen);
+                var logins = server.Requests.Where(request => request.Path == "/Login").ToList();
+                Assert.Equal(2, logins.Count);
+                Assert.Equal("Passw0rd!", (string)JObject.Parse(logins[1].Body)["password"]);
             }
         }
 

@@ -4,27 +4,30 @@ using MvvmCross.Platforms.Ios.Views;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS;
 using PrisaLix.Mobile.iOS.Views;
+using PrisaLix.Mobile.Tests.Api;
 using UIKit;
 using Xunit;
 
 namespace PrisaLix.Mobile.Tests.iOS
 {
     // The app's own start on the device stand-in: UIApplication.Main with the principal class and
-    // delegate that Application.Main names, no touches. It shares the process-wide base-address
-    // variable (an address where nothing listens) and the MvvmCross container, so it runs alone.
+    // delegate that Application.Main names, touched by the lines given. It shares the process-wide
+    // base-address variable and the MvvmCross container, so it runs alone.
     [Collection("ApiBaseAddress")]
     public sealed class AppStartTests
     {
-        [Fact]
-        public void TheStartShowsTheLoginScreenBoundToLoginViewModel()
+        /// <summary>
+        /// Runs the app on the device with the input lines (against the server and data folder
+        /// set up before); returns the screens it printed.
+        /// </summary>
+        internal static string RunApp(params string[] lines)
         {
             var input = Console.In;
             var output = Console.Out;
             var screen = new StringWriter();
-            Environment.SetEnvironmentVariable("PRISALIX_API_BASE_ADDRESS", "http://127.0.0.1:9");
             try
             {
-                Console.SetIn(new StringReader(string.Empty));
+                Console.SetIn(new StringReader(string.Join("\n", lines)));
                 Console.SetOut(screen);
 
                 UIApplication.Main(new string[0], typeof(TimerApplication), typeof(AppDelegate));
@@ -33,10 +36,29 @@ namespace PrisaLix.Mobile.Tests.iOS
             {
                 Console.SetIn(input);
                 Console.SetOut(output);
-                Environment.SetEnvironmentVariable("PRISALIX_API_BASE_ADDRESS", null);
             }
+            return screen.ToString();
+        }
 
-            Assert.Contains("== LoginViewController", screen.ToString());
+        [Fact]
+        public void TheFirstStartShowsTheOnboardingPagesThenLoginAndLaterStartsGoStraightToLoginWhichOffersAnUpdate()
+        {
+            Environment.SetEnvironmentVariable("PRISALIX_FACE_ID", "off");
+            using (new LocalApiServer(request => request.Path.EndsWith("/Security_GetAppVersionInfo")
+                ? (200, @"{""minIosVersion"":""0.0.0"",""maxIosVersion"":""99.0.0""}")
+                : (200, "{}")))
+            {
+                var first = RunApp("tap Next", "tap Skip to login");
+                var later = RunApp();
+
+                Assert.StartsWith("== OnboardingViewController", first);
+                Assert.Contains("label: Payments", first);
+                Assert.Contains("== LoginViewController", first);
+                Assert.StartsWith("== LoginViewController", later);
+                Assert.Contains("alert \"App Update\"", later);
+            }
+            Environment.SetEnvironmentVariable("PRISALIX_FACE_ID", null);
+
             var top = UIApplication.SharedApplication.KeyWindow.RootViewController;
             while (top is UINavigationController navigation)
             {

@@ -4,6 +4,8 @@ using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding;
+using PrisaLix.Mobile.Core.Converters;
 using MvvmCross.Platforms.Ios.Views;
 using UIKit;
 
@@ -126,7 +128,13 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
             // The resend label and button share one command, so either triggers the same resend.
             set.Bind(_sendAnotherCodeLabel)
+               .For(v => v.BindTap())
                .To(vm => vm.SendAnotherMfaCodeAsyncCommand);
+
+            // Where the code went.
+            set.Bind(_mfaNoticeLabel)
+               .To(vm => vm.MfaNotice)
+               .WithConversion(new StringFormatConverter(), Strings.Mfa_VerificationCodeSentMessage);
 
             set.Bind(_sendAnotherCodeButton)
                .To(vm => vm.SendAnotherMfaCodeAsyncCommand);

@@ -68,6 +68,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base
                     Font = Dark.BodyBoldXLargeFont
                 }
             };
+
+            DrawContent();
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Models.Constants;
 using PrisaLix.Mobile.iOS.Style;
+using MvvmCross.Platforms.Ios.Binding;
 
 // ReSharper disable PossibleNullReferenceException
 
@@ -49,6 +50,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             set
             {
+                // With no notification there is nothing to show.
+                Hidden = value == null;
                 if (value == null) return;
                 if (DismissButton != null)
                     DismissButton.HasRoundCorners = false;
@@ -119,6 +122,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
             // Note: View does not display when specifying system image as UIImage
             DismissButton.SetIcon("Close.png");
+            DismissButton.AccessibilityLabel = Themes.Strings.Close;
             DismissButton.SetMinimumEdgeInsets();
             DismissButton.HasShadow = true;
 
@@ -144,6 +148,12 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         protected void CreateBinding()
         {
             BindingSet.Bind(NotificationLabel.Label).To(vm => vm.Title);
+            BindingSet.Bind(NotificationLabelSubtext).For(v => v.Text).To(vm => vm.SubText);
+            // The link shows, titled, when the item has an action; the close button when the item
+            // asks for one.
+            BindingSet.Bind(LinkButton).For(nameof(PaddedButton.Title)).To(vm => vm.ButtonText);
+            BindingSet.Bind(LinkButton).For(v => v.BindVisible()).To(vm => vm.HasAction);
+            BindingSet.Bind(DismissButton).For(v => v.BindVisible()).To(vm => vm.ShowCloseButton);
             // Bound before ViewModel so the type is already stored when the ViewModel setter reads
             // it.
             BindingSet.Bind(this).For(nameof(NotificationType)).To(vm => vm.NotificationType);
@@ -151,6 +161,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             BindingSet.Apply();
 
             NotificationLabelSubtext.BackgroundColor = UIColor.Clear;
+            NotificationLabelSubtext.Editable = false;
 
             LinkButton.BackgroundColor = UIColor.FromRGB(252,227,131);
             // Runs the bound item's ActionCommand; nothing happens when the DataContext is not a
@@ -159,7 +170,13 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             {
                 (DataContext as NotificationItem)?.ActionCommand.Execute();
             };
-            ContentStackView.AddArrangedSubviews(NotificationLabel, LinkButton);
+            // Closes the bar, running the bound item's DismissCommand when it has one.
+            DismissButton.TouchUpInside += (sender, e) =>
+            {
+                (DataContext as NotificationItem)?.DismissCommand?.Execute();
+                Hidden = true;
+            };
+            ContentStackView.AddArrangedSubviews(NotificationLabel, NotificationLabelSubtext, LinkButton);
         }
 
         protected void UpdateColors()

@@ -9,6 +9,7 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 
 using PrisaLix.Mobile.Api.Enums;
+using PrisaLix.Mobile.Api.Exceptions;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Api.Models.Response;
 using Account = PrisaLix.Mobile.Api.Models.Response.Account;
@@ -358,6 +359,11 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
                 await _authenticationMediator.UpdateDeviceAsync(_rememberDevice);
                 await _accountMediator.GetProfileAsync(true);
                 await NavigationService.Navigate<RootViewModel, RootViewModelParameter>(new RootViewModelParameter());
+            }
+            catch (UnauthorizedException ex)
+            {
+                // A refused code is told on this screen, where another can be entered.
+                ShowAPIExceptionNotificationWithUnexpectedErrorFallback(ex);
             }
             catch (Exception ex)
             {

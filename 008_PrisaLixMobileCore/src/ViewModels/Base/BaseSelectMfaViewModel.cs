@@ -1,4 +1,5 @@
 using MvvmCross;
+using System.Linq;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Models.Request;
@@ -61,7 +62,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         /// <summary>
         /// Factor object
         /// </summary>
-        protected Factor Factor { get; }
+        protected Factor Factor { get; private set; }
 
         #endregion
         #region Public properties   
@@ -98,6 +99,26 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
             // Sealed so every MFA screen stores the parameter the same way; derived classes read
             // it through MfaParameter.
             MfaParameter = parameter;
+            // A code by phone goes to the phone's text-message factor.
+            Factor = parameter.Factors?.FirstOrDefault(f => f.FactorType == (FactorType == FactorType.Phone ? FactorType.Sms : FactorType));
+        }
+
+        /// <summary>
+        /// Asks the server to send a code to the factor, in the sign-in the parameter carries; false
+        /// when it could not, and the notification tells why.
+        /// </summary>
+        protected async Task<bool> SendSecurityCodeAsync(Factor factor, FactorType factorType)
+        {
+            try
+            {
+                await _authenticationMediator.MfaResendAsync(new MfaRequest { EmailAddress = MfaParameter.EmailAddress, StateToken = MfaParameter.StateToken, FactorId = factor?.FactorId });
+                return true;
+            }
+            catch (System.Exception ex)
+            {
+                ShowAPIExceptionNotificationWithUnexpectedErrorFallback(ex);
+                return false;
+            }
         }
         #endregion     
     }

@@ -7,7 +7,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
     /// Onboarding card; only Title notifies, so description and screen type are expected to be set
     /// once.
     /// </summary>
-    public class CarouselCardViewModel : BaseNotifyPropertyChanged
+    public class CarouselCardViewModel : BaseNotifyPropertyChanged, Interfaces.ICarouselCardView
     {
         private string description;
 
@@ -27,8 +27,14 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
 
         public string Description
         {
+            get => description;
             set => description = value;
         }
+
+        /// <summary>
+        /// The page's picture; none is shipped, so the screen keeps its own.
+        /// </summary>
+        public string ImagePath { get; set; }
 
         public OnboardingScreenType ScreenType
         {
@@ -37,6 +43,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
 
         public string Title
         {
+            get => title;
             set
             {
                 title = value;
