@@ -1,6 +1,6 @@
-// Stand-in for the iOS SDK (Xamarin.iOS LocalAuthentication), headless: a phone with Face ID
-// enrolled (and so a passcode). The device setting PRISALIX_FACE_ID=off (an environment variable)
-// turns Face ID off: the phone then has Face ID but none enrolled, and no passcode.
+// Stand-in for the iOS SDK (Xamarin.iOS LocalAuthentication), headless: a phone with Face ID but
+// none enrolled, and no passcode, until the device setting PRISALIX_FACE_ID=on (an environment
+// variable) enrolls a face (and so a passcode).
 // EvaluatePolicy shows the system prompt as an alert on the device, "Face ID" with the reason,
 // answered by `tap`: "Matching face" passes, the cancel action fails with UserCancel. Nothing
 // passes without that answer; the reply comes on a worker thread, as on the phone.
@@ -44,7 +44,7 @@ namespace LocalAuthentication
 
         public const string MatchAction = "Matching face";
 
-        static bool FaceIdEnrolled => !string.Equals(Environment.GetEnvironmentVariable("PRISALIX_FACE_ID"), "off", StringComparison.OrdinalIgnoreCase);
+        static bool FaceIdEnrolled => string.Equals(Environment.GetEnvironmentVariable("PRISALIX_FACE_ID"), "on", StringComparison.OrdinalIgnoreCase);
 
         public LABiometryType BiometryType { get; private set; } = LABiometryType.FaceId;
 

@@ -30,7 +30,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
 
         private const string Notice = "Your session is about to end due to inactivity. Tap to stay signed in.";
 
-        private static readonly string[] SignIn = { "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login" };
+        private static readonly string[] SignIn = { "tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login" };
 
         /// <summary>
         /// Runs the app on the device with the lines as its input; returns what the device printed.

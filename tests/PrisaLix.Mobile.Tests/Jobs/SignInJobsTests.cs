@@ -103,7 +103,6 @@ namespace PrisaLix.Mobile.Tests.Jobs
         [Fact]
         public void AnEmptyFormSendsNothingAndTellsWhyAWrongPasswordShowsTheServersWords()
         {
-            Environment.SetEnvironmentVariable("PRISALIX_FACE_ID", "off");
             using (var server = new LocalApiServer(request =>
                 request.Path == "/Login" ? (401, @"{""appErrorMessage"":""The email address or password is incorrect.""}")
                 : request.Path.EndsWith("/POBMessage") ? (200, @"{""bannerMessages"":[{""isEnabledMobileBanner"":true,""messageTitle"":""Holiday hours"",""messageType"":""Info"",""pageType"":""login""}]}")
@@ -119,12 +118,12 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.DoesNotContain("Login with biometrics", screen);
                 Assert.Single(server.Requests, request => request.Path == "/Login");
             }
-            Environment.SetEnvironmentVariable("PRISALIX_FACE_ID", null);
         }
 
         [Fact]
         public void BiometricsAcceptedAtSignInSignInAgainOnlyOnTheDevicesMatch()
         {
+            Environment.SetEnvironmentVariable("PRISALIX_FACE_ID", "on");
             using (var server = new LocalApiServer(request => request.Path == "/Login" ? (200, MfaRequiredReply) : (200, "{}")))
             {
                 var screen = AppStartTests.RunApp("tap Skip to login", "tap Yes", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login",
@@ -135,6 +134,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Equal(2, logins.Count);
                 Assert.Equal("Passw0rd!", (string)JObject.Parse(logins[1].Body)["password"]);
             }
+            Environment.SetEnvironmentVariable("PRISALIX_FACE_ID", null);
         }
 
         [Fact]

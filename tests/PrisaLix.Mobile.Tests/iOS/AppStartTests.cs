@@ -43,7 +43,6 @@ namespace PrisaLix.Mobile.Tests.iOS
         [Fact]
         public void TheFirstStartShowsTheOnboardingPagesThenLoginAndLaterStartsGoStraightToLoginWhichOffersAnUpdate()
         {
-            Environment.SetEnvironmentVariable("PRISALIX_FACE_ID", "off");
             using (new LocalApiServer(request => request.Path.EndsWith("/Security_GetAppVersionInfo")
                 ? (200, @"{""minIosVersion"":""0.0.0"",""maxIosVersion"":""99.0.0""}")
                 : (200, "{}")))
@@ -57,7 +56,6 @@ namespace PrisaLix.Mobile.Tests.iOS
                 Assert.StartsWith("== LoginViewController", later);
                 Assert.Contains("alert \"App Update\"", later);
             }
-            Environment.SetEnvironmentVariable("PRISALIX_FACE_ID", null);
 
             var top = UIApplication.SharedApplication.KeyWindow.RootViewController;
             while (top is UINavigationController navigation)
