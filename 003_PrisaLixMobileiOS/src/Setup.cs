@@ -27,6 +27,11 @@ using System;
 using Serilog;
 using Foundation;
 using Dorrizo;
+using MvvmCross.Plugin.Messenger;
+using MvvmCross.Plugin.PhoneCall;
+using PrisaLix.Mobile.Core.Converters;
+using PrisaLix.Mobile.Core.Messages;
+using PrisaLix.Mobile.iOS.Bindings;
 
 namespace PrisaLix.Mobile.iOS
 {
@@ -41,6 +46,7 @@ namespace PrisaLix.Mobile.iOS
     public sealed class Setup : MvxIosSetup<PrisaLix.Mobile.Core.App>
     {
         DisplayFormatter _displayFormatter;
+        MvxSubscriptionToken _callDialToken;
 
         protected override void InitializeFirstChance()
         {
@@ -103,6 +109,10 @@ namespace PrisaLix.Mobile.iOS
             {
                 _displayFormatter = new DisplayFormatter();
             }
+
+            // A call asked for by a screen is dialled by the phone-call plug-in.
+            _callDialToken = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<CallDialMessage>(
+                message => Mvx.IoCProvider.Resolve<IMvxPhoneCallTask>().MakePhoneCall(null, message.PhoneNumber));
         }
 
         protected override MvxIosViewPresenter CreateIosViewPresenter()
@@ -115,6 +125,8 @@ namespace PrisaLix.Mobile.iOS
             // Registered before the base call, and AddOrOverwrite lets "Currency" replace any
             // earlier entry with that name.
             registry.AddOrOverwrite("Currency", new CurrencyValueConverter());
+            // The dashboard's progress bar takes the remaining share as a whole percentage.
+            registry.AddOrOverwrite("ProgressBarXamarGff", new PercentageToIntegerConverter());
 
             base.FillValueConverters(registry);
         }
@@ -127,6 +139,7 @@ namespace PrisaLix.Mobile.iOS
         protected override void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)
         {
             base.FillTargetFactories(registry);
+            registry.RegisterCustomBindingFactory<UIStackView>(Core.Constants.BindingConstants.Progress, stack => new UIStackViewProgressTargetBinding(stack));
         }
     }
 

@@ -368,6 +368,19 @@ On("GET", "/ActiveLoansApi/{aid}/PayOffQuote", c => c.Account(c.Route("aid"), ou
 On("GET", "/ActiveLoansApi/{aid}/ContractTerms", c => c.Account(c.Route("aid"), out var account)
     ?? Reply.Json(new JObject { ["contractAPR"] = account["apr"] }));
 
+// A one-time token that opens the partner's purchase quote of the account's vehicle.
+On("POST", "/ActiveLoansApi/{aid}/RenewalToken", c =>
+{
+    var failed = c.Account(c.Route("aid"), out var account);
+    if (failed != null)
+    {
+        return failed;
+    }
+    return string.Equals(c.Str("vin"), (string)account["vehicle"]?["vin"], StringComparison.OrdinalIgnoreCase)
+        ? Reply.Json(new JObject { ["token"] = Store.NewToken() })
+        : Reply.Invalid("vin", "The VIN is not the account's vehicle.");
+});
+
 // Acknowledges a password changed elsewhere (no body either way).
 On("GET", "/UserProfileApiBaseUrl/UpdateUserPassword", c =>
 {

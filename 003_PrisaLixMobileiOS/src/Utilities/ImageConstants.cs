@@ -8,8 +8,6 @@ namespace PrisaLix.Mobile.iOS.Utilities
         public const string BlueCaratIcon = "BlueCaratIcon";
         public const string BlueCloseXIcon = "BlueCloseXIcon";
         public const string CaratIcon = "CaratIcon";
-        public const string ChatBadgeIconName = "ChatBadgeIconName";
-        public const string ChatIconName = "ChatIconName";
         public const string CloseXIcon = "CloseXIcon";
         public const string DarkLogoIconName = "DarkLogoIconName";
         public const string TrashIcon = "TrashIcon";

@@ -36,12 +36,6 @@ namespace PrisaLix.Mobile.iOS.Views
         public sealed override void ViewDidLoad()
         {
             base.ViewDidLoad();
-            // Loading here runs once per view instance. The ViewWillAppear and ViewDidAppear flags
-            // reload on every appearance instead.
-            if (this.LoadWebViewContentOnCreateView)
-            {
-                LoadWebViewContent();
-            }
         }
 
         protected override void CreateView()
@@ -62,6 +56,13 @@ namespace PrisaLix.Mobile.iOS.Views
             // brings the web view forward.
             _webViewNavigationBar = new WebViewNavigationBar(WebView);
             View.Add(_webViewNavigationBar);
+
+            // Loading here runs once per view instance, once the web view exists. The
+            // ViewWillAppear and ViewDidAppear flags reload on every appearance instead.
+            if (this.LoadWebViewContentOnCreateView)
+            {
+                LoadWebViewContent();
+            }
         }
 
         private void LoadWebViewContent(bool isCookieClearingEnabled)

@@ -2,14 +2,17 @@ using Cirrious.FluentLayouts.Touch;
 using CoreAnimation;
 using CoreGraphics;
 using Foundation;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Constants;
 using PrisaLix.Mobile.iOS.Controls;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Base;
+using PrisaLix.Mobile.iOS.Views.Cells;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding.Views;
 using MvvmCross.Platforms.Ios.Presenters.Attributes;
 using UIKit;
 
@@ -28,6 +31,9 @@ namespace PrisaLix.Mobile.iOS.Views
     {
         private const float _heightOfPageControl = 24.0f;
         private DashboardAccountLinkCollectionView _accountLinks;
+        private UICollectionView _cardLinks;
+        private MvxCollectionViewSource _cardLinksSource;
+        private PaddedLabel _dueOrScheduledDateLabel;
         private StackView _accountLinksContainer;
         private NotificationView _accountNotificationView;
         private UIView _belowCarouselBgView;
@@ -139,6 +145,14 @@ namespace PrisaLix.Mobile.iOS.Views
                 BackgroundColor = Theme.Current.Style(Style.Base).BackgroundColor
             };
 
+            _dueOrScheduledDateLabel = new PaddedLabel(Style.PaymentsRemainingLabel);
+
+            // The links of the selected card, one item each.
+            _cardLinks = new UICollectionView(CGRect.Empty, new UICollectionViewFlowLayout());
+            _cardLinks.RegisterClassForCell(typeof(AccountLinkCollectionViewCell), nameof(AccountLinkCollectionViewCell));
+            _cardLinksSource = new MvxCollectionViewSource(_cardLinks, new NSString(nameof(AccountLinkCollectionViewCell)));
+            _cardLinks.Source = _cardLinksSource;
+
             _accountLinksContainer = new StackView
             {
                 Axis = UILayoutConstraintAxis.Vertical,
@@ -146,6 +160,7 @@ namespace PrisaLix.Mobile.iOS.Views
                 Alignment = UIStackViewAlignment.Fill,
                 Subviews = new UIView[] {
                     _accountLinks,
+                    _dueOrScheduledDateLabel,
                     _pageControl,
                     _accountNotificationView,
                     _topHalfBgView,
@@ -163,6 +178,7 @@ namespace PrisaLix.Mobile.iOS.Views
             _zalvaVexCtaView = new ZalvaVexCtaView();
             _dashboardLayout.AddToLayout(_zalvaVexCtaView);
             _dashboardLayout.AddToLayout(_accountLinksContainer);
+            _dashboardLayout.AddToLayout(_cardLinks);
 
             _dashboardLayout.AddToLayout(_provideFeedbackButton);
 
@@ -230,6 +246,9 @@ namespace PrisaLix.Mobile.iOS.Views
                 // Fix of cards shifting to the right.
                 _accountLinks.WithRelativeWidth(_accountLinksContainer, 1f),
 
+                _dueOrScheduledDateLabel.WithRelativeWidth(_accountLinksContainer, 1f),
+                _cardLinks.WithRelativeWidth(_dashboardLayout, 1f),
+
                 _accountNotificationView.WithRelativeWidth(_accountLinksContainer, 1f),
                 _accountNotificationView.WithRelativeHeight(_accountLinksContainer, 0.25f),
 
@@ -271,7 +290,10 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_zalvaVexCtaView.RewardsCtaDescription).For(v => v.Text).To(vm => vm.ZalvaVexCta.TitleText);
             set.Bind(_zalvaVexCtaView.RewardsCtaImage).For(v => v.Image).To(vm => vm.SelectedItem.Icon);
 
-            set.Bind(_accountLinks).For(v => v.DateText).To(vm => vm.SelectedItem.DueOrScheduledDateText);
+            set.Bind(_dueOrScheduledDateLabel).For(v => v.Text).To(vm => vm.SelectedItem.DueOrScheduledDateText);
+            set.Bind(_cardLinksSource).For(v => v.ItemsSource).To(vm => vm.SelectedItem.AccountLinks);
+            set.Bind(_cardLinksSource).For(v => v.SelectionChangedCommand).To(vm => vm.AccountLinkSelected);
+            set.Bind(_cardLinks).For(v => v.Visible()).To(vm => vm.SelectedItem.IsAccountLinksVisible);
             set.Bind(_zalvaVexCtaView).For(v => v.Visible).To(vm => vm.ZalvaVexCta.Visible);
 
             set.Bind(_groundedRemainingPayment).For(v => v.Text).To(vm => vm.SelectedItem.RemainingBalance);
@@ -288,15 +310,15 @@ namespace PrisaLix.Mobile.iOS.Views
                 .To(vm => vm.RequestPayoffCommand);
             set.Bind(_paymentButtonContainer.RequestPayoffButton)
                 .For(v => v.Visible)
-                .To(vm => vm.SelectedItem.Account.ShowPayoff);
+                .To(vm => vm.ShowPayoffButton);
             set.Bind(_groundedRemainingPayment)
                 .For(v => v.NSAttributedText)
                 .To(vm => vm.SelectedItem.RemainingBalance)
                 .WithConversion("AnnotatedTextValueToString");
 
-            // The progress bar stack is filled from the view model's bar list through the named
+            // The progress bar stack is filled from the remaining share through the named
             // converter.
-            set.Bind(_progressBarContainer).To(vm => vm.SelectedItem.Account.RemainingPaymentsPercentage).WithConversion("ProgressBarXamarGff");
+            set.Bind(_progressBarContainer).For(BindingConstants.Progress).To(vm => vm.SelectedItem.Account.RemainingPaymentsPercentage).WithConversion("ProgressBarXamarGff");
 
             set.Apply();
             // Assigned after Apply so the collection view uses the source the bindings set up.

@@ -75,6 +75,15 @@ namespace PrisaLix.Mobile.Api.Constants
 
         #endregion Mime Types & Encodings
 
+        #region Vehicle
+
+        /// <summary>
+        /// The public recall look-up of a vehicle; {0} is its VIN.
+        /// </summary>
+        public const string RECALL_LOOKUP_URL = "https://www.nhtsa.gov/recalls?vin={0}";
+
+        #endregion Vehicle
+
         #region HTTP Request Headers
 
         public const string CLIENT_ID = "YOUR_CLIENT_ID";

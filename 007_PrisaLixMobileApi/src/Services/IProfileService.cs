@@ -19,6 +19,7 @@ namespace PrisaLix.Mobile.Api.Services
         Task EditWalletAsync(EditWallet wallet, CancellationToken cancellationToken);
         Task<PayoffQuote> GetPayoffQuoteAsync(string aid, CancellationToken cancellationToken);
         Task<ContractTerms> GetContractTermsAsync(string aid, CancellationToken cancellationToken);
+        Task<OneTimeTokenResponse> GetRenewalTokenAsync(OneTimeTokenRequest request, CancellationToken cancellationToken);
         Task<UserProfileResponse> GetUserProfileAsync(CancellationToken cancelationToken);
         Task UpdateUserPasswordAsync(CancellationToken cancelationToken);
         Task UpdateContactInfoAsync(UpdateContactInfoRequest request, CancellationToken cancelationToken);

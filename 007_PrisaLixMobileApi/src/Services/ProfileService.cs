@@ -151,6 +151,24 @@ namespace PrisaLix.Mobile.Api.Services
             throw await HandleErrorResponse(response);
         }
 
+        public async Task<OneTimeTokenResponse> GetRenewalTokenAsync(OneTimeTokenRequest request, CancellationToken cancellationToken)
+        {
+            var requestContent = JsonContentHelper.GetContent(request);
+            var requestUrl = $"{await MessagingCenter.ConfigurationDataService.GetActiveLoansApiAsync()}/{request.AccountNumber}/RenewalToken";
+
+            var response = await RetryPollyPolicy.HandleAsync(async () =>
+            {
+                return await HttpClient.PostAsync(requestUrl, requestContent, cancellationToken);
+            });
+
+            if (response.IsSuccessStatusCode)
+            {
+                return await DeserializeResponse<OneTimeTokenResponse>(response);
+            }
+
+            throw await HandleErrorResponse(response);
+        }
+
         public async Task<UserProfileResponse> GetUserProfileAsync(CancellationToken cancelationToken)
         {
             var requestUrl = $"{await MessagingCenter.ConfigurationDataService.GetUserProfileApiBaseUrlAsync()}/GetUserProfile";

@@ -368,10 +368,9 @@ namespace PrisaLix.Mobile.Core.Mediators
             await _profileService.UnlinkAccountAsync(new AccountUnlinkRequest(accountNumber), CancellationToken.None);
         }
 
-        public Task<OneTimeTokenResponse> GetRenewalTokenAsync(OneTimeTokenRequest request)
+        public async Task<OneTimeTokenResponse> GetRenewalTokenAsync(OneTimeTokenRequest request)
         {
-            // No endpoint hands out a purchase-quote token.
-            throw new NotSupportedException(nameof(GetRenewalTokenAsync));
+            return await _profileService.GetRenewalTokenAsync(request, CancellationToken.None);
         }
 
         public bool HasValidUsernameAndPassword(IDataStore dataStore, object viewModel, out string emailId, out string password)

@@ -60,6 +60,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _accountLinksProvider = accountLinksProvider;
             _refundMediator = refundMediator;
             _autoLinkService = autoLinkService;
+            AccountLinkSelected = new MvxAsyncCommand<AccountLinkViewModel>(OnAccountLinkSelected);
             ButtonTapHapticCommand = new MvxCommand(ButtonTapHapticFeedback);
             CarouselSwipeHapticCommand = new MvxCommand(CarouselSwipeHapticFeedback);
         }

@@ -30,16 +30,19 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public string DealerName
         {
+            get => _dealerName;
             set => SetValue(ref _dealerName, value, false);
         }
 
         public string DealerAddress
         {
+            get => _dealerAddress;
             set => SetValue(ref _dealerAddress, value, false);
         }
 
         public string DealerPhoneNumber
         {
+            get => _dealerPhoneNumber;
             set => SetValue(ref _dealerPhoneNumber, value, false);
         }
 
@@ -60,6 +63,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _deviceHelper = deviceHelper;
             GoToPhoneCommand = new MvxCommand(GoToPhone);
+            GoToAddressCommand = new MvxAsyncCommand(GoToAddress);
             CheckRecallInformationCommand = new MvxAsyncCommand(CheckRecallInformation);
             ScheduleServiceCommand = new MvxAsyncCommand(ScheduleService);
         }
@@ -88,6 +92,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
             Analytics.TrackEvent(AnalyticsGroups.DealerInfo,
                                   new System.Collections.Generic.Dictionary<string, string> { { AnalyticsProperties.CheckRecallInformation, AnalyticsProperties.DealerCheckRecall } });
 
+            // The recall notice comes first; the recall page opens when the customer asks for it
+            // there.
+            if (!await NavigationService.Navigate<RecallInformationViewModel, Account, bool>(_account))
+            {
+                return;
+            }
+
             // UriKind.Absolute makes a relative or malformed configured value throw here, before
             // any browser is opened.
             var uri = new Uri(_account.Vehicle.RecallUrl, UriKind.Absolute);
@@ -99,6 +110,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             await Xamarin.Essentials.Browser.OpenAsync(_account.ScheduleServiceUrl, Xamarin.Essentials.BrowserLaunchMode.SystemPreferred);
         }
+
+        /// <summary>
+        /// Opens the dealer's address in the maps app.
+        /// </summary>
+        private Task GoToAddress() => Xamarin.Essentials.Launcher.OpenAsync($"http://maps.apple.com/?address={Uri.EscapeDataString(_dealerAddress)}");
 
         private void GoToPhone()
         {

@@ -16,6 +16,7 @@ using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Stores;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
@@ -153,6 +154,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 if (SetProperty(ref _selectedDropdownItem, value))
                 {
+                    // The loan picked here is the one the dashboard shows next.
+                    ViewModelStore.GlobalSelectedAccountNumber = value.Data.AccountNumber;
                     // Notifications run before the list is rebuilt, so they use the Account held
                     // by the newly chosen item.
                     ShowAccountNotifications();

@@ -19,8 +19,8 @@ using MvvmCross.Commands;
 namespace PrisaLix.Mobile.Core.ViewModels
 {
     /// <summary>
-    /// Shows a payoff quote for one account. SelectedAccount, PayoffQuote and ThingsToKnow are
-    /// write-only, so views read the derived strings rather than the raw objects.
+    /// Shows a payoff quote for one account. SelectedAccount and PayoffQuote are write-only, so
+    /// views read the derived strings and the things to know rather than the raw objects.
     /// </summary>
     public sealed class PayoffQuoteViewModel : BaseViewModel<Account>
     {
@@ -81,6 +81,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public ProcessList ThingsToKnow
         {
+            get => _thingsToKnow;
             set => _thingsToKnow = value;
         }
 
@@ -95,13 +96,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public override sealed void SendAnalytics()
         {
-            AnalyticsService.TrackEvent(GetType().Name, _selectedAccount.BranchNumber, $"{_payoffQuote?.LienCode}");
+            AnalyticsService.TrackEvent(GetType().Name, $"{_selectedAccount.BranchNumber}", $"{_payoffQuote?.LienCode}");
         }
 
         public override sealed void Prepare(Account selectedAccount)
         {
             SelectedAccount = selectedAccount;
             PayoffQuote = selectedAccount.PayoffQuote;
+            LienCodeNotification(_payoffQuote?.LienCode);
         }
 
         #endregion
@@ -159,10 +161,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Rebuilds ThingsToKnow for the lien code. Codes not listed keep only the two base items
-        /// from the first call.
+        /// Rebuilds ThingsToKnow for the lien code. Codes not listed (or none) keep only the two
+        /// base items from the first call.
         /// </summary>
-        private void LienCodeNotification(LienCodes lienCode)
+        private void LienCodeNotification(LienCodes? lienCode)
         {
             SetupThingsToKnow();
 

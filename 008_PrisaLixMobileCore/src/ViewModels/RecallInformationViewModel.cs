@@ -60,6 +60,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #region Public Methods
 
         /// <summary>
+        /// The recall page is asked for, or the notice is left, by closing with true or false.
+        /// </summary>
+        public RecallInformationViewModel()
+        {
+            ShowRecallsInWebViewCommand = new MvxAsyncCommand(() => NavigationService.Close(this, true));
+            ExitRecallInformationCommand = new MvxAsyncCommand(() => NavigationService.Close(this, false));
+        }
+
+        /// <summary>
         /// Only stores the account; a null parameter leaves the screen with no account.
         /// </summary>
         public sealed override void Prepare(Account parameter) => _selectedAccount = parameter;

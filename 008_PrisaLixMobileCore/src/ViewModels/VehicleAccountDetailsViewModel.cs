@@ -43,6 +43,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public Account SelectedAccount
         {
+            get => _selectedAccount;
             set => _selectedAccount = value;
         }
 
@@ -99,11 +100,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public IMvxAsyncCommand RequestPayoffCommand
             => _requestPayoffCommand ?? (_requestPayoffCommand = new MvxAsyncCommand(async () =>
                 {
-                    // The returned quote is never read; the call only has to finish before
-                    // navigating, and an exception from it leaves the user on this screen.
-                    var quote = await _accountMediator.GetPayoffQuoteAsync(_selectedAccount.AccountNumber.ToString());
-                     // The payoff screen is given the same account with IsLinkedAccount false.
-                     NavigationService.Navigate<PayoffQuoteViewModel, Account>(_selectedAccount);
+                    // The payoff screen shows the quote the server returns; an exception from the
+                    // call leaves the user on this screen.
+                    _selectedAccount.PayoffQuote = await _accountMediator.GetPayoffQuoteAsync(_selectedAccount.AccountNumber.ToString());
+                     await NavigationService.Navigate<PayoffQuoteViewModel, Account>(_selectedAccount);
                 }, () => !IsProgressBarVisible));
 
         public IMvxCommand ShowUnlinkAlertCommand

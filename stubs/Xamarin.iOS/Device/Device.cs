@@ -10,6 +10,9 @@
 //                        (the field is touched, the text replaces its text key by key, then
 //                        editing ends); a date picker takes a date, yyyy-MM-dd, and turns to it
 //   return <field>       presses the keyboard's return key in that field
+//   swipe left|right     drags the visible sideways-scrolling collection or scroll view one page
+//                        of its width (left shows what lies to the right), reported to its
+//                        delegate as iOS does
 //   back                 pops the top navigation controller, or dismisses the top modal
 //   wait <seconds>       moves the device's clock on as if that time had passed: the timers
 //                        (NSTimer) and delayed work due in the span fire, in order
@@ -699,8 +702,11 @@ namespace UIKit
                         Foreground(null);
                     }
                     break;
+                case "swipe":
+                    Swipe(rest);
+                    break;
                 default:
-                    Announce("? unknown action: " + line + " (tap <text>, type <field> <text>, return <field>, back, wait <seconds>, background, foreground)");
+                    Announce("? unknown action: " + line + " (tap <text>, type <field> <text>, return <field>, swipe left|right, back, wait <seconds>, background, foreground)");
                     break;
             }
         }
@@ -877,6 +883,35 @@ namespace UIKit
             {
                 Announce("? no text field named \"" + name + "\"");
             }
+        }
+
+        static void Swipe(string direction)
+        {
+            var pages = direction == "left" ? 1 : direction == "right" ? -1 : 0;
+            var top = TopController();
+            var scrollView = pages == 0 || top == null || TopPresented() is UIAlertController ? null : Sideways(top.View);
+            if (scrollView == null)
+            {
+                Announce(pages == 0 ? "? swipe left or swipe right" : "? nothing on screen scrolls sideways");
+                return;
+            }
+            scrollView.Swipe(pages);
+        }
+
+        /// <summary>
+        /// The first visible view, in order, that scrolls sideways.
+        /// </summary>
+        static UIScrollView Sideways(UIView view)
+        {
+            if (!Shown(view))
+            {
+                return null;
+            }
+            if (view is UICollectionView collection ? collection.ScrollsSideways : view is UIScrollView scroll && !(view is UITableView) && scroll.ContentSize.Width > scroll.Bounds.Width)
+            {
+                return (UIScrollView)view;
+            }
+            return view.Subviews.Select(Sideways).FirstOrDefault(found => found != null);
         }
 
         static void Back()

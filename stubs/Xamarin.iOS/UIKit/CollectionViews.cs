@@ -1,6 +1,7 @@
 // Stand-in for the iOS SDK (Xamarin.iOS UIKit), headless: collection views, their cells, sources
 // and layouts. Like a table, a collection view asks its source for sections, items and cells
-// when it is laid out after a reload; a touched item is selected through the source.
+// when it is laid out after a reload; a touched item is selected through the source. One that
+// scrolls sideways takes the width its constraints give it when it has none.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -318,7 +319,11 @@ namespace UIKit
         public virtual new IUICollectionViewDelegate Delegate
         {
             get => _delegate;
-            set => _delegate = value;
+            set
+            {
+                _delegate = value;
+                base.Delegate = value;
+            }
         }
 
         public override NSObject WeakDelegate
@@ -332,6 +337,10 @@ namespace UIKit
         }
 
         internal override UIScrollViewDelegate ScrollDelegate => _delegate as UIScrollViewDelegate ?? base.ScrollDelegate;
+
+        internal override CGPoint TargetOffset(CGPoint proposed, CGPoint velocity) => _layout?.TargetContentOffset(proposed, velocity) ?? proposed;
+
+        internal bool ScrollsSideways => (_layout as UICollectionViewFlowLayout)?.ScrollDirection == UICollectionViewScrollDirection.Horizontal;
 
         UICollectionViewDelegate ItemDelegate => _delegate as UICollectionViewDelegate;
 
@@ -524,6 +533,10 @@ namespace UIKit
             if (CellForItem(indexPath) is UICollectionViewCell cell)
             {
                 cell.Selected = true;
+                if (scrollPosition != UICollectionViewScrollPosition.None)
+                {
+                    ScrollToItem(indexPath, scrollPosition, animated);
+                }
             }
         }
 
@@ -541,6 +554,10 @@ namespace UIKit
 
         public override void LayoutIfNeeded()
         {
+            if (ScrollsSideways && Frame.Width == 0 && NSLayoutConstraint.WidthOf(this) is nfloat width)
+            {
+                Frame = new CGRect(Frame.X, Frame.Y, width, Frame.Height);
+            }
             Load();
             base.LayoutIfNeeded();
         }
@@ -558,13 +575,18 @@ namespace UIKit
         /// </summary>
         internal void Load()
         {
-            if (LayoutInvalid && _layout != null)
+            var prepared = LayoutInvalid && _layout != null;
+            if (prepared)
             {
                 LayoutInvalid = false;
                 _layout.PrepareLayout();
             }
             if (!_dirty)
             {
+                if (prepared)
+                {
+                    SizeContent();
+                }
                 return;
             }
             _dirty = false;
@@ -603,12 +625,21 @@ namespace UIKit
                     list.Add(cell);
                 }
             }
+            SizeContent();
+        }
+
+        /// <summary>
+        /// The items one after another along the scroll direction (sideways, between the section
+        /// insets).
+        /// </summary>
+        void SizeContent()
+        {
             var flow = _layout as UICollectionViewFlowLayout;
             var items = _sections.Sum(s => s.Count);
             if (flow != null)
             {
                 ContentSize = flow.ScrollDirection == UICollectionViewScrollDirection.Horizontal
-                    ? new CGSize((double)((flow.ItemSize.Width + flow.MinimumLineSpacing) * items), (double)Bounds.Height)
+                    ? new CGSize((double)((flow.ItemSize.Width + flow.MinimumLineSpacing) * items + flow.SectionInset.Left + flow.SectionInset.Right), (double)Bounds.Height)
                     : new CGSize((double)Bounds.Width, (double)((flow.ItemSize.Height + flow.MinimumLineSpacing) * items));
             }
         }

@@ -1,5 +1,6 @@
 // Stand-in for the iOS SDK (Xamarin.iOS UIKit), headless: scroll views and stack views. A
-// scroll view keeps its offset and tells its delegate when it moves; nothing is measured.
+// scroll view keeps its offset and tells its delegate when it moves (a swipe drags it a page);
+// nothing is measured.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -182,11 +183,47 @@ namespace UIKit
         void OnScrolled()
         {
             ScrollDelegate?.Scrolled(this);
+            Tell("scrollViewDidScroll:");
+            Scrolled?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// An object that is no UIScrollViewDelegate hears the callbacks it exports.
+        /// </summary>
+        void Tell(string selector)
+        {
             if (ScrollDelegate == null && Delegate is NSObject target)
             {
-                new ObjCRuntime.Selector("scrollViewDidScroll:").Send(target, this);
+                new ObjCRuntime.Selector(selector).Send(target, this);
             }
-            Scrolled?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Where a drag that would end at the proposed offset comes to rest.
+        /// </summary>
+        internal virtual CGPoint TargetOffset(CGPoint proposed, CGPoint velocity) => proposed;
+
+        /// <summary>
+        /// A finger swiping across the scroll view (the device's `swipe`): a drag of one page of
+        /// its width (pages &gt; 0 to the content's right), which then decelerates to where it comes
+        /// to rest, within the content, reported to the delegate as iOS does.
+        /// </summary>
+        internal void Swipe(int pages)
+        {
+            ScrollDelegate?.DraggingStarted(this);
+            Tell("scrollViewWillBeginDragging:");
+            DraggingStarted?.Invoke(this, EventArgs.Empty);
+            var velocity = new CGPoint(pages, 0);
+            var target = TargetOffset(new CGPoint((double)(ContentOffset.X + Bounds.Width * pages), (double)ContentOffset.Y), velocity);
+            var farthest = Math.Max(0, (double)(ContentSize.Width - Bounds.Width));
+            target = new CGPoint(Math.Min(Math.Max(0, (double)target.X), farthest), (double)target.Y);
+            ScrollDelegate?.WillEndDragging(this, velocity, ref target);
+            ScrollDelegate?.DraggingEnded(this, true);
+            DraggingEnded?.Invoke(this, new DraggingEventArgs(true));
+            ContentOffset = target;
+            ScrollDelegate?.DecelerationEnded(this);
+            Tell("scrollViewDidEndDecelerating:");
+            DecelerationEnded?.Invoke(this, EventArgs.Empty);
         }
     }
 

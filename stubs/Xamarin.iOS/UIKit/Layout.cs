@@ -1,5 +1,6 @@
 // Stand-in for the iOS SDK (Xamarin.iOS UIKit), headless: Auto Layout constraints and anchors.
-// Constraints are kept (active or not, on the view that holds them); nothing solves them.
+// Constraints are kept (active or not, on the view that holds them); nothing solves them but the
+// width of a view that an equal-width constraint ties to another view's width (WidthOf).
 using System;
 using System.Linq;
 using Foundation;
@@ -154,6 +155,31 @@ namespace UIKit
                     Owner?.RemoveConstraint(this);
                 }
             }
+        }
+
+        /// <summary>
+        /// The width the view's active constraints give it: a constant, or another view's width
+        /// (its frame's, else its own constraints') times the multiplier plus the constant.
+        /// </summary>
+        internal static nfloat? WidthOf(UIView view, int depth = 0)
+        {
+            for (var holder = view; holder != null && depth < 20; holder = holder.Superview)
+            {
+                foreach (var constraint in holder.Constraints.Where(c => c.FirstItem == view && c.FirstAttribute == NSLayoutAttribute.Width && c.Relation == NSLayoutRelation.Equal))
+                {
+                    if (constraint.SecondItem == null)
+                    {
+                        return constraint.Constant;
+                    }
+                    var other = ViewOf(constraint.SecondItem);
+                    if (other != null && constraint.SecondAttribute == NSLayoutAttribute.Width
+                        && (other.Frame.Width > 0 ? other.Frame.Width : WidthOf(other, depth + 1)) is nfloat width)
+                    {
+                        return width * constraint.Multiplier + constraint.Constant;
+                    }
+                }
+            }
+            return null;
         }
 
         static UIView ViewOf(NSObject item)

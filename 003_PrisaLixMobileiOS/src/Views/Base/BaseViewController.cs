@@ -45,10 +45,10 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         /// The plain and badged chat buttons both route to ChatButtonTapped, so swapping one for
         /// the other does not change the tap handling.
         /// </summary>
-        protected readonly UIBarButtonItem ChatButton = new UIBarButtonItem(UIImage.FromBundle(ImageConstants.ChatIconName),
+        protected readonly UIBarButtonItem ChatButton = new UIBarButtonItem(UIImage.FromBundle(Themes.ImageFileNames.ChatIcon),
             UIBarButtonItemStyle.Plain, ChatButtonTapped);
 
-        protected readonly UIBarButtonItem ChatWithBadgeButton = new UIBarButtonItem(UIImage.FromBundle(ImageConstants.ChatBadgeIconName),
+        protected readonly UIBarButtonItem ChatWithBadgeButton = new UIBarButtonItem(UIImage.FromBundle(Themes.ImageFileNames.ChatBadgeIcon),
             UIBarButtonItemStyle.Plain, ChatButtonTapped);
 
         protected readonly UIBarButtonItem CloseNavButton = new UIBarButtonItem(UIImage.FromBundle(ImageConstants.CloseXIcon),

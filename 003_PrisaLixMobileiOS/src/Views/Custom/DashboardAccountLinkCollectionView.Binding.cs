@@ -6,8 +6,8 @@ using UIKit;
 namespace PrisaLix.Mobile.iOS.Views.Custom
 {
     /// <summary>
-    /// What the dashboard binds on the carousel: the cards, the selected index, the vehicle image
-    /// behind the cards and the date text.
+    /// What the dashboard binds on the carousel: the cards, the selected index and the vehicle
+    /// image behind the cards.
     /// </summary>
     public sealed partial class DashboardAccountLinkCollectionView
     {
@@ -66,8 +66,6 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                 }
             }
         }
-
-        public string DateText { get; set; }
 
         public void SelectItem(int index, bool animated)
         {

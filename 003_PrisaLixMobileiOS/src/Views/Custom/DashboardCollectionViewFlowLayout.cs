@@ -1,3 +1,4 @@
+using System;
 using CoreGraphics;
 using UIKit;
 
@@ -5,7 +6,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 {
     /// <summary>
     /// The dashboard carousel's layout: one row scrolling sideways, each card 86.67% of the
-    /// carousel's width and its full height.
+    /// carousel's width and its full height, centred between equal insets; a drag comes to rest
+    /// on a card.
     /// </summary>
     public sealed class DashboardCollectionViewFlowLayout : UICollectionViewFlowLayout
     {
@@ -19,6 +21,19 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             base.PrepareLayout();
 
             ItemSize = new CGSize(CollectionView.Bounds.Width * 0.8667f, CollectionView.Bounds.Height);
+            var inset = (CollectionView.Bounds.Width - ItemSize.Width) / 2;
+            SectionInset = new UIEdgeInsets(0, inset, 0, inset);
+        }
+
+        /// <summary>
+        /// The card nearest to where the drag would end; e.g. 390 points on 338-point cards rests
+        /// on the second card, at 338.
+        /// </summary>
+        public override CGPoint TargetContentOffset(CGPoint proposedContentOffset, CGPoint scrollingVelocity)
+        {
+            var cardWidth = ItemSize.Width + MinimumLineSpacing;
+            var card = cardWidth > 0 ? Math.Round((double)(proposedContentOffset.X / cardWidth)) : 0;
+            return new CGPoint(card * (double)cardWidth, (double)proposedContentOffset.Y);
         }
     }
 }

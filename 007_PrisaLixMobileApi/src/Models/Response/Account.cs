@@ -148,8 +148,11 @@ namespace PrisaLix.Mobile.Api.Models.Response
 
         #region isPlanSO check
         
-        [JsonIgnore]
-        public string ScheduleServiceUrl { get; }
+        /// <summary>
+        /// The dealer's service scheduling page, as the server sends it.
+        /// </summary>
+        [JsonProperty("scheduleServiceUrl")]
+        public string ScheduleServiceUrl { get; set; }
 
         #endregion
         

@@ -1,3 +1,4 @@
+using PrisaLix.Mobile.Api.Constants;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Helpers;
 using Newtonsoft.Json;
@@ -10,20 +11,20 @@ namespace PrisaLix.Mobile.Api.Models.Response
     public sealed class Vehicle
     {
         /// <summary>
-        /// Gets the display title.
+        /// Gets the display title: year, make and model, e.g. "2022 Risen Tarn LT".
         /// </summary>
         /// <value>The display title.</value>
         [JsonIgnore]
-        public string DisplayTitle { get; private set; }
+        public string DisplayTitle => $"{VehicleYear} {VehicleMake} {VehicleModel}";
 
         /// <summary>
-        /// Gets the display title short.
+        /// Gets the display title short: year and model, e.g. "2022 Tarn LT".
         /// </summary>
         /// <value>
         /// The display title short.
         /// </value>
         [JsonIgnore]
-        public string DisplayTitleShort { get; private set; }
+        public string DisplayTitleShort => $"{VehicleYear} {VehicleModel}";
 
         /// <summary>
         /// Sets the brand logo.
@@ -61,11 +62,11 @@ namespace PrisaLix.Mobile.Api.Models.Response
         public string Picture { get; set; }
 
         /// <summary>
-        /// Gets the recall URL.
+        /// Gets the recall URL: the public recall look-up of the vehicle's VIN.
         /// </summary>
         /// <value>The recall URL.</value>
         [JsonIgnore]
-        public string RecallUrl { get; private set; }
+        public string RecallUrl => string.Format(ApiConstants.RECALL_LOOKUP_URL, Vin);
 
         /// <summary>
         /// Sets the vehicle make.

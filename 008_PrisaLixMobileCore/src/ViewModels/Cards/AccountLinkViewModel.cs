@@ -23,6 +23,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
         public AccountLinkType LinkType { get => linkType; private set => linkType = value; }
         public string AccessibilityId { set => _accessibilityId = value; }
         public string Title {
+            get => _title;
             set
             {
                 _title = value;

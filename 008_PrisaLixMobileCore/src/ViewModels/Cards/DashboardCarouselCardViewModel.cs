@@ -176,6 +176,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
 
         public ObservableCollection<AccountLinkViewModel> AccountLinks
         {
+            get => _accountLinks;
             set => SetProperty(ref _accountLinks, value);
         }
 
