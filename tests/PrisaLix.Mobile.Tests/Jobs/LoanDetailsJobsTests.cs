@@ -89,7 +89,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
                     .Split("== ").Where(s => s.StartsWith("DashboardTabViewController")).ToList();
 
                 Assert.Contains("item: 2022 Risen Tarn LT | VIN1001", screens[0]);
-                Assert.Contains("item: 2021 Risen Corvale | VIN1002", screens[0]);
+                Assert.Contains("item: 2021 Risen Corvale | VIN1002 | Remaining balance | $9,875.20", screens[0]);
                 Assert.Contains("27 payments remaining: $9,875.20", screens[screens.Count - 2]);
                 Assert.Contains("37 payments remaining: $18,420.55", screens[screens.Count - 1]);
             }
