@@ -18,8 +18,8 @@ using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
-using PrisaLix.Mobile.iOS;
 using PrisaLix.Mobile.Tests.Api;
+using PrisaLix.Mobile.Tests.iOS;
 using UIKit;
 using Xunit;
 using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.JobHost.NavigationRecorder;
@@ -55,28 +55,6 @@ namespace PrisaLix.Mobile.Tests.Jobs
             ioc.RegisterSingleton<IAccountLinksProvider>(new AccountLinksProvider(PlatformFake.Of<ICultureResourceProvider>()));
         }
 
-        /// <summary>
-        /// Runs the app on the device stand-in with these input lines; returns what it printed.
-        /// </summary>
-        private static string RunDevice(params string[] lines)
-        {
-            var input = Console.In;
-            var output = Console.Out;
-            var screen = new StringWriter();
-            try
-            {
-                Console.SetIn(new StringReader(string.Join(Environment.NewLine, lines)));
-                Console.SetOut(screen);
-                UIApplication.Main(new string[0], typeof(TimerApplication), typeof(AppDelegate));
-            }
-            finally
-            {
-                Console.SetIn(input);
-                Console.SetOut(output);
-            }
-            return screen.ToString();
-        }
-
         [Fact]
         public void SwipingTheCardsShowsTheSecondLoanAndBack()
         {
@@ -85,7 +63,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 : request.Path.EndsWith("/GetUserProfile") ? (200, ProfileReply)
                 : (404, "{}")))
             {
-                var screens = RunDevice("type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK", "swipe left", "swipe right")
+                var screens = AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK", "swipe left", "swipe right")
                     .Split("== ").Where(s => s.StartsWith("DashboardTabViewController")).ToList();
 
                 Assert.Contains("item: 2022 Risen Tarn LT | VIN1001", screens[0]);
