@@ -1,17 +1,23 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using Cirrious.FluentLayouts.Touch;
 using CoreGraphics;
 using Foundation;
 using PrisaLix.Mobile.Api.Models;
 using PrisaLix.Mobile.Core.Extensions;
+using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.iOS.Bindings;
 using PrisaLix.Mobile.iOS.Converters;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Commands;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using UIKit;
+using Account = PrisaLix.Mobile.Api.Models.Response.Account;
 using Fonts = PrisaLix.Mobile.iOS.Themes.Fonts;
 
 namespace PrisaLix.Mobile.iOS.Views
@@ -98,6 +104,8 @@ namespace PrisaLix.Mobile.iOS.Views
 			_mainContentStackView.AddArrangedSubview(_tableView);
 
 			Add(_mainContentStackView);
+			// The loans' list opens under the account header.
+			_dropdownView.SetupDropdown(View, _accountInfoView);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -170,8 +178,13 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_tableView).For("VisibilityAndAnimatedVisibility").To(vm => vm.ShouldDisplayStatementsTable)
 				.WithConversion(new BooleanToVisibilityValueConverter());
 			
+			// The list's rows show the loans; a picked loan becomes the selected dropdown item.
 			set.Bind(_dropdownView).For(v => v.ItemsSource)
-				.To(vm => vm.AccountDropdownItems);
+				.To(vm => vm.AccountDropdownItems)
+				.WithConversion(new DelegateValueConverter<List<DropdownItem<Account>>, List<Account>>(items => items?.Select(item => item.Data).ToList()));
+			set.Bind(_dropdownView).For(v => v.IsVisible)
+				.To(vm => vm.ViewMenuOptions.IsDropdownExpanded);
+			_dropdownView.InvokeOnCommand = new MvxCommand<Account>(account => ViewModel.SelectedAccountDropdownItem = ViewModel.AccountDropdownItems.FirstOrDefault(item => item.Data.AccountNumber == account.AccountNumber));
 			// The screen tap recognizer is enabled only while the dropdown is expanded, so a tap
 			// outside closes it by calling OnViewTap.
 			set.Bind(_screenTapGestureRecognizer).For(v => v.Enabled)

@@ -61,9 +61,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set => _accountDropdownItems = value;
         }
 
+        /// <summary>
+        /// The loan picked in the dropdown; its own schedule is loaded.
+        /// </summary>
         public DropdownItem<Api.Models.Response.Account> SelectedAccountDropdownItem
         {
-            set => _selectedAccountDropdownItem = value;
+            set => _ = InitializeRecurringPayment(value);
         }
 
         RecurringPayment RecurringPaymentSchedule
@@ -123,22 +126,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         async Task InitializeRecurringPayment(DropdownItem<Api.Models.Response.Account> selected)
         {
-            SelectedAccountDropdownItem = selected;
-            var data = await _paymentsMediator.GetAutoPayAsync(SelectedAccount.AccountNumberString, SelectedAccount.ProductType);
-            // A null response falls back to the schedule loaded before; the error is shown only
-            // when there is neither.
-            if (data == null && _recurringPaymentSchedule == null)
-            {
-                // throws an error when the data is null and RecurringPaymentSchedule is null because they are required
-                 await UserDialogs.Instance.AlertAsync(GlobalExceptionLocalization.ErrorUnknownMessage);
-                return;
-            }
-            
-            RecurringPaymentSchedule = data ?? _recurringPaymentSchedule;
+            _selectedAccountDropdownItem = selected;
+            // A loan without AutoPay answers null: it has no plan, so no payments are listed.
+            RecurringPaymentSchedule = await _paymentsMediator.GetAutoPayAsync(SelectedAccount.AccountNumberString, SelectedAccount.ProductType);
             RemainingPayments = SelectedAccount.RemainingPayments;
             OriginalTermMonthlyQuantity = SelectedAccount.OriginalTermMonthlyQuantity;
             
-            RecurringPaymentsScheduleCellItems = (_recurringPaymentSchedule.PaymentDates ?? new DateTimeOffset?[0]).Select(dueDate => new RecurringPaymentScheduleCellItem(
+            RecurringPaymentsScheduleCellItems = (_recurringPaymentSchedule?.PaymentDates ?? new DateTimeOffset?[0]).Select(dueDate => new RecurringPaymentScheduleCellItem(
                 _recurringPaymentSchedule.AmountBase,
                 dueDate
             )).ToList();
@@ -155,8 +149,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         string DecoratedMessagingLabel()
         {
-            // Throws if the schedule has no payments, since First() needs at least one item.
-            var firstPaymentDate = _recurringPaymentScheduleCellItem.First().PaymentScheduleDate;
+            // A loan without a plan has no first payment, so its data is not available.
+            var firstPaymentDate = _recurringPaymentScheduleCellItem.FirstOrDefault()?.PaymentScheduleDate;
 
             // A first due date in the future takes priority over the paid-off and fallback
             // messages.

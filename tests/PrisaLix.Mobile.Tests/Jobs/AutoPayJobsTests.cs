@@ -103,16 +103,28 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public async Task AnAccountWithoutAPlanGetsTheUnknownErrorAndNoRows()
+        public async Task APickedLoanShowsItsOwnScheduleAndALoanWithoutAPlanShowsNoneWithoutAnError()
         {
             using (var server = new LocalApiServer(request =>
-                request.Path.EndsWith("/GetUserProfile") ? (200, ProfileReply) : (200, "null")))
+                request.Path.EndsWith("/GetUserProfile") ? (200, ProfileReply.Replace(@"""Closed""", @"""Open"""))
+                : request.Path.StartsWith("/RecurringPaymentsApi?accountNumber=1002") ? (200, $@"{{""scheduleId"":""RS2"",""amountBase"":99,""paymentDates"":[""{DateTime.Today.AddDays(3):yyyy-MM-dd}""]}}")
+                : (200, "null")))
             {
                 var schedule = await OpenSchedule(server);
+                Assert.Single(schedule.RecurringPaymentsScheduleCellItems);
 
-                Assert.Null(schedule.RecurringPaymentsScheduleCellItems);
-                Assert.Equal(GlobalExceptionLocalization.ErrorUnknownMessage, ((UserDialogsImpl)UserDialogs.Instance).LastAlert?.Message);
-                Assert.False(string.IsNullOrEmpty(GlobalExceptionLocalization.ErrorUnknownMessage));
+                schedule.SelectedAccountDropdownItem = schedule.AccountDropdownItems.Single(item => item.Data.AccountNumber == 1001);
+                for (var i = 0; i < 100 && server.Requests.Count(r => r.Path.StartsWith("/RecurringPaymentsApi")) < 2; i++)
+                {
+                    await Task.Delay(50);
+                }
+                await Task.Delay(200);
+
+                Assert.Equal("/RecurringPaymentsApi?accountNumber=1001&productType=NextGen", server.Requests.Last(r => r.Path.StartsWith("/RecurringPaymentsApi")).Path);
+                Assert.Equal(1001, schedule.SelectedAccount.AccountNumber);
+                Assert.Empty(schedule.RecurringPaymentsScheduleCellItems);
+                Assert.False(schedule.ShouldDisplayStatementsTable);
+                Assert.Equal(AutopayScheduleLists.DataNotAvailable, schedule.PaymentMessagingLabel);
             }
         }
     }
