@@ -104,8 +104,8 @@ namespace PrisaLix.Mobile.iOS.Views
             continueButton = new PaddedButton(PrimaryButtonStyle.Instance, Strings.WUNoticeActionButton);
             continueButton.Button.AccessibilityIdentifier = "PaymentSubmittedNoticeFinish";
 
-            // The empty UIViews act as spacers, spread out by EqualSpacing. The continue button is
-            // created but is not added to this stack.
+            // The empty UIViews act as spacers, spread out by EqualSpacing. The continue button
+            // closes the notice.
             _stackView.AddArrangedSubviews(
                 (new PaddedLabel(paymentProcessedHeader, UIConstants.PaddingDouble, Border.None)),
                 new UIView(),
@@ -117,7 +117,8 @@ namespace PrisaLix.Mobile.iOS.Views
                 (new PaddedLabel(clickContinueMessageForManageDebitCards, UIConstants.PaddingDouble, Border.None)),
                 new UIView(),
                 hideNotice,
-                new UIView());
+                new UIView(),
+                continueButton);
             
             Title = Strings.WUNoticeHeaderText;
         }

@@ -77,6 +77,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             Account = parameter.Account;
             EmailAddress = parameter.EmailAddress;
+            ShowDebitChoice = parameter.ShowDebitChoice;
             CheckingChoiceData = new ChoiceItemViewData(Constants.TextConstants.Text_AccountType_Checking, PaymentMethodType.CHECKING_ACCOUNT, false);
             SavingsChoiceData = new ChoiceItemViewData(Constants.TextConstants.Text_AccountType_Savings, PaymentMethodType.SAVINGS_ACCOUNT, false);
             MoneyMarketChoiceData = new ChoiceItemViewData(Constants.TextConstants.Text_AccountType_MoneyMarket, PaymentMethodType.MONEY_MARKET_ACCOUNT, false);

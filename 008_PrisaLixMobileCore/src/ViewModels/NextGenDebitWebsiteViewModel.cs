@@ -50,7 +50,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
             #else
             baseUri = GetResource<IAccountsProvider>().AccountsDifferentNextGenUrl;
             #endif
-                        
+
+            parameter.Url = baseUri;
+            base.Prepare(parameter);
+
             if (ShouldNavigate)
             {
                 DisplayAlert(

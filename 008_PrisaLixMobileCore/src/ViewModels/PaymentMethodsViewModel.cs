@@ -584,8 +584,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public async Task GoToAddWallet(PaymentMethodListGroup group)
         {
             var addEditWalletResult = await NavigationService.Navigate<AddEditPaymentMethodViewModel, AddEditPaymentParameter, AddEditPaymentResultParameter>(
-                new AddEditPaymentParameter(null, AccountNumber, false, ProductType,
-                    EmailAddress, _analyticsFlow ?? AnalyticsFlow.Manage));
+                new AddEditPaymentParameter(null, AccountData, ProductType, PaymentMethods, AccountNumber,
+                    EmailAddress, ShowDebitPaymentMethods, MustSaveForLater, _analyticsFlow ?? AnalyticsFlow.Manage));
 
             if (addEditWalletResult?.Success == true)
             {
@@ -597,8 +597,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _analyticsState.ExecuteUserInteraction();
             var addEditWalletResult = await NavigationService.Navigate<AddEditPaymentMethodViewModel, AddEditPaymentParameter, AddEditPaymentResultParameter>(
-                new AddEditPaymentParameter(wallet, AccountNumber, false, ProductType,
-                    EmailAddress, _analyticsFlow ?? AnalyticsFlow.Manage));
+                new AddEditPaymentParameter(wallet, AccountData, ProductType, PaymentMethods, AccountNumber,
+                    EmailAddress, ShowDebitPaymentMethods, MustSaveForLater, _analyticsFlow ?? AnalyticsFlow.Manage));
 
             if (addEditWalletResult?.Success == true)
             {

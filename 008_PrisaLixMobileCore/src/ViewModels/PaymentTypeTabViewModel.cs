@@ -44,7 +44,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _paymentsMediator = paymentsMediator;
             _rewardsMediator = rewardsMediator;
 
-            _makeDebitPaymentCommand = new MvxAsyncCommand(() => NavigationService.Navigate<MakePaymentViewModel, MakePaymentParameter>(new MakePaymentParameter(SelectedAccount)));
+            _makeDebitPaymentCommand = new MvxAsyncCommand(MakeDebitPaymentAsync);
             _makeBankPaymentCommand = new MvxAsyncCommand(() => NavigationService.Navigate<MakePaymentViewModel, MakePaymentParameter>(new MakePaymentParameter(SelectedAccount)));
             _makeOptionalPaymentCommand = new MvxAsyncCommand(() => NavigationService.Navigate<MakePaymentViewModel, MakePaymentParameter>(new MakePaymentParameter(SelectedAccount)));
             _setupAutoPayCommand = new MvxAsyncCommand(() => NavigationService.Navigate<AutoPayViewModel, AutoPayParameter>(new AutoPayParameter(SelectedAccount)));
@@ -407,6 +407,22 @@ namespace PrisaLix.Mobile.Core.ViewModels
             };
             RaisePropertyChanged(() => WalletControlsModel);
             ShowAccountNotifications();
+        }
+
+        /// <summary>
+        /// A debit payment is made on the NextGen site: once the fee notice is accepted, its page
+        /// opens with the request the server signed.
+        /// </summary>
+        private async Task MakeDebitPaymentAsync()
+        {
+            if (!await NavigationService.ShowWesternUnionNotice(SelectedAccountPaysFees, false))
+            {
+                return;
+            }
+
+            var debitDetails = await _paymentsMediator.GetNextGenDebitInfo(SelectedAccount, _userProfile?.EmailAddress, Enums.DebitPageType.SubmitPayment);
+            await NavigationService.Navigate<NextGenDebitWebsiteViewModel, NextGenSpeedpayWebsiteParameter>(
+                new NextGenSpeedpayWebsiteParameter(Constants.TextConstants.PageTitles_DebitPayment, debitDetails) { AccountState = SelectedAccount.AccountState });
         }
 
         private async Task GetRewardsAsync()

@@ -4,19 +4,23 @@ using MvvmCross;
 using Newtonsoft.Json;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
 using Xunit;
 using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.JobHost.NavigationRecorder;
+using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
 
 namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
-    /// Other ways to pay (job 19) and pay with reward points (job 18), from their entries to the
-    /// screens they open, through the view models, mediators and the API part.
+    /// Other ways to pay (job 19), pay with reward points (job 18) and the NextGen debit payment
+    /// (job 20), from their entries to the screens they open, through the view models, mediators
+    /// and the API part.
     /// </summary>
     [Collection("ApiBaseAddress")]
     public sealed class OtherWaysAndPointsTests
@@ -47,6 +51,37 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Equal("$125.00", pointsScreen.LineItemValueText);
                 Assert.Equal("$10.00", pointsScreen.MinimumAmountText);
                 Assert.Equal("Pay with Points", pointsScreen.Title);
+            }
+        }
+
+        [Fact]
+        public async Task ADebitPaymentShowsTheFeeNoticeThenOpensTheNextGenPageWithTheSignedRequest()
+        {
+            using (var server = new LocalApiServer(request => request.Path == "/NextGenApi"
+                ? (200, "{\"hmac\":\"ab12\",\"timestamp\":1700000000000}")
+                : (404, "{}")))
+            {
+                var ioc = JobHost.RegisterApp();
+                ioc.RegisterSingleton(PlatformFake.Of<ICurrentViewModelPresenter>());
+                ioc.RegisterSingleton<IAccountsProvider>(new AccountsProvider());
+                NavigationRecorder.Answer = new WesterUnionNoticeResultParameter(true, false, false);
+                var tab = ioc.IoCConstruct<PaymentTypeTabViewModel>();
+                tab.UserProfile = new UserProfileResponse { EmailAddress = "jane@example.com" };
+                tab.SelectedDropdownItem = new DropdownItem<Account>(Loan);
+
+                await tab.MakeDebitPaymentCommand.ExecuteAsync();
+
+                var notice = (WesterUnionNoticeParameter)NavigationRecorder.Calls[0].Args[0];
+                Assert.Equal((Loan.PaysFees, false), (notice.ShowDebitFee, notice.IsForManageDebitCards));
+                var request = server.Requests.Single();
+                Assert.Contains("\"creditAccount\":\"1001\"", request.Body);
+                Assert.Contains("\"emailAddress\":\"jane@example.com\"", request.Body);
+                var (method, args) = NavigationRecorder.Calls[1];
+                Assert.Equal(typeof(NextGenDebitWebsiteViewModel), method.GetGenericArguments()[0]);
+                var page = new NextGenDebitWebsiteViewModel();
+                page.Prepare((NextGenSpeedpayWebsiteParameter)args[0]);
+                Assert.Equal(Urls.PaymentOptionsUrl, page.WebViewUrl);
+                Assert.Equal("ab12", ((NextGenSpeedpayWebsiteParameter)args[0]).DebitDetails.Hmac);
             }
         }
 
