@@ -6,6 +6,8 @@ using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Converters;
 using PrisaLix.Mobile.iOS.Views.Base.Payment;
 using MvvmCross;
+using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views
@@ -44,6 +46,8 @@ namespace PrisaLix.Mobile.iOS.Views
         protected sealed override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Platforms.Ios.Views.IMvxIosView<PayWithPointsAmountViewModel>, PayWithPointsAmountViewModel> set)
         {
             base.CreateBindings(set);
+
+            set.Bind(_confirmButton).For(v => v.BindTap()).To(vm => vm.ConfirmClickCommand);
         }
 
         /// <summary>
@@ -53,6 +57,8 @@ namespace PrisaLix.Mobile.iOS.Views
         protected sealed override void BindOtherAmount(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Platforms.Ios.Views.IMvxIosView<PayWithPointsAmountViewModel>, PayWithPointsAmountViewModel> set, string localizationId)
         {
             base.BindOtherAmount(set, PayWithPointsAmountViewController.OtherAmountLocalizationKey);
+            // The amount typed is the amount of points to pay with.
+            set.Bind(_otherAmountRadio.Editor).For(v => v.Text).To(vm => vm.Amount).TwoWay();
         }
 
         #region bindings

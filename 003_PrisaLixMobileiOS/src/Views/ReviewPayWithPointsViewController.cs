@@ -18,16 +18,26 @@ namespace PrisaLix.Mobile.iOS.Views
         protected sealed override void DrawFields()
         {
             base.DrawFields();
+
+            // A points payment offers no email choice.
+            _emailTitleLabel.Hidden = true;
+            _emailTextField.Hidden = true;
+            _mainContentStack.AddArrangedSubview(_fieldsStack);
         }
 
         protected sealed override void DrawButtons()
         {
             base.DrawButtons();
+            _mainContentStack.AddArrangedSubview(_buttonsStack);
         }
 
         protected sealed override void CreateBindings(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Platforms.Ios.Views.IMvxIosView<ReviewPayWithPointsViewModel>, ReviewPayWithPointsViewModel> set)
         {
             base.CreateBindings(set);
+
+            BindTermsOfService(set, Core.Constants.LocalizationConstants.Conversion.LocalizedString);
+            BindSubmitPayment(set, Core.Constants.LocalizationConstants.Conversion.LocalizedString);
+            BindCancelPayment(set, Core.Constants.LocalizationConstants.Conversion.LocalizedString);
         }
     }
 }

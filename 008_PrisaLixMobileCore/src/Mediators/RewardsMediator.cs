@@ -41,7 +41,7 @@ namespace PrisaLix.Mobile.Core.Mediators
             }
             else
             {
-                return await DataStore.GetOrCreateAsync(DataStoreKeys.Rewards,
+                return DataStore.ZalvaVex ?? await DataStore.GetOrCreateAsync(DataStoreKeys.Rewards,
                     async () =>
                     {
                         return await _rewardsService.GetZalvaVexPoints(profile.MemberNumber, CancellationToken.None);

@@ -16,5 +16,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
     public sealed class ConfirmPayWithPointsViewModel : BaseConfirmPaymentViewModel<ConfirmPayWithPointsParameter>
     {
         protected override string TitleLocalizationResource { get; }
+
+        /// <summary>
+        /// The points were redeemed today.
+        /// </summary>
+        public override void Prepare(ConfirmPayWithPointsParameter parameter)
+        {
+            PaymentAccount = parameter.PaymentAccount;
+            Amount = parameter.Amount;
+            PaymentDate = System.DateTime.Today;
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using MvvmCross.Commands;
 using PrisaLix.Mobile.Core.Enums;
 using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
 using PrisaLix.Mobile.Core.ViewModels.Base.Payment;
@@ -32,6 +33,20 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         public bool IsValid { get; private set; }
+
+        /// <summary>
+        /// The points screen confirms any amount typed; the amount is checked once it is back.
+        /// </summary>
+        public override bool IsConfirmAmountButtonEnabled => Amount > 0;
+
+        /// <summary>
+        /// Closes the screen with the amount chosen.
+        /// </summary>
+        public IMvxAsyncCommand ConfirmClickCommand => new MvxAsyncCommand(async () =>
+        {
+            IsFailure = false;
+            await NavigationService.Close(this, new PaymentAmountReturnParameter(new PaymentAmount(Amount) { AmountToPaySelection = PaymentAmountSelection }));
+        });
 
         public override string MinAvailableAmount => $"{_minAvailableAmount.Amount.GetValueOrDefault():C2}";
 

@@ -1,5 +1,8 @@
 #region Using Directives
 
+using System.Linq;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
 using PrisaLix.Mobile.Api.Models.Request;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Enums;
@@ -21,10 +24,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
     {
         #region Fields
 
-        private readonly IPaymentAmount _maxAmount;
+        private readonly IPaymentAmount _maxAmount = new PaymentAmount { AmountToPaySelection = AmountToPaySelection.MaxAvailableAmount };
 
         private string _memberNumber;
-        private readonly IPaymentAmount _minAmount;
+        private readonly IPaymentAmount _minAmount = new PaymentAmount { AmountToPaySelection = AmountToPaySelection.Minimum };
+
+        private Api.Models.Response.Account _paymentAccount;
 
         private string _offerId;
 
@@ -83,14 +88,54 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _accountNumber = parameter.PaymentAccount.AccountNumber.ToString();
             _offerId = parameter.ZalvaVex.OfferId;
             _zalvaVex = parameter.ZalvaVex;
+            _paymentAccount = parameter.PaymentAccount;
             AccountData = parameter.PaymentAccount;
+            PrepareParameters();
             // Validations.Add appends, so each call to Prepare adds another validation.
             AddValidations();
+        }
+
+        /// <summary>
+        /// The amount screen's bounds: the least the offer redeems and the most the points are
+        /// worth.
+        /// </summary>
+        private void PrepareParameters()
+        {
+            ((PaymentAmount)_minAmount).Amount = _zalvaVex.MinimumRedeemableDollarAmount;
+            ((PaymentAmount)_maxAmount).Amount = _zalvaVex.MaximumRedeemableDollarAmount;
+            _maxAmount.OptionalPointsValue = (int)_zalvaVex.MaximumRedeemablePointsAmount;
         }
 
         protected override sealed void AddValidations()
         {
             Validations.Add(new PayWithPointsValidation());
+            Validations.Add(new ActionValidationRule<decimal?>(amount => amount >= _minAmount.Amount) { ValidationMessage = TextConstants.ValidationText_PointsAmountLessThanValue });
+        }
+
+        /// <summary>
+        /// The amount is chosen on its own screen and checked; the review redeems the points, and
+        /// a redemption is confirmed.
+        /// </summary>
+        protected override sealed async Task OnReviewPayment()
+        {
+            var chosen = await NavigationService.Navigate<PayWithPointsAmountViewModel, PayWithPointsAmountParameter, PaymentAmountReturnParameter>(new PayWithPointsAmountParameter(_minAmount, _maxAmount));
+            if (chosen == null)
+            {
+                return;
+            }
+
+            var amount = chosen.PaymentAmount.Amount;
+            var failedRule = Validations.FirstOrDefault(rule => !rule.Check(amount));
+            if (failedRule != null)
+            {
+                await UserDialogs.Instance.AlertAsync(failedRule.ValidationMessage);
+                return;
+            }
+
+            if (await NavigationService.Navigate<ReviewPayWithPointsViewModel, ReviewPayWithPointsParameter, bool>(new ReviewPayWithPointsParameter(_paymentAccount, amount.Value, _memberNumber, _offerId)))
+            {
+                await NavigationService.Navigate<ConfirmPayWithPointsViewModel, ConfirmPayWithPointsParameter>(new ConfirmPayWithPointsParameter(_paymentAccount, amount.Value));
+            }
         }
 
         #endregion

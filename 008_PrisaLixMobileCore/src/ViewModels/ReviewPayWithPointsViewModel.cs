@@ -60,18 +60,27 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private ReviewPayWithPointsParameter _parameter;
 
         /// <summary>
-        /// Keeps the points offer to redeem.
+        /// Keeps the points offer to redeem; the terms start unaccepted.
         /// </summary>
         public sealed override void Prepare(ReviewPayWithPointsParameter parameter)
         {
             _parameter = parameter;
+            AccountData = parameter.PaymentAccount;
+            PaymentAmount = parameter.PaymentAmount;
+            TermsAndConditionsField = new Validation.InputValidatableObject<bool>();
         }
 
         /// <summary>
-        /// Redeems the points for the payment, then closes with a true result.
+        /// Redeems the points for the payment once the terms are accepted, then closes with a true
+        /// result.
         /// </summary>
         protected sealed override async Task OnSubmitPayment()
         {
+            if (!TermsAndConditionsField.Value)
+            {
+                return;
+            }
+
             await _rewardsMediator.RedeemRewards(new ZalvaVexRedemptionRequest
             {
                 MemberNumber = _parameter.MemberNumber,

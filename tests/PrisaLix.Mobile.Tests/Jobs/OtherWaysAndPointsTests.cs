@@ -7,6 +7,7 @@ using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Models.PaymentBreakdown;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
@@ -52,6 +53,62 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Equal("$10.00", pointsScreen.MinimumAmountText);
                 Assert.Equal("Pay with Points", pointsScreen.Title);
             }
+        }
+
+        private const string Points = "{{\"memberNumber\":\"M1\",\"offerId\":\"O1\",\"gmfMinRedeemableDollarAmount\":10,\"gmfRedeemableDollars\":125," +
+            "\"gmfRedeemablePoints\":12500,\"redeemablePointBalanceInDollars\":{0},\"redeemablePointBalanceInPoints\":{1}}}";
+
+        [Fact]
+        public async Task TwentyFiveDollarsOfPointsAreRedeemedOnceTheTermsAreAcceptedAndTheBalanceIsReadAgain()
+        {
+            var redeemed = false;
+            using (var server = new LocalApiServer(request =>
+            {
+                redeemed |= request.Method == "POST";
+                return (200, redeemed ? string.Format(Points, 100, 10000) : string.Format(Points, 125, 12500));
+            }))
+            {
+                JobHost.RegisterApp();
+                PrisaLix.Mobile.Api.Stores.UserStore.UserProfile = new UserProfileResponse { MemberNumber = "M1" };
+                var rewards = await Mvx.IoCProvider.Resolve<IRewardsMediator>().GetRewards(PrisaLix.Mobile.Api.Stores.UserStore.UserProfile);
+                var pointsScreen = new PayWithPointsViewModel();
+                pointsScreen.Prepare(new PayWithPointsParameter(Loan, rewards));
+                NavigationRecorder.Answer = new PaymentAmountReturnParameter(new PaymentAmount(25m));
+
+                await ((MvvmCross.Commands.IMvxAsyncCommand)pointsScreen.ReviewPaymentCommand).ExecuteAsync();
+
+                var bounds = (PayWithPointsAmountParameter)NavigationRecorder.Calls[0].Args[0];
+                Assert.Equal((10m, 125m), (bounds.MinAvailable.Amount, bounds.MaxAvailable.Amount));
+                var review = new ReviewPayWithPointsViewModel(Mvx.IoCProvider.Resolve<IRewardsMediator>());
+                review.Prepare((ReviewPayWithPointsParameter)NavigationRecorder.Calls[1].Args[0]);
+                Assert.Equal(typeof(ConfirmPayWithPointsViewModel), NavigationRecorder.Calls[2].Method.GetGenericArguments()[0]);
+
+                await ((MvvmCross.Commands.IMvxAsyncCommand)review.SubmitPaymentCommand).ExecuteAsync();
+                Assert.DoesNotContain(server.Requests, r => r.Method == "POST");
+                review.TermsAndConditionsField.Value = true;
+                await ((MvvmCross.Commands.IMvxAsyncCommand)review.SubmitPaymentCommand).ExecuteAsync();
+
+                var redemption = server.Requests.Single(r => r.Method == "POST").Body;
+                Assert.Contains("\"redemptionAmountInDollars\":25", redemption);
+                Assert.Contains("\"offerId\":\"O1\"", redemption);
+                var balance = await Mvx.IoCProvider.Resolve<IRewardsMediator>().GetRewards(PrisaLix.Mobile.Api.Stores.UserStore.UserProfile);
+                Assert.Equal(10000m, balance.RedeemablePointBalanceInPoints);
+            }
+        }
+
+        [Fact]
+        public async Task AnAmountUnderTheOffersMinimumShowsItsMessageAndGoesNoFurther()
+        {
+            JobHost.RegisterApp();
+            var pointsScreen = new PayWithPointsViewModel();
+            pointsScreen.Prepare(new PayWithPointsParameter(Loan, JsonConvert.DeserializeObject<ZalvaVexResponse>(string.Format(Points, 125, 12500))));
+            NavigationRecorder.Answer = new PaymentAmountReturnParameter(new PaymentAmount(5m));
+
+            await ((MvvmCross.Commands.IMvxAsyncCommand)pointsScreen.ReviewPaymentCommand).ExecuteAsync();
+
+            Assert.Single(NavigationRecorder.Calls);
+            Assert.Equal(TextConstants.ValidationText_PointsAmountLessThanValue, ((Acr.UserDialogs.UserDialogsImpl)Acr.UserDialogs.UserDialogs.Instance).LastAlert?.Message);
+            Assert.False(string.IsNullOrEmpty(TextConstants.ValidationText_PointsAmountLessThanValue));
         }
 
         [Fact]

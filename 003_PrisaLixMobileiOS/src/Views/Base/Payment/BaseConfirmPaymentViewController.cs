@@ -4,6 +4,7 @@ using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.ViewModels.Base.Payment;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Platforms.Ios.Binding;
 using MvvmCross.Platforms.Ios.Presenters.Attributes;
 using MvvmCross.Platforms.Ios.Views;
 using System.Runtime.CompilerServices;
@@ -57,6 +58,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
             // Order matters: DrawConfirmation reads the labels and image set by the overload
             // taking two ids, and DrawButtons replaces the logo made by DrawSpeedPay.
             DrawTopContent();
+            DrawConfirmation(LocalizationIds.ConfirmPaymentTemplate.PaymentConfirmationTitle, LocalizationIds.ConfirmPaymentTemplate.PaymentConfirmationMessage);
             DrawConfirmation();
             DrawAccountInfo();
             DrawStatement(AccessibilityIdentifiers.ConfirmPaymentTemplate.Statement);
@@ -66,6 +68,14 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
             // instance.
             DrawSpeedPay();
             DrawButtons();
+
+            // The sections, top to bottom.
+            _mainContentStack = new StackView
+            {
+                Views = new UIView[] { _topDetailsStack, _confirmationStack, _accountInfoView, _statement, _disclaimer, _paperlessView, _buttonsStack },
+                Axis = UILayoutConstraintAxis.Vertical
+            };
+            View.AddSubview(_mainContentStack);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -85,6 +95,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
             BindDisclaimer(set);
             BindPaperless(set);
             BindReturn(set, LocalizationIds.Global.ReturnButtonTitle);
+
+            set.Apply();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -402,6 +414,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         protected void BindReturn(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Platforms.Ios.Views.IMvxIosView<TConfirmPaymentViewModel>, TConfirmPaymentViewModel> set, string localizationId)
         {
             set.Bind(_returnButton.TitleLabel).For(v => v.Text).To(vm => vm.PaymentReturnText).WithConversion(LocalizationConstants.Conversion.LocalizedString, localizationId);
+            set.Bind(_returnButton).For(v => v.BindTap()).To(vm => vm.GoToDashboardCommand);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -115,7 +115,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         protected virtual void BindOtherAmount(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentAmountViewModel>, TPaymentAmountViewModel> set, string localizationId)
         {
             // The entered amount round-trips through the two-decimal converter.
-            set.Bind(_otherAmountRadio).For(a => a.Editor.Text).To(vm => vm.OtherAmount).WithConversion(LocalizationConstants.Conversion.NumberAsTwoDecimalString);
+            set.Bind(_otherAmountRadio).For(a => a.Editor.Text).To(vm => vm.OtherAmount).WithConversion(LocalizationConstants.Conversion.NumberAsTwoDecimalString).OneWay();
             set.Bind(_otherAmountRadio).For("IsEditorEnabled").To(vm => vm.IsOtherAmountSelected);
             set.Bind(_otherAmountRadio).For(a => a.CoreInformationLabel)
                 .To(vm => vm.MinAvailableAmount)
@@ -193,12 +193,27 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void DrawFields()
         {
-            // Subclasses are expected to fill _fieldsStack before calling this; a null entry goes
-            // straight into the stack.
             _mainContentStack?.RemoveFromSuperview();
 
             _paymentFieldsBindingSet = this.CreateBindingSet<IMvxIosView<TPaymentAmountViewModel>, TPaymentAmountViewModel>();
             _maxAvailableAmountLabel = new PaddedLabel();
+
+            // The shared rows: the amount to choose, the most that can be paid, another amount,
+            // then the confirm button.
+            DrawSelectAmount(AccessibilityIdentifiers.PaymentAmount.SelectAmount);
+            DrawMaxAvailableAmount(AccessibilityIdentifiers.PaymentAmount.SelectAmount, null, null, null);
+            DrawOtherAmount(AccessibilityIdentifiers.PaymentAmount.SelectAmount + "OtherAmount", null, null, null);
+            DrawMinAmount(AccessibilityIdentifiers.PaymentAmount.SelectAmount + "Minimum");
+            DrawConfirm(LocalizationIds.PaymentAmount.ConfirmAmountLabel);
+            _fieldsStack = new StackView()
+            {
+                Views = new UIView[] { _selectAmountLabel, _maxAvailableAmountLabel },
+                Axis = UILayoutConstraintAxis.Vertical,
+            };
+            // The radio row is arranged as it is: moving it in through Views would take its
+            // content out (its RemoveFromSuperview detaches its container).
+            _fieldsStack.Stack.AddArrangedSubview(_otherAmountRadio);
+            _fieldsStack.Stack.AddArrangedSubview(_confirmButton);
 
             _mainContentStack = new StackView()
             {
@@ -206,6 +221,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
                 Axis = UILayoutConstraintAxis.Vertical,
                 Distribution = UIStackViewDistribution.Fill,
             };
+            View.AddSubview(_mainContentStack);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -249,6 +249,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
             // The checkbox starts unchecked, so the user has to opt in explicitly before
             // submitting.
             _termsAndConditionsCheckbox = new CheckboxView(isChecked: false, isTextHyperlink: false, accessibilityID: switchAccessibilityID);
+            termsAndConditionsStack.AddArrangedSubview(_termsAndConditionsCheckbox);
 
             var termsAndConditionsLabel = termsAndConditionsStack.CreatePaddedLabel(Fonts.ContentValueText, TextAlignment.Left, 0, 0, 0, 0);
             termsAndConditionsLabel.AccessibilityIdentifier = textAccessibilityID;
@@ -336,9 +337,10 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Payment
 
         protected void BindTermsOfService(MvxFluentBindingDescriptionSet<IMvxIosView<TPaymentViewModel>, TPaymentViewModel> set, string localizationId)
         {
-            // With no For, the binding targets the checkbox's default property. The terms text is
+            // The checkbox's ticked state follows the terms field both ways. The terms text is
             // shown on the checkbox's TitleLabel, not on the separate label drawn earlier.
             set.Bind(_termsAndConditionsCheckbox)
+                .For(v => v.Checked)
                 .To(vm => vm.TermsAndConditionsField.Value);
 
             set.Bind(_termsAndConditionsValidationView)

@@ -8,6 +8,7 @@ using PrisaLix.Mobile.Core.Enums;
 using AnalyticsEvent = PrisaLix.Mobile.Core.Enums.AnalyticsEvent;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Core.ViewModels.Parameters.Base.Payment;
 
 namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
@@ -102,9 +103,10 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         protected virtual Task InternalPayAccount() => Task.CompletedTask;
 
         /// <summary>
-        /// Leaves the payment flow.
+        /// Leaves the payment flow: the confirmation is the root screen, so the dashboard's root
+        /// takes its place.
         /// </summary>
-        protected virtual Task PopToNativeRoot() => NavigationService.Close(this);
+        protected virtual Task PopToNativeRoot() => NavigationService.Navigate<RootViewModel, RootViewModelParameter>(new RootViewModelParameter { TryAppReview = TryAppReviewAfterGoBackToDashboard });
 
         /// <summary>
         /// Builds a request and lets the caller fill it.

@@ -140,10 +140,11 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
             // Runs even after the failure branch, so the exit prompt can still be shown;
             // completion happens only once.
             bool result = await TryExitEarlyAsync();
+            // A screen closed with its result no longer holds the completion.
             if (result)
             {
 
-                _closeCompletionSource.TrySetResult(null);
+                _closeCompletionSource?.TrySetResult(null);
             }
         }
 

@@ -28,6 +28,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         {
             _paymentsMediator = Mvx.IoCProvider.Resolve<IPaymentsMediator>();
             UpdatePaymentDateCommand = new MvxCommand<DateTimeOffset>(OnUpdatePaymentDate);
+            ReviewPaymentCommand = new MvxAsyncCommand(OnReviewPayment);
         }
 
         private Account _accountData;
@@ -268,6 +269,11 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         #endregion
 
         #region Methods
+
+        /// <summary>
+        /// Subclasses take the payment on to its review.
+        /// </summary>
+        protected abstract System.Threading.Tasks.Task OnReviewPayment();
 
         protected void SetDefaultSelectedWallet()
         {
