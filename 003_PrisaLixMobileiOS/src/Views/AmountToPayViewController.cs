@@ -394,6 +394,8 @@ namespace PrisaLix.Mobile.iOS.Views
                     Mvx.IoCProvider.Resolve<IsNightModeToAnnotatedTextColorConverter>()
                 );
 
+            SetBindingsForOtherAmountRadio(set);
+
             set.Apply();
 
             // Selection events are subscribed after the bindings are applied, and none of these
@@ -409,8 +411,15 @@ namespace PrisaLix.Mobile.iOS.Views
         {
         }
 
+        /// <summary>
+        /// The other amount is typed into the row's entry.
+        /// </summary>
         private void SetBindingsForOtherAmountRadio(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<AmountToPayViewController, AmountToPayViewModel> set)
         {
+            set.Bind(_otherAmountRadio.Editor)
+                .For(v => v.Text)
+                .To(vm => vm.ValidatableToPayWithCents.Value)
+                .TwoWay();
         }
 
         private void SetBindingsForPrincipalAmountRadio(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<AmountToPayViewController, AmountToPayViewModel> set)

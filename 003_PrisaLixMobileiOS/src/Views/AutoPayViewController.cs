@@ -424,6 +424,10 @@ namespace PrisaLix.Mobile.iOS.Views
 			   .To(vm => vm.PlanStartDate.Value).WithConversion("StandardDateTimeOffset");
 			set.Bind(_planStartDateButton).For(v => v.BindVisible())
 			   .To(vm => vm.IsNotEditing);
+			set.Bind(_amountToPayButton).For(v => v.TapCommand)
+			   .To(vm => vm.GoToAmountToPayCommand);
+			set.Bind(_paymentMethodButton).For(v => v.TapCommand)
+			   .To(vm => vm.GoToPaymentMethodCommand);
 			set.Bind(_paymentFrequencyButton).For(v => v.TapCommand)
 			   .To(vm => vm.GoToPaymentFrequencyCommand);
 			set.Bind(_planStartDateButton).For(v => v.TapCommand)

@@ -43,7 +43,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _minAllowedPaymentAmount = TotalAmountDue ?? new PaymentAmount();
             PrincipalOnlyAmount = new PaymentAmount { AmountToPaySelection = AmountToPaySelection.PrincipalOnlyAmount, MinAmount = _minAllowedPaymentAmount.Amount, MaxAmount = _maxPrincipalAmount };
             PrincipalAdditionalAmount = new PaymentAmount { AmountToPaySelection = AmountToPaySelection.PrincipalAdditionalAmount, MinAmount = _minAllowedPaymentAmount.Amount, MaxAmount = _maxPrincipalAmount };
-            OtherAmount = new PaymentAmount { AmountToPaySelection = AmountToPaySelection.OtherAmount };
+            OtherAmount = new PaymentAmount { AmountToPaySelection = AmountToPaySelection.OtherAmount, Title = Constants.Strings.PaymentAmount.OtherAmountTitle };
             PaymentAmount = CurrentAmountDue;
             ValidatableToPay = new InputValidatableObject<decimal?>();
             ValidatableToPayWithCents = new StringInputValidatableObject();

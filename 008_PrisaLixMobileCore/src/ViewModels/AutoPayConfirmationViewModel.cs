@@ -82,6 +82,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public sealed override void Prepare(ConfirmationAutoPaymentParameter parameter)
         {
             base.Prepare(parameter);
+            PaymentFrequency = parameter.PaymentFrequency;
+            AccountNumber = parameter.AccountNumber;
+            AmountToPay = parameter.PaymentAmount;
+            PaymentMethod = parameter.PaymentMethod;
+            NextPayment = parameter.PaymentDate;
+            ConfirmationEmail = parameter.ConfirmationEmail;
+            IsNewAutoPay = parameter.IsNewAutoPay;
         }
 
         /// <summary>
@@ -99,7 +106,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _accountMediator = _accountMediator ?? MvvmCross.Mvx.IoCProvider.Resolve<IAccountMediator>();
             string lastLoanId = await _accountMediator.GetLastLoanId();
 
-            await NavigationService.Close(this);
+            await base.PopToNativeRoot();
             // The account data is reloaded after this screen closes, so the loan just set up
             // (lastLoanId) shows its plan.
             await _accountMediator.GetProfileAsync(true);

@@ -167,6 +167,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         async Task ScheduleButtonClicked()
         {
+            // The e-mail and the terms are checked first; a failing one shows its message.
+            SetViewModelDataValid();
+            if (!IsViewModelDataValid)
+            {
+                return;
+            }
+
             var canContinue = await EnrollPaperless();
             if (!canContinue)
             {

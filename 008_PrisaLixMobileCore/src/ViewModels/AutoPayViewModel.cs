@@ -38,7 +38,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
             OnTermsAndConditionsCheckedCommand = new MvxCommand<bool>(OnTermsAndConditionsChecked);
             ShowDatePickerCommand = new MvxCommand(ShowHideDatePicker);
             ValidateSpeedPayStartSelectionCommand = new MvxCommand(() => PlanStartDate.Validate());
+            GoToAmountToPayCommand = new MvxAsyncCommand(GoToAmountToPayAsync);
+            GoToPaymentMethodCommand = new MvxAsyncCommand(GoToPaymentMethodAsync);
+            SaveEditChangesCommand = new MvxAsyncCommand(SaveEditChangesAsync);
+            _goBackCommand = new MvxCommand(GoBack);
         }
+
+        private Account _account;
 
         private Account _accountData;
         private RecurringPayment _autoPay;
@@ -73,6 +79,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // The plan id and the new-or-edit flag come only from the navigation parameter.
             // AccountNumber is overwritten later if account data is loaded.
             AccountNumber = parameter.AccountNumber;
+            _account = parameter.Account;
             PlanId = parameter.PlanId;
             IsNewAutoPay = parameter.IsNewAutoPay;
 
@@ -99,6 +106,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 // The casts turn the range ends into plain DateTimeOffset values for the error
                 // message.
                 PlanStartDate.ErrorMessage = this.CreateAccountDateError((DateTimeOffset)startDateRange, (DateTimeOffset)endDateRange);
+            }
+        }
+
+        /// <summary>
+        /// A new plan offers the account's wallets; the last of them pays until another is chosen.
+        /// </summary>
+        public override async System.Threading.Tasks.Task Initialize()
+        {
+            if (IsNewAutoPay)
+            {
+                PaymentMethods = await _paymentsMediator.GetWalletAsync(_account.AccountNumberString, _account.ProductType);
             }
         }
 
@@ -181,6 +199,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 // amount.
                 MonthlyPayment = IsChargeOff ? default(decimal) : _accountData.NextPaymentAmount;
                 MonthlyPaymentText = MonthlyPayment.FormatCurrency();
+                // A new plan starts at the account's own frequency.
+                PaymentFrequency = _accountData.PaymentFrequency;
             }
         }
 
@@ -189,6 +209,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set
             {
                 _autoPay = value;
+                _initialDebitAccount = _autoPay.DebitAccount;
                 PaymentFrequency = _autoPay.PaymentFrequency;
                 SelectedRecurringPayment = _autoPay.Wallet;
                 // The edit screen offers exactly one payment method: the one stored on the plan.
@@ -407,8 +428,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private readonly IMvxCommand _goBackCommand;
         /// <summary>
-        /// Falls back to the command that closes the create-account flow, because the backing field
-        /// is never assigned.
+        /// Cancel: a new plan's screen closes; an existing plan is cancelled once the user confirms.
         /// </summary>
         public IMvxCommand GoBackCommand => _goBackCommand ?? new MvxAsyncCommand(() => NavigationService.Close(this));
 
@@ -452,6 +472,98 @@ namespace PrisaLix.Mobile.Core.ViewModels
             string.Format(AppResources.Validations_PlanStartDateRange, startDate.ToString("d"), endDate.ToString("d"));
 
         /// <summary>
+        /// The amount is chosen on its own screen, the monthly payment offered first.
+        /// </summary>
+        private async System.Threading.Tasks.Task GoToAmountToPayAsync()
+        {
+            var chosen = await NavigationService.Navigate<AmountToPayViewModel, AmountToPayParameter, PaymentAmountReturnParameter>(
+                new AmountToPayParameter(new Models.PaymentBreakdown.PaymentAmount(MonthlyPayment) { AmountToPaySelection = Enums.AmountToPaySelection.NextDueAmount }));
+            if (chosen != null)
+            {
+                EnteredTotalAmountDue.Value = chosen.PaymentAmount.Amount;
+            }
+        }
+
+        private async System.Threading.Tasks.Task GoToPaymentMethodAsync()
+        {
+            var chosen = await NavigationService.Navigate<PaymentMethodsViewModel, PaymentMethodsParameter, PaymentMethodsResultParameter>(
+                new PaymentMethodsParameter(_account, _paymentMethods, SelectedWallet?.Value, true, false));
+            if (chosen?.SelectedWallet != null)
+            {
+                SelectedRecurringPayment = chosen.SelectedWallet;
+                SelectedWallet.Value = chosen.SelectedWallet;
+            }
+        }
+
+        /// <summary>
+        /// A new plan goes to its review once its start date and amount pass their rules (each
+        /// failing rule shows its message); an existing plan is saved with its new amount and
+        /// frequency.
+        /// </summary>
+        private async System.Threading.Tasks.Task SaveEditChangesAsync()
+        {
+            if (IsNewAutoPay)
+            {
+                var isStartDateValid = PlanStartDate.Validate();
+                if (!EnteredTotalAmountDue.Validate() || !isStartDateValid)
+                {
+                    return;
+                }
+
+                await NavigationService.Navigate<AutoPayReviewViewModel, ConfirmationAutoPaymentParameter, ConfirmationAutoPaymentParameter>(
+                    new ConfirmationAutoPaymentParameter(SelectedWallet.Value, PlanStartDate.Value, ScheduledPaymentFrequencyText)
+                    {
+                        BrandType = BrandType,
+                        MonthlyPaymentText = MonthlyPaymentText,
+                        MakeAndYear = MakeAndYear,
+                        ImageUrl = ImageUrl,
+                        AccountState = _accountData.AccountState,
+                        IsPastDue = IsPastDue,
+                        IsChargeOff = IsChargeOff,
+                        DueDate = _accountData.NextPaymentDate,
+                        StartDate = PlanStartDate.Value,
+                        EndDate = PlanEndDate,
+                        AccountNumber = AccountNumber,
+                        PaymentAmount = EnteredTotalAmountDue.Value,
+                        ShowFinalPaymentNotice = ShowFinalPaymentNotice
+                    });
+                return;
+            }
+
+            await _paymentsMediator.UpdateRecurringPaymentAsync(new RecurringPaymentRequest
+            {
+                RecurringScheduleId = PlanId,
+                ProductType = _account.ProductType.GetDescription(),
+                CustomerInfo = new CustomerInfo { AccountNumber = AccountNumber.ToString() },
+                DebitInfo = new DebitInfo { DebitAccount = _autoPay.DebitAccount, DebitRouting = _autoPay.DebitRouting },
+                RecurringScheduleInfo = new RecurringScheduleInfo
+                {
+                    Frequency = PaymentFrequency.GetDescription(),
+                    AmountBase = EnteredTotalAmountDue.Value ?? MonthlyPayment
+                }
+            }, _initialDebitAccount);
+            await NavigationService.Close(this);
+        }
+
+        private void GoBack()
+        {
+            if (IsNewAutoPay)
+            {
+                NavigationService.Close(this);
+                return;
+            }
+
+            _confirmDeleteRecurringInteraction.Raise(new CancelConfirmAlertQuestion
+            {
+                Question = AppResources.Delete_Autopay_Screen_Title,
+                Message = CancelButtonTitle,
+                CancelOption = new InteractionDialogAnswer { Text = TextConstants.ButtonText_Cancel, OptionResult = DialogOptionResult.CANCEL },
+                ConfirmOption = new InteractionDialogAnswer { Text = AppResources.Yes, OptionResult = DialogOptionResult.YES },
+                Callback = DeleteOnUserResponse
+            });
+        }
+
+        /// <summary>
         /// async void, because it is used as a dialog callback. Exceptions thrown after the await
         /// are not returned to any caller.
         /// </summary>
@@ -462,7 +574,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             {
                 return;
             }
+            await _paymentsMediator.DeleteRecurringPaymentAsync(PlanId, _account.ProductType.GetDescription(), AccountNumber.ToString());
             await UserDialogs.Instance.AlertAsync(AppResources.Delete_Autopay_Screen_Title, null, "OK");
+            await NavigationService.Close(this);
         }
     }
 }

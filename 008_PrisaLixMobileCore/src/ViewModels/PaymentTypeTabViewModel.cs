@@ -47,7 +47,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _makeDebitPaymentCommand = new MvxAsyncCommand(MakeDebitPaymentAsync);
             _makeBankPaymentCommand = new MvxAsyncCommand(() => NavigationService.Navigate<MakePaymentViewModel, MakePaymentParameter>(new MakePaymentParameter(SelectedAccount)));
             _makeOptionalPaymentCommand = new MvxAsyncCommand(() => NavigationService.Navigate<MakePaymentViewModel, MakePaymentParameter>(new MakePaymentParameter(SelectedAccount)));
-            _setupAutoPayCommand = new MvxAsyncCommand(() => NavigationService.Navigate<AutoPayViewModel, AutoPayParameter>(new AutoPayParameter(SelectedAccount)));
+            _setupAutoPayCommand = new MvxAsyncCommand(async () =>
+            {
+                // The account's plan is read first, so an existing plan opens for editing.
+                SelectedAccount.RecurringPaymentInfo = await _paymentsMediator.GetAutoPayAsync(SelectedAccount.AccountNumberString, SelectedAccount.ProductType);
+                await NavigationService.Navigate<AutoPayViewModel, AutoPayParameter>(new AutoPayParameter(SelectedAccount));
+            });
             _goToAutoPayScheduleCommand = new MvxCommand(() => NavigationService.Navigate<AutopayScheduleListViewModel>());
             _goToPaymentMethodsCommand = new MvxAsyncCommand(() => NavigationService.Navigate<PaymentMethodsViewModel, PaymentMethodsParameter, PaymentMethodsResultParameter>(new PaymentMethodsParameter(SelectedAccount, PaymentMethods, null, false, false, AnalyticsFlow.Manage)));
             _goToAddBankPaymentMethodCommand = new MvxAsyncCommand(() => GoToAddEditPaymentMethodAsync(null));

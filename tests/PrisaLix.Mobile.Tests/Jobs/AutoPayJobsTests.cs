@@ -28,7 +28,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
     {
         private const string ProfileReply = @"{""firstName"":""Jane"",""accounts"":[
             {""accountNumber"":1002,""accountNumberString"":""1002"",""accountStatusCode"":""Closed"",""productType"":""NextGen""},
-            {""accountNumber"":1001,""accountNumberString"":""1001"",""accountStatusCode"":""Open"",""productType"":""NextGen"",""nextPaymentAmount"":512.34,""nextPaymentDate"":""2030-01-15"",""remainingPayments"":30,""origTermMnthlyQty"":60}]}";
+            {""accountNumber"":1001,""accountNumberString"":""1001"",""accountStatusCode"":""Open"",""productType"":""NextGen"",""recurringFrequencyAllowCode"":""M"",""nextPaymentAmount"":512.34,""nextPaymentDate"":""2030-01-15"",""remainingPayments"":30,""origTermMnthlyQty"":60}]}";
 
         private static IMvxIoCProvider RegisterApp()
         {
@@ -66,6 +66,81 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 await ((IMvxAsyncCommand)autoPay.GoToPaymentFrequencyCommand).ExecuteAsync();
 
                 Assert.Equal("Weekly", autoPay.ScheduledPaymentFrequencyText);
+            }
+        }
+
+        [Fact]
+        public async Task ANewPlanNeedsItsAmountThenGoesToReviewAndItsConfirmationSendsItWithTheChosenWallet()
+        {
+            using (var server = new LocalApiServer(request =>
+                request.Path.EndsWith("/GetUserProfile") ? (200, ProfileReply)
+                : request.Path.StartsWith("/AccountsWalletsURL/getwallets") ? (200, @"[{""walletId"":""W1"",""debitAccount"":""111122223333""},{""walletId"":""W2"",""debitAccount"":""444455556666""}]")
+                : (200, "{}")))
+            {
+                var ioc = RegisterApp();
+                await Mvx.IoCProvider.Resolve<IAccountMediator>().GetProfileAsync(true);
+                var autoPay = ioc.IoCConstruct<AutoPayViewModel>();
+                autoPay.Prepare(new AutoPayParameter(Mvx.IoCProvider.Resolve<IAccountMediator>().GetAccount(1001)));
+                await autoPay.Initialize();
+
+                await ((IMvxAsyncCommand)autoPay.SaveEditChangesCommand).ExecuteAsync();
+                Assert.Empty(JobHost.NavigationRecorder.Calls);
+                Assert.Equal(AppResources.Validations_EnterValidPaymentAmount, autoPay.EnteredTotalAmountDue.FirstErrorMessage);
+
+                autoPay.EnteredTotalAmountDue.Value = 600m;
+                autoPay.PlanStartDate.Value = DateTime.Today.AddDays(3);
+                await ((IMvxAsyncCommand)autoPay.SaveEditChangesCommand).ExecuteAsync();
+
+                var (method, args) = JobHost.NavigationRecorder.Calls.Single();
+                Assert.Equal(typeof(AutoPayReviewViewModel), method.GetGenericArguments()[0]);
+                var plan = (ConfirmationAutoPaymentParameter)args[0];
+                Assert.Equal(("W2", 600m, "Monthly"), (plan.PaymentMethod.WalletId, plan.PaymentAmount.Value, plan.PaymentFrequency));
+                var confirmation = ioc.IoCConstruct<AutoPayConfirmationViewModel>();
+                confirmation.Prepare(plan);
+                await confirmation.Initialize();
+
+                var sent = server.Requests.Single(r => r.Method == "POST" && r.Path == "/RecurringPaymentsApi").Body;
+                Assert.Contains(@"""debitAmount"":600", sent);
+                Assert.Contains(@"""debitSource"":""444455556666""", sent);
+                Assert.Contains(@"""recurringScheduleFrequency"":""monthly""", sent);
+            }
+        }
+
+        [Fact]
+        public async Task AnOpenedPlanIsLoadedForEditingSavedWithItsNewAmountAndCancelledOnlyOnceConfirmed()
+        {
+            using (var server = new LocalApiServer(request => request.Method == "GET"
+                ? (200, @"{""scheduleId"":""RS1"",""amountBase"":389.90,""debitAccount"":""987650001"",""frequency"":""MONTHLY""}")
+                : (200, "{}")))
+            {
+                var ioc = RegisterApp();
+                ioc.RegisterSingleton(PlatformFake.Of<PrisaLix.Mobile.Core.Utils.ICurrentViewModelPresenter>());
+                var tab = ioc.IoCConstruct<PaymentTypeTabViewModel>();
+                tab.SelectedDropdownItem = new PrisaLix.Mobile.Core.Models.DropdownItem<Account>(new Account { AccountNumber = 1007, AccountNumberString = "1007", ProductType = ProductType.Hybrid });
+                await tab.SetupAutoPayCommand.ExecuteAsync();
+                var opened = (AutoPayParameter)JobHost.NavigationRecorder.Calls.Single().Args[0];
+                Assert.Equal((false, "RS1"), (opened.IsNewAutoPay, opened.PlanId));
+
+                var autoPay = ioc.IoCConstruct<AutoPayViewModel>();
+                autoPay.Prepare(opened);
+                autoPay.EnteredTotalAmountDue.Value = 400m;
+                await ((IMvxAsyncCommand)autoPay.SaveEditChangesCommand).ExecuteAsync();
+                var saved = server.Requests.Single(r => r.Method == "POST").Body;
+                Assert.Contains(@"""initialDebitAccount"":""987650001""", saved);
+                Assert.Contains(@"""debitAmount"":400", saved);
+
+                PrisaLix.Mobile.Core.Models.CancelConfirmAlertQuestion question = null;
+                autoPay.ConfirmDeleteRecurringInteraction.Requested += (sender, e) => question = e.Value;
+                autoPay.GoBackCommand.Execute(null);
+                question.Complete(PrisaLix.Mobile.Core.Models.DialogOptionResult.CANCEL);
+                Assert.DoesNotContain(server.Requests, r => r.Method == "PATCH");
+                question.Complete(PrisaLix.Mobile.Core.Models.DialogOptionResult.YES);
+                for (var i = 0; i < 100 && server.Requests.All(r => r.Method != "PATCH"); i++)
+                {
+                    await Task.Delay(50);
+                }
+
+                Assert.Equal("/RecurringPaymentsApi?accountNumber=1007&productType=Hybrid&recurringScheduleId=RS1", server.Requests.Single(r => r.Method == "PATCH").Path);
             }
         }
 

@@ -44,9 +44,16 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         {
             base.CreateView();
 
+            // The shared parts: a bordered top container and the main stack with the account's
+            // details.
+            BorderedContainer = new BorderedView();
+            MainContentStack = new StackView();
+            AccountInfoDetails = new AccountInfoDetailsView();
+
             DrawTopContent();
 
             AddToMainContent();
+            View.AddSubview(MainContentStack);
         }
 
         protected sealed override void CreateConstraints()

@@ -8,11 +8,18 @@ using PrisaLix.Mobile.Core.ViewModels.Parameters.Base.Payment;
 namespace PrisaLix.Mobile.Core.ViewModels.Parameters
 {
     /// <summary>
-    /// Has no constructor, so the private setters leave every value at its default here.
+    /// The plan's method, first date and frequency are fixed when it is made.
     /// </summary>
     public sealed class ConfirmationAutoPaymentParameter
         : BaseConfirmPaymentParameter
     {
+        public ConfirmationAutoPaymentParameter(Wallet paymentMethod, DateTimeOffset? paymentDate, string paymentFrequency)
+        {
+            PaymentMethod = paymentMethod;
+            PaymentDate = paymentDate;
+            PaymentFrequency = paymentFrequency;
+        }
+
         private Wallet _paymentMethod;
         private DateTimeOffset? _paymentDate;
         private string _paymentFrequency;

@@ -103,6 +103,11 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         protected virtual Task InternalPayAccount() => Task.CompletedTask;
 
         /// <summary>
+        /// What the screen confirms is sent as it opens.
+        /// </summary>
+        public override Task Initialize() => InternalPayAccount();
+
+        /// <summary>
         /// Leaves the payment flow: the confirmation is the root screen, so the dashboard's root
         /// takes its place.
         /// </summary>
