@@ -480,7 +480,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 new AmountToPayParameter(new Models.PaymentBreakdown.PaymentAmount(MonthlyPayment) { AmountToPaySelection = Enums.AmountToPaySelection.NextDueAmount }));
             if (chosen != null)
             {
+                // Checked again, so a message shown for the missing amount goes.
                 EnteredTotalAmountDue.Value = chosen.PaymentAmount.Amount;
+                EnteredTotalAmountDue.Validate();
             }
         }
 
