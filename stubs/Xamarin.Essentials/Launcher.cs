@@ -1,5 +1,6 @@
 // Stand-in for Xamarin.Essentials (served, but throws outside a phone): Launcher and Browser. A URL
-// opened is printed as one line, "[open] <url>", on standard output.
+// opened, or a file opened (as its file:// URL), is printed as one line, "[open] <url>", on
+// standard output.
 using System;
 using System.Threading.Tasks;
 
@@ -18,6 +19,8 @@ namespace Xamarin.Essentials
             Console.WriteLine($"[open] {uri}");
             return Task.CompletedTask;
         }
+
+        public static Task OpenAsync(OpenFileRequest request) => OpenAsync(new Uri(request.File.FullPath).AbsoluteUri);
     }
 
     public static class Browser

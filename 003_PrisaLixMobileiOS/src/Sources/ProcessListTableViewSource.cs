@@ -22,6 +22,7 @@ namespace PrisaLix.Mobile.iOS.Sources
             tableView.RowHeight = UITableView.AutomaticDimension;
             tableView.EstimatedRowHeight = 44;
             tableView.SeparatorStyle = UITableViewCellSeparatorStyle.None;
+            tableView.RegisterClassForCellReuse(typeof(ProcessListCellCashInfoBlock), nameof(ProcessListCellCashInfoBlock));
         }
 
         /// <summary>
@@ -44,6 +45,8 @@ namespace PrisaLix.Mobile.iOS.Sources
                     return new ProcessListPhoneInfoBlockCell();
                 case ProcessListCellItem cellItem when cellItem.MailCellItem != null:
                     return new ProcessListMailInfoBlockCell();
+                case ProcessListCellItem cellItem when cellItem.CashPaymentDetails != null:
+                    return tableView.DequeueReusableCell(nameof(ProcessListCellCashInfoBlock));
                 case ProcessListCellItem cellItem when cellItem.StepNumber > 0:
                     return new ProcessListStepCell();
                 default:

@@ -19,6 +19,7 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateBindings()
         {
+            base.CreateBindings();
             // Binds the confirm button's title to ViewModel.ConfirmButtonText.
             var set = this.CreateBindingSet<PaperlessViewController, PaperlessViewModel>();
             set.Bind(ConfirmButton).For("Title").To(vm => vm.ConfirmButtonText);

@@ -4,6 +4,7 @@ using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Base;
 using PrisaLix.Mobile.iOS.Extensions;
+using PrisaLix.Mobile.iOS.Views.Cells;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross;
 using MvvmCross.Binding.BindingContext;
@@ -86,6 +87,8 @@ namespace PrisaLix.Mobile.iOS.Views
 				SeparatorInset = new UIEdgeInsets(8, 16, 8, 16),
 				LayoutMargins = new UIEdgeInsets(16, 16, 16, 16),
 			};
+			_source = new MvxSimpleTableViewSource(_tableView, typeof(TransactionHistoryEntryCell));
+			_tableView.Source = _source;
 
             // Text between "{{" and "}}" in the header becomes a styled span; the span keyed by
             // the print command's name is drawn underlined.
@@ -115,6 +118,9 @@ namespace PrisaLix.Mobile.iOS.Views
             _printButtonContainer = new UIView();
 
             _bottomContainer = new UIView();
+            _printButtonContainer.AddSubview(_printButton);
+            // Below the picker: the loan's figures, the list's header, the list and the print button.
+            _bottomContainer.AddSubviews(_accountTransactionInformation, _tableHeader, _tableView, _printButtonContainer);
 
 			// Picker stack order: account info, then the dropdown, then the bottom container, with
 			// 16 points between each.
@@ -197,7 +203,8 @@ namespace PrisaLix.Mobile.iOS.Views
 	    protected override sealed void CreateBindings()
 	    {
 			var bindings = this.CreateBindingSet<TransactionHistoryViewController, TransactionHistoryViewModel>();
-            bindings.Bind(_source).For(v => v.ItemsSource).To(vm => vm.SelectedAccountTransactionHistory);
+            bindings.Bind(_source).For(v => v.ItemsSource).To(vm => vm.TransactionHistoryCellCollection);
+            bindings.Bind(_source).For(v => v.SelectionChangedCommand).To(vm => vm.ShowTransactionDetailCommand);
 
             //Account selection/button/DropDownView
             bindings.Bind(_accountInfoView).For(v => v.BankName).To(vm => vm.SelectedAccount.Dealer.DealerName);

@@ -46,7 +46,7 @@ namespace PrisaLix.Mobile.Core.Models
 
 		/// <summary>
 		/// Numbers the rows below the header as bullets (1, 2, ...); sub-bullets keep their own
-		/// number.
+		/// number, and an account's information block is no step.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Configure()
@@ -54,7 +54,8 @@ namespace PrisaLix.Mobile.Core.Models
 			var number = 0;
 			foreach (var item in this)
 			{
-				if (item is ProcessListHeader || item.CellType == ProcessListCellTypes.SUB_BULLET)
+				if (item is ProcessListHeader || item.CellType == ProcessListCellTypes.SUB_BULLET
+					|| item.PhoneCellItem != null || item.MailCellItem != null || item.CashPaymentDetails != null)
 				{
 					continue;
 				}

@@ -34,6 +34,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _accountMediator = accountMediator;
             _paymentsMediator = paymentsMediator;
+            PaymentHistoryCommand = new MvvmCross.Commands.MvxCommand(() => NavigationService.Navigate<PaymentHistoryViewModel>());
         }
         
         public Api.Models.Response.Account SelectedAccount => _selectedAccountDropdownItem?.Data;
@@ -95,7 +96,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public DropdownMenuOptions ViewMenuOptions { get; } = new DropdownMenuOptions();
 
         /// <summary>
-        /// Not assigned anywhere (no payment history screen to open).
+        /// Opens the payment history.
         /// </summary>
         public MvvmCross.Commands.IMvxCommand PaymentHistoryCommand { get; private set; }
         

@@ -19,6 +19,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         // The steps, then the things to know, from the app's texts; sub-bullets keep their own number.
         protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null,
                 new ProcessListCellItem(TextConstants.Text_Moneygram_Credit_StepOneInstructions),
+                CashPaymentBlock(),
                 new ProcessListCellItem(TextConstants.Text_Moneygram_Credit_StepTwoInstructions),
                 new ProcessListCellItem(TextConstants.Text_Moneygram_Credit_StepThreeInstructions));
 

@@ -25,6 +25,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 new ProcessListCellItem(TextConstants.Text_WU_Credit_StepFourOnlineInstructions),
                 new ProcessListCellItem(TextConstants.Text_WU_Credit_StepFiveOnlineInstructions),
                 new ProcessListCellItem(TextConstants.Text_WU_Credit_StepOnePhoneInstructions),
+                CashPaymentBlock(),
                 new ProcessListCellItem(TextConstants.Text_WU_Credit_StepTwoPhoneInstructions),
                 new ProcessListCellItem(TextConstants.Text_WU_Credit_StepThreePhoneInstructions),
                 new ProcessListCellItem(TextConstants.Text_WU_Credit_StepFourPhoneInstructions));

@@ -30,6 +30,26 @@ namespace PrisaLix.Mobile.Core.ViewModels
         // The steps, then the things to know, from the app's texts; sub-bullets keep their own number.
         protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null,
                 new ProcessListCellItem(TextConstants.Text_OtherPayments_MailPaymentStep1),
+                new ProcessListCellItem(TextConstants.Text_OtherPayments_MailInfoBoxHeader)
+                {
+                    MailCellItem = new ProcessListMailCellItem
+                    {
+                        AccountHeader = TextConstants.Text_OtherPayments_MailInfoBoxAccountHeader,
+                        Account = _account.AccountNumberString,
+                        AccountHolderHeader = TextConstants.Text_OtherPayments_MailInfoBoxAccountHolderHeader,
+                        AccountHolder = _account.LegalName,
+                        PastDueHeader = TextConstants.Text_OtherPayments_MailInfoBoxPastDueHeader,
+                        PastDue = _account.PastDueAmount,
+                        ShowPastDue = _account.PastDueAmount > 0,
+                        CurrentDueHeader = TextConstants.Text_OtherPayments_MailInfoBoxCurrentDueHeader,
+                        CurrentDue = _account.CurrentDueAmount,
+                        ShowCurrentDue = true,
+                        TotalDueHeader = TextConstants.Text_OtherPayments_MailInfoBoxTotalDueHeader,
+                        TotalDue = _account.TotalAmountDue,
+                        DateDueHeader = TextConstants.Text_OtherPayments_MailInfoBoxDateDueHeader,
+                        DateDue = _account.NextPaymentDate
+                    }
+                },
                 new ProcessListCellItem(TextConstants.Text_OtherPayments_MailPaymentStep2),
                 new ProcessListCellItem(TextConstants.Text_OtherPayments_MailPaymentStep3),
                 new ProcessListCellItem(TextConstants.Text_OtherPayments_MailPaymentAddress_Regular, 1),

@@ -21,6 +21,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep1),
                 new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep2),
                 new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep2_1, 1),
+                new ProcessListCellItem
+                {
+                    PhoneCellItem = new ProcessListPhoneCellItem
+                    {
+                        Car = $"{_account.Vehicle?.VehicleYear} {_account.Vehicle?.VehicleMake} {_account.Vehicle?.VehicleModel}",
+                        AccountNumber = _account.AccountNumberString
+                    }
+                },
                 new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep2_2, 2),
                 new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep2_3, 3),
                 new ProcessListCellItem(TextConstants.Text_OtherPayments_PhonePaymentStep2_4, 4),

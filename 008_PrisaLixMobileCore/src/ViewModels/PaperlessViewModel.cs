@@ -37,7 +37,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public IMvxAsyncCommand GoBackToDashboardCommand { get; }
 
-        public string BodyCopy => AppResources.PaperlessReduceClutter;
+        public override sealed string BodyText => AppResources.PaperlessReduceClutter;
         public override sealed string ConfirmButtonText => AppResources.PaperlessGoPaperless;
         public override sealed string CancelButtonText => Constants.TextConstants.Alert_Button_Cancel;
         protected override sealed string TitleLocalizationResource => Constants.TextConstants.PageTitles_Paperless;

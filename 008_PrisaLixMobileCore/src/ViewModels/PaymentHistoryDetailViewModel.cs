@@ -96,7 +96,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     {
                         Question = Constants.TextConstants.Alert_Title_DeletePayment,
                         Message = $"{SelectedHistoryEntry.ScheduledPaymentDate:MMMM d, yyyy} {TotalAmountPaid:C2}",
-                        Callback = ConfirmDelete_OnUserResponse
+                        Callback = ConfirmDelete_OnUserResponse,
+                        CancelOption = new InteractionDialogAnswer { Text = Constants.TextConstants.Alert_Button_Cancel, OptionResult = DialogOptionResult.CANCEL },
+                        ConfirmOption = new InteractionDialogAnswer { Text = Constants.TextConstants.Alert_Button_DeletePayment, OptionResult = DialogOptionResult.Yes }
                     };
 
                     // The view shows the question and answers through

@@ -28,6 +28,22 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _accountMediator = accountMediator;
             ShowPaymentDetailCommand = new MvxAsyncCommand<object>(showPaymentDetailAsync);
+            ShowTransactionHistoryCommand = new MvxAsyncCommand(() => NavigationService.Navigate<TransactionHistoryViewModel, TransactionHistoryParameter>(
+                new TransactionHistoryParameter(SelectedAccount.TransactionHistory, SelectedAccount.AccountNumberString)));
+        }
+
+        /// <summary>
+        /// Lists the profile's accounts, selects the first and loads its payments.
+        /// </summary>
+        public override async Task Initialize()
+        {
+            IsBusy = true;
+            var profile = await _accountMediator.GetProfileAsync();
+            AccountDropdownItems = profile.Accounts.Select(account => new DropdownItem<Account>(account)).ToList();
+            SelectedAccountDropdownItem = _accountDropdownItems.FirstOrDefault();
+            SelectedAccount.PaymentHistory = await _accountMediator.GetAccountPaymentHistoryAsync(SelectedAccount.AccountNumber.ToString(), SelectedAccount.ProductType);
+            UpdatePaymentHistoryFromAccount();
+            IsBusy = false;
         }
 
         List<DropdownItem<Account>> _accountDropdownItems;
@@ -136,6 +152,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 .ToList();
 
             PaymentHistoryAndNotesCellCollection = allCellItems;
+            // The list and the states derived from it are read again.
+            RaiseAllPropertiesChanged();
         }
     }
 }

@@ -153,7 +153,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     && value)
                 {
                     _isPaperlessEnrolled = value;
-                    RaisePropertyChanged(nameof(IsPaperlessEnrolled));
+                    RaisePropertyChanged(nameof(PaperlessToggle));
                 }
 
                 // This is fire-and-forget from a property setter, so any exception raised inside
@@ -170,7 +170,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     return;
 
                 _isPaperlessEnrolled = value;
-                RaisePropertyChanged(nameof(IsPaperlessEnrolled));
+                RaisePropertyChanged(nameof(PaperlessToggle));
             }
         }
 

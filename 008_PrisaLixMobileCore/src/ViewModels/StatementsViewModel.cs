@@ -1,5 +1,8 @@
 using PrisaLix.Mobile.Core.Resources;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using PrisaLix.Mobile.Api;
 using PrisaLix.Mobile.Api.Constants;
 using PrisaLix.Mobile.Api.Enums;
@@ -28,6 +31,47 @@ namespace PrisaLix.Mobile.Core.ViewModels
 		    _accountMediator = accountMediator;
 		    _deviceHelper = deviceHelper;
 		    _statementMediator = statementMediator;
+		    UpdateStatementsCommand = new MvxAsyncCommand(UpdateStatementsAsync);
+		    TogglePaperlessCommand = new MvxAsyncCommand(() => NavigationService.Navigate<PaperlessViewModel, Account, bool>(SelectedAccount));
+		    OpenStatementPdfCommand = new MvxAsyncCommand<StatementCellItem>(OpenStatementPdfAsync);
+		}
+
+		/// <summary>
+		/// Lists the profile's accounts and selects the first, which loads its statements.
+		/// </summary>
+		public override async Task Initialize()
+		{
+		    var profile = await _accountMediator.GetProfileAsync();
+		    AccountDropdownItems = profile.Accounts.Select(account => new DropdownItem<Account>(account)).ToList();
+		    SelectedAccountDropdownItem = _accountDropdownItems.FirstOrDefault();
+		}
+
+		/// <summary>
+		/// The selected account's statements, kept on the account, newest year first as the server
+		/// groups them.
+		/// </summary>
+		private async Task UpdateStatementsAsync()
+		{
+		    IsBusy = true;
+		    var years = await _statementMediator.GetStatements(SelectedAccount.AccountNumberString, SelectedAccount.SystemOfRecord, SelectedAccount.RoleCode);
+		    SelectedAccount.Statements = years?.SelectMany(year => year.statements).ToArray() ?? new Statement[0];
+		    Statements = SelectedAccount.Statements.Select(statement => new StatementCellItem(statement.Identifier, statement.StatementDate)).ToList();
+		    // The empty state and the paperless offer follow the account and its statements.
+		    await RaiseAllPropertiesChanged();
+		    IsBusy = false;
+		}
+
+		/// <summary>
+		/// Downloads the statement's PDF, saves it on the device and opens it.
+		/// </summary>
+		private async Task OpenStatementPdfAsync(StatementCellItem item)
+		{
+		    IsBusy = true;
+		    var statement = SelectedAccount.Statements.First(candidate => candidate.Identifier == item.Identifier);
+		    var path = Path.Combine(FileSystem.CacheDirectory, $"{SelectedAccount.AccountNumberString}-{statement.Identifier}.pdf");
+		    _deviceHelper.SaveFile(path, await _statementMediator.RetrieveStatementPdf(statement.Path));
+		    await Launcher.OpenAsync(new OpenFileRequest(Title, new ReadOnlyFile(path)));
+		    IsBusy = false;
 		}
 
 		private List<DropdownItem<Account>> _accountDropdownItems;

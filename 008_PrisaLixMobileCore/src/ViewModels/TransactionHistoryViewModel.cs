@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Helpers;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.PrintTemplates;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -29,6 +32,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             ShowTransactionDetailCommand = new MvxAsyncCommand<object>(cell => NavigationService.Navigate<TransactionHistoryDetailViewModel, TransactionHistoryAndAccount>(
                 new TransactionHistoryAndAccount(SelectedAccount, ((TransactionHistoryCellItem)cell).TransactionHistory)));
             ToggleAccountVisibilityCommand = new MvxCommand(() => IsVisible = !IsVisible);
+            PrintPdfCommand = new MvxAsyncCommand(PrintPdfAsync);
         }
 
         private UserProfileResponse _profile;
@@ -66,6 +70,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public List<object> TransactionHistoryCellCollection
         {
+            get => _transactionHistoryCellCollection;
             set => SetProperty(ref _transactionHistoryCellCollection, value);
         }
 
@@ -138,6 +143,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // UpdateSelectedDropdownItem reads both and calls First(), which throws when the
             // profile has no accounts.
             UpdateSelectedDropdownItem();
+            // The first selection lists its account's history, as a chosen one does.
+            RaisePropertyChanged(() => SelectedAccount);
+            NotifyAccountSelection();
         }
 
         public sealed override void SendAnalytics()
@@ -150,6 +158,49 @@ namespace PrisaLix.Mobile.Core.ViewModels
 	    protected sealed override string TitleLocalizationResource => TransactionHistoryResources.Transaction_History_Title_Label;
 
 	    #region Private Methods
+
+        /// <summary>
+        /// Prints the selected account's transactions through the payment history template: one
+        /// group a transaction, one row each part of it (principal, interest...), and opens the PDF.
+        /// </summary>
+        private async Task PrintPdfAsync()
+        {
+            var transactions = SelectedAccount.TransactionHistory ?? new List<TransactionHistory>();
+            var model = new PaymentHistoryPdfPrintModel
+            {
+                Account = SelectedAccount,
+                Title = TransactionHistoryResources.Transaction_History_Title_Label,
+                FileName = $"{SelectedAccount.AccountNumberString}.pdf",
+                OpenPdf = true,
+                History = new ListGroupItem<PaymentHistoryMonthRow> { Items = new List<PaymentHistoryMonthRow>() },
+                TotalCredits = transactions.Sum(transaction => transaction.TotalTransactionAmount).ToString("C2"),
+                Transactions = new ListGroupItem<PaymentHistoryTransactionRow>
+                {
+                    Items = transactions.Select(transaction => new PaymentHistoryTransactionRow
+                    {
+                        TransactionType = transaction.TransactionShortDescription,
+                        IsReversed = transaction.ReverseCode == 0 ? "0" : "1",
+                        IsMilestoneRow = "0",
+                        EarliestPaymentDateString = string.Empty,
+                        TransactionDetails = (transaction.TransactionTypeDetail ?? new List<TransactionTypeDetail>()).Select(part => new PaymentHistoryTransactionRow
+                        {
+                            IsReversed = "0",
+                            TransactionReason = string.Empty,
+                            TransactionDate = transaction.TransactionEffectiveDate.DateTime,
+                            TransactionDateString = transaction.TransactionEffectiveDate.ToString(Constants.Formats.ShortMonthDayYearFormat),
+                            ItemDescription = $"{transaction.TransactionShortDescription}: {part.TransactionTypeDescription}",
+                            CreditDisplay = part.Amount.ToString("C2")
+                        }).ToList()
+                    }).ToList()
+                }
+            };
+            using (var writer = new StringWriter())
+            {
+                new PaymentHistoryPrintTemplate { Model = model }.Generate(writer);
+                model.HTMLString = writer.ToString();
+            }
+            await _pdfService.ConvertHtmlToPdf(model);
+        }
 
         private void AddEventLogNewValueAPIparam(string name, object value) => _eventLogParams[name] = $"{value}";
 

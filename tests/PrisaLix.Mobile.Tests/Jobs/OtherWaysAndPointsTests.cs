@@ -27,7 +27,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
     public sealed class OtherWaysAndPointsTests
     {
         private static readonly Account Loan = JsonConvert.DeserializeObject<Account>(
-            "{\"accountNumber\":1001,\"accountNumberString\":\"1001\",\"accountStatusCode\":\"Open\",\"nextDueAmount\":250,\"vehicle\":{\"vin\":\"VIN1\"}}");
+            "{\"accountNumber\":1001,\"accountNumberString\":\"1001\",\"accountStatusCode\":\"Open\",\"nextDueAmount\":250,\"totalAmountDue\":250,\"vehicle\":{\"vin\":\"VIN1\"},\"contactInfo\":{\"city\":\"Austin\",\"state\":\"TX\"}}");
 
         [Fact]
         public async Task TheRewardsCtaOpensPayWithPointsWithTheMembersPoints()
@@ -160,7 +160,15 @@ namespace PrisaLix.Mobile.Tests.Jobs
             Assert.Equal(cashWesternUnion.Title, steps[0].Info);
             Assert.False(string.IsNullOrEmpty(cashWesternUnion.Title));
             Assert.Contains(steps, step => step.Info == TextConstants.Text_WU_Cash_StepOneInstructions && step.StepNumber == 1);
-            Assert.All(steps.Skip(1), step => Assert.False(string.IsNullOrEmpty(step.Info ?? step.Header)));
+            // The loan's block is no step; the texts show the account holder's market.
+            var block = steps.Single(step => step.CashPaymentDetails != null);
+            Assert.Equal((1001L, 250m, 0), (block.CashPaymentDetails.AccountNumber, block.CashPaymentDetails.SendAmount, block.StepNumber));
+            Assert.Contains(steps, step => step.StepNumber == 3 && step.Info.Contains("locations in Austin, TX."));
+
+            var phone = new OtherPaymentsPhoneViewModel();
+            phone.Prepare(Loan);
+            Assert.Equal("1001", phone.Steps.Single(step => step.PhoneCellItem != null).PhoneCellItem.AccountNumber);
+            Assert.All(phone.Steps.Where(step => step.Info != null), step => Assert.DoesNotMatch("@@|{[A-Za-z]+}", step.Info));
         }
     }
 }

@@ -42,26 +42,35 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
         private void init()
         {
             SelectionStyle = UITableViewCellSelectionStyle.None;
+            // The date, the status and the amount side by side.
+            PaymentDateLabel = new PaddedLabel();
+            PaymentStatusLabel = new PaddedLabel();
+            PaymentAmountLabel = new PaddedLabel { TextAlignment = UITextAlignment.Right };
+            ContentView.AddSubview(new UIStackView(new UIView[] { PaymentDateLabel, PaymentStatusLabel, PaymentAmountLabel })
+            {
+                Distribution = UIStackViewDistribution.FillEqually
+            });
+            CreateBindings();
         }
 
         private void CreateBindings()
         {
-            var bindingSet = this.CreateBindingSet<PaymentHistoryEntryCell, PaymentHistory>();
+            var bindingSet = this.CreateBindingSet<PaymentHistoryEntryCell, PrisaLix.Mobile.Core.Models.PaymentHistoryCellItem>();
 
             // The UTC date is shown in the date-only format; the converter receives that format as
             // its parameter.
             bindingSet.Bind(PaymentDateLabel)
                 .For(v => v.Text)
-                .To(vm => vm.PaymentEffectiveDate)
+                .To(vm => vm.PaymentHistory.PaymentEffectiveDate)
                 .WithConversion(new UtcDateToTextConverter(), DateConstants.DateOnlyFormat);
 
             bindingSet.Bind(PaymentStatusLabel)
                 .For(v => v.Text)
-                .To(vm => vm.PaymentStatus)
+                .To(vm => vm.PaymentHistory.PaymentStatus)
                 .WithConversion<TitleCapitalizeConverter>();
 
             bindingSet.Bind(PaymentAmountLabel)
-                .To(vm => vm.PaymentAmount);
+                .To(vm => vm.FormattedAmount);
 
             bindingSet.Apply();
         }

@@ -6,7 +6,6 @@ using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using PrisaLix.Mobile.iOS.Views.Cells.Core;
-using PrisaLix.Mobile.Models.ViewResources;
 using PrisaLix.Mobile.iOS.Themes.Resources;
 using Cirrious.FluentLayouts.Touch;
 using UIKit;
@@ -20,12 +19,9 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
         public PaddedLabel PaymentDescriptionLabel { get; internal set; }
         public PaddedLabel PaymentAmountLabel { get; internal set; }
 
-        /// <summary>
-        /// Cells created from this handle constructor skip init, so their labels stay null and they
-        /// get no constraints or bindings.
-        /// </summary>
         protected TransactionHistoryEntryCell(IntPtr handle) : base(handle)
         {
+            init();
         }
 
         protected TransactionHistoryEntryCell() : base()
@@ -78,12 +74,12 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
         {
             this.DelayBind(() =>
             {
-                var set = this.CreateBindingSet<TransactionHistoryEntryCell, GM_PaymentHistoryEntry>();
+                var set = this.CreateBindingSet<TransactionHistoryEntryCell, PrisaLix.Mobile.Core.Models.TransactionHistoryCellItem>();
                 // The amount and the date each go through their own converter, while the
                 // description is shown as received.
                 set.Bind(PaymentAmountLabel).For(paml => paml.Text).To(phe => phe.Amount).WithConversion(new LabelCurrencyValueConverter());
-                set.Bind(PaymentDescriptionLabel).For(pdl => pdl.Text).To(phe => phe.Description);
-                set.Bind(PaymentDateLabel).For(pdl => pdl.Text).To(phe => phe.DateOfPayment).WithConversion(new LabelDateValueConverter());
+                set.Bind(PaymentDescriptionLabel).For(pdl => pdl.Text).To(phe => phe.PaymentDescription);
+                set.Bind(PaymentDateLabel).For(pdl => pdl.Text).To(phe => phe.PaymentDate).WithConversion(new LabelDateValueConverter());
                 set.Apply();
             });
         }

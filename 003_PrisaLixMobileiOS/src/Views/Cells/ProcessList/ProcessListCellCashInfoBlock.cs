@@ -57,14 +57,10 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
             this.DelayBind(() =>
             {
                 var set = this.CreateBindingSet<ProcessListCellCashInfoBlock, ProcessListWrapper>();
-                // Each path goes through CashForm, then AccountInformation.
-                set.Bind(Block).For(c => c.AccountNumberText).To(acc => acc.CashForm.AccountInformation.AccountNumber);
-                set.Bind(Block).For(c => c.AccountHolders).To(acc => acc.CashForm.AccountInformation.AccountHolders);
-                set.Bind(Block).For(c => c.AmountOwing).To(acc => acc.CashForm.AccountInformation.Balance).WithConversion(new CurrencyValueConverter());
-                // TitleText shows the selected lender's Value, and AmountText shows the selected
-                // vehicle's DisplayName.
-                set.Bind(Block).For(c => c.TitleText).To(acc => acc.CashForm.AccountInformation.SelectedLender.Value);
-                set.Bind(Block).For(c => c.AmountText).To(acc => acc.CashForm.AccountInformation.SelectedVehicle.DisplayName);
+                // The block binds its captions and values to the row's cash payment details
+                // (ProcessListCellItem.CashPaymentDetails), given as its data and its view model.
+                set.Bind(Block).For(c => c.DataContext).To("CashPaymentDetails");
+                set.Bind(Block).For("ViewModel").To("CashPaymentDetails");
                 set.Bind(this).For(v => v.Hidden).To(hc => hc.Style).WithConversion(new WrapperToStyleHiddenValueConverter());
                 set.Apply();
             });

@@ -263,13 +263,14 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
         {
             this.DelayBind(() =>
             {
+                // The row's mail block (ProcessListCellItem.MailCellItem) fills the values.
                 var set = this.CreateBindingSet<ProcessListMailInfoBlockCell, Models.Wrappers.ProcessListWrapper>();
 
                 set.Bind(_accountText).For(t => t.Text)
-                    .To(c => c.MailInformation.AccountNumber);
+                    .To("MailCellItem.Account");
 
                 set.Bind(_accountHolder).For(t => t.Text)
-                    .To(c => c.MailInformation.AccountHolder)
+                    .To("MailCellItem.AccountHolder")
                     .WithConversion(new TitlesValueConverter());
 
                 // This assignment goes to a header that is not in the view hierarchy, so nothing
@@ -279,15 +280,15 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
                 // CurrentDue and TotalDue use CurrencyValueConverter, and DueDate uses
                 // DateValueConverter.
                 set.Bind(_currentDue).For(t => t.Text)
-                    .To(c => c.MailInformation.CurrentDue)
+                    .To("MailCellItem.CurrentDue")
                     .WithConversion(new CurrencyValueConverter());
 
                 set.Bind(_totalDue).For(t => t.Text)
-                    .To(c => c.MailInformation.TotalDue)
+                    .To("MailCellItem.TotalDue")
                     .WithConversion(new CurrencyValueConverter());
 
                 set.Bind(_dateDue).For(t => t.Text)
-                    .To(c => c.MailInformation.DueDate)
+                    .To("MailCellItem.DateDue")
                     .WithConversion(new DateValueConverter());
 
                 set.Bind(this).For(v => v.Hidden)

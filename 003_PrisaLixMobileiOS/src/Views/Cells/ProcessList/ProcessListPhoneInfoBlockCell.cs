@@ -95,17 +95,18 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
         {
             this.DelayBind(() =>
             {
+                // The row's phone block (ProcessListCellItem.PhoneCellItem) fills the values.
                 var set = this.CreateBindingSet<ProcessListPhoneInfoBlockCell, Models.Wrappers.ProcessListWrapper>();
 
                 // The vehicle value is converted with VisibilityValueConverter, with the parameter
                 // VehIdntDescr from BorrowerInformation.
                 set.Bind(CarText).For(ct => ct.Text)
-                    .To(phc => phc.CarInformation.CurrentVehicle)
+                    .To("PhoneCellItem.Car")
                     .WithConversion(new VisibilityValueConverter(true), Api.Models.Response.BorrowerInformation.VehIdntDescr);
 
                 // The account value uses the same converter, but with an empty-string parameter.
                 set.Bind(AccountText).For(at => at.Text)
-                    .To(phc => phc.CarInformation.CurrentAgreement)
+                    .To("PhoneCellItem.AccountNumber")
                     .WithConversion(new VisibilityValueConverter(true), "");
 
                 // As in the other process list cells, the cell's Hidden state is derived from
