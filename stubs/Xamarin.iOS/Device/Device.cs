@@ -23,6 +23,8 @@
 // notification centre delegate gets DidReceiveNotificationResponse (a backgrounded app comes to
 // the foreground first, getting it while still inactive).
 // Exact matches win over case-insensitive ones, which win over a match on part of the text.
+// A name followed by " #n" (tap <text> #n, type <field> #n <text>) is the nth of the controls
+// so named, in screen order.
 // Touches go through UIApplication.SendEvent, so a subclass's override sees them.
 // After each line the main loop runs queued work until idle (nothing queued and no HTTP request
 // in flight for a moment), then the screen is printed:
@@ -713,12 +715,28 @@ namespace UIKit
 
         static Item Find(IEnumerable<Item> items, string name)
         {
+            var nth = Nth(ref name);
             // A control inside a tappable view is named by its own text, so the deepest match wins.
             var list = items.OrderByDescending(i => i.Depth).ToList();
             // A name of several lines is matched as printed, its lines joined by " / ".
-            return list.FirstOrDefault(i => i.Names.Any(n => n != null && OneLine(n) == name))
-                ?? list.FirstOrDefault(i => i.Names.Any(n => n != null && string.Equals(OneLine(n), name, StringComparison.OrdinalIgnoreCase)))
-                ?? list.FirstOrDefault(i => i.Names.Any(n => !string.IsNullOrEmpty(n) && OneLine(n).IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0));
+            return list.Where(i => i.Names.Any(n => n != null && OneLine(n) == name)).ElementAtOrDefault(nth)
+                ?? list.Where(i => i.Names.Any(n => n != null && string.Equals(OneLine(n), name, StringComparison.OrdinalIgnoreCase))).ElementAtOrDefault(nth)
+                ?? list.Where(i => i.Names.Any(n => !string.IsNullOrEmpty(n) && OneLine(n).IndexOf(name, StringComparison.OrdinalIgnoreCase) >= 0)).ElementAtOrDefault(nth);
+        }
+
+        /// <summary>
+        /// A name ending in " #n" stands for the nth control of that name, in screen order; cuts it
+        /// off and gives n - 1 (0 without it).
+        /// </summary>
+        static int Nth(ref string name)
+        {
+            var hash = name.LastIndexOf(" #", StringComparison.Ordinal);
+            if (hash < 0 || !int.TryParse(name.Substring(hash + 2), out var n) || n < 1)
+            {
+                return 0;
+            }
+            name = name.Substring(0, hash);
+            return n - 1;
         }
 
         /// <summary>
@@ -816,10 +834,14 @@ namespace UIKit
             for (var n = words.Length; n >= 1; n--)
             {
                 var name = string.Join(" ", words.Take(n));
-                var item = fields.FirstOrDefault(i => i.Names.Any(x => x != null && string.Equals(x.Trim(), name, StringComparison.OrdinalIgnoreCase)));
+                // "<field> #k <text>" types into the kth field of that name.
+                var numbered = n < words.Length ? name + " " + words[n] : name;
+                var nth = Nth(ref numbered);
+                var skip = n < words.Length && numbered == name ? n + 1 : n;
+                var item = fields.Where(i => i.Names.Any(x => x != null && string.Equals(x.Trim(), name, StringComparison.OrdinalIgnoreCase))).ElementAtOrDefault(nth);
                 if (item != null)
                 {
-                    text = string.Join(" ", words.Skip(n));
+                    text = string.Join(" ", words.Skip(skip));
                     return item;
                 }
             }
