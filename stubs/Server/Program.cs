@@ -416,10 +416,28 @@ On("POST", "/UserProfileApiBaseUrl/UpdateContactInfo", c =>
     var contact = (JObject)(account["contactInfo"] ??= new JObject());
     foreach (var rule in rules.Where(r => !string.IsNullOrEmpty(c.Str(r.Key))))
     {
-        contact[rule.Key] = rule.Key == "state" ? c.Str(rule.Key).ToUpperInvariant() : c.Str(rule.Key).Trim();
+        contact[rule.Key] = rule.Key == "state" ? c.Str(rule.Key).ToUpperInvariant()
+            // Phones are kept as the seed has them, 512-555-0110, however the app formats them.
+            : rule.Key.EndsWith("Phone") ? Regex.Replace(Regex.Replace(c.Str(rule.Key), @"\D", ""), @"^(\d{3})(\d{3})", "$1-$2-")
+            : c.Str(rule.Key).Trim();
     }
+    // The second address line is optional: what is sent replaces it, empty too.
+    contact["addressLine2"] = c.Str("addressLine2")?.Trim();
     contact["validContactInfo"] = true;
     return Reply.Json(contact);
+});
+
+// Deletes the signed-in customer's online profile: the customer goes with the sessions issued to
+// them, so the email signs in no more (the loans stay).
+On("DELETE", "/UserProfileApiBaseUrl/DeleteProfile", c =>
+{
+    var customer = c.Customer;
+    customer.Remove();
+    foreach (var sessions in new[] { store.Sessions, store.Refreshes })
+    {
+        sessions.Where(s => s.Value.Customer == customer).Select(s => s.Key).ToList().ForEach(key => sessions.Remove(key));
+    }
+    return Results.Ok();
 });
 
 On("GET", "/VehicleImagesApiUrl", c =>

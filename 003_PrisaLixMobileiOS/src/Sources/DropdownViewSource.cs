@@ -12,7 +12,16 @@ namespace PrisaLix.Mobile.iOS.Sources
         public DropdownViewSource(UITableView tableView)
             : base(tableView, typeof(Views.Cells.AccountDropdownViewCell), Views.Cells.AccountDropdownViewCell.Key)
         {
+            tableView.RegisterClassForCellReuse(typeof(Views.Cells.DropdownItemViewCell), Views.Cells.DropdownItemViewCell.Key);
         }
+
+        /// <summary>
+        /// A dropdown item's row shows its title; other items get the account row.
+        /// </summary>
+        protected sealed override UITableViewCell GetOrCreateCellFor(UITableView tableView, NSIndexPath indexPath, object item) =>
+            item is Core.Models.DropdownItem
+                ? tableView.DequeueReusableCell(Views.Cells.DropdownItemViewCell.Key, indexPath)
+                : base.GetOrCreateCellFor(tableView, indexPath, item);
 
         /// <summary>
         /// The setter only passes the value to the base; the 'as' cast leaves it unchanged,

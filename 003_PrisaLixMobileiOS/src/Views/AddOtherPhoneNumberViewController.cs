@@ -226,6 +226,8 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_phoneNumberLabel).For(c => c.BindTextInAccessibility()).To(vm => vm.UserSessionService.StripedPhoneNumber);
             set.Bind(_cellTextField).For(v => v.Text).To(vm => vm.CellPhoneField.Value);
             set.Bind(_cellTextField.Label).To(vm => vm.LocalizedStrings["TextFieldPlaceholder"]);
+            set.Bind(_cellValidationView.ErrorLabel).For(v => v.Text).To(vm => vm.CellPhoneField.FirstErrorMessage);
+            set.Bind(_cellValidationView).For(v => v.Visible).To(vm => vm.CellPhoneField.ShowMessage);
             set.Bind(_showHideButton.TitleLabel).For(c => c.BindTextOnlyWithSetString()).To(vm => vm.ShowHideButtonText);
             // The button texts are the view model's captions; the verify tap is bound to its
             // command further down.

@@ -26,6 +26,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
         protected override sealed void CreateView()
         {
+            base.CreateView();
             _deleteInfoLabel = new PaddedLabel()
             {
                 Style = Style.BodyText,

@@ -90,6 +90,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
         protected override sealed void CreateView()
         {
+            base.CreateView();
             // Starts with no subviews; each Create*View helper below assigns its own views to
             // Subviews, and the calls in CreateView run in a fixed order.
             _contentStackView = new StackView()

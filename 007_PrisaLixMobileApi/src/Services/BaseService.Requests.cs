@@ -45,6 +45,7 @@ namespace PrisaLix.Mobile.Api.Services
         {
             public static Exception LoginException => new NullResponseException();
             public static Exception UpdateDeviceException => new NullResponseException();
+            public static Exception PasswordChangeException => new NullResponseException();
             public static Exception MfaEnrollExceptionGenericException => new NullResponseException();
             public static Exception MfaVerifyExceptionGenericException => new NullResponseException();
             public static Exception LETokenException => new NullResponseException();

@@ -107,12 +107,18 @@ namespace PrisaLix.Mobile.Api.Services
             var requestContent = this.CreateSerializedHttpContent(passwordChange);
 
             AuditInfoBase auditInfoBase;
-            // The response is neither checked nor read here, so a rejected password change does
-            // not throw from this method and callers get no signal of it.
-            await this.MakeRequestMonitoredAsync(async () =>
+            var httpResponse = await this.MakeRequestMonitoredAsync(async () =>
             {
                 return await HttpClient.PostAsync(requestUrl, requestContent, cancellationToken);
             }, out auditInfoBase);
+
+            Exception error = null;
+            // A rejected change (a wrong current password) throws, so the caller can tell the user.
+            if (httpResponse != null && (await this.IsResponseValidAsync(httpResponse, cancellationToken)).TryGetError(out error) == false)
+            {
+                return;
+            }
+            throw error ?? Exceptions.PasswordChangeException;
         }
 
         /// <summary>

@@ -23,6 +23,7 @@ namespace PrisaLix.Mobile.Api.Services
         Task<UserProfileResponse> GetUserProfileAsync(CancellationToken cancelationToken);
         Task UpdateUserPasswordAsync(CancellationToken cancelationToken);
         Task UpdateContactInfoAsync(UpdateContactInfoRequest request, CancellationToken cancelationToken);
+        Task DeleteProfileAsync(CancellationToken cancelationToken);
         Task<List<TransactionHistory>> GetTransactionHistoryAsync(string accountNumber, ProductType productType, CancellationToken cancellationToken);
         Task<List<PaymentHistory>> GetPaymentHistoryAsync(string accountNumber, ProductType productType, CancellationToken cancelationToken);
         Task<string> CreatePaymentAsync(PaymentRequest paymentRequest, CancellationToken cancelationToken);

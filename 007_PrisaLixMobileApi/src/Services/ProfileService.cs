@@ -219,6 +219,20 @@ namespace PrisaLix.Mobile.Api.Services
             }
         }
 
+        public async Task DeleteProfileAsync(CancellationToken cancelationToken)
+        {
+            // The profile deleted is the signed-in user's, whom the server knows from the request.
+            var requestUrl = $"{await MessagingCenter.ConfigurationDataService.GetUserProfileApiBaseUrlAsync()}/DeleteProfile";
+
+            var response = await RetryPollyPolicy.HandleAsync(async () =>
+                await HttpClient.DeleteAsync(requestUrl, cancelationToken));
+
+            if (!response.IsSuccessStatusCode)
+            {
+                throw await HandleErrorResponse(response);
+            }
+        }
+
         public async Task<List<TransactionHistory>> GetTransactionHistoryAsync(string accountNumber, ProductType productType, CancellationToken cancellationToken)
         {
             var url = await MessagingCenter.ConfigurationDataService.GetTransactionHistoryApiAsync();

@@ -120,7 +120,8 @@ namespace PrisaLix.Mobile.Core.Mediators
 
         public async Task UpdateAccountContactInfoAsync(UpdateContactInfoRequest request)
         {
-            await RequestHandler(service => service.UpdateContactInfoAsync(request, CancellationToken.None));
+            // Not through RequestHandler: a refused change reaches the screen, which stays open.
+            await _profileService.UpdateContactInfoAsync(request, CancellationToken.None);
         }
 
         public async Task LinkAccountAsync(LinkAccount linkAccount)
@@ -358,8 +359,7 @@ namespace PrisaLix.Mobile.Core.Mediators
 
         public Task DeleteProfileAsync()
         {
-            // No endpoint deletes an online profile.
-            throw new NotSupportedException(nameof(DeleteProfileAsync));
+            return _profileService.DeleteProfileAsync(CancellationToken.None);
         }
 
         public async Task UnlinkAccountAsync(string accountNumber)

@@ -12,7 +12,7 @@ namespace PrisaLix.Mobile.Core.Validation
         {
             ByPassValidationIfEmpty = true;
             Validations.Add(new ActionValidationRule<string>(value => value.Count(char.IsDigit) == 10,
-                "ValidationText_InvalidPhoneNumber"));
+                Constants.TextConstants.ValidationText_InvalidPhoneNumber));
         }
     }
 }

@@ -391,22 +391,45 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Once every field passes its rules, sends the change for the signed-in e-mail address,
-        /// then empties the new and confirm fields.
+        /// Once every field passes its rules, sends the change for the signed-in e-mail address.
+        /// A refused change marks the current password as wrong; a made one empties the new and
+        /// confirm fields and tells the user.
         /// </summary>
         private async Task UpdatePassword()
         {
             if (!(CurrentPassword.Validate() & NewPassword.Validate() & ConfirmPassword.Validate()))
                 return;
 
-            await _accountMediator.ChangePasswordAsync(new PasswordChangeRequest
+            try
             {
-                Username = _emailAddress,
-                OldPassword = CurrentPassword.Value,
-                NewPassword = NewPassword.Value,
-                ConfirmationPassword = ConfirmPassword.Value
-            });
+                await _accountMediator.ChangePasswordAsync(new PasswordChangeRequest
+                {
+                    Username = _emailAddress,
+                    OldPassword = CurrentPassword.Value,
+                    NewPassword = NewPassword.Value,
+                    ConfirmationPassword = ConfirmPassword.Value
+                });
+            }
+            catch (Api.Exceptions.BadRequestException)
+            {
+                // The message shows until the next try, which the server checks again.
+                _invalidCurrentPasswordRule.InvalidState = true;
+                CurrentPassword.Validate();
+                _invalidCurrentPasswordRule.InvalidState = false;
+                return;
+            }
+            catch (Exception ex)
+            {
+                LogErrorException(ex);
+                return;
+            }
             ClearNewAndConfirmPasswords();
+            ShowNotification(new NotificationItem
+            {
+                NotificationType = NotificationType.SuccessfulOperation,
+                Title = TextConstants.Notification_Title_PasswordChangeSuccess,
+                StaticSubText = TextConstants.Notification_Text_PasswordChangeSuccessful
+            });
         }
 
         private void ToggleCurrentPassword()

@@ -85,7 +85,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _account = parameter.Account;
         }
 
-        protected sealed override string TitleLocalizationResource => LocalizedStrings.SettingsItemNotificationsAndAlerts;
+        protected sealed override string TitleLocalizationResource => nameof(LocalizedStrings.SettingsItemNotificationsAndAlerts);
 
         /// <summary>
         /// Lists the profile's alert subscriptions in the fixed category order; each row's switches
@@ -177,9 +177,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     PhoneNumber = result.OtherPhone;
                     contactSubscriptionParameter.PhoneNumber = PhoneNumber;
 
-                    // When the user gets no chance to update the other phone, every subscription,
-                    // email ones included, is cleared locally before the single category is sent.
-                    if (result.Success == false)
+                    // Once the modal has taken the other phone, every subscription, email ones
+                    // included, is cleared locally before the single category is sent.
+                    if (result.Success)
                     {
                         foreach (var child in Subscriptions)
                         {

@@ -21,8 +21,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
                     public static bool ShouldShowContactSuccessMessage(string accountNumber, ContactInfo contact, out string newFriendlyMessageContact, out string newNumberForServer)
                     {
-                        newFriendlyMessageContact = nameof(ContactInfo.HomePhone);
                         newNumberForServer = contact.AvailablePhoneNumber;
+                        // The message names the phone the number is kept as.
+                        newFriendlyMessageContact = newNumberForServer == contact.HomePhone ? Constants.Strings.payoff_Home_Hint
+                            : newNumberForServer == contact.WorkPhone ? Constants.Strings.payoff_Work_Hint : Constants.Strings.payoff_Cell_Hint;
                         var shown = Preferences.Get(KeyPrefix + accountNumber, null);
                         if (shown == null)
                         {

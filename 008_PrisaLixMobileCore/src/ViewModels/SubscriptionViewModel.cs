@@ -67,7 +67,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool EmailSubscribed
         {
-            set => SetProperty(ref _emailSubscribed, value);
+            set => SetProperty(ref _emailSubscribed, value, nameof(EmailSubscribedToggle));
         }
 
         public bool EmailSubscribedToggle
@@ -87,7 +87,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool SmsSubscribed
         {
-            set => SetProperty(ref _smsSubscribed, value);
+            set => SetProperty(ref _smsSubscribed, value, nameof(SmsSubscribedToggle));
         }
 
         public bool SmsSubscribedToggle

@@ -27,6 +27,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _accountMediator = accountMediator;
             OnApplyToAllAccountsCommand = new MvxCommand<bool>(OnApplyToAllAccounts);
             OnSelectCountryCommand = new MvxCommand<string>(SelectRegionsFromCountry);
+            GoToAccountGeoRegionCommand = new MvxCommand<string>(region => _geoRegionField.Value = region);
             UpdateContactInfoCommand = new MvxAsyncCommand(UpdateContactInfoAsync);
         }
 
@@ -106,7 +107,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _selectedAccountContactInfo.PhoneCorrespondenceIndicator = _userProfile.CorrespondencePhoneIndicator;
 
             AddressLineTwo = _selectedAccountContactInfo.AddressLine2;
-            SelectedCountryCode = _selectedAccountContactInfo.Country;
+            // The account gives no country; its address is then in the first country listed.
+            SelectedCountryCode = _selectedAccountContactInfo.Country ?? _countryList[0];
             GeoRegionText = _selectedAccountData.ContactInfo.State;
             SelectedWalletAccountName = $"{_selectedAccountData.AccountType.ToTitleCase()}{" "}{_selectedAccountData.AccountNumber}";
 
@@ -121,12 +123,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _cityField.InitValue(_selectedAccountContactInfo.City ?? "");
 
             GeoRegionField = new StringInputValidatableObject();
-            // Called before InitValue, and it uses the region text, not the country. For a US or
-            // Canadian country name, SetGeoRegionText then replaces the stored region with a
-            // label. A null region skips this call and leaves GeoRegionList unset.
-            SelectRegionsFromCountry(_geoRegionText);
+            // The regions listed are the country's; for a US or Canadian country name,
+            // SetGeoRegionText replaces the region text with the picker's label.
+            SelectRegionsFromCountry(_selectedCountryCode);
             _geoRegionField.OnFocusedChanged += HandleFocusChanged;
-            _geoRegionField.InitValue(_geoRegionText ?? "");
+            _geoRegionField.InitValue(_selectedAccountContactInfo.State ?? "");
 
             CountryField = new StringInputValidatableObject();
             _countryField.OnFocusedChanged += HandleFocusChanged;
@@ -178,13 +179,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Once the required fields pass, sends the edited address and phones for the account,
-        /// tells the user and goes back.
+        /// Once the required fields and the phones pass, sends the edited address and phones for the
+        /// account; once the server takes them, tells the user and goes back.
         /// </summary>
         private async System.Threading.Tasks.Task UpdateContactInfoAsync()
         {
             IsShowingErrorHighlights = true;
-            if (!(_addressLineOneField.Validate() & _cityField.Validate() & _zipField.Validate()))
+            if (!(_addressLineOneField.Validate() & _cityField.Validate() & _zipField.Validate()
+                & _homePhoneField.Validate() & _workPhoneField.Validate() & _cellPhoneField.Validate()))
                 return;
 
             _selectedAccountContactInfo.AccountNumber = _selectedAccountData.AccountNumberString;
@@ -198,7 +200,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _selectedAccountContactInfo.WorkPhone = _workPhoneField.Value;
             _selectedAccountContactInfo.OtherPhone = _cellPhoneField.Value;
 
-            await _accountMediator.UpdateAccountContactInfoAsync(_selectedAccountContactInfo);
+            if (!await TryExecutePendingRequestAsync(() => _accountMediator.UpdateAccountContactInfoAsync(_selectedAccountContactInfo)))
+                return;
             ShowAccountUpdatesMessage();
             await NavigationService.Close(this, true);
         }
@@ -217,7 +220,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             string message = string.Format(Strings.Accounts_Update_Success_Template, _userProfile.FirstName, applyToAllText);
 
             _notification = new NotificationItem { Title = message };
-            ShowNotification(_notification);
+            // This screen closes at once, so the profile it goes back to shows the message.
+            SendMessage(new Messages.KeyedMessage(this, MessengerConstants.ShowNotification.FormatInvariant(nameof(ProfileTabViewModel)), new Messages.NotificationItemMessage { NotificationItem = _notification }));
         }
         #endregion
 
@@ -232,7 +236,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         #region Overrrides
 
-        protected sealed override string TitleLocalizationResource => Strings.Manage_Account_Update_Contact_Info_Title_Label;
+        protected sealed override string TitleLocalizationResource => nameof(Strings.Manage_Account_Update_Contact_Info_Title_Label);
 
         #endregion
 
@@ -348,7 +352,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public IMvxAsyncCommand GoToAccountCountryCommand { get; }
 
-        public IMvxAsyncCommand GoToAccountGeoRegionCommand { get; }
+        /// <summary>
+        /// Takes the region picked from the region dropdown.
+        /// </summary>
+        public IMvxCommand<string> GoToAccountGeoRegionCommand { get; }
 
         public IMvxCommand<bool> OnApplyToAllAccountsCommand { get; }
 

@@ -62,6 +62,8 @@ namespace PrisaLix.Mobile.Tests.Jobs
         {
             var ioc = JobHost.RegisterApp();
             ioc.RegisterSingleton(PlatformFake.Of<ITimeService>());
+            ioc.RegisterSingleton(PlatformFake.Of<PrisaLix.Mobile.Core.Interfaces.ICultureResourceProvider>());
+            ioc.LazyConstructAndRegisterSingleton<PrisaLix.Mobile.Core.Interfaces.INotificationProvider, PrisaLix.Mobile.Core.Services.NotificationProvider>();
             return ioc;
         }
 
@@ -96,6 +98,8 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.True(profile.IsUnlinkAccountButtonEnabled);
             }
         }
+
+        private static bool Closed => JobHost.NavigationRecorder.Calls.Any(call => call.Method.Name == "Close");
 
         [Fact]
         public async Task UnlinkingTheSelectedLoanReachesTheServerThenSignsOut()
@@ -142,34 +146,49 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public async Task ContactInfoSavesTheEditedAddressForTheAccount()
+        public async Task ContactInfoSavesTheEditedAddressAndPickedStateForTheAccount()
         {
             using (var server = new LocalApiServer(Answer))
             {
                 var contactInfo = await OpenContactInfo();
                 Assert.Equal(("1200 Example Avenue", "TX"), (contactInfo.AddressLineOneField.Value, contactInfo.GeoRegionField.Value));
+                Assert.Contains("TX", contactInfo.GeoRegionList);
 
                 contactInfo.CityField.Value = "Dallas";
+                contactInfo.AddressLineTwo = "Suite 300";
+                contactInfo.GoToAccountGeoRegionCommand.Execute("CA");
                 await contactInfo.UpdateContactInfoCommand.ExecuteAsync();
 
                 var sent = server.Requests.Single(r => r.Path == "/UserProfileApiBaseUrl/UpdateContactInfo");
                 Assert.Contains("\"Dallas\"", sent.Body);
+                Assert.Contains("\"Suite 300\"", sent.Body);
+                Assert.Contains("\"state\":\"CA\"", sent.Body);
                 Assert.Contains("\"1001\"", sent.Body);
+                Assert.True(Closed);
             }
         }
 
         [Fact]
-        public async Task ContactInfoWithoutAStreetAddressIsNotSent()
+        public async Task ContactInfoStaysOpenWhenAFieldOrTheServerRefusesIt()
         {
-            using (var server = new LocalApiServer(Answer))
+            using (var server = new LocalApiServer(r => r.Path.EndsWith("/UpdateContactInfo") ? (400, @"{""message"":""The request is invalid.""}") : Answer(r)))
             {
                 var contactInfo = await OpenContactInfo();
 
                 contactInfo.AddressLineOneField.Value = "";
+                contactInfo.CellPhoneField.Value = "512555014";
                 await contactInfo.UpdateContactInfoCommand.ExecuteAsync();
 
                 Assert.True(contactInfo.AddressLineOneField.HasError);
+                Assert.True(contactInfo.CellPhoneField.HasError);
                 Assert.DoesNotContain(server.Requests, r => r.Path.EndsWith("/UpdateContactInfo"));
+
+                contactInfo.AddressLineOneField.Value = "1200 Example Avenue";
+                contactInfo.CellPhoneField.Value = "5125550147";
+                await contactInfo.UpdateContactInfoCommand.ExecuteAsync();
+
+                Assert.Contains(server.Requests, r => r.Path.EndsWith("/UpdateContactInfo"));
+                Assert.False(Closed);
             }
         }
 
@@ -200,6 +219,30 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.DoesNotContain("Passw0rd!", sent.Body);
                 Assert.DoesNotContain("Newpassw0rd!", sent.Body);
                 Assert.Equal(string.Empty, manage.NewPassword.Value);
+                Assert.True(manage.HasNotifications);
+            }
+        }
+
+        [Fact]
+        public async Task AWrongCurrentPasswordShowsItsMessageAndKeepsTheNewOne()
+        {
+            using (var server = new LocalApiServer(r => r.Path == "/ChangePassword" ? (400, @"{""message"":""The request is invalid.""}") : Answer(r)))
+            {
+                var ioc = RegisterApp();
+                await ioc.Resolve<IAccountMediator>().GetProfileAsync(true);
+                var manage = ioc.IoCConstruct<ManageMyAccountViewModel>();
+                manage.Prepare(new ManageMyAccountParameter("jane.doe@example.com"));
+                manage.SendAnalytics();
+                await Until(() => manage.ConfirmPassword != null);
+
+                manage.CurrentPassword.Value = "Wrongpassw0rd!";
+                manage.NewPassword.Value = "Newpassw0rd!";
+                manage.ConfirmPassword.Value = "Newpassw0rd!";
+                await manage.UpdatePasswordCommand.ExecuteAsync();
+
+                Assert.Equal(PrisaLix.Mobile.Core.Resources.StringResources.manageMyAccount_currentPassword_error_message_incorrectPassword, manage.CurrentPassword.FirstErrorMessage);
+                Assert.Equal("Newpassw0rd!", manage.NewPassword.Value);
+                Assert.False(manage.HasNotifications);
             }
         }
 
@@ -221,6 +264,48 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 var sent = server.Requests.Single(r => r.Method == "PATCH");
                 Assert.Equal("/SubscriptionAPIURL/notificationPreferences", sent.Path);
                 Assert.Matches("\"category\":\"AccountStatus\".*\"emailSubscription\":false|\"emailSubscription\":false.*\"category\":\"AccountStatus\"", sent.Body);
+            }
+        }
+
+        [Fact]
+        public async Task SwitchingOnATextAlertSendsItWithThePhoneTheModalTook()
+        {
+            using (var server = new LocalApiServer(Answer))
+            {
+                var ioc = RegisterApp();
+                await ioc.Resolve<IAccountMediator>().GetProfileAsync(true);
+                var notifications = ioc.IoCConstruct<NotificationsAndAlertsViewModel>();
+                notifications.Prepare(new ContactInformationParameter("jane.doe@example.com", ioc.Resolve<IAccountMediator>().GetAccount(1001)));
+                notifications.ViewAppearing();
+                await Until(() => notifications.Subscriptions != null);
+                var row = notifications.Subscriptions.Single();
+                var changed = new System.Collections.Generic.List<string>();
+                row.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+                JobHost.NavigationRecorder.Answer = new AddOtherPhoneResultParameter(true, "4155550123");
+
+                row.SmsSubscribedToggle = true;
+                await Until(() => server.Requests.Any(r => r.Method == "PATCH"));
+
+                var sent = server.Requests.Single(r => r.Method == "PATCH");
+                Assert.Contains("\"otherPhone\":\"4155550123\"", sent.Body);
+                Assert.Contains("\"smsSubscription\":true", sent.Body);
+                Assert.Contains(nameof(SubscriptionViewModel.SmsSubscribedToggle), changed);
+            }
+        }
+
+        [Fact]
+        public async Task DeletingTheProfileDeletesItOnTheServerAndSignsOut()
+        {
+            using (var server = new LocalApiServer(Answer))
+            {
+                var ioc = RegisterApp();
+                var delete = ioc.IoCConstruct<DeleteProfileViewModel>();
+
+                await delete.DeleteProfileCommand.ExecuteAsync();
+
+                Assert.Contains(server.Requests, r => r.Method == "DELETE" && r.Path == "/UserProfileApiBaseUrl/DeleteProfile");
+                var navigation = (JobHost.NavigationRecorder)ioc.Resolve<MvvmCross.Navigation.IMvxNavigationService>();
+                Assert.Contains(navigation.Navigations, n => n.ViewModel == typeof(LoginViewModel));
             }
         }
     }

@@ -39,7 +39,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         private readonly IMvxLog _log;
         private IHapticEngine _hapticEngine;
         private IUserFeedbackService _userFeedbackService;
-        private List<MvxSubscriptionToken> _subscriptionTokens;
+        private List<MvxSubscriptionToken> _subscriptionTokens = new List<MvxSubscriptionToken>();
         private IMvxLanguageBinder _localizedTextSource;
         private int _pendingRequestsCount;
         private IMvxMessenger _messenger;
