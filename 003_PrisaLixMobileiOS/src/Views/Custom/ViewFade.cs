@@ -19,7 +19,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             }
             else
             {
-                UIView.Animate(Duration, () => view.Alpha = 0, () => view.Hidden = true);
+                // Shown again before the fade ends (a message back at the next key), it stays shown.
+                UIView.Animate(Duration, () => view.Alpha = 0, () => view.Hidden = view.Alpha == 0);
             }
         }
     }
