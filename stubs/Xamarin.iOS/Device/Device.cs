@@ -839,7 +839,7 @@ namespace UIKit
                 var nth = Nth(ref numbered);
                 var skip = n < words.Length && numbered == name ? n + 1 : n;
                 var item = fields.Where(i => i.Names.Any(x => x != null && string.Equals(x.Trim(), name, StringComparison.OrdinalIgnoreCase))).ElementAtOrDefault(nth);
-                if (item != null)
+                if (item != null || skip > n)
                 {
                     text = string.Join(" ", words.Skip(skip));
                     return item;
