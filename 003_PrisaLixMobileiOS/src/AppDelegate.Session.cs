@@ -32,8 +32,9 @@ namespace PrisaLix.Mobile.iOS
 
         /// <summary>
         /// After the setup: the services the delegate's handlers use, the notification centre's
-        /// delegate (so an opened notification reaches DidReceiveNotificationResponse) and the
-        /// observer of the inactivity timeout.
+        /// delegate (so an opened notification reaches DidReceiveNotificationResponse), the
+        /// observer of the inactivity timeout, then the SDKs, the appearance and the push
+        /// registration.
         /// </summary>
         public override bool FinishedLaunching(UIApplication application, NSDictionary launchOptions)
         {
@@ -43,6 +44,9 @@ namespace PrisaLix.Mobile.iOS
             _dataStore = Mvx.IoCProvider.Resolve<IDataStore>();
             UNUserNotificationCenter.Current.Delegate = this;
             AppTimeoutNotificationToken = NSNotificationCenter.DefaultCenter.AddObserver(new NSString(TimerApplication.ApplicationDidTimeoutNotification), ApplicationDidTimeout);
+            InitializeFacebookSDK();
+            CustomizeAppearance();
+            SetupNotifications();
             return launched;
         }
 

@@ -65,6 +65,9 @@ namespace PrisaLix.Mobile.iOS
             // Each byte becomes two lowercase hex digits; the bytes 0x0A and 0xFF become "0aff".
             var tokenString = String.Join(String.Empty, deviceToken.ToArray().Select(b => b.ToString("x2")).ToArray());
             System.Diagnostics.Debug.WriteLine($"APN device token: {deviceToken}");
+            // Kept for the device update sent at sign-in (DeviceHelper.GetAPNToken).
+            APNToken = tokenString;
+            Xamarin.Essentials.Preferences.Set(nameof(APNToken), APNToken);
             var authToken = _dataStore.GetToken();
             // The device token is sent to the backend only while a user is signed in.
             if (authToken != null)
@@ -117,6 +120,7 @@ namespace PrisaLix.Mobile.iOS
 
             if (_dataStore.GetToken() != null)
             {
+                HandleAdobeCampaignTracking(response);
                 var payload = response.Notification.Request.Content.UserInfo.ToJsonDictionary();
                 // A chat notification goes to the WelraRa SDK, presented from the root view
                 // controller. Everything else goes through the FCM payload handling.
@@ -133,6 +137,7 @@ namespace PrisaLix.Mobile.iOS
                     }
                     else
                     {
+                        fcmHandler.SetNotificationRequest(payload, response.Notification.Request.Content.Body);
                         // Inactive here means the app was opened by tapping the notification;
                         // Active means the app was already open. The Background state is not
                         // handled.
@@ -184,6 +189,7 @@ namespace PrisaLix.Mobile.iOS
                         }
                         else
                         {
+                            fcmHandler.SetNotificationRequest(payload, notification.Request.Content.Body);
                             switch (UIApplication.SharedApplication.ApplicationState)
                             {
                                 case UIApplicationState.Inactive:
@@ -254,7 +260,7 @@ namespace PrisaLix.Mobile.iOS
                 _analyticsService = MainApplication.Container.Resolve<IAnalyticsService>();
                 _dataStore = MainApplication.Container.Resolve<IDataStore>();
                 // Only an MD5 hash of the loan number is sent, never the loan number itself.
-                string idMD5 = string.Join("", System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.Default.GetBytes(_dataStore.GetLoanNumber().ToString() ?? "1234567890")).Select(s => s.ToString("x2")));
+                string idMD5 = string.Join("", System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.Default.GetBytes(_dataStore.GetLoanNumber()?.ToString() ?? "1234567890")).Select(s => s.ToString("x2")));
 
                 // Create a map for the session and user traits
                 var deviceDataMap = new Dictionary<string, string>();
@@ -349,6 +355,28 @@ namespace PrisaLix.Mobile.iOS
             {
                 (Mvx.IoCProvider.Resolve<IScreenPresenter>() as IScreenPresenter).CheckAuthAndNavigateToLogin(0);
             }
+        }
+
+        /// <summary>
+        /// A link opened from outside the app: the URL navigation service follows it for a
+        /// signed-in user, or keeps it until sign-in.
+        /// </summary>
+        public override bool OpenUrl(UIApplication app, NSUrl url, NSDictionary options)
+        {
+            if (_urlNavigationService == null)
+            {
+                _urlNavigationService = ((IUrlNavigationService)Mvx.IoCProvider.GetSingleton(typeof(IUrlNavigationService)));
+            }
+            _urlNavigationService.SetViewModelStore(url.AbsoluteString);
+            return true;
+        }
+
+        /// <summary>
+        /// A web link the app opens (a universal link) is followed as OpenUrl follows a link.
+        /// </summary>
+        public override bool ContinueUserActivity(UIApplication application, NSUserActivity userActivity, UIApplicationRestorationHandler completionHandler)
+        {
+            return userActivity.ActivityType == NSUserActivityType.BrowsingWeb && OpenUrl(application, userActivity.WebPageUrl, null);
         }
 
         /// <summary>

@@ -62,6 +62,8 @@ namespace PrisaLix.Mobile.iOS
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IDataStore, DataStore>();
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IDeviceHelper, Helpers.DeviceHelper>();
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IHapticEngine, Helpers.HapticEngine>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<Helpers.IWebHelper, Helpers.WebHelper>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<Helpers.IBiometricsUserMetadataManager, Helpers.BiometricsUserMetadataManager>();
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IPdfService<PaymentHistoryPdfPrintModel>, PdfService<PaymentHistoryPdfPrintModel>>();
             // The stores the data store and the chat service are built on, and App Center analytics;
             // the app registers only services, mediators and converters by name.

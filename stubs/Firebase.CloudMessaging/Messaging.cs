@@ -1,5 +1,6 @@
 // Stand-in for Firebase Cloud Messaging (native, not served here): the messaging instance with its
-// registration (FCM) token, made once per run, and its delegate. No messages arrive here.
+// registration (FCM) token, made once per run, and its delegate, which is handed the token (on the
+// main thread) when it is set. No messages arrive here.
 using System;
 using Foundation;
 
@@ -18,8 +19,18 @@ namespace Firebase.CloudMessaging
 
         public string FcmToken { get; } = Guid.NewGuid().ToString("N");
 
-        /// <summary>Told when the token changes (it does not change here).</summary>
-        public IMessagingDelegate Delegate { get; set; }
+        private IMessagingDelegate _delegate;
+
+        /// <summary>Handed the token when set, and told when it changes (it does not change here).</summary>
+        public IMessagingDelegate Delegate
+        {
+            get => _delegate;
+            set
+            {
+                _delegate = value;
+                BeginInvokeOnMainThread(() => value?.DidRefreshRegistrationToken(this, FcmToken));
+            }
+        }
 
         public bool ShouldEstablishDirectChannel
         {

@@ -210,6 +210,10 @@ On("POST", "/UpdateDevice", c =>
     {
         Remember(c.Customer, c.Str("deviceID"), remember.Value);
     }
+    // The device's push tokens are kept, to reach it later; the console names them.
+    var tokens = new JObject { ["fcmToken"] = c.Str("fcmToken"), ["apnToken"] = c.Str("apnToken") };
+    ((JObject)(c.Customer["pushTokens"] ??= new JObject()))[c.Str("deviceID") ?? ""] = tokens;
+    Console.WriteLine($"push tokens of device {c.Str("deviceID")}: fcm {tokens["fcmToken"]}, apn {tokens["apnToken"]}");
     return Reply.Json(new JObject { ["deviceID"] = c.Str("deviceID"), ["rememberDevice"] = c.Customer["rememberedDevices"].Any(t => (string)t == c.Str("deviceID")) });
 });
 

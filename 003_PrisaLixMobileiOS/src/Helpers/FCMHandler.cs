@@ -1,14 +1,17 @@
 using System;
 using System.Collections.Generic;
 using MvvmCross;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Messages;
+using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
 
 namespace PrisaLix.Mobile.iOS.Helpers
 {
     /// <summary>
     /// Handles the notifications the app posts itself (their payload's type is one of
-    /// LocalPushMessages); any other payload is left to the caller.
+    /// LocalPushMessages); of any other payload it keeps the request the caller follows.
     /// </summary>
     public sealed class FCMHandler
     {
@@ -33,6 +36,20 @@ namespace PrisaLix.Mobile.iOS.Helpers
             {
                 Mvx.IoCProvider.Resolve<IAppInactivityService>().ExtendSession();
             }
+        }
+
+        /// <summary>
+        /// A push the app follows waits in the URL navigation service until it is followed: an
+        /// announcement (its "notification" entry names the promotion) or a 5-day payment
+        /// reminder (its account number); any other payload leaves none waiting.
+        /// </summary>
+        public void SetNotificationRequest(Dictionary<string, object> payload, string message)
+        {
+            var type = payload.ContainsKey(FcmMessages.NotificationKey) ? NotificationTypes.Announcements
+                : payload.ContainsKey(FcmMessages.AccountNumberKey) ? NotificationTypes.FiveDayPayment
+                : (NotificationTypes?)null;
+            Mvx.IoCProvider.Resolve<IUrlNavigationService>().NotificationRequest = type == null ? null
+                : new NotificationRequest { NotificationType = type.Value, Message = message, Data = payload };
         }
 
         static LocalPushMessages? GetType(Dictionary<string, object> payload)

@@ -6,6 +6,7 @@ namespace PrisaLix.Mobile.iOS.Helpers
     public static class FcmMessages
     {
         public const string TypeKey = "type";
+        public const string NotificationKey = "notification";
         public const string AccountNumberKey = "accountNumber";
         public const string DPNTitle = "title";
         public const string DPNDescription = "description";

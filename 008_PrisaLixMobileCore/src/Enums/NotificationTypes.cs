@@ -5,6 +5,7 @@ namespace PrisaLix.Mobile.Core.Enums
     /// </summary>
     public enum NotificationTypes
     {
-        Announcements
+        Announcements,
+        FiveDayPayment
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using PrisaLix.Mobile.Core.Models;
 using MvvmCross.Navigation;
 
@@ -16,6 +17,11 @@ namespace PrisaLix.Mobile.Core.Interfaces
         /// <param name="url">the url as a string</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
         void SetViewModelStore(string url);
+
+        /// <summary>
+        /// Follows the link kept before sign-in, if any, and drops it.
+        /// </summary>
+        Task ProcessUrlNavigationRequestAsync();
 
         /// <summary>
         /// The push notification waiting to be followed, or null.

@@ -29,7 +29,7 @@ namespace PrisaLix.Mobile.Core.Mediators
         {
             // Served from the cached Refund entry unless force is set; the service is called only
             // when the entry is missing or a refresh is forced.
-            await DataStore.GetOrCreateAsync(DataStoreKeys.Refund,
+            Api.Stores.UserStore.RefundResponse = await DataStore.GetOrCreateAsync(DataStoreKeys.Refund,
                 async () =>
                 {
                     // The refunds are kept per profile.

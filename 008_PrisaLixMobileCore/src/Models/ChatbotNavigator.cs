@@ -7,8 +7,8 @@ using PrisaLix.Mobile.Core.Interfaces;
 namespace PrisaLix.Mobile.Core.Models
 {
     /// <summary>
-    /// Chatbot deep link. Parameters are decoded by the base constructor and then read here, so
-    /// they are present before Initialize runs.
+    /// Chatbot deep link. Parameters are decoded by the base constructor (none when the link does
+    /// not decode) and then read here.
     /// </summary>
     public sealed class ChatbotNavigator : UrlNavigator
     {
@@ -49,10 +49,10 @@ namespace PrisaLix.Mobile.Core.Models
         #region ParseParameters
         protected sealed override void ParseParameters(NameValueCollection parameters)
         {
-            ConversationId = parameters[ChatbotNavigationArgsKeys.ConversationId];
+            ConversationId = parameters?[ChatbotNavigationArgsKeys.ConversationId];
             // The app id is converted from its string form by the EnumFromString extension.
-            AppId = parameters[ChatbotNavigationArgsKeys.AppId].EnumFromString<ChatBotAppId>();
-            ReturnUrl = parameters[ChatbotNavigationArgsKeys.ReturnUrl];
+            AppId = (parameters?[ChatbotNavigationArgsKeys.AppId]).EnumFromString<ChatBotAppId>();
+            ReturnUrl = parameters?[ChatbotNavigationArgsKeys.ReturnUrl];
 
             // Only the conversation id decides validity. This overwrites the base's decode result,
             // so a missing or blank id marks the link invalid.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Threading.Tasks;
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Interfaces;
@@ -73,6 +74,11 @@ namespace PrisaLix.Mobile.Core.Models
         /// The request to follow this link: the link as given, and whether it could be read.
         /// </summary>
         public UrlNavigationRequest NavigateTo() => new UrlNavigationRequest(Url, Url, IsValid);
+
+        /// <summary>
+        /// Opens the screen the link sets out; a link the app has no screen for opens nothing.
+        /// </summary>
+        public virtual Task OpenAsync() => Task.CompletedTask;
 
         /// <summary>
         /// Sets the name value collection from URL.

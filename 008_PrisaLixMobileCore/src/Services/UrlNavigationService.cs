@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using System.Web;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.WebNavigations;
@@ -133,8 +138,7 @@ namespace PrisaLix.Mobile.Core.Services
         /// <param name="url">The url.</param>
         private void TryCreateUrlNavigator(string url)
         {
-            var urlExpander = new GModuleWebUrlExpander();
-            var expandedUrl = urlExpander.ExpandUrl(url);
+            var expandedUrl = ExpandShortUrl(url);
             // RelativeOrAbsolute lets relative in-app paths parse instead of throwing; only
             // absolute URIs take the navigator path.
             var uri = new Uri(expandedUrl, UriKind.RelativeOrAbsolute);
@@ -145,10 +149,10 @@ namespace PrisaLix.Mobile.Core.Services
                 // reaches the authenticated-user check leaves the cache empty.
                 ClearNavigationUrl();
 
-                // With a signed-in user the method returns here, so no navigator is built and the
-                // cache stays cleared.
+                // A signed-in user follows the link at once, so the cache stays cleared.
                 if (_mainApplication.AuthenticatedUser != null)
                 {
+                    BuildNavigationRequest(expandedUrl);
                     return;
                 }
 
@@ -170,16 +174,39 @@ namespace PrisaLix.Mobile.Core.Services
         /// Expands the url if it is a short URL
         /// </summary>
         /// <param name="url">The url.</param>
-        private void ExpandShortUrl(string url)
+        private string ExpandShortUrl(string url)
         {
+            return new GModuleWebUrlExpander().ExpandUrl(url);
         }
 
         /// <summary>
-        /// Builds the navigation request.
+        /// Builds the navigation request and follows it: a text-message link opens the messages
+        /// app, any other link the screen its navigator sets out.
         /// </summary>
         /// <param name="url">The url.</param>
         private void BuildNavigationRequest(string url)
         {
+            if (Regex.IsMatch(url, RoutingConstants.Sms.SmsLinkPattern))
+            {
+                OpenSMS(url);
+                return;
+            }
+
+            var navigatorFactory = new UrlNavigatorFactory(_mainApplication, _navigationService, _deviceHelper, _analyticsService, _connectivityService);
+            var urlNavigator = navigatorFactory.CreateUrlNavigator(url);
+            Application.UrlNavigationCache.SetStore(urlNavigator.NavigateTo(), urlNavigator);
+            _ = ProcessUrlNavigationRequestAsync();
+        }
+
+        /// <summary>
+        /// Follows the link kept in the cache when its request could be read, then drops it.
+        /// </summary>
+        public Task ProcessUrlNavigationRequestAsync()
+        {
+            var request = Application.UrlNavigationCache.Request;
+            var urlNavigator = Application.UrlNavigationCache.UrlNavigator as UrlNavigator;
+            ClearNavigationUrl();
+            return request?.IsValid == true && urlNavigator != null ? urlNavigator.OpenAsync() : Task.CompletedTask;
         }
 
         /// <summary>
@@ -197,6 +224,9 @@ namespace PrisaLix.Mobile.Core.Services
         /// <param name="url">The URL.</param>
         private void OpenSMS(string url)
         {
+            // sms://<number>?body=<text>: the messages app opens to the number with the text.
+            var parts = url.Substring(RoutingConstants.Sms.SmsScheme.Length).Split('?');
+            _deviceHelper.ComposeSmsAsync(parts[0].TrimEnd('/'), parts.Length > 1 ? HttpUtility.ParseQueryString(parts[1])["body"] : null);
         }
 
         #endregion

@@ -1,12 +1,12 @@
 using System.Threading.Tasks;
-using MvvmCross.ViewModels;
+using PrisaLix.Mobile.Core.ViewModels.Base;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
     /// <summary>
     /// One announcement, found by its promotion id.
     /// </summary>
-    public sealed class NotificationDetailsViewModel : MvxViewModel<string>
+    public sealed class NotificationDetailsViewModel : BaseViewModel<string>
     {
         string _promotionId;
 
@@ -16,7 +16,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set => SetProperty(ref _promotionId, value);
         }
 
-        public override void Prepare(string parameter)
+        protected sealed override string TitleLocalizationResource => "NotificationDetails_Title";
+
+        public sealed override void Prepare(string parameter)
         {
             PromotionId = parameter;
         }

@@ -1,26 +1,20 @@
-using MvvmCross.Navigation;
-using MvvmCross.ViewModels;
+using PrisaLix.Mobile.Core.ViewModels.Base;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
     /// <summary>
     /// The list of the announcements the app was sent.
     /// </summary>
-    public sealed class NotificationsViewModel : MvxViewModel
+    public sealed class NotificationsViewModel : BaseViewModel
     {
-        readonly IMvxNavigationService _navigationService;
-
-        public NotificationsViewModel(IMvxNavigationService navigationService)
-        {
-            _navigationService = navigationService;
-        }
+        protected sealed override string TitleLocalizationResource => "Notifications_Title";
 
         /// <summary>
         /// Opens the details of the announcement with that promotion id.
         /// </summary>
         public void OnNotificationDetailsRequest(string promotionId)
         {
-            _navigationService.Navigate<NotificationDetailsViewModel, string>(promotionId);
+            NavigationService.Navigate<NotificationDetailsViewModel, string>(promotionId);
         }
     }
 }

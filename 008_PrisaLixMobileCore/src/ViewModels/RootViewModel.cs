@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels.Base;
@@ -55,7 +56,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Opens the four tabs, the dashboard first.
+        /// Opens the four tabs, the dashboard first, then follows a link kept before sign-in.
         /// </summary>
         private async Task ShowInitialViewModels()
         {
@@ -63,6 +64,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             await NavigationService.Navigate<PaymentTypeTabViewModel>();
             await NavigationService.Navigate<ProfileTabViewModel>();
             await NavigationService.Navigate<SupportTabViewModel>();
+            await Mvx.IoCProvider.Resolve<IUrlNavigationService>().ProcessUrlNavigationRequestAsync();
         }
 
         #endregion

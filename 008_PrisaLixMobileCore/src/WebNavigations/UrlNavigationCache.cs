@@ -14,6 +14,16 @@ namespace PrisaLix.Mobile.Core.WebNavigations
         private MvxViewModelRequest _viewModelRequest;
         private bool _isLoginRequest;
 
+        /// <summary>
+        /// The link waiting to be followed, or null.
+        /// </summary>
+        public UrlNavigationRequest Request => _request;
+
+        /// <summary>
+        /// The navigator built for it, or null.
+        /// </summary>
+        public IUrlNavigator UrlNavigator => _urlNavigator;
+
         public void SetStore(UrlNavigationRequest request, IUrlNavigator urlNavigator = null)
         {
             _request = request;

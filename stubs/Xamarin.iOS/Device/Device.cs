@@ -19,9 +19,17 @@
 //   background           the user leaves the app: the delegate's OnResignActivation, then
 //                        DidEnterBackground (and their notifications)
 //   foreground           the user comes back: WillEnterForeground, then OnActivated
-// A delivered notification is tapped by its title, its body or "<title>: <body>": the app's
-// notification centre delegate gets DidReceiveNotificationResponse (a backgrounded app comes to
-// the foreground first, getting it while still inactive).
+//   push <json>          a remote notification arrives with that payload (APNs JSON: its
+//                        aps.alert is the title and body shown, the rest the app's keys): while
+//                        the app is active the centre's delegate gets WillPresentNotification,
+//                        and with aps.content-available 1 the app delegate
+//                        DidReceiveRemoteNotification
+//   open <url>           a link opened outside the app: a web link (https) goes to the app
+//                        delegate's ContinueUserActivity as a universal link does, another scheme
+//                        to its OpenUrl (a backgrounded app comes to the foreground first)
+// A delivered notification (local or pushed) is tapped by its title, its body or
+// "<title>: <body>": the app's notification centre delegate gets DidReceiveNotificationResponse
+// (a backgrounded app comes to the foreground first, getting it while still inactive).
 // Exact matches win over case-insensitive ones, which win over a match on part of the text.
 // A name followed by " #n" (tap <text> #n, type <field> #n <text>) is the nth of the controls
 // so named, in screen order.
@@ -707,8 +715,14 @@ namespace UIKit
                 case "swipe":
                     Swipe(rest);
                     break;
+                case "push":
+                    Push(rest);
+                    break;
+                case "open":
+                    Open(rest);
+                    break;
                 default:
-                    Announce("? unknown action: " + line + " (tap <text>, type <field> <text>, return <field>, swipe left|right, back, wait <seconds>, background, foreground)");
+                    Announce("? unknown action: " + line + " (tap <text>, type <field> <text>, return <field>, swipe left|right, back, wait <seconds>, background, foreground, push <json>, open <url>)");
                     break;
             }
         }
@@ -789,6 +803,90 @@ namespace UIKit
                     }
                 };
                 yield return item;
+            }
+        }
+
+        /// <summary>
+        /// A remote notification with the JSON payload arrives.
+        /// </summary>
+        static void Push(string json)
+        {
+            System.Text.Json.JsonElement payload;
+            try
+            {
+                payload = System.Text.Json.JsonDocument.Parse(json).RootElement;
+            }
+            catch (System.Text.Json.JsonException)
+            {
+                payload = default;
+            }
+            if (payload.ValueKind != System.Text.Json.JsonValueKind.Object)
+            {
+                Announce("? push takes a JSON object");
+                return;
+            }
+            UserNotifications.UNUserNotificationCenter.Current.Receive((NSDictionary)FromJson(payload));
+        }
+
+        /// <summary>
+        /// A JSON value as the payload of a notification holds it: objects as dictionaries, arrays,
+        /// texts, numbers and true/false.
+        /// </summary>
+        static NSObject FromJson(System.Text.Json.JsonElement value)
+        {
+            switch (value.ValueKind)
+            {
+                case System.Text.Json.JsonValueKind.Object:
+                    var dictionary = new NSMutableDictionary();
+                    foreach (var property in value.EnumerateObject())
+                    {
+                        dictionary[property.Name] = FromJson(property.Value);
+                    }
+                    return dictionary;
+                case System.Text.Json.JsonValueKind.Array:
+                    return NSArray.FromNSObjects(value.EnumerateArray().Select(FromJson).ToArray());
+                case System.Text.Json.JsonValueKind.String:
+                    return new NSString(value.GetString());
+                case System.Text.Json.JsonValueKind.Number:
+                    return value.TryGetInt64(out var whole) ? new NSNumber(whole) : new NSNumber(value.GetDouble());
+                case System.Text.Json.JsonValueKind.True:
+                case System.Text.Json.JsonValueKind.False:
+                    return new NSNumber(value.GetBoolean());
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// A link opened outside the app reaches the delegate as iOS hands it over.
+        /// </summary>
+        static void Open(string url)
+        {
+            var app = UIApplication.SharedApplication;
+            var handler = app.Delegate as UIApplicationDelegate;
+            if (!Uri.TryCreate(url, UriKind.Absolute, out var uri))
+            {
+                Announce("? open takes an absolute URL");
+                return;
+            }
+            Action open = () =>
+            {
+                if (uri.Scheme == Uri.UriSchemeHttps || uri.Scheme == Uri.UriSchemeHttp)
+                {
+                    handler?.ContinueUserActivity(app, new NSUserActivity(NSUserActivityType.BrowsingWeb) { WebPageUrl = new NSUrl(url) }, objects => { });
+                }
+                else
+                {
+                    handler?.OpenUrl(app, new NSUrl(url), new NSDictionary());
+                }
+            };
+            if (app.ApplicationState == UIApplicationState.Background)
+            {
+                Foreground(open);
+            }
+            else
+            {
+                open();
             }
         }
 

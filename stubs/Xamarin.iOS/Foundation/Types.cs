@@ -318,6 +318,27 @@ namespace Foundation
         }
     }
 
+    /// <summary>
+    /// What the user was doing, handed to the app that continues it: a web page for a link the
+    /// app opens (a universal link).
+    /// </summary>
+    public class NSUserActivity : NSObject
+    {
+        public NSUserActivity(string activityType)
+        {
+            ActivityType = activityType;
+        }
+
+        public string ActivityType { get; }
+
+        public NSUrl WebPageUrl { get; set; }
+    }
+
+    public static class NSUserActivityType
+    {
+        public static NSString BrowsingWeb { get; } = new NSString("NSUserActivityTypeBrowsingWeb");
+    }
+
     public class NSUrlRequest : NSObject
     {
         public NSUrlRequest()

@@ -1,7 +1,8 @@
 // Stand-in for the iOS SDK (Xamarin.iOS UserNotifications), headless: the notification centre
-// grants what is asked; a local notification added is shown (one line printed) when due, while
-// the app is active only if the centre's delegate presents it; one the user opens (the device's
-// `tap <its text>`) goes to the delegate as the response.
+// grants what is asked; a local notification added, or a remote one pushed (the device's
+// `push <json>`), is shown (one line printed) when due, while the app is active only if the
+// centre's delegate presents it; one the user opens (the device's `tap <its text>`) goes to the
+// delegate as the response.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -187,6 +188,33 @@ namespace UserNotifications
             var delay = (request.Trigger as UNTimeIntervalNotificationTrigger)?.TimeInterval ?? 0;
             MainLoop.PostDelayed(() => Deliver(request), TimeSpan.FromSeconds(delay));
             MainLoop.Post(() => completionHandler?.Invoke(null));
+        }
+
+        /// <summary>
+        /// A remote notification arrives: its payload is the user info, its alert (aps.alert, a
+        /// text or a title and body) is delivered as a local one is; with aps.content-available 1
+        /// the app delegate's DidReceiveRemoteNotification gets it first.
+        /// </summary>
+        internal void Receive(NSDictionary userInfo)
+        {
+            var aps = userInfo["aps"] as NSDictionary;
+            var alert = aps?["alert"];
+            if ((aps?["content-available"] as NSNumber)?.Int32Value == 1)
+            {
+                (UIApplication.SharedApplication.Delegate as UIApplicationDelegate)?.DidReceiveRemoteNotification(UIApplication.SharedApplication, userInfo, result => { });
+            }
+            if (alert != null)
+            {
+                var content = new UNMutableNotificationContent
+                {
+                    Title = (alert as NSDictionary)?["title"]?.ToString(),
+                    Body = alert is NSDictionary texts ? texts["body"]?.ToString() : alert.ToString(),
+                    UserInfo = userInfo,
+                };
+                var request = UNNotificationRequest.FromIdentifier(Guid.NewGuid().ToString(), content, null);
+                _pending.Add(request);
+                Deliver(request);
+            }
         }
 
         void Deliver(UNNotificationRequest request)

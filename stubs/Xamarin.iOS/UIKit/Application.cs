@@ -12,6 +12,7 @@ namespace UIKit
     public class UIApplication : UIResponder
     {
         readonly List<UIWindow> _windows = new List<UIWindow>();
+        NSData _deviceToken;
 
         public UIApplication()
         {
@@ -126,12 +127,13 @@ namespace UIKit
         }
 
         /// <summary>
-        /// Registers with the push service: the delegate gets a device token made here.
+        /// Registers with the push service: the delegate gets the app's device token, made here
+        /// on the first registration and the same on every later one.
         /// </summary>
         public virtual void RegisterForRemoteNotifications()
         {
             IsRegisteredForRemoteNotifications = true;
-            var token = NSData.FromArray(Guid.NewGuid().ToByteArray());
+            var token = _deviceToken ??= NSData.FromArray(Guid.NewGuid().ToByteArray());
             MainLoop.Post(() => (Delegate as UIApplicationDelegate)?.RegisteredForRemoteNotifications(this, token));
         }
 
@@ -223,6 +225,8 @@ namespace UIKit
         }
     }
 
+    public delegate void UIApplicationRestorationHandler(NSObject[] uiApplicationRestorationHandler);
+
     public class UIApplicationOpenUrlOptions
     {
     }
@@ -312,6 +316,8 @@ namespace UIKit
         }
 
         public virtual bool OpenUrl(UIApplication app, NSUrl url, NSDictionary options) => false;
+
+        public virtual bool ContinueUserActivity(UIApplication application, NSUserActivity userActivity, UIApplicationRestorationHandler completionHandler) => false;
 
         public virtual UIInterfaceOrientationMask GetSupportedInterfaceOrientations(UIApplication application, UIWindow forWindow) => UIInterfaceOrientationMask.Portrait;
     }

@@ -35,7 +35,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
         /// <summary>
         /// Runs the app on the device with the lines as its input; returns what the device printed.
         /// </summary>
-        private static string RunDevice(params string[] lines)
+        internal static string RunDevice(params string[] lines)
         {
             var input = Console.In;
             var output = Console.Out;
