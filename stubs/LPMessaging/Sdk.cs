@@ -1,10 +1,55 @@
 // Stand-in for the WelraRa messaging (chat) SDK (native, not served here): the SDK entry points the
 // app calls. There is no chat service here: each call says on standard error what it was asked;
-// push messages are never the chat's, there is no conversation and no unread message.
+// push messages are never the chat's and there is no unread message. Showing a conversation (as
+// part 005 declares it) prints one line on standard output: the screen it is shown in, the
+// consumer profile set before and the authentication it was opened with.
 using System;
 using Foundation;
 using UIKit;
 using WelraRa.Messaging;
+using WelraRaMessagingSDK.iOS;
+
+namespace WelraRa.Messaging
+{
+    public enum LPAuthenticationType : long
+    {
+        Signup,
+        Unauthenticated,
+        Authenticated
+    }
+
+    public sealed class LPAuthenticationParams : NSObject
+    {
+        public string Jwt { internal get; set; }
+
+        public LPAuthenticationType Type { internal get; set; }
+    }
+
+    public sealed class LPConversationViewParams : NSObject
+    {
+        public UIViewController ContainerViewController { internal get; set; }
+    }
+
+    public sealed class LPMessaging : NSObject
+    {
+        public static LPMessaging Instance { get; } = new LPMessaging();
+
+        /// <summary>
+        /// An authenticated conversation needs the consumer's JWT; without one it is refused.
+        /// </summary>
+        public void ShowConversation(LPConversationViewParams conversationViewParams, LPAuthenticationParams authenticationParams)
+        {
+            if (authenticationParams?.Type == LPAuthenticationType.Authenticated && string.IsNullOrEmpty(authenticationParams.Jwt))
+            {
+                Console.Error.WriteLine("chat SDK: authentication failed: no JWT");
+                return;
+            }
+            var profile = LPMessagingService.Instance.ConsumerProfile;
+            Console.Out.WriteLine($"chat conversation shown in {conversationViewParams?.ContainerViewController?.GetType().Name}: "
+                + $"{profile?.FirstName} {profile?.LastName}, {profile?.ContactEmail}, {profile?.Phone}; {authenticationParams?.Type} with {authenticationParams?.Jwt}");
+        }
+    }
+}
 
 namespace WelraRa.Messaging.SDK
 {
@@ -52,8 +97,13 @@ namespace WelraRaMessagingSDK.iOS
 
         public void HandleNotification(NSDictionary userInfo) => Console.Error.WriteLine("chat SDK: handle notification");
 
+        internal LPUserProfile ConsumerProfile { get; private set; }
+
         public void SetConsumerProfile(LPUserProfile profile)
-            => Console.Error.WriteLine($"chat SDK: consumer profile {profile?.FirstName} {profile?.LastName}");
+        {
+            ConsumerProfile = profile;
+            Console.Error.WriteLine($"chat SDK: consumer profile {profile?.FirstName} {profile?.LastName}");
+        }
     }
 
     public class SessionService
@@ -77,8 +127,6 @@ namespace WelraRaMessagingSDK.iOS
 
     public static class LPConversationViewController
     {
-        public static void Show(string conversationId) => Console.Error.WriteLine($"chat SDK: show conversation {conversationId}");
-
         public static void Dismiss() => Console.Error.WriteLine("chat SDK: dismiss conversation");
     }
 

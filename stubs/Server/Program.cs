@@ -992,16 +992,24 @@ On("POST", "/PayOff_GetRefundPaymentMethods", c =>
     return Reply.Json(new JObject { ["message"] = "Choose where the refund goes.", ["fundingPortalURL"] = $"{c.BaseUrl}/RefundPortal/{key}" });
 });
 
-// The funding portal page: continuing returns to the app's success URL with the session's details.
+// The funding portal page: continuing redirects to the app's success URL with the session's details.
 On("GET", "/RefundPortal/{key}", c =>
 {
     if (!store.RefundPortals.TryGetValue(c.Route("key"), out var portal))
     {
         return Results.Text("<html><body><p>This refund session has ended.</p></body></html>", "text/html", statusCode: 404);
     }
-    var next = $"{portal["successURL"]}?ssoSessionKey={c.Route("key")}&ssoSessionStatus=SUCCESS&tokenId=T{c.Route("key").Substring(0, 8)}&maskedAccountNumber=****0000";
     return Results.Text($"<html><body><h1>Refund {portal["refundNumber"]}</h1><p>Account {Store.Mask((string)portal["accountNumber"])}, method {portal["paymentMethod"]}.</p>"
-        + $"<a href=\"{System.Net.WebUtility.HtmlEncode(next)}\">Continue</a></body></html>", "text/html");
+        + $"<a href=\"/RefundPortal/{c.Route("key")}/continue\">Continue</a></body></html>", "text/html");
+}, open: true);
+
+On("GET", "/RefundPortal/{key}/continue", c =>
+{
+    if (!store.RefundPortals.TryGetValue(c.Route("key"), out var portal))
+    {
+        return Results.Text("<html><body><p>This refund session has ended.</p></body></html>", "text/html", statusCode: 404);
+    }
+    return Results.Redirect($"{portal["successURL"]}?ssoSessionKey={c.Route("key")}&ssoSessionStatus=SUCCESS&tokenId=T{c.Route("key").Substring(0, 8)}&maskedAccountNumber=****0000&accountSubType=Checking");
 }, open: true);
 
 On("POST", "/PayOff_ProcessRefundRequest", c =>

@@ -107,13 +107,17 @@ namespace PrisaLix.Mobile.iOS.Services
         }
 
         /// <summary>
-        /// The project's forms come back through InitializationCompleted.
+        /// The user joins the survey directory (with the survey token) before the project of the
+        /// brand's forms is initialized; the project's forms come back through
+        /// InitializationCompleted.
         /// </summary>
-        public override sealed Task Initialize(long? profileID, string emailAddress)
+        public override sealed async Task Initialize(long? profileID, string emailAddress)
         {
             var settings = AppSettingsService.AppSettings?.Qualtrics;
-            QualtricsSDK.iOS.QualtricsSDK.InitializeProject(settings?.BrandId, settings?.ApiKey, profileID?.ToString() ?? emailAddress);
-            return Task.CompletedTask;
+            var extRefId = profileID?.ToString() ?? emailAddress;
+            await QualtricsMediator.GetAuthTokenAsync();
+            await QualtricsMediator.AddUserToXMDirectoryAsync(extRefId, emailAddress);
+            QualtricsSDK.iOS.QualtricsSDK.InitializeProject(settings?.BrandId, settings?.FormIds?.ProjectId, extRefId);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using Foundation;
 using WelraRaMessagingSDK.iOS;
+using WelraRa.Messaging;
 using System.Runtime.CompilerServices;
 using UIKit;
 using PrisaLix.Mobile.Models.LiveChat;
@@ -130,10 +131,24 @@ namespace PrisaLix.Mobile.iOS.Services
             }
         }
 
+        /// <summary>
+        /// The conversation shows inside the chat screen, for the customer, authenticated with the
+        /// session's chat token; from any other screen the chat screen opens first, and shows the
+        /// conversation once it appears.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override sealed void ShowConversationScreen()
         {
-            LPConversationViewController.Show(CurrentConversationId);
+            var container = WelraRaService.Instance.ViewController;
+            if (!(container is Views.WelraRaMessagingViewController))
+            {
+                _ = MvvmCross.Mvx.IoCProvider.Resolve<MvvmCross.Navigation.IMvxNavigationService>().Navigate<Core.ViewModels.WelraRaMessagingViewModel>();
+                return;
+            }
+
+            SetUserProfile();
+            var authentication = new LPAuthenticationParams { Jwt = SessionStore.Current.LPAccessToken, Type = LPAuthenticationType.Authenticated };
+            WelraRa.Messaging.LPMessaging.Instance.ShowConversation(new LPConversationViewParams { ContainerViewController = container }, authentication);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

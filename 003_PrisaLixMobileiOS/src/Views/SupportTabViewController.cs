@@ -202,12 +202,13 @@ namespace PrisaLix.Mobile.iOS.Views
         }
 
         /// <summary>
-        /// The chat heading and button start hidden and nothing here shows them again.
+        /// The chat heading and button show when the customer may chat (the profile's message-us
+        /// eligibility).
         /// </summary>
         private void CreateChatView()
         {
-            _chatMessageHeadingLabel.Hidden = true;
-            _chatButton.Hidden = true;
+            _chatMessageHeadingLabel.Hidden = !ViewModel.WelraRaService.IsLiveChatAllowed;
+            _chatButton.Hidden = !ViewModel.WelraRaService.IsLiveChatAllowed;
         }
 
         private void CreateConnectWithUsView()

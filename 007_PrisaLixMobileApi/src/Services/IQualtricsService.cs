@@ -6,6 +6,8 @@ namespace PrisaLix.Mobile.Api.Services
 {
     public interface IQualtricsService
     {
+        Task UpdateQualtricsToken(TokenRequest tokenRequest, CancellationToken cancellationToken);
+
         Task UpdateUserDetailInSurvey(SurveyUser user, CancellationToken cancellationToken);
     }
 }

@@ -30,7 +30,7 @@ namespace PrisaLix.Mobile.Api.Services
         /// Stores whatever AccessToken the token reply carries, so a failed token call can leave
         /// the token null and the next call asks for one again.
         /// </summary>
-        private async Task UpdateQualtricsToken(TokenRequest tokenRequest, CancellationToken cancellationToken)
+        public async Task UpdateQualtricsToken(TokenRequest tokenRequest, CancellationToken cancellationToken)
         {
             var httpResponseMessage = await _qualtricsHttpClient.PostAsync(ApiEvnConfigHelper.QualtricsAuthenticationAPIURI(), tokenRequest.ToJsonPayload(), cancellationToken);
 

@@ -31,11 +31,17 @@ namespace PrisaLix.Mobile.Core.Constants
                 public static string TimeoutUrl;
 
                 /// <summary>
-                /// An empty explicit static constructor removes beforefieldinit, so these static
-                /// fields are initialized only on first access to the class.
+                /// The refund portal returns to these app addresses when it is done.
                 /// </summary>
                 [MethodImpl(MethodImplOptions.NoInlining)]
-                static CustomerRefunds() {}
+                static CustomerRefunds()
+                {
+                    RedirectUrl = MvxScheme + "customer-refunds";
+                    RedirectPattern = @"mvx:\/\/customer-refunds.*";
+                    SuccessUrl = RedirectUrl + "/success";
+                    ErrorUrl = RedirectUrl + "/error";
+                    TimeoutUrl = RedirectUrl + "/timeout";
+                }
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

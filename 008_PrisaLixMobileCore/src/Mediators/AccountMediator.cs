@@ -56,8 +56,10 @@ namespace PrisaLix.Mobile.Core.Mediators
             await RequestHandler(async () =>
             {
                 profile = await _profileService.GetUserProfileAsync(CancellationToken.None);
-                // The signed-in user's profile is what the data store serves to every screen.
+                // The signed-in user's profile is what the data store serves to every screen, and
+                // what the live chat knows of the customer.
                 UserStore.UserProfile = profile;
+                WelraRaService.UpdateOrResetFromProfile(profile);
             });
             await RequestHandler(async () =>
             {

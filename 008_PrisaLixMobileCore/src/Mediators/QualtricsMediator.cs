@@ -23,11 +23,12 @@ namespace PrisaLix.Mobile.Core.Mediators
             _appSettingsService = appSettingsService;
         }
 
-        public Task GetAuthTokenAsync()
+        /// <summary>
+        /// The survey token the directory calls carry.
+        /// </summary>
+        public async Task GetAuthTokenAsync()
         {
-            // The survey service asks for its token itself before the first user update and again
-            // when the token is refused, so nothing is fetched ahead of that.
-            return Task.CompletedTask;
+            await RequestHandler(() => _qualtricsService.UpdateQualtricsToken(new TokenRequest { grant_type = ApiEvnConfigHelper.QualtricsGrantType }, CancellationToken.None));
         }
 
         public async Task AddUserToXMDirectoryAsync(string extRefID, string emailAddress)

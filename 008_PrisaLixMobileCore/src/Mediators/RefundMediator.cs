@@ -12,6 +12,7 @@ using PrisaLix.Mobile.Core.Messages;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Constants;
 
 namespace PrisaLix.Mobile.Core.Mediators
 {
@@ -39,7 +40,17 @@ namespace PrisaLix.Mobile.Core.Mediators
 
         public async Task<RefundPaymentMethodResponse> GetRefundPaymentMethods(Refund refund, RefundType refundType)
         {
-            var response = await _refundService.GetRefundPaymentMethods(new RefundPaymentMethodRequest { AccountNumber = refund.AccountNumber, RefundNumber = refund.RefundNumber, RefundAmount = refund.RefundAmount, PaymentMethod = refundType.ToString() }, CancellationToken.None);
+            // The portal returns to the app's success, error or timeout address when it is done.
+            var response = await _refundService.GetRefundPaymentMethods(new RefundPaymentMethodRequest
+            {
+                AccountNumber = refund.AccountNumber,
+                RefundNumber = refund.RefundNumber,
+                RefundAmount = refund.RefundAmount,
+                PaymentMethod = refundType.ToString(),
+                SuccessUrl = RoutingConstants.MyAccountApp.CustomerRefunds.SuccessUrl,
+                ErrorUrl = RoutingConstants.MyAccountApp.CustomerRefunds.ErrorUrl,
+                TimeoutUrl = RoutingConstants.MyAccountApp.CustomerRefunds.TimeoutUrl
+            }, CancellationToken.None);
             return response;
         }
 

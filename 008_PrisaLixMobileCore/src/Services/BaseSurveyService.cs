@@ -12,7 +12,7 @@ namespace PrisaLix.Mobile.Core.Services
     public abstract class BaseSurveyService<T> : ISurveyService<T>
     {
         private readonly IMvxLog _log;
-        private readonly IQualtricsMediator _qualtricsMediator;
+        protected readonly IQualtricsMediator QualtricsMediator;
         protected readonly IAppSettingsService AppSettingsService;
         public abstract bool IsInitialized { get; set; }
         public BaseSurveyService(
@@ -21,7 +21,7 @@ namespace PrisaLix.Mobile.Core.Services
             IMvxLogProvider logProvider)
         {
             _log = logProvider.GetLogFor<BaseSurveyService<T>>();
-            _qualtricsMediator = qualtricsMediator;
+            QualtricsMediator = qualtricsMediator;
             AppSettingsService = appSettingsService;
         }
 

@@ -91,8 +91,13 @@ namespace PrisaLix.Mobile.Core.Services
             _currentViewModelPresenter = currentViewModelPresenter;
         }
 
+        /// <summary>
+        /// The session's survey forms are the brand's, as the app's settings name them.
+        /// </summary>
         protected void OnInitializationCompleted(bool success)
         {
+            var formIds = _appSettingsService.AppSettings?.Qualtrics?.FormIds;
+            SessionStore.Current.SurveyConfigurationData = new SurveyConfigurationData { AlwaysOnFormId = formIds?.AlwaysOn, VocFormId = formIds?.Voc, AppRatingFormId = formIds?.AppReview };
             CanDisplaySurveys = success;
             InitializeCompleted?.Invoke();
         }

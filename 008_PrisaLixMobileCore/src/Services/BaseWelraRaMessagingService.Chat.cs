@@ -16,8 +16,6 @@ namespace PrisaLix.Mobile.Core.Services
 
         public event EventHandler<ConnectionStatuses> LPConnectionStatusChanged;
 
-        public string CurrentConversationId { get; protected set; }
-
         protected bool IsSignedin => MessagingStore.HasLeAccessToken;
 
         protected bool IsAgentAssigned => !string.IsNullOrEmpty(AgentNickName);

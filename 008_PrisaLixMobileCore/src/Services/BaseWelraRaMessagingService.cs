@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using PrisaLix.Mobile.Core.Helpers;
@@ -114,6 +115,12 @@ namespace PrisaLix.Mobile.Core.Services
             MessagingStore.FirstName = profile.FirstName;
             MessagingStore.LastName = profile.LastName;
             MessagingStore.MessagingAllowed = profile.MessageUsEligible;
+
+            // The chat SDK's consumer profile is read from these keys.
+            Xamarin.Essentials.Preferences.Set(Stores.DataStoreKeys.UserFirstName, profile.FirstName);
+            Xamarin.Essentials.Preferences.Set(Stores.DataStoreKeys.UserLastName, profile.LastName);
+            Xamarin.Essentials.Preferences.Set(Stores.DataStoreKeys.UserEmailAddress, profile.EmailAddress);
+            Xamarin.Essentials.Preferences.Set(Stores.DataStoreKeys.UserPhone, profile.Accounts?.FirstOrDefault()?.ContactInfo?.AvailablePhoneNumber);
         }
 
         /// <summary>

@@ -219,6 +219,20 @@ namespace PrisaLix.Mobile.Core.ViewModels
             ProfileData = ProfileStore.Profile;
         }
 
+        /// <summary>
+        /// A customer eligible for surveys gets them once the survey service is initialized.
+        /// </summary>
+        public override async Task Initialize()
+        {
+            await base.Initialize();
+            var eligibility = await _accountMediator.UpdateSurveyEligibilityAsync();
+            if (eligibility?.DisplaySurvey != true)
+                return;
+
+            _userFeedbackService.CanDisplaySurveysChanged += UserFeedbackService_CanDisplaySurveysChanged;
+            await _userFeedbackService.Initialize(ProfileData?.ProfileID, ProfileData?.EmailAddress, SurveyServiceInitializeComplete);
+        }
+
         public override void SendAnalytics()
         {
             // Fire-and-forget: the analytics send is not awaited, so the timer setup below runs
@@ -264,6 +278,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
             SetSelectedAccountFromGlobalAccount();
             ZalvaVexCta = await GetZalvaVexCta();
+            await _refundMediator.GetRefund(ProfileStore.Profile);
+            UpdateAccountNotifications();
 
             _ = _autoLinkService.CheckForAutoLinkNotification();
         }
@@ -398,6 +414,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private void UpdateAccountNotifications()
         {
+            // An active refund of the selected account is offered before the account status.
+            AccountNotificationItem = RefundNotificationItem();
+            if (AccountNotificationItem != null)
+                return;
+
             // A missing profile or status is treated as an empty status, and no notification is
             // built.
             var status = ProfileStore.Profile?.Status ?? string.Empty;
@@ -426,6 +447,23 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     RaisePropertyChanged(nameof(HideAccountNotificationItem));
                     return Task.CompletedTask;
                 })
+            };
+        }
+
+        /// <summary>
+        /// The selected account's active refund, with a link to claim it; null when it has none.
+        /// </summary>
+        private NotificationItem RefundNotificationItem()
+        {
+            var refund = ProfileStore.Refund?.Refunds?.FirstOrDefault(r => r.IsRefundActive && r.AccountNumber == SelectedItem?.Account?.AccountNumberString);
+            return refund == null ? null : new NotificationItem(txt =>
+            {
+                txt.Title = TextConstants.Notification_Title_Refund;
+                txt.Message = TextConstants.Notification_Text_Refund;
+                txt.ButtonText = TextConstants.Notification_Button_Refund;
+            })
+            {
+                ActionCommand = new MvxAsyncCommand(() => NavigationService.Navigate<RefundMethodsViewModel, Refund>(refund))
             };
         }
 

@@ -3,8 +3,8 @@
 // Input (standard input is the touch screen), one action a line:
 //   tap <text>           touches the visible control whose title, text, accessibility identifier
 //                        or label is <text>: a button, table row, collection item, switch, tab,
-//                        bar button item, alert action, or a view (label, image) with a tap
-//                        recognizer
+//                        bar button item, alert action, web page link, or a view (label,
+//                        image) with a tap recognizer
 //   type <field> <text>  enters <text> into the text field or text view whose placeholder,
 //                        accessibility label or identifier, or label beside it, is <field>
 //                        (the field is touched, the text replaces its text key by key, then
@@ -53,7 +53,9 @@
 //   row: <texts inside, joined by " | ">     a table row (controls inside follow, indented)
 //   item: <texts inside, joined by " | ">    a collection view item
 //   busy                                     a spinning activity indicator
-//   web: <url>                               a web view's page
+//   web: <url>                               a web view's page, then its text and links:
+//     page: <text>
+//     link: <text>                           (a tap loads the link's page)
 //   tab: <title> [*]                         tab bar items, * on the selected one
 //   cover                                    a view laid on the window that shows nothing else
 //   alert "<title>": <message>               an alert on top, then
@@ -445,6 +447,15 @@ namespace UIKit
                     return;
                 case WebKit.WKWebView web:
                     Add(items, view, depth, "web: " + (web.Url?.AbsoluteString ?? "(blank)"));
+                    if (!string.IsNullOrEmpty(web.PageText))
+                    {
+                        Add(items, view, depth + 1, "page: " + web.PageText);
+                    }
+                    foreach (var link in web.Links)
+                    {
+                        var target = link.Url;
+                        Add(items, view, depth + 1, "link: " + link.Text, link.Text).Touch = () => web.LoadRequest(new NSUrlRequest(target));
+                    }
                     return;
             }
             if (depth >= 0 && view.GestureRecognizers != null && TapTarget(view) is Action touch && (Texts(view).Any() || TapName(view) != null))

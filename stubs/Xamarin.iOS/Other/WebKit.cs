@@ -1,8 +1,13 @@
-// Stand-in for the iOS SDK (Xamarin.iOS WebKit), headless: a web view that loads nothing. A
+// Stand-in for the iOS SDK (Xamarin.iOS WebKit), headless: a web view that fetches http(s) pages
+// and keeps their text and links (a tapped link loads its page); other addresses load nothing. A
 // request prints one line naming the page, then the navigation delegate hears that the page
-// started and finished loading.
+// started loading, each server redirect (the web view's URL is then the redirect's target; a
+// target that is not http(s) is not loaded), and that it finished.
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
+using System.Text.RegularExpressions;
 using CoreGraphics;
 using Foundation;
 using ObjCRuntime;
@@ -29,6 +34,10 @@ namespace WebKit
     public class WKNavigationDelegate : NSObject, IWKNavigationDelegate
     {
         public virtual void DidStartProvisionalNavigation(WKWebView webView, WKNavigation navigation)
+        {
+        }
+
+        public virtual void DidReceiveServerRedirectForProvisionalNavigation(WKWebView webView, WKNavigation navigation)
         {
         }
 
@@ -169,28 +178,98 @@ namespace WebKit
             return Load(url);
         }
 
+        static readonly HttpClient Client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+
+        /// <summary>
+        /// The text of the page shown (its tags dropped), and its links with their addresses.
+        /// </summary>
+        internal string PageText { get; private set; }
+
+        internal IReadOnlyList<(string Text, NSUrl Url)> Links { get; private set; } = new (string, NSUrl)[0];
+
         WKNavigation Load(NSUrl url)
         {
             var navigation = new WKNavigation();
             Url = url;
             IsLoading = true;
+            PageText = null;
+            Links = new (string, NSUrl)[0];
             Device.Announce("web view shows " + url);
-            var target = (NSObject)NavigationDelegate;
             MainLoop.Post(() =>
             {
-                (target as WKNavigationDelegate)?.DidStartProvisionalNavigation(this, navigation);
-                if (!(target is WKNavigationDelegate))
+                Tell("webView:didStartProvisionalNavigation:", d => d.DidStartProvisionalNavigation(this, navigation), navigation);
+                if (url?.Scheme == "http" || url?.Scheme == "https")
                 {
-                    new Selector("webView:didStartProvisionalNavigation:").FindMethod(target)?.Invoke(target, new object[] { this, navigation });
+                    Fetch(url, navigation);
                 }
-                IsLoading = false;
-                (target as WKNavigationDelegate)?.DidFinishNavigation(this, navigation);
-                if (!(target is WKNavigationDelegate))
+                else
                 {
-                    new Selector("webView:didFinishNavigation:").FindMethod(target)?.Invoke(target, new object[] { this, navigation });
+                    Finish(navigation);
                 }
             });
             return navigation;
+        }
+
+        /// <summary>
+        /// Gets the page, following the server's redirects as WebKit does.
+        /// </summary>
+        async void Fetch(NSUrl url, WKNavigation navigation)
+        {
+            try
+            {
+                using (var response = await Client.GetAsync(url.AbsoluteString))
+                {
+                    var code = (int)response.StatusCode;
+                    if (code >= 300 && code < 400 && response.Headers.Location != null)
+                    {
+                        Url = new Uri(new Uri(url.AbsoluteString), response.Headers.Location);
+                        Tell("webView:didReceiveServerRedirectForProvisionalNavigation:", d => d.DidReceiveServerRedirectForProvisionalNavigation(this, navigation), navigation);
+                        if (Url.Scheme == "http" || Url.Scheme == "https")
+                        {
+                            Fetch(Url, navigation);
+                            return;
+                        }
+                        IsLoading = false;
+                        return;
+                    }
+                    var html = await response.Content.ReadAsStringAsync();
+                    Links = Regex.Matches(html, "<a\\s[^>]*href=\"([^\"]*)\"[^>]*>(.*?)</a>", RegexOptions.Singleline | RegexOptions.IgnoreCase)
+                        .Select(m => (PlainText(m.Groups[2].Value), (NSUrl)new Uri(new Uri(url.AbsoluteString), System.Net.WebUtility.HtmlDecode(m.Groups[1].Value))))
+                        .ToList();
+                    PageText = PlainText(Regex.Replace(html, "<a\\s.*?</a>", " ", RegexOptions.Singleline | RegexOptions.IgnoreCase));
+                }
+            }
+            catch (HttpRequestException e)
+            {
+                PageText = e.Message;
+            }
+            Finish(navigation);
+        }
+
+        static string PlainText(string html)
+        {
+            return Regex.Replace(System.Net.WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]*>", " ")), "\\s+", " ").Trim();
+        }
+
+        void Finish(WKNavigation navigation)
+        {
+            IsLoading = false;
+            Tell("webView:didFinishNavigation:", d => d.DidFinishNavigation(this, navigation), navigation);
+        }
+
+        /// <summary>
+        /// Tells the navigation delegate: a WKNavigationDelegate by its method, any other object by
+        /// the method exported under the selector.
+        /// </summary>
+        void Tell(string selector, Action<WKNavigationDelegate> call, WKNavigation navigation)
+        {
+            var target = (NSObject)NavigationDelegate;
+            if (target is WKNavigationDelegate known)
+            {
+                call(known);
+                return;
+            }
+            new Selector(selector).FindMethod(target)?.Invoke(target, new object[] { this, navigation });
         }
 
         public virtual WKNavigation Reload()

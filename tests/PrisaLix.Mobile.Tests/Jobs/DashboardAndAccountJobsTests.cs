@@ -3,14 +3,17 @@ using System.Threading.Tasks;
 using MvvmCross;
 using MvvmCross.IoC;
 using MvvmCross.Navigation;
+using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.iOS.Services;
 using PrisaLix.Mobile.Tests.Api;
 using Xunit;
 using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.JobHost.NavigationRecorder;
@@ -19,8 +22,8 @@ using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake
 namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
-    /// The dashboard the sign-in lands on (jobs 1, 10) and linking another account (29), through the
-    /// view models, mediators and the API part.
+    /// The dashboard the sign-in lands on (jobs 1, 10), its feedback survey (37) and linking another
+    /// account (29), through the view models, mediators and the API part.
     /// </summary>
     [Collection("ApiBaseAddress")]
     public sealed class DashboardAndAccountJobsTests
@@ -123,6 +126,38 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.True(addAccount.ShowValidation);
                 Assert.True(addAccount.TermsAndConditions.ShowMessage);
                 Assert.Empty(server.Requests);
+            }
+        }
+
+        [Fact]
+        public async Task AnEligibleCustomerJoinsTheSurveyDirectoryAndTheFeedbackButtonOffersTheBrandsAlwaysOnSurvey()
+        {
+            using (var server = new LocalApiServer(request =>
+                request.Path.EndsWith("/GSCC_Mobile_Notification_Flow") ? (200, "{\"displaySurvey\":true}")
+                : request.Path == "/SurveyToken" ? (200, "{\"access_token\":\"survey-1\"}")
+                : (200, "{}")))
+            {
+                RegisterApp();
+                var log = new MvvmCross.Logging.MvxLogProvider();
+                var settings = Mvx.IoCProvider.Resolve<IAppSettingsService>();
+                var surveys = new SurveyService(Mvx.IoCProvider.Resolve<IQualtricsMediator>(), settings, log);
+                Mvx.IoCProvider.RegisterSingleton<IUserFeedbackService>(new UserFeedbackService(log, PlatformFake.Of<IAnalyticsService>(),
+                    Mvx.IoCProvider.Resolve<IAccountMediator>(), settings, PlatformFake.Of<ICurrentViewModelPresenter>(), surveys));
+                UserStore.UserProfile = new UserProfileResponse { ProfileID = 77, EmailAddress = "jane@example.com" };
+                var dashboard = Mvx.IoCProvider.IoCConstruct<DashboardTabViewModel>();
+                dashboard.Prepare(null);
+
+                await dashboard.Initialize();
+                var alwaysOnForm = SessionStore.Current.SurveyConfigurationData?.AlwaysOnFormId;
+                UserStore.UserProfile = null;
+                SessionStore.Reset();
+
+                Assert.True(dashboard.CanShowFeedbackButton);
+                Assert.Equal(new[] { "GET /SurveyApiEligibilityUrl/GSCC_Mobile_Notification_Flow", "POST /SurveyToken", "PUT /RaygunCrashReporting_PUTUser/77?token=survey-1" },
+                    server.Requests.Select(request => request.Method + " " + request.Path));
+                Assert.Contains("\"email\":\"jane@example.com\"", server.Requests[2].Body);
+                Assert.NotNull(dashboard.AlwaysOnFeedbackSurveyCommand);
+                Assert.Equal("SI_cfAlwaysOnFeedback", alwaysOnForm);
             }
         }
     }

@@ -9,12 +9,15 @@ using PrisaLix.Mobile.Api.Constants;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Helpers;
+using PrisaLix.Mobile.Core.Managers;
 using PrisaLix.Mobile.Core.Interfaces.Mediators;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
+using PrisaLix.Mobile.iOS.Services;
+using PrisaLix.Mobile.iOS.Views;
 using PrisaLix.Mobile.Tests.Api;
 using Xamarin.Essentials;
 using Xunit;
@@ -207,22 +210,37 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public async Task LiveChatGetsTheSessionsChatTokenBeforeItOpensTheConversation()
+        public async Task StartingAChatOpensTheChatScreenWhereTheSdkShowsTheConversationForTheCustomerWithTheSessionsToken()
         {
             using (var server = new LocalApiServer(request => request.Path == "/LEToken"
                 ? (200, "{\"accessToken\":\"chat-1\",\"status\":\"OK\"}")
-                : (200, "{\"firstName\":\"Jane\",\"accounts\":[]}")))
+                : (200, "{\"firstName\":\"Jane\",\"lastName\":\"Doe\",\"emailAddress\":\"jane@example.com\",\"messageUsEligible\":true," +
+                    "\"accounts\":[{\"accountNumber\":1001,\"contactInfo\":{\"homePhone\":\"512-555-0110\"}}]}")))
             {
-                JobHost.RegisterApp();
+                var ioc = JobHost.RegisterApp();
+                ioc.RegisterSingleton<IConfigManager>(new ConfigManager());
+                var chat = new WelraRaMessagingService(new MvxLogProvider(), new WelraRaMessagingStore(), ioc.Resolve<IAccountMediator>(), null);
+                ioc.RegisterSingleton<IWelraRaMessagingService>(chat);
                 SessionStore.Current.LPAccessToken = null;
-                var chat = new ChatSdkSide();
+                var output = Console.Out;
+                var printed = new StringWriter();
+                try
+                {
+                    Console.SetOut(printed);
+                    await ioc.Resolve<IAccountMediator>().GetProfileAsync(true);
+                    await Mvx.IoCProvider.IoCConstruct<SupportTabViewModel>().ChatCommand.ExecuteAsync();
+                    WelraRaService.Instance.StartNewLiveChatSession("chat", new WelraRaMessagingViewController());
+                    await chat.RequestMessagingClient();
+                }
+                finally
+                {
+                    Console.SetOut(output);
+                }
 
-                await chat.RequestMessagingClient();
-                await chat.RequestMessagingClient();
-
+                Assert.True(chat.IsLiveChatAllowed);
+                Assert.Equal(typeof(WelraRaMessagingViewModel), NavigationRecorder.Calls.Single().Method.GetGenericArguments()[0]);
                 Assert.Equal(1, server.Requests.Count(request => request.Path == "/LEToken"));
-                Assert.Equal("chat-1", SessionStore.Current.LPAccessToken);
-                Assert.Equal(2, chat.ConversationsShown);
+                Assert.Contains("chat conversation shown in WelraRaMessagingViewController: jane doe, jane@example.com, 512-555-0110; Authenticated with chat-1", printed.ToString());
             }
         }
 

@@ -12,6 +12,11 @@ using PrisaLix.Mobile.Api.Services;
 using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Core;
 using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Enums;
+using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.Mediators;
+using PrisaLix.Mobile.Core.Services;
+using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
@@ -23,9 +28,9 @@ namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
     /// Manage payment methods (job 15): the wallet list a payment opens, its add entry, and the
-    /// form that saves a new bank account; claim a refund by mail (job 34): the refund methods
-    /// screen, the mail screen and the refund request; through the view models, mediators and
-    /// the API part.
+    /// form that saves a new bank account; claim a refund (job 34): the dashboard's refund notice,
+    /// the refund methods screen, the mail screen, the funding portal's return and the refund
+    /// request; through the view models, mediators and the API part.
     /// </summary>
     [Collection("ApiBaseAddress")]
     public sealed class WalletStatementsRefundsTests
@@ -163,31 +168,87 @@ namespace PrisaLix.Mobile.Tests.Jobs
             }
         }
 
+        private const string LoanWithAddress =
+            "{\"profileID\":77,\"accounts\":[{\"accountNumber\":1001,\"accountNumberString\":\"1001\",\"contactInfo\":" +
+            "{\"accountFirstName\":\"Jane\",\"accountLastName\":\"Doe\",\"address\":\"1200 Example Avenue\",\"city\":\"Austin\",\"state\":\"TX\",\"zip\":\"78701\"}}]}";
+
+        private static readonly Refund ActiveRefund = JsonConvert.DeserializeObject<Refund>(
+            "{\"accountNumber\":\"1001\",\"refundNumber\":\"R7\",\"refundAmount\":42.5,\"isRefundActive\":true}");
+
         [Fact]
-        public async Task ARefundSentByMailPostsTheRefundAndClosesTheScreen()
+        public async Task TheDashboardOffersTheLoansRefundThatAClaimByMailToTheCustomersAddressTakesAway()
         {
-            using (var server = new LocalApiServer(request => (200, "{\"isError\":false}")))
+            using (var server = new LocalApiServer(request =>
+                request.Path.EndsWith("/GetUserProfile") ? (200, LoanWithAddress)
+                : request.Path == "/PayOff_GetRefundAmount/77" ? (200, "{\"refunds\":[" + JsonConvert.SerializeObject(ActiveRefund) + "]}")
+                : request.Path == "/PayOff_ProcessRefundRequest" ? (200, "{\"isError\":false}")
+                : (404, "{}")))
             {
                 RegisterApp();
-                var refund = JsonConvert.DeserializeObject<Refund>("{\"accountNumber\":\"1001\",\"refundNumber\":\"R7\",\"refundAmount\":42.5}");
-                UserStore.UserProfile = new UserProfileResponse { Accounts = new[] { Loan } };
-                UserStore.RefundResponse = new RefundResponse { Refunds = new List<Refund> { refund } };
+                Mvx.IoCProvider.RegisterSingleton(PlatformFake.Of<ICurrentViewModelPresenter>());
+                Mvx.IoCProvider.RegisterSingleton(PlatformFake.Of<IDeviceStore>());
+                Mvx.IoCProvider.RegisterSingleton<IAccountLinksProvider>(new AccountLinksProvider(PlatformFake.Of<ICultureResourceProvider>()));
+                await Mvx.IoCProvider.Resolve<IAccountMediator>().GetProfileAsync(true);
+                var dashboard = Mvx.IoCProvider.IoCConstruct<DashboardTabViewModel>();
+                dashboard.Prepare(null);
+
+                dashboard.ViewAppearing();
+                for (var wait = 0; wait < 100 && dashboard.AccountNotificationItem == null; wait++)
+                    await Task.Delay(20);
+                await dashboard.AccountNotificationItem.ActionCommand.ExecuteAsync();
                 var methods = Mvx.IoCProvider.IoCConstruct<RefundMethodsViewModel>();
-                methods.Prepare(refund);
-
+                methods.Prepare((Refund)NavigationRecorder.Calls.Single().Args[0]);
                 await methods.SelectMailRefundCommand.ExecuteAsync();
-
-                var (method, args) = NavigationRecorder.Calls.Single();
-                Assert.Equal(typeof(ProcessMailRefundViewModel), method.GetGenericArguments()[0]);
                 var mail = new ProcessMailRefundViewModel();
-                mail.Prepare((ProcessRefundParameter)args[0]);
+                mail.Prepare((ProcessRefundParameter)NavigationRecorder.Calls.Last().Args[0]);
                 await mail.ProcessRefundCommand.ExecuteAsync();
+                dashboard.ViewAppeared();
 
+                Assert.Equal(typeof(RefundMethodsViewModel), NavigationRecorder.Calls[0].Method.GetGenericArguments()[0]);
+                Assert.Equal(("1200 Example Avenue", "Austin, TX 78701"), (mail.ContactInfo.Address, mail.ContactInfo.CityStateZip));
                 var post = server.Requests.Single(request => request.Path == "/PayOff_ProcessRefundRequest");
-                Assert.Contains("R7", post.Body);
+                Assert.Contains("\"refundNumber\":\"R7\"", post.Body);
                 Assert.Contains("42.5", post.Body);
                 Assert.Equal("Close", NavigationRecorder.Calls.Last().Method.Name);
-                Assert.Empty(UserStore.RefundResponse.Refunds);
+                Assert.Null(dashboard.AccountNotificationItem);
+                UserStore.UserProfile = null;
+                UserStore.RefundResponse = null;
+            }
+        }
+
+        [Fact]
+        public async Task ThePortalIsToldWhereToReturnAndItsSuccessClaimsTheRefundToTheAccountItTookThenClosesAsIssued()
+        {
+            using (var server = new LocalApiServer(request => request.Path == "/PayOff_GetRefundPaymentMethods"
+                ? (200, "{\"fundingPortalURL\":\"http://portal.example/s1\"}")
+                : (200, "{\"isError\":false}")))
+            {
+                RegisterApp();
+                UserStore.UserProfile = JsonConvert.DeserializeObject<UserProfileResponse>(LoanWithAddress);
+                UserStore.RefundResponse = new RefundResponse { Refunds = new List<Refund> { ActiveRefund } };
+                var methods = Mvx.IoCProvider.IoCConstruct<RefundMethodsViewModel>();
+                methods.Prepare(ActiveRefund);
+                await methods.GoToFundingPortalCommand.ExecuteAsync();
+                var portal = Mvx.IoCProvider.IoCConstruct<CustomerRefundsWebViewModel>();
+                portal.Prepare((RefundWebViewParameter)NavigationRecorder.Calls.Single().Args[0]);
+
+                await portal.HandleRedirectCommand.ExecuteAsync("mvx://customer-refunds/success?ssoSessionKey=K1&ssoSessionStatus=SUCCESS&tokenId=T1&maskedAccountNumber=****0000&accountSubType=Checking");
+                var bank = new ProcessBankOrDebitRefundViewModel();
+                bank.Prepare((ProcessRefundParameter)NavigationRecorder.Calls[1].Args[0]);
+                await bank.ProcessRefundCommand.ExecuteAsync();
+
+                var methodsRequest = server.Requests.First().Body;
+                Assert.Contains("\"successURL\":\"mvx://customer-refunds/success\"", methodsRequest);
+                Assert.Contains("\"errorURL\":\"mvx://customer-refunds/error\"", methodsRequest);
+                Assert.Contains("\"timeoutURL\":\"mvx://customer-refunds/timeout\"", methodsRequest);
+                Assert.Equal("http://portal.example/s1", portal.WebViewUrl);
+                Assert.Equal(typeof(ProcessBankOrDebitRefundViewModel), NavigationRecorder.Calls[1].Method.GetGenericArguments()[0]);
+                Assert.Equal(new object[] { portal, AciRefundStatus.Issued }, NavigationRecorder.Calls[2].Args);
+                Assert.EndsWith("0000", bank.DisplayFundingAccount);
+                var claim = server.Requests.Last().Body;
+                Assert.Contains("\"ssoSessionKey\":\"K1\"", claim);
+                Assert.Contains("\"tokenId\":\"T1\"", claim);
+                Assert.Contains("\"accountSubType\":\"Checking\"", claim);
                 UserStore.UserProfile = null;
                 UserStore.RefundResponse = null;
             }

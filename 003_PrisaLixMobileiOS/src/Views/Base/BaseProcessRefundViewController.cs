@@ -64,7 +64,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             };
             BorderedView.AddSubview(_divider);
 
-            _processRefundButton = new PaddedButton(0, null)
+            _processRefundButton = new PaddedButton(0, null, KeyboardFriendlyScrollView)
             {
                 Text = Strings.ProcessRefund_ProcessRefundButton,
                 ShouldHaveBlackBorders = true
@@ -82,6 +82,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
                 ShouldHaveBlackBorders = true,
                 ShouldFillWidth = true
             };
+            KeyboardFriendlyScrollView.AddSubview(_cancelButton);
         }
 
         protected virtual void CreateRefundMethodStack()

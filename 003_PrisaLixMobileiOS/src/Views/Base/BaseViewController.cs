@@ -46,10 +46,10 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         /// the other does not change the tap handling.
         /// </summary>
         protected readonly UIBarButtonItem ChatButton = new UIBarButtonItem(UIImage.FromBundle(Themes.ImageFileNames.ChatIcon),
-            UIBarButtonItemStyle.Plain, ChatButtonTapped);
+            UIBarButtonItemStyle.Plain, ChatButtonTapped) { AccessibilityLabel = TextConstants.ButtonText_ChatWithUs };
 
         protected readonly UIBarButtonItem ChatWithBadgeButton = new UIBarButtonItem(UIImage.FromBundle(Themes.ImageFileNames.ChatBadgeIcon),
-            UIBarButtonItemStyle.Plain, ChatButtonTapped);
+            UIBarButtonItemStyle.Plain, ChatButtonTapped) { AccessibilityLabel = TextConstants.ButtonText_ChatWithUs };
 
         protected readonly UIBarButtonItem CloseNavButton = new UIBarButtonItem(UIImage.FromBundle(ImageConstants.CloseXIcon),
             UIBarButtonItemStyle.Plain, null);

@@ -17,6 +17,11 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         public event EventHandler<NSUrl> DidReceiveRedirect;
 
+        public WebView()
+        {
+            NavigationDelegate = this;
+        }
+
         /// <summary>
         /// The selector string must match WebKit's exactly, or the method is never called.
         /// </summary>

@@ -33,7 +33,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         private IMvxAsyncCommand _processRefundCommand;
         private ProcessRefundParameter _refundPaymentInformation;
         /// <summary>
-        /// Holds its own copy of the requested phone number and email, so later edits to the
+        /// Holds its own copy of the name, address, phone number and email, so later edits to the
         /// context do not change a refund already being built.
         /// </summary>
         private ContactInfo _contactInfo;
@@ -112,6 +112,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
             // Built last, once the parameter and mediator are set, because ProcessRefundAsync
             // depends on both.
             ProcessRefundCommand = new MvxAsyncCommand(ProcessRefundAsync);
+            SetContactInfo();
         }
         #endregion
 
@@ -151,7 +152,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         }
 
         /// <summary>
-        /// Sets the <see cref="ContactInfo"/> property with the phone number and email,
+        /// Sets the <see cref="ContactInfo"/> property with the name, address, phone number and email,
         /// from the context current contact info revived from validation api.
         /// </summary>
         private void SetContactInfo()
@@ -159,9 +160,21 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
             // Set before the contact data is copied, so any processing indicator shows the refund
             // wording during the whole step.
             ProcessingMessage = Strings.ProcessingRefund;
-            // Only the requested phone number and email are copied; other fields of the context
-            // contact info stay out of the refund.
-            ContactInfo = new ContactInfo { PhoneNumber = Context.ContactInfo.PhoneNumber, Email = Context.ContactInfo.Email };
+            // The name and mailing address, phone number and email of the context contact info
+            // are copied; a cheque goes to that address.
+            var contactInfo = Context.ContactInfo;
+            ContactInfo = new ContactInfo
+            {
+                AccountFirstName = contactInfo.AccountFirstName,
+                AccountLastName = contactInfo.AccountLastName,
+                Address = contactInfo.Address,
+                AddressLine2 = contactInfo.AddressLine2,
+                City = contactInfo.City,
+                State = contactInfo.State,
+                Zip = contactInfo.Zip,
+                PhoneNumber = contactInfo.PhoneNumber,
+                Email = contactInfo.Email
+            };
             // A null context account number becomes an empty string, so later request building
             // never has to handle null here.
             AccountNumber = Context.AccountNumberString ?? string.Empty;
