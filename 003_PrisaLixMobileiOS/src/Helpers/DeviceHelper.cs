@@ -184,5 +184,7 @@ namespace PrisaLix.Mobile.iOS.Helpers
         public void DisplayToastAlert(string message) => UserDialogs.Instance.Toast(message);
 
         public void OpenUrl(string url) => Launcher.OpenAsync(url);
+
+        public void StartTimer(TimeSpan interval, Action elapsed) => NSTimer.CreateScheduledTimer(interval, timer => elapsed());
     }
 }

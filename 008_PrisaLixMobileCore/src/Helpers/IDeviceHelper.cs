@@ -271,5 +271,11 @@ namespace PrisaLix.Mobile.Core.Helpers
         void DisplayToastAlert(string message);
 
         void OpenUrl(string url);
+
+        /// <summary>
+        /// Runs the action once, on the main thread, when the interval has passed on the device's
+        /// clock.
+        /// </summary>
+        void StartTimer(TimeSpan interval, Action elapsed);
     }
 }

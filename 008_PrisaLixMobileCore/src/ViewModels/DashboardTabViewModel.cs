@@ -4,7 +4,6 @@ namespace PrisaLix.Mobile.Core.ViewModels
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
-    using System.Timers;
     using System.Windows.Input;
     using System.Drawing;
     using PrisaLix.Mobile.Api.Models.Response;
@@ -67,7 +66,6 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private bool _updateCardsOnAppearing;
         private bool _shouldToggleCardsOnAppeared;
-        private Timer _appReviewTimer;
         private RootViewModelParameter _successMessages;
         private MvxInteraction<CancelAlertQuestion> _purchaseQuoteQrdAlertInteraction;
         
@@ -87,7 +85,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set
             {
                 if (SetProperty(ref _selectedItem, value))
+                {
                     RaiseSelectedItemDependents();
+                    // The notice follows the loan shown: its refund, else the account status.
+                    UpdateAccountNotifications();
+                }
             }
         }
 
@@ -238,15 +240,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // Fire-and-forget: the analytics send is not awaited, so the timer setup below runs
             // even if the send is slow or fails.
             AnalyticsService?.TrackPageViewed(AnalyticsEvents.Home.HomeScreen);
-            // A single-shot timer that asks for an app review after the user has kept the app
-            // running for a while.
-            _appReviewTimer = new Timer();
-            _appReviewTimer.Elapsed += _appReviewTimer_Elapsed;
-            // AutoReset false makes the timer fire once rather than every interval.
-            _appReviewTimer.AutoReset = false;
+            // A single-shot timer, on the device's clock, that asks for an app review after the
+            // user has kept the app running for a while.
             // 86400000 ms = 24 h × 60 min × 60 s × 1000 ms.
-            _appReviewTimer.Interval = 86400000;    // in milliseconds (set to one day)
-            _appReviewTimer.Start();
+            _deviceHelper.StartTimer(TimeSpan.FromMilliseconds(86400000), _appReviewTimer_Elapsed);    // set to one day
         }
 
         protected override string TitleLocalizationResource => DashboardResources.AbbreviatedPageTitle;
@@ -334,6 +331,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public override void ViewAppeared()
         {
+            // The screen's events and analytics, with the app review timer, as every screen's.
+            base.ViewAppeared();
             // After a completed refund, the steps below are skipped.
             if (HasCompletedRefund())
                 return;
@@ -480,14 +479,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// <summary>
         /// to check for the review trigger after returning back from another view model
         /// </summary>
-        private void _appReviewTimer_Elapsed(object sender, ElapsedEventArgs e)
+        private void _appReviewTimer_Elapsed()
         {
-            // Elapsed fires on a thread-pool thread, so the review request is moved to the main
-            // thread for its UI.
-            Xamarin.Essentials.MainThread.BeginInvokeOnMainThread(async () =>
-            {
-                _userFeedbackService.DisplayAppReview();
-            });
+            // The device's timers fire on the main thread, where the review request shows.
+            _userFeedbackService.DisplayAppReview();
         }
 
         private IDataStore ProfileStore => Mvx.IoCProvider.Resolve<IDataStore>();

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross;
@@ -6,6 +7,7 @@ using MvvmCross.Navigation;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Helpers;
 using PrisaLix.Mobile.Core.Interfaces;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Models;
@@ -22,8 +24,8 @@ using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake
 namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
-    /// The dashboard the sign-in lands on (jobs 1, 10), its feedback survey (37) and linking another
-    /// account (29), through the view models, mediators and the API part.
+    /// The dashboard the sign-in lands on (jobs 1, 10), its feedback survey and app review (37) and
+    /// linking another account (29), through the view models, mediators and the API part.
     /// </summary>
     [Collection("ApiBaseAddress")]
     public sealed class DashboardAndAccountJobsTests
@@ -32,6 +34,22 @@ namespace PrisaLix.Mobile.Tests.Jobs
             "{\"firstName\":\"Jane\",\"accounts\":[" +
             "{\"accountNumber\":1001,\"accountNumberString\":\"1001\",\"remainingPayments\":37,\"originalTermMonthlyQuantity\":60,\"vehicle\":{\"vin\":\"VIN1\"}}," +
             "{\"accountNumber\":1002,\"accountNumberString\":\"1002\",\"remainingPayments\":12,\"originalTermMonthlyQuantity\":36,\"vehicle\":{\"vin\":\"VIN2\"}}]}";
+
+        /// <summary>
+        /// A platform part that records what it is asked.
+        /// </summary>
+        public class Recording : PlatformFake
+        {
+            public static readonly List<(string Method, object[] Args)> Calls = new List<(string, object[])>();
+
+            protected override object Invoke(System.Reflection.MethodInfo method, object[] args)
+            {
+                Calls.Add((method.Name, args));
+                return base.Invoke(method, args);
+            }
+
+            public static new T Of<T>() => System.Reflection.DispatchProxy.Create<T, Recording>();
+        }
 
         private static void RegisterApp()
         {
@@ -159,6 +177,24 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.NotNull(dashboard.AlwaysOnFeedbackSurveyCommand);
                 Assert.Equal("SI_cfAlwaysOnFeedback", alwaysOnForm);
             }
+        }
+
+        [Fact]
+        public void ADayAfterTheDashboardShowsTheAppAsksForTheAppReview()
+        {
+            RegisterApp();
+            Recording.Calls.Clear();
+            Mvx.IoCProvider.RegisterSingleton(Recording.Of<IDeviceHelper>());
+            Mvx.IoCProvider.RegisterSingleton(Recording.Of<IUserFeedbackService>());
+            var dashboard = Mvx.IoCProvider.IoCConstruct<DashboardTabViewModel>();
+            dashboard.Prepare(null);
+
+            dashboard.ViewAppeared();
+            var timer = Recording.Calls.Single(call => call.Method == nameof(IDeviceHelper.StartTimer)).Args;
+            ((System.Action)timer[1])();
+
+            Assert.Equal(System.TimeSpan.FromDays(1), timer[0]);
+            Assert.Contains(Recording.Calls, call => call.Method == nameof(IUserFeedbackService.DisplayAppReview));
         }
     }
 }
