@@ -57,6 +57,7 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override sealed void CreateView()
         {
+            base.CreateView();
             table = new UITableView
             {
                 EstimatedSectionHeaderHeight = 80,
@@ -85,11 +86,12 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             var set = this.CreateBindingSet<ContactInfoCountryViewController, ContactInfoCountryViewModel>();
             set.Bind(dataSource).To(vm => vm.CountryChoices);
-            set.Bind(dataSource).For(binding => binding.SelectionChangedCommand).To(vm => vm.CountrySelectedCommand);
             // The pass-through converter sends the string to SelectedCountry unchanged.
             set.Bind(this).For(nameof(SelectedCountry)).To(vm => vm.SelectedCountryCode).WithConversion(new DelegateValueConverter<string, string>(x => x), null);
 
             set.Apply();
+            // A picked row hands back what its choice stands for.
+            dataSource.SelectedItemChanged += (sender, e) => ((ContactInfoCountryViewModel)ViewModel).CountrySelectedCommand.Execute((dataSource.SelectedItem as Core.Models.ChoiceItemViewData)?.Value);
             table.Hidden = false;
             table.ReloadData();
         }

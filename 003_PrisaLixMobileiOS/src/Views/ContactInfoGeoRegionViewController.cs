@@ -57,6 +57,7 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override sealed void CreateView()
         {
+            base.CreateView();
             table = new UITableView
             {
                 EstimatedSectionHeaderHeight = 80,
@@ -87,10 +88,11 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             var set = this.CreateBindingSet<ContactInfoGeoRegionViewController, ContactInfoGeoRegionViewModel>();
             set.Bind(dataSource).To(vm => vm.RegionChoices);
-            set.Bind(dataSource).For(binding => binding.SelectionChangedCommand).To(vm => vm.RegionSelectedCommand);
             // The pass-through converter sends the string to SelectedRegion unchanged.
             set.Bind(this).For(nameof(SelectedRegion)).To(vm => vm.SelectedGeoRegion).WithConversion(new DelegateValueConverter<string, string>(x => x), null);
             set.Apply();
+            // A picked row hands back what its choice stands for.
+            dataSource.SelectedItemChanged += (sender, e) => ((ContactInfoGeoRegionViewModel)ViewModel).RegionSelectedCommand.Execute((dataSource.SelectedItem as Core.Models.ChoiceItemViewData)?.Value);
             table.Hidden = false;
             table.ReloadData();
         }

@@ -321,7 +321,7 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_geoRegionButton.Dropdown).For(v => v.DidSelectCleaerCommand)
 				.To("GeoRegionSubRegionClearCommand");            
 			set.Bind(_geoRegionButton.Dropdown).For(v => v.InvokeOnCommand)
-				.To(vm => vm.GoToAccountGeoRegionCommand);            
+				.To("GeoRegionSubRegionSelectCommand");            
 			set.Bind(_geoRegionButton.Dropdown).For(v => v.IsOpenChanged)
 				.To("GeoRegionSubRegionExpandedChangedCommand");            
 			// The dropdowns open only while the matching field is enabled.
@@ -407,6 +407,12 @@ namespace PrisaLix.Mobile.iOS.Views
 				.To(vm => vm.ApplyToAllAccounts)
 				.TwoWay();
 			
+			// The region and country rows open their screens, which hand back the choice.
+			set.Bind(_geoRegionButton).For(v => v.TapCommand)
+				.To(vm => vm.GoToAccountGeoRegionCommand);
+			set.Bind(_countryButton).For(v => v.TapCommand)
+				.To(vm => vm.GoToAccountCountryCommand);
+
 			set.Bind(_updateAccountButton).For(v => v.Title)
 				.To(vm => vm.UpdateAccountText);
 			

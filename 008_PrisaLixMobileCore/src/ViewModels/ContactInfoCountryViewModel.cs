@@ -8,6 +8,7 @@ using PrisaLix.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -18,10 +19,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
     {
         private string _selectedCountryCode;
         /// <summary>
-        /// Public field rather than property, so setting it raises no change notification to the
+        /// Set in Prepare, before the view binds it; setting it raises no change notification to the
         /// view.
         /// </summary>
-        public List<ChoiceItemViewData> CountryChoices;
+        public List<ChoiceItemViewData> CountryChoices { get; private set; }
 
         public string SelectedCountryCode
         {
@@ -34,7 +35,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public IMvxAsyncCommand<string> CountrySelectedCommand { get; private set; }
 
-        protected override string TitleLocalizationResource { get; }
+        protected override string TitleLocalizationResource => nameof(Constants.TextConstants.PageTitles_UpdateContactCountry);
 
         public ContactInfoCountryViewModel()
         {
@@ -42,9 +43,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
             CountrySelectedCommand = new MvxAsyncCommand<string>(countryCode => NavigationService.Close(this, countryCode));
         }
 
+        /// <summary>
+        /// Lists the countries, the current one selected.
+        /// </summary>
         public override void Prepare(string parameter)
         {
             SelectedCountryCode = parameter;
+            CountryChoices = Constants.RegionConstants.USCountries.Select(country => new ChoiceItemViewData(country, country, country == parameter)).ToList();
         }
     }
 }

@@ -6,6 +6,7 @@ using PrisaLix.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace PrisaLix.Mobile.Core.ViewModels
 {
@@ -18,9 +19,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private string _geoRegionHeaderText;
         private string _selectedCountry;
         /// <summary>
-        /// Public fields rather than properties, so reassigning them does not notify bindings.
+        /// Set in Prepare, before the view binds them; reassigning them does not notify bindings.
         /// </summary>
-        public List<ChoiceItemViewData> RegionChoices;
+        public List<ChoiceItemViewData> RegionChoices { get; private set; }
         public List<string> SelectedRegionType;
 
         public string SelectedGeoRegion
@@ -38,7 +39,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public IMvxAsyncCommand<string> RegionSelectedCommand { get; private set; }
 
-        protected override string TitleLocalizationResource { get; }
+        protected override string TitleLocalizationResource => nameof(Constants.TextConstants.PageTitles_UpdateContactState);
 
         public ContactInfoGeoRegionViewModel()
         {
@@ -46,11 +47,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
             RegionSelectedCommand = new MvxAsyncCommand<string>(region => NavigationService.Close(this, region));
         }
 
+        /// <summary>
+        /// Lists the country's regions (the US states, else the Canadian provinces), the current one
+        /// selected.
+        /// </summary>
         public override void Prepare(RegionAndCountry parameter)
         {
-            _parameter = parameter;
+            _selectedCountry = parameter.Country;
+            SelectedGeoRegion = parameter.Region;
+            SelectedRegionType = _selectedCountry == Constants.RegionConstants.USCountries[0]
+                ? Constants.RegionConstants.USStates
+                : Constants.RegionConstants.CanadianProvinces;
+            RegionChoices = SelectedRegionType.Select(region => new ChoiceItemViewData(region, region, region == _selectedGeoRegion)).ToList();
         }
-
-        private RegionAndCountry _parameter;
     }
 }

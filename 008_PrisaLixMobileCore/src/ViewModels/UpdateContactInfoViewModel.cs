@@ -27,7 +27,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _accountMediator = accountMediator;
             OnApplyToAllAccountsCommand = new MvxCommand<bool>(OnApplyToAllAccounts);
             OnSelectCountryCommand = new MvxCommand<string>(SelectRegionsFromCountry);
-            GoToAccountGeoRegionCommand = new MvxCommand<string>(region => _geoRegionField.Value = region);
+            // The pickers open while their field can be edited, as the view's dropdowns did.
+            GoToAccountCountryCommand = new MvxAsyncCommand(GoToAccountCountryAsync, () => _countryField?.IsEnabled == true);
+            GoToAccountGeoRegionCommand = new MvxAsyncCommand(GoToAccountGeoRegionAsync, () => _geoRegionField?.IsEnabled == true);
             UpdateContactInfoCommand = new MvxAsyncCommand(UpdateContactInfoAsync);
         }
 
@@ -206,6 +208,29 @@ namespace PrisaLix.Mobile.Core.ViewModels
             await NavigationService.Close(this, true);
         }
 
+        /// <summary>
+        /// Opens the country screen; the country picked there gets its regions listed.
+        /// </summary>
+        private async System.Threading.Tasks.Task GoToAccountCountryAsync()
+        {
+            var country = await NavigationService.Navigate<ContactInfoCountryViewModel, string, string>(_selectedCountryCode);
+            if (country == null)
+                return;
+            SelectedCountryCode = country;
+            _countryField.Value = country;
+            OnSelectCountryCommand.Execute(country);
+        }
+
+        /// <summary>
+        /// Opens the region screen on the country's regions; the region picked there is the address's.
+        /// </summary>
+        private async System.Threading.Tasks.Task GoToAccountGeoRegionAsync()
+        {
+            var region = await NavigationService.Navigate<ContactInfoGeoRegionViewModel, RegionAndCountry, string>(new RegionAndCountry(_geoRegionField.Value, _selectedCountryCode));
+            if (region != null)
+                _geoRegionField.Value = region;
+        }
+
         private void ShowAccountUpdatesMessage()
         {
             string applyToAllText = string.Empty;
@@ -352,10 +377,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public IMvxAsyncCommand GoToAccountCountryCommand { get; }
 
-        /// <summary>
-        /// Takes the region picked from the region dropdown.
-        /// </summary>
-        public IMvxCommand<string> GoToAccountGeoRegionCommand { get; }
+        public IMvxAsyncCommand GoToAccountGeoRegionCommand { get; }
 
         public IMvxCommand<bool> OnApplyToAllAccountsCommand { get; }
 

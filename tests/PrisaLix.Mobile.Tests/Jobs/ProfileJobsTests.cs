@@ -156,13 +156,16 @@ namespace PrisaLix.Mobile.Tests.Jobs
 
                 contactInfo.CityField.Value = "Dallas";
                 contactInfo.AddressLineTwo = "Suite 300";
-                contactInfo.GoToAccountGeoRegionCommand.Execute("CA");
+                JobHost.NavigationRecorder.Answer = "CA";
+                await contactInfo.GoToAccountGeoRegionCommand.ExecuteAsync();
                 await contactInfo.UpdateContactInfoCommand.ExecuteAsync();
 
                 var sent = server.Requests.Single(r => r.Path == "/UserProfileApiBaseUrl/UpdateContactInfo");
                 Assert.Contains("\"Dallas\"", sent.Body);
                 Assert.Contains("\"Suite 300\"", sent.Body);
                 Assert.Contains("\"state\":\"CA\"", sent.Body);
+                var picker = JobHost.NavigationRecorder.Calls.First();
+                Assert.Equal((typeof(ContactInfoGeoRegionViewModel), "TX"), (picker.Method.GetGenericArguments()[0], ((RegionAndCountry)picker.Args[0]).Region));
                 Assert.Contains("\"1001\"", sent.Body);
                 Assert.True(Closed);
             }

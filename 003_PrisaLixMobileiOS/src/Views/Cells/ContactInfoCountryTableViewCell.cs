@@ -12,11 +12,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
     {
         public static readonly NSString Key = new NSString("ContactInfoCountryTableViewCell");
 
-        public ContactInfoCountryTableViewCell() : base("Text Name")
-        {
-        }
-
-        public ContactInfoCountryTableViewCell(IntPtr handle) : base(handle)
+        public ContactInfoCountryTableViewCell(IntPtr handle) : base("Text Name", handle)
         {
         }
 

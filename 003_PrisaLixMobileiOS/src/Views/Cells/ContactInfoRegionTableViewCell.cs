@@ -12,11 +12,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
     {
         public static readonly NSString Key = new NSString("ContactInfoRegionTableViewCell");
 
-        public ContactInfoRegionTableViewCell() : base("Text Name")
-        {
-        }
-
-        public ContactInfoRegionTableViewCell(IntPtr handle) : base(handle)
+        public ContactInfoRegionTableViewCell(IntPtr handle) : base("Text Name", handle)
         {
         }
 
