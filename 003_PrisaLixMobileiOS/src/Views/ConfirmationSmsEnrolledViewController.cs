@@ -76,7 +76,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             set.Bind(_smsSuccessLabel).For(x => x.Text).To(vm => vm.SmsEnrollSuccessHeaderTitle);
             set.Bind(_smsSuccessText).For(x => x.Text).To(vm => vm.SmsEnrollSuccessContent);
-            set.Bind(_continueToDashboardButton.TitleLabel).For(b => b.Text).To(vm => vm.ContinueFinalButtonText);
+            set.Bind(_continueToDashboardButton).For(b => b.Title).To(vm => vm.ContinueFinalButtonText);
             // DownCommand fires on touch-down, not on release.
             set.Bind(_continueToDashboardButton).For(b => b.ButtonClickCommand).To(vm => vm.GoToDashboardCommand);
 
