@@ -1,6 +1,7 @@
 using Cirrious.FluentLayouts.Touch;
 using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Models;
+using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Utilities;
 using PrisaLix.Mobile.iOS.Views.Base;
@@ -27,6 +28,7 @@ namespace PrisaLix.Mobile.iOS.Views
         private PaddedButton _requestPayoffButton;
         private PaddedButton _unlinkButton;
         private IMvxInteraction<CancelConfirmAlertQuestion> _interaction;
+        private IMvxInteraction<CancelAlertQuestion> _purchaseQuoteInteraction;
 
         protected override sealed bool ScreenDisplaysLiveChatIcon => true;
 
@@ -44,6 +46,23 @@ namespace PrisaLix.Mobile.iOS.Views
                 }
                 _interaction = value;
                 _interaction.Requested += OnInteractionRequested;
+            }
+        }
+
+        /// <summary>
+        /// A partner contract's purchase-quote question: Later, or Now, which opens the quote.
+        /// </summary>
+        public IMvxInteraction<CancelAlertQuestion> PurchaseQuoteQrdAlertInteraction
+        {
+            get => _purchaseQuoteInteraction;
+            set
+            {
+                if (_purchaseQuoteInteraction != null)
+                {
+                    _purchaseQuoteInteraction.Requested -= OnPurchaseQuoteRequested;
+                }
+                _purchaseQuoteInteraction = value;
+                _purchaseQuoteInteraction.Requested += OnPurchaseQuoteRequested;
             }
         }
 
@@ -97,6 +116,7 @@ namespace PrisaLix.Mobile.iOS.Views
             set.Bind(_unlinkButton).To(vm => vm.ShowUnlinkAlertCommand);
             set.Bind(_unlinkButton).For(v => v.Visible()).To(vm => vm.ShowUnlinkOption);
             set.Bind(this).For(v => v.Interaction).To(vm => vm.Interaction);
+            set.Bind(this).For(v => v.PurchaseQuoteQrdAlertInteraction).To(vm => vm.PurchaseQuoteQrdAlertInteraction);
 
             set.Apply();
         }
@@ -104,6 +124,18 @@ namespace PrisaLix.Mobile.iOS.Views
         private async void OnInteractionRequested(object sender, MvxValueEventArgs<CancelConfirmAlertQuestion> e)
         {
             var result = await MessageBox.AlertWithOption(e.Value);
+            e.Value.Callback(result);
+        }
+
+        private async void OnPurchaseQuoteRequested(object sender, MvxValueEventArgs<CancelAlertQuestion> e)
+        {
+            var result = await MessageBox.AlertWithOption(new CancelConfirmAlertQuestion
+            {
+                Question = e.Value.Question,
+                Message = e.Value.Message,
+                CancelOption = e.Value.CancelOption,
+                ConfirmOption = new InteractionDialogAnswer { Text = LocalizableStrings.VehicleAccountDetailsView_RedirectAlert_NowBtn, OptionResult = DialogOptionResult.Confirm }
+            });
             e.Value.Callback(result);
         }
     }

@@ -22,6 +22,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         : BaseViewModel<AccountInformationParameter>
     {
         private MvxInteraction<CancelAlertQuestion> _purchaseQuoteQrdAlertInteraction = new MvxInteraction<CancelAlertQuestion>();
+        private CancelAlertQuestion _purchaseQuoteQuestion;
         private bool _userUnlinkedThisAccount;
         private Account _selectedAccount;
         private bool _isLinkedAccount;
@@ -160,7 +161,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                         Messenger.Publish(new ExternalRedirectAlertSettingNotificationMessage(this));
                     }
                 };
-                _purchaseQuoteQrdAlertInteraction.Raise(new CancelAlertQuestion
+                // Asked once the screen shows (ViewAppeared), when its view listens.
+                _purchaseQuoteQuestion = new CancelAlertQuestion
                 {
                     Question = LocalizableStrings.VehicleAccountDetailsView_RedirectAlert_T,
                     Message = LocalizableStrings.VehicleAccountDetailsView_RedirectAlert_M,
@@ -178,7 +180,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                             redirectLater(false);
                         }
                     }
-                });
+                };
             }
 
             // Without a messenger no mediator is resolved, and unlinking later skips removing the
@@ -190,6 +192,20 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         protected sealed override string TitleLocalizationResource => LocalizableStrings.VehicleActNav;
+
+        /// <summary>
+        /// A partner contract's purchase-quote question is asked on the first appearance, once the
+        /// view is bound to the interaction.
+        /// </summary>
+        public sealed override void ViewAppeared()
+        {
+            base.ViewAppeared();
+            if (_purchaseQuoteQuestion != null)
+            {
+                _purchaseQuoteQrdAlertInteraction.Raise(_purchaseQuoteQuestion);
+                _purchaseQuoteQuestion = null;
+            }
+        }
 
         public sealed override void SendAnalytics()
         {

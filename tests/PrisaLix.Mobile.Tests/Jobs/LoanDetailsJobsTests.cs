@@ -132,11 +132,11 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 RegisterApp();
                 var details = Mvx.IoCProvider.IoCConstruct<VehicleAccountDetailsViewModel>();
                 CancelAlertQuestion question = null;
-                details.PurchaseQuoteQrdAlertInteraction.Requested += (sender, e) => question = e.Value;
-                var account = SecondLoan;
-                account.ContractType = "Nissan";
+                var account = JsonConvert.DeserializeObject<Account>("{\"contractType\":\"Nissan\"," + string.Format(Loan, 1002, 27, 9875.20, 2021, "Corvale").Substring(1));
 
                 details.Prepare(new AccountInformationParameter(account, false));
+                details.PurchaseQuoteQrdAlertInteraction.Requested += (sender, e) => question = e.Value;
+                details.ViewAppeared();
                 question.Callback(DialogOptionResult.Confirm);
                 for (var i = 0; i < 100 && NavigationRecorder.Calls.Count == 0; i++)
                 {

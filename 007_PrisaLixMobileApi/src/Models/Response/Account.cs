@@ -911,7 +911,7 @@ namespace PrisaLix.Mobile.Api.Models.Response
         public string ShortenedAccountNumber => AccountNumberString == null || AccountNumberString.Length <= 4 ? AccountNumberString : "•••• " + AccountNumberString.Substring(AccountNumberString.Length - 4);
 
         /// <summary>
-        /// Joint-account, co-borrower, branch and contract details the payoff and vehicle screens
+        /// Joint-account, co-borrower and branch details the payoff and vehicle screens
         /// read (not sent by the server).
         /// </summary>
         [JsonIgnore]
@@ -926,7 +926,10 @@ namespace PrisaLix.Mobile.Api.Models.Response
         [JsonIgnore]
         public bool IsOpenEndedLease { get; set; }
 
-        [JsonIgnore]
+        /// <summary>
+        /// The partner whose contract the account is, when it is one (e.g. "Nissan").
+        /// </summary>
+        [JsonProperty("contractType")]
         public string ContractType { get; set; }
 
         [JsonIgnore]
