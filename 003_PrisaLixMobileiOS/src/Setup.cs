@@ -129,6 +129,8 @@ namespace PrisaLix.Mobile.iOS
             registry.AddOrOverwrite("Currency", new CurrencyValueConverter());
             // The dashboard's progress bar takes the remaining share as a whole percentage.
             registry.AddOrOverwrite("ProgressBarXamarGff", new PercentageToIntegerConverter());
+            // The modals' body text is bound through the converter by its full name.
+            registry.AddOrOverwrite(nameof(Converters.AppLinkedUrlConverter), new Converters.AppLinkedUrlConverter());
 
             base.FillValueConverters(registry);
         }

@@ -127,7 +127,7 @@ namespace PrisaLix.Mobile.iOS.Views
             var bindings = this.CreateBindingSet<OnboardingViewController, OnboardingViewModel>();
 
             bindings.Bind(_loginButton).To(vm => vm.LoginCommand);
-            bindings.Bind(_registerButton).To(vm => vm.RegisterCommand);
+            bindings.Bind(_registerButton).To(vm => vm.RegisterCommand).CommandParameter(Core.Constants.Urls.RegisterUrl);
             // Skip and Login both run the same login command.
             bindings.Bind(_skipToLoginButton).To(vm => vm.LoginCommand);
 

@@ -29,6 +29,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _deviceHelper = deviceHelper;
             LoginCommand = new MvxAsyncCommand(() => NavigationService.Navigate<LoginViewModel>());
             GoToNextCommand = new MvxCommand(GoToNext);
+            NavigateToLogin();
         }
 
         private MvvmCross.ViewModels.MvxObservableCollection<object> _cards;

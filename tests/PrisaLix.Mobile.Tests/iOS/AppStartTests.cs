@@ -47,11 +47,12 @@ namespace PrisaLix.Mobile.Tests.iOS
                 ? (200, @"{""minIosVersion"":""0.0.0"",""maxIosVersion"":""99.0.0""}")
                 : (200, "{}")))
             {
-                var first = RunApp("tap Next", "tap Skip to login");
+                var first = RunApp("tap Next", "tap Next", "tap Next", "tap Next", "tap Register my account", "tap Log in");
                 var later = RunApp();
 
                 Assert.StartsWith("== OnboardingViewController", first);
                 Assert.Contains("label: Payments", first);
+                Assert.Contains("[open] " + PrisaLix.Mobile.Core.Constants.Urls.RegisterUrl, first);
                 Assert.Contains("== LoginViewController", first);
                 Assert.StartsWith("== LoginViewController", later);
                 Assert.Contains("alert \"App Update\"", later);

@@ -62,7 +62,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
             // The body text goes through AppLinkedUrlConverter, with this controller as the
             // parameter that handles links.
-            bindingSet.Bind(BodyLabel).For(x => x.Text).To(vm => vm.BodyText)
+            bindingSet.Bind(BodyLabel).For(x => x.AttributedText).To(vm => vm.BodyText)
                 .WithConversion("AppLinkedUrlConverter", this);
             bindingSet.Bind(ConfirmButton).For("Title").To(vm => vm.ConfirmButtonText);
             bindingSet.Bind(ConfirmButton).For(x => x.ButtonClickCommand).To(vm => vm.ConfirmCommand);
