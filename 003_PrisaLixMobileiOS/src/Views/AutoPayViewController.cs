@@ -51,6 +51,7 @@ namespace PrisaLix.Mobile.iOS.Views
 		private DatePicker _startDatePicker;
 		private InlineValidationView _amountToPayValidationView;
 		private InlineValidationView _paymentMethodValidationView;
+		private InlineValidationView _planStartDateValidationView;
 
 		private StackView _dateStackView;
 		private FieldLabelWithValueView _planCreateDateLabel;
@@ -227,6 +228,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
 			_amountToPayValidationView = new InlineValidationView();
 			_paymentMethodValidationView = new InlineValidationView();
+			_planStartDateValidationView = new InlineValidationView();
 
 			_fieldsStack = new StackView();
 			_fieldsStack.Axis = UILayoutConstraintAxis.Vertical;
@@ -240,6 +242,7 @@ namespace PrisaLix.Mobile.iOS.Views
 				_paymentMethodValidationView,
 				_paymentFrequencyButton,
 				_planStartDateButton,
+				_planStartDateValidationView,
 				_startDatePicker
 			);
 
@@ -370,6 +373,7 @@ namespace PrisaLix.Mobile.iOS.Views
 				
 				_paymentMethodValidationView.Height().EqualTo(Sizes.HeightSmallButton - Sizes.Padding),
 				_amountToPayValidationView.Height().EqualTo(Sizes.HeightSmallButton - Sizes.Padding),
+				_planStartDateValidationView.Height().EqualTo(Sizes.HeightSmallButton - Sizes.Padding),
 
 				_emailValidationView.Height().EqualTo(Sizes.HeightSmallButton - Sizes.Padding),
 				_termsAndConditionsValidationView.Height().EqualTo(Sizes.HeightSmallButton - Sizes.Padding),
@@ -458,6 +462,11 @@ namespace PrisaLix.Mobile.iOS.Views
 			   .WithConversion(new StringToFormattedStringConverter());
 			set.Bind(_paymentMethodValidationView).For(v => v.Visible)
 			   .To(vm => vm.SelectedWallet.ShowMessage);
+			set.Bind(_planStartDateValidationView.ErrorLabel).For(v => v.Text)
+			   .To(vm => vm.PlanStartDate.FirstErrorMessage)
+			   .WithConversion(new StringToFormattedStringConverter());
+			set.Bind(_planStartDateValidationView).For(v => v.Visible)
+			   .To(vm => vm.PlanStartDate.ShowMessage);
 			
 			// The create-date row and the start-date row are both bound to DueDate, so they
 			// always show the same text.

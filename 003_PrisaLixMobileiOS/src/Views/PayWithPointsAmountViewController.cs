@@ -22,7 +22,7 @@ namespace PrisaLix.Mobile.iOS.Views
         /// The text keys of this screen's labels.
         /// </summary>
         private const string MaxAvailableAmountLocalizationKey = "Text-RedeemUpToHeader";
-        private const string OtherAmountLocalizationKey = "Text_OtherAmountHeading";
+        private const string OtherAmountLocalizationKey = "Text-RedeemAmountRange";
         private const string OtherAmountOverflowLocalizationKey = "ValidationText-PointsAmountMoreThanMax";
 
         protected sealed override void DrawFields()

@@ -173,7 +173,7 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             var bindings = this.CreateBindingSet<TransactionHistoryDetailViewController, TransactionHistoryDetailViewModel>();
 
-			bindings.Bind(_effectiveDateValueView).For(v => v.Value).To(vm => vm.SelectedHistoryEntry.TransactionEffectiveDate);
+			bindings.Bind(_effectiveDateValueView).For(v => v.Value).To(vm => vm.SelectedHistoryEntry.TransactionEffectiveDate).WithConversion("StandardDateTimeOffset");
 			bindings.Bind(_transactionDescriptionValueView).For(v => v.Value).To(vm => vm.SelectedHistoryEntry.TransactionShortDescription);
 			bindings.Bind(_principlePaidValueView).For(v => v.Value).To(vm => vm.PrincipalPaid);
 			bindings.Bind(_interestPaidValueView).For(v => v.Value).To(vm => vm.InterestOrMonthlyPayment);

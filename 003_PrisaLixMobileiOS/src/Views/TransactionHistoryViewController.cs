@@ -71,6 +71,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
 	    protected override sealed void CreateView()
 	    {
+	        base.CreateView();
 	        _accountInfoView = new AccountInfoView();
 	        _accountInfoTapGestureRecognizer = new UITapGestureRecognizer(OnAccountInfoTap);
             
@@ -221,7 +222,7 @@ namespace PrisaLix.Mobile.iOS.Views
             bindings.Bind(_accountNumber).For(v => v.Value).To(vm => vm.SelectedAccount.AccountNumberString);
             bindings.Bind(_beginningPrincipalBalance).For(v => v.Value).To(vm => vm.SelectedAccount.PrincipalBalance);
             bindings.Bind(_termInMonths).For(v => v.Value).To(vm => vm.SelectedAccount.OriginalTermMonthlyQuantity);
-            bindings.Bind(_noteDate).For(v => v.Value).To(vm => vm.SelectedAccount.ContractDate);
+            bindings.Bind(_noteDate).For(v => v.Value).To(vm => vm.SelectedAccount.ContractDate).WithConversion("StandardDateTimeOffset");
 
             //Print Button
 	        bindings.Bind(_printButton).For("Title").To(vm => vm.PrintPdfOfPayoffQuoteHistoryText);

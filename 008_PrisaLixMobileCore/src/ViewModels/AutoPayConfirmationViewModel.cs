@@ -16,7 +16,7 @@ using MvvmCross.Navigation;
 namespace PrisaLix.Mobile.Core.ViewModels
 {
     /// <summary>
-    /// Final step of the autopay flow: sends the autopay request and then unwinds the payment
+    /// Final step of the autopay flow: confirms the plan the review sent, then unwinds the payment
     /// screens.
     /// </summary>
     public sealed class AutoPayConfirmationViewModel : BaseConfirmPaymentViewModel<ConfirmationAutoPaymentParameter>
@@ -92,12 +92,6 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Both the frequency and the payment method must be set before this runs, because the
-        /// request reads them without null checks.
-        /// </summary>
-        protected override async Task InternalPayAccount() => await _paymentsMediator.CreateAutopay(GetAutopayRequest());
-
-        /// <summary>
         /// The last loan id is read before any screen closes, so the account refresh below targets
         /// the loan that was just set up.
         /// </summary>
@@ -118,27 +112,31 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
         }
 
-        AutoPayRequest GetAutopayRequest()
+        /// <summary>
+        /// The plan's request, sent by the review before this screen confirms it. Both the frequency
+        /// and the payment method must be set, because the request reads them without null checks.
+        /// </summary>
+        internal static AutoPayRequest GetAutopayRequest(ConfirmationAutoPaymentParameter plan)
         {
             return CreateRequest<AutoPayRequest>( wallet =>
             {
-                wallet.AccountNumber = _accountNumber;
-                wallet.AmountDue =  _amountToPay;
-                wallet.CardNumberLast4Digits = _paymentMethod.CardNumberLast4Digits;
+                wallet.AccountNumber = plan.AccountNumber;
+                wallet.AmountDue =  plan.PaymentAmount;
+                wallet.CardNumberLast4Digits = plan.PaymentMethod.CardNumberLast4Digits;
                 // The next date goes in two forms: the full date in the API date format, and
                 // separately only its day of month, e.g. "15".
-                wallet.NextAutopayDueDate = _nextPayment?.ToString(WebApiConstants.DateFormat);
-                wallet.ProfileAddressId = _paymentMethod.ProfileAddressId;
-                wallet.ProfileCardId = _paymentMethod.ProfileCardId;
-                wallet.ProfileId = _paymentMethod.ProfileId;
-                wallet.ProfilePaymentAccountId = _paymentMethod.ProfilePaymentAccountId;
-                wallet.ProfileSiteId = _paymentMethod.ProfileSiteId;
-                wallet.ReceiptEmailAddress = _confirmationEmail;
-                wallet.ScheduledExecutionDate = _nextPayment?.Day.ToString();
+                wallet.NextAutopayDueDate = plan.PaymentDate?.ToString(WebApiConstants.DateFormat);
+                wallet.ProfileAddressId = plan.PaymentMethod.ProfileAddressId;
+                wallet.ProfileCardId = plan.PaymentMethod.ProfileCardId;
+                wallet.ProfileId = plan.PaymentMethod.ProfileId;
+                wallet.ProfilePaymentAccountId = plan.PaymentMethod.ProfilePaymentAccountId;
+                wallet.ProfileSiteId = plan.PaymentMethod.ProfileSiteId;
+                wallet.ReceiptEmailAddress = plan.ConfirmationEmail;
+                wallet.ScheduledExecutionDate = plan.PaymentDate?.Day.ToString();
                 // Start and end dates are sent as empty strings, not null.
                 wallet.StartDate = string.Empty;
                 wallet.EndDate = string.Empty;
-                wallet.ExecutionFrequency = _paymentFrequency.ToLower();
+                wallet.ExecutionFrequency = plan.PaymentFrequency.ToLower();
             });
         }
     }

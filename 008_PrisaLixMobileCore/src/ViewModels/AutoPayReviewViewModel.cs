@@ -145,11 +145,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
         void AddValidations()
         {
             TermsAndConditionsField = new InputValidatableObject<bool>();
-            _termsAndConditionsField.Validations.Add(new IsCheckedRule());
+            _termsAndConditionsField.Validations.Add(new IsCheckedRule { ValidationMessage = AppResources.Onboarding_IAgreeWithTermAndConditionError });
             
-            _email.Validations.Add(new IsRequiredRule());
-            _email.Validations.Add(new EmailRule());
-            _email.Validations.Add(new MaxLengthRule(50));
+            _email.Validations.Add(new IsRequiredRule { ValidationMessage = ValidationResource.Email_Error_Required });
+            _email.Validations.Add(new EmailRule { ValidationMessage = ValidationResource.Email_Error_IsInvalid });
+            _email.Validations.Add(new MaxLengthRule(50) { ValidationMessage = ValidationResource.Email_Error_IsInvalid });
         }
         
         void OnTermsAndConditionsChecked(bool selected)
@@ -181,6 +181,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
 
             UpdateConfirmationViewModelData();
+            // The plan is sent before its confirmation opens: one the server refuses keeps this
+            // screen open, and its notification tells why.
+            if (!await TryExecutePendingRequestAsync(() => _paymentsMediator.CreateAutopay(AutoPayConfirmationViewModel.GetAutopayRequest(_data))))
+            {
+                return;
+            }
             // Navigation is fire-and-forget, so this method returns before the confirmation screen
             // is shown.
             _ = NavigationService.Navigate<AutoPayConfirmationViewModel, ConfirmationAutoPaymentParameter>(_data);

@@ -146,15 +146,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 if (value == _isPaperlessEnrolled)
                     return;
 
-                //Workaround-Bug: Toggle doesn't change until settings dialog is dismissed - 
-                //changing since we don't actually want to enable until we get confirmation of success 
-                //but causes an infinite loop.
+                // The switch is not enabled until the enrolment is confirmed: it is told the stored
+                // enrolment at once, and shows a new one once the profile reloads it.
                 if(SelectedAccount.EBillEnroll
                     && value)
                 {
                     _isPaperlessEnrolled = value;
-                    RaisePropertyChanged(nameof(PaperlessToggle));
                 }
+                RaisePropertyChanged(nameof(PaperlessToggle));
 
                 // This is fire-and-forget from a property setter, so any exception raised inside
                 // TogglePaperless is never observed here.

@@ -27,7 +27,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
     public sealed class AutoPayJobsTests
     {
         private const string ProfileReply = @"{""firstName"":""Jane"",""accounts"":[
-            {""accountNumber"":1002,""accountNumberString"":""1002"",""accountStatusCode"":""Closed"",""productType"":""NextGen""},
+            {""accountNumber"":1002,""accountNumberString"":""1002"",""accountStatusCode"":""Closed"",""productType"":""NextGen"",""viewedFlag"":true},
             {""accountNumber"":1001,""accountNumberString"":""1001"",""accountStatusCode"":""Open"",""productType"":""NextGen"",""recurringFrequencyAllowCode"":""M"",""nextPaymentAmount"":512.34,""nextPaymentDate"":""2030-01-15"",""remainingPayments"":30,""origTermMnthlyQty"":60}]}";
 
         private static IMvxIoCProvider RegisterApp()
@@ -70,14 +70,17 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public async Task ANewPlanNeedsItsAmountThenGoesToReviewAndItsConfirmationSendsItWithTheChosenWallet()
+        public async Task ANewPlanNeedsItsAmountThenItsReviewSendsItWithTheChosenWalletAndConfirmsItUnlessRefused()
         {
             using (var server = new LocalApiServer(request =>
                 request.Path.EndsWith("/GetUserProfile") ? (200, ProfileReply)
                 : request.Path.StartsWith("/AccountsWalletsURL/getwallets") ? (200, @"[{""walletId"":""W1"",""debitAccount"":""111122223333""},{""walletId"":""W2"",""debitAccount"":""444455556666""}]")
+                : request.Path == "/RecurringPaymentsApi" && request.Body.Contains(@"""debitAmount"":6000") ? (400, @"{""message"":""The request is invalid."",""modelState"":{""debitAmount"":[""The AutoPay amount must be at most 5000.""]}}")
                 : (200, "{}")))
             {
                 var ioc = RegisterApp();
+                ioc.LazyConstructAndRegisterSingleton<PrisaLix.Mobile.Core.Interfaces.INotificationProvider, PrisaLix.Mobile.Core.Services.NotificationProvider>();
+                ioc.RegisterSingleton(PlatformFake.Of<PrisaLix.Mobile.Core.Interfaces.ICultureResourceProvider>());
                 await Mvx.IoCProvider.Resolve<IAccountMediator>().GetProfileAsync(true);
                 var autoPay = ioc.IoCConstruct<AutoPayViewModel>();
                 autoPay.Prepare(new AutoPayParameter(Mvx.IoCProvider.Resolve<IAccountMediator>().GetAccount(1001)));
@@ -95,14 +98,34 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Equal(typeof(AutoPayReviewViewModel), method.GetGenericArguments()[0]);
                 var plan = (ConfirmationAutoPaymentParameter)args[0];
                 Assert.Equal(("W2", 600m, "Monthly"), (plan.PaymentMethod.WalletId, plan.PaymentAmount.Value, plan.PaymentFrequency));
-                var confirmation = ioc.IoCConstruct<AutoPayConfirmationViewModel>();
-                confirmation.Prepare(plan);
-                await confirmation.Initialize();
+                var review = ioc.IoCConstruct<AutoPayReviewViewModel>();
+                review.Prepare(plan);
+                review.ScheduleCommand.Execute();
+                Assert.Equal((ValidationResources.Email_Error_Required, AppResources.Onboarding_IAgreeWithTermAndConditionError), (review.Email.FirstErrorMessage, review.TermsAndConditionsField.FirstErrorMessage));
 
+                review.Email.Value = "jane@example.com";
+                review.OnTermsAndConditionsCheckedCommand.Execute(true);
+                review.ScheduleCommand.Execute();
+                for (var i = 0; i < 100 && JobHost.NavigationRecorder.Calls.Count < 2; i++)
+                {
+                    await Task.Delay(50);
+                }
+                Assert.Equal(typeof(AutoPayConfirmationViewModel), JobHost.NavigationRecorder.Calls.Last().Method.GetGenericArguments()[0]);
                 var sent = server.Requests.Single(r => r.Method == "POST" && r.Path == "/RecurringPaymentsApi").Body;
                 Assert.Contains(@"""debitAmount"":600", sent);
                 Assert.Contains(@"""debitSource"":""444455556666""", sent);
                 Assert.Contains(@"""recurringScheduleFrequency"":""monthly""", sent);
+
+                // A plan the server refuses keeps the review open and tells why.
+                plan.PaymentAmount = 6000m;
+                review.ScheduleCommand.Execute();
+                for (var i = 0; i < 100 && server.Requests.Count(r => r.Path == "/RecurringPaymentsApi") < 2; i++)
+                {
+                    await Task.Delay(50);
+                }
+                await Task.Delay(200);
+                Assert.Equal(2, JobHost.NavigationRecorder.Calls.Count);
+                Assert.Contains("at most 5000", review.NotificationItems.Single().StaticSubText);
             }
         }
 

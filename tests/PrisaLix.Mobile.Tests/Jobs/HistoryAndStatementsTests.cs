@@ -178,14 +178,22 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 var ioc = RegisterApp();
                 var mediator = ioc.Resolve<IAccountMediator>();
                 await mediator.GetProfileAsync(true);
+                var profile = ioc.IoCConstruct<ProfileTabViewModel>();
+                var raised = new List<string>();
+                ((INotifyPropertyChanged)profile).PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
+                profile.ViewAppearing();
+                await Until(() => profile.SelectedAccount != null);
+                await Task.Delay(200);
+                // Turned on, the switch is told the stored enrolment until the loan is enrolled.
+                profile.PaperlessToggle = true;
+                Assert.Equal((false, nameof(ProfileTabViewModel.PaperlessToggle)), (profile.PaperlessToggle, raised.Last()));
+                raised.Clear();
+
                 var paperless = ioc.IoCConstruct<PaperlessViewModel>();
                 paperless.Prepare(mediator.GetAccount(1001));
                 await paperless.ConfirmCommand.ExecuteAsync();
                 Assert.Contains("1001", server.Requests.Single(request => request.Path.StartsWith("/PaperlessSettingsURL")).Body);
 
-                var profile = ioc.IoCConstruct<ProfileTabViewModel>();
-                var raised = new List<string>();
-                ((INotifyPropertyChanged)profile).PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
                 profile.ViewAppearing();
                 await Until(() => raised.Contains(nameof(ProfileTabViewModel.PaperlessToggle)));
                 Assert.Contains(nameof(ProfileTabViewModel.PaperlessToggle), raised);

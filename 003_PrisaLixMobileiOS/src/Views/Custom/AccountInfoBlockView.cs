@@ -98,7 +98,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             CreateBinding(_payToView.HeaderLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.PayToHeader));
 
             CreateBinding(_accountNumberView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.AccountNumber));
-            CreateBinding(_sendAmountView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.SendAmount));
+            CreateBinding(_sendAmountView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.SendAmount).WithConversion(new Themes.Resources.CurrencyValueConverter()));
             CreateBinding(_codeCityView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.CodeCity));
             CreateBinding(_payToView.ValueLabel, set => set.For(v => v.Text).To((ProcessCashPaymentDetails p) => p.PayTo));
 
