@@ -175,6 +175,8 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             var set = this.CreateBindingSet<RefundMethodsViewController, RefundMethodsViewModel>();
 
+            set.Bind(ModalTitleLabel).For(v => v.Text).To(vm => vm.Title);
+
             set.Bind(_copyLabel)
                 .For(v => v.Text)
                 .To(vm => vm.CopyLabelText);

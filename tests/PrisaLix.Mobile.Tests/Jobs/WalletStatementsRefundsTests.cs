@@ -217,6 +217,27 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
+        public void TheRefundScreensShowTheirTitlesAndCancelOnTheMailScreenAsksFirstThenYesGoesBack()
+        {
+            using (new LocalApiServer(request =>
+                request.Path == "/Login" ? (200, "{\"oktaData\":{\"status\":\"Success\",\"authorizeToken\":{\"accessToken\":\"a\",\"expiresIn\":3600}},\"myAccountData\":{\"claimsToken\":\"c\"}}")
+                : request.Path.EndsWith("/GetUserProfile") ? (200, LoanWithAddress)
+                : request.Path == "/PayOff_GetRefundAmount/77" ? (200, "{\"refunds\":[" + JsonConvert.SerializeObject(ActiveRefund) + "]}")
+                : (404, "{}")))
+            {
+                var screens = SessionJobsTests.RunDevice("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK",
+                    "tap Refund", "tap Send me a check", "tap Cancel", "tap No", "tap Cancel", "tap Yes").Split("\n== ");
+
+                var asked = screens.Where(s => s.StartsWith("ProcessMailRefundViewController \"Confirm Mailing Address\""))
+                    .Select(s => s.Contains("alert \"Are you sure you want to cancel?\": \n  action: No\n  action: Yes"));
+                Assert.Equal(new[] { false, true, false, true }, asked);
+                Assert.StartsWith("RefundMethodsViewController \"Refund\"", screens.Last());
+                UserStore.UserProfile = null;
+                UserStore.RefundResponse = null;
+            }
+        }
+
+        [Fact]
         public async Task ThePortalIsToldWhereToReturnAndItsSuccessClaimsTheRefundToTheAccountItTookThenClosesAsIssued()
         {
             using (var server = new LocalApiServer(request => request.Path == "/PayOff_GetRefundPaymentMethods"

@@ -1,9 +1,13 @@
 using PrisaLix.Mobile.Core.Extensions;
 using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.ViewModels.Base;
 using PrisaLix.Mobile.iOS.Extensions;
+using PrisaLix.Mobile.iOS.Helpers;
 using PrisaLix.Mobile.iOS.Views.Custom;
+using MvvmCross.Base;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.ViewModels;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Views.Base
@@ -23,8 +27,17 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
         private PaddedButton _processRefundButton;
         private PaddedButton _cancelButton;
+        private IMvxInteraction<CancelConfirmAlertQuestion> _interaction;
 
         protected sealed override bool ScreenDisplaysLiveChatIcon => true;
+
+        /// <summary>
+        /// The view model's cancel question, asked as an alert.
+        /// </summary>
+        public IMvxInteraction<CancelConfirmAlertQuestion> Interaction
+        {
+            set => _interaction = value.WithSubscription(OnInteractionRequested);
+        }
 
         /// <summary>
         /// The stack of refund methods inside the bordered box, filled by subclasses.
@@ -33,6 +46,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
         protected sealed override void CreateView()
         {
+            base.CreateView();
             // Added to the scroll view so the layout moves with the keyboard.
             _description = new PaddedLabel(0, 0, KeyboardFriendlyScrollView)
             {
@@ -157,7 +171,18 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             set.Bind(_processRefundButton)
                .To(vm => vm.ProcessRefundCommand);
 
+            set.Bind(this).For(nameof(Interaction)).To(vm => vm.Interaction);
+
             set.Apply();
+        }
+
+        /// <summary>
+        /// Asks the question as an alert and hands the answer back to the view model.
+        /// </summary>
+        private async void OnInteractionRequested(object sender, MvxValueEventArgs<CancelConfirmAlertQuestion> eventArgs)
+        {
+            var question = eventArgs.Value;
+            question.SetAnswer(await AlertHelpers.ShowQuestion(this, question, ViewModel.Log));
         }
     }
 }

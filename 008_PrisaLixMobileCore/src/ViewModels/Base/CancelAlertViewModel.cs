@@ -37,6 +37,8 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
             _interaction.Raise(new CancelConfirmAlertQuestion
             {
                 Question = GetTextFromResource("AreYouSureYouWantToCancel"),
+                CancelOption = new InteractionDialogAnswer { Text = GetTextFromResource("No"), OptionResult = DialogOptionResult.CANCEL },
+                ConfirmOption = new InteractionDialogAnswer { Text = GetTextFromResource("Yes"), OptionResult = DialogOptionResult.Positive },
                 Callback = OnUserResponse
             });
             await WaitForOnUserResponseOrTimeoutAsync();
