@@ -58,6 +58,7 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateView()
         {
+            base.CreateView();
             _accountInformationLabel = new Custom.PaddedLabel
             {
                 Text = ViewModel.Title,

@@ -39,6 +39,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
         protected override sealed void CreateView()
         {
+            base.CreateView();
             _headerLabel = new PaddedLabel
             {
                 Style = Style.Header1,

@@ -124,6 +124,7 @@ namespace PrisaLix.Mobile.iOS.Views
         protected override sealed void CreateBindings()
         {
             var bindings = this.CreateBindingSet<AddAccountViewController, AddAccountViewModel>();
+            bindings.Bind(ModalTitleLabel).For(v => v.Text).To(vm => vm.Title);
             // The shared validation banner fades in and out with the view model's overall
             // validation state, separately from the per-field messages.
             bindings.Bind(ShowValidation).For(v => v.VisibleWithFade).To(s => s.ShowValidation);

@@ -128,6 +128,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
         protected sealed override void CreateView()
         {
+            base.CreateView();
             _fieldsContainer = new UIView();
             _fieldsContainer.Layer.BorderColor = UIColor.GMLightGray.CGColor;
             _fieldsContainer.Layer.BorderWidth = UIConstants.BorderThickness;

@@ -84,6 +84,7 @@ namespace PrisaLix.Mobile.iOS.Views
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void CreateView()
         {
+            base.CreateView();
             _headerLabel = new PaddedLabel(35, Sizes.Padding)
             {
                 Text = Strings.txtSelectFrequency,

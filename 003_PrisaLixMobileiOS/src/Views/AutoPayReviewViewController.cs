@@ -83,6 +83,7 @@ namespace PrisaLix.Mobile.iOS.Views
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void CreateView()
 		{
+			base.CreateView();
 			_mainContentStack = new StackView();
 			_mainContentStack.Axis = UILayoutConstraintAxis.Vertical;
 			_mainContentStack.Spacing = Sizes.Padding;

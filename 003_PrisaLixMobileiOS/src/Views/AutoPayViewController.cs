@@ -122,6 +122,7 @@ namespace PrisaLix.Mobile.iOS.Views
 		/// </summary>
 		protected override void CreateView()
 		{
+			base.CreateView();
 			_mainContentStack = new StackView();
 			_mainContentStack.Axis = UILayoutConstraintAxis.Vertical;
 			_mainContentStack.Spacing = Sizes.Padding;

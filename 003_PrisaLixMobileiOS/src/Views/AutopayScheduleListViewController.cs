@@ -74,6 +74,7 @@ namespace PrisaLix.Mobile.iOS.Views
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void CreateView()
 		{
+			base.CreateView();
 			_accountInfoView = new AccountInfoView();
 			_accountInfoView.BackgroundColor = Colors.kUIColorGrayscale98Percent;
 

@@ -67,6 +67,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
         protected override sealed void CreateView()
         {
+            base.CreateView();
             // Field labels, placeholders and validation ids come from the view model's data
             // context, so it must be set before CreateView runs.
             var dataContext = ViewModel.DataContext;

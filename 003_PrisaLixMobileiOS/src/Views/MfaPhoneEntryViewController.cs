@@ -66,6 +66,7 @@ namespace PrisaLix.Mobile.iOS.Views
         {
 
             var set = this.CreateBindingSet<MfaPhoneEntryViewController, MfaPhoneEntryViewModel>();
+            set.Bind(ModalTitleLabel).For(v => v.Text).To(vm => vm.Title);
 
             set.Bind(_mfaEnterPhoneHeader).To(vm => vm.EnterPhonePageTitle);
             set.Bind(_mfaEnterPhoneText).To(vm => vm.EnterPhoneText);

@@ -57,6 +57,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
         protected override sealed void CreateView()
         {
+            base.CreateView();
             _bottomStackView = new StackView
             {
                 LayoutMarginsRelativeArrangement = true,

@@ -28,6 +28,7 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateView()
         {
+            base.CreateView();
             // The table is still null inside its own initializer; CreateBindings sets the working
             // source.
             _tableView = new UITableView

@@ -29,6 +29,7 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateView()
         {
+            base.CreateView();
             // _payWUCreditTableView is null inside its own initializer; the usable source is
             // _sourcePayCredit, set in CreateBindings.
             _payWUCreditTableView = new UITableView

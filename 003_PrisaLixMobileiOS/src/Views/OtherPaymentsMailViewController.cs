@@ -30,6 +30,7 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateView()
         {
+            base.CreateView();
             // _tableView is still null inside its own initializer; the usable source replaces this
             // in CreateBindings.
             _tableView = new UITableView

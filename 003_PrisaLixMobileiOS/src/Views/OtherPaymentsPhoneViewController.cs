@@ -30,6 +30,7 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateView()
         {
+            base.CreateView();
             // _tableView is still null inside its own initializer, so this first source has no
             // table; the real source is set in CreateBindings.
             _tableView = new UITableView

@@ -51,6 +51,7 @@ namespace PrisaLix.Mobile.iOS.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void CreateView()
         {
+            base.CreateView();
             CreateExplanatoryView();
             CreateMailView();
             CreatePhoneView();

@@ -57,6 +57,7 @@ namespace PrisaLix.Mobile.iOS.Views
         protected sealed override void CreateBindings()
         {
             var bindingSet = this.CreateBindingSet<PrivacySecurityViewController, PrivacySecurityViewModel>();
+            bindingSet.Bind(ModalTitleLabel).For(v => v.Text).To(vm => vm.Title);
 
             // The rows show the links' titles; a tapped row opens its address.
             var source = new MvxStandardTableViewSource(_tableView, UITableViewCellStyle.Default, new NSString(nameof(PrivacySecurityViewController)), "TitleText Title", UITableViewCellAccessory.DisclosureIndicator);

@@ -140,6 +140,7 @@ namespace PrisaLix.Mobile.iOS.Views
         protected override sealed void CreateBindings()
         {
             var bindings = this.CreateBindingSet<RecallInformationViewController, RecallInformationViewModel>();
+            bindings.Bind(ModalTitleLabel).For(v => v.Text).To(vm => vm.Title);
 
             bindings.Bind(_recallBullet1).For(v => v.Text).To(vm => vm.RecallInformationBullet1);
 

@@ -33,6 +33,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
         protected sealed override void CreateView()
         {
+            base.CreateView();
             _mainContentStackView = new StackView();
 
             _removeSmsLabel = new PaddedLabel()

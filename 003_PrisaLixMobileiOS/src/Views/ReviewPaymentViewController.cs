@@ -70,6 +70,7 @@ namespace PrisaLix.Mobile.iOS.Views
         /// </summary>
         protected sealed override void CreateView()
 		{
+			base.CreateView();
 			DrawTopContent();
 			DrawAccountInfo();
 			DrawInputFields();

@@ -134,6 +134,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
 		protected override sealed void CreateView()
         {            
+			base.CreateView();
 			CreateProcessedPaymentStack();
             
             // The root view is fixed at 588 by 512 points.

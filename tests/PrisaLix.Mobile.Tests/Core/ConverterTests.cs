@@ -39,5 +39,12 @@ namespace PrisaLix.Mobile.Tests.Core
             Assert.Equal("****6789", Convert(new DebitAccountNumberMaskValueConverter(), "0123456789"));
             Assert.Equal("0000012345", Convert(new ConfirmationNumberConverter(), "12345"));
         }
+
+        [Fact]
+        public void ALocalizedStringPutsTheValueInTheTextOfItsKeyElseShowsTheValue()
+        {
+            Assert.Equal("Thank you for financing your Risen with us.", Convert(new LocalizedStringValueConverter(), "Risen", "ConfirmPaymentTemplate_Statement"));
+            Assert.Equal("Return to dashboard", Convert(new LocalizedStringValueConverter(), "Return to dashboard", "No_Such_Key"));
+        }
     }
 }

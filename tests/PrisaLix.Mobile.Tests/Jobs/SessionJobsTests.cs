@@ -95,7 +95,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
             {
                 var printed = RunDevice(new[] { SignIn, new[] { "background", "foreground" }, SignIn, new[] { "background", "foreground" } }.SelectMany(l => l).ToArray());
 
-                Assert.StartsWith("== LoginViewController", ScreenAndNext(printed, "== EmailMfaViewController (background)").Next);
+                Assert.StartsWith("== LoginViewController", ScreenAndNext(printed, "== EmailMfaViewController \"Verify Your Identity\" (background)").Next);
                 var (away, back) = ScreenAndNext(printed, "== DashboardTabViewController \"Dashboard\" (background)");
                 Assert.Contains("\ncover\n", away);
                 Assert.StartsWith("== DashboardTabViewController \"Dashboard\"\n", back);

@@ -28,6 +28,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
         protected sealed override void CreateView()
         {
+            base.CreateView();
             _mainContentStack = new StackView(0, null, KeyboardFriendlyScrollView)
             {
                 Distribution = UIKit.UIStackViewDistribution.Fill

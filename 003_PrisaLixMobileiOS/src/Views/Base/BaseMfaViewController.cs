@@ -118,6 +118,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
         protected virtual void CreateBindings(MvxFluentBindingDescriptionSet<IMvxIosView<TMfaViewModel>, TMfaViewModel> set)
         {
+            set.Bind(ModalTitleLabel).For(v => v.Text).To(vm => vm.Title);
             // The header text set in DrawContent can be replaced by this Title binding when it
             // updates.
             set.Bind(_mfaNoticeHeader)

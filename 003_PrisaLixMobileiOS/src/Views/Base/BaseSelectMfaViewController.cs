@@ -112,6 +112,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
 
         protected void CreateBindings(MvxFluentBindingDescriptionSet<IMvxIosView<TSelectMfaViewModel>, TSelectMfaViewModel> set)
         {
+            set.Bind(ModalTitleLabel).For(v => v.Text).To(vm => vm.Title);
             set.Bind(_receiveMfaTitle)
                .To(vm => vm.Title);
 

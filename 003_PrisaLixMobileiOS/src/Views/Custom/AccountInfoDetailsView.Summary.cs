@@ -14,9 +14,15 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         public readonly PaddedLabel TitleLabel = new PaddedLabel();
 
-        public readonly PaddedLabel FirstDetail = new PaddedLabel();
+        private readonly PaddedLabel _firstDetail = new PaddedLabel();
+        private readonly PaddedLabel _secondDetail = new PaddedLabel();
 
-        public readonly PaddedLabel SecondDetail = new PaddedLabel();
+        /// <summary>
+        /// The two free detail rows; each is added when first asked for, as a binding does.
+        /// </summary>
+        public PaddedLabel FirstDetail => ShowRow(_firstDetail);
+
+        public PaddedLabel SecondDetail => ShowRow(_secondDetail);
 
         /// <summary>
         /// The title goes first; the keys name the rows to show, in order (account number, state,
@@ -32,8 +38,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             if (Array.IndexOf(keys ?? new string[0], AccountNumberKey) >= 0)
                 ShowRow(_accountNumberRow);
 
-            PaymentInfoContainerStack.AddArrangedSubview(FirstDetail);
-            PaymentInfoContainerStack.AddArrangedSubview(SecondDetail);
+            ShowRow(_firstDetail);
+            ShowRow(_secondDetail);
         }
 
         private const string AccountNumberKey = "AccountNumber";
@@ -61,10 +67,11 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             }
         }
 
-        private void ShowRow(UIView row)
+        private T ShowRow<T>(T row) where T : UIView
         {
             if (row.Superview == null)
                 PaymentInfoContainerStack.AddArrangedSubview(row);
+            return row;
         }
     }
 }
