@@ -193,6 +193,7 @@ namespace PrisaLix.Mobile.iOS.Views
 			_cellValidationView = new InlineValidationView();
 
 			_applyToAllAccountsCheckbox = new CheckboxView(ElementIDs.ApplyToAllAccountsToggle, ElementIDs.ApplyToAllAccountsToggleText);
+			_applyToAllAccountsCheckbox.TitleLabel.Text = Strings.GetString("apply_to_all_accounts_toggle_text");
 
 			_phoneInputStack = new StackView();
 			_phoneInputStack.Axis = UILayoutConstraintAxis.Vertical;

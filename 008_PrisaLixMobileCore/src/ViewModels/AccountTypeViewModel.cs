@@ -84,7 +84,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             DebitCardChoiceData = new ChoiceItemViewData(Constants.TextConstants.Text_AccountType_Card, PaymentMethodType.DEBIT_CARD, false);
         }
 
-        protected override string TitleLocalizationResource => Core.Resources.AppResources.linkAccount_title;
+        protected override string TitleLocalizationResource => nameof(Core.Resources.AppResources.linkAccount_title);
 
         public Api.Models.Response.Account Account;
         public string EmailAddress;

@@ -47,7 +47,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _accountNumbers = parameter;
         }
 
-        protected override string TitleLocalizationResource => AppResources.addAccount_paperless_title;
+        protected override string TitleLocalizationResource => nameof(AppResources.addAccount_paperless_title);
 
         public override void SendAnalytics()
         {

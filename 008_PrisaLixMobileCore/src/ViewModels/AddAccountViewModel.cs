@@ -139,7 +139,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _isHereFromLogin = parameter;
         }
 
-        protected override string TitleLocalizationResource => AppResources.linkAccount_title;
+        protected override string TitleLocalizationResource => nameof(AppResources.linkAccount_title);
 
         public override void SendAnalytics()
         {

@@ -200,7 +200,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public override string Title => _title;
 
-        protected override string TitleLocalizationResource => IsNewPaymentMethod ? CachedResources.PaymentMethodsAddPaymentMethod : CachedResources.PaymentMethodsEditPaymentMethod;
+        protected override string TitleLocalizationResource => IsNewPaymentMethod ? nameof(CachedResources.PaymentMethodsAddPaymentMethod) : nameof(CachedResources.PaymentMethodsEditPaymentMethod);
 
         private void MapParameterValues(AddEditPaymentParameter parameter)
         {

@@ -132,7 +132,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
         }
 
-        protected sealed override string TitleLocalizationResource => AutoLinkAccountConfirmationLocalization.TitleText;
+        protected sealed override string TitleLocalizationResource => nameof(AutoLinkAccountConfirmationLocalization.TitleText);
 
         protected sealed override Task OnConfirm() => NavigationService.Close(this, AutoLinkAccountConfirmationCloseType.Success);
         public sealed override void SendAnalytics()

@@ -106,7 +106,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             await _accountMediator.GetProfileAsync(true);
         }
 
-        protected sealed override string TitleLocalizationResource => PaymentConfirmLocalization.LabelBarSetUpPaymentPlan;
+        protected sealed override string TitleLocalizationResource => nameof(PaymentConfirmLocalization.LabelBarSetUpPaymentPlan);
 
         public sealed override void SendAnalytics()
         {

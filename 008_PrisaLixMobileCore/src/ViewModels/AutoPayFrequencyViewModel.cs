@@ -91,7 +91,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             ShowWeekly = parameter.RegularPaymentAmount != null;
         }
 
-        protected sealed override string TitleLocalizationResource => FrequencyLocalizations.TitleText;
+        protected sealed override string TitleLocalizationResource => "PageTitles_AutoPayFrequency";
 
         public sealed override void SendAnalytics()
         {

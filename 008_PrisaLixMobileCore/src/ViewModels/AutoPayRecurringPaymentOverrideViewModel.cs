@@ -19,7 +19,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public RecurringPayment RecurringPayment { get; private set; }
 
-        protected sealed override string TitleLocalizationResource => AppResources.AutoPay_Header;
+        protected sealed override string TitleLocalizationResource => nameof(AppResources.AutoPay_Header);
 
         public sealed override void Prepare(RecurringPaymentOverrideParameter parameter)
         {

@@ -131,7 +131,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             OnTermsAndConditionsCheckedCommand = new MvxCommand<bool>(OnTermsAndConditionsChecked);
         }
 
-        protected sealed override string TitleLocalizationResource => PaymentConfirmLocalization.LabelBarScheduleAutoPayment;
+        protected sealed override string TitleLocalizationResource => nameof(PaymentConfirmLocalization.LabelBarScheduleAutoPayment);
 
         public sealed override void SendAnalytics()
         {

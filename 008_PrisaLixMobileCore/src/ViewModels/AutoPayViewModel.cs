@@ -64,7 +64,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private InputValidatableObject<bool> _termsAndConditionsField;
         private readonly MvxInteraction<CancelConfirmAlertQuestion> _confirmDeleteRecurringInteraction = new MvxInteraction<CancelConfirmAlertQuestion>();
         public bool IsSaveButtonEnabled { get; private set; }
-        protected override string TitleLocalizationResource => AppResources.AutoPay_Header;
+        protected override string TitleLocalizationResource => nameof(AppResources.AutoPay_Header);
         /// <summary>
         /// The link is placed into the localized text, which must contain a {0} placeholder.
         /// </summary>

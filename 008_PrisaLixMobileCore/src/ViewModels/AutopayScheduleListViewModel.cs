@@ -100,7 +100,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public MvvmCross.Commands.IMvxCommand PaymentHistoryCommand { get; private set; }
         
-        protected sealed override string TitleLocalizationResource => AutopayScheduleLists.TitleText;
+        protected sealed override string TitleLocalizationResource => "AutopaySchedule_Title";
 
         public sealed override void SendAnalytics()
         {

@@ -72,7 +72,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         private bool NextScreenIsMfa => _profileStatus == ProfileLoginStatus.MfaRequired;
 
-        protected override string TitleLocalizationResource => DeviceSupportsFingerprint ? TextConstants.PageTitles_TouchID : TextConstants.PageTitles_FaceID;
+        protected override string TitleLocalizationResource => DeviceSupportsFingerprint ? nameof(TextConstants.PageTitles_TouchID) : nameof(TextConstants.PageTitles_FaceID);
 
         public AnalyticsState AnalyticsState { get; }
         public DeviceBiometrics BiometricsUsed { get; }

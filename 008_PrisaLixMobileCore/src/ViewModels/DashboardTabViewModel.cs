@@ -246,7 +246,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _deviceHelper.StartTimer(TimeSpan.FromMilliseconds(86400000), _appReviewTimer_Elapsed);    // set to one day
         }
 
-        protected override string TitleLocalizationResource => DashboardResources.AbbreviatedPageTitle;
+        protected override string TitleLocalizationResource => nameof(DashboardResources.AbbreviatedPageTitle);
 
         /// <summary>
         /// This method is async void, so exceptions from the awaited reload are not returned to the

@@ -75,7 +75,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         public string From { get; set; }
 
-        protected sealed override string TitleLocalizationResource => LocalizedStrings.StepIDENTITY_VERIFICATION;
+        protected sealed override string TitleLocalizationResource => nameof(LocalizedStrings.StepIDENTITY_VERIFICATION);
 
         #endregion
 

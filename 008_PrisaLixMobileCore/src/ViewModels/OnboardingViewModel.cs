@@ -125,7 +125,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             CurrentCard = Cards[0];
             _dataStore.SaveShowOnboardingScreen(false);
         }
-        protected sealed override string TitleLocalizationResource => LocalizedStrings.WelcomeTagLine;
+        protected sealed override string TitleLocalizationResource => nameof(LocalizedStrings.WelcomeTagLine);
 
         public sealed override async void ViewAppearing()
         {

@@ -14,7 +14,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         protected sealed override string StepsTitle => LocalizedStrings.OtherPaymentsCashMoneygramStepsTitle;
 
-        protected sealed override string TitleLocalizationResource => LocalizedStrings.OtherPaymentsCashMoneygramTitle;
+        protected sealed override string TitleLocalizationResource => nameof(LocalizedStrings.OtherPaymentsCashMoneygramTitle);
 
         // The steps, then the things to know, from the app's texts; sub-bullets keep their own number.
         protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null,

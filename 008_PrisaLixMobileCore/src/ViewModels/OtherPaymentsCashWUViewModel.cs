@@ -14,7 +14,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         protected sealed override string StepsTitle => LocalizedStrings.OtherPaymentsCashWUStepsTitle;
 
-        protected sealed override string TitleLocalizationResource => LocalizedStrings.OtherPaymentsCashWUTitle;
+        protected sealed override string TitleLocalizationResource => nameof(LocalizedStrings.OtherPaymentsCashWUTitle);
 
         // The steps, then the things to know, from the app's texts; sub-bullets keep their own number.
         protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null,

@@ -15,7 +15,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         protected sealed override string StepsTitle => LocalizedStrings.OtherPaymentsCreditWUStepsTitle;
 
-        protected sealed override string TitleLocalizationResource => LocalizedStrings.OtherPaymentsCreditWUTitle;
+        protected sealed override string TitleLocalizationResource => nameof(LocalizedStrings.OtherPaymentsCreditWUTitle);
 
         // The steps, then the things to know, from the app's texts; sub-bullets keep their own number.
         protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null,

@@ -17,7 +17,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         protected sealed override string StepsTitle => LocalizedStrings.OtherPaymentsMailStepsTitle;
 
-        protected sealed override string TitleLocalizationResource => LocalizedStrings.OtherPaymentsMailTitle;
+        protected sealed override string TitleLocalizationResource => nameof(LocalizedStrings.OtherPaymentsMailTitle);
 
         /// <summary>
         /// True only for a finalized account that is also either ineligible for a pay plan or paid

@@ -14,7 +14,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         protected sealed override string StepsTitle => LocalizedStrings.OtherPaymentsPhoneStepsTitle;
 
-        protected sealed override string TitleLocalizationResource => LocalizedStrings.OtherPaymentsPhoneTitle;
+        protected sealed override string TitleLocalizationResource => nameof(LocalizedStrings.OtherPaymentsPhoneTitle);
 
         // The steps, then the things to know, from the app's texts; sub-bullets keep their own number.
         protected sealed override StepsList GetSteps() => new StepsList(StepsTitle, null,

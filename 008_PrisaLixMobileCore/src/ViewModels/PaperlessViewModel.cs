@@ -40,7 +40,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public override sealed string BodyText => AppResources.PaperlessReduceClutter;
         public override sealed string ConfirmButtonText => AppResources.PaperlessGoPaperless;
         public override sealed string CancelButtonText => Constants.TextConstants.Alert_Button_Cancel;
-        protected override sealed string TitleLocalizationResource => Constants.TextConstants.PageTitles_Paperless;
+        protected override sealed string TitleLocalizationResource => nameof(Constants.TextConstants.PageTitles_Paperless);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         async Task enablePaperless()
@@ -101,7 +101,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         async Task<bool> GoToAcknowledgementPage(string pageName, Account account)
         {
-            await UserDialogs.Instance.AlertAsync(account.EBillEnroll ? AppResources.Paperless_Enrolled : AppResources.Paperless_NotEnrolled, pageName == nameof(PaperlessViewModel) ? TitleLocalizationResource : pageName);
+            await UserDialogs.Instance.AlertAsync(account.EBillEnroll ? AppResources.Paperless_Enrolled : AppResources.Paperless_NotEnrolled, pageName == nameof(PaperlessViewModel) ? Title : pageName);
             return true;
         }
 

@@ -59,7 +59,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             SelectedHistoryEntry = selectedEntry.PaymentHistory;
         }
 
-        protected override sealed string TitleLocalizationResource => Constants.TextConstants.PageTitles_PaymentDetails;
+        protected override sealed string TitleLocalizationResource => nameof(Constants.TextConstants.PageTitles_PaymentDetails);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override sealed void SendAnalytics()

@@ -97,7 +97,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             AnalyticsService.TrackState(nameof(PaymentHistoryViewModel), new Dictionary<string, string>());
         }
 
-        protected override sealed string TitleLocalizationResource => Constants.TextConstants.PageTitles_PaymentHistory;
+        protected override sealed string TitleLocalizationResource => nameof(Constants.TextConstants.PageTitles_PaymentHistory);
 
         async Task showPaymentDetailAsync(object selectedCell)
         {

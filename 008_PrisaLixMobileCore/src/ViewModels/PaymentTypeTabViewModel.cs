@@ -230,7 +230,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public IMvxInteraction<CancelConfirmAlertQuestion> ConfirmDeleteInteraction => _confirmDeleteInteraction;
 
-        protected sealed override string TitleLocalizationResource => TextResources.PaymentsTabTitle;
+        protected sealed override string TitleLocalizationResource => nameof(TextResources.PaymentsTabTitle);
 
         public sealed override void ViewDisappearing()
         {

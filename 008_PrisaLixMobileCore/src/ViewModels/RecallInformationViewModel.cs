@@ -79,7 +79,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         #region Protected Properties
 
-        protected sealed override string TitleLocalizationResource => CommonResources.RecallInformation_Title;
+        protected sealed override string TitleLocalizationResource => nameof(CommonResources.RecallInformation_Title);
 
         #endregion
 

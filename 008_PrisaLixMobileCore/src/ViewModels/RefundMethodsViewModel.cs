@@ -48,7 +48,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         #region Base Abstract
 
-        protected sealed override string TitleLocalizationResource => CommonResources.Refund_Title;
+        protected sealed override string TitleLocalizationResource => nameof(CommonResources.Refund_Title);
 
         #region Public Methods
 

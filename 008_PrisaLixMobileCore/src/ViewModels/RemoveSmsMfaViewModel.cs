@@ -42,7 +42,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         #endregion
 
         #region Base Abstract
-        protected sealed override string TitleLocalizationResource => Resources.CommonResources.MFAMethodTitle;
+        protected sealed override string TitleLocalizationResource => nameof(Resources.CommonResources.MFAMethodTitle);
 
         #endregion
 

@@ -96,7 +96,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         #region Base Abstract
 
-        protected sealed override string TitleLocalizationResource => CommonResources.Review_Payment_Title;
+        protected sealed override string TitleLocalizationResource => nameof(CommonResources.Review_Payment_Title);
 
         #region Public Methods
 

@@ -76,7 +76,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// <summary>
         /// Uses the payments page title resource for the tab container.
         /// </summary>
-        protected sealed override string TitleLocalizationResource => ViewModelResources.PaymentsPage_Title;
+        protected sealed override string TitleLocalizationResource => nameof(ViewModelResources.PaymentsPage_Title);
 
         #endregion
 

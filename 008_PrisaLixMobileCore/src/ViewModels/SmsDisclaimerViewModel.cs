@@ -14,7 +14,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// <summary>
         /// Title and body both come from resources so they follow the device language.
         /// </summary>
-        protected sealed override string TitleLocalizationResource => CommonResources.MFA_SMS_Disclaimer_Title;
+        protected sealed override string TitleLocalizationResource => nameof(CommonResources.MFA_SMS_Disclaimer_Title);
 
         #endregion
 

@@ -135,7 +135,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 		/// </summary>
 		public bool IsEmptyStateVisible => Statements.Count == 0;
 
-		protected override string TitleLocalizationResource => StatementsViewModelResources.Statements;
+		protected override string TitleLocalizationResource => nameof(StatementsViewModelResources.Statements);
 
 		public override void SendAnalytics()
 		{

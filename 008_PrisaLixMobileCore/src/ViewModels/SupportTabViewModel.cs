@@ -68,7 +68,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public string CustomerCareButtonText => SupportResources.CustomerCareButtonText;
 
-        protected override string TitleLocalizationResource => SupportResources.Support;
+        protected override string TitleLocalizationResource => nameof(SupportResources.Support);
 
         public override void SendAnalytics()
         {

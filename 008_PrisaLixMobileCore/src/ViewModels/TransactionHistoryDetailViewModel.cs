@@ -110,7 +110,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 			RaisePropertyChanged(() => FormattedTotalTransactionAmount);
 		}
 
-		protected override string TitleLocalizationResource => TransactionHistoryResources.Transaction;
+		protected override string TitleLocalizationResource => nameof(TransactionHistoryResources.Transaction);
 
 		public override void SendAnalytics()
 		{

@@ -155,7 +155,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         #endregion
 
-	    protected sealed override string TitleLocalizationResource => TransactionHistoryResources.Transaction_History_Title_Label;
+	    protected sealed override string TitleLocalizationResource => nameof(TransactionHistoryResources.Transaction_History_Title_Label);
 
 	    #region Private Methods
 

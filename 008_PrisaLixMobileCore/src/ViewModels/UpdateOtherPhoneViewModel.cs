@@ -39,7 +39,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public sealed override string CancelButtonText => Strings.Update_Other_Phone_Do_Not_Add_Button_Label;
 
-        protected sealed override string TitleLocalizationResource => Strings.Update_Other_Phone_Title_Label;
+        protected sealed override string TitleLocalizationResource => nameof(Strings.Update_Other_Phone_Title_Label);
 
         public sealed override void SendAnalytics()
         {

@@ -191,7 +191,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
         }
 
-        protected sealed override string TitleLocalizationResource => LocalizableStrings.VehicleActNav;
+        protected sealed override string TitleLocalizationResource => nameof(LocalizableStrings.VehicleActNav);
 
         /// <summary>
         /// A partner contract's purchase-quote question is asked on the first appearance, once the

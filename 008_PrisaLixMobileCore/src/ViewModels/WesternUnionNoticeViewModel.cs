@@ -181,7 +181,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             });
         }
 
-        protected sealed override string TitleLocalizationResource => LocalizableStrings.WesternUnionNoticeViewModel_Title;
+        protected sealed override string TitleLocalizationResource => nameof(LocalizableStrings.WesternUnionNoticeViewModel_Title);
 
         /// <summary>
         /// Checking the box shows an explanatory alert; unchecking only records the toggle.

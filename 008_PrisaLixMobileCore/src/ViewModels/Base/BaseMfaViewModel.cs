@@ -282,7 +282,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
         {
             get
             {
-                return Strings.AuthenticateLabel;
+                return nameof(Strings.AuthenticateLabel);
             }
         }
 

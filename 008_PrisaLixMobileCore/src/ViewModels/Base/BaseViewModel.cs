@@ -836,7 +836,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
 
         protected sealed override string TitleLocalizationResource
         {
-            get => ViewModelTitleResources.WebViewTitle;
+            get => nameof(ViewModelTitleResources.WebViewTitle);
         }
 
         public sealed override void Prepare(WebViewParameter parameter)

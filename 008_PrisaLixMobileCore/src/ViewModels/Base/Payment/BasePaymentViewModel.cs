@@ -132,7 +132,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
                             // on the old one, so the old object's validation goes on against a
                             // wallet that is no longer shown.
                             SetDefaultSelectedWallet();
-                            ShowNotification(new NotificationItem { Title = AppStrings.ToastTitleAlert, StaticSubText = AppStrings.ToastNoPaymentMethodSelected });
+                            ShowNotification(new NotificationItem { Title = GetTextFromResource(AppStrings.ToastTitleAlert), StaticSubText = GetTextFromResource(AppStrings.ToastNoPaymentMethodSelected) });
                         }
                         return true;
                     }));
@@ -290,10 +290,10 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
             switch (condition)
             {
                 case AccountInformationCondition.PastDue:
-                    ShowNotification(new NotificationItem { NotificationType = NotificationType.ViewWarning, Title = AppStrings.WarningPastDue });
+                    ShowNotification(new NotificationItem { NotificationType = NotificationType.ViewWarning, Title = GetTextFromResource(AppStrings.WarningPastDue) });
                     break;
                 case AccountInformationCondition.ChargeOff:
-                    ShowNotification(new NotificationItem { NotificationType = NotificationType.ViewWarning, Title = AppStrings.WarningChargeOff });
+                    ShowNotification(new NotificationItem { NotificationType = NotificationType.ViewWarning, Title = GetTextFromResource(AppStrings.WarningChargeOff) });
                     break;
             }
         }
@@ -302,7 +302,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         {
             // Every input-validation message shows the past-due text; the messaging argument is
             // not read.
-            ShowNotification(new NotificationItem { NotificationType = NotificationType.ViewWarning, Title = AppStrings.WarningPastDue });
+            ShowNotification(new NotificationItem { NotificationType = NotificationType.ViewWarning, Title = GetTextFromResource(AppStrings.WarningPastDue) });
         }
 
         protected void HideWarningNotification(InputValidationMessaging messaging)
