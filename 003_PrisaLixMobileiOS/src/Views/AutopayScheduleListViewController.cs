@@ -260,8 +260,6 @@ namespace PrisaLix.Mobile.iOS.Views
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnAccountInfoTap()
         {
-	        // The account widget's tap also opens its payment history.
-	        WidgetTappedCommand?.Execute(null);
 	        // Toggles the dropdown. The arrow rotates 180 degrees when expanded and returns to 0
 	        // when closed, animated linearly over half a second.
 	        ViewModel.ViewMenuOptions.IsDropdownExpanded = !ViewModel.ViewMenuOptions.IsDropdownExpanded;
