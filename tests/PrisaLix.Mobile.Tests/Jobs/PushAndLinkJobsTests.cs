@@ -11,6 +11,7 @@ using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.iOS;
 using PrisaLix.Mobile.Tests.Api;
+using PrisaLix.Mobile.Tests.iOS;
 using Xunit;
 
 namespace PrisaLix.Mobile.Tests.Jobs
@@ -32,7 +33,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
             const string mfaRequired = @"{""oktaData"":{""status"":""MfaRequired"",""stateToken"":""state-1"",""factors"":[{""id"":""xmail-8"",""factorType"":""Email""}]}}";
             using (var server = new LocalApiServer(request => (200, request.Path == "/Login" ? mfaRequired : request.Path == "/MfaVerify" ? SuccessReply : "{}")))
             {
-                var printed = SessionJobsTests.RunDevice(
+                var printed = AppStartTests.RunApp(
                     "tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "type MFA Placeholder 123456", "tap Continue to dashboard.",
                     @"push {""aps"":{""alert"":{""title"":""PrisaLix"",""body"":""New offers.""}},""notification"":{""promotionId"":""P-7""}}", "tap Yes",
                     @"push {""aps"":{""alert"":""Payment due""},""accountNumber"":""1007654321"",""title"":""Due soon"",""description"":""Due in 5 days.""}", "tap Yes");

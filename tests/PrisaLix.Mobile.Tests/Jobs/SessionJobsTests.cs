@@ -1,15 +1,12 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Constants;
 using PrisaLix.Mobile.Api.Models.Response;
-using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Services;
-using PrisaLix.Mobile.iOS;
 using PrisaLix.Mobile.Tests.Api;
-using UIKit;
+using PrisaLix.Mobile.Tests.iOS;
 using Xunit;
 
 namespace PrisaLix.Mobile.Tests.Jobs
@@ -33,30 +30,6 @@ namespace PrisaLix.Mobile.Tests.Jobs
         private static readonly string[] SignIn = { "tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login" };
 
         /// <summary>
-        /// Runs the app on the device with the lines as its input; returns what the device printed.
-        /// </summary>
-        internal static string RunDevice(params string[] lines)
-        {
-            var input = Console.In;
-            var output = Console.Out;
-            var screen = new StringWriter();
-            // A new app process starts with no one signed in.
-            UserStore.ClearAll();
-            try
-            {
-                Console.SetIn(new StringReader(string.Join("\n", lines) + "\n"));
-                Console.SetOut(screen);
-                UIApplication.Main(new string[0], typeof(TimerApplication), typeof(AppDelegate));
-            }
-            finally
-            {
-                Console.SetIn(input);
-                Console.SetOut(output);
-            }
-            return screen.ToString();
-        }
-
-        /// <summary>
         /// The printed screen that starts with the header, and the one printed next.
         /// </summary>
         private static (string Screen, string Next) ScreenAndNext(string printed, string header)
@@ -74,7 +47,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
             {
                 // Tapped 200 s after it showed, the notice starts a new spell: no sign-out 300 s after
                 // it showed, a second notice 300 s after the tap, then the sign-out.
-                var printed = RunDevice(SignIn.Concat(new[] { "wait 300", "wait 200", "tap " + Notice, "wait 200", "wait 100", "wait 300" }).Concat(SignIn).ToArray());
+                var printed = AppStartTests.RunApp(SignIn.Concat(new[] { "wait 300", "wait 200", "tap " + Notice, "wait 200", "wait 100", "wait 300" }).Concat(SignIn).ToArray());
 
                 var signedIn = printed.Substring(printed.IndexOf("== DashboardTabViewController", StringComparison.Ordinal));
                 var second = signedIn.LastIndexOf("notification: PrisaLix: " + Notice, StringComparison.Ordinal);
@@ -93,7 +66,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
             var logins = 0;
             using (new LocalApiServer(request => (200, request.Path != "/Login" ? "{}" : ++logins == 1 ? MfaRequiredReply : SuccessReply)))
             {
-                var printed = RunDevice(new[] { SignIn, new[] { "background", "foreground" }, SignIn, new[] { "background", "foreground" } }.SelectMany(l => l).ToArray());
+                var printed = AppStartTests.RunApp(new[] { SignIn, new[] { "background", "foreground" }, SignIn, new[] { "background", "foreground" } }.SelectMany(l => l).ToArray());
 
                 Assert.StartsWith("== LoginViewController", ScreenAndNext(printed, "== EmailMfaViewController \"Verify Your Identity\" (background)").Next);
                 var (away, back) = ScreenAndNext(printed, "== DashboardTabViewController \"Dashboard\" (background)");

@@ -20,6 +20,7 @@ using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
+using PrisaLix.Mobile.Tests.iOS;
 using Xunit;
 using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.JobHost.NavigationRecorder;
 using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
@@ -225,7 +226,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 : request.Path == "/PayOff_GetRefundAmount/77" ? (200, "{\"refunds\":[" + JsonConvert.SerializeObject(ActiveRefund) + "]}")
                 : (404, "{}")))
             {
-                var screens = SessionJobsTests.RunDevice("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK",
+                var screens = AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK",
                     "tap Refund", "tap Send me a check", "tap Cancel", "tap No", "tap Cancel", "tap Yes").Split("\n== ");
 
                 var asked = screens.Where(s => s.StartsWith("ProcessMailRefundViewController \"Confirm Mailing Address\""))

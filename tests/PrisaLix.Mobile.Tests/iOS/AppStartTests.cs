@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using MvvmCross.Platforms.Ios.Views;
+using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS;
 using PrisaLix.Mobile.iOS.Views;
@@ -25,6 +26,8 @@ namespace PrisaLix.Mobile.Tests.iOS
             var input = Console.In;
             var output = Console.Out;
             var screen = new StringWriter();
+            // A new app process starts with no one signed in.
+            UserStore.ClearAll();
             try
             {
                 Console.SetIn(new StringReader(string.Join("\n", lines)));
