@@ -195,17 +195,26 @@ namespace PrisaLix.Mobile.Tests.Jobs
             }
         }
 
+        /// <summary>
+        /// The password screen of the signed-in profile, once its rules are built.
+        /// </summary>
+        private static async Task<ManageMyAccountViewModel> OpenManageMyAccount()
+        {
+            var ioc = RegisterApp();
+            await ioc.Resolve<IAccountMediator>().GetProfileAsync(true);
+            var manage = ioc.IoCConstruct<ManageMyAccountViewModel>();
+            manage.Prepare(new ManageMyAccountParameter("jane.doe@example.com"));
+            manage.SendAnalytics();
+            await Until(() => manage.ConfirmPassword != null);
+            return manage;
+        }
+
         [Fact]
         public async Task ChangePasswordSendsTheHashedPasswordsOnceThePolicyIsMet()
         {
             using (var server = new LocalApiServer(Answer))
             {
-                var ioc = RegisterApp();
-                await ioc.Resolve<IAccountMediator>().GetProfileAsync(true);
-                var manage = ioc.IoCConstruct<ManageMyAccountViewModel>();
-                manage.Prepare(new ManageMyAccountParameter("jane.doe@example.com"));
-                manage.SendAnalytics();
-                await Until(() => manage.ConfirmPassword != null);
+                var manage = await OpenManageMyAccount();
 
                 manage.CurrentPassword.Value = "Passw0rd!";
                 manage.NewPassword.Value = "short1";
@@ -231,12 +240,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
         {
             using (var server = new LocalApiServer(r => r.Path == "/ChangePassword" ? (400, @"{""message"":""The request is invalid.""}") : Answer(r)))
             {
-                var ioc = RegisterApp();
-                await ioc.Resolve<IAccountMediator>().GetProfileAsync(true);
-                var manage = ioc.IoCConstruct<ManageMyAccountViewModel>();
-                manage.Prepare(new ManageMyAccountParameter("jane.doe@example.com"));
-                manage.SendAnalytics();
-                await Until(() => manage.ConfirmPassword != null);
+                var manage = await OpenManageMyAccount();
 
                 manage.CurrentPassword.Value = "Wrongpassw0rd!";
                 manage.NewPassword.Value = "Newpassw0rd!";
