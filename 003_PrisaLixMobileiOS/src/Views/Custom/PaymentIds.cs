@@ -265,6 +265,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                 _paperlessStackView = new UIStackView(new UIView[] { GoPaperlessLabel, ReduceClutterLabel, EmailAnchor, EmailText, LoginAnchor, LoginText, PasswordAnchor, PasswordText, GetStartedButton }) { Axis = UILayoutConstraintAxis.Vertical, Spacing = 8 };
                 AddSubview(_paperlessStackView);
                 CreateConstraints();
+                // Shown only once a promo is handed in and says it is visible (PaperlessPromo.Visible).
+                Hidden = true;
             }
             public PrisaLix.Mobile.Core.Models.PaperlessPromo ViewModel { set { DataContext = value; CreateBindings(); } }
             private void CreateConstraints() { this.AddConstraints(_paperlessStackView.FullSizeOf(this)); }
