@@ -311,6 +311,19 @@ namespace PrisaLix.Mobile.iOS.Views
                 .For(v => v.Visible())
                 .To(vm => vm.OptionInLieuRegularPayment);
 
+            set.Bind(_pastDueRadio)
+                .For(v => v.Visible())
+                .To(vm => vm.PastDueOption);
+
+            // Each fixed row shows the amount it stands for.
+            set.Bind(_monthlyDueRadio).For(v => v.ViewModel).To(vm => vm.CurrentAmountDue);
+            set.Bind(_pastDueRadio).For(v => v.ViewModel).To(vm => vm.PastAmountDue);
+            set.Bind(_totalDueRadio).For(v => v.ViewModel).To(vm => vm.TotalAmountDue);
+
+            set.Bind(_principalOnlyAmountRadio)
+                .For(v => v.Visible())
+                .To(vm => vm.ShowPrincipalOnlyPayments);
+
             set.Bind(_principalOnlyAmountRadio)
                 .For(v => v.ViewModel)
                 .To(vm => vm.PrincipalOnlyAmount);
@@ -351,6 +364,10 @@ namespace PrisaLix.Mobile.iOS.Views
                 .For(v => v.Visible())
                 .To(vm => vm.AdditionalPrincipalAmountErrorMessage)
                 .WithConversion(new StringEmptyConverter());
+
+            set.Bind(_additionalPrincipalPaymentField)
+                .For(v => v.Visible())
+                .To(vm => vm.ShowPrincipalAdditionalPayments);
 
             set.Bind(_additionalPrincipalPaymentField)
                 .For(v => v.ViewModel)

@@ -23,6 +23,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public bool OptionInLieuRegularPayment => _totalAmountDue?.Amount > 0;
 
+        public bool PastDueOption => _pastAmountDue?.Amount > 0;
+
         public string PrincipalAmountErrorMessage => FirstErrorMessage(_principalOnlyAmount);
 
         public string AdditionalPrincipalAmountErrorMessage => FirstErrorMessage(_principalAdditionalAmount);

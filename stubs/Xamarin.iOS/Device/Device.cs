@@ -529,7 +529,12 @@ namespace UIKit
             {
                 AddView(inner, child, depth + 1);
             }
-            items.AddRange(inner.Where(i => i.Field != null || i.Line.TrimStart().StartsWith("button:") || i.Line.TrimStart().StartsWith("switch ") || i.Line.TrimStart().StartsWith("row:") || i.Line.TrimStart().StartsWith("item:") || i.Line.TrimStart().StartsWith("tappable:") || i.Line.TrimStart().StartsWith("busy")));
+            // A label inside that takes taps itself stays tappable by its text, though not printed.
+            foreach (var label in inner.Where(i => i.View is UILabel l && l.UserInteractionEnabled && (l.GestureRecognizers ?? new UIGestureRecognizer[0]).Any(r => r.Enabled && r.RecognizesTap)))
+            {
+                label.Line = null;
+            }
+            items.AddRange(inner.Where(i => i.Line == null || i.Field != null || i.Line.TrimStart().StartsWith("button:") || i.Line.TrimStart().StartsWith("switch ") || i.Line.TrimStart().StartsWith("row:") || i.Line.TrimStart().StartsWith("item:") || i.Line.TrimStart().StartsWith("tappable:") || i.Line.TrimStart().StartsWith("busy")));
         }
 
         static Item Add(List<Item> items, UIView view, int depth, string line, params string[] names)
@@ -660,7 +665,7 @@ namespace UIKit
             {
                 var items = Screen(out var header);
                 text.AppendLine(header);
-                foreach (var item in items)
+                foreach (var item in items.Where(i => i.Line != null))
                 {
                     text.AppendLine(item.Line);
                 }
