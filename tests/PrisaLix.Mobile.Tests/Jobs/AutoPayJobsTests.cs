@@ -14,6 +14,7 @@ using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
+using PrisaLix.Mobile.Tests.iOS;
 using Xunit;
 using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
 
@@ -126,6 +127,24 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 await Task.Delay(200);
                 Assert.Equal(2, JobHost.NavigationRecorder.Calls.Count);
                 Assert.Contains("at most 5000", review.NotificationItems.Single().StaticSubText);
+            }
+        }
+
+        [Fact]
+        public void TheAmountScreenOffersTheMonthlyPaymentInItsOwnRowWhichTheNewPlanTakes()
+        {
+            using (new LocalApiServer(request =>
+                request.Path == "/Login" ? (200, "{\"oktaData\":{\"status\":\"Success\",\"authorizeToken\":{\"accessToken\":\"a\",\"expiresIn\":3600}},\"myAccountData\":{\"claimsToken\":\"c\"}}")
+                : request.Path.EndsWith("/GetUserProfile") ? (200, ProfileReply.Substring(0, ProfileReply.IndexOf("{\"accountNumber\":1002")) + ProfileReply.Substring(ProfileReply.IndexOf("{\"accountNumber\":1001")))
+                : request.Path.StartsWith("/RecurringPaymentsApi") ? (200, "null")
+                : (200, "{}")))
+            {
+                var screens = AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK",
+                    "tap Payments", "tap Auto Pay Set Up", "tap Amount", "tap $512.34", "tap Confirm").Split("\n== ");
+
+                var amounts = screens.First(s => s.StartsWith("AmountToPayViewController"));
+                Assert.StartsWith("tappable: Select a payment amount | $512.34 | Other Amount | 512.34 |", amounts.Split('\n')[1]);
+                Assert.Contains("Amount | 512.34 | Payment Method", screens.Last());
             }
         }
 
