@@ -253,17 +253,26 @@ namespace PrisaLix.Mobile.Tests.Jobs
             }
         }
 
+        /// <summary>
+        /// The alert preferences of the signed-in profile's loan, once its subscriptions are in.
+        /// </summary>
+        private static async Task<NotificationsAndAlertsViewModel> OpenNotifications()
+        {
+            var ioc = RegisterApp();
+            await ioc.Resolve<IAccountMediator>().GetProfileAsync(true);
+            var notifications = ioc.IoCConstruct<NotificationsAndAlertsViewModel>();
+            notifications.Prepare(new ContactInformationParameter("jane.doe@example.com", ioc.Resolve<IAccountMediator>().GetAccount(1001)));
+            notifications.ViewAppearing();
+            await Until(() => notifications.Subscriptions != null);
+            return notifications;
+        }
+
         [Fact]
         public async Task SwitchingOffAnEmailAlertSendsTheCategoryWithItsNewState()
         {
             using (var server = new LocalApiServer(Answer))
             {
-                var ioc = RegisterApp();
-                await ioc.Resolve<IAccountMediator>().GetProfileAsync(true);
-                var notifications = ioc.IoCConstruct<NotificationsAndAlertsViewModel>();
-                notifications.Prepare(new ContactInformationParameter("jane.doe@example.com", ioc.Resolve<IAccountMediator>().GetAccount(1001)));
-                notifications.ViewAppearing();
-                await Until(() => notifications.Subscriptions != null);
+                var notifications = await OpenNotifications();
 
                 notifications.Subscriptions.Single().EmailSubscribedToggle = false;
                 await Until(() => server.Requests.Any(r => r.Method == "PATCH"));
@@ -279,12 +288,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
         {
             using (var server = new LocalApiServer(Answer))
             {
-                var ioc = RegisterApp();
-                await ioc.Resolve<IAccountMediator>().GetProfileAsync(true);
-                var notifications = ioc.IoCConstruct<NotificationsAndAlertsViewModel>();
-                notifications.Prepare(new ContactInformationParameter("jane.doe@example.com", ioc.Resolve<IAccountMediator>().GetAccount(1001)));
-                notifications.ViewAppearing();
-                await Until(() => notifications.Subscriptions != null);
+                var notifications = await OpenNotifications();
                 var row = notifications.Subscriptions.Single();
                 var changed = new System.Collections.Generic.List<string>();
                 row.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
