@@ -371,7 +371,7 @@ namespace UIKit
                         var title = ButtonTitle(button);
                         var item = Add(items, view, depth, "button: " + title + (button.Enabled ? string.Empty : " (disabled)"), title, button.TitleLabel?.Text, button.CurrentImage?.Name);
                         // A tap recognizer on the button takes the touch, as it cancels the button's own.
-                        item.Touch = button.Enabled && (button.GestureRecognizers ?? new UIGestureRecognizer[0]).Any(r => r.Enabled && r.RecognizesTap) ? TapTarget(view) : () => button.Touched();
+                        item.Touch = button.Enabled && TapRecognizers(button).Any() ? TapTarget(view) : () => button.Touched();
                         return;
                     }
                 case UITextField field:
@@ -530,7 +530,7 @@ namespace UIKit
                 AddView(inner, child, depth + 1);
             }
             // A label inside that takes taps itself stays tappable by its text, though not printed.
-            foreach (var label in inner.Where(i => i.View is UILabel l && l.UserInteractionEnabled && (l.GestureRecognizers ?? new UIGestureRecognizer[0]).Any(r => r.Enabled && r.RecognizesTap)))
+            foreach (var label in inner.Where(i => i.View is UILabel l && l.UserInteractionEnabled && TapRecognizers(l).Any()))
             {
                 label.Line = null;
             }
@@ -623,6 +623,12 @@ namespace UIKit
         }
 
         /// <summary>
+        /// The view's own recognizers that take a tap now.
+        /// </summary>
+        static IEnumerable<UIGestureRecognizer> TapRecognizers(UIView view) =>
+            (view.GestureRecognizers ?? new UIGestureRecognizer[0]).Where(r => r.Enabled && r.RecognizesTap);
+
+        /// <summary>
         /// What touching the view does: the tap recognizers of the view or the nearest view above
         /// it that has one (and takes touches).
         /// </summary>
@@ -638,7 +644,7 @@ namespace UIKit
                     }
                     return null;
                 }
-                var recognizers = (v.GestureRecognizers ?? new UIGestureRecognizer[0]).Where(r => r.Enabled && r.RecognizesTap).ToArray();
+                var recognizers = TapRecognizers(v).ToArray();
                 if (recognizers.Length > 0)
                 {
                     return () =>
