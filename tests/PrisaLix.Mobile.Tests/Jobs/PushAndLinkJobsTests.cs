@@ -34,7 +34,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
             using (var server = new LocalApiServer(request => (200, request.Path == "/Login" ? mfaRequired : request.Path == "/MfaVerify" ? SuccessReply : "{}")))
             {
                 var printed = AppStartTests.RunApp(
-                    "tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "type MFA Placeholder 123456", "tap Continue to dashboard.",
+                    "tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "type Verification code 123456", "tap Continue to dashboard.",
                     @"push {""aps"":{""alert"":{""title"":""PrisaLix"",""body"":""New offers.""}},""notification"":{""promotionId"":""P-7""}}", "tap Yes",
                     @"push {""aps"":{""alert"":""Payment due""},""accountNumber"":""1007654321"",""title"":""Due soon"",""description"":""Due in 5 days.""}", "tap Yes");
 

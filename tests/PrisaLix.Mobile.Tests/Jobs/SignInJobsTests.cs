@@ -121,6 +121,20 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
+        public void TheCodeScreensReadPlainWordsNotTheirTextKeys()
+        {
+            using (new LocalApiServer(request => request.Path == "/Login" ? (200, MfaRequiredReply) : (200, "{}")))
+            {
+                var screen = AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap Use text message instead");
+
+                Assert.Contains("field Verification code:", screen);
+                Assert.Contains("tappable: Need another code?", screen);
+                Assert.Contains("button: Send me the code", screen);
+                Assert.DoesNotContain("MFA", screen);
+            }
+        }
+
+        [Fact]
         public void BiometricsAcceptedAtSignInSignInAgainOnlyOnTheDevicesMatch()
         {
             Environment.SetEnvironmentVariable("PRISALIX_FACE_ID", "on");

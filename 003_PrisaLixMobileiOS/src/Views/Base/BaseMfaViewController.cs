@@ -180,6 +180,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base
                 KeyboardType = UIKeyboardType.NamePhonePad
             };
             _mfaPassCodeTextField.AccessibilityLabel = Strings.Mfa_CodeField_AccessibilityLabel;
+            // The field's UI-automation id.
+            _mfaPassCodeTextField.AccessibilityIdentifier = "MFA Placeholder";
 
             _rememberDeviceSwitch = new LabelAndSwitchView(Strings.Mfa_RememberDeviceLabel, Light.LargeMargins, _mfaStack);
 
