@@ -76,7 +76,8 @@ namespace PrisaLix.Mobile.iOS.Views
             // "MfaSkipButtonHide" converter; the button's command is bound just below.
             set.Bind(_skipButton).For(x => x.Hidden).To(vm => vm.From).WithConversion("MfaSkipButtonHide");
             set.Bind(_skipButton).To(vm => vm.GoToDashboardCommand);
-            set.Bind(_mfaPhoneValidationView).For("ViewModel").To(vm => vm.CellPhoneField);
+            set.Bind(_mfaPhoneValidationView).For(v => v.Text).To(vm => vm.CellPhoneField.FirstErrorMessage);
+            set.Bind(_mfaPhoneValidationView).For(v => v.Visible).To(vm => vm.CellPhoneField.ShowMessage);
 
             set.Apply();
         }

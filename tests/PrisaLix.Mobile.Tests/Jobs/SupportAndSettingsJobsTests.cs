@@ -19,6 +19,7 @@ using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.iOS.Services;
 using PrisaLix.Mobile.iOS.Views;
 using PrisaLix.Mobile.Tests.Api;
+using PrisaLix.Mobile.Tests.iOS;
 using Xamarin.Essentials;
 using Xunit;
 using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.JobHost.NavigationRecorder;
@@ -206,6 +207,29 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Contains("\"FactorValue\":\"512-555-0188\"", server.Requests[1].Body);
                 Assert.Contains("\"PassCode\":\"123456\"", server.Requests[3].Body);
                 Assert.Equal("512-555-0188", NavigationRecorder.Calls.Last().Args[0]);
+            }
+        }
+
+        [Fact]
+        public void SettingUpTextVerificationTellsAnInvalidPhoneAndAWrongCodeOnTheDevice()
+        {
+            const string pending = "{\"factorType\":\"Sms\",\"factorId\":\"f7\",\"factorStatus\":\"PendingActivation\",\"factorValue\":\"512-555-0188\"}";
+            using (var server = new LocalApiServer(request =>
+                request.Path == "/Login" ? (200, "{\"oktaData\":{\"status\":\"Success\",\"authorizeToken\":{\"accessToken\":\"a\",\"expiresIn\":3600}},\"myAccountData\":{\"claimsToken\":\"c\"}}")
+                : request.Path.EndsWith("/GetUserProfile") ? (200, "{\"firstName\":\"Jane\",\"accounts\":[{\"accountNumber\":1001,\"accountNumberString\":\"1001\",\"accountStatusCode\":\"Open\",\"productType\":\"NextGen\"}]}")
+                : request.Path.EndsWith("/f7") ? (request.Body.Contains("123456") ? (200, pending.Replace("PendingActivation", "Active")) : (400, pending))
+                : request.Path == "/mobile/otp/factors" ? (200, request.Method == "GET" ? "[" + pending + "]" : pending)
+                : (200, "{}")))
+            {
+                var screen = AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK",
+                    "tap Profile", "tap Multi-factor Authentication", "tap Set Up Text Verification", "type mfa_phone_text_field 303-555-01", "tap Send me the code",
+                    "type mfa_phone_text_field 512-555-0188", "tap Send me the code", "tap Agree to terms",
+                    "type Verification code 000000", "tap Continue to dashboard.", "type Verification code 123456", "tap Continue to dashboard.");
+
+                Assert.Contains("303-555-01 | Please enter a valid phone number.", screen);
+                Assert.Contains("Verification Failed | The verification code is incorrect.", screen);
+                Assert.Contains("Text message verification is set up", screen);
+                Assert.Single(server.Requests, r => r.Method == "POST" && r.Path == "/mobile/otp/factors");
             }
         }
 

@@ -20,6 +20,7 @@ using PrisaLix.Mobile.Core.Interfaces.Generics;
 using PrisaLix.Mobile.Core.Interfaces.Services;
 using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Constants;
+using PrisaLix.Mobile.Core.Enums.Messages;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Models;
@@ -335,6 +336,10 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base
                     if (factor?.FactorStatus == FactorStatus.Active)
                     {
                         await NavigationService.Navigate<ConfirmationSmsEnrolledViewModel, string>(Factor.FactorValue);
+                    }
+                    else
+                    {
+                        ShowNotification(new NotificationItem(NotificationType.Error, TextConstants.Notification_Title_Invalid_Mfa, TextConstants.Notification_Text_Invalid_Mfa, null, null, MessageType.Error));
                     }
 
                     return;
