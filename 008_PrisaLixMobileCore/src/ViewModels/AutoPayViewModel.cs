@@ -111,12 +111,18 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         /// <summary>
         /// A new plan offers the account's wallets; the last of them pays until another is chosen.
+        /// An existing plan shows the name of the wallet it pays from.
         /// </summary>
         public override async System.Threading.Tasks.Task Initialize()
         {
+            var wallets = await _paymentsMediator.GetWalletAsync(_account.AccountNumberString, _account.ProductType);
             if (IsNewAutoPay)
             {
-                PaymentMethods = await _paymentsMediator.GetWalletAsync(_account.AccountNumberString, _account.ProductType);
+                PaymentMethods = wallets;
+            }
+            else
+            {
+                SelectedPaymentMethodName = wallets.FirstOrDefault(w => w.IsRecurring)?.AccountName;
             }
         }
 
@@ -128,7 +134,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private void AddValidations()
         {
             PlanStartDate = new ValidatableObject<DateTimeOffset?>();
-            EnteredTotalAmountDue = new ValidatableObject<decimal?>();
+            // An existing plan shows its own amount and e-mail.
+            EnteredTotalAmountDue = new ValidatableObject<decimal?> { Value = _autoPay?.AmountBase };
+
+            // An empty e-mail skips validation. Only a non-empty value has to be a valid
+            // address.
+            EmailField = new StringInputValidatableObject(Enums.ValidationType.Email)
+            {
+                ByPassValidationIfEmpty = true,
+                ValueForCompare = EmptyStringValue,
+                Value = _autoPay?.EmailAddress
+            };
 
             if (IsNewAutoPay)
             {
@@ -139,14 +155,6 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     PlanStartDate.Validations.Add(new IsNotNullOrEmptyRule<DateTimeOffset?> { ValidationMessage = AppResources.Validations_NoDateSelected });
                     EnteredTotalAmountDue.Validations.Add(new IsDecimalRule<decimal?> { ValidationMessage = AppResources.Validations_EnterValidPaymentAmount });
                 }
-
-                // An empty e-mail skips validation. Only a non-empty value has to be a valid
-                // address.
-                EmailField = new StringInputValidatableObject(Enums.ValidationType.Email)
-                {
-                    ByPassValidationIfEmpty = true,
-                    ValueForCompare = EmptyStringValue
-                };
 
                 TermsAndConditionsField = new InputValidatableObject<bool>()
                 {
@@ -500,7 +508,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// <summary>
         /// A new plan goes to its review once its start date and amount pass their rules (each
         /// failing rule shows its message); an existing plan is saved with its new amount and
-        /// frequency.
+        /// frequency from its own start date.
         /// </summary>
         private async System.Threading.Tasks.Task SaveEditChangesAsync()
         {
@@ -540,6 +548,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 DebitInfo = new DebitInfo { DebitAccount = _autoPay.DebitAccount, DebitRouting = _autoPay.DebitRouting },
                 RecurringScheduleInfo = new RecurringScheduleInfo
                 {
+                    FirstPaymentDate = DueDate,
                     Frequency = PaymentFrequency.GetDescription(),
                     AmountBase = EnteredTotalAmountDue.Value ?? MonthlyPayment
                 }

@@ -149,10 +149,11 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public async Task AnOpenedPlanIsLoadedForEditingSavedWithItsNewAmountAndCancelledOnlyOnceConfirmed()
+        public async Task AnOpenedPlanShowsItsValuesIsSavedWithItsNewAmountFromItsStartDateAndCancelledOnlyOnceConfirmed()
         {
-            using (var server = new LocalApiServer(request => request.Method == "GET"
-                ? (200, @"{""scheduleId"":""RS1"",""amountBase"":389.90,""debitAccount"":""987650001"",""frequency"":""MONTHLY""}")
+            using (var server = new LocalApiServer(request =>
+                request.Path.StartsWith("/AccountsWalletsURL/getwallets") ? (200, @"[{""accountName"":""Everyday checking"",""debitAccount"":""987650001"",""isRecurring"":true},{""accountName"":""Savings"",""debitAccount"":""1""}]")
+                : request.Method == "GET" ? (200, @"{""scheduleId"":""RS1"",""amountBase"":389.90,""debitAccount"":""987650001"",""frequency"":""MONTHLY"",""startDate"":""2030-01-22"",""emailAddress"":""jane@example.com""}")
                 : (200, "{}")))
             {
                 var ioc = RegisterApp();
@@ -165,11 +166,14 @@ namespace PrisaLix.Mobile.Tests.Jobs
 
                 var autoPay = ioc.IoCConstruct<AutoPayViewModel>();
                 autoPay.Prepare(opened);
+                await autoPay.Initialize();
+                Assert.Equal((389.90m, "Everyday checking", "jane@example.com"), (autoPay.EnteredTotalAmountDue.Value, autoPay.SelectedPaymentMethodName, autoPay.EmailField.Value));
                 autoPay.EnteredTotalAmountDue.Value = 400m;
                 await ((IMvxAsyncCommand)autoPay.SaveEditChangesCommand).ExecuteAsync();
                 var saved = server.Requests.Single(r => r.Method == "POST").Body;
                 Assert.Contains(@"""initialDebitAccount"":""987650001""", saved);
                 Assert.Contains(@"""debitAmount"":400", saved);
+                Assert.Contains(@"""recurringScheduleStartDate"":""2030-01-22", saved);
 
                 PrisaLix.Mobile.Core.Models.CancelConfirmAlertQuestion question = null;
                 autoPay.ConfirmDeleteRecurringInteraction.Requested += (sender, e) => question = e.Value;
