@@ -72,7 +72,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         /// <summary>
         /// Redeems the points for the payment once the terms are accepted, then closes with a true
-        /// result.
+        /// result; a redemption the server refuses (no authorization number) shows its words here.
         /// </summary>
         protected sealed override async Task OnSubmitPayment()
         {
@@ -81,7 +81,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 return;
             }
 
-            await _rewardsMediator.RedeemRewards(new ZalvaVexRedemptionRequest
+            var response = await _rewardsMediator.RedeemRewards(new ZalvaVexRedemptionRequest
             {
                 MemberNumber = _parameter.MemberNumber,
                 OfferId = _parameter.OfferId,
@@ -89,6 +89,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 Vin = _parameter.PaymentAccount.Vehicle?.Vin,
                 RedemptionAmount = _parameter.PaymentAmount
             });
+            if (string.IsNullOrEmpty(response.RedemptionAuthNumber))
+            {
+                var notification = NotificationProvider.UnexpectedErrorNotification();
+                notification.StaticSubText = response.ResponseMessage;
+                ShowNotification(notification);
+                return;
+            }
             await NavigationService.Close(this, true);
         }
 

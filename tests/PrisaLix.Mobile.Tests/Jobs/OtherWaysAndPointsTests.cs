@@ -65,7 +65,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
             using (var server = new LocalApiServer(request =>
             {
                 redeemed |= request.Method == "POST";
-                return (200, redeemed ? string.Format(Points, 100, 10000) : string.Format(Points, 125, 12500));
+                return (200, request.Method == "POST" ? "{\"redemptionAuthNumber\":\"RA1\"}" : redeemed ? string.Format(Points, 100, 10000) : string.Format(Points, 125, 12500));
             }))
             {
                 JobHost.RegisterApp();
@@ -91,8 +91,31 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 var redemption = server.Requests.Single(r => r.Method == "POST").Body;
                 Assert.Contains("\"redemptionAmountInDollars\":25", redemption);
                 Assert.Contains("\"offerId\":\"O1\"", redemption);
+                Assert.Equal("Close", NavigationRecorder.Calls.Last().Method.Name);
                 var balance = await Mvx.IoCProvider.Resolve<IRewardsMediator>().GetRewards(PrisaLix.Mobile.Api.Stores.UserStore.UserProfile);
                 Assert.Equal(10000m, balance.RedeemablePointBalanceInPoints);
+            }
+        }
+
+        [Fact]
+        public async Task ARedemptionTheServerRefusesShowsItsWordsOnTheReviewWhichStaysOpen()
+        {
+            using (new LocalApiServer(request => request.Method == "POST"
+                ? (400, "{\"respCode\":\"400\",\"respMessage\":\"Redeem in steps of 5 dollars.\"}")
+                : (200, string.Format(Points, 125, 12500))))
+            {
+                var ioc = JobHost.RegisterApp();
+                ioc.LazyConstructAndRegisterSingleton<PrisaLix.Mobile.Core.Interfaces.INotificationProvider, PrisaLix.Mobile.Core.Services.NotificationProvider>();
+                ioc.RegisterSingleton(PlatformFake.Of<PrisaLix.Mobile.Core.Interfaces.ICultureResourceProvider>());
+                PrisaLix.Mobile.Api.Stores.UserStore.UserProfile = new UserProfileResponse { MemberNumber = "M1" };
+                var review = ioc.IoCConstruct<ReviewPayWithPointsViewModel>();
+                review.Prepare(new ReviewPayWithPointsParameter(Loan, 37.50m, "M1", "O1"));
+                review.TermsAndConditionsField.Value = true;
+
+                await ((MvvmCross.Commands.IMvxAsyncCommand)review.SubmitPaymentCommand).ExecuteAsync();
+
+                Assert.Equal("Redeem in steps of 5 dollars.", review.NotificationItems.Single().StaticSubText);
+                Assert.Empty(NavigationRecorder.Calls);
             }
         }
 
