@@ -15,7 +15,8 @@ namespace PrisaLix.Mobile.iOS.Navigation
         IList<ViewModelFragment> ViewModelFragments { get; }
 
         /// <summary>
-        /// After the delay (milliseconds), shows the Login screen when no one is signed in.
+        /// After the delay (milliseconds), shows the Login screen when no one is signed in and no
+        /// sign-in screen is on top.
         /// </summary>
         void CheckAuthAndNavigateToLogin(int delay);
     }

@@ -6,6 +6,7 @@ using MvvmCross.Platforms.Ios.Views;
 using MvvmCross.ViewModels;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels;
+using PrisaLix.Mobile.Core.ViewModels.Base;
 using UIKit;
 
 namespace PrisaLix.Mobile.iOS.Navigation
@@ -40,7 +41,7 @@ namespace PrisaLix.Mobile.iOS.Navigation
 
             var fragments = ViewModelFragments;
             var current = fragments.Count > 0 ? fragments[fragments.Count - 1].ViewModel : null;
-            if (Mvx.IoCProvider.Resolve<IDataStore>().GetToken() == null && !(current is LoginViewModel))
+            if (Mvx.IoCProvider.Resolve<IDataStore>().GetToken() == null && !(current is IWelcomeViewModel))
             {
                 await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<LoginViewModel>();
             }

@@ -61,14 +61,14 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public void ASignedInUserComesBackToTheScreenUnderTheCoverAndOneWithoutTokensToLogin()
+        public void TheCodeScreenAndASignedInUsersScreenComeBackAfterLeavingTheApp()
         {
-            var logins = 0;
-            using (new LocalApiServer(request => (200, request.Path != "/Login" ? "{}" : ++logins == 1 ? MfaRequiredReply : SuccessReply)))
+            using (var server = new LocalApiServer(request => (200, request.Path == "/Login" ? MfaRequiredReply : request.Path == "/MfaVerify" ? SuccessReply : "{}")))
             {
-                var printed = AppStartTests.RunApp(new[] { SignIn, new[] { "background", "foreground" }, SignIn, new[] { "background", "foreground" } }.SelectMany(l => l).ToArray());
+                var printed = AppStartTests.RunApp(SignIn.Concat(new[] { "background", "foreground", "type MFA Placeholder 123456", "tap Continue to dashboard.", "background", "foreground" }).ToArray());
 
-                Assert.StartsWith("== LoginViewController", ScreenAndNext(printed, "== EmailMfaViewController \"Verify Your Identity\" (background)").Next);
+                Assert.StartsWith("== EmailMfaViewController \"Verify Your Identity\"\n", ScreenAndNext(printed, "== EmailMfaViewController \"Verify Your Identity\" (background)").Next);
+                Assert.Contains(server.Requests, r => r.Path == "/MfaVerify" && r.Body.Contains("123456"));
                 var (away, back) = ScreenAndNext(printed, "== DashboardTabViewController \"Dashboard\" (background)");
                 Assert.Contains("\ncover\n", away);
                 Assert.StartsWith("== DashboardTabViewController \"Dashboard\"\n", back);
