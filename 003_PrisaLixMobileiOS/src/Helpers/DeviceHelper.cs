@@ -161,7 +161,7 @@ namespace PrisaLix.Mobile.iOS.Helpers
 
         public bool DoesDeviceHaveBiometrics() => new LAContext().BiometryType != LABiometryType.None;
 
-        public bool AreBiometricsAvailableAndSetup(object viewModel) => IsBiometricsAvailable;
+        public bool AreBiometricsAvailableAndSetup(object viewModel) => IsBiometricsAvailable && GetBiometricsUsed() != DeviceBiometrics.None;
 
         public bool DidUserSetupFaceId(object viewModel) => GetBiometricsUsed() == DeviceBiometrics.Face;
 

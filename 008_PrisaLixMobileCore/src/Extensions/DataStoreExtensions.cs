@@ -4,7 +4,7 @@ using PrisaLix.Mobile.Core.Services;
 namespace PrisaLix.Mobile.Core.Extensions
 {
     /// <summary>
-    /// Flags kept in the data store's key/value objects for the session.
+    /// Flags kept in the data store's key/value objects.
     /// </summary>
     public static class DataStoreExtensions
     {

@@ -1,18 +1,17 @@
-using System.Collections.Generic;
+using Xamarin.Essentials;
 
 namespace PrisaLix.Mobile.Core.Models
 {
     /// <summary>
-    /// Values kept by key for the session; a key never set reads as null.
+    /// Values kept by key in the device's preferences, so they outlive the app; a key never set
+    /// reads as null.
     /// </summary>
     public sealed class KeyValueObjects
     {
-        private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
-
         public string this[string key]
         {
-            get => _values.TryGetValue(key, out var value) ? value : null;
-            set => _values[key] = value;
+            get => Preferences.Get(key, null);
+            set => Preferences.Set(key, value);
         }
     }
 }

@@ -138,6 +138,26 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
+        public void FaceIdIsOfferedAfterARestartAndNotOnceTheProfileTurnsItOff()
+        {
+            Environment.SetEnvironmentVariable("PRISALIX_FACE_ID", "on");
+            using (var server = new LocalApiServer(request => (200, request.Path == "/Login" ? SuccessReply
+                : request.Path.EndsWith("/factors") ? "[]" : request.Path.EndsWith("/GetUserProfile") ? @"{""accounts"":[{""accountNumber"":1001,""accountNumberString"":""1001"",""viewedFlag"":true}]}" : "{}")))
+            {
+                AppStartTests.RunApp("tap Skip to login", "tap Yes", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap Enable face ID.");
+                var restarted = AppStartTests.RunApp("tap Matching face", "tap Profile", "tap Biometrics.", "tap Logout");
+
+                var start = restarted.Substring(0, restarted.IndexOf("\n==", StringComparison.Ordinal));
+                Assert.Contains("field Email ID: jane@example.com", start);
+                Assert.Contains("button: Login with biometrics", start);
+                Assert.Contains("alert \"Face ID\"", start);
+                Assert.Equal(2, server.Requests.Count(request => request.Path == "/Login"));
+                Assert.DoesNotContain("Face ID", restarted.Substring(restarted.LastIndexOf("== LoginViewController", StringComparison.Ordinal)));
+            }
+            Environment.SetEnvironmentVariable("PRISALIX_FACE_ID", null);
+        }
+
+        [Fact]
         public async Task AnotherCodeIsAskedForInTheSameSignIn()
         {
             using (var server = new LocalApiServer(request => request.Path == "/Login" ? (200, MfaRequiredReply) : (200, MfaRequiredReply.Replace("MfaRequired", "MfaEnroll"))))
