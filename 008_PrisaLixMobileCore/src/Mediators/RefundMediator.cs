@@ -62,10 +62,8 @@ namespace PrisaLix.Mobile.Core.Mediators
             // cached refunds as they were.
             if (!response.IsError)
             {
-                var account = DataStore.GetAccount();
-                // Drops every cached refund for the current account rather than just the processed
-                // one, so the list reloads from the service next time.
-                DataStore.Refund.Refunds = DataStore.Refund.Refunds.Where(r => r.AccountNumber != account.AccountNumber.ToString()).ToList();
+                // Drops the processed refund from the cache.
+                DataStore.Refund.Refunds = DataStore.Refund.Refunds.Where(r => r.RefundNumber != request.RefundNumber).ToList();
                 MvxMessenger.Publish(new RefundProcessedMessage(this, request.RefundAmount));
             }
 

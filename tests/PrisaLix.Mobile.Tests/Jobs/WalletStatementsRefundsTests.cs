@@ -218,6 +218,26 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
+        public async Task ClaimingTheRefundOfALoanNotSelectedTakesAwayThatRefundAndKeepsTheSelectedLoans()
+        {
+            using (new LocalApiServer(request => (200, "{\"isError\":false}")))
+            {
+                RegisterApp();
+                var otherLoans = JsonConvert.DeserializeObject<Refund>("{\"accountNumber\":\"1002\",\"refundNumber\":\"R8\",\"isRefundActive\":true}");
+                UserStore.UserProfile = JsonConvert.DeserializeObject<UserProfileResponse>(LoanWithAddress);
+                UserStore.RefundResponse = new RefundResponse { Refunds = new List<Refund> { ActiveRefund, otherLoans } };
+                var mail = new ProcessMailRefundViewModel();
+                mail.Prepare(new ProcessRefundParameter(otherLoans));
+
+                await mail.ProcessRefundCommand.ExecuteAsync();
+
+                Assert.Equal(new[] { "R7" }, UserStore.RefundResponse.Refunds.Select(refund => refund.RefundNumber));
+                UserStore.UserProfile = null;
+                UserStore.RefundResponse = null;
+            }
+        }
+
+        [Fact]
         public void TheRefundScreensShowTheirTitlesAndCancelOnTheMailScreenAsksFirstThenYesGoesBack()
         {
             using (new LocalApiServer(request =>
