@@ -123,6 +123,11 @@ namespace WelraRaMessagingSDK.iOS
             Console.Error.WriteLine("chat SDK: unread message count");
             completion?.Invoke(0);
         }
+
+        /// <summary>Ends the conversation; with clearHistory its messages are deleted too.</summary>
+        public void EndConversation(bool clearHistory) => Console.Error.WriteLine($"chat SDK: end conversation (clear history: {clearHistory})");
+
+        public void MarkAsUrgent() => Console.Error.WriteLine("chat SDK: mark conversation urgent");
     }
 
     public static class LPConversationViewController

@@ -117,6 +117,24 @@ namespace PrisaLix.Mobile.iOS.Services
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override sealed void EndConversation(bool clearHistoryOnEnd)
+        {
+            if (LPSDKIsInitialized)
+            {
+                ConversationsService.Instance.EndConversation(clearHistoryOnEnd);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override sealed void SetUrgentPriority()
+        {
+            if (LPSDKIsInitialized)
+            {
+                ConversationsService.Instance.MarkAsUrgent();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override sealed void RetrieveUnreadMessagesCount()
         {
             // With no agent assigned there is nothing to read, so the count is zeroed without

@@ -1,10 +1,14 @@
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Interfaces;
+using PrisaLix.Mobile.Core.Messages;
+using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Util;
 using PrisaLix.Mobile.iOS.Views.Base;
 using LPMessaging;
+using MvvmCross.Base;
 using ObjCRuntime;
 using Serilog;
 using System;
@@ -111,6 +115,12 @@ namespace PrisaLix.Mobile.iOS.Views
             // Replaces any right bar items supplied by the base class with the single options
             // button.
             NavigationItem.RightBarButtonItems = new[] { LiveMessageMenuMoreOptionsButton };
+
+            // The options' questions: resolve and urgent come as interactions, clearing as a message.
+            ViewModel.ConfirmResolvedInteraction.Requested += OnConfirmAlertInteractionRequested;
+            ViewModel.ConfirmMarkUrgentInteraction.Requested += OnConfirmAlertInteractionRequested;
+            ViewModel.SubscribeForMessage<ConfirmClearChatHistory>(message => OnConfirmAlertInteractionRequested(this, new MvxValueEventArgs<CancelConfirmAlertQuestion>(new CancelConfirmAlertQuestion(
+                TextConstants.Text_WelraRa_ConfirmClearHistory_Title, TextConstants.Text_WelraRa_ConfirmClearHistory_Message, TextConstants.Alert_Button_Clear, ViewModel.ConfirmClearHistory_OnUserResponse))));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

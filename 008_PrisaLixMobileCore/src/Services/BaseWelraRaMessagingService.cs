@@ -54,6 +54,8 @@ namespace PrisaLix.Mobile.Core.Services
         protected abstract void Reconnect();
         protected abstract void RetrieveUnreadMessagesCount();
         protected abstract void ShowConversationScreen();
+        protected abstract void EndConversation(bool clearHistoryOnEnd);
+        protected abstract void SetUrgentPriority();
 
         public BaseWelraRaMessagingService(
             IMvxLogProvider logProvider,
@@ -90,17 +92,20 @@ namespace PrisaLix.Mobile.Core.Services
 
         public void ClearHistory()
         {
+            EndConversation(clearHistoryOnEnd: true);
             MessagingStore.Reset();
             NotificationCenter.NotifyOnMainThread(Constants.ConversationHistoryClearedNotification);
         }
 
         public void MarkResolved()
         {
+            EndConversation(clearHistoryOnEnd: false);
             MessagingStore.SetIsResolved(true);
         }
 
         public void MarkUrgent()
         {
+            SetUrgentPriority();
             MessagingStore.SetIsResolved(false);
         }
 

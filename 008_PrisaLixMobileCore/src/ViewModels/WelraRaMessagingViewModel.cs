@@ -133,8 +133,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
         }
 
-        #region Private Methods
-        private void ConfirmClearHistory_OnUserResponse(DialogOptionResult result)
+        public void ConfirmClearHistory_OnUserResponse(DialogOptionResult result)
         {
             // Both Confirm and ShouldProcess count as consent; every other result leaves the
             // conversation open.
@@ -146,6 +145,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
         }
 
+        #region Private Methods
         private void ConfirmMarkResolved_OnUserResponse(DialogOptionResult result)
         {
             if (result == DialogOptionResult.Confirm || result == DialogOptionResult.ShouldProcess)

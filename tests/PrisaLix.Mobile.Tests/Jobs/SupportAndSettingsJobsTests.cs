@@ -73,6 +73,14 @@ namespace PrisaLix.Mobile.Tests.Jobs
             }
 
             protected override void ShowConversationScreen() => ConversationsShown++;
+
+            protected override void EndConversation(bool clearHistoryOnEnd)
+            {
+            }
+
+            protected override void SetUrgentPriority()
+            {
+            }
         }
 
         private const string FactorsReply =
@@ -241,6 +249,39 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Equal(typeof(WelraRaMessagingViewModel), NavigationRecorder.Calls.Single().Method.GetGenericArguments()[0]);
                 Assert.Equal(1, server.Requests.Count(request => request.Path == "/LEToken"));
                 Assert.Contains("chat conversation shown in WelraRaMessagingViewController: jane doe, jane@example.com, 512-555-0110; Authenticated with chat-1", printed.ToString());
+            }
+        }
+
+        [Fact]
+        public void EachChatOptionAsksFirstAndOnlyAConfirmReachesTheChatSdk()
+        {
+            using (new LocalApiServer(request =>
+                request.Path == "/Login" ? (200, "{\"oktaData\":{\"status\":\"Success\",\"authorizeToken\":{\"accessToken\":\"a\",\"expiresIn\":3600}},\"myAccountData\":{\"claimsToken\":\"c\"}}")
+                : request.Path == "/LEToken" ? (200, "{\"accessToken\":\"chat-1\",\"status\":\"OK\"}")
+                : request.Path.EndsWith("/GetUserProfile") ? (200, "{\"messageUsEligible\":true,\"accounts\":[{\"accountNumber\":1001}]}")
+                : (404, "{}")))
+            {
+                var error = Console.Error;
+                var sdk = new StringWriter();
+                var lines = new List<string> { "tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK", "tap Support", "tap Start a chat", "wait 1" };
+                foreach (var option in new[] { "Clear", "Resolve", "Mark as urgent" })
+                    lines.AddRange(new[] { "tap MessagingMenu18x18", "tap " + option, "tap Cancel", "tap MessagingMenu18x18", "tap " + option, "tap Confirm" });
+                string screens;
+                try
+                {
+                    Console.SetError(sdk);
+                    screens = PrisaLix.Mobile.Tests.iOS.AppStartTests.RunApp(lines.ToArray());
+                }
+                finally
+                {
+                    Console.SetError(error);
+                }
+
+                Assert.Equal(2, screens.Split("alert \"Start a new chat?\"").Length - 1);
+                Assert.Equal(2, screens.Split("alert \"Question Resolved?\"").Length - 1);
+                Assert.Equal(2, screens.Split("alert \"Mark as Urgent?\"").Length - 1);
+                Assert.Equal(new[] { "end conversation (clear history: True)", "end conversation (clear history: False)", "mark conversation urgent" },
+                    sdk.ToString().Split('\n').Where(line => line.StartsWith("chat SDK: end") || line.StartsWith("chat SDK: mark")).Select(line => line.Substring(10)));
             }
         }
 

@@ -326,7 +326,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         public async void OnConfirmAlertInteractionRequested(object sender, MvxValueEventArgs<CancelConfirmAlertQuestion> eventArgs)
         {
             var cancelConfirmAlertQuestion = eventArgs.Value;
-            cancelConfirmAlertQuestion.Answer = await DisplayConfirmCancelAlert(cancelConfirmAlertQuestion.Question, cancelConfirmAlertQuestion.Message);
+            cancelConfirmAlertQuestion.SetAnswer(await DisplayConfirmCancelAlert(cancelConfirmAlertQuestion.Question, cancelConfirmAlertQuestion.Message) ? DialogOptionResult.Confirm : DialogOptionResult.CANCEL);
         }
 
         public void SetBackgroundColor(UIColor color) => View.BackgroundColor = color;
