@@ -246,6 +246,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 var emailId = EmailId.Value;
                 var response = await _authenticationMediator.LoginAsync(emailId, Password.Value, deviceToken, null);
                 var status = response.OktaData.Status;
+                // The surveys' custom variables: how this sign-in went on (straight in or through a
+                // code), from which screen, and the screen shown after it.
+                SessionStore.Current.LoginInfo = new LoginInfo { LoginType = status.ToString(), LocationType = GetType(), PostLoginScreen = typeof(RootViewModel) };
 
                 // Biometrics chosen on this screen are set up before the sign-in goes on. This
                 // screen shows again behind the offer and the next screens: quietly.

@@ -180,6 +180,32 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
+        public void TheFeedbackSurveyIsToldHowTheCustomerSignedIn()
+        {
+            using (new LocalApiServer(request =>
+                request.Path == "/Login" ? (200, "{\"oktaData\":{\"status\":\"Success\",\"authorizeToken\":{\"accessToken\":\"a\",\"expiresIn\":3600}},\"myAccountData\":{\"claimsToken\":\"c\"}}")
+                : request.Path.EndsWith("/GSCC_Mobile_Notification_Flow") ? (200, "{\"displaySurvey\":true}")
+                : request.Path == "/SurveyToken" ? (200, "{\"access_token\":\"survey-1\"}")
+                : (200, ProfileReply)))
+            {
+                var error = System.Console.Error;
+                var survey = new System.IO.StringWriter();
+                try
+                {
+                    System.Console.SetError(survey);
+                    PrisaLix.Mobile.Tests.iOS.AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK", "tap Feedback survey");
+                }
+                finally
+                {
+                    System.Console.SetError(error);
+                }
+
+                Assert.Contains("Qualtrics: custom variables [AppDirectLoginType, Success], [AppDirectLocationType, LoginViewModel], [AppDirectPostLoginScreen, "
+                    + typeof(RootViewModel).FullName + "]", survey.ToString());
+            }
+        }
+
+        [Fact]
         public void ADayAfterTheDashboardShowsTheAppAsksForTheAppReview()
         {
             RegisterApp();
