@@ -25,7 +25,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
         {
             _refundMediator = refundMediator;
             GoToFundingPortalCommand = new MvxAsyncCommand(GoToFundingPortalAsync);
-            SelectMailRefundCommand = new MvxAsyncCommand(() => NavigationService.Navigate<ProcessMailRefundViewModel, ProcessRefundParameter>(new ProcessRefundParameter(_refund)));
+            // A claim sent by mail closes this screen too, back to where the refund was offered.
+            SelectMailRefundCommand = new MvxAsyncCommand(async () =>
+            {
+                if (await NavigationService.Navigate<ProcessMailRefundViewModel, ProcessRefundParameter, bool>(new ProcessRefundParameter(_refund)))
+                {
+                    await NavigationService.Close(this);
+                }
+            });
         }
 
         private Refund _refund;

@@ -201,7 +201,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 methods.Prepare((Refund)NavigationRecorder.Calls.Single().Args[0]);
                 await methods.SelectMailRefundCommand.ExecuteAsync();
                 var mail = new ProcessMailRefundViewModel();
-                mail.Prepare((ProcessRefundParameter)NavigationRecorder.Calls.Last().Args[0]);
+                mail.Prepare((ProcessRefundParameter)NavigationRecorder.Calls.Single(call => call.Args.FirstOrDefault() is ProcessRefundParameter).Args[0]);
                 await mail.ProcessRefundCommand.ExecuteAsync();
                 dashboard.ViewAppeared();
 
@@ -211,6 +211,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Contains("\"refundNumber\":\"R7\"", post.Body);
                 Assert.Contains("42.5", post.Body);
                 Assert.Equal("Close", NavigationRecorder.Calls.Last().Method.Name);
+                Assert.Contains(NavigationRecorder.Calls, call => call.Method.Name == "Close" && call.Args[0] == methods);
                 Assert.Null(dashboard.AccountNotificationItem);
                 UserStore.UserProfile = null;
                 UserStore.RefundResponse = null;
