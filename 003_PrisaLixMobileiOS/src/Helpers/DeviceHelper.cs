@@ -137,7 +137,7 @@ namespace PrisaLix.Mobile.iOS.Helpers
 
         public double GetDeviceDensity() => UIScreen.MainScreen.Scale;
 
-        public Task ComposeSmsAsync(string number, string message = null) => Launcher.OpenAsync("sms:" + number);
+        public Task ComposeSmsAsync(string number, string message = null) => Launcher.OpenAsync("sms:" + number + (message == null ? "" : "&body=" + Uri.EscapeDataString(message)));
 
         public string GetPlatformClientId() => "iOS";
 

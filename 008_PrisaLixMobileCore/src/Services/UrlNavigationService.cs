@@ -79,21 +79,21 @@ namespace PrisaLix.Mobile.Core.Services
         /// Sets the view model in the Url store
         /// </summary>
         /// <param name="url">The extended URL string with the view model details</param>
-        public void SetViewModelStore(string url)
+        public async void SetViewModelStore(string url)
         {
             // A null or empty URL leaves the navigation cache untouched.
             if (string.IsNullOrEmpty(url)) return;
 
             // All routing decisions, including logout and login handling, happen in the request
             // builder.
-            BuildMvxNavigationRequest(url);
+            await BuildMvxNavigationRequest(url);
         }
 
         /// <summary>
         /// Builds the MvX navigation request.
         /// </summary>
         /// <param name="url">The URL.</param>
-        private void BuildMvxNavigationRequest(string url)
+        private async Task BuildMvxNavigationRequest(string url)
         {
             // Logout is triggered by a substring match, so any URL that contains one of these
             // fragments logs the user out before routing goes on.
@@ -107,22 +107,22 @@ namespace PrisaLix.Mobile.Core.Services
             {
                 // This store is not final: TryCreateUrlNavigator always runs afterwards and writes
                 // the cache again, so a later SetStore call replaces this request.
-                BuildLoginViewModelRequest(url);
+                await BuildLoginViewModelRequest(url);
             }
 
-            TryCreateUrlNavigator(url);
+            await TryCreateUrlNavigator(url);
         }
 
         /// <summary>
         /// Builds the ViewModel request for the login request
         /// </summary>
         /// <param name="url">The incomming request URL string</param>
-        private void BuildLoginViewModelRequest(string url)
+        private async Task BuildLoginViewModelRequest(string url)
         {
             // The short URL is expanded first so the cached request keeps both the expanded and
             // the original form.
             var urlExpander = new GModuleWebUrlExpander();
-            var expandedUrl = urlExpander.ExpandUrl(url);
+            var expandedUrl = await urlExpander.ExpandUrl(url);
             var innerRequest = new UrlNavigationRequest(expandedUrl, url, true);
             // Asks the login screen to prefill the phone number field.
             var args = new Dictionary<string, string> { { "prefillPhoneNumber", "true" } };
@@ -136,9 +136,9 @@ namespace PrisaLix.Mobile.Core.Services
         /// Tries the create the URL navigator if the request can be resolved.
         /// </summary>
         /// <param name="url">The url.</param>
-        private void TryCreateUrlNavigator(string url)
+        private async Task TryCreateUrlNavigator(string url)
         {
-            var expandedUrl = ExpandShortUrl(url);
+            var expandedUrl = await ExpandShortUrl(url);
             // RelativeOrAbsolute lets relative in-app paths parse instead of throwing; only
             // absolute URIs take the navigator path.
             var uri = new Uri(expandedUrl, UriKind.RelativeOrAbsolute);
@@ -174,7 +174,7 @@ namespace PrisaLix.Mobile.Core.Services
         /// Expands the url if it is a short URL
         /// </summary>
         /// <param name="url">The url.</param>
-        private string ExpandShortUrl(string url)
+        private Task<string> ExpandShortUrl(string url)
         {
             return new GModuleWebUrlExpander().ExpandUrl(url);
         }

@@ -56,7 +56,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Opens the four tabs, the dashboard first, then follows a link kept before sign-in.
+        /// Opens the four tabs, the dashboard first.
         /// </summary>
         private async Task ShowInitialViewModels()
         {
@@ -64,7 +64,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
             await NavigationService.Navigate<PaymentTypeTabViewModel>();
             await NavigationService.Navigate<ProfileTabViewModel>();
             await NavigationService.Navigate<SupportTabViewModel>();
-            await Mvx.IoCProvider.Resolve<IUrlNavigationService>().ProcessUrlNavigationRequestAsync();
+        }
+
+        /// <summary>
+        /// Follows a link kept before sign-in once the root screen shows its tabs.
+        /// </summary>
+        public sealed override void ViewAppeared()
+        {
+            base.ViewAppeared();
+            Mvx.IoCProvider.Resolve<IUrlNavigationService>().ProcessUrlNavigationRequestAsync();
         }
 
         #endregion

@@ -1,16 +1,17 @@
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using PrisaLix.Mobile.Core.Constants;
 
 namespace PrisaLix.Mobile.Core.WebNavigations
 {
     /// <summary>
     /// Expands a short link (RoutingConstants.MyAccountWeb.ShortUrlPattern) to the URL its host
-    /// redirects to; any other link is returned as it is.
+    /// redirects to; any other link, or one whose host can't be reached, is returned as it is.
     /// </summary>
     public sealed class GModuleWebUrlExpander
     {
-        public string ExpandUrl(string url)
+        public async Task<string> ExpandUrl(string url)
         {
             if (!Regex.IsMatch(url, RoutingConstants.MyAccountWeb.ShortUrlPattern))
             {
@@ -19,9 +20,16 @@ namespace PrisaLix.Mobile.Core.WebNavigations
 
             using (var client = new HttpClient())
             {
-                // The client follows the redirects; the request it ends on holds the full URL.
-                var response = client.SendAsync(new HttpRequestMessage(HttpMethod.Head, url)).GetAwaiter().GetResult();
-                return response.RequestMessage.RequestUri.ToString();
+                try
+                {
+                    // The client follows the redirects; the request it ends on holds the full URL.
+                    var response = await client.SendAsync(new HttpRequestMessage(HttpMethod.Head, url));
+                    return response.RequestMessage.RequestUri.ToString();
+                }
+                catch (HttpRequestException)
+                {
+                    return url;
+                }
             }
         }
     }

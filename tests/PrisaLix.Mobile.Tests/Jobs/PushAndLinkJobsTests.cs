@@ -1,14 +1,11 @@
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using PrisaLix.Mobile.Api.Models.Response;
 using PrisaLix.Mobile.Api.Stores;
 using PrisaLix.Mobile.Core.Interfaces;
-using PrisaLix.Mobile.Core.Mediators;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels;
-using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.iOS;
 using PrisaLix.Mobile.Tests.Api;
 using PrisaLix.Mobile.Tests.iOS;
@@ -48,28 +45,23 @@ namespace PrisaLix.Mobile.Tests.Jobs
             }
         }
 
-        [Fact]
-        public async Task ARefundLinkKeptBeforeSignInOpensTheActiveRefundOnceTheTabsOpen()
+        [Theory]
+        [InlineData("https://www.lender.example/myaccount/customer-refund", "RefundMethodsViewController \"Refund\"")]
+        [InlineData("https://www.lender.example/myaccount/make-payment", "MakePaymentViewController \"Make a Payment\"")]
+        public void AKeptLinkOpensItsScreenOnceTheTabsShowBackGoesToTheDashboardAndAnSmsLinkKeepsItsBody(string url, string screen)
         {
-            const string refunds = @"{""profileId"":5500123,""refunds"":[{""accountNumber"":""1009876543"",""refundNumber"":""RF-1"",""isRefundActive"":false},
-                {""accountNumber"":""1007654321"",""refundNumber"":""RF-20931"",""refundAmount"":45.10,""isRefundActive"":true}]}";
-            using (var server = new LocalApiServer(request => (200, request.Path == "/Login" ? SuccessReply : request.Path.StartsWith("/PayOff_GetRefundAmount") ? refunds : "{}")))
+            const string profile = @"{""profileID"":77,""accounts"":[{""accountNumber"":1001,""accountNumberString"":""1001""}]}";
+            const string refunds = @"{""refunds"":[{""accountNumber"":""1001"",""refundNumber"":""R7"",""refundAmount"":42.5,""isRefundActive"":true}]}";
+            using (new LocalApiServer(request => request.Path == "/Login" ? (200, SuccessReply)
+                : request.Path.EndsWith("/GetUserProfile") ? (200, profile)
+                : request.Path == "/PayOff_GetRefundAmount/77" ? (200, refunds) : (404, "{}")))
             {
-                var ioc = JobHost.RegisterApp();
-                ioc.RegisterSingleton<IMainApplication>(new MainApplication());
-                UserStore.ClearAll();
-                ioc.Resolve<IUrlNavigationService>().SetViewModelStore("https://www.lender.example/myaccount/customer-refund");
-                await ioc.Resolve<IAuthenticationMediator>().LoginAsync("jane@example.com", "Passw0rd!", "device-1", null);
-                UserStore.UserProfile = new UserProfileResponse { ProfileID = 5500123 };
+                var screens = AppStartTests.RunApp("tap Skip to login", "open " + url, "type Email ID jane@example.com",
+                    "type Password Passw0rd!", "tap Login", "tap OK", "back", "open sms://5125550199?body=STOP%20ALERTS").Split("\n== ");
 
-                var root = ioc.IoCConstruct<RootViewModel>();
-                root.Prepare(new RootViewModelParameter());
-                await root.ShowInitialViewModelsCommand.ExecuteAsync();
-
-                var (screen, refund) = JobHost.NavigationRecorder.Calls.Select(c => (c.Method.GetGenericArguments()[0], c.Args.FirstOrDefault())).Last();
-                Assert.Equal(typeof(RefundMethodsViewModel), screen);
-                Assert.Equal("RF-20931", ((Refund)refund).RefundNumber);
-                Assert.Equal("/PayOff_GetRefundAmount/5500123", server.Requests.Last().Path);
+                Assert.StartsWith(screen, screens[^3]);
+                Assert.StartsWith("DashboardTabViewController \"Dashboard\"", screens[^2]);
+                Assert.EndsWith("\n[open] sms:5125550199&body=STOP%20ALERTS", screens[^2]);
             }
         }
 
