@@ -280,7 +280,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 bank.Prepare((ProcessRefundParameter)NavigationRecorder.Calls[1].Args[0]);
                 await bank.ProcessRefundCommand.ExecuteAsync();
 
-                var methodsRequest = server.Requests.First().Body;
+                var methodsRequest = server.Requests.First(request => request.Path == "/PayOff_GetRefundPaymentMethods").Body;
                 Assert.Contains("\"successURL\":\"mvx://customer-refunds/success\"", methodsRequest);
                 Assert.Contains("\"errorURL\":\"mvx://customer-refunds/error\"", methodsRequest);
                 Assert.Contains("\"timeoutURL\":\"mvx://customer-refunds/timeout\"", methodsRequest);
@@ -288,7 +288,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Equal(typeof(ProcessBankOrDebitRefundViewModel), NavigationRecorder.Calls[1].Method.GetGenericArguments()[0]);
                 Assert.Equal(new object[] { portal, AciRefundStatus.Issued }, NavigationRecorder.Calls[2].Args);
                 Assert.EndsWith("0000", bank.DisplayFundingAccount);
-                var claim = server.Requests.Last().Body;
+                var claim = server.Requests.Last(request => request.Path == "/PayOff_ProcessRefundRequest").Body;
                 Assert.Contains("\"ssoSessionKey\":\"K1\"", claim);
                 Assert.Contains("\"tokenId\":\"T1\"", claim);
                 Assert.Contains("\"accountSubType\":\"Checking\"", claim);
