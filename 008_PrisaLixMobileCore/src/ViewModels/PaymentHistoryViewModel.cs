@@ -33,14 +33,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Lists the profile's accounts, selects the first and loads its payments.
+        /// Lists the profile's accounts, selects the one the dashboard shows and loads its payments.
         /// </summary>
         public override async Task Initialize()
         {
             IsBusy = true;
             var profile = await _accountMediator.GetProfileAsync();
             AccountDropdownItems = profile.Accounts.Select(account => new DropdownItem<Account>(account)).ToList();
-            SelectedAccountDropdownItem = _accountDropdownItems.FirstOrDefault();
+            var selected = MvvmCross.Mvx.IoCProvider.Resolve<Services.IDataStore>().GetAccount();
+            SelectedAccountDropdownItem = _accountDropdownItems.FirstOrDefault(item => item.Data.AccountNumber == selected?.AccountNumber);
             SelectedAccount.PaymentHistory = await _accountMediator.GetAccountPaymentHistoryAsync(SelectedAccount.AccountNumber.ToString(), SelectedAccount.ProductType);
             UpdatePaymentHistoryFromAccount();
             IsBusy = false;

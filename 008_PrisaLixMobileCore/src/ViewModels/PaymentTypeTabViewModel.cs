@@ -374,8 +374,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// The tab loads the profile's accounts, selects the first (or keeps the selection) and
-        /// loads its payment methods; reward updates are followed while it shows.
+        /// The tab loads the profile's accounts, selects the one the dashboard shows (else the
+        /// first, as the data store gives it) and loads its payment methods; reward updates are followed while it shows.
         /// </summary>
         public sealed override async void ViewAppearing()
         {
@@ -383,10 +383,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _rewardsUpdatedToken = Messenger.Subscribe<RewardsUpdatedMessage>(OnRewardsUpdated);
             var profile = await _accountMediator.GetProfileAsync();
             if (_dropdownItems == null)
-            {
                 DropdownItems = profile?.Accounts?.Select(account => new DropdownItem<Account>(account) { Title = account.AccountSelectText }).ToList();
-                SelectedDropdownItem = _dropdownItems?.FirstOrDefault();
-            }
+            var account = Mvx.IoCProvider.Resolve<IDataStore>().GetAccount();
+            SelectedDropdownItem = _dropdownItems?.FirstOrDefault(item => item.Data.AccountNumber == account?.AccountNumber);
 
             UserProfile = profile;
             if (_selectedDropdownItem != null)

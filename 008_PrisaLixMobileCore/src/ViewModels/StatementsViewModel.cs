@@ -37,13 +37,15 @@ namespace PrisaLix.Mobile.Core.ViewModels
 		}
 
 		/// <summary>
-		/// Lists the profile's accounts and selects the first, which loads its statements.
+		/// Lists the profile's accounts and selects the one the dashboard shows, which loads its
+		/// statements.
 		/// </summary>
 		public override async Task Initialize()
 		{
 		    var profile = await _accountMediator.GetProfileAsync();
 		    AccountDropdownItems = profile.Accounts.Select(account => new DropdownItem<Account>(account)).ToList();
-		    SelectedAccountDropdownItem = _accountDropdownItems.FirstOrDefault();
+		    var selected = MvvmCross.Mvx.IoCProvider.Resolve<Services.IDataStore>().GetAccount();
+		    SelectedAccountDropdownItem = _accountDropdownItems.FirstOrDefault(item => item.Data.AccountNumber == selected?.AccountNumber);
 		}
 
 		/// <summary>

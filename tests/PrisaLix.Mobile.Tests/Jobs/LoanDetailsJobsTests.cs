@@ -74,6 +74,23 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
+        public void TheSwipedLoanCarriesOverToPaymentsBackToTheDashboardAndToItsPaymentHistory()
+        {
+            using (var server = new LocalApiServer(request =>
+                request.Path == "/Login" ? (200, "{\"oktaData\":{\"status\":\"Success\",\"authorizeToken\":{\"accessToken\":\"a\",\"refreshToken\":\"r\",\"expiresIn\":3600}},\"myAccountData\":{\"claimsToken\":\"c\"}}")
+                : request.Path.EndsWith("/GetUserProfile") ? (200, ProfileReply)
+                : (404, "{}")))
+            {
+                var screens = AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK",
+                    "swipe left", "tap Payments", "tap Dashboard", "tap OK", "tap Payment History").Split("== ");
+
+                Assert.Contains("tappable: 1002", screens.Last(s => s.StartsWith("PaymentTypeTabViewController")));
+                Assert.Contains("27 payments remaining", screens.Last(s => s.StartsWith("DashboardTabViewController")));
+                Assert.Contains("1002", server.Requests.Last(r => r.Path.StartsWith("/PaymentHistoryApi")).Path);
+            }
+        }
+
+        [Fact]
         public async Task TheDetailsLinkOpensTheLoanAndItsPayoffRequestShowsTheServersQuote()
         {
             using (var server = new LocalApiServer(request =>

@@ -26,8 +26,9 @@ namespace PrisaLix.Mobile.Tests.iOS
             var input = Console.In;
             var output = Console.Out;
             var screen = new StringWriter();
-            // A new app process starts with no one signed in.
+            // A new app process starts with no one signed in and no loan chosen.
             UserStore.ClearAll();
+            PrisaLix.Mobile.Core.Stores.ViewModelStore.ClearAll();
             try
             {
                 Console.SetIn(new StringReader(string.Join("\n", lines)));
