@@ -1,11 +1,12 @@
 // Stand-in for the app's backend (not to be had here): writes the small one-page PDF files that the
-// stand-in server serves as statements and forms, from the store's data.
+// stand-in server serves as statements and forms, from the store's data; stubs/Xamarin.iOS compiles
+// it too, for the files its PDF context writes.
 using System.Collections.Generic;
 using System.Text;
 
 namespace PrisaLix.Stubs.Server
 {
-    public static class Pdf
+    static class Pdf
     {
         /// <summary>A one-page PDF with a title and lines of text in Helvetica.</summary>
         public static byte[] Page(string title, IEnumerable<string> lines)

@@ -1,11 +1,14 @@
-// Stand-in for Xamarin.Essentials (served, but throws outside a phone): FileSystem's cache folder
-// (cache/ under the folder Preferences keeps its file in) and the file a launcher opens.
+// Stand-in for Xamarin.Essentials (served, but throws outside a phone): FileSystem's app data folder
+// (the folder Preferences keeps its file in), its cache folder (cache/ under it) and the file a
+// launcher opens.
 using System.IO;
 
 namespace Xamarin.Essentials
 {
     public static class FileSystem
     {
+        public static string AppDataDirectory => Directory.CreateDirectory(Preferences.DataFolder).FullName;
+
         public static string CacheDirectory => Directory.CreateDirectory(Path.Combine(Preferences.DataFolder, "cache")).FullName;
     }
 

@@ -1,13 +1,16 @@
 using UIKit;
 using QuickLook;
+using CoreGraphics;
+using Foundation;
+using PrisaLix.Mobile.Core.Constants;
 using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.Models;
 using System.Runtime.CompilerServices;
-using System;
 using System.IO;
 using System.Threading.Tasks;
 using MvvmCross.Logging;
 using PrisaLix.Mobile.Api.Services;
+using Xamarin.Essentials;
 
 namespace PrisaLix.Mobile.iOS.Services
 {
@@ -23,7 +26,7 @@ namespace PrisaLix.Mobile.iOS.Services
 
         public override sealed string GetStoragePath()
         {
-            return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            return FileSystem.AppDataDirectory;
         }
 
         /// <summary>
@@ -39,18 +42,30 @@ namespace PrisaLix.Mobile.iOS.Services
         }
 
         /// <summary>
-        /// Nothing is drawn on this device: the page's markup is stored as the document, then opened
-        /// when the model asks for it.
+        /// The print formatter lays the markup out on pages of the model's size, which the page
+        /// renderer draws into a PDF context that writes the file; it opens when the model asks.
         /// </summary>
-        public override sealed async Task ConvertHtmlToPdf(TModel pdfPrintModel)
+        public override sealed Task ConvertHtmlToPdf(TModel pdfPrintModel)
         {
+            var page = new CGRect(0, 0, pdfPrintModel.PageWidth, pdfPrintModel.PageHeight);
+            var renderer = new UIPrintPageRenderer();
+            renderer.AddPrintFormatter(new UIMarkupTextPrintFormatter(pdfPrintModel.HTMLString), 0);
+            renderer.SetValueForKey(NSValue.FromCGRect(page), new NSString(PdfConstants.Ios.WebViewRendererPaperRectAttribute));
+            renderer.SetValueForKey(NSValue.FromCGRect(page), new NSString(PdfConstants.Ios.WebViewRendererPrintableRectAttribute));
             GetOrCreateFilePath(pdfPrintModel, out var filePath);
-            await File.WriteAllTextAsync(filePath, pdfPrintModel.HTMLString ?? string.Empty);
+            UIGraphics.BeginPDFContext(filePath, page, null);
+            for (var index = 0; index < renderer.NumberOfPages; index++)
+            {
+                UIGraphics.BeginPDFPage();
+                renderer.DrawPage(index, page);
+            }
+            UIGraphics.EndPDFContext();
             pdfPrintModel.FilePath = filePath;
             if (pdfPrintModel.OpenPdf)
             {
                 OpenPdf(filePath);
             }
+            return Task.CompletedTask;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,13 +1,19 @@
+using System.Collections.Generic;
+using System.Linq;
 using Cirrious.FluentLayouts.Touch;
+using PrisaLix.Mobile.Api.Models.Response;
+using PrisaLix.Mobile.Core.Models;
 using PrisaLix.Mobile.Core.Resources;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.iOS.Themes;
 using PrisaLix.Mobile.iOS.Views.Base;
+using PrisaLix.Mobile.iOS.Bindings;
 using PrisaLix.Mobile.iOS.Extensions;
 using PrisaLix.Mobile.iOS.Views.Cells;
 using PrisaLix.Mobile.iOS.Views.Custom;
 using MvvmCross;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.Commands;
 using MvvmCross.Platforms.Ios.Binding.Views;
 using UIKit;
 
@@ -59,14 +65,14 @@ namespace PrisaLix.Mobile.iOS.Views
 
 	        // The account-info tap recognizer is added only while the screen is visible and
 	        // removed in ViewWillDisappear, so it is never registered twice.
-	        View.AddGestureRecognizer(_accountInfoTapGestureRecognizer);
+	        _accountInfoView.AddGestureRecognizer(_accountInfoTapGestureRecognizer);
 	    }
 
 	    public override sealed void ViewWillDisappear(bool animated)
 	    {
 	        base.ViewWillDisappear(animated);
 
-	        View.RemoveGestureRecognizer(_accountInfoTapGestureRecognizer);
+	        _accountInfoView.RemoveGestureRecognizer(_accountInfoTapGestureRecognizer);
 	    }
 
 	    protected override sealed void CreateView()
@@ -211,18 +217,17 @@ namespace PrisaLix.Mobile.iOS.Views
             bindings.Bind(_accountInfoView).For(v => v.BankName).To(vm => vm.SelectedAccount.Dealer.DealerName);
             bindings.Bind(_accountInfoView).For(v => v.SelectedVehicle).To(vm => vm.SelectedAccount.Vehicle);
 			bindings.Bind(_accountInfoView).For("ViewModel").To(vm => vm.SelectedAccount);
-			bindings.Bind(_dropdownView).For(v => v.ItemsSource).To(vm => vm.AccountDropdownItems);
+			// The list's rows show the loans; a picked loan becomes the selected dropdown item.
+			bindings.Bind(_dropdownView).For(v => v.ItemsSource).To(vm => vm.AccountDropdownItems)
+				.WithConversion(new DelegateValueConverter<List<DropdownItem<Account>>, List<Account>>(items => items?.Select(item => item.Data).ToList()));
 			bindings.Bind(_dropdownView).For(v => v.IsVisible).To(vm => vm.IsVisible);
-
-            // The tap recognizer is bound to the view model's toggle command and also calls
-            // OnAccountInfoTap, so one tap reaches both.
-            bindings.Bind(_accountInfoTapGestureRecognizer).For("Command").To(vm => vm.ToggleAccountVisibilityCommand);
+			_dropdownView.InvokeOnCommand = new MvxCommand<Account>(account => ViewModel.SelectedAccountDropdownItem = ViewModel.AccountDropdownItems.FirstOrDefault(item => item.Data.AccountNumber == account.AccountNumber));
 
             //Transaction Account Information
-            bindings.Bind(_accountNumber).For(v => v.Value).To(vm => vm.SelectedAccount.AccountNumberString);
-            bindings.Bind(_beginningPrincipalBalance).For(v => v.Value).To(vm => vm.SelectedAccount.PrincipalBalance);
-            bindings.Bind(_termInMonths).For(v => v.Value).To(vm => vm.SelectedAccount.OriginalTermMonthlyQuantity);
-            bindings.Bind(_noteDate).For(v => v.Value).To(vm => vm.SelectedAccount.ContractDate).WithConversion("StandardDateTimeOffset");
+            bindings.Bind(_accountNumber).For(v => v.Value).To(vm => vm.FormattedAccountNumber);
+            bindings.Bind(_beginningPrincipalBalance).For(v => v.Value).To(vm => vm.BeginningPrincipalBalance);
+            bindings.Bind(_termInMonths).For(v => v.Value).To(vm => vm.TermInMonths);
+            bindings.Bind(_noteDate).For(v => v.Value).To(vm => vm.NoteDate);
 
             //Print Button
 	        bindings.Bind(_printButton).For("Title").To(vm => vm.PrintPdfOfPayoffQuoteHistoryText);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -31,7 +32,6 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _pdfService = pdfService;
             ShowTransactionDetailCommand = new MvxAsyncCommand<object>(cell => NavigationService.Navigate<TransactionHistoryDetailViewModel, TransactionHistoryAndAccount>(
                 new TransactionHistoryAndAccount(SelectedAccount, ((TransactionHistoryCellItem)cell).TransactionHistory)));
-            ToggleAccountVisibilityCommand = new MvxCommand(() => IsVisible = !IsVisible);
             PrintPdfCommand = new MvxAsyncCommand(PrintPdfAsync);
         }
 
@@ -104,6 +104,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
         }
 
+        /// <summary>
+        /// The selected loan's block: its number, original amount, term and note (contract) date.
+        /// </summary>
+        public string FormattedAccountNumber => SelectedAccount?.AccountNumberString;
+        public string BeginningPrincipalBalance => decimal.TryParse(SelectedAccount?.OriginalContractAmount, NumberStyles.Number, CultureInfo.InvariantCulture, out var amount) ? $"{amount:N2}" : null;
+        public long? TermInMonths => SelectedAccount?.OriginalTermMonthlyQuantity;
+        public string NoteDate => SelectedAccount?.ContractDate.DateTime.ToStringMonthDayYear();
+
         public string ContractDateLabel => string.Format(TransactionHistoryResources.Transaction_History_Contract_Date_Label, SelectedAccount.ContractDate.ToString(Constants.Formats.ShortMonthDayYearFormat));
 
         /// <summary>
@@ -119,7 +127,6 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public IMvxAsyncCommand<object> ShowTransactionDetailCommand { get; private set; }
         public IMvxCommand PrintPdfCommand { get; private set; }
-        public IMvxCommand ToggleAccountVisibilityCommand { get; private set; }
 
         #endregion
 
@@ -171,6 +178,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 Account = SelectedAccount,
                 Title = TransactionHistoryResources.Transaction_History_Title_Label,
                 FileName = $"{SelectedAccount.AccountNumberString}.pdf",
+                PageHeight = Constants.PdfConstants.PageHeightPixels,
+                PageWidth = Constants.PdfConstants.PageWidthPixels,
                 OpenPdf = true,
                 History = new ListGroupItem<PaymentHistoryMonthRow> { Items = new List<PaymentHistoryMonthRow>() },
                 TotalCredits = transactions.Sum(transaction => transaction.TotalTransactionAmount).ToString("C2"),
@@ -262,6 +271,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
             }
 
             TransactionHistoryCellCollection = historyCells.OrderByDescending(x => x.PaymentDate).ToList<object>();
+            RaisePropertyChanged(() => FormattedAccountNumber);
+            RaisePropertyChanged(() => BeginningPrincipalBalance);
+            RaisePropertyChanged(() => TermInMonths);
+            RaisePropertyChanged(() => NoteDate);
 
             if (_profile.IsMultiAccountUser)
             {

@@ -1,5 +1,5 @@
 // Stand-in for the iOS SDK (Xamarin.iOS Foundation), headless: strings, numbers, dates, data,
-// URLs, collections, errors and index paths, each holding its .NET value.
+// URLs, collections, errors, index paths and rectangles (NSValue), each holding its .NET value.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -185,6 +185,21 @@ namespace Foundation
         public override string ToString()
         {
             return ((DateTime)this).ToString("yyyy-MM-dd HH:mm:ss +0000");
+        }
+    }
+
+    public class NSValue : NSObject
+    {
+        NSValue(CoreGraphics.CGRect rect)
+        {
+            CGRectValue = rect;
+        }
+
+        public CoreGraphics.CGRect CGRectValue { get; }
+
+        public static NSValue FromCGRect(CoreGraphics.CGRect rect)
+        {
+            return new NSValue(rect);
         }
     }
 

@@ -1,6 +1,10 @@
 // Stand-in for the iOS SDK (Xamarin.iOS UIKit), headless: colours, fonts, images (blank, named),
-// the screen, the device, insets, paths and the graphics context (nothing is drawn).
+// the screen, the device, insets, paths and the graphics context (nothing is drawn); a PDF context
+// writes the text drawn into it as a PDF file (stubs/Server/Pdf.cs's writer).
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using CoreGraphics;
 using Foundation;
 
@@ -415,6 +419,33 @@ namespace UIKit
 
         public static void EndImageContext()
         {
+        }
+
+        static string _pdfPath;
+        static List<string> _pdfLines;
+
+        public static void BeginPDFContext(string path, CGRect bounds, NSDictionary documentInfo)
+        {
+            _pdfPath = path;
+            _pdfLines = new List<string>();
+        }
+
+        public static void BeginPDFPage()
+        {
+        }
+
+        internal static void DrawPdfLines(IEnumerable<string> lines)
+        {
+            _pdfLines?.AddRange(lines);
+        }
+
+        /// <summary>
+        /// Writes the file: one page, its first line drawn as the heading.
+        /// </summary>
+        public static void EndPDFContext()
+        {
+            File.WriteAllBytes(_pdfPath, PrisaLix.Stubs.Server.Pdf.Page(_pdfLines.FirstOrDefault(), _pdfLines.Skip(1)));
+            _pdfLines = null;
         }
     }
 }

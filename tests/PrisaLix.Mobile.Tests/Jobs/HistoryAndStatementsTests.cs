@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using MvvmCross.IoC;
 using PrisaLix.Mobile.Api.Services;
@@ -11,6 +13,7 @@ using PrisaLix.Mobile.Core.Services;
 using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
+using PrisaLix.Mobile.Tests.iOS;
 using Xunit;
 using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.JobHost.NavigationRecorder;
 using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
@@ -136,6 +139,26 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Equal(("1001.pdf", true), (pdf.Model.FileName, pdf.Model.OpenPdf));
                 Assert.Contains("Payment - thank you: Principal", pdf.Model.HTMLString);
                 Assert.Contains("427.31", pdf.Model.HTMLString);
+            }
+        }
+
+        [Fact]
+        public void TheTransactionHistoryPickerListsTheSecondLoanWithItsOriginalAmountAndPrintsAPdfInTheDataFolder()
+        {
+            using (var server = new LocalApiServer(request =>
+                request.Path == "/Login" ? (200, "{\"oktaData\":{\"status\":\"Success\",\"authorizeToken\":{\"accessToken\":\"a\",\"expiresIn\":3600}},\"myAccountData\":{\"claimsToken\":\"c\"}}")
+                : request.Path.Contains("GetUserProfile") ? (200, "{\"accounts\":[{" + Account + "},{" + Account.Replace("1001", "1002") + ",\"origContractAmt\":\"21900.00\"}]}")
+                : request.Path.StartsWith("/TransactionHistoryApi") && request.Path.Contains("1002") ? (200, Transactions)
+                : (200, "[]")))
+            {
+                var screen = AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK",
+                    "tap Payment History", "tap Payment history note.", "tap 1001", "tap 1002", "tap Print PDF");
+
+                Assert.Contains("Beginning Principal Balance | 21,900.00", screen);
+                Assert.Contains("row: 01/01/2030 | Payment Thank You | $512.34", screen);
+                var path = new Uri(Regex.Match(screen, "document viewer shows (\\S+)").Groups[1].Value).LocalPath;
+                Assert.StartsWith(Environment.GetEnvironmentVariable("PRISALIX_DATA_DIR"), path);
+                Assert.Matches("^%PDF(.|\\n)*\\(\\$427.31\\)", File.ReadAllText(path));
             }
         }
 
