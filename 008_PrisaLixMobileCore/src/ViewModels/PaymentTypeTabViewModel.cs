@@ -375,7 +375,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         /// <summary>
         /// The tab loads the profile's accounts, selects the one the dashboard shows (else the
-        /// first, as the data store gives it) and loads its payment methods; reward updates are followed while it shows.
+        /// first, as the data store gives it) and loads its payment methods; reward updates are
+        /// followed while it shows.
         /// </summary>
         public sealed override async void ViewAppearing()
         {
@@ -383,7 +384,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             _rewardsUpdatedToken = Messenger.Subscribe<RewardsUpdatedMessage>(OnRewardsUpdated);
             var profile = await _accountMediator.GetProfileAsync();
             if (_dropdownItems == null)
+            {
                 DropdownItems = profile?.Accounts?.Select(account => new DropdownItem<Account>(account) { Title = account.AccountSelectText }).ToList();
+            }
             var account = Mvx.IoCProvider.Resolve<IDataStore>().GetAccount();
             SelectedDropdownItem = _dropdownItems?.FirstOrDefault(item => item.Data.AccountNumber == account?.AccountNumber);
 
