@@ -510,7 +510,8 @@ On("POST", "/AuthenticationAPIBaseURL/Register", c =>
     return Reply.Json(new JObject { ["claimsToken"] = c.Session.ClaimsToken = store.IssueClaims(c.Customer) });
 });
 
-// Links a further account of the same owner (same SSN as an account already linked), no SSN asked.
+// Links a further account of the same owner (same SSN as an account already linked), no SSN asked;
+// named with an account already linked, it marks the profile's newly linked accounts as seen.
 On("PATCH", "/AuthenticationAPIBaseURL/UpdateLinkedAccount", c =>
 {
     var number = c.Query("accountNumber");
@@ -526,6 +527,13 @@ On("PATCH", "/AuthenticationAPIBaseURL/UpdateLinkedAccount", c =>
             return Reply.Invalid("accountNumber", "This account can't be linked without verification.");
         }
         ((JArray)c.Customer["linkedAccounts"]).Add(number);
+    }
+    else
+    {
+        foreach (var linked in store.LinkedAccounts(c.Customer))
+        {
+            linked["viewedFlag"] = true;
+        }
     }
     return Reply.Json(new JObject { ["claimsToken"] = c.Session.ClaimsToken = store.IssueClaims(c.Customer) });
 });
@@ -727,6 +735,7 @@ On("DELETE", "/PaymentsApi", c =>
     return Results.NoContent();
 });
 
+// Sets up the account's AutoPay plan, or replaces it; a replacement may keep the plan's own start.
 On("POST", "/RecurringPaymentsApi", c =>
 {
     var failed = c.Account(c.Str("recurringPayment.accountNumber"), out var account);
@@ -749,7 +758,7 @@ On("POST", "/RecurringPaymentsApi", c =>
         : amount < Store.Money(account["minimumRecurringPaymentAmount"]) ? Reply.Invalid("recurringPayment.debitAmount", $"The AutoPay amount must be at least {account["minimumRecurringPaymentAmount"]}.")
         : amount > Store.Money(account["maxRecurringPaymentAmount"]) ? Reply.Invalid("recurringPayment.debitAmount", $"The AutoPay amount must be at most {account["maxRecurringPaymentAmount"]}.")
         : string.IsNullOrEmpty(source) ? Reply.Invalid("recurringPayment.debitSource", "The bank account to debit is required.")
-        : start < DateTime.Today ? Reply.Invalid("recurringPayment.recurringScheduleStartDate", "The start date can't be in the past.")
+        : start < DateTime.Today && start != Store.ParseDate(store.Plan(number)?["startDate"])?.Date ? Reply.Invalid("recurringPayment.recurringScheduleStartDate", "The start date can't be in the past.")
         : end != null && end < start ? Reply.Invalid("recurringPayment.recurringScheduleEndDate", "The end date is before the start date.")
         : null;
     if (failed != null)

@@ -11,7 +11,7 @@ namespace PrisaLix.Mobile.Core.Validation
         public PhoneNumberValidatableObject()
         {
             ByPassValidationIfEmpty = true;
-            Validations.Add(new ActionValidationRule<string>(value => value.Count(char.IsDigit) == 10,
+            Validations.Add(new ActionValidationRule<string>(value => value?.Count(char.IsDigit) == 10,
                 Constants.TextConstants.ValidationText_InvalidPhoneNumber));
         }
     }

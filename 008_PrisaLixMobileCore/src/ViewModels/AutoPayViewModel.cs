@@ -540,7 +540,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 return;
             }
 
-            await _paymentsMediator.UpdateRecurringPaymentAsync(new RecurringPaymentRequest
+            // A refused edit keeps this screen open, and its notification tells why.
+            if (!await TryExecutePendingRequestAsync(() => _paymentsMediator.UpdateRecurringPaymentAsync(new RecurringPaymentRequest
             {
                 RecurringScheduleId = PlanId,
                 ProductType = _account.ProductType.GetDescription(),
@@ -552,7 +553,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     Frequency = PaymentFrequency.GetDescription(),
                     AmountBase = EnteredTotalAmountDue.Value ?? MonthlyPayment
                 }
-            }, _initialDebitAccount);
+            }, _initialDebitAccount)))
+            {
+                return;
+            }
             await NavigationService.Close(this);
         }
 

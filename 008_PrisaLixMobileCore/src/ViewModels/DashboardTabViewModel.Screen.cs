@@ -5,6 +5,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
     using PrisaLix.Mobile.Api.Models.Response;
     using PrisaLix.Mobile.Core.Constants;
     using PrisaLix.Mobile.Core.Enums;
+    using PrisaLix.Mobile.Core.Stores;
     using PrisaLix.Mobile.Core.ViewModels.Cards;
     using PrisaLix.Mobile.Core.ViewModels.Parameters;
     using MvvmCross.Commands;
@@ -56,6 +57,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private Task OnAccountLinkSelected(AccountLinkViewModel link)
         {
             var account = SelectedItem.Account;
+            // Statements and Payment History read the shared selection as they open, before this
+            // screen has gone and written it.
+            ViewModelStore.GlobalSelectedAccountNumber = account.AccountNumber;
             switch (link?.LinkType)
             {
                 case AccountLinkType.Statements:

@@ -40,7 +40,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public MfaPhoneEntryViewModel(IFactorMediator factorMediator)
         {
             _factorMediator = factorMediator;
-            CellPhoneField = new PhoneNumberValidatableObject();
+            // Unlike a contact phone, the phone to text the code to can't be left empty.
+            CellPhoneField = new PhoneNumberValidatableObject { ByPassValidationIfEmpty = false };
         }
 
         #endregion

@@ -1,3 +1,4 @@
+using System;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -7,7 +8,8 @@ namespace PrisaLix.Mobile.Core.WebNavigations
 {
     /// <summary>
     /// Expands a short link (RoutingConstants.MyAccountWeb.ShortUrlPattern) to the URL its host
-    /// redirects to; any other link, or one whose host can't be reached, is returned as it is.
+    /// redirects to; any other link, or one whose host can't be reached or doesn't answer in time, is
+    /// returned as it is.
     /// </summary>
     public sealed class GModuleWebUrlExpander
     {
@@ -26,7 +28,7 @@ namespace PrisaLix.Mobile.Core.WebNavigations
                     var response = await client.SendAsync(new HttpRequestMessage(HttpMethod.Head, url));
                     return response.RequestMessage.RequestUri.ToString();
                 }
-                catch (HttpRequestException)
+                catch (Exception ex) when (ex is HttpRequestException || ex is TaskCanceledException)
                 {
                     return url;
                 }

@@ -149,15 +149,18 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public async Task AnOpenedPlanShowsItsValuesIsSavedWithItsNewAmountFromItsStartDateAndCancelledOnlyOnceConfirmed()
+        public async Task AnOpenedPlanShowsItsValuesIsSavedWithItsNewAmountFromItsStartDateUnlessRefusedAndCancelledOnlyOnceConfirmed()
         {
             using (var server = new LocalApiServer(request =>
                 request.Path.StartsWith("/AccountsWalletsURL/getwallets") ? (200, @"[{""accountName"":""Everyday checking"",""debitAccount"":""987650001"",""isRecurring"":true},{""accountName"":""Savings"",""debitAccount"":""1""}]")
                 : request.Method == "GET" ? (200, @"{""scheduleId"":""RS1"",""amountBase"":389.90,""debitAccount"":""987650001"",""frequency"":""MONTHLY"",""startDate"":""2030-01-22"",""emailAddress"":""jane@example.com""}")
+                : request.Body.Contains(@"""debitAmount"":6000") ? (400, @"{""message"":""The request is invalid."",""modelState"":{""debitAmount"":[""The AutoPay amount must be at most 5000.""]}}")
                 : (200, "{}")))
             {
                 var ioc = RegisterApp();
                 ioc.RegisterSingleton(PlatformFake.Of<PrisaLix.Mobile.Core.Utils.ICurrentViewModelPresenter>());
+                ioc.LazyConstructAndRegisterSingleton<PrisaLix.Mobile.Core.Interfaces.INotificationProvider, PrisaLix.Mobile.Core.Services.NotificationProvider>();
+                ioc.RegisterSingleton(PlatformFake.Of<PrisaLix.Mobile.Core.Interfaces.ICultureResourceProvider>());
                 var tab = ioc.IoCConstruct<PaymentTypeTabViewModel>();
                 tab.SelectedDropdownItem = new PrisaLix.Mobile.Core.Models.DropdownItem<Account>(new Account { AccountNumber = 1007, AccountNumberString = "1007", ProductType = ProductType.Hybrid });
                 await tab.SetupAutoPayCommand.ExecuteAsync();
@@ -168,9 +171,14 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 autoPay.Prepare(opened);
                 await autoPay.Initialize();
                 Assert.Equal((389.90m, "Everyday checking", "jane@example.com"), (autoPay.EnteredTotalAmountDue.Value, autoPay.SelectedPaymentMethodName, autoPay.EmailField.Value));
+                // A refused edit keeps the screen open and tells why.
+                autoPay.EnteredTotalAmountDue.Value = 6000m;
+                await ((IMvxAsyncCommand)autoPay.SaveEditChangesCommand).ExecuteAsync();
+                Assert.Single(JobHost.NavigationRecorder.Calls);
+                Assert.Contains("at most 5000", autoPay.NotificationItems.Single().StaticSubText);
                 autoPay.EnteredTotalAmountDue.Value = 400m;
                 await ((IMvxAsyncCommand)autoPay.SaveEditChangesCommand).ExecuteAsync();
-                var saved = server.Requests.Single(r => r.Method == "POST").Body;
+                var saved = server.Requests.Last(r => r.Method == "POST").Body;
                 Assert.Contains(@"""initialDebitAccount"":""987650001""", saved);
                 Assert.Contains(@"""debitAmount"":400", saved);
                 Assert.Contains(@"""recurringScheduleStartDate"":""2030-01-22", saved);

@@ -91,6 +91,25 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
+        public async Task TheSecondCardsPaymentHistoryLinkOpensOnItsLoanBeforeTheDashboardHasGone()
+        {
+            using (var server = new LocalApiServer(request => request.Path.EndsWith("/GetUserProfile") ? (200, ProfileReply) : (200, "[]")))
+            {
+                RegisterApp();
+                PrisaLix.Mobile.Core.Stores.ViewModelStore.ClearAll();
+                await Mvx.IoCProvider.Resolve<IAccountMediator>().GetProfileAsync(true);
+                var dashboard = Mvx.IoCProvider.IoCConstruct<DashboardTabViewModel>();
+                dashboard.Prepare(null);
+                dashboard.SelectedIndex = 1;
+
+                dashboard.AccountLinkSelected.Execute(dashboard.SelectedItem.AccountLinks.Single(link => link.LinkType == AccountLinkType.PaymentHistory));
+                await Mvx.IoCProvider.IoCConstruct<PaymentHistoryViewModel>().Initialize();
+
+                Assert.Contains("1002", server.Requests.Single(r => r.Path.StartsWith("/PaymentHistoryApi")).Path);
+            }
+        }
+
+        [Fact]
         public async Task TheDetailsLinkOpensTheLoanAndItsPayoffRequestShowsTheServersQuote()
         {
             using (var server = new LocalApiServer(request =>

@@ -219,7 +219,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public void SettingUpTextVerificationTellsAnInvalidPhoneAndAWrongCodeOnTheDevice()
+        public void SettingUpTextVerificationTellsAnEmptyOrInvalidPhoneAndAWrongCodeOnTheDevice()
         {
             const string pending = "{\"factorType\":\"Sms\",\"factorId\":\"f7\",\"factorStatus\":\"PendingActivation\",\"factorValue\":\"512-555-0188\"}";
             using (var server = new LocalApiServer(request =>
@@ -230,10 +230,11 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 : (200, "{}")))
             {
                 var screen = AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK",
-                    "tap Profile", "tap Multi-factor Authentication", "tap Set Up Text Verification", "type mfa_phone_text_field 303-555-01", "tap Send me the code",
+                    "tap Profile", "tap Multi-factor Authentication", "tap Set Up Text Verification", "tap Send me the code", "type mfa_phone_text_field 303-555-01", "tap Send me the code",
                     "type mfa_phone_text_field 512-555-0188", "tap Send me the code", "tap Agree to terms",
                     "type Verification code 000000", "tap Continue to dashboard.", "type Verification code 123456", "tap Continue to dashboard.");
 
+                Assert.Contains("texted to. | Please enter a valid phone number. | Send me the code", screen);
                 Assert.Contains("303-555-01 | Please enter a valid phone number.", screen);
                 Assert.Contains("Verification Failed | The verification code is incorrect.", screen);
                 Assert.Contains("Text message verification is set up", screen);
