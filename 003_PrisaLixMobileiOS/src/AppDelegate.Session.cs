@@ -26,11 +26,6 @@ namespace PrisaLix.Mobile.iOS
         NSDictionary LaunchOptions { get; set; }
 
         /// <summary>
-        /// The window's safe-area insets.
-        /// </summary>
-        UIEdgeInsets SafeAreaInsets => Window.SafeAreaInsets;
-
-        /// <summary>
         /// After the setup: the services the delegate's handlers use, the notification centre's
         /// delegate (so an opened notification reaches DidReceiveNotificationResponse), the
         /// observer of the inactivity timeout, then the SDKs, the appearance and the push

@@ -54,6 +54,10 @@ namespace PrisaLix.Mobile.iOS
 
         public override UIWindow Window
         {
+            get
+            {
+                return _window;
+            }
             set
             {
                 _window = value;
@@ -89,7 +93,7 @@ namespace PrisaLix.Mobile.iOS
             }
 
             // Remote notifications are handled only while signed in. Otherwise the completion
-            // handler is never called here.
+            // handler reports that there is no data.
             if (_dataStore.GetToken() != null)
             {
                 completionHandler(UIBackgroundFetchResult.NewData);
@@ -99,6 +103,10 @@ namespace PrisaLix.Mobile.iOS
                 {
                     WelraRa.Messaging.SDK.LPMessagingSDK.Instance.HandleApnsMessage(userInfo, application);
                 }
+            }
+            else
+            {
+                completionHandler(UIBackgroundFetchResult.NoData);
             }
         }
 
@@ -115,6 +123,7 @@ namespace PrisaLix.Mobile.iOS
             var currentScreen = ((IScreenPresenter)Mvx.IoCProvider.GetSingleton(typeof(IScreenPresenter))).ViewModelFragments.Last()?.ViewModel;
             if (currentScreen != null && (currentScreen is SessionTimeoutViewModel || currentScreen is LogoutTransitionViewModel))
             {
+                completionHandler();
                 return;
             }
 
@@ -159,6 +168,7 @@ namespace PrisaLix.Mobile.iOS
                     UNUserNotificationCenter.Current.RemoveAllDeliveredNotifications();
                 }
             }
+            completionHandler();
         }
 
         [Export("userNotificationCenter:willPresentNotification:withCompletionHandler:")]
@@ -307,9 +317,8 @@ namespace PrisaLix.Mobile.iOS
             if (DeviceHelper.iOSChecker(13, 0))
             {
                 var window = UIApplication.SharedApplication.KeyWindow;
-                // The cover is as wide as the key window. Its height is 5% of the window height
-                // plus the bottom safe-area inset.
-                var view = new UIView(new CoreGraphics.CGRect(window.Frame.X, window.Frame.Y, window.Frame.Width, (this.Window.Frame.Height * .05) + this.SafeAreaInsets.Bottom));
+                // The cover is as wide and as high as the key window.
+                var view = new UIView(new CoreGraphics.CGRect(window.Frame.X, window.Frame.Y, window.Frame.Width, window.Frame.Height));
                 view.BackgroundColor = UIColor.White;
                 view.Tag = (int)SecurityBackgroundViewTag;
 
@@ -495,18 +504,15 @@ namespace PrisaLix.Mobile.iOS
 
                     if (Window.RootViewController != null)
                     {
-                        // The dialog is shown from the controller two levels up the presented
-                        // stack when one exists, because UIKit refuses to present from a
+                        // The dialog is shown from the topmost controller of the presented
+                        // stack, because UIKit refuses to present from a
                         // controller that is already presenting.
-                        if (Window.RootViewController.PresentedViewController != null &&
-                            Window.RootViewController.PresentedViewController.PresentedViewController != null)
+                        var presenter = Window.RootViewController;
+                        while (presenter.PresentedViewController != null)
                         {
-                            Window.RootViewController.PresentedViewController.PresentedViewController.PresentViewController(dialog, true, null);
+                            presenter = presenter.PresentedViewController;
                         }
-                        else
-                        {
-                            Window.RootViewController.PresentViewController(dialog, true, null);
-                        }
+                        presenter.PresentViewController(dialog, true, null);
                     }
                     // The stored request is cleared after the dialog is set up, so it is not shown
                     // twice.
