@@ -103,10 +103,12 @@ namespace PrisaLix.Mobile.iOS.Views
 
         protected override sealed void CreateConstraints()
         {
-            // The content stack is pinned on all edges, and the button stack is then placed below
-            // it and pinned to the bottom, so the buttons follow the copy and close off the
+            // The content stack is pinned to the top and sides, and the button stack is then placed
+            // below it and pinned to the bottom, so the buttons follow the copy and close off the
             // scrolling content.
-            _mainContentStack.EdgesToSuperview();
+            _mainContentStack.AtTopOfSuperview();
+            _mainContentStack.AtLeftOfSuperview();
+            _mainContentStack.AtRightOfSuperview();
 
             _buttonStack.SetBelow(_mainContentStack);
             _buttonStack.AtLeftOfSuperview();
