@@ -60,12 +60,13 @@ namespace PrisaLix.Mobile.iOS.Views
                 SecureTextEntry = true
             };
 
-            // Unlike the account number, the SSN field is not set to secure entry, so its digits
-            // show as typed.
+            // Like the account number, the SSN field is set to secure entry, so its digits are
+            // masked as typed.
             _ssnField = new TwoColumnButtonTextField
             {
                 ButtonTitle = "?",
                 KeyboardType = UIKeyboardType.NumberPad,
+                SecureTextEntry = true,
             };
 
             // Fixed 24-point gap between the SSN block and the terms checkbox; the stack itself
