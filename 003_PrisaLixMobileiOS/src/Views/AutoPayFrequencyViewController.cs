@@ -181,6 +181,10 @@ namespace PrisaLix.Mobile.iOS.Views
                .To(vm => vm.FrequencySelectedCommand)
                .CommandParameter(PaymentFrequencyType.Weekly);
 
+			set.Bind(this)
+               .For(nameof(SelectedFrequency))
+               .To(vm => vm.SelectedFrequency);
+
 			set.Apply();
 		}
     }

@@ -32,6 +32,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public PaymentFrequencyType SelectedFrequency
         {
+            get => _selectedFrequency;
             set => _selectedFrequency = value;
         }
         
@@ -80,8 +81,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // The command has to exist before the choices are built; the parameterless Prepare is
             // the only place it is created.
             Prepare();
-            // The preselected item is taken from _selectedFrequency, which this method never sets,
-            // so the marked choice comes from whatever value was set earlier.
+            // The preselected item is the frequency the parameter brings.
+            SelectedFrequency = parameter.SelectedPaymentFrequency;
             MonthlyChoiceData = new ChoiceItemViewData(FrequencyLocalizations.MonthlyText, PaymentFrequencyType.Monthly, _selectedFrequency == PaymentFrequencyType.Monthly);
             BiWeeklyChoiceData = new ChoiceItemViewData(FrequencyLocalizations.BiWeeklyText, PaymentFrequencyType.BiWeekly, _selectedFrequency == PaymentFrequencyType.BiWeekly);
             WeeklyChoiceData = new ChoiceItemViewData(FrequencyLocalizations.WeeklyText, PaymentFrequencyType.Weekly, _selectedFrequency == PaymentFrequencyType.Weekly);

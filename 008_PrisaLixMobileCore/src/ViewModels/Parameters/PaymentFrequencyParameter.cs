@@ -19,6 +19,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
 
         public PaymentFrequencyType SelectedPaymentFrequency 
         { 
+            get => selectedPaymentFrequency;
             set 
             {
                 // Values without a value are dropped, keeping Unknown or the prior choice.
