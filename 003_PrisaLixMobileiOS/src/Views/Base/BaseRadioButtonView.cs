@@ -74,13 +74,17 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         }
 
         /// <summary>
-        /// Runs on every move, including removal, and creates and adds a new tap recognizer each
+        /// Runs on every move, including removal, and replaces the tap recognizer with a new one each
         /// time. The children ignore touches so that taps reach this view.
         /// </summary>
         public override void MovedToSuperview()
         {
             base.MovedToSuperview();
             UserInteractionEnabled = true;
+            if (_outerContainer.Superview != this)
+                AddSubview(_outerContainer);
+            if (_selectedGesture != null)
+                RemoveGestureRecognizer(_selectedGesture);
             _selectedGesture = new UITapGestureRecognizer(OnViewTap);
             AddGestureRecognizer(_selectedGesture);
             _outerContainer.UserInteractionEnabled = false;
