@@ -110,7 +110,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             set.Apply();
         }
 
-        protected void CreateBindings(MvxFluentBindingDescriptionSet<IMvxIosView<TSelectMfaViewModel>, TSelectMfaViewModel> set)
+        protected virtual void CreateBindings(MvxFluentBindingDescriptionSet<IMvxIosView<TSelectMfaViewModel>, TSelectMfaViewModel> set)
         {
             set.Bind(ModalTitleLabel).For(v => v.Text).To(vm => vm.Title);
             set.Bind(_receiveMfaTitle)
