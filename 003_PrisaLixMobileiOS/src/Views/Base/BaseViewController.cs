@@ -741,7 +741,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
                 }
                 else
                 {
-                    ExpandableFooterContent.WithHeight(ExpandableFooterHeight);
+                    View.AddConstraints(ExpandableFooterContent.WithHeight(ExpandableFooterHeight));
                 }
             }
             else
@@ -799,7 +799,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
                 // when a container exists.
                 LogoImageView = new UIImageView(new CGRect(0, 0, 120, 40))
                 {
-                    Image = new UIImage(ImageConstants.DarkLogoIconName),
+                    Image = UIImage.FromBundle(ImageConstants.DarkLogoIconName),
                     ContentMode = UIViewContentMode.ScaleAspectFill,
                     Opaque = false
                 };
