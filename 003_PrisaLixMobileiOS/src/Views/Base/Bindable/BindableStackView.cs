@@ -55,7 +55,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Bindable
         public BindableStackView(UIView[] views)
         {
             Initialize();
-            AddSubviews(views);
+            foreach (var view in views)
+                AddArrangedSubview(view);
         }
 
         #endregion
