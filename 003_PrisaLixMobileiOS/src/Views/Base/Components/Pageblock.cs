@@ -308,7 +308,14 @@ namespace PrisaLix.Mobile.iOS.Views.Base.Components
 
                                     if (!_imageView.IsNullOrUiImageViewWithInvalidImage())
                                     {
-                                        _imageView.WithSameTop(ContentStackView);
+                                        if (_alignment == ComponentAlignment.top)
+                                        {
+                                            _imageView.WithSameTop(ContentStackView);
+                                        }
+                                        else
+                                        {
+                                            _imageView.WithSameBottom(ContentStackView);
+                                        }
                                         _imageView.MakeContentImageSize();
 
                                         _contentStack.WithRelativeWidth(ContentStackView);
