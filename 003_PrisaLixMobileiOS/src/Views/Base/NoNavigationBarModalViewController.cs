@@ -19,8 +19,8 @@ namespace PrisaLix.Mobile.iOS.Views.Base
     public abstract class NoNavigationBarModalViewController<TViewModel> : NoNavigationBarViewController<TViewModel> where TViewModel : class, IMvxViewModel, IBaseViewModel
     {
         /// <summary>
-        /// Created in ViewDidLoad and disposed in ViewWillDisappear, so it is only usable between
-        /// load and the first disappearance.
+        /// Created in ViewDidLoad and disposed when the controller is disposed, so it is usable
+        /// from load until then.
         /// </summary>
         public UIButton CloseButton
         {
@@ -44,8 +44,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         {
             base.ViewWillAppear(animated);
 
-            // Added on every appearance because ViewWillDisappear removes it; a second appearance
-            // touches the button already disposed there.
+            // Added on every appearance because ViewWillDisappear removes it.
             View.AddSubview(CloseButton);
         }
 
@@ -54,9 +53,17 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         {
             base.ViewWillDisappear(animated);
 
-            // Removal comes before Dispose so the view tree never holds a disposed native button.
+            // Removed here and added again on the next appearance; disposal happens in Dispose.
             CloseButton.RemoveFromSuperview();
-            CloseButton.Dispose();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                CloseButton?.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
 
@@ -75,7 +82,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
             // button 60 high, placed 60 plus GenericSpacing from the top; a 400-wide view puts it
             // 340 plus spacing from the leading edge.
             View.AddConstraints(
-                CloseButton.Width().EqualTo(UITableView.AutomaticDimension),
+                CloseButton.Width().EqualTo().HeightOf(CloseButton),
                 CloseButton.Height().EqualTo(View.Frame.Height * 0.075f),
                 CloseButton.AtTopOf(this.View, (View.Frame.Height * 0.075f) + ViewConstants.GenericSpacing),
                 CloseButton.AtLeadingOf(View, (View.Frame.Width * 0.85f) + ViewConstants.GenericSpacing)
