@@ -67,9 +67,10 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.Base
         public sealed override void SetSelected(bool selected, bool animated)
         {
             BackgroundColor = (selected && _toggleCommand != null) ? ColorLightGray : UIColor.White;
-            // The CanExecute result is discarded; the call passes the cell itself as the
-            // parameter.
-            _toggleCommand?.CanExecute(this);
+            // The command runs on selection when it can execute; the call passes the cell itself
+            // as the parameter.
+            if (selected && _toggleCommand?.CanExecute(this) == true)
+                _toggleCommand.Execute(this);
         }
     }
 }
