@@ -27,6 +27,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
         private BoldInfoTextView _pastDue;
         private HeaderTextView _currentDueHeader;
         private BoldInfoTextView _currentDue;
+        private BoldInfoTextView _currentDueLower;
         private HeaderTextView _totalDueHeader;
         private BoldInfoTextView _totalDue;
         private HeaderTextView _dateDueHeader;
@@ -230,7 +231,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
                 {
                     new PaddedTextView(0, 14, 0, 14)
                     {},
-                    _currentDue = new BoldInfoTextView
+                    _currentDueLower = new BoldInfoTextView
                     {
                         AccessibilityIdentifier = GetType().Name + "CurrentDueData",
                         TextAlignment = UITextAlignment.Center,
@@ -280,6 +281,10 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
                 // CurrentDue and TotalDue use CurrencyValueConverter, and DueDate uses
                 // DateValueConverter.
                 set.Bind(_currentDue).For(t => t.Text)
+                    .To("MailCellItem.CurrentDue")
+                    .WithConversion(new CurrencyValueConverter());
+
+                set.Bind(_currentDueLower).For(t => t.Text)
                     .To("MailCellItem.CurrentDue")
                     .WithConversion(new CurrencyValueConverter());
 
