@@ -48,7 +48,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
                 _headerText.AtLeftOf(ContentView),
                 _headerText.AtRightOf(ContentView),
                 _headerText.AtBottomOf(ContentView).SetPriority(900),
-                _borderedView.ToRightOf(_headerText),
+                _borderedView.Below(_headerText),
                 _borderedView.AtLeftOf(ContentView, 5),
                 _borderedView.AtRightOf(ContentView),
                 _borderedView.AtBottomOf(ContentView).SetPriority(999)
