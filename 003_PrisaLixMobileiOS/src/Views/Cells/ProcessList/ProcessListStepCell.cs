@@ -52,7 +52,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
             {
                 StepNum.AtBottomOf(ContentView, 13),
                 StepNum.AtLeftOf(ContentView, 4),
-                StepNum.AtRightOf(ContentView, 6),
+                StepNum.AtTopOf(ContentView, 6),
 
                 InfoText.AtTopOf(ContentView).SetPriority(999),
                 InfoText.ToRightOf(StepNum),
