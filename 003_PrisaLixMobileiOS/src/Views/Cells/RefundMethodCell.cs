@@ -85,6 +85,8 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
                 _selectedImage.Width().EqualTo(UpdateRefundMethodConstants.IconWidth),
                 _selectedImage.WithSameHeight(this)
             );
+
+            CreateBindings();
         }
         
         private void CreateBindings()
