@@ -92,7 +92,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             // Stack takes 40% of the view's height, with 25 points on the left and right; for
             // example 800 × 0.40 = 320.
-            _MainContentStack.AddConstraints(_MainContentStack.Height().EqualTo().HeightOf(View).Times(0.40f),
+            View.AddConstraints(_MainContentStack.Height().EqualTo().HeightOf(View).Times(0.40f),
                 _MainContentStack.WithSameLeft(View).Plus(25),
                 _MainContentStack.WithSameRight(View).Minus(25));
 
