@@ -98,8 +98,11 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             var contentOffset = CGRect.FromLTRB((Frame.Width / 2) - (_flowLayout.ItemSize.Width / 2), 0.0f,
                                                 _flowLayout.ItemSize.Width, _flowLayout.ItemSize.Height);
             var indexPath = IndexPathForItemAtPoint(contentOffset.Location);
-            // No bounds check: on the last item, row + 1 points past the end, and a point with no
-            // item gives a null indexPath.
+            // On the last item, or where no item lies at the point, there is nothing to scroll to.
+            if (indexPath == null || indexPath.Row + 1 >= NumberOfItemsInSection(0))
+            {
+                return;
+            }
             indexPath = NSIndexPath.FromRowSection(indexPath.Row + 1, 0);
             ScrollToItem(indexPath, UICollectionViewScrollPosition.Left, false);
         }
@@ -239,7 +242,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override sealed void PrepareLayout()
             {
-                if (CollectionView != null)
+                base.PrepareLayout();
+                if (CollectionView != null && CollectionView.BackgroundView != null)
                 {
                     // Moves the background view out from behind the cells into the superview at
                     // the back; needs a superview.
