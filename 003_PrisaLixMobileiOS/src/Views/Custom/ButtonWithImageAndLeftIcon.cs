@@ -21,6 +21,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             AccessibilityIdentifier = DefaultControlsIds.ButtonWithImageIcon,
             ContentMode = UIViewContentMode.ScaleAspectFit,
+            TranslatesAutoresizingMaskIntoConstraints = false,
         };
 
         public readonly PaddedLabel TitleLabel = new PaddedLabel
@@ -28,7 +29,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             AccessibilityIdentifier = DefaultControlsIds.ButtonWithImageLabel,
             TextColor = MiviToAppStyle.SlateGray,
             Font = MiviToAppStyle.RegularNormal,
-            TranslatesAutoresizingMaskIntoConstraints = true,
+            TranslatesAutoresizingMaskIntoConstraints = false,
             Lines = 0,
         };
 
@@ -36,6 +37,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             AccessibilityIdentifier = DefaultControlsIds.ButtonWithImageIcon,
             ContentMode = UIViewContentMode.ScaleAspectFit,
+            TranslatesAutoresizingMaskIntoConstraints = false,
         };
 
         public readonly PaddedLabel SubTitleLabel = new PaddedLabel
@@ -43,7 +45,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             AccessibilityIdentifier = DefaultControlsIds.ButtonWithImageLabel,
             TextColor = MiviToAppStyle.SlateGray,
             Font = MiviToAppStyle.RegularNormal,
-            TranslatesAutoresizingMaskIntoConstraints = true,
+            TranslatesAutoresizingMaskIntoConstraints = false,
             Lines = 0,
         };
 
@@ -116,9 +118,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             IconImageView.LeadingAnchor.ConstraintEqualTo(LeadingAnchor, MiviToAppStyle.SizeLarge).Active = true;
 
             TitleLabel.TopAnchor.ConstraintEqualTo(TopAnchor, MiviToAppStyle.SizeLarge).Active = true;
-            // The title is offset from the icon's leading edge, not its trailing edge, so the
-            // padding width must clear the icon.
-            TitleLabel.LeadingAnchor.ConstraintEqualTo(IconImageView.LeadingAnchor, MiviToAppStyle.GenericPadding.Width).Active = true;
+            // The title is offset from the icon's trailing edge, so it never overlaps the icon.
+            TitleLabel.LeadingAnchor.ConstraintEqualTo(IconImageView.TrailingAnchor, MiviToAppStyle.GenericPadding.Width).Active = true;
             TitleLabel.TrailingAnchor.ConstraintEqualTo(ImageView.LeadingAnchor, -MiviToAppStyle.SizeLarge).Active = true;
 
             ImageView.TopAnchor.ConstraintEqualTo(TopAnchor, MiviToAppStyle.SizeLarge).Active = true;
@@ -159,7 +160,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                 // with those from CreateConstraints.
                 TitleLabel.UnregisterAllConstraints();
                 TitleLabel.Font = MiviToAppStyle.SemiLargeSemibold;
-                TitleLabel.TranslatesAutoresizingMaskIntoConstraints = true;
+                TitleLabel.TranslatesAutoresizingMaskIntoConstraints = false;
                 TitleLabel.Lines = 0;
                 TitleLabel.TopAnchor.ConstraintEqualTo(TopAnchor, MiviToAppStyle.SizeMedium).Active = true;
                 TitleLabel.LeadingAnchor.ConstraintEqualTo(IconImageView.LeadingAnchor, MiviToAppStyle.ProportionalPadding.Width).Active = true;
