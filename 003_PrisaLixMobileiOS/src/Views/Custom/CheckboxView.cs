@@ -71,8 +71,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
             CheckboxImageView.AutoPinEdge(ALEdge.Left, ALEdge.Left, this, 15);
             CheckboxImageView.AutoPinEdge(ALEdge.Top, ALEdge.Top, this, 15);
-            CheckboxImageView.AutoMatchDimension(ALDimension.Height, ALDimension.Height, CheckboxImageView, 0.35f);
-            CheckboxImageView.AutoMatchDimension(ALDimension.Width, ALDimension.Width, CheckboxImageView, 0.35f);
+            CheckboxImageView.AutoMatchDimension(ALDimension.Height, ALDimension.Height, this, 0.35f);
+            CheckboxImageView.AutoMatchDimension(ALDimension.Width, ALDimension.Width, this, 0.35f);
 
             TextView.AutoPinEdge(ALEdge.Left, ALEdge.Right, CheckboxImageView, 5);
             TextView.AutoPinEdge(ALEdge.Right, ALEdge.Right, this);
