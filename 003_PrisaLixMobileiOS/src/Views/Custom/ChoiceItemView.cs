@@ -63,6 +63,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             CreateView();
             CreateConstraints();
             UpdateSelectedState();
+            SendSelection();
         }
 
         public ChoiceItemView(string accessibilityId, ChoiceItemViewData data) : this(data)
@@ -135,8 +136,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             // does not mask, but a clipping parent would still cut it off.
             SelectedIcon.AutoPinEdge(ALEdge.Top, ALEdge.Top, this, -10);
             SelectedIcon.AutoPinEdge(ALEdge.Trailing, ALEdge.Trailing, this, 20);
-            SelectedIcon.AutoMatchDimension(ALDimension.Height, ALDimension.Height, SelectedIcon, 0.75f);
-            SelectedIcon.AutoMatchDimension(ALDimension.Width, ALDimension.Width, SelectedIcon, 0.15f);
+            SelectedIcon.AutoMatchDimension(ALDimension.Height, ALDimension.Height, this, 0.75f);
+            SelectedIcon.AutoMatchDimension(ALDimension.Width, ALDimension.Width, this, 0.15f);
 
             NameLabel.AutoPinEdge(ALEdge.Left, ALEdge.Left, this);
             NameLabel.AutoPinEdge(ALEdge.Right, ALEdge.Right, this);
@@ -174,7 +175,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             // The command receives the new selection state.
             _clickCommand?.Execute(_isSelected);
 
-            // The label text is updated only on a tap; construction does not set it.
+            // The label text is refreshed on each tap.
             SendSelection();
         }
 
