@@ -8,11 +8,17 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 {
     public sealed class DashboardCarouselView : BaseCarouselView<DashboardCarouselViewCollectionViewSource>
     {
+        bool backgroundViewsAdded;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override sealed void MovedToSuperview()
         {
             base.MovedToSuperview();
-            AddBackgroundViews(this);
+            if (!backgroundViewsAdded)
+            {
+                backgroundViewsAdded = true;
+                AddBackgroundViews(this);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
