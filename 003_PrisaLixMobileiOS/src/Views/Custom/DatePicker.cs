@@ -79,6 +79,11 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                     _datePicker.AtBottomOf(this, -PaddingConstants.Default)
                 );
             }
+            else if (Superview != null)
+            {
+                _datePicker.ValueChanged -= DatePicker_ValueChanged;
+                _datePicker.ValueChanged += DatePicker_ValueChanged;
+            }
             if(_submitButton == null)
             {
                 _submitButton = UIHelper.CreateDisplayLabel(AssetHelper.GetFormattedLabel(LabelAssetIds.Submit), LabelStyle.P1UrlDarkest, numberOfLines: 0);
@@ -99,11 +104,14 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                               _submitButton.AtLeftOf(this).Plus(PaddingConstants.Default));
 
             }
+            else if (Superview != null)
+            {
+                _submitButton.AddGestureRecognizer(_donePressedGesture);
+            }
         }
 
         /// <summary>
-        /// Unhooks handlers on removal; a later MovedToSuperview does not rehook them, because the
-        /// controls already exist.
+        /// Unhooks handlers on removal; a later MovedToSuperview onto a superview rehooks them.
         /// </summary>
         public sealed override void RemoveFromSuperview()
         {
