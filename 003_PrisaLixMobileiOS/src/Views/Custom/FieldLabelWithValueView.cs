@@ -151,10 +151,10 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
             _horizontalStack.AutoPinEdgesToSuperviewEdges();
 
-            // Labels sit 20 pt in from the stack's edges. The negative constant on the right edge
-            // pulls the value label inward.
-            FieldLabel.AutoPinEdge(ALEdge.Left, ALEdge.Left, _horizontalStack, 20);
-            ValueLabel.AutoPinEdge(ALEdge.Right, ALEdge.Right, _horizontalStack, -20);
+            // Labels sit 20 pt in from the stack's edges. The stack's layout margins
+            // supply the inset on both sides.
+            _horizontalStack.LayoutMarginsRelativeArrangement = true;
+            _horizontalStack.LayoutMargins = new UIEdgeInsets(0, 20, 0, 20);
 
             _separatorLine.AutoPinEdge(ALEdge.Left, ALEdge.Left, this, 20);
             _separatorLine.AutoPinEdge(ALEdge.Right, ALEdge.Right, this, -20);
