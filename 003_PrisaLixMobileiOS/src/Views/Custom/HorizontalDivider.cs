@@ -54,7 +54,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         protected sealed override void CreateConstraints()
         {
-            this.Height().EqualTo(1);
+            this.AddConstraints(this.Height().EqualTo(1));
         }
     }
 }
