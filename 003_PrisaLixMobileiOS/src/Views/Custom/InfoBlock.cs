@@ -59,7 +59,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         private void CreateConstraints()
         {
             // Bottom anchor is required for fitting card. Top and leading will pin on their own
-            MainContentStackView.AutoPinEdgesToSuperviewEdges();
+            MainContentStackView.Superview.AutoPinEdgesToSuperviewEdges();
         }
 
         private void CreateBindings()
