@@ -61,17 +61,17 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         private void CreateConstraints()
         {
-            // The width constraints conflict: 61 fixed, equal to itself, and equal to the label,
-            // so Auto Layout breaks one at runtime.
+            // The switch is fixed at 61 wide (and equal to itself); the label sits to its left,
+            // so the constraints can all hold.
             this.AddConstraints(
-                Label.Below(this).Plus(PaddingConstants.Default),
+                Label.AtTopOf(this).Plus(PaddingConstants.Default),
                 Switch.WithSameCenterY(Label).Plus(PaddingConstants.Small),
                 Label.Height().GreaterThanOrEqualTo((nfloat)(44.0)),
                 Switch.AtRightOf(this).Minus(PaddingConstants.Default),
                 Switch.WithSameWidth(Switch),
                 Switch.Width().EqualTo((nfloat)(61.0)),
                 Switch.Height().EqualTo((nfloat)(36.0)),
-                Switch.WithSameWidth(Label)
+                Label.ToLeftOf(Switch).Minus(PaddingConstants.Default)
             );
         }
     }
