@@ -12,14 +12,15 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     /// </summary>
     public sealed class LabelAndSwitchWithLeftIconView : BorderedView
     {
-        public UIImageView IconImageView = new PaddedImageView();
+        public UIImageView IconImageView = new PaddedImageView { TranslatesAutoresizingMaskIntoConstraints = false, };
         public UILabel Label = new PaddedLabel
         {
             TextColor = MiviToAppStyle.SlateGray,
             Lines = 0,
             Font = MiviToAppStyle.RegularNormal,
+            TranslatesAutoresizingMaskIntoConstraints = false,
         };
-        public HapticUISwitch Switch = new HapticUISwitch { OnTintColor = MiviToAppStyle.CornflowerBlueConstant, };
+        public HapticUISwitch Switch = new HapticUISwitch { OnTintColor = MiviToAppStyle.CornflowerBlueConstant, TranslatesAutoresizingMaskIntoConstraints = false, };
 
         public LabelAndSwitchWithLeftIconView() : base()
         {
@@ -102,9 +103,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
             Label.TopAnchor.ConstraintEqualTo(TopAnchor, MiviToAppStyle.SizeMediumSmall).Active = true;
             Label.BottomAnchor.ConstraintEqualTo(BottomAnchor, -MiviToAppStyle.SizeMediumSmall).Active = true;
-            // Like the image button, the label is offset from the icon's leading edge, so the icon
-            // must be narrower than this constant.
-            Label.LeadingAnchor.ConstraintEqualTo(IconImageView.LeadingAnchor, MiviToAppStyle.SizeMediumSmall).Active = true;
+            // The label is offset from the icon's trailing edge, so it never overlaps the icon.
+            Label.LeadingAnchor.ConstraintEqualTo(IconImageView.TrailingAnchor, MiviToAppStyle.SizeMediumSmall).Active = true;
             Label.TrailingAnchor.ConstraintEqualTo(Switch.LeadingAnchor).Active = true;
 
             Switch.CenterYAnchor.ConstraintEqualTo(CenterYAnchor).Active = true;
