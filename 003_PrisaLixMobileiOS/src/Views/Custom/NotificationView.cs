@@ -84,6 +84,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                 // bound before the view is attached is ignored.
                 if (ContentStackView.Superview?.Layer == null) return;
                 _notificationType = value;
+                UpdateColors();
             }
         }
 
