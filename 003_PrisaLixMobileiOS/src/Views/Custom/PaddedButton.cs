@@ -421,16 +421,16 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             set
             {
                 base.Enabled = value;
-                // On enable, swaps the background: white becomes the primary colour, and the
-                // disabled colour becomes white. Any other colour is left alone.
+                // On enable, white and the disabled colour become the primary colour again. Any
+                // other colour is left alone.
                 if (value)
                 {
-                    // Compared by reference, so an equal colour held in a different object may not
-                    // match.
-                    if (BackgroundColor == UIColor.White)
+                    // Compared by value, so an equal colour held in a different object also
+                    // matches.
+                    if (UIColor.White.Equals(BackgroundColor))
                         BackgroundColor = UIHelper.ColorFromHex(PrimaryColorHex);
-                    else if (BackgroundColor == UIHelper.ColorFromHex(DisabledColorHex))
-                        BackgroundColor = UIColor.White;
+                    else if (UIHelper.ColorFromHex(DisabledColorHex)?.Equals(BackgroundColor) == true)
+                        BackgroundColor = UIHelper.ColorFromHex(PrimaryColorHex);
                     TitleColor = _titleColor;
                 }
                 else
