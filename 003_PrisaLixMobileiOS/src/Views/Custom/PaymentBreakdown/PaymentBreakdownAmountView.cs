@@ -40,7 +40,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom.PaymentBreakdown
         }
 
         /// <summary>
-        /// Only the left, right and top edges are pinned, so the stack's own content sets the
+        /// All four edges are pinned, so the stack's own content sets the
         /// height.
         /// </summary>
         protected sealed override void CreateConstraints()
@@ -49,7 +49,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom.PaymentBreakdown
             {
                 _stackView.AtLeftOf(this),
                 _stackView.AtRightOf(this),
-                _stackView.AtTopOf(this)
+                _stackView.AtTopOf(this),
+                _stackView.AtBottomOf(this)
             };
 
             this.AddConstraints(constraints);
