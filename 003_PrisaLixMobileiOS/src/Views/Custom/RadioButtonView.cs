@@ -18,6 +18,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     public sealed partial class RadioButtonView : BaseRadioButtonView
     {
         private IHapticEngine _hapticEngine;
+        private UIView _radioView;
 
         public UILabel TopHeader { get; private set; }
         public UILabel BottomValue { get; private set; }
@@ -71,9 +72,17 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
                 HorizontalStackView.UserInteractionEnabled = true;
             }
 
-            // A new tap overlay and new constraints are added on every attach, so repeated
-            // attaches add views, constraints and recognizers.
-            var radioView = new UIView()
+            // The base's RemoveFromSuperview takes the outer container and its icon off; they come
+            // back on the next move.
+            if (OuterContainer.Superview != this)
+            {
+                InsertSubview(OuterContainer, 0);
+                UpdateSelectedState();
+            }
+
+            // The tap overlay, constraints and recognizers are added on the first attach only.
+            if (_radioView != null) return;
+            var radioView = _radioView = new UIView()
             {
                 UserInteractionEnabled = true
             };
