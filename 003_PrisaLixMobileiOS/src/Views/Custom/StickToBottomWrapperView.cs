@@ -48,8 +48,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             StretcherView.AutoMatchDimension(ALDimension.Height, ALDimension.Height, this);
 
             // Pin to the bottom right below the wraper's view.
-            InnerView.AutoPinEdge(ALEdge.Bottom, ALEdge.Bottom, InnerView.Superview, 20);
-            InnerView.AutoPinEdge(ALEdge.Right, ALEdge.Right, InnerView.Superview, 20);
+            InnerView.AutoPinEdge(ALEdge.Bottom, ALEdge.Bottom, InnerView.Superview, -20);
+            InnerView.AutoPinEdge(ALEdge.Right, ALEdge.Right, InnerView.Superview, -20);
         }
     }
 }
