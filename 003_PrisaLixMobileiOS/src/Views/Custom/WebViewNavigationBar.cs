@@ -104,8 +104,9 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             if (_webView.CanGoBack)
             {
                 _backButton.TitleColor = MiviToAppStyle.BrandBlue;
-                // This += runs on every load while back is possible, so repeated loads can attach
-                // the handler more than once.
+                // This runs on every load while back is possible, so the handler is removed before
+                // it is added to keep a single subscription.
+                _backButton.TouchUpInside -= OnBackButtonClick;
                 _backButton.TouchUpInside += OnBackButtonClick;
                 _backButton.UserInteractionEnabled = true;
             }
@@ -119,6 +120,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             if (_webView.CanGoForward)
             {
                 _forwardButton.TitleColor = MiviToAppStyle.BrandBlue;
+                _forwardButton.TouchUpInside -= OnForwardButtonClick;
                 _forwardButton.TouchUpInside += OnForwardButtonClick;
                 _forwardButton.UserInteractionEnabled = true;
             }
