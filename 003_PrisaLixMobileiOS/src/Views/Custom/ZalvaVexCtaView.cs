@@ -55,7 +55,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             AddSubview(_pointsBalanceButton);
 
             // The balance button fills this view's height and shares its bottom edge.
-            _pointsBalanceButton.AddConstraints(
+            this.AddConstraints(
                 _pointsBalanceButton.Height().EqualTo().HeightOf(this),
                 _pointsBalanceButton.WithSameBottom(this)
                 );
