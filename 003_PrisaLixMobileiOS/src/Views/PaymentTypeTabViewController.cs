@@ -423,7 +423,7 @@ namespace PrisaLix.Mobile.iOS.Views
             c.Subviews(_masterStackView, _accountInfoView);
             c.Level(0).Subviews(_dropdownView);
 
-            c.Subview(_accountInfoView).None().Bottom().ToContainerBottom()
+            c.Subview(_accountInfoView).None().Top().ToContainerTop()
                 .Left().ToContainerLeft()
                 .Right().ToContainerRight()
                 .WidthAnchor.ConstraintEqualTo(View.Frame.Width).Active = true;
