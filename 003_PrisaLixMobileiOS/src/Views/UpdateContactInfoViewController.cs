@@ -267,7 +267,7 @@ namespace PrisaLix.Mobile.iOS.Views
 				_mainContentStack.AtLeadingOf(View, Sizes.Padding),
 				_mainContentStack.AtTrailingOf(View, Sizes.Padding),
 				
-				_bottomStackView.AtTopOf(_phoneInputStack, Sizes.Padding),
+				_bottomStackView.Below(_phoneInputStack, Sizes.Padding),
 				_bottomStackView.AtLeadingOf(View, Sizes.Padding),
 				_bottomStackView.AtTrailingOf(View, Sizes.Padding),
 				_bottomStackView.AtBottomOf(KeyboardFriendlyScrollView, Sizes.ViewPadding)                
