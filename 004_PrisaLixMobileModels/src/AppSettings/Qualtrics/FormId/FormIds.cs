@@ -40,7 +40,7 @@ namespace PrisaLix.Mobile.Models.AppSettings.Qualtrics.FormId
         [JsonIgnore]
         public string Voc => (AppBrand == AppBrand.CF ? CF : GALROTEC).Voc;
 
-        private FormIdSet _cf;
-        private FormIdSet _galrotec;
+        private FormIdSet _cf = new FormIdSet();
+        private FormIdSet _galrotec = new FormIdSet();
     }
 }
