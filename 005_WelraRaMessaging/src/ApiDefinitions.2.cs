@@ -11,7 +11,7 @@ namespace WelraRa.Messaging {
 	/// As a Model, this type generates a managed base class that the app subclasses. It implements
 	/// only the callbacks it needs.
 	/// </summary>
-	[BaseType (typeof (NSManagedObject))]
+	[BaseType (typeof (NSObject))]
 	[Model]
 	interface LPMessagingSDKNotificationDelegate : ILPMessagingSDKNotificationDelegate
 	{
