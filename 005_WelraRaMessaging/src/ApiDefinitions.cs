@@ -311,7 +311,7 @@ namespace WelraRa.Messaging
 
 	// @interface Brand : NSManagedObject <LPMessagingSDK.IBrand>
 	[Abstract]
-	[BaseType (typeof(NSManagedObject), Name="_TtP14LPMessagingSDK5Brand_")]
+	[BaseType (typeof(NSManagedObject), Name="_TtC14LPMessagingSDK5Brand")]
 	interface Brand : IBrand
 	{
 	}
