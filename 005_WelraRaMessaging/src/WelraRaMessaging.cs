@@ -306,7 +306,7 @@ namespace WelraRa.Messaging
 	// @protocol LPMessagingSDKdelegate <NSObject>
 	[Protocol (Name = "_TtP14LPMessagingSDK23LPMessagingSDKdelegate_")]
 	[Model]
-	[BaseType (typeof(NSManagedObject))]
+	[BaseType (typeof(NSObject))]
 	interface LPMessagingSDKdelegate
 	{
 		// @required -(void)LPMessagingSDKObseleteVersion:(NSError * _Nonnull)error;
