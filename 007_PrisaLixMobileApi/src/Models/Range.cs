@@ -14,10 +14,9 @@ namespace PrisaLix.Mobile.Api.Models
         public int EndPosition;
 
         /// <summary>
-        /// The given value is ignored; length becomes EndPosition minus start. Set from the
-        /// constructor, EndPosition is still 0, so Range(3, 5) stores -3.
+        /// Stores the given value as the length.
         /// </summary>
-        public int Length { set => length = EndPosition - startPosition; }
+        public int Length { set => length = value; }
 
         public int Start { set => startPosition = value; }
 
