@@ -224,10 +224,12 @@ namespace PrisaLix.Mobile.Api.Models.Response
             {
                 if (value != null)
                 {
-                    // Enum.Parse is case-sensitive and throws on an unknown code, which fails
-                    // deserialization of the whole account. A null code leaves AccountState at its
-                    // default.
-                    AccountState = (AccountState) Enum.Parse(typeof(AccountState), value);
+                    // The code is matched ignoring case. An unknown code or a null code leaves
+                    // AccountState at its default.
+                    if (Enum.TryParse(value, true, out AccountState state))
+                    {
+                        AccountState = state;
+                    }
                 }
             }
         }
