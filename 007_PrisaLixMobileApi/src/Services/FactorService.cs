@@ -3,6 +3,7 @@ using MvvmCross.Logging;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using PrisaLix.Mobile.Api.Enums;
@@ -37,9 +38,8 @@ namespace PrisaLix.Mobile.Api.Services
       public async Task<FactorResponse> ActivateFactorAsync(ActivateFactorRequest request, CancellationToken cancellationToken)
       {
          var requestContent = new HttpRequestMessage { Method = HttpMethod.Post, RequestUri = new Uri($"{ProductionBaseUrl}/mobile/otp/factors/{request.FactorId}") };
-         // StringContent with no media type argument goes out as text/plain in UTF-8, not
-         // application/json.
-         requestContent.Content = new StringContent(JsonConvert.SerializeObject(request));
+         // The body goes out as application/json in UTF-8.
+         requestContent.Content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
          var response = await HttpClient.SendAsync(requestContent, cancellationToken).ConfigureAwait(false);
          return JsonConvert.DeserializeObject<FactorResponse>(await response.Content.ReadAsStringAsync());
       }
@@ -50,7 +50,7 @@ namespace PrisaLix.Mobile.Api.Services
          var url = $"{ProductionBaseUrl}/mobile/otp/factors";
          var requestContent = new HttpRequestMessage
          {
-            Content = new StringContent(content),
+            Content = new StringContent(content, Encoding.UTF8, "application/json"),
             Method = HttpMethod.Post,
             RequestUri = new Uri(url),
          };
@@ -69,7 +69,7 @@ namespace PrisaLix.Mobile.Api.Services
          var url = $"{ProductionBaseUrl}/mobile/otp/factors/{request.FactorId}";
          var requestContent = new HttpRequestMessage
          {
-            Content = new StringContent(content),
+            Content = new StringContent(content, Encoding.UTF8, "application/json"),
             Method = HttpMethod.Post,
             RequestUri = new Uri(url),
          };
@@ -89,8 +89,9 @@ namespace PrisaLix.Mobile.Api.Services
          // Sends the same id again, as a string, in a JSON header, e.g. type 2 gives
          // {"removeFactorId":"2"}.
          requestContent.Headers.Add("Client-Inputs", JsonConvert.SerializeObject(new { removeFactorId = $"{factorId}" }));
-         // The response is discarded, so a failed removal returns normally.
-         await HttpClient.SendAsync(requestContent, cancellationToken).ConfigureAwait(false);
+         // A failed removal throws instead of returning normally.
+         var response = await HttpClient.SendAsync(requestContent, cancellationToken).ConfigureAwait(false);
+         response.EnsureSuccessStatusCode();
       }
    }
 }
