@@ -52,8 +52,7 @@ namespace PrisaLix.Mobile.Api.Services
             }
             var putEndPoint = ApiEvnConfigHelper.BackendEndpoints.RaygunCrashReporting_PUTUser;
             var httpResponseMessage = await _qualtricsHttpClient.PutAsync(ApiEvnConfigHelper.QualtricsAPIURI(putEndPoint, _qualtricsAuthToken, user.ExtRefID), user.ToStringContent(Encoding.UTF8, ApiEvnConfigHelper.DefaultMimeType), cancellationToken);
-            // On an unauthorized reply the token is refreshed and the whole call repeated; if
-            // every retry is unauthorized, this recursion never ends.
+            // On an unauthorized reply the token is refreshed and the PUT is sent once more.
             if (EnsureUnauthorizedOrNot(httpResponseMessage))
             {
                 await UpdateQualtricsToken(new TokenRequest
@@ -61,9 +60,8 @@ namespace PrisaLix.Mobile.Api.Services
                     grant_type = ApiEvnConfigHelper.QualtricsGrantType,
                     PersonalNumber = user.ExtRefID
                 }, cancellationToken);
-                // The retry still holds a token, so it skips the empty-token fetch and goes
-                // straight to the PUT.
-                await UpdateUserDetailInSurvey(user, cancellationToken);
+                // The retry uses the refreshed token and goes straight to the PUT.
+                await _qualtricsHttpClient.PutAsync(ApiEvnConfigHelper.QualtricsAPIURI(putEndPoint, _qualtricsAuthToken, user.ExtRefID), user.ToStringContent(Encoding.UTF8, ApiEvnConfigHelper.DefaultMimeType), cancellationToken);
             }
         }
     }
