@@ -13,7 +13,7 @@ namespace PrisaLix.Mobile.Api.Utils
         public AdjustToUtcIsoDateTimeConverter()
         {
             // A date without an offset or zone is treated as local time when parsed.
-            DateTimeStyles = System.Globalization.DateTimeStyles.AssumeLocal;
+            DateTimeStyles = System.Globalization.DateTimeStyles.AssumeLocal | System.Globalization.DateTimeStyles.AdjustToUniversal;
         }
     }
 }
