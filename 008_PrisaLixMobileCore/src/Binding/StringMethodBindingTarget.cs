@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
 using MvvmCross.Binding.Bindings.Target;
 
 namespace PrisaLix.Mobile.Core.Binding
@@ -24,19 +23,15 @@ namespace PrisaLix.Mobile.Core.Binding
 
             if (Target is var target && target != null && value is var obj && obj != null)
             {
-                // Runs on a thread-pool thread, not the UI thread, and the task is not awaited, so
-                // exceptions are not observed here.
-                _ = Task.Run(() =>
-                {
-                    // A non-string value gives a null name here.
-                    var method = target.GetType().GetMethod(obj as string);
+                // Runs on the calling thread, which the binding engine keeps on the UI thread.
+                // A non-string value gives a null name here.
+                var method = target.GetType().GetMethod(obj as string);
 
-                    if (method is var m && m != null)
-                    {
-                        // Invoked with no arguments, so only parameterless methods fit.
-                        m.Invoke(target, null);
-                    }
-                });
+                if (method is var m && m != null)
+                {
+                    // Invoked with no arguments, so only parameterless methods fit.
+                    m.Invoke(target, null);
+                }
             }
         }
     }
