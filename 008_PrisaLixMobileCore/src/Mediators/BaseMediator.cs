@@ -41,9 +41,9 @@ namespace PrisaLix.Mobile.Core.Mediators
         {
             get
             {
-                // Created on first use; each mediator instance gets its own hub, so subscribers on
-                // another instance's hub never see these messages.
-                if (_messenger == null) _messenger = new MvxMessengerHub();
+                // Resolved on first use from the application's shared messenger, so subscribers
+                // elsewhere in the app see these messages.
+                if (_messenger == null) _messenger = Mvx.IoCProvider.Resolve<IMvxMessenger>();
 
                 return _messenger;
             }
