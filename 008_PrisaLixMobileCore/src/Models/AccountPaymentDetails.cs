@@ -245,6 +245,7 @@ namespace PrisaLix.Mobile.Core.Models
             _paymentAmount = account.PaymentData.BalanceDue;
             _accountNumber = account.AccountNumber;
             _paymentDueDate = account.PaymentData.PaymentDueDate;
+            _lastPaymentDate = account.PaymentData.LastPaymentDate;
             _isAutoPayEnrolled = account.ACHEnrolled;
             IsBankrupt = account.IsBankrupt;
             IsChargeOff = account.IsChargeOff;
