@@ -40,12 +40,11 @@ namespace PrisaLix.Mobile.Core.Models.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected BaseObservableToggleCollection(IEnumerable<T> items)
         {
-            // Select-all starts as true, so the first request to set it true is ignored and only
-            // false toggles items on first use.
-            InitializeSelectAll();
             // Setting Items subscribes to every item's Toggled event; items added to the
             // collection afterwards are not subscribed.
             Items = new MvxObservableCollection<T>(items);
+            // Select-all starts as true only when a toggleable item is already on.
+            InitializeSelectAll(_items.Any(item => item.ToggleState && item.CanToggle));
         }
 
         /// <summary>
@@ -176,9 +175,13 @@ namespace PrisaLix.Mobile.Core.Models.Base
 
             bool anyItemIsToggled = cells.Count > 0;
 
-            // When no item is on or none can be toggled, the select-all state is left as it was
-            // and only the text is refreshed.
-            if (Equals(anyItemIsToggled, true) && Equals(canToggleAny, true))
+            // When no item is on, the select-all state becomes false; when none can be toggled,
+            // it is left as it was and only the text is refreshed.
+            if (!anyItemIsToggled)
+            {
+                _selectAllToggle = false;
+            }
+            else if (Equals(canToggleAny, true))
             {
                 // Narrows to items that are both on and toggleable; for example two locked items
                 // on and one unlocked item off gives zero, so select-all becomes false.
