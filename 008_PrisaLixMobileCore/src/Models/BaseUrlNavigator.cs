@@ -12,7 +12,7 @@ namespace PrisaLix.Mobile.Core.Models
         /// <summary>
         /// Never assigned here, so Url returns null unless a derived class sets it.
         /// </summary>
-        private readonly string _urlString;
+        private string _urlString;
         private NameValueCollection _parameters;
 
         /// <summary>
@@ -24,7 +24,11 @@ namespace PrisaLix.Mobile.Core.Models
         /// Gets the URL.
         /// </summary>
         /// <value>The URL.</value>
-        public string Url => _urlString;
+        public string Url
+        {
+            get => _urlString;
+            protected set => _urlString = value;
+        }
 
         /// <summary>
         /// Gets the parameters.
