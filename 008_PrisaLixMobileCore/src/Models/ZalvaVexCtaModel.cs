@@ -142,9 +142,9 @@ namespace PrisaLix.Mobile.Core.Models
             // banner element ID for Banner.
             var scenarioType = _ctaDisplayType.GetDescription();
 
-            // This dereferences the login response without a null check, unlike the title and
+            // This reads the login response with a null check, like the title and
             // button properties above.
-            AnalyticsService.LogEvent(new AnalyticsEvent(AnalyticsEventNames.ZalvaVexCtaImpression, SectionTitles.Home, SectionTitles.HomeBanner, _zalvaVexInfo.GetUserLoginResponseOrDefault().EvaluatedCtaVanityLabel).Add(CustomParameters.ScenarioType, scenarioType), AnalyticType.All);
+            AnalyticsService.LogEvent(new AnalyticsEvent(AnalyticsEventNames.ZalvaVexCtaImpression, SectionTitles.Home, SectionTitles.HomeBanner, _zalvaVexInfo.GetUserLoginResponseOrDefault()?.EvaluatedCtaVanityLabel).Add(CustomParameters.ScenarioType, scenarioType), AnalyticType.All);
 
             // The same impression is sent to both analytics pipelines, with the scenario type and
             // no products.
