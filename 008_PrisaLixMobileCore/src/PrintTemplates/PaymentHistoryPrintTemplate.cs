@@ -55,7 +55,7 @@ namespace PrisaLix.Mobile.Core.PrintTemplates
             // 12 days with Item1 true; the same test guards the Key Dates section.
             Write(
                 daysInDelinquency.Item1 && daysDelinquent >= 10
-                    ? "<h3 class=\"delinquency-alert\">Your account is past due, not in delinquency</h3>"
+                    ? "<h3 class=\"delinquency-alert\">Your account is past due and in delinquency</h3>"
                     : string.Empty);
             WriteLiteral("\t<h1>Payment History</h1>\n\n\t<!--th>h4 for sections, th>h5 for titles in boxes, --K-->\n\t<table class=\"printtable-container\">\n\t\t<thead>\n\t\t\t<tr>\n\t\t\t\t<th>h2[Sub Title in Charcoal]--refactor 2 groups?</th>\n\t\t\t\t<th>\n\t\t\t\t\t<div>\n\t\t\t\t\t\t<h4>Report Date</h4>\n\t\t\t\t\t\t<p>");
             Write(_model.GeneratedFormattedDateString);
