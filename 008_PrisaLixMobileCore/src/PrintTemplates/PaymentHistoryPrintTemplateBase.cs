@@ -83,8 +83,7 @@ namespace PrisaLix.Mobile.Core.PrintTemplates
         }
 
         /// <summary>
-        /// Each value tuple holds a prefix, the value, and whether the value is a literal; Item1 is
-        /// not read.
+        /// Each value tuple holds a prefix, the value, and whether the value is a literal.
         /// </summary>
         protected void WriteAttribute(string name, string prefix, string suffix, params Tuple<string, object, bool>[] values)
         {
@@ -104,8 +103,10 @@ namespace PrisaLix.Mobile.Core.PrintTemplates
             {
                 var value = values[i];
 
-                // When Item3 is true the value is HTML-encoded.
-                if (value.Item3)
+                WriteLiteralTo(writer, value.Item1);
+
+                // When Item3 is false the value is HTML-encoded.
+                if (!value.Item3)
                 {
                     var text = value.Item2 as string;
 
@@ -120,7 +121,7 @@ namespace PrisaLix.Mobile.Core.PrintTemplates
                 }
                 else
                 {
-                    // When Item3 is false the value is written raw.
+                    // When Item3 is true the value is written raw.
                     WriteLiteralTo(writer, value.Item2?.ToString());
                 }
             }
