@@ -90,7 +90,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
             CellPhoneField = new PhoneNumberValidatableObject();
             CancelCommand = new MvxAsyncCommand(() => NavigationService.Close(this));
             // Verification starts only after the 10 ms vibration task completes.
-            VerifyPhoneCommand = new MvxAsyncCommand(() => Mvx.IoCProvider.Resolve<IVibrationService>().VibrateAsync(TimeSpan.FromMilliseconds(10)).ContinueWith(_ => VerifyPhoneCommandHandler()));
+            VerifyPhoneCommand = new MvxAsyncCommand(async () =>
+            {
+                await Mvx.IoCProvider.Resolve<IVibrationService>().VibrateAsync(TimeSpan.FromMilliseconds(10));
+                await VerifyPhoneCommandHandler();
+            });
             ShowHideCommand = new MvxCommand(ShowHide);
         }
 
