@@ -291,10 +291,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         async Task GetAutoLinkLinkType()
         {
-            // Runs before UpdateConfirmationViewModelData, so ConfirmationEmail here still holds
-            // the value from the incoming parameter, not the e-mail typed on this screen.
-            var autoLinkType = await _autoLinkService.GetLinkType(_data.AccountNumber.ToString(), _data.ConfirmationEmail);
-            await _autoLinkService.AddLink("email", _data.AccountNumber.ToString(), _data.ConfirmationEmail, autoLinkType,
+            // Runs before UpdateConfirmationViewModelData, so the e-mail typed on this screen is
+            // read directly from the field rather than from ConfirmationEmail.
+            var autoLinkType = await _autoLinkService.GetLinkType(_data.AccountNumber.ToString(), _email.Value);
+            await _autoLinkService.AddLink("email", _data.AccountNumber.ToString(), _email.Value, autoLinkType,
                 MaskingLevel.Unmasked);
         }
     }
