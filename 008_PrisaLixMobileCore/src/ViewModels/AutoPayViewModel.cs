@@ -314,10 +314,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 _planEndDate = value;
                 if (_planEndDate != null)
                 {
-                    // Only the month number is compared, not the year. If today is in January, an
-                    // end date in February of any year shows the notice. A null end date leaves
+                    // Both month and year are compared. If today is in January, only an end date
+                    // in the following February shows the notice. A null end date leaves
                     // the flag unchanged.
-                    ShowFinalPaymentNotice = ((DateTimeOffset)_planEndDate).Month == Today.AddMonths(1).Month;
+                    ShowFinalPaymentNotice = ((DateTimeOffset)_planEndDate).Month == Today.AddMonths(1).Month && ((DateTimeOffset)_planEndDate).Year == Today.AddMonths(1).Year;
                 }
             }
         }
