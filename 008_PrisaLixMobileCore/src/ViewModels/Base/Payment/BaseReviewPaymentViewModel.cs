@@ -256,11 +256,13 @@ namespace PrisaLix.Mobile.Core.ViewModels.Base.Payment
         #region Methods
 
         /// <summary>
-        /// Sealed and empty, so subclasses cannot add cleanup when the view is destroyed.
+        /// Sealed, so subclasses cannot add cleanup when the view is destroyed.
         /// </summary>
         public override sealed void ViewDestroy(bool viewFinishing = true)
         {
-
+            if (viewFinishing)
+                _closeCompletionSource?.TrySetCanceled();
+            base.ViewDestroy(viewFinishing);
         }
 
         #endregion
