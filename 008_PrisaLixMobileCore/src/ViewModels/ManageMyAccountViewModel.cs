@@ -84,7 +84,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         public string EmailInfo => $"{StringResources.manageMyAccount_emailAddress_text} {_emailAddress}";
         /// <summary>
         /// Builds the requirement sentence from the loaded policies; it fails if the policies are
-        /// not yet loaded, or if either list ends up empty when its first entry is trimmed.
+        /// not yet loaded.
         /// </summary>
         public string PasswordRequirementsText
         {
@@ -188,8 +188,10 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
                 // Only the first entry of each list is trimmed at the start, so each list's text
                 // begins without leading space.
-                firstSetInTheRequirements[0] = firstSetInTheRequirements.First().TrimStart();
-                secondSetInTheRequirements[0] = secondSetInTheRequirements.First().TrimStart();
+                if (firstSetInTheRequirements.Count > 0)
+                    firstSetInTheRequirements[0] = firstSetInTheRequirements.First().TrimStart();
+                if (secondSetInTheRequirements.Count > 0)
+                    secondSetInTheRequirements[0] = secondSetInTheRequirements.First().TrimStart();
 
                 return $"{StringResources.pw_notes_2_beginning} {StringResources.pw_notes_2_necessary}" +
                     $"{StringResources.pw_notes_3_at_least_one} " +
