@@ -74,6 +74,7 @@ namespace PrisaLix.Mobile.Core.ViewModels.Parameters
             this.Factors = factors;
             this.DeviceToken = deviceToken;
             this.SessionTokenExpiresAt = sessionTokenExpiresAt;
+            this.ChatbotNavigator = chatbotNavigator;
         }
     }
 }
