@@ -1,5 +1,6 @@
 // Stand-in for Xamarin.Essentials (served, but throws outside a phone): DeviceInfo (the app runs as
-// the iPhone app: platform iOS, idiom phone) and the NetworkAccess values.
+// the iPhone app: platform iOS, idiom phone) and Connectivity (the phone's network: the internet, or
+// the NetworkAccess value named by the device setting PRISALIX_NETWORK_ACCESS, e.g. Local).
 namespace Xamarin.Essentials
 {
     public readonly struct DevicePlatform : System.IEquatable<DevicePlatform>
@@ -41,6 +42,12 @@ namespace Xamarin.Essentials
         public static DevicePlatform Platform => DevicePlatform.iOS;
 
         public static DeviceIdiom Idiom => DeviceIdiom.Phone;
+    }
+
+    public static class Connectivity
+    {
+        public static NetworkAccess NetworkAccess =>
+            System.Enum.TryParse(System.Environment.GetEnvironmentVariable("PRISALIX_NETWORK_ACCESS"), out NetworkAccess access) ? access : NetworkAccess.Internet;
     }
 
     public enum NetworkAccess

@@ -28,7 +28,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// True only when the device reaches a local network but not the internet; a fully offline
         /// device still gets the carrier number.
         /// </summary>
-        private bool UseGroundedPhoneNumber => NetworkAccess.Internet == NetworkAccess.Local;
+        private bool UseGroundedPhoneNumber => Connectivity.NetworkAccess == NetworkAccess.Local;
 
         public IMvxAsyncCommand<WebViewParameter> OpenUrlInWebViewCommand { get; private set; }
 
