@@ -194,11 +194,11 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     LocalizableStrings.HideNoticeAlertMessage, null, LocalizableStrings.DoneButton, async (result) =>
                 {
                     bool shouldShowPublicTerminalsError = await _dataStore.GetShouldShowPublicTerminalsError();
-                    // While the public-terminals error is still pending the checkbox value is left
+                    // While no public-terminals error is pending the checkbox value is left
                     // unchanged.
-                    if (shouldShowPublicTerminalsError) return;
-                    // Always assigns false here, since the true case returned above.
-                    _hideNoticeNextTime.Value = shouldShowPublicTerminalsError;
+                    if (!shouldShowPublicTerminalsError) return;
+                    // Always assigns false here, since the false case returned above.
+                    _hideNoticeNextTime.Value = !shouldShowPublicTerminalsError;
                     (string page, string[] options) = AnalyticsPageView.GetDebitWarningOption(ToggleState.Off);
                     AnalyticsHelper.TrackPageShortcut(page, options);
                 });
