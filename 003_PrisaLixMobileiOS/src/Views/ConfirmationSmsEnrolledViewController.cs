@@ -57,7 +57,7 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             // Stack is as tall as the root view and centred horizontally; its width comes from its
             // own contents.
-            _mainContentStackView.AddConstraints(
+            View.AddConstraints(
                 _mainContentStackView.Height().EqualTo().HeightOf(View),
                 _mainContentStackView.WithSameCenterX(View)
             );

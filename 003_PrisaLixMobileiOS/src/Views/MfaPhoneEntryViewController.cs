@@ -51,7 +51,7 @@ namespace PrisaLix.Mobile.iOS.Views
         {
             // Stack may be shorter than the view but never taller; the header takes 12% of the
             // view height, for example 96 points on an 800-point view.
-            _mainContentStackView.AddConstraints(
+            View.AddConstraints(
                 _mainContentStackView.WithSameCenterX(View),
                 _mainContentStackView.Height().LessThanOrEqualTo().HeightOf(View),
                 _mfaEnterPhoneHeader.Height().EqualTo().HeightOf(View).Times(.12f)
