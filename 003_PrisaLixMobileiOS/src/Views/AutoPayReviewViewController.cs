@@ -277,7 +277,7 @@ namespace PrisaLix.Mobile.iOS.Views
 				_speedPayLogo.Height().EqualTo(Sizes.HeightSpeedPaySmallImage),
 				_speedPayLogo.Width().EqualTo(Sizes.WidthSpeedPaySmallImage),
 				
-				_buttonStackView.AtTopOf(_inputFieldsStack, Sizes.QuadrupleUnitPadding),
+				_buttonStackView.Below(_inputFieldsStack, Sizes.QuadrupleUnitPadding),
 				_buttonStackView.AtLeadingOf(View, Sizes.Padding),
 				_buttonStackView.AtTrailingOf(View, Sizes.Padding),
 				_buttonStackView.AtBottomOf(KeyboardFriendlyScrollView, Sizes.ViewPadding)
