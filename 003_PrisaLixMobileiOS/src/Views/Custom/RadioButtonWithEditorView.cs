@@ -33,12 +33,13 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         }
 
         /// <summary>
-        /// The toggle handler is attached on each move into a superview and detached only in
-        /// RemoveFromSuperview, so moving without removal attaches it again.
+        /// The toggle handler is attached on each move into a superview, after any earlier one is
+        /// detached, and detached in RemoveFromSuperview.
         /// </summary>
         public sealed override void MovedToSuperview()
         {
             base.MovedToSuperview();
+            MainTextView.Button.TouchUpInside -= Toggle;
             if (Superview != null)
                 MainTextView.Button.TouchUpInside += Toggle;
         }
