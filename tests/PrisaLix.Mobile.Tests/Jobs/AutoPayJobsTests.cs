@@ -213,6 +213,26 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
+        public async Task TheFrequencyChosenBeforeIsSelectedWhenTheFrequencyScreenOpensAgain()
+        {
+            using (new LocalApiServer(request => (200, ProfileReply)))
+            {
+                var ioc = RegisterApp();
+                await Mvx.IoCProvider.Resolve<IAccountMediator>().GetProfileAsync(true);
+                var autoPay = ioc.IoCConstruct<AutoPayViewModel>();
+                autoPay.Prepare(new AutoPayParameter(Mvx.IoCProvider.Resolve<IAccountMediator>().GetAccount(1001)));
+                JobHost.NavigationRecorder.Answer = PaymentFrequencyType.Weekly;
+
+                await ((IMvxAsyncCommand)autoPay.GoToPaymentFrequencyCommand).ExecuteAsync();
+                await ((IMvxAsyncCommand)autoPay.GoToPaymentFrequencyCommand).ExecuteAsync();
+                var frequency = new AutoPayFrequencyViewModel(null);
+                frequency.Prepare((PaymentFrequencyParameter)JobHost.NavigationRecorder.Calls.Last().Args[0]);
+
+                Assert.Equal(PaymentFrequencyType.Weekly, frequency.SelectedFrequency);
+            }
+        }
+
+        [Fact]
         public async Task TheScheduleOfTheFirstOpenAccountIsListedWithItsNextDate()
         {
             var next = DateTime.Today.AddDays(9);

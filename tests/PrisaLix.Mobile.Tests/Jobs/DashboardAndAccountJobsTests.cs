@@ -130,6 +130,21 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
+        public void TheLastFourSsnDigitsShowMaskedOnTheAddAccountForm()
+        {
+            using (new LocalApiServer(request =>
+                request.Path == "/Login" ? (200, "{\"oktaData\":{\"status\":\"Success\",\"authorizeToken\":{\"accessToken\":\"a\",\"expiresIn\":3600}},\"myAccountData\":{\"claimsToken\":\"c\"}}")
+                : (200, ProfileReply)))
+            {
+                var screen = PrisaLix.Mobile.Tests.iOS.AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK",
+                    "tap Profile", "tap Add account", "type Last 4 SSN 4321");
+
+                Assert.Contains("field Last 4 SSN: ••••", screen);
+                Assert.DoesNotContain("4321", screen);
+            }
+        }
+
+        [Fact]
         public async Task LinkingWithoutAcceptingTheTermsShowsTheValidationAndCallsNothing()
         {
             using (var server = new LocalApiServer(request => (200, "{\"claimsToken\":\"claims-2\"}")))

@@ -12,6 +12,7 @@ using PrisaLix.Mobile.Core.ViewModels;
 using PrisaLix.Mobile.Core.Utils;
 using PrisaLix.Mobile.Core.ViewModels.Parameters;
 using PrisaLix.Mobile.Tests.Api;
+using PrisaLix.Mobile.Tests.iOS;
 using Xunit;
 using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.JobHost.NavigationRecorder;
 using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake;
@@ -94,6 +95,44 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Equal("Close", NavigationRecorder.Calls.Last().Method.Name);
                 var balance = await Mvx.IoCProvider.Resolve<IRewardsMediator>().GetRewards(PrisaLix.Mobile.Api.Stores.UserStore.UserProfile);
                 Assert.Equal(10000m, balance.RedeemablePointBalanceInPoints);
+            }
+        }
+
+        private const string SignedIn = "{\"oktaData\":{\"status\":\"Success\",\"authorizeToken\":{\"accessToken\":\"a\",\"expiresIn\":3600}},\"myAccountData\":{\"claimsToken\":\"c\"}}";
+
+        private const string MemberProfile = "{\"firstName\":\"Jane\",\"memberId\":\"M1\",\"accounts\":[{\"accountNumber\":1001,\"accountNumberString\":\"1001\"," +
+            "\"accountStatusCode\":\"Open\",\"productType\":\"NextGen\",\"currentDueAmount\":512.34}]}";
+
+        [Fact]
+        public void AfterBackFromThePointsReviewReviewPaymentOpensTheAmountAgain()
+        {
+            using (new LocalApiServer(request => request.Path == "/Login" ? (200, SignedIn)
+                : request.Path.EndsWith("/GetUserProfile") ? (200, MemberProfile)
+                : request.Path == "/PayOff_GetZalvaVexPoints/M1" ? (200, "{\"memberNumber\":\"M1\",\"offerId\":\"O1\",\"gmfRedeemableEligible\":\"yes\",\"gmfMinRedeemableDollarAmount\":10," +
+                    "\"gmfRedeemableDollars\":125,\"gmfRedeemablePoints\":12500,\"redeemablePointBalanceInDollars\":125,\"redeemablePointBalanceInPoints\":12500}")
+                : (200, "[]")))
+            {
+                // A new app process has read no points yet (the user store keeps them between runs here).
+                PrisaLix.Mobile.Api.Stores.UserStore.ZalvaVex = null;
+                var screens = AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login",
+                    "tap Payments", "tap Redeem Points", "tap Review Payment", "type Other Amount 25", "tap Confirm", "back", "tap Review Payment").Split("\n== ");
+
+                Assert.StartsWith("ReviewPayWithPointsViewController", screens[^3]);
+                Assert.StartsWith("PayWithPointsAmountViewController \"Amount to Redeem\"", screens[^1]);
+            }
+        }
+
+        [Fact]
+        public void ThePayByMailScreenShowsTheCurrentDueInBothRows()
+        {
+            using (new LocalApiServer(request => request.Path == "/Login" ? (200, SignedIn)
+                : request.Path.EndsWith("/GetUserProfile") ? (200, MemberProfile)
+                : (404, "{}")))
+            {
+                var screen = AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK",
+                    "tap Payments", "tap Other payment options.", "tap Regular payment / No fee.");
+
+                Assert.Equal(2, screen.Split("text ProcessListMailInfoBlockCellCurrentDueData: $512.34").Length - 1);
             }
         }
 

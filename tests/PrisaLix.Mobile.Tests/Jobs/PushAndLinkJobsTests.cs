@@ -45,6 +45,19 @@ namespace PrisaLix.Mobile.Tests.Jobs
             }
         }
 
+        [Fact]
+        public void AFiveDayReminderPushedWhileAModalScreenIsUpIsShownAsItsAlert()
+        {
+            using (new LocalApiServer(request => (200, request.Path == "/Login" ? SuccessReply : "{}")))
+            {
+                var printed = AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login",
+                    "tap Profile", "tap Add account",
+                    @"push {""aps"":{""alert"":""Payment due""},""accountNumber"":""1007654321"",""title"":""Due soon"",""description"":""Due in 5 days.""}");
+
+                Assert.Contains("alert \"Due soon\": Due in 5 days.", printed);
+            }
+        }
+
         [Theory]
         [InlineData("https://www.lender.example/myaccount/customer-refund", "RefundMethodsViewController \"Refund\"")]
         [InlineData("https://www.lender.example/myaccount/make-payment", "MakePaymentViewController \"Make a Payment\"")]
