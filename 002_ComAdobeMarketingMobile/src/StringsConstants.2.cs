@@ -1,6 +1,0 @@
-using Foundation;
-using ObjCRuntime;
-
-namespace Com.Adobe.Marketing.Mobile
-{
-}
