@@ -28,7 +28,7 @@ namespace PrisaLix.Mobile.iOS.Views
     public sealed class WelraRaMessagingViewController : ModalNavigationViewController<WelraRaMessagingViewModel>
     {
         private bool _initialized;
-        private const double TIMER_FADE_MSSECS = 0.5;
+        private const double TIMER_FADE_SECS = 0.5;
         private Foundation.NSTimer _timer;
         protected readonly UIBarButtonItem LiveMessageMenuMoreOptionsButton;
 
@@ -130,7 +130,7 @@ namespace PrisaLix.Mobile.iOS.Views
 
             // Showing the chat is deferred by half a second after appearing; the timer is kept so
             // ViewDidDisappear can cancel it if the user leaves first.
-            _timer = Foundation.NSTimer.CreateScheduledTimer(TIMER_FADE_MSSECS, StartAndShowLiveChatComponent);
+            _timer = Foundation.NSTimer.CreateScheduledTimer(TIMER_FADE_SECS, StartAndShowLiveChatComponent);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -123,7 +123,7 @@ namespace PrisaLix.Mobile.Api.Services
             }
         }
 
-        protected bool EnsureUnauthorizedOrNot(HttpResponseMessage httpResponse) => httpResponse.StatusCode == System.Net.HttpStatusCode.Unauthorized;
+        protected bool IsUnauthorized(HttpResponseMessage httpResponse) => httpResponse.StatusCode == System.Net.HttpStatusCode.Unauthorized;
 
         /// <summary>
         /// Reads a sign-in reply. The shared handler keeps the cookies it set; its tokens, when it

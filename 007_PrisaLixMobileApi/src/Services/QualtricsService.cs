@@ -53,7 +53,7 @@ namespace PrisaLix.Mobile.Api.Services
             var putEndPoint = ApiEvnConfigHelper.BackendEndpoints.RaygunCrashReporting_PUTUser;
             var httpResponseMessage = await _qualtricsHttpClient.PutAsync(ApiEvnConfigHelper.QualtricsAPIURI(putEndPoint, _qualtricsAuthToken, user.ExtRefID), user.ToStringContent(Encoding.UTF8, ApiEvnConfigHelper.DefaultMimeType), cancellationToken);
             // On an unauthorized reply the token is refreshed and the PUT is sent once more.
-            if (EnsureUnauthorizedOrNot(httpResponseMessage))
+            if (IsUnauthorized(httpResponseMessage))
             {
                 await UpdateQualtricsToken(new TokenRequest
                 {

@@ -14,7 +14,7 @@ namespace PrisaLix.Mobile.Core.Models
 
         private long _accountNumber;
 
-        private string _sentToHeader;
+        private string _sendAmountHeader;
 
         private decimal _sendAmount;
 
@@ -46,17 +46,13 @@ namespace PrisaLix.Mobile.Core.Models
             }
         }
 
-        /// <summary>
-        /// This setter stores into _sentToHeader. That field is the header for the send amount,
-        /// despite its name.
-        /// </summary>
         public string SendAmountHeader
         {
-            get => _sentToHeader;
+            get => _sendAmountHeader;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                _sentToHeader = value;
+                _sendAmountHeader = value;
             }
         }
 

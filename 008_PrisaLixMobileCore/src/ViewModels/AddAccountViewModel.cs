@@ -32,7 +32,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         bool _isPaperlessEnrolled;
         
         StringInputValidatableObject _accountNumber;
-        bool _ssnChanged;
+        bool _ssnTrimmed;
         StringInputValidatableObject _ssn;
         InputValidatableObject<bool> _termsAndConditions;
 
@@ -61,12 +61,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
             set => TrimSSN(value);
         }
 
-        /// <summary>
-        /// Despite its name this sets _ssnChanged, recording that the entered value was altered.
-        /// </summary>
         public bool IsSsnTrimmed
         {
-            set => SetProperty(ref _ssnChanged, value);
+            set => SetProperty(ref _ssnTrimmed, value);
         }
 
         public StringInputValidatableObject SSN

@@ -23,7 +23,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// The value is 0.3 even though the name ends in MSSECS; keep it matched with the animation
         /// duration below if you change either.
         /// </summary>
-        const double TIMER_FADE_MSSECS = 0.3;
+        const double TIMER_FADE_SECS = 0.3;
         const float ANIMATION_DURATION_MSSECS = 0.3f;
 
         public UITableView DropdownTableView;
@@ -274,7 +274,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DoActionOnDelay(Action<bool> showHideAction, bool show)
         {
-            var timer = new Timer(TIMER_FADE_MSSECS * 1000) { AutoReset = false };
+            var timer = new Timer(TIMER_FADE_SECS * 1000) { AutoReset = false };
             timer.Elapsed += (sender, e) =>
             {
                 timer.Dispose();
