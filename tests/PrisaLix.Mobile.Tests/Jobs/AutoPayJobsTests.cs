@@ -21,7 +21,7 @@ using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake
 namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
-    /// AutoPay set-up (job 16) and the payment schedule screen (job 17) through their mediators and
+    /// AutoPay set-up and the payment schedule screen through their mediators and
     /// the API part, against a local server.
     /// </summary>
     [Collection("ApiBaseAddress")]

@@ -24,8 +24,8 @@ using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake
 namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
-    /// The dashboard the sign-in lands on (jobs 1, 10), its feedback survey and app review (37) and
-    /// linking another account (29), through the view models, mediators and the API part.
+    /// The dashboard the sign-in lands on, its feedback survey and app review and
+    /// linking another account, through the view models, mediators and the API part.
     /// </summary>
     [Collection("ApiBaseAddress")]
     public sealed class DashboardAndAccountJobsTests

@@ -21,8 +21,8 @@ using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake
 namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
-    /// Payment history and cancelling a payment (job 21), transaction history and its PDF (job 22),
-    /// statements and paperless billing (job 23), through the view models, mediators and the API
+    /// Payment history and cancelling a payment, transaction history and its PDF,
+    /// statements and paperless billing, through the view models, mediators and the API
     /// part, against a local server.
     /// </summary>
     [Collection("ApiBaseAddress")]

@@ -22,7 +22,7 @@ using NavigationRecorder = PrisaLix.Mobile.Tests.Jobs.JobHost.NavigationRecorder
 namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
-    /// The one-time payment (job 14): the form, its review and the submit, through the view models,
+    /// The one-time payment: the form, its review and the submit, through the view models,
     /// the mediators and the API part against a local server.
     /// </summary>
     [Collection("ApiBaseAddress")]

@@ -20,8 +20,8 @@ using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake
 namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
-    /// Other ways to pay (job 19), pay with reward points (job 18) and the NextGen debit payment
-    /// (job 20), from their entries to the screens they open, through the view models, mediators
+    /// Other ways to pay, pay with reward points and the NextGen debit payment,
+    /// from their entries to the screens they open, through the view models, mediators
     /// and the API part.
     /// </summary>
     [Collection("ApiBaseAddress")]

@@ -15,7 +15,7 @@ using Xunit;
 namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
-    /// The one-time code at sign-in (job 8) from the sign-in screen on, with the app's classes as
+    /// The one-time code at sign-in from the sign-in screen on, with the app's classes as
     /// App.Initialize joins them and the HTTP calls answered on 127.0.0.1.
     /// </summary>
     [Collection("ApiBaseAddress")]

@@ -28,8 +28,8 @@ using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake
 namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
-    /// Support (jobs 35, 36), the document center (24), sign-in verification (31), privacy and
-    /// security (33) and sign out (9),
+    /// Support, the document center, sign-in verification, privacy and
+    /// security and sign out,
     /// through the view models, mediators and the API part.
     /// </summary>
     [Collection("ApiBaseAddress")]

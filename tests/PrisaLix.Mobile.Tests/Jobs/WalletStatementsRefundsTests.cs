@@ -28,8 +28,8 @@ using PlatformFake = PrisaLix.Mobile.Tests.Core.SignInMediatorTests.PlatformFake
 namespace PrisaLix.Mobile.Tests.Jobs
 {
     /// <summary>
-    /// Manage payment methods (job 15): the wallet list a payment opens, its add entry, and the
-    /// form that saves a new bank account; claim a refund (job 34): the dashboard's refund notice,
+    /// Manage payment methods: the wallet list a payment opens, its add entry, and the
+    /// form that saves a new bank account; claim a refund: the dashboard's refund notice,
     /// the refund methods screen, the mail screen, the funding portal's return and the refund
     /// request; through the view models, mediators and the API part.
     /// </summary>

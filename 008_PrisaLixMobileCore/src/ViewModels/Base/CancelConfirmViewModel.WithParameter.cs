@@ -3,7 +3,7 @@ using MvvmCross.ViewModels;
 namespace PrisaLix.Mobile.Core.ViewModels.Base
 {
     /// <summary>
-    /// Returns a bool result, unlike the alert variant, which returns none.
+    /// Returns a bool result.
     /// </summary>
     public abstract class CancelConfirmViewModel<TParameter> : 
         CancelConfirmViewModel, IMvxViewModel<TParameter, bool>
