@@ -20,7 +20,7 @@ namespace PrisaLix.Mobile.iOS.Converters
                 value ?? string.Empty,
                 font: styles.BodyFontRegular(styles.FontSize),
                 foregroundColor: styles.Color,
-                paragraphStyle: new NSMutableParagraphStyle { Alignment = (UITextAlignment)(int)styles.Alignment });
+                paragraphStyle: new NSMutableParagraphStyle { Alignment = (UITextAlignment)styles.Alignment });
         }
     }
 }

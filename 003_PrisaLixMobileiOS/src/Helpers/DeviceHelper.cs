@@ -155,7 +155,7 @@ namespace PrisaLix.Mobile.iOS.Helpers
         /// The device's biometry, or none when the check said the device has no biometry.
         /// </summary>
         private static LABiometryType SupportedBiometry(object biometricAuthenticationError) =>
-            biometricAuthenticationError is NSError error && error.Code == (nint)(long)LAStatus.BiometryNotAvailable
+            biometricAuthenticationError is NSError error && error.Code == (nint)LAStatus.BiometryNotAvailable
                 ? LABiometryType.None
                 : new LAContext().BiometryType;
 

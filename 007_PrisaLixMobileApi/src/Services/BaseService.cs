@@ -364,8 +364,7 @@ namespace PrisaLix.Mobile.Api.Services
             // TokenTime and ExpiresIn are added as Unix seconds, e.g. 1700000000 + 3600 gives
             // 1700003600, stored as an ISO 8601 round-trip string ("o" format).
             var unixOffset = authToken.TokenTime + authToken.ExpiresIn;
-            var dateTimeOffset = DateTimeOffset.FromUnixTimeSeconds(unixOffset);
-            return dateTimeOffset.ToString("o");
+            return DateTimeOffset.FromUnixTimeSeconds(unixOffset).ToString("o");
         }
     }
 }

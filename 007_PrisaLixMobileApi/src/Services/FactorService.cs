@@ -6,6 +6,7 @@ using System.Net.Http.Headers;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using PrisaLix.Mobile.Api.Constants;
 using PrisaLix.Mobile.Api.Enums;
 using PrisaLix.Mobile.Api.Interfaces;
 using PrisaLix.Mobile.Api.Models.Request;
@@ -39,7 +40,7 @@ namespace PrisaLix.Mobile.Api.Services
       {
          var requestContent = new HttpRequestMessage { Method = HttpMethod.Post, RequestUri = new Uri($"{ProductionBaseUrl}/mobile/otp/factors/{request.FactorId}") };
          // The body goes out as application/json in UTF-8.
-         requestContent.Content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
+         requestContent.Content = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, ApiConstants.JSON_FORMAT);
          var response = await HttpClient.SendAsync(requestContent, cancellationToken).ConfigureAwait(false);
          return JsonConvert.DeserializeObject<FactorResponse>(await response.Content.ReadAsStringAsync());
       }
@@ -50,7 +51,7 @@ namespace PrisaLix.Mobile.Api.Services
          var url = $"{ProductionBaseUrl}/mobile/otp/factors";
          var requestContent = new HttpRequestMessage
          {
-            Content = new StringContent(content, Encoding.UTF8, "application/json"),
+            Content = new StringContent(content, Encoding.UTF8, ApiConstants.JSON_FORMAT),
             Method = HttpMethod.Post,
             RequestUri = new Uri(url),
          };
@@ -69,7 +70,7 @@ namespace PrisaLix.Mobile.Api.Services
          var url = $"{ProductionBaseUrl}/mobile/otp/factors/{request.FactorId}";
          var requestContent = new HttpRequestMessage
          {
-            Content = new StringContent(content, Encoding.UTF8, "application/json"),
+            Content = new StringContent(content, Encoding.UTF8, ApiConstants.JSON_FORMAT),
             Method = HttpMethod.Post,
             RequestUri = new Uri(url),
          };

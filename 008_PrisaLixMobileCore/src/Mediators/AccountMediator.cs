@@ -109,8 +109,7 @@ namespace PrisaLix.Mobile.Core.Mediators
                 letoken = await _connectionService.PostLoanExpressTokenAsync(new LETokenRequest(), CancellationToken.None);
 
             // A null token response still yields request data, with a null JWT.
-            var lpRequestData = new LPRequestData { AccessToken = letoken?.AccessToken, Status = letoken?.Status, Error = letoken?.Error };
-            return lpRequestData;
+            return new LPRequestData { AccessToken = letoken?.AccessToken, Status = letoken?.Status, Error = letoken?.Error };
         }
 
         public async Task<bool> IsCalculatorForBackOfficeAllowed()
@@ -300,8 +299,7 @@ namespace PrisaLix.Mobile.Core.Mediators
         {
             // Not cached and not wrapped in RequestHandler; every call goes to the profile
             // service.
-            var data = await _profileService.GetAccountDetailsAsync(accountNumber, CancellationToken.None);
-            return data;
+            return await _profileService.GetAccountDetailsAsync(accountNumber, CancellationToken.None);
         }
 
         public Account GetAccount(long accountNumber)

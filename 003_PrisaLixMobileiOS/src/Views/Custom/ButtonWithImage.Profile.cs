@@ -23,7 +23,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// </summary>
         public void SetTouchableHeight()
         {
-            MinHeight = (nfloat)Math.Max((double)MinHeight, TouchableHeight);
+            MinHeight = (nfloat)Math.Max(MinHeight, TouchableHeight);
         }
     }
 }

@@ -32,8 +32,8 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         public override CGPoint TargetContentOffset(CGPoint proposedContentOffset, CGPoint scrollingVelocity)
         {
             var cardWidth = ItemSize.Width + MinimumLineSpacing;
-            var card = cardWidth > 0 ? Math.Round((double)(proposedContentOffset.X / cardWidth)) : 0;
-            return new CGPoint(card * (double)cardWidth, (double)proposedContentOffset.Y);
+            var card = cardWidth > 0 ? Math.Round(proposedContentOffset.X / cardWidth) : 0;
+            return new CGPoint(card * cardWidth, proposedContentOffset.Y);
         }
     }
 }

@@ -46,8 +46,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         {
             // Converts through DateTime, so the offset comes from the DateTime's Kind, which is
             // not checked here.
-            var dtv = new DateTimeOffset((DateTime)((UIDatePicker)sender).Date);
-            _selectedDate = dtv;
+            _selectedDate = new DateTimeOffset((DateTime)((UIDatePicker)sender).Date);
             DateChanged?.Invoke(this, EventArgs.Empty);
         }
 

@@ -111,7 +111,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddDoneCancelAccessoryView()
         {
-            var toolbar = new UIToolbar(new CGRect(0, 0, 320, 44));
+            var toolbar = new UIToolbar(new CGRect(0, 0, 320, UIConstants.ToolBarHeight));
             toolbar.Items = new[]
             {
                 new UIBarButtonItem("Cancel", UIBarButtonItemStyle.Plain, (sender, e) =>

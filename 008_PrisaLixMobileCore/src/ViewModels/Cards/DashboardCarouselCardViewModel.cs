@@ -348,12 +348,9 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
 
             // Amounts are held in dollars, e.g. 123.45. The format uses the current culture's
             // decimal separator.
-            var totalAmountDue = Account.TotalAmountDue.ToString("0.00");
-            TotalAmountDue = totalAmountDue;
-            var accountNumber = Account.AccountNumberString;
-            AccountNumber = accountNumber;
-            var dateTimeOffset = Account.NextPaymentDate;
-            UpdateDueOrScheduledDateText(dateTimeOffset);
+            TotalAmountDue = Account.TotalAmountDue.ToString("0.00");
+            AccountNumber = Account.AccountNumberString;
+            UpdateDueOrScheduledDateText(Account.NextPaymentDate);
 
             var lastPayment = Account.LastPaymentPostDate;
             var remainingPaymentsCount = Account.RemainingPayments;
