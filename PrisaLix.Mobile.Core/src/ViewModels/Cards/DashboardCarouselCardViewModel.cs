@@ -331,10 +331,9 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
                                 var maskedAccountNumber = !string.IsNullOrWhiteSpace(firstPartAccountNumber)
                                     ? firstPartAccountNumber.Replace(":", "").Replace(";", "").Replace(",", "")
                                     : "";
-                                // Example: "123456789" gives prefix "12345" and suffix "6789", so
-                                // the result is "12345XXXXXXXXXX6789". The prefix is kept after
-                                // removing ':', ';' and ','.
-                                maskedAccountNumber += "XXXXXXXXXX" + secondPartAccountNumber;
+                                // Example: "123456789" gives "XXXXXXXXXX6789": only the last
+                                // four digits show.
+                                maskedAccountNumber = "XXXXXXXXXX" + secondPartAccountNumber;
                                 var note = $" {Strings.GetString("Account_Label_AccountNumber")} {maskedAccountNumber}";
                                 accountLinks.Add(new AccountLinkViewModel(item.Email,
                                     item.FirstName + " " + item.LastName, maskedAccountNumber,
