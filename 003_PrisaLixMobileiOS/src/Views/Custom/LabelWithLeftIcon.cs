@@ -272,29 +272,26 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
         /// </summary>
         public sealed override void WillMoveToSuperview(UIView newsuper)
         {
-            if (newsuper == null)
-            {
-                // On detach this nulls IconImageView and Label, so a later reattach fails in
-                // CreateView.
-                RemoveFromSuperview();
-            }
-            else
+            if (newsuper != null)
             {
                 CreateView();
                 CreateConstraints();
             }
         }
 
-        public sealed override void RemoveFromSuperview()
+        /// <summary>
+        /// A detached view keeps its parts, so a later move can rebuild from them; they are let go
+        /// when the view is disposed.
+        /// </summary>
+        protected sealed override void Dispose(bool disposing)
         {
-            // A view not yet attached keeps its parts (a stack detaches each view before adding it).
-            if (Superview != null)
+            if (disposing)
             {
                 IconImageView = null;
                 Label = null;
                 _imageFileName = null;
             }
-            base.RemoveFromSuperview();
+            base.Dispose(disposing);
         }
 
         private void init()
