@@ -163,6 +163,15 @@ namespace PrisaLix.Mobile.iOS.Views
             CreateButtons();
             CreateForgotLinksView();
             CreateLinkView();
+
+            // Spacers
+            _passwordToRememberEmailIdSeparator = new UIView();
+            _switchToButtonSeparator = new UIView();
+            _loginToLoginButtonSeparator = new UIView();
+            _loginToRegisterButtonSeparator = new UIView();
+            _registerToForgotLinksSeparator = new UIView();
+            _forgotLinksToBottomLinksSeparator = new UIView();
+            _bottomSeparator = new UIView();
             AddViewsToContentStack();
             CreateVersionLabel();
 
