@@ -14,7 +14,7 @@ namespace PrisaLix.Mobile.Core.Constants.Errors
         public sealed override Dictionary<SystemErrorConditions.PayWithPointsCondition, NotificationItem> Dictionary =>
             new Dictionary<SystemErrorConditions.PayWithPointsCondition, NotificationItem>
             {
-                { SystemErrorConditions.PayWithPointsCondition.PayWithPointsFailure, new NotificationItem(NotificationType.Error, TextConstants.NotificationTitle_Unable_To_Update_Password, TextConstants.NotificationText_Password_Age_Failure, ButtonText.OK, null, MessageType.Error)  }
+                { SystemErrorConditions.PayWithPointsCondition.PayWithPointsFailure, new NotificationItem(NotificationType.Error, TextConstants.Notification_Title_GenericError, TextConstants.NotificationText_PayWithPoints_TryAgain, ButtonText.OK, null, MessageType.Error)  }
             };
     }
 }
