@@ -106,12 +106,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
         private void UpdateSelection() => RaisePropertyChanged(() => PaymentAmountSelection);
 
         /// <summary>
-        /// Selecting the maximum is always valid, because Amount is set to the maximum itself.
+        /// Selecting the maximum is always valid, because Amount is set to the maximum itself. The
+        /// selection is set first, so the change of Amount is not taken as a typed amount.
         /// </summary>
         protected void MaxAvailableAmountSelected()
         {
-            Amount = _maxAvailableAmount.Amount.GetValueOrDefault();
             PaymentAmountSelection = AmountToPaySelection.MaxAvailableAmount;
+            Amount = _maxAvailableAmount.Amount.GetValueOrDefault();
             UpdateSelection();
             RaisePropertyChanged(() => IsMaxAvailableAmountSelected);
             IsValid = true;
