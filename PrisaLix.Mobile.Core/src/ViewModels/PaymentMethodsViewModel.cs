@@ -430,8 +430,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 var currentPrimary = wallets.FirstOrDefault(i => i.IsPrimary);
 
                 // currentPrimary is null when no wallet is primary, and the comparison then throws
-                // into the catch. Within the same kind, the new primary is sent second to last and
-                // the old primary last. Both local IsPrimary flags are changed before the server
+                // into the catch. Within the same kind, the old primary is sent second to last and
+                // the new primary last. Both local IsPrimary flags are changed before the server
                 // call. If that call fails, the local flags stay changed until the next load.
                 if (currentPrimary.IsTermLoanWallet == wallet.IsTermLoanWallet)
                 {
@@ -442,7 +442,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                             w.WalletId != wallet.WalletId && w.WalletId != currentPrimary.WalletId &&
                             w.IsTermLoanWallet == wallet.IsTermLoanWallet && w.IsEFTWallet == wallet.IsEFTWallet)
                         .Select(w => w.WalletId)
-                        .Concat(new[] {wallet.WalletId, currentPrimary.WalletId});
+                        .Concat(new[] {currentPrimary.WalletId, wallet.WalletId});
 
                     await _paymentsMediator.UpdatePaymentMethodOrdering(ProductType, AccountNumber, tokens);
                 }
