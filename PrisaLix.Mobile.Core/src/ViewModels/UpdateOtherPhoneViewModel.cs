@@ -46,13 +46,17 @@ namespace PrisaLix.Mobile.Core.ViewModels
             AnalyticsService.TrackEvent(nameof(UpdateOtherPhoneViewModel));
         }
 
-        /// <summary>
-        /// async void: the subscription update starts as soon as the view model is prepared, and
-        /// its errors are reported through LogErrorException rather than being thrown to the caller.
-        /// </summary>
-        public sealed override async void Prepare(string parameter)
+        public sealed override void Prepare(string parameter)
         {
             _otherPhoneNumber = parameter;
+        }
+
+        /// <summary>
+        /// The number is saved only when the customer confirms it; errors are reported through
+        /// LogErrorException and leave the screen open.
+        /// </summary>
+        protected sealed override async Task OnConfirm()
+        {
             SubscriptionsRequest subscriptionRequest = await GetUserSubscriptionRequestWithPhoneNumber();
             try
             {
@@ -68,6 +72,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
             // Refreshes the cached subscriptions with the forced flag and does not await it; this
             // only happens after the update succeeds.
             _ = _accountMediator.GetSubscriptionsAsync();
+            await base.OnConfirm();
         }
 
         /// <summary>
