@@ -269,13 +269,12 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private void AddValidationsForPrincipalOnlyAmount()
         {
-            // Without a payment field there is nothing to check against, so no rules are added.
-            if (ValidatableToPay == null)
+            // Without a payment field there is nothing to check against, so no rules are added;
+            // once added, later changes of the amount add none again.
+            if (ValidatableToPay == null || PrincipalOnlyAmount.Validations.Count > 0)
             {
                 return;
             }
-            // Each call adds another handler and another pair of rules, so repeated changes to the
-            // amount stack them up.
             ValidatableToPayWithCents.OnAmountDidChange += (_, __) => PrincipalOnlyAmount?.Validate();
 
             CachedResources.AmountToPayOtherAmountBelowMinimumAmountError.Render(out var minErrorTitle);
@@ -327,7 +326,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         private void AddValidationsForPrincipalAdditionalAmount()
         {
-            if (ValidatableToPay == null)
+            if (ValidatableToPay == null || PrincipalAdditionalAmount.Validations.Count > 0)
             {
                 return;
             }
