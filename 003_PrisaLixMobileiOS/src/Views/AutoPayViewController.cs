@@ -469,10 +469,9 @@ namespace PrisaLix.Mobile.iOS.Views
 			set.Bind(_planStartDateValidationView).For(v => v.Visible)
 			   .To(vm => vm.PlanStartDate.ShowMessage);
 			
-			// The create-date row and the start-date row are both bound to DueDate, so they
-			// always show the same text.
+			// The create-date row shows the date the plan was made, the start-date row its start.
 			set.Bind(_planCreateDateLabel).For(v => v.Value)
-			   .To(vm => vm.DueDate).WithConversion("StandardDateTimeOffset");
+			   .To(vm => vm.AutoPay.CreateDate).WithConversion("StandardDateTimeOffset");
 			set.Bind(_planStartDateLabel).For(v => v.Value)
 			   .To(vm => vm.DueDate).WithConversion("StandardDateTimeOffset");
 			set.Bind(_planEndDateLabel).For(v => v.Value)

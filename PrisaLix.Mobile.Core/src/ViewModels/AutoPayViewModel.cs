@@ -214,6 +214,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
 
         public RecurringPayment AutoPay
         {
+            get => _autoPay;
             set
             {
                 _autoPay = value;

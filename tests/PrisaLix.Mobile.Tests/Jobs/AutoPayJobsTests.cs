@@ -149,6 +149,22 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
+        public void AnOpenedPlanShowsTheDateItWasMadeApartFromItsStartDate()
+        {
+            using (new LocalApiServer(request =>
+                request.Path == "/Login" ? (200, "{\"oktaData\":{\"status\":\"Success\",\"authorizeToken\":{\"accessToken\":\"a\",\"expiresIn\":3600}},\"myAccountData\":{\"claimsToken\":\"c\"}}")
+                : request.Path.EndsWith("/GetUserProfile") ? (200, ProfileReply)
+                : request.Path.StartsWith("/RecurringPaymentsApi") ? (200, @"{""scheduleId"":""RS1"",""amountBase"":389.90,""frequency"":""MONTHLY"",""createDate"":""2025-11-12"",""startDate"":""2025-12-08""}")
+                : (200, "{}")))
+            {
+                var screens = AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK",
+                    "tap Payments", "tap Manage AutoPay").Split("\n== ");
+
+                Assert.Contains("Create Date | 11/12/2025 | Start Date | 12/08/2025", screens.Last());
+            }
+        }
+
+        [Fact]
         public async Task AnOpenedPlanShowsItsValuesIsSavedWithItsNewAmountFromItsStartDateUnlessRefusedAndCancelledOnlyOnceConfirmed()
         {
             using (var server = new LocalApiServer(request =>
