@@ -318,22 +318,12 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
                                 9);
                             foreach (var accountNumberItem in filteredAccountNumberItems)
                             {
-                                String firstPartAccountNumber = null;
-                                // Numbers of four characters or fewer have no prefix;
-                                // Substring(Length - 4) below throws when the number is shorter
-                                // than four characters.
-                                if (accountNumberItem.Length > 4)
-                                {
-                                    firstPartAccountNumber = accountNumberItem.Substring(0, accountNumberItem.Length - 4);
-                                }
-
+                                // Substring(Length - 4) throws when the number is shorter than
+                                // four characters.
                                 var secondPartAccountNumber = accountNumberItem.Substring(accountNumberItem.Length - 4);
-                                var maskedAccountNumber = !string.IsNullOrWhiteSpace(firstPartAccountNumber)
-                                    ? firstPartAccountNumber.Replace(":", "").Replace(";", "").Replace(",", "")
-                                    : "";
                                 // Example: "123456789" gives "XXXXXXXXXX6789": only the last
                                 // four digits show.
-                                maskedAccountNumber = "XXXXXXXXXX" + secondPartAccountNumber;
+                                var maskedAccountNumber = "XXXXXXXXXX" + secondPartAccountNumber;
                                 var note = $" {Strings.GetString("Account_Label_AccountNumber")} {maskedAccountNumber}";
                                 accountLinks.Add(new AccountLinkViewModel(item.Email,
                                     item.FirstName + " " + item.LastName, maskedAccountNumber,
