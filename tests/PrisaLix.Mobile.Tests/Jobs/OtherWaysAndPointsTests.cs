@@ -123,15 +123,16 @@ namespace PrisaLix.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public void ThePayByMailScreenShowsTheCurrentDueInBothRows()
+        public void ThePayByMailScreenShowsThePastDueAndTheCurrentDueInBothRows()
         {
             using (new LocalApiServer(request => request.Path == "/Login" ? (200, SignedIn)
-                : request.Path.EndsWith("/GetUserProfile") ? (200, MemberProfile)
+                : request.Path.EndsWith("/GetUserProfile") ? (200, MemberProfile.Replace("\"currentDueAmount\":512.34", "\"currentDueAmount\":512.34,\"pastDueAmount\":40"))
                 : (404, "{}")))
             {
                 var screen = AppStartTests.RunApp("tap Skip to login", "type Email ID jane@example.com", "type Password Passw0rd!", "tap Login", "tap OK",
                     "tap Payments", "tap Other payment options.", "tap Regular payment / No fee.");
 
+                Assert.Contains("text ProcessListMailInfoBlockCellPastDueData: $40.00", screen);
                 Assert.Equal(2, screen.Split("text ProcessListMailInfoBlockCellCurrentDueData: $512.34").Length - 1);
             }
         }

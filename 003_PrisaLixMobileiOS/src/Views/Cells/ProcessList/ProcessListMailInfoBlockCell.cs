@@ -278,8 +278,12 @@ namespace PrisaLix.Mobile.iOS.Views.Cells.ProcessList
                 // on screen changes.
                 _accountHolderHeader.Text = "Account Holder: ";
 
-                // CurrentDue and TotalDue use CurrencyValueConverter, and DueDate uses
+                // PastDue, CurrentDue and TotalDue use CurrencyValueConverter, and DueDate uses
                 // DateValueConverter.
+                set.Bind(_pastDue).For(t => t.Text)
+                    .To("MailCellItem.PastDue")
+                    .WithConversion(new CurrencyValueConverter());
+
                 set.Bind(_currentDue).For(t => t.Text)
                     .To("MailCellItem.CurrentDue")
                     .WithConversion(new CurrencyValueConverter());
