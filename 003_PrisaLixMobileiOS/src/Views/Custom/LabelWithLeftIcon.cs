@@ -166,12 +166,13 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
             _isIconCentered = isIconCentered;
             _isClickable = isClickable;
 
-            // Sizes are set before init, so CreateConstraints reads them from the bounds.
+            // Sizes are set before init, so CreateConstraints reads them from the bounds; the
+            // spacing after it, once the icon and label are subviews.
             ImageHeight = imageHeight;
             ImageWidth = imageWidth;
-            ImageLabelSpacing = imageLabelSpacing;
 
             init();
+            ImageLabelSpacing = imageLabelSpacing;
         }
 
         /// <summary>
@@ -193,9 +194,9 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
             ImageHeight = imageHeight;
             ImageWidth = imageWidth;
-            ImageLabelSpacing = imageLabelSpacing;
 
             init();
+            ImageLabelSpacing = imageLabelSpacing;
         }
 
         /// <summary>
@@ -228,9 +229,9 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
             ImageHeight = imageHeight;
             ImageWidth = imageWidth;
-            ImageLabelSpacing = imageLabelSpacing;
 
             init();
+            ImageLabelSpacing = imageLabelSpacing;
         }
 
         /// <summary>
@@ -260,19 +261,19 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
             ImageHeight = imageHeight;
             ImageWidth = imageWidth;
-            ImageLabelSpacing = imageLabelSpacing;
 
             init();
+            ImageLabelSpacing = imageLabelSpacing;
         }
         #endregion
 
         /// <summary>
-        /// Runs CreateView and CreateConstraints again, on top of the run made at construction, so
-        /// subviews, gestures and constraints are added again on each move.
+        /// Runs CreateView and CreateConstraints again only when the parts are no longer its
+        /// subviews; the run made at construction keeps them, so a move adds nothing twice.
         /// </summary>
         public sealed override void WillMoveToSuperview(UIView newsuper)
         {
-            if (newsuper != null)
+            if (newsuper != null && Label.Superview != this)
             {
                 CreateView();
                 CreateConstraints();
