@@ -19,7 +19,7 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
     {
         public UILabel Nickname = new PaddedLabel { AccessibilityIdentifier = WalletIds.WalletFullWidthViewNicknameLabel, Font = MiviToAppStyle.SemiLargeSemibold, TextColor = MiviToAppStyle.SlateGray, Lines = 0 };
         public UILabel DebitNumber = new PaddedLabel { AccessibilityIdentifier = WalletIds.WalletFullWidthViewCardLabel, Font = MiviToAppStyle.RegularNormal, TextColor = MiviToAppStyle.SlateGray, Lines = 0 };
-        public UIButton EditButton = new UIButton();
+        public UIButton EditButton = new UIButton { TranslatesAutoresizingMaskIntoConstraints = false };
 
         private readonly UIGestureRecognizer ButtonGesture;
 
@@ -75,13 +75,15 @@ namespace PrisaLix.Mobile.iOS.Views.Custom
 
         /// <summary>
         /// Constraints and bindings are created each time the view gains a superview, so moving it
-        /// between parents adds them again.
+        /// between parents adds them again; the tap handler that removal detached is attached again.
         /// </summary>
         public sealed override void WillMoveToSuperview(UIView newsuper)
         {
             base.WillMoveToSuperview(newsuper);
             if (newsuper != null)
             {
+                EditButton.TouchUpInside -= EditButton_TouchUpInside;
+                EditButton.TouchUpInside += EditButton_TouchUpInside;
                 CreateConstraints();
                 CreateBinding();
             }
