@@ -337,6 +337,12 @@ namespace PrisaLix.Mobile.iOS.Views
                     IsAccessibilityElement = true,
                 },
             };
+
+            _emptyStateStackView = new StackView
+            {
+                Axis = UILayoutConstraintAxis.Vertical,
+                Views = new UIView[] { _emptyStateHeader, _emptyStateDivider, _emptyStateMessageLabel, _emptyStatehaveQuestionLabel, _emptyStateSpacer, _emptyStateChatNowButton }
+            };
         }
         #endregion Empty state view methods
 
@@ -416,6 +422,9 @@ namespace PrisaLix.Mobile.iOS.Views
                 .DistributionFill()
                 .Alignment(UIStackViewAlignment.Fill)
                 .Spacing(0);
+
+            // The empty state closes the master stack; its binding shows it.
+            _masterStackView.AddArrangedSubview(_emptyStateStackView);
 
             _accountInfoView.MinHeight = AppDimens.AccountInfoMinimumHeight;
 
