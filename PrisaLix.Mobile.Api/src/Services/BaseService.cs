@@ -342,10 +342,12 @@ namespace PrisaLix.Mobile.Api.Services
                         // during refresh never triggers another nested refresh.
                         if (exception is System.Security.Authentication.AuthenticationException && addAuthorization)
                         {
-                            // The refreshed token returned here is not saved or applied to
-                            // ApiClient in this method, so the retried call uses whatever token
-                            // the client already holds.
-                            await RefreshAccessTokenAsync();
+                            // The refreshed token is saved and put on the client, so the
+                            // retried call carries it.
+                            var refreshedToken = await RefreshAccessTokenAsync();
+                            refreshedToken.TokenTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                            SaveTokens(refreshedToken, refreshedToken.NewClaimsToken);
+                            AddAuthorizationToClient();
                         }
                     })
                 .ExecuteAsync(async () =>
