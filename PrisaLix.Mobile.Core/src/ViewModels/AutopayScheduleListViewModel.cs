@@ -160,16 +160,14 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 return string.Format(AutopayScheduleLists.AheadOfTime, firstPaymentDate.Value.ToString(PaymentLocalization.PaymentDateFormat));
             }
 
-            if (PaymentPercentage >= 1)
+            if (PaymentPercentage >= 1 && firstPaymentDate.HasValue)
             {
-                // The label reads "last payment" but uses the first item's due date; .Value throws
-                // when that date is null.
+                // The label reads "last payment" but uses the first item's due date.
                 var lastPaymentDate = DateTimeHelper.DateTimeFromTicks(_recurringPaymentScheduleCellItem.First().PaymentScheduleDate.Value.Ticks);
                 return String.Format(AutopayScheduleLists.FuturePayment, lastPaymentDate.ToString(PaymentLocalization.PaymentDateFormat));
             }
 
-            // A null date reaches this point only when the percentage is below 1, because the
-            // branch above reads .Value first.
+            // A null date, whatever the percentage, has no data to show.
             if (firstPaymentDate == null)
             {
                 return AutopayScheduleLists.DataNotAvailable;

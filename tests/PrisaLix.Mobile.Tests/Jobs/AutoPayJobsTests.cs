@@ -292,5 +292,19 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Equal(AutopayScheduleLists.DataNotAvailable, schedule.PaymentMessagingLabel);
             }
         }
+
+        [Fact]
+        public async Task APaidUpLoanWithoutAPlanShowsThatItsScheduleIsNotAvailable()
+        {
+            using (var server = new LocalApiServer(request =>
+                request.Path.EndsWith("/GetUserProfile") ? (200, ProfileReply.Replace(@"""remainingPayments"":30", @"""remainingPayments"":0"))
+                : (200, "null")))
+            {
+                var schedule = await OpenSchedule(server);
+
+                Assert.Equal(1f, schedule.PaymentPercentage);
+                Assert.Equal(AutopayScheduleLists.DataNotAvailable, schedule.PaymentMessagingLabel);
+            }
+        }
     }
 }
