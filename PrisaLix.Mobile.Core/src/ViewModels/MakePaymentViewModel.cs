@@ -404,9 +404,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 // flow always continues.
                 if (!Parameter.AllowAlternativePaymentMethods)
                 {
-                    // The value checked is the amount due plus the entered amount, not the entered
-                    // amount alone.
-                    paymentStatus = _paymentsMediator.ValidatePaymentAmountAllowed((decimal?)_accountPaymentDetails.AmountDue + ConvertToSafeDecimal(EnteredTotalAmountDue.Value), Parameter.RecurringPayment);
+                    // The entered amount is checked against the payment limits.
+                    paymentStatus = _paymentsMediator.ValidatePaymentAmountAllowed(EnteredTotalAmountDue.Value, Parameter.RecurringPayment);
                 }
                 else
                 {
