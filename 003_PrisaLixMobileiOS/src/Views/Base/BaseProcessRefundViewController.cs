@@ -110,7 +110,7 @@ namespace PrisaLix.Mobile.iOS.Views.Base
         protected override void CreateConstraints()
         {
             _description
-                .BelowOf(KeyboardFriendlyScrollView, Light.LargeMargins)
+                .InnerPinTop(KeyboardFriendlyScrollView, Light.LargeMargins)
                 .WithSameLeft(CurrentView)
                 .WithSameWidth(CurrentView)
                 .WithSameCenterX(CurrentView)
