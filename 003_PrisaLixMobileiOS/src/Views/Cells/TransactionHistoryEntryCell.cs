@@ -30,8 +30,7 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
         }
 
         /// <summary>
-        /// The labels are added to the cell itself rather than ContentView, while every constraint
-        /// below is pinned to ContentView.
+        /// The labels are added to ContentView, which every constraint below is pinned to.
         /// </summary>
         public void init()
         {
@@ -39,28 +38,27 @@ namespace PrisaLix.Mobile.iOS.Views.Cells
             PaymentDescriptionLabel = new PaddedLabel { TranslatesAutoresizingMaskIntoConstraints = false };
             PaymentAmountLabel = new PaddedLabel { TranslatesAutoresizingMaskIntoConstraints = false };
 
-            AddSubview(PaymentDateLabel);
-            AddSubview(PaymentDescriptionLabel);
-            AddSubview(PaymentAmountLabel);
+            ContentView.AddSubview(PaymentDateLabel);
+            ContentView.AddSubview(PaymentDescriptionLabel);
+            ContentView.AddSubview(PaymentAmountLabel);
 
-            // The description label is pinned both below the date label and to the top of
-            // ContentView, and the amount label is pinned both right of the description label and
-            // to the left edge. Auto Layout must reconcile these pairs at layout time.
+            // The date spans the top; below it the description sits at the left edge and the
+            // amount right of it, at the right edge.
             ContentView.AddConstraints(new[]
             {
                 PaymentDateLabel.AtTopOf(ContentView, 16),
                 PaymentDateLabel.AtRightOf(ContentView),
-                PaymentDateLabel.ToLeftOf(ContentView, 16),
+                PaymentDateLabel.AtLeftOf(ContentView, 16),
                 PaymentDateLabel.Height().GreaterThanOrEqualTo(21),
 
                 PaymentDescriptionLabel.Below(PaymentDateLabel),
-                PaymentDescriptionLabel.AtTopOf(ContentView, 16),
+                PaymentDescriptionLabel.AtLeftOf(ContentView, 16),
                 PaymentDescriptionLabel.AtBottomOf(ContentView, 16),
 
                 PaymentAmountLabel.ToRightOf(PaymentDescriptionLabel),
                 PaymentAmountLabel.Below(PaymentDateLabel),
                 PaymentAmountLabel.AtBottomOf(ContentView, 16),
-                PaymentAmountLabel.AtLeftOf(ContentView, 16)
+                PaymentAmountLabel.AtRightOf(ContentView, 16)
             });
 
             CreateBindings();
