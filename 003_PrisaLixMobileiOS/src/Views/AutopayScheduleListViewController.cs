@@ -92,16 +92,15 @@ namespace PrisaLix.Mobile.iOS.Views
 			
 			_mainContentStackView.AddArrangedSubview(_accountInfoView);
 			
-			// CreateAccountHeader must run first: it sets the accessibility order and the tap
-			// recognizer on _accountInfoView. At that point _progressLabel is still null, because
-			// CreateProgressBar has not run yet.
-			CreateAccountHeader();
 			CreateProgressBar();
 			CreateTableHeaderView();
 
 			_tableView = new UITableView();
 			_source = new MvxSimpleTableViewSource(_tableView, typeof(Cells.RecurringPaymentScheduleCell));
 			_tableView.Source = _source;
+			// CreateAccountHeader runs once the progress label and the table exist: it sets the
+			// accessibility order and the tap recognizer on _accountInfoView.
+			CreateAccountHeader();
 			_mainContentStackView.AddArrangedSubview(_tableView);
 
 			Add(_mainContentStackView);
