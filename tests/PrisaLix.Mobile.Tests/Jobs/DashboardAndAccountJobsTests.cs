@@ -32,7 +32,7 @@ namespace PrisaLix.Mobile.Tests.Jobs
     {
         private const string ProfileReply =
             "{\"firstName\":\"Jane\",\"accounts\":[" +
-            "{\"accountNumber\":1001,\"accountNumberString\":\"1001\",\"remainingPayments\":37,\"originalTermMonthlyQuantity\":60,\"vehicle\":{\"vin\":\"VIN1\"}}," +
+            "{\"accountNumber\":1001,\"accountNumberString\":\"1001\",\"profileMemberships\":[{\"accounts\":[\"\",\"-1\",\"123456789\"]}],\"remainingPayments\":37,\"originalTermMonthlyQuantity\":60,\"vehicle\":{\"vin\":\"VIN1\"}}," +
             "{\"accountNumber\":1002,\"accountNumberString\":\"1002\",\"remainingPayments\":12,\"originalTermMonthlyQuantity\":36,\"vehicle\":{\"vin\":\"VIN2\"}}]}";
 
         /// <summary>

@@ -310,12 +310,10 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
                     {
                         if (item.Accounts != null)
                         {
-                            // Keeps account numbers whose first character is 1 to 9. int.Parse
-                            // throws on an empty string or a non-digit first character, so every
-                            // entry must start with a digit.
+                            // Keeps account numbers whose first character is 1 to 9; an empty
+                            // entry or one that starts otherwise is skipped.
                             var filteredAccountNumberItems = item.Accounts.Where(num =>
-                                int.Parse(num.Substring(0, 1)) > 0 && int.Parse(num.Substring(0, 1)) <=
-                                9);
+                                !string.IsNullOrEmpty(num) && num[0] >= '1' && num[0] <= '9');
                             foreach (var accountNumberItem in filteredAccountNumberItems)
                             {
                                 // Substring(Length - 4) throws when the number is shorter than
@@ -382,6 +380,8 @@ namespace PrisaLix.Mobile.Core.ViewModels.Cards
             NextPaymentDate = _account?.NextPaymentDate?.DateTime.ToShortDateString() ??
                               Strings.GetString("Domain_NotAvailableAbbreviation");
 
+            // A card updated with another account shows only that account's lines.
+            HasPendingPaymentDate = HasAutoPayDate = false;
             if (Account.FuturePaymentDate != null)
             {
                 // Writes straight to the backing field, so no property change is raised for
