@@ -369,13 +369,13 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 };
             }
 
-            // The breakdown is made from the starting amount and rebuilt on every amount change, so
-            // the date-based warnings read the breakdown from the previous change.
+            // The breakdown is made from the starting amount and rebuilt on every amount change,
+            // before the date-based warnings read it.
             EnteredTotalAmountDue.PropertyChanged += (sender, args) =>
             {
                 RaisePropertyChanged(nameof(EnteredTotalAmountDue));
-                SetPaymentAmountRulesBasedOnDate();
                 PaymentBreakdown = new PaymentBreakdown(_accountPaymentDetails.AmountDue, _accountPaymentDetails.PriorityAmount, EnteredTotalAmountDue.Value);
+                SetPaymentAmountRulesBasedOnDate();
             };
             PaymentBreakdown = new PaymentBreakdown(_accountPaymentDetails.AmountDue, _accountPaymentDetails.PriorityAmount, EnteredTotalAmountDue.Value);
 
@@ -418,8 +418,8 @@ namespace PrisaLix.Mobile.Core.ViewModels
                 {
                     case PaymentStatus.Success:
                         {
-                            // An unpicked date falls back to now.
-                            var paymentDate = SelectedPaymentDate.Value == null ? DateTimeOffset.Now : SelectedPaymentDate.Value.Value;
+                            // An unpicked date, or a form without one, falls back to now.
+                            var paymentDate = SelectedPaymentDate?.Value == null ? DateTimeOffset.Now : SelectedPaymentDate.Value.Value;
                             // Casting the entered value throws if it is null, which can happen
                             // when the amount is not inline editable.
                             _accountPaymentDetails.UpdateAmountAndPriority((decimal)EnteredTotalAmountDue.Value, paymentDate, ConvertToSafeDecimal(EnteredTotalAmountDue.Value));
@@ -442,7 +442,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                     return;
                 }
 
-                var paymentDate = SelectedPaymentDate.Value == null ? DateTimeOffset.Now : SelectedPaymentDate.Value.Value;
+                var paymentDate = SelectedPaymentDate?.Value == null ? DateTimeOffset.Now : SelectedPaymentDate.Value.Value;
 
                 // The entered amount is checked against the payment limits, with the payment date.
                 var paymentStatus = _paymentsMediator.ValidatePayment(EnteredTotalAmountDue.Value, Parameter.RecurringPayment, paymentDate);
@@ -487,7 +487,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                                         Frequency = PaymentFrequencyType.Monthly.ToString(),
                                         AmountBase = ConvertToSafeDecimal(EnteredTotalAmountDue.Value),
                                         BankAccountType = _selectedWallet.Value.AccountType,
-                                        ScheduledPaymentDate = ConvertToSafeDateTimeOffset(SelectedPaymentDate.Value),
+                                        ScheduledPaymentDate = ConvertToSafeDateTimeOffset(SelectedPaymentDate?.Value),
                                         PaymentSystemType = _selectedWallet.Value.IsGalrotec ? PaymentSystemType.GALROTEC : PaymentSystemType.VPS,
                                         DebitAccount = _selectedWallet.Value.DebitAccount,
                                         DebitRouting = _selectedWallet.Value.DebitRouting,
@@ -498,7 +498,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
                             }
                             else
                             {
-                                await NavigationService.Navigate<ReviewPaymentViewModel, ReviewPaymentParameter, ReviewPaymentParameter>(new ReviewPaymentParameter(PaymentBreakdown, _accountData, _selectedWallet.Value, ConvertToSafeDateTimeOffset(SelectedPaymentDate.Value))
+                                await NavigationService.Navigate<ReviewPaymentViewModel, ReviewPaymentParameter, ReviewPaymentParameter>(new ReviewPaymentParameter(PaymentBreakdown, _accountData, _selectedWallet.Value, ConvertToSafeDateTimeOffset(SelectedPaymentDate?.Value))
                                 {
                                     AccountPaymentDetails = _accountPaymentDetails
                                 });
@@ -538,7 +538,7 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         private void SetPaymentAmountRulesBasedOnDate()
         {
-            if (_selectedPaymentDate.Value == null)
+            if (_selectedPaymentDate?.Value == null)
                 return;
             // A missing next due date becomes the default date, which makes the day difference
             // very large and skips the warnings below.
@@ -620,6 +620,9 @@ namespace PrisaLix.Mobile.Core.ViewModels
         /// </summary>
         private void ValidatePaymentDate()
         {
+            // A form that allows no future date has no date to check.
+            if (_selectedPaymentDate == null)
+                return;
             var daysLate = (_selectedPaymentDate.Value - _accountData.NextPaymentDate)?.TotalDays ?? 0;
             foreach (var rule in _selectedPaymentDate.Validations.OfType<CustomerChoicePaymentDateRule<DateTimeOffset?>>())
             {

@@ -39,7 +39,7 @@ namespace PrisaLix.Mobile.Tests.Core
             // Customer choice of the amount comes with the profile's payment limits.
             UserStore.UserProfile = new UserProfileResponse { PaymentLimits = new() { new PaymentLimit() } };
             var account = JsonConvert.DeserializeObject<Account>(
-                $"{{\"accountNumber\":1001,\"accountStatusCode\":\"{statusCode}\",\"nextDueAmount\":250,\"pastDueAmount\":40," +
+                $"{{\"accountNumber\":1001,\"accountStatusCode\":\"{statusCode}\",\"nextDueAmount\":250,\"pastDueAmount\":40,\"autoCallDays\":20," +
                 $"\"futureDateEligibleFlag\":{futureDateEligible.ToString().ToLowerInvariant()},\"nextPaymentDate\":\"{DateTimeOffset.Now.AddDays(10):O}\"}}");
             var viewModel = new MakePaymentViewModel(
                 new PaymentsMediator(new MvxLogProvider(), null, null), PlatformFake.Of<ITimeService>(), PlatformFake.Of<IAccountMediator>());
@@ -90,6 +90,19 @@ namespace PrisaLix.Mobile.Tests.Core
 
             date.Value = DateTimeOffset.Now.AddDays(1);
             Assert.True(date.Validate());
+        }
+
+        [Fact]
+        public void ADateJustPastTheDueDateWarnsOnTheFirstAmountThatLeavesThePastDueUnpaid()
+        {
+            var form = Prepare("Due", true);
+            form.SelectedPaymentDate.Value = DateTimeOffset.Now.AddDays(10).Date.AddDays(3);
+
+            // 10 leaves 30 of the 40 past due; the warning reads the breakdown of this amount.
+            form.EnteredTotalAmountDue.Value = 10m;
+
+            Assert.True(form.HasNotifications);
+            Assert.Equal(10m, form.PaymentBreakdown.AmountToPay);
         }
     }
 }

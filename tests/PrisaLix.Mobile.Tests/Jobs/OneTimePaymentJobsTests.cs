@@ -36,14 +36,14 @@ namespace PrisaLix.Mobile.Tests.Jobs
         /// <summary>
         /// Opens the form on the account as the dashboard does and waits for its wallets.
         /// </summary>
-        private static async Task<(MakePaymentViewModel Form, NavigationRecorder Navigation)> OpenForm(LocalApiServer server)
+        private static async Task<(MakePaymentViewModel Form, NavigationRecorder Navigation)> OpenForm(LocalApiServer server, string accountJson = AccountJson)
         {
             var ioc = JobHost.RegisterApp();
             ioc.LazyConstructAndRegisterSingleton<INotificationProvider, NotificationProvider>();
             UserStore.UserProfile = new UserProfileResponse { PaymentLimits = new() { new PaymentLimit { PayoffQuoteMaxAllowedAmount = 9000 } } };
 
             var form = ioc.IoCConstruct<MakePaymentViewModel>();
-            form.Prepare(new MakePaymentParameter(JsonConvert.DeserializeObject<Account>(AccountJson)));
+            form.Prepare(new MakePaymentParameter(JsonConvert.DeserializeObject<Account>(accountJson)));
             form.SendAnalytics();
             for (var i = 0; i < 100 && form.ShowPaymentMethodHint; i++)
             {
@@ -88,6 +88,28 @@ namespace PrisaLix.Mobile.Tests.Jobs
                 Assert.Equal(("1001", "jane@example.com"), ((string)payment["customerInfo"]["accountNumber"], (string)payment["emailAddress"]));
                 Assert.True(form.HasSuccessfulPayment);
                 Assert.Equal("P-77", form.AccountPaymentDetails.ConfirmationNumber);
+            }
+        }
+
+        [Fact]
+        public async Task AnAccountWithoutAFutureDatePaysTheEnteredAmountToday()
+        {
+            var account = AccountJson.Replace(@"""futureDateEligibleFlag"":true", @"""futureDateEligibleFlag"":false");
+            using (var server = new LocalApiServer(request =>
+                request.Path.StartsWith("/APIDetailURL/1001") ? (200, account)
+                : request.Path.StartsWith("/AccountsWalletsURL/getwallets") ? (200, WalletsReply)
+                : request.Method == "POST" && request.Path == "/PaymentsApi" ? (200, @"""P-79""")
+                : (200, "{}")))
+            {
+                var (form, navigation) = await OpenForm(server, account);
+                form.EnteredTotalAmountDue.Value = 100m;
+                form.ShowDatePickerCommand.Execute(null);
+
+                await ReviewAndSubmit(form, navigation);
+
+                var payment = JObject.Parse(server.Requests.Single(r => r.Method == "POST" && r.Path == "/PaymentsApi").Body);
+                Assert.Equal(100m, (decimal)payment["paymentInfo"]["paymentAmount"]);
+                Assert.Equal(DateTimeOffset.Now.Date, ((DateTimeOffset)payment["paymentInfo"]["scheduledPaymentDate"]).Date);
             }
         }
 
